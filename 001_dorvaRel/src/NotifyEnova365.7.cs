@@ -1,0 +1,422 @@
+using ArrayExtentions;
+using INotify;
+using INotify.StatementExportNotify;
+using ITransaction.Extensions;
+using MySql.Data.MySqlClient;
+using Szmal.Utilities.General;
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Data.Odbc;
+using System.Data.SqlClient;
+using System.Globalization;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace dorvaRel
+{
+    public partial class NotifyEnova365 : StatementExportNotifyBase
+    {
+        /// <summary>
+        /// Records one statement transaction as a row in Zaplaty, optionally preceded by a row in
+        /// OperacjeBankowe, and links the two once the payment id is known. All statements run on
+        /// the caller's transaction, so a failure at any step leaves nothing behind only if the
+        /// caller rolls back.
+        /// </summary>
+        private void InsertZaplataV11(DbConnection conn, DbTransaction trans, int ewidencjaSPId, int raportId, string numerWyciaguPelny, ITransaction.ITransaction transaction)
+        {
+            int? value = null;
+            PodmiotTyp podmiotTyp = PodmiotTyp.Kontrahent;
+            string text = transaction.TransactionPartnerName ?? "";
+            string text2 = transaction.TransactionPartnerAccountNo ?? "";
+            if (string.IsNullOrEmpty(text2))
+            {
+                text2 = transaction.TransactionPartnerAccountNoVirtual ?? "";
+            }
+            string numerRachunku = "";
+            string symbol = "";
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, ref numerRachunku, ref symbol))
+            {
+                // The mapping lookup runs first so that an explicit account mapping wins over
+                // every other identification method below.
+                GetKontrahentIdByAccountNumber(conn, trans, numerRachunku, PodmiotTyp.Kontrahent, out value);
+                if (value.HasValue)
+                {
+                    podmiotTyp = PodmiotTyp.Kontrahent;
+                }
+            }
+            // Each identification step runs only while value is still null, so the first method
+            // that finds a party decides it and later methods never override it.
+            if (!value.HasValue && NotifySettings.IdentifyByAccountNumber)
+            {
+                // An account number is tried as a contractor before an employee, so a number
+                // registered for both resolves to the contractor.
+                GetKontrahentIdByAccountNumber(conn, trans, text2, PodmiotTyp.Kontrahent, out value);
+                if (value.HasValue)
+                {
+                    podmiotTyp = PodmiotTyp.Kontrahent;
+                }
+                else
+                {
+                    // The fallback to Pracownik reuses the same number, so an empty text2 reaches
+                    // both lookups unchanged.
+                    GetKontrahentIdByAccountNumber(conn, trans, text2, PodmiotTyp.Pracownik, out value);
+                    if (value.HasValue)
+                    {
+                        podmiotTyp = PodmiotTyp.Pracownik;
+                    }
+                }
+            }
+            string paymentDetails = transaction.GetPaymentDetails();
+            if (!value.HasValue && NotifySettings.IdentifyByDokumentFinansowy)
+            {
+                string numerRachunku2 = "";
+                string symbol2 = "";
+                // These lookups assign podmiotTyp even when they find nothing, so after a failed
+                // attempt podmiotTyp holds whatever the callee wrote, not the Kontrahent default.
+                GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, out value, out podmiotTyp, out numerRachunku2, out symbol2);
+            }
+            if (!value.HasValue && NotifySettings.IdentifyByNumerZamowienia)
+            {
+                string numerRachunku3 = "";
+                string symbol3 = "";
+                GetKontrahentIdByNumerZamowienia(conn, trans, paymentDetails, transaction.GetPaymentDetails() ?? "", out value, out podmiotTyp, out numerRachunku3, out symbol3);
+            }
+            if (!value.HasValue && NotifySettings.IdentifyByPersonalData)
+            {
+                string val = "";
+                string val2 = "";
+                string val3 = "";
+                string val4 = "";
+                if (GetOsobaFizycznaData(transaction.TransactionDescription, ref val, ref val2, ref val3, ref val4))
+                {
+                    GetKontrahentIdByPersonalData(conn, trans, val3, val, val2, val4, out value, out podmiotTyp);
+                }
+            }
+            if (!value.HasValue && NotifySettings.IdentifyByCompanyName)
+            {
+                string kodPocztowy = GetKodPocztowy(transaction.GetSingleLineDescription());
+                GetKontrahentIdByCompanyName(conn, trans, transaction.GetPartnerName() ?? "", kodPocztowy, out value, out podmiotTyp);
+            }
+            if (!value.HasValue && NotifySettings.IdentifyBySymbol)
+            {
+                int key = 1;
+                GetKontrahentIdBySymbol(conn, trans, transaction.TransactionPaymentDetails ?? "", out value, out key);
+                if (value.HasValue)
+                {
+                    // The key returned by the symbol lookup is cast straight to PodmiotTyp, so its
+                    // numbering must match the enum's values.
+                    podmiotTyp = (PodmiotTyp)key;
+                }
+            }
+            string text3 = paymentDetails ?? "";
+            // With ImportOnlyPaymentDetails the description is the payment details, falling back
+            // to the single-line description only when the details are empty; otherwise the
+            // single-line description is always used.
+            if (NotifySettings.ImportOnlyPaymentDetails)
+            {
+                if (string.IsNullOrEmpty(text3))
+                {
+                    text3 = (transaction.GetSingleLineDescription() ?? "");
+                }
+            }
+            else
+            {
+                text3 = (transaction.GetSingleLineDescription() ?? "");
+            }
+            // Opis is capped at 255 characters, e.g. a 300-character description keeps its first
+            // 255.
+            text3 = ((text3.Length <= 255) ? text3 : text3.Substring(0, 255));
+            DbCommand dbCommand = null;
+            int lp = 0;
+            dbCommand = conn.CreateCommand();
+            dbCommand.Transaction = trans;
+            dbCommand.CommandType = CommandType.Text;
+            // The next Lp is MAX+1 within this statement, so an empty statement gets Lp 1. Two
+            // concurrent imports into the same statement could read the same maximum.
+            dbCommand.CommandText = "\r\nSELECT\r\nCOALESCE(MAX(Lp), 0)\r\nFROM OperacjeBankowe\r\nWHERE (WyciagBankowy=@WyciagBankowy);\r\n";
+            dbCommand.AddParameterWithValue("@WyciagBankowy", raportId);
+            object value2 = dbCommand.ExecuteScalar();
+            if (value2 != null && value2 != DBNull.Value)
+            {
+                lp = Convert.ToInt32(value2);
+            }
+            lp++;
+            int czas = 0;
+            dbCommand = conn.CreateCommand();
+            dbCommand.Transaction = trans;
+            dbCommand.CommandType = CommandType.Text;
+            // Czas and the Zaplaty Lp share one counter, taken per report, and the same number
+            // also ends the document number.
+            dbCommand.CommandText = "\r\nSELECT\r\nCOALESCE(MAX(Lp), 0)\r\nFROM Zaplaty\r\nWHERE (Raport=@Raport);\r\n";
+            dbCommand.AddParameterWithValue("@Raport", raportId);
+            object value3 = dbCommand.ExecuteScalar();
+            if (value3 != null && value3 != DBNull.Value)
+            {
+                czas = Convert.ToInt32(value3);
+            }
+            // For example, statement "WB/5" with three payments already present gives "WB/5/4".
+            string numerDokumentu = $"{numerWyciaguPelny}/{++czas}";
+            // Amounts are stored as absolute values and the sign is carried by Kierunek (1
+            // incoming, 2 outgoing) and, in settlements, by the type.
+            decimal num = Math.Abs(transaction.TransactionAmount);
+            string a = this._a.AccountCurrency.ToUpper();
+            string b = "PLN";
+            // For a PLN account the rate stays 1, so both PLN values equal the original amount.
+            decimal? num2 = 1.0m;
+            int? num3 = null;
+            DateTime transactionBookingDate = transaction.TransactionBookingDate;
+            if (a != "PLN")
+            {
+                // A foreign account starts with a rate of 0. If no table symbol is configured, the
+                // payment is recorded with zero PLN value and no exception is raised.
+                num2 = 0m;
+                string text4 = NotifySettings.TabelaKursuSymbol;
+                if (!string.IsNullOrEmpty(text4))
+                {
+                    // {NBP-1D} moves the date back one day to a working day before the other
+                    // placeholders are filled, so {yyyy}, {MM}, {dd} and {NBP} all describe the
+                    // shifted date.
+                    if (text4.Contains("{NBP-1D}"))
+                    {
+                        transactionBookingDate = transactionBookingDate.AddDays(-1.0);
+                        transactionBookingDate = GetWorkingDay(transactionBookingDate);
+                        text4 = text4.Replace("{NBP-1D}", "{NBP}");
+                    }
+                    text4 = text4.Replace("{yyyy}", transactionBookingDate.ToString("yyyy", CultureInfo.InvariantCulture));
+                    text4 = text4.Replace("{MM}", transactionBookingDate.ToString("MM", CultureInfo.InvariantCulture));
+                    text4 = text4.Replace("{dd}", transactionBookingDate.ToString("dd", CultureInfo.InvariantCulture));
+                    // {NBP} becomes the count of working days since 1 January, padded to three
+                    // digits, for example 7 gives "007" and 123 stays "123".
+                    int workingDays = GetWorkingDays(new DateTime(transactionBookingDate.Year, 1, 1), transactionBookingDate);
+                    text4 = text4.Replace("{NBP}", workingDays.ToString().PadLeft(3, '0'));
+                    num2 = PobierzKursWaluty(conn, trans, text4, a, transactionBookingDate, out num3);
+                    // A missing rate aborts the whole transaction, rather than letting a foreign
+                    // payment be booked without a value.
+                    if (!num2.HasValue)
+                    {
+                        throw new Exception(GateName + ": Brak definicji kursu waluty " + a + " na dzień " + transactionBookingDate.Date.ToString("dd-MM-yyyy"));
+                    }
+                }
+            }
+            // num4 and num5 are the same PLN value, e.g. 100 EUR at rate 4.3 gives 430; they feed
+            // different columns.
+            decimal num4 = num * num2.Value;
+            decimal num5 = num * num2.Value;
+            int? value4 = null;
+            if (NotifySettings.ImportujDoOperacjiBankowych)
+            {
+                dbCommand = conn.CreateCommand();
+                dbCommand.Transaction = trans;
+                dbCommand.CommandType = CommandType.Text;
+                // The bank operation is inserted with Zaplata NULL and Stan 1 because the payment
+                // does not exist yet; it is linked by the update at the end.
+                dbCommand.CommandText = "\r\nEXECUTE OpenSession;\r\n\r\nINSERT INTO OperacjeBankowe\r\n           (WyciagBankowy\r\n           ,Lp\r\n           ,Zaplata\r\n           ,Stan\r\n           ,IdentyfikacjaPodmiotu\r\n           ,DataOperacji\r\n           ,Data\r\n           ,Kierunek\r\n           ,Zwrot\r\n           ,Handlowa\r\n           ,KwotaValue\r\n           ,KwotaSymbol\r\n           ,KwotaRaportuValue\r\n           ,KwotaRaportuSymbol\r\n           ,NumerRachunku\r\n           ,RachunekWirtualny\r\n           ,Podmiot\r\n           ,Opis\r\n           ,Tekst)\r\n     VALUES\r\n           (@WyciagBankowy\r\n           ,@Lp\r\n           ,@Zaplata\r\n           ,@Stan\r\n           ,@IdentyfikacjaPodmiotu\r\n           ,@DataOperacji\r\n           ,@Data\r\n           ,@Kierunek\r\n           ,@Zwrot\r\n           ,@Handlowa\r\n           ,@KwotaValue\r\n           ,@KwotaSymbol\r\n           ,@KwotaRaportuValue\r\n           ,@KwotaRaportuSymbol\r\n           ,@NumerRachunku\r\n           ,@RachunekWirtualny\r\n           ,@Podmiot\r\n           ,@Opis\r\n           ,@Tekst);\r\n\r\nSELECT SCOPE_IDENTITY();\r\n\r\nEXECUTE CloseSession;\r\n\r\n";
+                dbCommand.AddParameterWithValue("@WyciagBankowy", raportId);
+                dbCommand.AddParameterWithValue("@Lp", lp);
+                dbCommand.AddParameterWithValue("@Zaplata", DBNull.Value);
+                dbCommand.AddParameterWithValue("@Stan", 1);
+                dbCommand.AddParameterWithValue("@IdentyfikacjaPodmiotu", 0);
+                dbCommand.AddParameterWithValue("@DataOperacji", transaction.TransactionOperationDate.Date);
+                dbCommand.AddParameterWithValue("@Data", transaction.TransactionBookingDate.Date);
+                dbCommand.AddParameterWithValue("@Kierunek", (!(transaction.TransactionAmount >= 0m)) ? 2 : 1);
+                dbCommand.AddParameterWithValue("@Zwrot", 0);
+                dbCommand.AddParameterWithValue("@Handlowa", (podmiotTyp == PodmiotTyp.Kontrahent) ? 1 : 0);
+                dbCommand.AddParameterWithValue("@KwotaValue", num);
+                dbCommand.AddParameterWithValue("@KwotaSymbol", a);
+                dbCommand.AddParameterWithValue("@KwotaRaportuValue", num);
+                dbCommand.AddParameterWithValue("@KwotaRaportuSymbol", a);
+                dbCommand.AddParameterWithValue("@NumerRachunku", text2);
+                dbCommand.AddParameterWithValue("@RachunekWirtualny", DBNull.Value);
+                dbCommand.AddParameterWithValue("@Podmiot", text);
+                dbCommand.AddParameterWithValue("@Opis", text3);
+                dbCommand.AddParameterWithValue("@Tekst", transaction.TransactionDescription);
+                value4 = Convert.ToInt32(dbCommand.PrepareForMySQL().ExecuteScalar());
+            }
+            // The settlement flag is set either for every payment, or, with SetRozliczanaFlag,
+            // only when a contractor was identified. Employees and unidentified payers are
+            // excluded in that second case.
+            int num6 = (!NotifySettings.SetRozliczanaFlagForAny && (!NotifySettings.SetRozliczanaFlag || !value.HasValue || podmiotTyp != PodmiotTyp.Kontrahent)) ? 0 : 1;
+            dbCommand = conn.CreateCommand();
+            dbCommand.Transaction = trans;
+            dbCommand.CommandType = CommandType.Text;
+            // When the flag is 1, an open settlement index row is added with the whole amount
+            // still to be settled. Placeholder dates 1900-01-01 and 2099-12-31 and the -NKSIE
+            // account mark it as unsettled and not posted.
+            dbCommand.CommandText = "\r\nEXECUTE OpenSession;\r\n\r\nDECLARE @zapisId INT;\r\n\r\nINSERT INTO Zaplaty\r\n           (Guid\r\n           ,Podmiot\r\n           ,PodmiotType\r\n           ,Dokument\r\n           ,DokumentType\r\n           ,EwidencjaSP\r\n           ,Raport\r\n           ,RaportType\r\n           ,Lp\r\n           ,Stan\r\n           ,Kierunek\r\n           ,SposobZaplaty\r\n           ,NumerDokumentu\r\n           ,DataDokumentu\r\n           ,Czas\r\n           ,KwotaValue\r\n           ,KwotaSymbol\r\n           ,KwotaRaportuValue\r\n           ,KwotaRaportuSymbol\r\n           ,TabelaKursowa\r\n           ,Kurs\r\n           ,WartoscWgKursuValue\r\n           ,WartoscWgKursuSymbol\r\n           ,WartoscWgMagazynuWalutValue\r\n           ,WartoscWgMagazynuWalutSymbol\r\n           ,ZasobySkopiowaneZ\r\n           ,KwotaKsiegiValue\r\n           ,KwotaKsiegiSymbol\r\n           ,KsiegujZbiorczo\r\n           ,Rozliczana\r\n           ,MagazynWalut\r\n           ,Zwrot\r\n           ,NumeryDokumentow\r\n           ,Opis\r\n           ,WindykacjaStan\r\n           ,WindykacjaData\r\n           ,WindykacjaTermin\r\n           ,RachunekBank\r\n           ,RachunekSWIFT\r\n           ,RachunekNumerKraj\r\n           ,RachunekNumerCS\r\n           ,RachunekNumerKierunek\r\n           ,RachunekNumerNumer\r\n           ,KartaNazwa\r\n           ,KartaNumer\r\n           ,KartaWaznaDoYear\r\n           ,KartaWaznaDoMonth\r\n           ,DataRozliczenia\r\n           ,KwotaRozliczonaValue\r\n           ,KwotaRozliczonaSymbol\r\n           ,WynagrodzenieMetoda\r\n           ,Wynagrodzenie\r\n           ,Handlowa\r\n           ,PreliminarzPoz)\r\n     VALUES\r\n           (@Guid\r\n           ,@Podmiot\r\n           ,@PodmiotType\r\n           ,NULL\r\n           ,NULL\r\n           ,@EwidencjaSP\r\n           ,@Raport\r\n           ,@RaportType\r\n           ,@Lp\r\n           ,0\r\n           ,@Kierunek\r\n           ,@SposobZaplaty\r\n           ,@NumerDokumentu\r\n           ,@DataDokumentu\r\n           ,@Czas\r\n           ,@Kwota\r\n           ,@Waluta\r\n           ,@Kwota\r\n           ,@Waluta\r\n           ,@TabelaKursowa\r\n           ,@Kurs\r\n           ,@WartoscWgKursuValue\r\n           ,@WalutaKsiegi\r\n           ,0.0\r\n           ,@WalutaKsiegi\r\n           ,NULL\r\n           ,@KwotaKsiegiValue\r\n           ,@WalutaKsiegi\r\n           ,0\r\n           ,@Rozliczana\r\n           ,0\r\n           ,0\r\n           ,N''\r\n           ,@Opis\r\n           ,NULL\r\n           ,@WindykacjaDataTermin\r\n           ,@WindykacjaDataTermin\r\n           ,NULL\r\n           ,N''\r\n           ,@RachunekNumerKraj\r\n           ,@RachunekNumerCS\r\n           ,@RachunekNumerKierunek\r\n           ,@RachunekNumerNumer\r\n           ,N''\r\n           ,N''\r\n           ,0\r\n           ,0\r\n           ,@DataRozliczenia\r\n           ,0.0\r\n           ,@Waluta\r\n           ,0\r\n           ,@Wynagrodzenie\r\n           ,@Handlowa\r\n           ,NULL\r\n);\r\n\r\nSET @zapisId = SCOPE_IDENTITY();\r\n\r\n" + ((num6 == 1) ? "\r\nINSERT INTO RozrachunkiIdx WITH(ROWLOCK)\r\n\r\n    (Typ, EwidencjaSP, Dokument, DokumentType, Podmiot, PodmiotType, Numer, Data, KwotaValue, KwotaSymbol,\r\n    Termin, TerminPlanowany, Zwrot, DataPierwszego, DataRozliczenia, KwotaRozliczonaValue, KwotaRozliczonaSymbol,\r\n    DataKsiegowania, DataPierwszegoKsi, DataOstatniegoKsi, SymbolKontaKsi, Opis, DoRozliczeniaValue, DoRozliczeniaSymbol)\r\nVALUES\r\n    (@TypRozrachunku, @EwidencjaSP, @zapisId, 'Zaplaty', @Podmiot, @PodmiotType, @NumerDokumentu, @DataDokumentu, @Kwota, @Waluta,\r\n    '1900-01-01', '1900-01-01', 0, '2099-12-31', '2099-12-31', 0, @Waluta, '2099-12-31', '2099-12-31', '2099-12-31', '-NKSIE', @Opis, @Kwota, @Waluta);\r\n            " : "") + "\r\n\r\nINSERT INTO DaneKontrahentow WITH(ROWLOCK)\r\n    (Host,HostType,Typ,Nazwa,NIP,EuVAT,AdresKodPocztowy,AdresZagranicznyKodPocztowy,AdresPoczta,AdresMiejscowosc,AdresGmina,AdresPowiat,AdresWojewodztwo,AdresKraj,AdresKodKraju,AdresUlica,AdresNrDomu,AdresNrLokalu,AdresTelefon,AdresFaks,RodzajPodmiotu,StatusPodmiotu)\r\nVALUES \r\n    (@zapisId,'Zaplaty',0,@NazwaKontrahenta,'','',0,'','','','','',0,'','','','','','','',0,0);\r\n\r\n\r\nSELECT @zapisId;\r\n\r\nEXECUTE CloseSession;\r\n\r\n";
+            dbCommand.AddParameterWithValue("@Guid", Guid.NewGuid());
+            // An unidentified payer is stored with both Podmiot and PodmiotType NULL, never with
+            // only one of them set.
+            if (value.HasValue)
+            {
+                dbCommand.AddParameterWithValue("@Podmiot", value.Value);
+                dbCommand.AddParameterWithValue("@PodmiotType", GetPodmiotTypString(podmiotTyp));
+            }
+            else
+            {
+                dbCommand.AddParameterWithValue("@Podmiot", DBNull.Value);
+                dbCommand.AddParameterWithValue("@PodmiotType", DBNull.Value);
+            }
+            dbCommand.AddParameterWithValue("@EwidencjaSP", ewidencjaSPId);
+            dbCommand.AddParameterWithValue("@Raport", raportId);
+            dbCommand.AddParameterWithValue("@RaportType", "RaportyESP");
+            dbCommand.AddParameterWithValue("@Lp", czas);
+            dbCommand.AddParameterWithValue("@Kierunek", (!(transaction.TransactionAmount >= 0m)) ? 2 : 1);
+            dbCommand.AddParameterWithValue("@SposobZaplaty", _sposobyZaplatyId);
+            dbCommand.AddParameterWithValue("@NumerDokumentu", numerDokumentu);
+            dbCommand.AddParameterWithValue("@DataDokumentu", transaction.TransactionBookingDate.Date);
+            dbCommand.AddParameterWithValue("@Czas", czas);
+            dbCommand.AddParameterWithValue("@Kwota", num);
+            dbCommand.AddParameterWithValue("@Waluta", a);
+            dbCommand.AddParameterWithValue("@WalutaKsiegi", b);
+            if (num3.HasValue)
+            {
+                dbCommand.AddParameterWithValue("@TabelaKursowa", num3.Value);
+            }
+            else
+            {
+                dbCommand.AddParameterWithValue("@TabelaKursowa", DBNull.Value);
+            }
+            dbCommand.AddParameterWithValue("@Kurs", num2.Value);
+            dbCommand.AddParameterWithValue("@WartoscWgKursuValue", num4);
+            dbCommand.AddParameterWithValue("@KwotaKsiegiValue", num5);
+            dbCommand.AddParameterWithValue("@Opis", text3);
+            dbCommand.AddParameterWithValue("@WindykacjaDataTermin", _windykacjaDataTermin.Date);
+            dbCommand.AddParameterWithValue("@Rozliczana", num6);
+            // Incoming money becomes a sale payment and outgoing money a purchase payment; a zero
+            // amount counts as incoming.
+            dbCommand.AddParameterWithValue("@TypRozrachunku", (transaction.TransactionAmount >= 0m) ? TypRozrachunku.PlatnoscSprzedazy : TypRozrachunku.PlatnoscZakupu);
+            dbCommand.AddParameterWithValue("@DataRozliczenia", _dataRozliczenia.Date);
+            dbCommand.AddParameterWithValue("@Wynagrodzenie", (podmiotTyp == PodmiotTyp.Pracownik) ? 1 : 0);
+            dbCommand.AddParameterWithValue("@Handlowa", (podmiotTyp == PodmiotTyp.Kontrahent) ? 1 : 0);
+            // A 28-character IBAN is split as country(2), check digits(2), bank routing(8),
+            // account(16). A bare 26-digit number is split the same way without the country, and
+            // any other format leaves all parts empty.
+            if (Regex.Match(text2, "^[A-Z]{2}\\d{26}$").Success)
+            {
+                dbCommand.AddParameterWithValue("@RachunekNumerKraj", text2.Substring(0, 2));
+                dbCommand.AddParameterWithValue("@RachunekNumerCS", text2.Substring(2, 2));
+                dbCommand.AddParameterWithValue("@RachunekNumerKierunek", text2.Substring(4, 8));
+                dbCommand.AddParameterWithValue("@RachunekNumerNumer", text2.Substring(12, 16));
+            }
+            else if (Regex.Match(text2, "^\\d{26}$").Success)
+            {
+                dbCommand.AddParameterWithValue("@RachunekNumerKraj", "");
+                dbCommand.AddParameterWithValue("@RachunekNumerCS", text2.Substring(0, 2));
+                dbCommand.AddParameterWithValue("@RachunekNumerKierunek", text2.Substring(2, 8));
+                dbCommand.AddParameterWithValue("@RachunekNumerNumer", text2.Substring(10, 16));
+            }
+            else
+            {
+                dbCommand.AddParameterWithValue("@RachunekNumerKraj", "");
+                dbCommand.AddParameterWithValue("@RachunekNumerCS", "");
+                dbCommand.AddParameterWithValue("@RachunekNumerKierunek", "");
+                dbCommand.AddParameterWithValue("@RachunekNumerNumer", "");
+            }
+            // The party name is capped at 255 characters, like the description.
+            dbCommand.AddParameterWithValue("@NazwaKontrahenta", (text.Length <= 255) ? text : text.Substring(0, 255));
+            int num7 = Convert.ToInt32(dbCommand.PrepareForMySQL().ExecuteScalar());
+            // Runs only when an operation row was inserted above, and replaces its placeholder
+            // values with the new payment id.
+            if (value4.HasValue)
+            {
+                dbCommand = conn.CreateCommand();
+                dbCommand.Transaction = trans;
+                dbCommand.CommandType = CommandType.Text;
+                dbCommand.CommandText = "\r\nEXECUTE OpenSession;\r\n\r\nUPDATE \r\n    OperacjeBankowe\r\nSET\r\n    Zaplata = @Zaplata,\r\n    Stan = @Stan,\r\n    IdentyfikacjaPodmiotu = @IdentyfikacjaPodmiotu\r\nWHERE\r\n    Id = @Id;\r\n\r\nEXECUTE CloseSession;\r\n\r\n";
+                dbCommand.AddParameterWithValue("@Id", value4);
+                dbCommand.AddParameterWithValue("@Zaplata", num7);
+                // Stan 2 with IdentyfikacjaPodmiotu 4 marks an identified payer; otherwise the row
+                // keeps 1 and 0, as inserted.
+                dbCommand.AddParameterWithValue("@Stan", value.HasValue ? 2 : 1);
+                dbCommand.AddParameterWithValue("@IdentyfikacjaPodmiotu", value.HasValue ? 4 : 0);
+                dbCommand.PrepareForMySQL().ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// Finds an unsettled, non-buffered payment of the given party with this document number
+        /// and exact PLN amount, created within the last 90 days and due no earlier than the
+        /// booking date. Returns null for an empty number or no match.
+        /// </summary>
+        private int? GetRozrachunekIdxDoRozliczenia(DbConnection conn, DbTransaction trans, PodmiotTyp podmiotTyp, int podmiotId, decimal kwota, DateTime dataKsiegowania, string nrDokumentu)
+        {
+            int? result = null;
+            if (!string.IsNullOrEmpty(nrDokumentu))
+            {
+                DbCommand dbCommand = conn.CreateCommand();
+                dbCommand.Transaction = trans;
+                dbCommand.CommandType = CommandType.Text;
+                dbCommand.CommandText = "\r\nSELECT \r\n    r.Dokument\r\nFROM \r\n    RozrachunkiIdx r\r\nWITH \r\n    (NOLOCK)\r\nINNER JOIN\r\n\tPlatnosci p\r\nWITH \r\n    (NOLOCK)\r\nON\r\n\tr.Dokument = p.Id\r\nWHERE \r\n  (r.Podmiot = @Podmiot) \r\nAND\r\n  (r.PodmiotType = @PodmiotType) \r\nAND \r\n  ((r.Typ = @Typ1) OR (r.Typ = @Typ2))\r\nAND\r\n  (r.DokumentType = @DokumentType)\r\nAND \r\n  (r.Numer = @Numer) \r\nAND\r\n  (r.KwotaRozliczonaValue = @KwotaRozliczonaValue)\r\nAND\r\n  (r.KwotaRozliczonaSymbol = @KwotaRozliczonaSymbol)\r\nAND\r\n  (r.DoRozliczeniaValue = @DoRozliczeniaValue) \r\nAND \r\n  (r.DoRozliczeniaSymbol = @DoRozliczeniaSymbol)\r\nAND\r\n  (r.Zwrot = @Zwrot) \r\nAND\r\n  (r.Data >= @Data) \r\nAND\r\n  (r.Termin >= @Termin)\r\nAND\r\n  (p.Bufor = @Bufor)\r\nAND\r\n  (p.Rozliczana = @Rozliczana)\r\n\r\n";
+                dbCommand.AddParameterWithValue("@Typ1", 10);
+                dbCommand.AddParameterWithValue("@Typ2", 11);
+                dbCommand.AddParameterWithValue("@DokumentType", "Platnosci");
+                dbCommand.AddParameterWithValue("@Podmiot", podmiotId);
+                dbCommand.AddParameterWithValue("@PodmiotType", GetPodmiotTypString(podmiotTyp));
+                dbCommand.AddParameterWithValue("@Numer", nrDokumentu);
+                dbCommand.AddParameterWithValue("@KwotaRozliczonaValue", 0.0m);
+                dbCommand.AddParameterWithValue("@KwotaRozliczonaSymbol", "PLN");
+                dbCommand.AddParameterWithValue("@DoRozliczeniaValue", Math.Abs(kwota));
+                dbCommand.AddParameterWithValue("@DoRozliczeniaSymbol", "PLN");
+                // The sign of kwota chooses between normal payments (0) and refunds (1), while the
+                // amount itself is compared as an absolute value.
+                dbCommand.AddParameterWithValue("@Zwrot", (kwota >= 0m) ? 0 : 1);
+                dbCommand.AddParameterWithValue("@Data", DateTime.Today.AddDays(-90.0));
+                dbCommand.AddParameterWithValue("@Termin", dataKsiegowania.Date);
+                dbCommand.AddParameterWithValue("@Bufor", 0);
+                dbCommand.AddParameterWithValue("@Rozliczana", 1);
+                // ExecuteScalar takes the first row only, so with several matches an arbitrary one
+                // is returned.
+                object value = dbCommand.ExecuteScalar();
+                if (value != null && value != DBNull.Value)
+                {
+                    result = Convert.ToInt32(value);
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Same search as the overload above without the document number. A result is returned only
+        /// when exactly one row matches, because without a number several matching payments cannot
+        /// be told apart.
+        /// </summary>
+        private int? GetRozrachunekIdxDoRozliczenia(DbConnection conn, DbTransaction trans, PodmiotTyp podmiotTyp, int podmiotId, decimal kwota, DateTime dataKsiegowania)
+        {
+            int? result = null;
+            DbCommand dbCommand = conn.CreateCommand();
+            dbCommand.Transaction = trans;
+            dbCommand.CommandType = CommandType.Text;
+            dbCommand.CommandText = "\r\nSELECT \r\n    r.Dokument\r\nFROM \r\n    RozrachunkiIdx r\r\nWITH \r\n    (NOLOCK)\r\nINNER JOIN\r\n\tPlatnosci p\r\nWITH \r\n    (NOLOCK)\r\nON\r\n\tr.Dokument = p.Id\r\nWHERE \r\n  (r.Podmiot = @Podmiot) \r\nAND\r\n  (r.PodmiotType = @PodmiotType) \r\nAND \r\n  ((r.Typ = @Typ1) OR (r.Typ = @Typ2))\r\nAND\r\n  (r.DokumentType = @DokumentType)\r\nAND\r\n  (r.KwotaRozliczonaValue = @KwotaRozliczonaValue)\r\nAND\r\n  (r.KwotaRozliczonaSymbol = @KwotaRozliczonaSymbol)\r\nAND\r\n  (r.DoRozliczeniaValue = @DoRozliczeniaValue) \r\nAND \r\n  (r.DoRozliczeniaSymbol = @DoRozliczeniaSymbol)\r\nAND\r\n  (r.Zwrot = @Zwrot) \r\nAND\r\n  (r.Data >= @Data) \r\nAND\r\n  (r.Termin >= @Termin)\r\nAND\r\n  (p.Bufor = @Bufor)\r\nAND\r\n  (p.Rozliczana = @Rozliczana)\r\n\r\n";
+            dbCommand.AddParameterWithValue("@Typ1", 10);
+            dbCommand.AddParameterWithValue("@Typ2", 11);
+            dbCommand.AddParameterWithValue("@DokumentType", "Platnosci");
+            dbCommand.AddParameterWithValue("@Podmiot", podmiotId);
+            dbCommand.AddParameterWithValue("@PodmiotType", GetPodmiotTypString(podmiotTyp));
+            dbCommand.AddParameterWithValue("@KwotaRozliczonaValue", 0.0m);
+            dbCommand.AddParameterWithValue("@KwotaRozliczonaSymbol", "PLN");
+            dbCommand.AddParameterWithValue("@DoRozliczeniaValue", Math.Abs(kwota));
+            dbCommand.AddParameterWithValue("@DoRozliczeniaSymbol", "PLN");
+            dbCommand.AddParameterWithValue("@Zwrot", (kwota >= 0m) ? 0 : 1);
+            dbCommand.AddParameterWithValue("@Data", DateTime.Today.AddDays(-90.0));
+            dbCommand.AddParameterWithValue("@Termin", dataKsiegowania.Date);
+            dbCommand.AddParameterWithValue("@Bufor", 0);
+            dbCommand.AddParameterWithValue("@Rozliczana", 1);
+            using (DbDataReader dbDataReader = dbCommand.ExecuteReader())
+            {
+                while (dbDataReader.Read())
+                {
+                    // A second row means the match is ambiguous, so the result is cleared and the
+                    // loop stops.
+                    if (result.HasValue)
+                    {
+                        result = null;
+                        break;
+                    }
+                    result = Convert.ToInt32(dbDataReader["Dokument"]);
+                }
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,308 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Net;
+using IAccount;
+using ITransaction;
+using dorvaRel.Base.Helpers;
+using dorvaRel.SessionManager.Actions;
+using dorvaRel.SessionManager.Exceptions;
+using dorvaRel.SessionManager.Interfaces;
+using dorvaRel.SessionManager.Interfaces.Providers;
+using dorvaRel.SessionManager.Events;
+using Newtonsoft.Json.Linq;
+using System.Net.Http;
+using dorvaRel.Base;
+using dorvaRel.SessionManager;
+
+namespace dorvaRel.SessionManager.Providers
+{
+	public class InteligoSessionManagerProvider : InteligoSessionManager, ISessionManagerAccounts, ISessionManager
+	{
+		public InteligoSessionManagerProvider() : base()
+		{
+			MinAccountHistoryDate = new DateTime(2001, 1, 1);
+		}
+
+
+		protected override void PerformRefreshImplementation(DelegateParamsBase args)
+		{
+			HttpWebRequest myReq = null;
+
+			string payload = "";
+			string s = "";
+			string tmp = "";
+
+			do
+			{
+				if (!OpenNewSessionIfNeeded())
+				{
+					return;
+				}
+
+				if ((!_authorizedHasFailed) && (!_criticalExceptionOccured))
+				{
+					OnConnectionStatusChanged(ConnectionStatusEnum.csInProgress);
+
+					payload = "ias_sid=" + UrlEncodeExt(_ias_sid);
+
+					myReq = CreatePOST("https://inteligo.pl/secure/igo2/ajax/refresh_session");
+					CreateXMLHttpRequest(myReq, ORIGIN, false);
+					tmp = DoPOST(myReq, payload, out s);
+
+					payload =
+						@"&__ie__bug__workaround__=&ias_post_into=/accounts/accounts/submit" +
+						@"&menu=" + GetPayloadHiddenFields(null) +
+						_dynSubRachunki;
+
+					myReq = CreatePOST("https://inteligo.pl/secure/igo2");
+					tmp = DoPOST(myReq, payload, out s);
+
+					GetPayloadHiddenFields(tmp);
+				}
+			} while (IsSessionBrokenAndNeedReEstablish(tmp, "Stan środków pieniężnych", s));
+			PerformDelegatedAction(args, "");
+		}
+
+
+		private string GetAccountsCall()
+		{
+			HttpWebRequest myReq = null;
+
+			string payload = "";
+			string tmp = "";
+			string s;
+
+			payload =
+				@"&__ie__bug__workaround__=&ias_post_into=/accounts/accounts/submit" +
+				@"&menu=" + GetPayloadHiddenFields(null) +
+				_dynSubRachunki; 
+
+			myReq = CreatePOST("https://inteligo.pl/secure/igo2");
+			tmp = DoPOST(myReq, payload, out s);
+
+			GetPayloadHiddenFields(tmp);
+
+			return tmp;
+		}
+
+
+		protected override void PerformGetAccountDetailsImplementation(IAccount.IAccount a, string refreshString, bool onlyTags)
+		{
+			string tmp = GetAccountsCall();
+
+			int i = tmp.LastIndexOf("Lista rachunków");
+			if (i != -1)
+			{
+				tmp = tmp.Remove(0, i);
+			}
+
+			i = tmp.LastIndexOf("Wnioski o konto");
+			if (i != -1)
+			{
+				tmp = tmp.Substring(0, i);
+			}
+
+			Regex regex = new Regex(
+				@">(?<accountNr>[0-9 ]{26,32})</span>.*" +
+				@"<td class=""balance_avail AmountField CharField"">(?<dostepne>[\-\d ,]+)</td>.*" +
+				@"<td class=""balance_ledger AmountField CharField"">(?<saldo>[\-\d ,]+)</td>.*",
+				RegexOptions.IgnoreCase | RegexOptions.Singleline);
+
+			while (true)
+			{
+				try
+				{
+					Match m;
+					int i1 = tmp.IndexOf(@"<tr class=""row");
+					if (i1 == -1)
+					{
+						break; // wszystko sie przeszukało ;) 
+					}
+					string s1 = tmp.Substring(i1, tmp.IndexOf(@"<tr class=""row", i1 + 1) == -1 ? (tmp.LastIndexOf(@"Wszystkie rachunki") - i1) : (tmp.IndexOf(@"<tr class=""row", i1 + 1) - i1));
+					string s2 = s1.Substring(s1.IndexOf(@"<tr class=""row"));
+
+					m = regex.Match(s2);
+
+					if (m.Success && (!onlyTags))
+					{
+						string accountNo = FormatExt.RemoveSpaces(m.Groups["accountNr"].Value);
+						accountNo = accountNo.Replace("<br>", string.Empty);
+
+						string accountName = "";
+
+						string saldo = m.Groups["saldo"].Value;
+
+						string dostepne = m.Groups["dostepne"].Value;
+
+						AccountBase acc = new AccountBase(
+							bankInstitution: BankInstitution,
+							accountNumber: accountNo,
+							accountName: accountName,
+							amount: decimal.Parse(saldo, nfPL),
+							availableAmount: decimal.Parse(dostepne, nfPL));
+
+						if ((a == null) || (acc.AccountNumber == a.AccountNumber))
+						{
+							OnAccountProcessed(new AccountProcessedEA(acc));
+						}
+					}
+
+
+					tmp = tmp.Remove(i1, s1.Length);
+				}
+				catch (ArgumentOutOfRangeException)
+				{
+					ThrowException("Błąd analizy sald na rachunkach.\r\nDane:\r\n" + tmp);
+				}
+			}
+		}
+
+
+		protected override void SetAccountHistoryDefaultDates(ref DateTime dateSince, ref DateTime dateTo)
+		{
+			base.SetAccountHistoryDefaultDates(ref dateSince, ref dateTo);
+		}
+
+		protected override void PerformGetAccountHistoryImplementation(
+			IAccount.IAccount account, DateTime dateSince, DateTime dateTo, ITransaction.ITransaction latestTransaction)
+		{
+			string payload = "";
+			string tmp = "";
+
+			payload =
+				"&__ie__bug__workaround__=&ias_post_into=%2Faccounts%2Faccounts%2Fsubmit" + 
+				"&menu=" + GetPayloadHiddenFields(null) +
+				_dynSubHistoria;
+
+			tmp = DoPOST("https://inteligo.pl/secure/igo2", payload);
+
+			payload =
+				"&__ie__bug__workaround__=&ias_post_into=%2Faccounts%2Faccounts%2Fsubmit" +
+				"&menu=" + GetPayloadHiddenFields(tmp) +
+			   _dynSubHistoria;
+
+			tmp = DoPOST("https://inteligo.pl/secure/igo2", payload);
+
+			if (tmp.Contains("Twoja sesja została przerwana"))
+			{
+				ThrowException("Twoja sesja została przerwana.");
+			}
+
+
+			string besc = string.Empty;
+			Match m = Regex.Match(tmp, "value=\"Pokaż\" name=\"(?<value>\\S+)\"", RegexOptions.IgnoreCase);
+			if (!m.Success)
+			{
+				ThrowException("Brak opcji filtru danych.\r\nDane:\r\n" + tmp);
+			}
+			else
+			{
+				besc = m.Groups["value"].Value + "=Pokaż";
+			}
+
+			string cbody = string.Format(
+				"fields_search-selected_acc={0}" +
+				"&fields_search-show_advanced=1" +
+				"&fields_advanced-date_period=custom" +
+				"&fields_advanced-date_range-since={1}" +
+				"&fields_advanced-date_range-to={2}" +
+				"&fields_advanced-filter_tx_type=ACC%3AALL" +
+				"&format=xml",
+			  account.AccountNumber,
+			  FormatExt.DateTimeToString(dateSince, "y-M-d", true),
+			  FormatExt.DateTimeToString(dateTo, "y-M-d", true)
+			);
+
+			payload = cbody +
+				"&__ie__bug__workaround__=&ias_post_into=%2Faccounts%2Fhistory%2Fsubmit&menu=&fax=&email=&content=&subject=" +
+				GetPayloadHiddenFields(tmp) +
+				"&" + besc;
+
+			tmp = DoPOST("https://inteligo.pl/secure/igo2", payload);
+			GetPayloadHiddenFields(tmp);
+
+			if (!tmp.Contains("Nie znaleziono transakcji"))
+			{
+				m = Regex.Match(tmp, "name=\"(?<value>\\S+)\">Pobierz</a>", RegexOptions.IgnoreCase);
+				if (!m.Success)
+				{
+					ThrowException("Brak opcji eksportu danych.\r\nDane:\r\n" + tmp);
+				}
+				besc = m.Groups["value"].Value + "=xml";
+
+				payload = cbody +
+					"&__ie__bug__workaround__=&ias_post_into=%2Faccounts%2Fhistory%2Fsubmit&menu=&fax=&email=&content=&subject=" +
+					GetPayloadHiddenFields(null) +
+					"&" + besc;
+
+				string s = "";
+
+				HttpWebRequest req1 = CreatePOST("https://inteligo.pl/secure/igo2");
+				tmp = DoPOST(req1, payload, out s, Encoding.GetEncoding("iso-8859-2"));
+
+				if (!tmp.StartsWith("<?xml"))
+				{
+					GetPayloadHiddenFields(tmp);
+
+					if (String.IsNullOrEmpty(tmp))
+					{
+						ThrowException("Serwis nie zwrócił danych - spróbuj ponownie za chwilę.");
+					}
+					if (tmp.Contains("Twoja sesja zos"))
+					{
+						ThrowException("Twoja sesja została przerwana - spróbuj ponownie za chwilę.");
+					}
+					if (tmp.Contains("<html"))
+					{
+						ThrowException("Serwis zwrócił niepoprawne dane - spróbuj ponownie za chwilę.\r\nDane:\r\n" + tmp);
+					}
+
+				}
+
+				dorvaRel.Imports.IFileImporter importFile = dorvaRel.Imports.ImporterTools.GetFileImporterInstance(typeof(dorvaRel.Imports.Banks.ImportXMLPKOBP));
+
+				try
+				{
+					importFile.Prepare(tmp, importFile.Encoding);
+				}
+				catch (Exception e)
+				{
+					ThrowException(e.Message + "\r\nBłędny format pliku historii:\r\n" + tmp);
+				}
+
+
+				ITransaction.ITransaction t = null;
+				int ix = 0;
+				while (true)
+				{
+					ix++;
+					t = importFile.GetNextTransaction();
+					if (t == null)
+					{
+						break;
+					}
+
+					TransactionBase myTransaction = new TransactionBase(
+						t.TransactionRefNumber,
+						t.TransactionOperationDate,
+						t.TransactionBookingDate,
+						t.TransactionAmount,
+						t.TransactionBalance,
+						t.TransactionType,
+						t.TransactionDescription,
+						t.TransactionPartnerName,
+						t.TransactionPaymentDetails,
+						t.TransactionPartnerAccountNo);
+
+					OnTransactionProccesed(
+						new TransactionProcessedEA(
+							account,
+							myTransaction), null);
+				}
+			}
+		}
+	}
+}

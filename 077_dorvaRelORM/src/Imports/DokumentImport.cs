@@ -1,0 +1,49 @@
+namespace dorvaRel.ORM.Imports
+{
+    public class DokumentImport : BaseEntityImport
+    {
+        private ORM.Models.Dokumenty.DokumentDetails _d;
+        public DokumentImport(ORM.Models.Dokumenty.DokumentDetails d, int typDokumentuId, string typDokumentuKod)
+        {
+            // A null document is replaced by a new empty one. Otherwise the given instance itself
+            // is used and changed.
+            if (d == null)
+            {
+                _d = new Models.Dokumenty.DokumentDetails();
+            }
+            else
+            {
+                _d = d;
+            }
+
+            // These always overwrite whatever type the passed document carried.
+            _d.TypDokumentuId = typDokumentuId;
+            _d.TypDokumentuKod = typDokumentuKod;
+        }
+
+        /// <summary>
+        /// Returns the same instance the constructor stored, not a copy.
+        /// </summary>
+        public ORM.Models.Dokumenty.DokumentDetails D { get { return _d; } }
+
+
+        /// <summary>
+        /// Metoda kasowa
+        /// </summary>
+        public bool MetodaKasowa { get; set; }
+        /// <summary>
+        /// Id oznaczenia domyślnego
+        /// </summary>
+        public int? OznaczenieDomyslneId { get; set; }
+
+        /// <summary>
+        /// Id cennika domyślnego
+        /// </summary>
+        public int? CennikDomyslnyId { get; set; }
+
+        /// <summary>
+        /// Id magazynu domyślnego
+        /// </summary>
+        public int? MagazynDomyslnyId { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using dorvaRel.ORM.Models.Cennik;
+using System.Collections.Generic;
+
+namespace dorvaRel.ORM.Models.Reports
+{
+    /// <summary>
+    /// Report model for a price list; holds only the rows to print.
+    /// </summary>
+    public class ReportCennik
+    {
+        public List<CennikList> Details { get; set; }
+
+        public ReportCennik() { }
+    }
+}

@@ -1,0 +1,13 @@
+using dorvaRel.ORM.Models.KsiegaPodatkowa;
+using System.Collections.Generic;
+
+namespace dorvaRel.ORM.Models.Reports
+{
+    /// <summary>
+    /// Tax ledger print model; it holds only the ledger entry rows.
+    /// </summary>
+    public class ReportKPIR
+    {
+        public List<ZapisKsiegowyKPiRList> Details { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace dorvaRel
+{
+    public partial class XtraFormMain : dorvaRel.UI.MyXtraForm
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace dorvaRel.Imports.Banks
+{
+    public class ImportCSVBSPiaseczno2 : ImportCSVeBankNetSemicolonBase
+    {
+        public override string ImporterName { get { return "BS w Piasecznie"; } }
+    }
+}

@@ -1,0 +1,130 @@
+using dorvaRel.Base.Helpers;
+using ITransaction;
+using System;
+using System.Text.RegularExpressions;
+
+namespace dorvaRel.Imports.Banks
+{
+    /// <summary>
+    /// CitiDirect
+    /// </summary>
+    public class ImportCSVCitiDirect : ImportCSVBankBase
+    {
+        private int _LineNo = 0;
+        
+        /// <summary>
+        /// CitiDirect export; its one header line is read and dropped in Prepare.
+        /// </summary>
+        public ImportCSVCitiDirect()
+        {
+
+            Separator = ",";
+            DecimalSeparator = ".";
+            DateTimeFormat = "yyyy-MM-dd";
+            Encoding = System.Text.Encoding.UTF8;            
+            NewestTransactionsOnTop = true;
+        }
+
+        //nazwa importera
+        public override string ImporterName
+        {
+            get
+            {
+                return "CitiDirect";
+            }
+        }
+
+        public override void Prepare(string content, System.Text.Encoding enc)
+        {
+            // wywol bazowa implementacje
+            base.Prepare(content, enc);
+
+            // odczytaj i porzuć naglowki pliku i ustaw na linii z danymi
+            string headerLine1 = _sr.ReadLine();
+
+        }
+
+        public override void Prepare(string fileName)
+        {
+            // wywol bazowa implementacje
+            base.Prepare(fileName);
+
+            // odczytaj i porzuć naglowki pliku i ustaw na linii z danymi
+            string headerLine1 = _sr.ReadLine();
+
+        }
+
+        public override ITransaction.ITransaction GetNextTransactionImplementation()
+        {
+            // w trakcie inicjalizacji nie czytaj naglowkow tylko od razu zwracaj pierwszy rekord
+            var line = GetNextLine(doNotRemoveQuotes: false);
+            // The counter also grows on the final empty read.
+            _LineNo++;
+            
+            if (string.IsNullOrEmpty(line))
+                // jezeli linia z importowanymi danymi jest pusta (lub koniec pliku) - zasugeruj wyczyszczenie stanu operacji importu (zwroc nulla)
+                return null;
+
+            #region wczytanie danych
+
+            // wiersz importu ma format:
+            //
+            //Data Fiskalna,Data Waluty,Opis klienta,Opis banku,Szczegoly transakcji,Kwota w walucie transakcji,,
+            //2014-12-31,2014-12-31,,Naliczenie odsetek kapitalizowanych PLN,,0.0,PLN,,
+            //
+            // kodowanie pliku UTF8, bez BOM (dziala tez z BOM)
+            
+            string[] oneLineContent = GetLineDataFromCSV(line, Separator[0], ('"').ToString());
+
+            string Typ = "";
+            string DataOperacji = oneLineContent[0];
+            string DataKsięgowania = oneLineContent[1];
+            string OpisKlienta = oneLineContent[2];
+            string OpisBanku = oneLineContent[3];
+            string Opis = oneLineContent[4];
+
+            Opis = Regex.Replace(Opis, @"[ ]{2,}", " ");
+            // The amount spans the third- and second-to-last columns, integer and fraction, joined
+            // with a dot: "12" and "50" give "12.50". Rows whose amount is one field shift this.
+            string Kwota = oneLineContent[oneLineContent.Length - 1 - 2] + "." + oneLineContent[oneLineContent.Length- 1 - 1]; // String Kwota [bez waluty]
+
+            decimal Kwota2 = DecimalParse(Kwota);
+            decimal Saldo = 0.0m;
+            
+            string Opisy = string.Empty;
+
+                        
+            if (!string.IsNullOrEmpty(OpisKlienta))           
+                Opisy += OpisKlienta;
+                                    
+            if (!string.IsNullOrEmpty(OpisBanku))
+                Opisy = Opisy + System.Environment.NewLine + OpisBanku;
+
+            if (!string.IsNullOrEmpty(Opis))
+                Opisy = Opisy + System.Environment.NewLine + Opis;
+            
+            // definicja rekordu z transakcją (pusty)
+            TransactionBase transaction = new TransactionBase(
+                typ: Typ, 
+                dKsiog: DateParse(DataOperacji),
+                dOp: DateParse(DataKsięgowania),
+                kwota: Kwota2,
+                Saldo: Saldo,
+                Kategoria: "", 
+                Opis: Opisy,
+                NrWlasny: OpisKlienta,
+                NrZrodlowy: Opis,
+                NrDocelowy: OpisBanku
+                
+            );
+
+
+            return transaction;
+
+            #endregion
+
+        }
+
+    }
+    
+}

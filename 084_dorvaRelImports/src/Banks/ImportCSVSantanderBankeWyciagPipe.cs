@@ -1,0 +1,116 @@
+using System;
+using System.Text;
+using ITransaction;
+using ITransaction.Extensions;
+using dorvaRel.Base.Helpers;
+
+namespace dorvaRel.Imports.Banks
+{
+    public class ImportCSVSantanderBankeWyciagPipe : ImportCSVBankBase
+    {
+        public ImportCSVSantanderBankeWyciagPipe()
+            : base()
+        {
+            Separator = "|";
+            DecimalSeparator = ",";
+            DateTimeFormat = "dd-MM-yyyy";
+            Encoding = Encoding.UTF8;
+        }
+
+        public override string ImporterName => "Erste Bank - eWyciąg - kreska";
+
+        public override string TemplateDescription => "eWyciąg / Moja Firma Plus";
+
+        /// <summary>
+        /// Przygotowanie struktur
+        /// </summary>
+        /// <param name="content"></param>
+        /// <param name="enc"></param>
+        public override void Prepare(string content, Encoding enc)
+        {
+            base.Prepare(content, enc);
+
+            // pomijamy linie 1,2
+            var line = this._sr.ReadLine(); // Mam dostęp do swoich rachunków
+            line = this._sr.ReadLine(); // Ostatnie operacje na rachunku
+        }
+
+        /// <summary>
+        /// Przygotowanie struktur
+        /// </summary>
+        /// <param name="fileName"></param>
+        public override void Prepare(string fileName)
+        {
+            base.Prepare(fileName);
+
+            // pomijamy linie 1,2
+            var line = this._sr.ReadLine(); // Mam dostęp do swoich rachunków
+            line = this._sr.ReadLine(); // Ostatnie operacje na rachunku
+        }
+
+        /// <summary>
+        /// Pobranie nastepnych wierszy
+        /// </summary>
+        /// <returns></returns>
+        public override ITransaction.ITransaction GetNextTransactionImplementation()
+        {
+            var line = this.GetNextLine(false);
+            if (String.IsNullOrEmpty(line))
+            {
+                return null;
+            }
+
+            line = line.Trim().TrimEnd(';').Trim('"');
+            // Rozdzielenie poszczególnych danych z linii pliku CSV
+            var lineData = GetLineDataFromCSV(line, this.Separator[0], "\"");
+
+            while (lineData[lineData.Length - 1] == "N")
+            {
+                line = this.GetNextLine(false);
+                line = line.Trim().TrimEnd(';').Trim('"');
+                lineData = GetLineDataFromCSV(line, this.Separator[0], "\"");
+            }
+
+            //KSIEGOWANIE|
+            //WALUTOWANIE|
+            var kwiatW = lineData[1];
+            var kwiatO = lineData[2];
+
+            //OPIS OPERACCJI - TYTUł|
+            var opis1 = lineData[3].Trim();
+            //OPIS2|
+            var opis2 = lineData[4].Trim();
+            //OPIS3|
+            var opis3 = lineData[5].Trim();
+
+            var opis = String.Empty;
+            if (!String.IsNullOrEmpty(opis2))
+            {
+                opis = opis + opis2 + Environment.NewLine;
+            }
+            if (!String.IsNullOrEmpty(opis3))
+            {
+                opis = opis + opis3 + Environment.NewLine;
+            }
+            if (!String.IsNullOrEmpty(opis1))
+            {
+                opis = opis + opis1;
+            }
+
+            //PRZEZ|
+            var zlecen = lineData[8].Trim();
+            //UZNANIE|
+            var uznania = lineData[11].Trim();
+            if (String.IsNullOrEmpty(uznania))
+            {
+                uznania = "-" + lineData[10].Trim();
+            }
+            //OBCIĄŻENIE|
+            var obcia = lineData[12].Trim();
+            //SALDO PO OPERACJI|LP|REFERENCJE|TYTUł|NAZWA PŁATNIKA|NAZWA ODBIORCY|ADRES PŁATNIKA|ADRES ODBIORCY|NUMER RACHUNKU PŁATNIKA|NUMER RACHUNKU ODBIORCY|KWOTA DEBETU|KWOTA KREDYTU|OPŁATY|ORYGINALNA KWOTA OPERACJI
+
+            return new TransactionBase(string.Empty, DateParse(kwiatO), DateParse(kwiatW),
+                DecimalParse(uznania), DecimalParse(obcia), zlecen, opis, opis2, opis1, opis3);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace dorvaRel.Imports
+{
+    public class ImportCSVBankBSBase : ImportCSVBase
+    {
+        public ImportCSVBankBSBase()
+        {
+            ImporterCategory = "Wyciągi - banki spółdzielcze";
+        }
+    }
+}
