@@ -1,7 +1,7 @@
 using Raptorious.SharpMt940Lib.Mt940Format;
 using Raptorious.SharpMt940Lib;
 using System.Text;
-using static ITransaction;
+using ITransaction;
 
 namespace dorvaRel.Imports.Banks
 {

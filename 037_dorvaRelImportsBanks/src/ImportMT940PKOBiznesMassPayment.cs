@@ -1,7 +1,7 @@
 using Raptorious.SharpMt940Lib.Mt940Format;
 using Raptorious.SharpMt940Lib;
 using System;
-using static ITransaction;
+using ITransaction;
 
 namespace dorvaRel.Imports.Banks
 {

@@ -32,30 +32,30 @@ namespace ITransaction
             TransactionPartnerAccountNo = "";
         }
 
-        public TransactionBase(string transactionRefNumber,
-            DateTime transactionOperationDate,
-            DateTime transactionBookingDate,
-            decimal transactionAmount,
-            decimal transactionBalance,
-            string transactionType,
-            string transactionDescription,
-            string transactionPartnerName = "",
-            string transactionPaymentDetails = "",
-            string transactionPartnerAccountNo = "") : this()
+        public TransactionBase(string typ,
+            DateTime dOp,
+            DateTime dKsiog,
+            decimal kwota,
+            decimal Saldo,
+            string Kategoria,
+            string Opis,
+            string NrWlasny = "",
+            string NrZrodlowy = "",
+            string NrDocelowy = "") : this()
         {
 
             // Null becomes empty and everything is upper-cased so entries that differ only in case
             // produce the same hash and compare equal.
-            TransactionRefNumber = (transactionRefNumber ?? "").ToUpper();
-            TransactionOperationDate = transactionOperationDate;
-            TransactionBookingDate = transactionBookingDate;
-            TransactionAmount = transactionAmount;
-            TransactionBalance = transactionBalance;
-            TransactionType = (transactionType ?? "").ToUpper();
-            TransactionDescription = (transactionDescription ?? "").ToUpper();
-            TransactionPartnerName = (transactionPartnerName ?? "").ToUpper();
-            TransactionPaymentDetails = (transactionPaymentDetails ?? "").ToUpper();
-            TransactionPartnerAccountNo = (transactionPartnerAccountNo ?? "").ToUpper();
+            TransactionRefNumber = (typ ?? "").ToUpper();
+            TransactionOperationDate = dOp;
+            TransactionBookingDate = dKsiog;
+            TransactionAmount = kwota;
+            TransactionBalance = Saldo;
+            TransactionType = (Kategoria ?? "").ToUpper();
+            TransactionDescription = (Opis ?? "").ToUpper();
+            TransactionPartnerName = (NrWlasny ?? "").ToUpper();
+            TransactionPaymentDetails = (NrZrodlowy ?? "").ToUpper();
+            TransactionPartnerAccountNo = (NrDocelowy ?? "").ToUpper();
 
             // Group
             TransactionGroupName = "";

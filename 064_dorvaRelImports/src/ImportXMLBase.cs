@@ -1,5 +1,4 @@
 using dorvaRel.Base.Helpers;
-using dorvaRel.Alvino.BLL;
 using ITransaction;
 using System;
 using System.IO;

@@ -3,7 +3,6 @@ using System;
 using System.Globalization;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
-using ITransaction.Matching;
 using NPOI.HSSF.UserModel;
 using NPOI.POIFS.FileSystem;
 using NPOI.SS.Formula.Functions;

@@ -41,7 +41,7 @@ namespace ITransaction.Extensions
             return GetPartnerAccountNoVirtual(transaction.TransactionDescription);
         }
 
-        public static string GetPartnerAccountNoVirtual(string transactionDescription, bool keepSpaces = false)
+        public static string GetPartnerAccountNoVirtual(this string transactionDescription, bool keepSpaces = false)
         {
             if (string.IsNullOrEmpty(transactionDescription)) return string.Empty;
 
@@ -75,7 +75,7 @@ namespace ITransaction.Extensions
         /// Throws on null input. Spaces are removed first, so "DE44 5001 ..." matches: two letters,
         /// one digit, then letters or digits.
         /// </summary>
-        public static bool IsIBANAccountNumber(string s)
+        public static bool IsIBANAccountNumber(this string s)
         {
             var result = Regex.Match(s.Replace(" ", ""), IBAN_PATTERN, RegexOptions.IgnoreCase | RegexOptions.Singleline);
 

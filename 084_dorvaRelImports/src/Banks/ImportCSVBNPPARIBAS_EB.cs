@@ -79,24 +79,24 @@ namespace dorvaRel.Imports.Banks
 
         public override ITransaction.ITransaction GetNextTransactionImplementation()
         {
-            var line = GetNextLine(doNotRemoveQuotes: false);
+            var line = GetNextLine(nonEmpty: false);
             if (string.IsNullOrEmpty(line))
                 return null;
 
             // Skips a single opening-balance line; two such lines in a row would reach the column
             // parsing below.
             if (line.Contains(";Opening Bal.;"))
-                line = GetNextLine(doNotRemoveQuotes: false); // jezeli napotkano poczatek pliku pomin ta linie bo nie jest transakcja
+                line = GetNextLine(nonEmpty: false); // jezeli napotkano poczatek pliku pomin ta linie bo nie jest transakcja
 
 
             // A closing-balance line ends a page; the next page may start with its own opening
             // balance, so both are skipped before the next real row.
             if (line.Contains(";Closing Bal.;"))
             {
-                line = GetNextLine(doNotRemoveQuotes: false);
+                line = GetNextLine(nonEmpty: false);
 
                 if (line != null && line.Contains(";Opening Bal.;")) // pomin dane sumaryczne na kolejnych stronach
-                    line = GetNextLine(doNotRemoveQuotes: false);
+                    line = GetNextLine(nonEmpty: false);
 
                 // Returning null after the closing balance ends the import when nothing follows.
                 if (string.IsNullOrEmpty(line))

@@ -1,4 +1,3 @@
-using dorvaRel.Interfaces.IFileImports;
 using ITransaction;
 
 namespace dorvaRel.Imports.Banks

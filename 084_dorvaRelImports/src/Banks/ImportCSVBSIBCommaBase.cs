@@ -1,4 +1,3 @@
-using dorvaRel.Interfaces.IFileImports;
 using System;
 using ITransaction;
 using System.Text;

@@ -1,5 +1,4 @@
 using dorvaRel.Base.Helpers;
-using dorvaRel.Interfaces.IFileImports;
 using ITransaction;
 using System;
 using System.Text;

@@ -1,4 +1,3 @@
-using dorvaRel.Interfaces.IFileImports;
 using ITransaction;
 using System;
 using System.Text;

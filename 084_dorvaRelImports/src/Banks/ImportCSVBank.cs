@@ -1,9 +1,7 @@
-using dorvaRel.Base.Structures;
 using System;
 using System.Text;
 using System.Text.RegularExpressions;
 using ITransaction;
-using dorvaRel.Base.Services;
 
 namespace dorvaRel.Imports.Banks
 {

@@ -64,7 +64,7 @@ namespace dorvaRel.Imports.Banks
         public override ITransaction.ITransaction GetNextTransactionImplementation()
         {
             // w trakcie inicjalizacji nie czytaj naglowkow tylko od razu zwracaj pierwszy rekord
-            var line = GetNextLine(doNotRemoveQuotes: false);
+            var line = GetNextLine(nonEmpty: false);
             _LineNo++;
             
             if (string.IsNullOrEmpty(line))

@@ -85,7 +85,7 @@ namespace dorvaRel.Imports.Banks
         public override ITransaction.ITransaction GetNextTransactionImplementation()
         {
             // w trakcie inicjalizacji nie czytaj naglowkow tylko od razu zwracaj pierwszy rekord
-            var line = GetNextLine(doNotRemoveQuotes: false);
+            var line = GetNextLine(nonEmpty: false);
             if (string.IsNullOrEmpty(line))
                 // jezeli linia z importowanymi danymi jest pusta (lub koniec pliku) - zasugeruj wyczyszczenie stanu operacji importu (zwroc nulla)
                 return null;

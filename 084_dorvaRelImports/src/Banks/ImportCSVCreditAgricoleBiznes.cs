@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using dorvaRel.Base.Helpers;
-using dorvaRel.Base.Helpers.Exceptions;
 using ITransaction;
 
 namespace dorvaRel.Imports.Banks

@@ -1,4 +1,3 @@
-using dorvaRel.Base.Structures;
 using System.Text;
 using ITransaction;
 

@@ -96,7 +96,7 @@ namespace dorvaRel.Imports.Banks
         {
             // Rows are read trimmed; the first empty line ends the import, because a null return
             // means no more transactions.
-            var line = GetNextLine(withTrim: true);
+            var line = GetNextLine()?.Trim();
             if (string.IsNullOrEmpty(line)) return null;
 
             const string textQualifere = "\"";

@@ -1,4 +1,3 @@
-using dorvaRel.Base.Files;
 using dorvaRel.Base.Helpers;
 using ITransaction;
 using System;

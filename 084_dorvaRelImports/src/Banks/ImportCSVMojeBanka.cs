@@ -1,4 +1,3 @@
-using dorvaRel.Base.Files;
 using ITransaction;
 using System;
 using System.Text;

@@ -1,5 +1,4 @@
 using dorvaRel.Base.Helpers;
-using dorvaRel.Base.Streams;
 using ITransaction;
 using System;
 using System.Text;

@@ -1,5 +1,4 @@
 using System;
-using dorvaRel.Base.Log;
 using ITransaction;
 
 namespace dorvaRel.Imports.Banks

@@ -1,6 +1,5 @@
 using System;
 using dorvaRel.Base.Helpers;
-using dorvaRel.Base.Log;
 using ITransaction;
 
 namespace dorvaRel.Imports.Banks

@@ -1,6 +1,5 @@
 using System;
 using dorvaRel.Base.Helpers;
-using dorvaRel.Base.Interfaces;
 using ITransaction;
 using System.Text;
 using System.Text.RegularExpressions;

@@ -1,6 +1,5 @@
 using System;
 using ITransaction;
-using dorvaRel.Base.Log;
 using dorvaRel.Base;
 using System.Text;
 using System.Text.RegularExpressions;

@@ -1,5 +1,4 @@
 using System;
-using IFileImports.Captions;
 using ITransaction;
 
 namespace dorvaRel.Imports.CSV

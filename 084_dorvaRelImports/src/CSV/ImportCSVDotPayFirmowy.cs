@@ -1,6 +1,5 @@
 using System;
 using ITransaction;
-using IFileImports.Captions;
 
 namespace dorvaRel.Imports.CSV
 {

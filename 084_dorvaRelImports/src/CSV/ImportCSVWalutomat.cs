@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using ITransaction;
-using IFileImports.Captions;
 
 namespace dorvaRel.Imports.CSV
 {

@@ -1,4 +1,4 @@
-using dorvaRel.ITransaction;
+using ITransaction;
 using System;
 using System.Globalization;
 using System.Text;

@@ -1,6 +1,4 @@
 using dorvaRel.Base.Helpers;
-using dorvaRel.Base.Services;
-using dorvaRel.Base.Structures;
 using System;
 using System.Linq;
 using System.Linq.Expressions;

@@ -1,4 +1,4 @@
-using dorvaRel.ITransaction;
+using ITransaction;
 using System;
 
 namespace dorvaRel.Imports.CSV

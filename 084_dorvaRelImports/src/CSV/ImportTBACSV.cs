@@ -1,5 +1,3 @@
-using dorvaRel.Base.Services;
-using dorvaRel.Base.Structures;
 using System;
 using System.Linq.Expressions;
 using System.Text;

@@ -1,5 +1,3 @@
-using dorvaRel.Base.Services;
-using dorvaRel.Base.Structures;
 using System;
 using System.Linq;
 using System.Linq.Expressions;

@@ -3,7 +3,6 @@ using ITransaction;
 using NPOI.HSSF.UserModel;
 using NPOI.POIFS.FileSystem;
 using NPOI.SS.UserModel;
-using ITransaction.Matching;
 using dorvaRel.Imports;
 
 namespace dorvaRel.Imports.XLS

@@ -1,7 +1,6 @@
 using ITransaction;
 using System;
 using NPOI.SS.UserModel;
-using emSzmal;
 
 namespace dorvaRel.Imports.XLSX
 {

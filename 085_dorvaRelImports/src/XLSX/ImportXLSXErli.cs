@@ -2,7 +2,6 @@ using ITransaction;
 using System;
 using System.Linq;
 using NPOI.SS.UserModel;
-using emSzmal;
 
 namespace dorvaRel.Imports.XLSX
 {

@@ -1,0 +1,9 @@
+namespace dorvaRel.Imports
+{
+    public partial class AntyDecompiler
+    {
+        void OperacjeNaWskaznikach(ref NieregularnaStruktura nieregularnaStruktura)
+        {
+        }
+    }
+}
