@@ -2,6 +2,7 @@ using dorvaRel.Configuration.Settings;
 using dorvaRel.ORM;
 using dorvaRel.ORM.Models.Aplikacja;
 using dorvaRel.ORM.Utils;
+using SystemSetting = dorvaRel.ORM.Models.Aplikacja.SystemSetting;
 using System;
 
 namespace dorvaRel.Configuration
@@ -196,6 +197,127 @@ namespace dorvaRel.Configuration
                 this.DokumentyHandloweWydrukiObrazySettings = (DokumentyHandloweWydrukiObrazySettings)tmpObj;
             else
                 this.DokumentyHandloweWydrukiObrazySettings = new DokumentyHandloweWydrukiObrazySettings();
+
+            tmpObj = CreateInstance(Settings.GlobalSettings.SettingsId);
+            if (tmpObj != null)
+                this.GlobalSettings = (GlobalSettings)tmpObj;
+            else
+                this.GlobalSettings = new GlobalSettings();
+
+            tmpObj = CreateInstance(Settings.MojaFirmaSettings.SettingsId);
+            if (tmpObj != null)
+                this.MojaFirmaSettings = (MojaFirmaSettings)tmpObj;
+            else
+                this.MojaFirmaSettings = new MojaFirmaSettings();
+
+            tmpObj = CreateInstance(Settings.DaneFirmySettings.SettingsId);
+            if (tmpObj != null)
+                this.DaneFirmySettings = (DaneFirmySettings)tmpObj;
+            else
+                this.DaneFirmySettings = new DaneFirmySettings();
+
+            tmpObj = CreateInstance(Settings.ProfilFirmySettings.SettingsId);
+            if (tmpObj != null)
+                this.ProfilFirmySettings = (ProfilFirmySettings)tmpObj;
+            else
+                this.ProfilFirmySettings = new ProfilFirmySettings();
+
+            tmpObj = CreateInstance(Settings.DokumentyKsiegoweDomyslneSettings.SettingsId);
+            if (tmpObj != null)
+                this.DokumentyKsiegoweDomyslneSettings = (DokumentyKsiegoweDomyslneSettings)tmpObj;
+            else
+                this.DokumentyKsiegoweDomyslneSettings = new DokumentyKsiegoweDomyslneSettings();
+
+            tmpObj = CreateInstance(Settings.DokumentyHandloweWydrukiObrazySettings.SettingsId);
+            if (tmpObj != null)
+                this.DokumentyHandloweWydrukiObrazySettings = (DokumentyHandloweWydrukiObrazySettings)tmpObj;
+            else
+                this.DokumentyHandloweWydrukiObrazySettings = new DokumentyHandloweWydrukiObrazySettings();
+
+            tmpObj = CreateInstance(Settings.DokumentyHandloweWalidacjaSettings.SettingsId);
+            if (tmpObj != null)
+                this.DokumentyHandloweWalidacjaSettings = (DokumentyHandloweWalidacjaSettings)tmpObj;
+            else
+                this.DokumentyHandloweWalidacjaSettings = new DokumentyHandloweWalidacjaSettings();
+
+            tmpObj = CreateInstance(Settings.NumeracjeDokumentowSettings.SettingsId);
+            if (tmpObj != null)
+                this.NumeracjeDokumentowSettings = (NumeracjeDokumentowSettings)tmpObj;
+            else
+                this.NumeracjeDokumentowSettings = new NumeracjeDokumentowSettings();
+
+            tmpObj = CreateInstance(Settings.OperacjeFinansoweSettings.SettingsId);
+            if (tmpObj != null)
+                this.OperacjeFinansoweSettings = (OperacjeFinansoweSettings)tmpObj;
+            else
+                this.OperacjeFinansoweSettings = new OperacjeFinansoweSettings();
+
+            tmpObj = CreateInstance(Settings.OperacjeKasoweSettings.SettingsId);
+            if (tmpObj != null)
+                this.OperacjeKasoweSettings = (OperacjeKasoweSettings)tmpObj;
+            else
+                this.OperacjeKasoweSettings = new OperacjeKasoweSettings();
+
+            tmpObj = CreateInstance(Settings.RozrachunkiSettings.SettingsId);
+            if (tmpObj != null)
+                this.RozrachunkiSettings = (RozrachunkiSettings)tmpObj;
+            else
+                this.RozrachunkiSettings = new RozrachunkiSettings();
+
+            tmpObj = CreateInstance(Settings.KsiegowoscSettings.SettingsId);
+            if (tmpObj != null)
+                this.KsiegowoscSettings = (KsiegowoscSettings)tmpObj;
+            else
+                this.KsiegowoscSettings = new KsiegowoscSettings();
+
+            tmpObj = CreateInstance(Settings.GeneralSettings.SettingsName);
+            if (tmpObj != null)
+                this.GeneralSettings = (GeneralSettings)tmpObj;
+            else
+                this.GeneralSettings = new GeneralSettings();
+
+            tmpObj = CreateInstance(Settings.MonitorSettings.SettingsName);
+            if (tmpObj != null)
+                this.MonitorSettings = (MonitorSettings)tmpObj;
+            else
+                this.MonitorSettings = new MonitorSettings();
+
+            tmpObj = CreateInstance(Settings.ProxySettings.SettingsName);
+            if (tmpObj != null)
+                this.ProxySettings = (ProxySettings)tmpObj;
+            else
+                this.ProxySettings = new ProxySettings();
+
+            tmpObj = CreateInstance(Settings.SmtpSettings.SettingsName);
+            if (tmpObj != null)
+                this.SmtpSettings = (SmtpSettings)tmpObj;
+            else
+                this.SmtpSettings = new SmtpSettings();
+
+            tmpObj = CreateInstance(Settings.LookSettings.SettingsName);
+            if (tmpObj != null)
+                this.LookSettings = (LookSettings)tmpObj;
+            else
+                this.LookSettings = new LookSettings();
+
+            tmpObj = CreateInstance(Settings.DefaultFileImportersSettings.SettingsName);
+            if (tmpObj != null)
+                this.DefaultFileImportersSettings = (DefaultFileImportersSettings)tmpObj;
+            else
+                this.DefaultFileImportersSettings = new DefaultFileImportersSettings();
+
+            tmpObj = CreateInstance(Settings.DefaultFileExportersSettings.SettingsName);
+            if (tmpObj != null)
+                this.DefaultFileExportersSettings = (DefaultFileExportersSettings)tmpObj;
+            else
+                this.DefaultFileExportersSettings = new DefaultFileExportersSettings();
+
+            // licencja zapisana przez użytkownika (po nazwie), a w jej braku wspólna (po identyfikatorze)
+            tmpObj = CreateInstance(Settings.LicenseSettings.SettingsName) ?? CreateInstance(Settings.LicenseSettings.SettingsId);
+            if (tmpObj != null)
+                this.LicenseSettings = (LicenseSettings)tmpObj;
+            else
+                this.LicenseSettings = new LicenseSettings();
 
             tmpObj = CreateInstance(Settings.PSPLinksSettings.SettingsId);
             if (tmpObj != null)

@@ -23,7 +23,7 @@ namespace dorvaRel.SessionManager
             private JArray _contextCompanies = null;
 
             public override string ProviderFriendlyName { get { return "BNP Paribas (GOonline Biznes)"; } }
-            public override IAccount.BankInstitutions BankInstitution { get { return IAccount.BankInstitutions.bnpparibas_goonlinebiznes; } }
+            public override IAccount.BankInstitutions BankInstitution { get { return IAccount.BankInstitutions.biBNPParibasGOonlineBiznes; } }
 
             /// <summary>
             /// Clears only the two values that SetCustomHeaders sends, so the next request goes out

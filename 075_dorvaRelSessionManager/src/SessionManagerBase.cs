@@ -201,7 +201,7 @@ namespace dorvaRel.SessionManager
     {
       get
       {
-        return BankInstitutions.bInstitutionUndefined;
+        return BankInstitutions.biUnknown;
       }
     }
     public virtual String ProviderFriendlyName

@@ -17,17 +17,8 @@ namespace dorvaRel.SessionManager
 			case 4:
 				sessionManager = new InteligoSessionManagerProvider();
 				break;
-			case 68:
-				sessionManager = new AliorOnlineSessionManagerProvider();
-				break;
 			case 106:
 				sessionManager = new AliorBankBusinessSessionManagerProvider();
-				break;
-			case 8:
-				sessionManager = new ErsteBankOnlineSessionManagerProvider();
-				break;
-			case 85:
-				sessionManager = new ErsteBankIBiznes24SessionManagerProvider();
 				break;
 			case 15:
 				sessionManager = new VWBankSessionManagerProvider();
@@ -38,9 +29,6 @@ namespace dorvaRel.SessionManager
 			case 25:
 				sessionManager = new ToyotaBankSessionManagerProvider();
 				break;
-			case 27:
-				sessionManager = new VeloBankGB1SessionManagerProvider();
-				break;
 			case 29:
 				sessionManager = new PKOiPKOSessionManagerProvider();
 				break;
@@ -50,17 +38,8 @@ namespace dorvaRel.SessionManager
 			case 32:
 				sessionManager = new AliorBusinessProSessionManagerProvider();
 				break;
-			case 77:
-				sessionManager = new BNPParibasGoOnlineSessionManagerProvider();
-				break;
-			case 34:
-				sessionManager = new BNPParibasGoOptimaSessionManagerProvider();
-				break;
 			case 33:
 				sessionManager = new BNPParibasGoOnlineBiznesSessionManagerProvider();
-				break;
-			case 37:
-				sessionManager = new BankPocztowyPocztowy24SessionManagerProvider();
 				break;
 			case 39:
 				sessionManager = new KompaktFinanseSessionManagerProvider();
@@ -80,9 +59,6 @@ namespace dorvaRel.SessionManager
 			case 48:
 				sessionManager = new TPaySessionManagerProvider();
 				break;
-			case 49:
-				sessionManager = new Przelewy24SessionManagerProvider();
-				break;
 			case 51:
 				sessionManager = new PayUBizSessionManagerProvider();
 				break;
@@ -92,17 +68,8 @@ namespace dorvaRel.SessionManager
 			case 54:
 				sessionManager = new MillenetBiznesSessionManagerProvider();
 				break;
-			case 56:
-				sessionManager = new DotPayFirmoweSessionManagerProvider();
-				break;
-			case 58:
-				sessionManager = new VeloBankGB24SessionManagerProvider();
-				break;
 			case 59:
 				sessionManager = new MBankCompanyNetSessionManagerProvider();
-				break;
-			case 65:
-				sessionManager = new INGINGBusinessSessionManagerProvider();
 				break;
 			case 67:
 				sessionManager = new PayPalBusinessNVPAPISessionManagerProvider();
@@ -110,29 +77,14 @@ namespace dorvaRel.SessionManager
 			case 84:
 				sessionManager = new PayPalBusinessRestAPISessionManagerProvider();
 				break;
-			case 70:
-				sessionManager = new PlusBank24SessionManagerProvider();
-				break;
-			case 71:
-				sessionManager = new BankPocztowyNowyPocztowy24SessionManagerProvider();
-				break;
-			case 72:
-				sessionManager = new CashBillSessionManagerProvider();
-				break;
 			case 73:
 				sessionManager = new NestBankSessionManagerProvider();
-				break;
-			case 74:
-				sessionManager = new CA24eBankSessionManagerProvider();
 				break;
 			case 75:
 				sessionManager = new FiobankaSessionManagerProvider();
 				break;
 			case 76:
 				sessionManager = new BOSBank24SessionManagerProvider();
-				break;
-			case 78:
-				sessionManager = new AllegroFinanseAPISessionManagerProvider();
 				break;
 			case 79:
 				sessionManager = new Pekao24SessionManagerProvider();
@@ -142,9 +94,6 @@ namespace dorvaRel.SessionManager
 				break;
 			case 81:
 				sessionManager = new PePOnlineSessionManagerProvider();
-				break;
-			case 82:
-				sessionManager = new BraintreeSessionManagerProvider();
 				break;
 			case 83:
 				sessionManager = new StripeSessionManagerProvider();
@@ -156,7 +105,7 @@ namespace dorvaRel.SessionManager
 				sessionManager = new AssecoEBPSessionManagerProvider();
 				break;
 			case 88:
-				sessionManager = new SoftNeteBankNetSessionManagerProvider();
+				sessionManager = new SoftNetECorpoNetSessionManagerProvider();
 				break;
 			case 89:
 				sessionManager = new IBSeBOSessionManagerProvider();
@@ -169,9 +118,6 @@ namespace dorvaRel.SessionManager
 				break;
 			case 93:
 				sessionManager = new RevolutBusinessAPISessionManagerProvider();
-				break;
-			case 94:
-				sessionManager = new WiseAPISessionManagerProvider();
 				break;
 			case 95:
 				sessionManager = new KlarnaAPISessionManagerProvider();

@@ -26,7 +26,7 @@ namespace dorvaRel.SessionManager
     public ISessionManagerAccounts GetSessionManager(int accountProviderId, bool usePooling, bool contextSwitching, string userLogin, string userPassword, string userContext, out bool fromPool)
     {
       fromPool = false;
-      if (accountProviderId == (int)IAccount.BankInstitutions.bInstitutionOther)
+      if (accountProviderId == (int)IAccount.BankInstitutions.biUnknown)
       {
         return (ISessionManagerAccounts)SessionManagerFactory.GetSessionManagerForAccountProvider(accountProviderId);
       }

@@ -205,7 +205,7 @@ namespace dorvaRel.ORM
         {
             bool handled = false;
 
-            var berf = ex.InnerException as UpdateException;
+            var berf = ex.InnerException as System.Data.Entity.Core.UpdateException;
             if (berf != null)
             {
                 var serr = berf.InnerException as System.Data.SqlClient.SqlException;

@@ -59,16 +59,16 @@ namespace dorvaRel.ORM
                 Kontrahenci = new Kontrahenci(),
                 Slowniki = new Slowniki(),
                 KsiegaPodatkowa = new KsiegaPodatkowa(),
-                RejestrVAT = new RejestrVAT(),
-                Asortyment = new Asortyment(),
+                RejestrVAT = new Repositories.RejestrVAT(),
+                Asortyment = new Repositories.Asortyment(),
                 Dokumenty = new Dokumenty(),
-                Cenniki = new Cennik(),
+                Cenniki = new Repositories.Cennik(),
                 EwidencjaPrzychodow = new EwidencjaPrzychodow(),
                 Magazyn = new Magazyn(),
                 Rozrachunki = new Rozrachunki(),
                 OperacjeFinansowe = new OperacjeFinansowe(),
-                Archiwum = new Archiwum(),
-                WykazSrodkowTrwalych = new WykazSrodkowTrwalych(),
+                Archiwum = new Repositories.Archiwum(),
+                WykazSrodkowTrwalych = new Repositories.WykazSrodkowTrwalych(),
             };
         }
 

@@ -18,6 +18,15 @@ namespace dorvaRel.Base.Helpers
         }
 
         /// <summary>
+        /// Wykonuje akcję dla każdego elementu sekwencji.
+        /// </summary>
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (T item in source)
+                action(item);
+        }
+
+        /// <summary>
         /// Porządkuje elementy w kolejności identyfikatorów podanych w klauzuli IN.
         /// </summary>
         public static IOrderedEnumerable<T> OrderByInIntClause<T>(this IEnumerable<T> source, Func<T, int> keySelector, int[] ids)

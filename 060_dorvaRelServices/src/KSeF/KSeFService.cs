@@ -635,9 +635,9 @@ namespace dorvaRel.Services.KSeF
             return invoicesQueryResult;
         }
 
-        public static bool FindValidNumerKSeF(string text, out string numerKSeF)
+        public static bool FindValidNumerKSeF(string text, ref string numerKSeF)
         {
-            return IsValidNumerKSeF(text, out numerKSeF, false);
+            return IsValidNumerKSeF(text, ref numerKSeF, false);
         }
 
         /// <summary>
@@ -645,7 +645,7 @@ namespace dorvaRel.Services.KSeF
         /// 6-character halves; with exact false the number may be embedded anywhere in the text and
         /// the first match is returned.
         /// </summary>
-        public static bool IsValidNumerKSeF(string text, out string numerKSeF, bool exact = true)
+        public static bool IsValidNumerKSeF(string text, ref string numerKSeF, bool exact = true)
         {
             numerKSeF = null;
             Match m;
@@ -665,7 +665,7 @@ namespace dorvaRel.Services.KSeF
             return false;
         }
 
-        public static bool IsValidNumerRefSesjiKSeF(string text, out string numerRefSesjiKSeF)
+        public static bool IsValidNumerRefSesjiKSeF(string text, ref string numerRefSesjiKSeF)
         {
             numerRefSesjiKSeF = null;
             // Only the whole string is matched, and the number is returned unchanged, including

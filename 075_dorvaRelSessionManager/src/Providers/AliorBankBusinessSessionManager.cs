@@ -1,5 +1,4 @@
 using dorvaRel.Base.Helpers;
-using dorvaRel.Base.Http;
 using dorvaRel.SessionManager;
 using dorvaRel.SessionManager.Cryptography;
 using dorvaRel.SessionManager.Events;
@@ -28,7 +27,7 @@ namespace dorvaRel.SessionManager.Providers {
 			get { return "Alior Bank (Alior Business)"; }
 		}
 		public override IAccount.BankInstitutions BankInstitution {
-			get { return BankInstitutions.Alior; }
+			get { return BankInstitutions.biAliorBankAliorBusiness; }
 		}
 		public override Encoding SessionManagerEncodingResponse {
 			get { return Encoding.UTF8; }

@@ -10,7 +10,7 @@ using dorvaRel.SessionManager.Actions;
 
 namespace dorvaRel.SessionManager.Providers
 {
- public class AliorBankBusinessSessionManagerProvider : AliorBankBusinessSessionManager
+ public class AliorBankBusinessSessionManagerProvider : AliorBankBusinessSessionManager, Interfaces.ISessionManagerAccounts
  {
  /// <summary>
  /// Hashtable.Add throws on a duplicate key, so each code may appear only once in this list or the

@@ -31,7 +31,7 @@ namespace dorvaRel.SessionManager.Providers
 
         public override IAccount.BankInstitutions BankInstitution
         {
-            get { return IAccount.BankInstitutions.AliorBusinessPro; }
+            get { return IAccount.BankInstitutions.biAliorBankBusinessPro; }
         }
 
         public override Encoding SessionManagerEncodingResponse

@@ -4,7 +4,6 @@ using dorvaRel.Crypto;
 using dorvaRel.Imports;
 using dorvaRel.Imports.Banks;
 using dorvaRel.SessionManager.Actions;
-using dorvaRel.SessionManager.Enums;
 using dorvaRel.SessionManager.Events;
 using dorvaRel.SessionManager.Interfaces;
 using dorvaRel.SessionManager;

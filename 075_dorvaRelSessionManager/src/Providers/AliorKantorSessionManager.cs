@@ -13,7 +13,7 @@ namespace dorvaRel.SessionManager.Providers
     {
         #region ISessionManagerProvider - properties
         public override string ProviderFriendlyName { get { return "Alior Bank (kantor internetowy)"; } }
-        public override BankInstitutions BankInstitution { get { return BankInstitutions.AliorBank_kantor_internetowy; } }
+        public override BankInstitutions BankInstitution { get { return BankInstitutions.biAliorBankKantor; } }
         public override Encoding SessionManagerEncodingResponse { get { return Encoding.UTF8; } }
         #endregion
 

@@ -10,7 +10,6 @@ using dorvaRel.SessionManager.Interfaces;
 using dorvaRel.SessionManager.Actions;
 using dorvaRel.SessionManager.Events;
 using System.Linq;
-using dorvaRel.Base.AccountBalance;
 
 namespace dorvaRel.SessionManager.Providers
 {

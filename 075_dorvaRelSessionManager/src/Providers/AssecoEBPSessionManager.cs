@@ -6,10 +6,8 @@ using System.Web;
 using dorvaRel.Crypto.Helpers;
 using dorvaRel.SessionManager.Actions;
 using dorvaRel.SessionManager.Events;
-using dorvaRel.SessionManager.Exceptions;
 using dorvaRel.SessionManager.Interfaces;
 using IAccount;
-using ISessionManagerWebBrowser;
 using ITransaction;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -34,7 +32,7 @@ namespace dorvaRel.SessionManager.Providers
         /// </summary>
         public override string ProviderFriendlyName => "Asseco (EBP)";
 
-        public override IAccount.BankInstitutions BankInstitution => BankInstitutions.Asseco;
+        public override IAccount.BankInstitutions BankInstitution => BankInstitutions.biAssecoEBP;
 
         public override Encoding SessionManagerEncodingResponse => System.Text.Encoding.UTF8;
 

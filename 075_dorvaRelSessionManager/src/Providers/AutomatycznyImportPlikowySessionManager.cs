@@ -22,10 +22,11 @@ namespace dorvaRel.SessionManager.Providers
         ///     Nazwa wyświetlana w GUI
         /// </summary>
         public override string ProviderFriendlyName => "Automatyczny import plikowy";
-        public override BankInstitutions BankInstitution => BankInstitutions.Automatyczny_import_plikowy;
+        public override BankInstitutions BankInstitution => BankInstitutions.biAutomatycznyImportPlikowy;
 
         public override Encoding SessionManagerEncodingResponse => Encoding.UTF8;
         public bool ImportTransactionsInReverseOrder { get; set; }
+        public override bool AccountHistoryImportedInReverseOrder => ImportTransactionsInReverseOrder;
 
         protected override void PerformLogonImplementation(out bool cancellation)
         {

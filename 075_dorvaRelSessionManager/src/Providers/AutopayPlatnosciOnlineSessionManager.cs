@@ -4,7 +4,6 @@ using System.Text;
 
 using dorvaRel.SessionManager.Interfaces;
 using IAccount;
-using dorvaRel.SessionManager.Exceptions;
 using dorvaRel.Base.Helpers;
 using dorvaRel.SessionManager.Actions;
 using dorvaRel.SessionManager.Events;
@@ -14,7 +13,6 @@ using ITransaction;
 using dorvaRel.Crypto;
 using Newtonsoft.Json;
 using System.Runtime.ConstrainedExecution;
-using dorvaRel.Base.Logger;
 
 
 namespace dorvaRel.SessionManager.Providers
@@ -29,7 +27,7 @@ namespace dorvaRel.SessionManager.Providers
         protected const string API_SANDBOX_URL = "https://testportal.autopay.eu";
 
         public override string ProviderFriendlyName { get { return "Autopay (Płatności online)"; } }
-        public override BankInstitutions BankInstitution { get { return BankInstitutions.fxPlatnosciOnline; } }
+        public override BankInstitutions BankInstitution { get { return BankInstitutions.biAutopay; } }
         public override Encoding SessionManagerEncodingResponse { get { return Encoding.UTF8; } }
 
 

@@ -5,7 +5,6 @@ using System.Net;
 
 using dorvaRel.SessionManager.Interfaces;
 using IAccount;
-using dorvaRel.SessionManager.Exceptions;
 using dorvaRel.Base.Helpers;
 using dorvaRel.SessionManager.Actions;
 using dorvaRel.SessionManager.Events;
@@ -16,7 +15,6 @@ using ITransaction;
 using dorvaRel.Crypto;
 using Newtonsoft.Json;
 using System.Runtime.ConstrainedExecution;
-using dorvaRel.Base.Logger;
 
 
 namespace dorvaRel.SessionManager.Providers

@@ -361,16 +361,16 @@ namespace dorvaRel.SessionManager.Providers
 
 
                 return new TransactionBase (
-                    transaction_ref_number: operationReference,
-                    transaction_date: transactionDate,
-                    operation_date: operationDate,
-                    amount: amount,
-                    accountBalanceAfterTransaction: accountBalanceAfterTransaction,
-                    operationCategory: operationCategory,
-                    operationDataMultiLine: operationData,
-                    payerRecipientName: payerRecipientName,
-                    operationDescription: operationDescription,
-                    payerRecipientAccount: payerRecipientAccount);
+                    typ: operationReference,
+                    dOp: transactionDate,
+                    dKsiog: operationDate,
+                    kwota: amount,
+                    Saldo: accountBalanceAfterTransaction,
+                    Kategoria: operationCategory,
+                    Opis: operationData,
+                    NrWlasny: payerRecipientName,
+                    NrZrodlowy: operationDescription,
+                    NrDocelowy: payerRecipientAccount);
 
             } catch (Exception ex) {
                 // Any missing or malformed field ends up here. The whole operation is included,

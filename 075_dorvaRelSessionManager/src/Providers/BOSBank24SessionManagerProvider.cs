@@ -20,7 +20,7 @@ namespace dorvaRel.SessionManager.Providers
     public class BOSBank24SessionManagerProvider : AssecoEBPSessionManagerProvider, ISessionManager, ISessionManagerAccounts
     {
         public override string ProviderFriendlyName => "BOŚ Bank (BOŚBank24)";
-        public override BankInstitutions BankInstitution => BankInstitutions.bank_BOSBank24;
+        public override BankInstitutions BankInstitution => BankInstitutions.biBOSBank24;
         public override Encoding SessionManagerEncodingResponse { get { return Encoding.UTF8; } }
 
         protected override string GetBaseURL()

@@ -39,7 +39,7 @@ namespace dorvaRel.SessionManager.Providers
 		}
 
 		public override string ProviderFriendlyName { get { return "BOŚ Bank (iBOSS24)"; } }
-		public override IAccount.BankInstitutions BankInstitution { get { return IAccount.BankInstitutions.BOSBANKI_BANKOWYSERWISINTERNETOWY24_1; } }
+		public override IAccount.BankInstitutions BankInstitution { get { return IAccount.BankInstitutions.biBOSiBOSS; } }
 		/// <summary>
 		/// Pages from this service are decoded as ISO-8859-2.
 		/// </summary>

@@ -3,7 +3,6 @@ using System.Web;
 
 using dorvaRel.SessionManager.Interfaces;
 using IAccount;
-using dorvaRel.SessionManager.Exceptions;
 using dorvaRel.Base.Helpers;
 using dorvaRel.SessionManager.Actions;
 using dorvaRel.SessionManager.Events;
@@ -22,7 +21,7 @@ namespace dorvaRel.SessionManager.Providers
     public class BankBPSOnlineSessionManagerProvider : AssecoEBPSessionManagerProvider, ISessionManager, ISessionManagerAccounts
     {
         public override string ProviderFriendlyName { get { return "Bank BPS (BPS Online)"; } }
-        public override BankInstitutions BankInstitution { get { return BankInstitutions.fxBPS; } }
+        public override BankInstitutions BankInstitution { get { return BankInstitutions.biBankBPSOnline; } }
         public override Encoding SessionManagerEncodingResponse { get { return Encoding.UTF8; } }
 
 

@@ -8,7 +8,6 @@ using dorvaRel.SessionManager;
 using dorvaRel.SessionManager.Events;
 using dorvaRel.SessionManager.Actions;
 using dorvaRel.SessionManager.Interfaces;
-using dorvaRel.SessionManager.Utils;
 using Newtonsoft.Json.Linq;
 using dorvaRel.Base.Helpers;
 
@@ -40,7 +39,7 @@ namespace dorvaRel.SessionManager.Providers
 
         public override BankInstitutions BankInstitution 
         {
-            get { return BankInstitutions.BankNowy; } 
+            get { return BankInstitutions.biBankNowyBankNOWY24; } 
         }
 
         public override Encoding SessionManagerEncodingResponse

@@ -24,7 +24,7 @@ namespace dorvaRel.SessionManager.Providers
         {
             get
             {
-                return BankInstitutions.Braintree;
+                return BankInstitutions.biBraintree;
             }
         }
 

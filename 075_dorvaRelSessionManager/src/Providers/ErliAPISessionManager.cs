@@ -14,7 +14,7 @@ namespace dorvaRel.SessionManager.Providers
         protected const string API_SANDBOX_URL = "https://sandbox.erli.dev";
 
         public override string ProviderFriendlyName => "Erli - Marketplace (API)";
-        public override BankInstitutions BankInstitution => BankInstitutions.ERLI;
+        public override BankInstitutions BankInstitution => BankInstitutions.biErliAPI;
         public override Encoding SessionManagerEncodingResponse => Encoding.UTF8;
 
         protected override void SetCustomHeaders(HttpWebRequest req)

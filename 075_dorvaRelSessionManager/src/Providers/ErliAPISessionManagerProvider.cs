@@ -3,8 +3,6 @@ using IAccount;
 using System;
 using dorvaRel.Base;
 using dorvaRel.SessionManager.Actions;
-using dorvaRel.SessionManager.Entities;
-using dorvaRel.SessionManager.Helpers;
 using static dorvaRel.Base.Helpers.FormatExt;
 
 namespace dorvaRel.SessionManager.Providers

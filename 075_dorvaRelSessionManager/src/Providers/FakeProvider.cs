@@ -14,7 +14,7 @@ namespace dorvaRel.SessionManager.Providers
         /// Always reports logged in; assignments are ignored.
         /// </summary>
         public bool Authorized { get => true; set { } }
-        public IAccount.BankInstitutions BankInstitution => IAccount.BankInstitutions.Unknown;
+        public IAccount.BankInstitutions BankInstitution => IAccount.BankInstitutions.biUnknown;
         /// <summary>
         /// These events start with an empty handler so they can be raised without a null check; the
         /// events further down have none and are raised with ?.Invoke.

@@ -3,7 +3,6 @@ using IAccount;
 using System;
 using System.Text;
 using dorvaRel.SessionManager.Actions;
-using dorvaRel.SessionManager.Behaviours;
 using static dorvaRel.Base.Helpers.FormatExt;
 
 
@@ -25,7 +24,7 @@ namespace dorvaRel.SessionManager.Providers
         {
             get
             {
-                return IAccount.BankInstitutions.Fio;
+                return IAccount.BankInstitutions.biFiobanka;
             }
         }
 
@@ -75,7 +74,7 @@ namespace dorvaRel.SessionManager.Providers
             {
                 // Signing in is checked by requesting today's one-day statement; a statement in
                 // the response means the token is accepted.
-                rs = DoGET(GetBASEURL() + "/rest/periods/" + Token + "/" + DateTimeToString(DateTime.Today, "y-M-d", true) + "/" + DateTimeToString(DateTime.Today, "y-M-d", true) + "/transactions.json");
+                rs = DoGET(GetBASEURL() + "/rest/periods/" + Token + "/" + dorvaRel.Base.Helpers.FormatExt.DateTimeToString(DateTime.Today, "y-M-d", true) + "/" + dorvaRel.Base.Helpers.FormatExt.DateTimeToString(DateTime.Today, "y-M-d", true) + "/transactions.json");
             }
             catch (System.Net.WebException wex)
             {

@@ -3,7 +3,6 @@ using IAccount;
 using System;
 using dorvaRel.Base;
 using dorvaRel.SessionManager.Actions;
-using dorvaRel.SessionManager.Helpers;
 using static dorvaRel.Base.Helpers.FormatExt;
 
 namespace dorvaRel.SessionManager.Providers
@@ -41,7 +40,7 @@ namespace dorvaRel.SessionManager.Providers
                         // interface.
                         SlowDown();
 
-                        rs = DoGET(GetBASEURL() + "/rest/periods/" + Token + "/" + DateTimeToString(DateTime.Today, "y-M-d", true) + "/" + DateTimeToString(DateTime.Today, "y-M-d", true) + "/transactions.json", out hr);
+                        rs = DoGET(GetBASEURL() + "/rest/periods/" + Token + "/" + dorvaRel.Base.Helpers.FormatExt.DateTimeToString(DateTime.Today, "y-M-d", true) + "/" + dorvaRel.Base.Helpers.FormatExt.DateTimeToString(DateTime.Today, "y-M-d", true) + "/transactions.json", out hr);
                     }
                     catch (System.Net.WebException wex)
                     {
@@ -110,7 +109,7 @@ namespace dorvaRel.SessionManager.Providers
             {
                 // One request covers the whole range, with no paging. Dates are formatted with the
                 // "y-M-d" pattern.
-                rs = DoGET(GetBASEURL() + "/rest/periods/" + Token + "/" + DateTimeToString(dateSince, "y-M-d", true) + "/" + DateTimeToString(dateTo, "y-M-d", true) + "/transactions.json");
+                rs = DoGET(GetBASEURL() + "/rest/periods/" + Token + "/" + dorvaRel.Base.Helpers.FormatExt.DateTimeToString(dateSince, "y-M-d", true) + "/" + dorvaRel.Base.Helpers.FormatExt.DateTimeToString(dateTo, "y-M-d", true) + "/transactions.json");
             }
             catch (System.Net.WebException wex)
             {

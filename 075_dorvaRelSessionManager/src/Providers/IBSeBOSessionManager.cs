@@ -1,6 +1,5 @@
 using dorvaRel.Base.Helpers;
 using dorvaRel.Crypto.Helpers;
-using dorvaRel.FileImports.Entities;
 using dorvaRel.SessionManager.Cryptography;
 using dorvaRel.SessionManager.Events;
 using dorvaRel.SessionManager.Interfaces;
@@ -38,7 +37,7 @@ namespace dorvaRel.SessionManager.Providers
 		public override string ProviderFriendlyName { get { return "I-BS (eBO eBank Online)"; } }
 
 		// Typ banku
-		public override IAccount.BankInstitutions BankInstitution { get { return IAccount.BankInstitutions.ibs_ebo_ebank; } }
+		public override IAccount.BankInstitutions BankInstitution { get { return IAccount.BankInstitutions.biIBSeBankOnline; } }
 
 		// Kodowanie odpowiedzi
 		public override Encoding SessionManagerEncodingResponse { get { return Encoding.UTF8; } }

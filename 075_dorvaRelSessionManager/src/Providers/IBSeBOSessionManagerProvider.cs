@@ -3,7 +3,6 @@ using ITransaction;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using dorvaRel.Base.Classes;
-using dorvaRel.Base.Events;
 using dorvaRel.Base.Helpers;
 using dorvaRel.SessionManager.Actions;
 using dorvaRel.SessionManager.Events;

@@ -1,7 +1,6 @@
 using dorvaRel.Crypto.Helpers;
 using dorvaRel.SessionManager.Events;
 using dorvaRel.SessionManager.Interfaces;
-using IFileImports;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -17,7 +16,7 @@ namespace dorvaRel.SessionManager.Providers
     public class INGBankMojeINGSessionManager : SessionManagerProviderBase, ISessionManagerSingleSession, ISessionManager
     {
         public override string ProviderFriendlyName => "ING Bank (Moje ING)";
-        public override IAccount.BankInstitutions BankInstitution => IAccount.BankInstitutions.INGBank;
+        public override IAccount.BankInstitutions BankInstitution => IAccount.BankInstitutions.biINGMojeING;
 
         protected Encoding encryptEncoding = Encoding.UTF8;
         protected string _jsonToken = "";

@@ -10,11 +10,7 @@ using System.Text.RegularExpressions;
 
 
 using dorvaRel.SessionManager.Interfaces;
-using dorvaRel.Base; using IAccount_v1_8_3_0;
-using ITransaction_v1_8_3_0;
-using IFileImports_v1_8_3_0;
-using ISessionManagerWebBrowser_v1_8_3_0; using ISessionManagerWebBrowser_v1_8_3_0.Javascript;
-using dorvaRel.Base.MyExtensions;
+using dorvaRel.Base;
 using Newtonsoft.Json.Linq;
 
 namespace dorvaRel.SessionManager.Providers
@@ -25,7 +21,7 @@ namespace dorvaRel.SessionManager.Providers
     public class INGINGPaySessionManager : SessionManagerProviderBase, ISessionManager
     {
 		public override string ProviderFriendlyName { get { return "ING Pay"; } }
-		public override IAccount.BankInstitutions BankInstitution { get { return IAccount.BankInstitutions.INGINGPay; } }
+		public override IAccount.BankInstitutions BankInstitution { get { return IAccount.BankInstitutions.biINGPay; } }
         public override Encoding SessionManagerEncodingResponse { get { return Encoding.UTF8; } }
 
 		protected string GetBASEURL()

@@ -16,7 +16,7 @@ namespace dorvaRel.SessionManager.Providers
 
         public override string ProviderFriendlyName => "InPost Pay (API)";
 
-        public override BankInstitutions BankInstitution => BankInstitutions.bs_InPost_Pay;
+        public override BankInstitutions BankInstitution => BankInstitutions.biInPostPayAPI;
 
         public override Encoding SessionManagerEncodingResponse => Encoding.UTF8;
 

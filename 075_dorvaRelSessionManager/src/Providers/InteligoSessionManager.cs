@@ -7,15 +7,11 @@ using System.Text;
 using System.Text.RegularExpressions;
 using dorvaRel.Crypto;
 using IAccount;
-using IAccount.Interfaces;
 using dorvaRel.Base;
 using dorvaRel.Base.Helpers;
 using dorvaRel.SessionManager.Actions;
-using dorvaRel.SessionManager.Exceptions;
 using dorvaRel.SessionManager.Interfaces;
-using dorvaRel.SessionManager.Interfaces.Providers;
 using dorvaRel.SessionManager.Events;
-using static dorvaRel.Base.Tools;
 using System.Web;
 using dorvaRel.SessionManager;
 

@@ -8,9 +8,7 @@ using IAccount;
 using ITransaction;
 using dorvaRel.Base.Helpers;
 using dorvaRel.SessionManager.Actions;
-using dorvaRel.SessionManager.Exceptions;
 using dorvaRel.SessionManager.Interfaces;
-using dorvaRel.SessionManager.Interfaces.Providers;
 using dorvaRel.SessionManager.Events;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
@@ -141,8 +139,8 @@ namespace dorvaRel.SessionManager.Providers
 							bankInstitution: BankInstitution,
 							accountNumber: accountNo,
 							accountName: accountName,
-							amount: decimal.Parse(saldo, nfPL),
-							availableAmount: decimal.Parse(dostepne, nfPL));
+							accountBalance: decimal.Parse(saldo, nfPL),
+							accountAvailableFunds: decimal.Parse(dostepne, nfPL));
 
 						if ((a == null) || (acc.AccountNumber == a.AccountNumber))
 						{

@@ -16,7 +16,7 @@ namespace dorvaRel.SessionManager.Providers
 
         public override string ProviderFriendlyName => "Klarna (API)";
 
-        public override IAccount.BankInstitutions BankInstitution => IAccount.BankInstitutions.bs_Klarna;
+        public override IAccount.BankInstitutions BankInstitution => IAccount.BankInstitutions.biKlarnaAPI;
 
         public override Encoding SessionManagerEncodingResponse => Encoding.UTF8;
 

@@ -6,7 +6,6 @@ using dorvaRel.SessionManager;
 using dorvaRel.SessionManager.Events;
 using dorvaRel.SessionManager.Actions;
 using dorvaRel.SessionManager.Interfaces;
-using dorvaRel.SessionManager.Utils;
 using Newtonsoft.Json.Linq;
 using dorvaRel.Base.Helpers;
 

@@ -39,7 +39,7 @@ namespace dorvaRel.SessionManager.Providers
         {
             get
             {
-                return IAccount.BankInstitutions.Kompakt_Finanse;
+                return IAccount.BankInstitutions.biKompaktFinanse;
             }
         }
         public override Encoding SessionManagerEncodingResponse

@@ -22,7 +22,7 @@ namespace dorvaRel.SessionManager.Providers
 
         public override string ProviderFriendlyName => "mBank (CompanyNet)";
 
-        public override BankInstitutions BankInstitution => BankInstitutions.mBank_CompanyNet;
+        public override BankInstitutions BankInstitution => BankInstitutions.bimBankCompanyNet;
         public override Encoding SessionManagerEncodingResponse => Encoding.UTF8;
 
         public override Boolean Authorized

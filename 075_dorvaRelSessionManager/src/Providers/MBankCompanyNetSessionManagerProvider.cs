@@ -14,7 +14,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using dorvaRel.SessionManager.Actions;
 using dorvaRel.SessionManager.Events;
-using dorvaRel.SessionManager.Exceptions;
 using dorvaRel.SessionManager.Interfaces;
 using dorvaRel.Imports;
 using dorvaRel.Imports.Banks;

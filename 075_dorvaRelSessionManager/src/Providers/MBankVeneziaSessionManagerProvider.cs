@@ -22,8 +22,14 @@ namespace dorvaRel.SessionManager.Providers
 	/// credit cards, and reads history either from the page-based (Venezia) screens or from the
 	/// JSON history API.
 	/// </summary>
-	public class MBankVeneziaSessionManagerProvider : MBankVeneziaSessionManager, ISessionManagerAccounts
+	public class MBankVeneziaSessionManagerProvider : KompaktFinanseSessionManager, ISessionManagerAccounts
 	{
+		/// <summary>
+		/// Serwis tego dostawcy (logowanie dziedziczone po menedżerze sesji serwisu pokrewnego).
+		/// </summary>
+		public override string ProviderFriendlyName => "mBank (Venezia)";
+		public override BankInstitutions BankInstitution => BankInstitutions.bimBankVenezia;
+
 		/// <summary>
 		/// Zero means no cache-busting value has been drawn yet. GetRRandomValueVenezia draws the
 		/// first one and then increments it.
@@ -276,7 +282,7 @@ namespace dorvaRel.SessionManager.Providers
 						accCurrency = j["cCurrency"].ToString().Trim().ToUpper();
 					}
 
-					AccountBase accBase = new AccountBase(base.BankInstitution, accountNumber, accNumber, accBalance, accAvailableBalance, accCurrency);
+					AccountBase accBase = new AccountBase(BankInstitution, accountNumber, accNumber, accBalance, accAvailableBalance, accCurrency);
 
 					// With no account given, every entry is reported. Otherwise only the entry
 					// whose number equals account.AccountNumber is reported.

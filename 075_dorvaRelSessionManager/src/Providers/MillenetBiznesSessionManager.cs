@@ -23,7 +23,7 @@ namespace dorvaRel.SessionManager.Providers
                 return "Millennium Bank (Millenet dla Przedsiębiorstw)";
             }
         }
-        public override BankInstitutions BankInstitution { get { return BankInstitutions.Millenet_biznes; } }
+        public override BankInstitutions BankInstitution { get { return BankInstitutions.biMillenetBiznes; } }
 
         public override Encoding SessionManagerEncodingResponse
         {

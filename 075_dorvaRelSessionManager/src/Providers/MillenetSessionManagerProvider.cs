@@ -1,5 +1,4 @@
 using dorvaRel.SessionManager.Events;
-using dorvaRel.SessionManager.Exceptions;
 using dorvaRel.SessionManager.Interfaces;
 using IAccount;
 using ITransaction;
@@ -10,13 +9,18 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Web;
-using dorvaRel.Base.Exceptions;
 using dorvaRel.Base.Helpers;
 
 namespace dorvaRel.SessionManager.Providers
 {
-    public class MillenetSessionManagerProvider : MillenetSessionManager, ISessionManagerAccounts
+    public class MillenetSessionManagerProvider : MillenetBiznesSessionManager, ISessionManagerAccounts
     {
+        /// <summary>
+        /// Serwis tego dostawcy (logowanie dziedziczone po menedżerze sesji serwisu pokrewnego).
+        /// </summary>
+        public override string ProviderFriendlyName => "Bank Millennium (Millenet)";
+        public override BankInstitutions BankInstitution => BankInstitutions.biMillenet;
+
         /// <summary>
         /// Maps a space-free account or card number to "&lt;type&gt;;&lt;id&gt;": type is C, S, G
         /// or CC, id is the hidden account number or card index. Filled only when the listing runs

@@ -34,7 +34,7 @@ namespace dorvaRel.SessionManager.Providers
         /// <value>
         /// The bank institution.
         /// </value>
-        public override IAccount.BankInstitutions BankInstitution => IAccount.BankInstitutions.NestBank;
+        public override IAccount.BankInstitutions BankInstitution => IAccount.BankInstitutions.biNestBank;
 
         /// <summary>
         /// Gets the session manager encoding response.

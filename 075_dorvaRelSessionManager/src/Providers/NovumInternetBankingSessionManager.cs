@@ -73,7 +73,7 @@ namespace dorvaRel.SessionManager.Providers
     /// <summary>
     /// Identyfikator banku
     /// </summary>
-    public override IAccount.BankInstitutions BankInstitution { get { return IAccount.BankInstitutions.NovumIB; } }
+    public override IAccount.BankInstitutions BankInstitution { get { return IAccount.BankInstitutions.biNovumInternetBanking; } }
 
     /// <summary>
     /// Kodowanie odpowiedzi z dostarczyciela (Provider)

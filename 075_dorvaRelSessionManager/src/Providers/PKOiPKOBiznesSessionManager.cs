@@ -6,12 +6,9 @@ using System.Text;
 using System.Web;
 using dorvaRel;
 using dorvaRel.Crypto.Helpers;
-using dorvaRel.SessionManager.Helpers;
 using dorvaRel.SessionManager.Events;
 using dorvaRel.SessionManager.Interfaces;
-using dorvaRel.SessionManager.Constants;
 using IAccount;
-using ITransactions;
 using Newtonsoft.Json.Linq;
 
 namespace dorvaRel.SessionManager.Providers
@@ -31,7 +28,7 @@ namespace dorvaRel.SessionManager.Providers
 
         public override IAccount.BankInstitutions BankInstitution
         {
-            get { return IAccount.BankInstitutions.PKO; } 
+            get { return IAccount.BankInstitutions.biPKOiPKOBiznes2; } 
         }
 
         public override bool Authorized

@@ -1,9 +1,9 @@
+using IAccount;
+using ITransaction;
 namespace dorvaRel.SessionManager.Providers
 {
     using Actions;
     using Events;
-    using IAccount;
-    using ITransaction;
     using Interfaces;
     using Newtonsoft.Json.Linq;
     using System;
@@ -296,7 +296,7 @@ namespace dorvaRel.SessionManager.Providers
                             }
                         }
 
-                        ITransaction.ITransaction t = ParseTransaction(transaction);
+                        ITransaction.TransactionBase t = ParseTransaction(transaction);
 
                         // Transactions are reported page by page in the order the server returns
                         // them.

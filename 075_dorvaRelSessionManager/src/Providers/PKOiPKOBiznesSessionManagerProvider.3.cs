@@ -9,7 +9,6 @@ using System.Security.Cryptography.X509Certificates;
 using Newtonsoft.Json.Linq;
 using IAccount;
 using ITransaction;
-using IFileImports;
 using dorvaRel.SessionManager.Interfaces;
 using dorvaRel.Crypto;
 

@@ -16,8 +16,36 @@ using dorvaRel.SessionManager.Actions;
 
 namespace dorvaRel.SessionManager.Providers
 {
-    public class PKOiPKOSessionManagerProvider : PKOiPKOSessionManager, dorvaRel.SessionManager.Interfaces.ISessionManagerAccounts, dorvaRel.SessionManager.Interfaces.ISessionManager
+    public class PKOiPKOSessionManagerProvider : PKOiPKOBiznesSessionManager, dorvaRel.SessionManager.Interfaces.ISessionManagerAccounts, dorvaRel.SessionManager.Interfaces.ISessionManager
     {
+        /// <summary>
+        /// Serwis tego dostawcy (logowanie dziedziczone po menedżerze sesji serwisu pokrewnego).
+        /// </summary>
+        public override string ProviderFriendlyName => "PKO BP (iPKO)";
+        public override BankInstitutions BankInstitution => BankInstitutions.biPKOiPKO2;
+
+        /// <summary>
+        /// Adres serwisu iPKO: Origin i Referer żądań XMLHttpRequest.
+        /// </summary>
+        protected const string ORIGIN = "https://www.ipko.pl";
+        /// <summary>
+        /// Numer kolejny żądania serwisu iPKO; każdy odczyt daje następny numer.
+        /// </summary>
+        private int _seqCounter = 0;
+        private int _seq => ++_seqCounter;
+
+        /// <summary>
+        /// Wstawia numer kolejny żądania w miejsce "&lt;seq&gt;" treści wysyłanej do serwisu.
+        /// </summary>
+        protected override void SetCustomPOSTHeaders(HttpWebRequest req, ref string payload)
+        {
+            base.SetCustomPOSTHeaders(req, ref payload);
+            if (payload.Contains("<seq>"))
+            {
+                payload = payload.Replace("<seq>", _seq.ToString());
+            }
+        }
+
         /// <summary>
         /// Code-to-description table that is consulted first. Where a key also exists in
         /// _transactionTypesBis, this table's text is what the user sees.

@@ -27,7 +27,7 @@ namespace dorvaRel.SessionManager.Providers
 
     public override IAccount.BankInstitutions BankInstitution
     {
-      get { return IAccount.BankInstitutions.PayPalBusiness; }
+      get { return IAccount.BankInstitutions.biPayPalNVPSOAPAPI; }
     }
 
     public override System.Text.Encoding SessionManagerEncodingResponse

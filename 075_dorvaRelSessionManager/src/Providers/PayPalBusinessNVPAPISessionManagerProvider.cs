@@ -1,5 +1,4 @@
 using dorvaRel.SessionManager.Actions;
-using dorvaRel.SessionManager.Actions.AddestEventArgs;
 using dorvaRel.SessionManager.Events;
 using dorvaRel.SessionManager.Interfaces;
 using IAccount;

@@ -28,7 +28,7 @@ namespace dorvaRel.SessionManager.Providers
 
     public override IAccount.BankInstitutions BankInstitution
     {
-      get { return IAccount.BankInstitutions.PayPalBusinessRest; }
+      get { return IAccount.BankInstitutions.biPayPalRESTAPI; }
     }
 
     public override System.Text.Encoding SessionManagerEncodingResponse

@@ -1,14 +1,7 @@
-using dorvaRel.Base.Actions;
-using dorvaRel.Base.ConsoleSupport;
-using dorvaRel.Base.Extensions;
 using dorvaRel.SessionManager.Actions;
 using dorvaRel.SessionManager.Events;
-using dorvaRel.SessionManager.Helpers;
 using dorvaRel.SessionManager.Interfaces;
 using IAccount;
-using IFileImports;
-using ISessionManager;
-using ISessionManagerWebBrowser;
 using ITransaction;
 using Newtonsoft.Json.Linq;
 using System;

@@ -1,4 +1,3 @@
-using dorvaRel.SessionManager.Exceptions;
 using dorvaRel.SessionManager.Interfaces;
 
 using Newtonsoft.Json.Linq;
@@ -31,7 +30,7 @@ namespace dorvaRel.SessionManager.Providers
 
         public override IAccount.BankInstitutions BankInstitution
         {
-            get { return IAccount.BankInstitutions.PAYU_BIZ; }
+            get { return IAccount.BankInstitutions.biPayUBiz; }
         }
 
         public override System.Text.Encoding SessionManagerEncodingResponse

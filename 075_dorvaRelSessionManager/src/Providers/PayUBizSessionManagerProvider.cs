@@ -2,7 +2,6 @@ using IAccount;
 using ITransaction;
 using dorvaRel.Base.Helpers;
 using dorvaRel.SessionManager.Actions;
-using dorvaRel.SessionManager.Exceptions;
 using dorvaRel.SessionManager.Interfaces;
 using Newtonsoft.Json.Linq;
 using System;

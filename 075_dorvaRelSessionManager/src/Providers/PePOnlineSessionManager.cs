@@ -28,7 +28,7 @@ namespace dorvaRel.SessionManager.Providers
 
     public override IAccount.BankInstitutions BankInstitution
     {
-      get { return IAccount.BankInstitutions.OtherPaymentInstitution; }
+      get { return IAccount.BankInstitutions.biPePOnline; }
     }
 
     public override System.Text.Encoding SessionManagerEncodingResponse

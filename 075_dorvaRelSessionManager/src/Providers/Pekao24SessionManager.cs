@@ -19,7 +19,7 @@ namespace dorvaRel.SessionManager.Providers
 
         public override string ProviderFriendlyName { get { return "Pekao (Pekao24)"; } }
 
-        public override BankInstitutions BankInstitution { get { return BankInstitutions.Pekao24; } }
+        public override BankInstitutions BankInstitution { get { return BankInstitutions.biPekao24; } }
 
         /// <summary>
         /// Empty until the logon response returns an X-CSRF-TOKEN header; every /api/ request sends

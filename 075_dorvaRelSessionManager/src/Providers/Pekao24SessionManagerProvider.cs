@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Web;
-using dorvaRel.Base.Exceptions;
 using dorvaRel.Base.Helpers;
 using dorvaRel.SessionManager.Actions;
 using dorvaRel.SessionManager.Events;
 using dorvaRel.SessionManager.Interfaces;
 using IAccount;
-using ISessionManagerWebBrowser;
 using ITransaction;
 using Newtonsoft.Json.Linq;
 

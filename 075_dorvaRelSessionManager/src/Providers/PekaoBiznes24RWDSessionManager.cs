@@ -4,15 +4,12 @@ using System.Net;
 using System.Net.Http;
 using System.Security.Cryptography;
 using System.Text;
-using dorvaRel.Base.Exceptions;
 using dorvaRel.Base.Helpers;
 using dorvaRel.Crypto.Helpers;
 using dorvaRel.SessionManager.Actions;
 using dorvaRel.SessionManager.Events;
 using dorvaRel.SessionManager.Interfaces;
 using IAccount;
-using IFileImports;
-using ISessionManagerWebBrowser;
 using ITransaction;
 using Newtonsoft.Json.Linq;
 
@@ -36,7 +33,7 @@ namespace dorvaRel.SessionManager.Providers
         /// <summary>
         /// Nadpisanie
         /// </summary>
-        public override BankInstitutions BankInstitution => BankInstitutions.Pekao;
+        public override BankInstitutions BankInstitution => BankInstitutions.biPekaoBiznes24;
 
         public override Encoding SessionManagerEncodingResponse => Encoding.UTF8;
 

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using ISessionManagerWebBrowser;
 using IAccount;
 using ITransaction;
 using dorvaRel.SessionManager.Events;
 using dorvaRel.SessionManager.Actions;
 using dorvaRel.SessionManager.Interfaces;
-using dorvaRel.SessionManager.Interfaces.WebBrowser;
 using Newtonsoft.Json.Linq;
 using System.Security.Cryptography;
 using dorvaRel.Crypto.Helpers;

@@ -30,7 +30,7 @@ namespace dorvaRel.SessionManager.Providers
 
         // bank wyświetlany w menu
         public override BankInstitutions BankInstitution
-        { get { return BankInstitutions.Pekao; } }
+        { get { return BankInstitutions.biPekaoBiznes24; } }
 
         // kodowanie odpowiedzi serwisu
         public override Encoding SessionManagerEncodingResponse

@@ -1,13 +1,11 @@
+using IAccount;
+using ITransaction;
 namespace dorvaRel.SessionManager.Providers {
-    using IAccount;
     using dorvaRel.Base;
     using dorvaRel.SessionManager.Actions;
     using dorvaRel.SessionManager.Base;
     using dorvaRel.SessionManager.Events;
     using dorvaRel.SessionManager.Interfaces;
-    using dorvaRel.SessionManager.Models;
-    using dorvaRel.SessionManager.Processes;
-    using ITransaction;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -20,7 +18,13 @@ namespace dorvaRel.SessionManager.Providers {
     /// RevolutAPISessionManagerProvider implements a WEB/REST connection with [Revolut Business API].
     /// <par>Available only if [Revolut Business API] is available for the logged user.</par>
     /// </summary>
-    public class RevolutBusinessAPISessionManagerProvider : RevolutBusinessAPISessionManager, ISessionManagerAccounts {
+    public class RevolutBusinessAPISessionManagerProvider : RevolutMerchantAPISessionManager, ISessionManagerAccounts {
+        /// <summary>
+        /// Serwis tego dostawcy (logowanie dziedziczone po menedżerze sesji serwisu pokrewnego).
+        /// </summary>
+        public override string ProviderFriendlyName => "Revolut Business (API)";
+        public override BankInstitutions BankInstitution => BankInstitutions.biRevolutBusinessAPI;
+
 
         #region ISessionManager members
 
@@ -29,6 +33,11 @@ namespace dorvaRel.SessionManager.Providers {
         /// history request, so history needs a prior tags pass for the same account name.
         /// </summary>
         private Dictionary<string, string> _accountsTags = new Dictionary<string, string>();
+
+        /// <summary>
+        /// Token dostępu do API: klucz z pola hasła, sprawdzony przy logowaniu.
+        /// </summary>
+        private string _access_token => Password;
 
         /// <summary>
         /// Konstruktor.

@@ -3,8 +3,6 @@ namespace dorvaRel.SessionManager.Providers {
     using dorvaRel.SessionManager.Base;
     using dorvaRel.SessionManager.Events;
     using dorvaRel.SessionManager.Interfaces;
-    using dorvaRel.SessionManager.Models;
-    using dorvaRel.SessionManager.Processes;
     using IAccount;
     using ITransaction;
     using Newtonsoft.Json;
@@ -51,7 +49,7 @@ namespace dorvaRel.SessionManager.Providers {
         /// <summary>
         /// Bank institution identifier.
         /// </summary>
-        public override BankInstitutions BankInstitution { get { return BankInstitutions.biRevolutMerchant; } }
+        public override BankInstitutions BankInstitution { get { return BankInstitutions.biRevolutMerchantAPI; } }
 
         /// <summary>
         /// Expected encoding of the response from *ISessionManager*. This has to be overriden

@@ -1,13 +1,11 @@
+using IAccount;
+using ITransaction;
 namespace dorvaRel.SessionManager.Providers {
     using dorvaRel.Base;
     using dorvaRel.SessionManager.Actions;
     using dorvaRel.SessionManager.Base;
     using dorvaRel.SessionManager.Events;
     using dorvaRel.SessionManager.Interfaces;
-    using dorvaRel.SessionManager.Models;
-    using dorvaRel.SessionManager.Processes;
-    using IAccount;
-    using ITransaction;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using System;

@@ -15,7 +15,7 @@ namespace dorvaRel.SessionManager.Providers
 	{
 		public override string ProviderFriendlyName => "SGB Bank (SGB24)";
 
-		public override BankInstitutions BankInstitution => BankInstitutions.SGB;
+		public override BankInstitutions BankInstitution => BankInstitutions.biSGBBankSGB24;
 
 		public override Encoding SessionManagerEncodingResponse => Encoding.UTF8;
 

@@ -14,7 +14,6 @@ using dorvaRel.Base.Helpers;
 using dorvaRel.Imports;
 using dorvaRel.Imports.Banks;
 using dorvaRel.SessionManager.Actions;
-using dorvaRel.SessionManager.Actions.ActionParams;
 using dorvaRel.SessionManager.Events;
 
 using IAccount;
@@ -35,7 +34,7 @@ namespace dorvaRel.SessionManager.Providers
 
     public override IAccount.BankInstitutions BankInstitution
     {
-      get { return IAccount.BankInstitutions.SantanderConsumerBank_PL; }
+      get { return IAccount.BankInstitutions.biSantanderConsumerBank; }
     }
 
     #endregion //public

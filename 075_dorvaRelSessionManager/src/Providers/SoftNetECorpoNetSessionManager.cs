@@ -29,7 +29,7 @@ namespace dorvaRel.SessionManager.Providers
         protected JArray _jAContextList;     // w przypadku posiadania wielu kontekstów, znajdują się tam wszystkie konteksty użytkownika - ponieważ ich liczba ich może być duża i zajmować dużą ilość pamięci, jest wykorzystywane tylko statycznie do wyboru kontekstu; można usunąć z pamięci po wyborze kontekstu
 
         public override string ProviderFriendlyName => "SoftNet - eCorpoNet";
-        public override IAccount.BankInstitutions BankInstitution => IAccount.BankInstitutions.AccountProviderSoftNetECorpoNet;
+        public override IAccount.BankInstitutions BankInstitution => IAccount.BankInstitutions.biSoftNetECorpoNet;
         public override Encoding SessionManagerEncodingResponse => Encoding.UTF8;
 
         /// <summary>

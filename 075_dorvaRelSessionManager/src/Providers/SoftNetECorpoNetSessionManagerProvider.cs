@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Net;
 using System.Windows.Forms;
 using dorvaRel.Base.Helpers;
-using dorvaRel.SessionManager.SessionManagerUI.WebBrowser;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using dorvaRel.SessionManager.Actions;
 using dorvaRel.SessionManager.Events;
 using System.Security.Cryptography;
-using dorvaRel.SessionManager.Configuration;
-using ISessionManagerWebBrowser.Logic;
 
 namespace dorvaRel.SessionManager.Providers
 {

@@ -7,11 +7,7 @@ using IAccount;
 using ITransaction;
 using dorvaRel.Base.Helpers;
 using dorvaRel.SessionManager.Actions;
-using dorvaRel.SessionManager.Configuration;
 using dorvaRel.SessionManager.Events;
-using dorvaRel.SessionManager.SessionManagerUI.WebBrowser;
-using ISessionManagerWebBrowser;
-using ISessionManagerWebBrowser.Actions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -26,7 +22,7 @@ namespace dorvaRel.SessionManager.Providers
         protected const string API_URL = "https://api.stripe.com";
 
         public override string ProviderFriendlyName => "Stripe (API)";
-        public override IAccount.BankInstitutions BankInstitution => IAccount.BankInstitutions.PaymentProviderStripe; // 0x53, 'S'
+        public override IAccount.BankInstitutions BankInstitution => IAccount.BankInstitutions.biStripe; // 0x53, 'S'
         public override Encoding SessionManagerEncodingResponse => Encoding.UTF8;
         protected string GetBASEURL()
         {

@@ -16,8 +16,6 @@ using System.Threading;
 using System.Web;
 using System.Xml.Serialization;
 using dorvaRel.SessionManager.Interfaces;
-using dorvaRel.SessionManager.WebBrowserInterfaces;
-using dorvaRel.Base.Cryptography;
 using File = System.IO.File;
 using HttpRequestHeader = System.Net.HttpRequestHeader;
 using HttpResponse = System.Web.HttpResponse;
@@ -36,7 +34,7 @@ namespace dorvaRel.SessionManager.Providers
 
         #region Property
         public override string     ProviderFriendlyName     => "TPay";
-        public override IAccount.BankInstitutions BankInstitution { get { return IAccount.BankInstitutions.TPay; } }
+        public override IAccount.BankInstitutions BankInstitution { get { return IAccount.BankInstitutions.biTPay; } }
         public override Encoding   SessionManagerEncodingResponse { get { return Encoding.UTF8; } }
 
         protected string GetBASEURL()

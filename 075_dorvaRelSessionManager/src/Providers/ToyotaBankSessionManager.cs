@@ -1,6 +1,5 @@
 using dorvaRel.SessionManager.Actions;
 using dorvaRel.SessionManager.Events;
-using ISessionManagerWebBrowser;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Linq;
@@ -173,7 +172,7 @@ namespace dorvaRel.SessionManager.Providers
 	{
 		public override string ProviderFriendlyName => "Volkswagen Bank (e-direct)";
 
-		public override IAccount.BankInstitutions BankInstitution => IAccount.BankInstitutions.biVolkswagenBank;
+		public override IAccount.BankInstitutions BankInstitution => IAccount.BankInstitutions.biVWBank;
 
 		public override Encoding SessionManagerEncodingResponse => Encoding.UTF8;
 

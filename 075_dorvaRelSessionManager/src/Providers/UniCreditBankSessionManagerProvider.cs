@@ -1,5 +1,4 @@
 using dorvaRel.Base;
-using dorvaRel.Base.Exceptions;
 using dorvaRel.Base.Helpers;
 using dorvaRel.SessionManager.Actions;
 using dorvaRel.SessionManager.Events;

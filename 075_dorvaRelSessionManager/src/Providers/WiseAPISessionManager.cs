@@ -4,15 +4,12 @@ using System.Linq;
 using System.Text;
 using System.Net;
 using System.Text.RegularExpressions;
-using ISessionManager;
-using ISessionManagerWebBrowser;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using ITransaction;
 using System.Net.Http;
 using Newtonsoft.Json.Serialization;
 using Org.BouncyCastle.Tls;
-using ISessionManager.Cache;
 using dorvaRel.Base.Helpers;
 using System.Xml;
 using dorvaRel.Base;
@@ -47,7 +44,7 @@ namespace dorvaRel.SessionManager.Providers
             }
         }
 
-        public override IAccount.BankInstitutions BankInstitution { get { return IAccount.BankInstitutions.Wise; } }
+        public override IAccount.BankInstitutions BankInstitution { get { return IAccount.BankInstitutions.biWiseAPI; } }
 
         public override System.Text.Encoding SessionManagerEncodingResponse { get { return Encoding.UTF8; } }
 

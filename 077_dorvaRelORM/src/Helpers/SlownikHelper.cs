@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using dorvaRel.ORM.Models.Ustawienia;
 
 namespace dorvaRel.ORM.Helpers
 {
+    using dorvaRel.ORM.Models.Ustawienia;
     public static class SlownikHelper
     {
         /// <summary>

@@ -1,8 +1,4 @@
 using dorvaRel.ORM.Imports;
-using dorvaRel.ORM.Models.Cennik;
-using dorvaRel.ORM.Models.Dokumenty;
-using dorvaRel.ORM.Models.Kontrahenci;
-using dorvaRel.ORM.Models.Ustawienia;
 using dorvaRel.ORM.Repositories;
 using System;
 using System.Collections.Generic;
@@ -13,6 +9,10 @@ using System.Xml.Linq;
 
 namespace dorvaRel.ORM.Imports
     {
+    using dorvaRel.ORM.Models.Cennik;
+    using dorvaRel.ORM.Models.Dokumenty;
+    using dorvaRel.ORM.Models.Kontrahenci;
+    using dorvaRel.ORM.Models.Ustawienia;
     /// <summary>
     /// Builds a sales or purchase document from one e-invoice XML image. Call CanImport before
     /// ImportFromObrazXML, because the import assumes the namespace, currency, invoice kind and

@@ -1,7 +1,3 @@
-using dorvaRel.ORM.Models.Adresy;
-using dorvaRel.ORM.Models.Cennik;
-using dorvaRel.ORM.Models.Dokumenty;
-using dorvaRel.ORM.Models.Kontrahenci;
 using dorvaRel.ORM.Repositories;
 using System;
 using System.Globalization;
@@ -9,6 +5,10 @@ using System.Text.RegularExpressions;
 
 namespace dorvaRel.ORM.Imports
     {
+    using dorvaRel.ORM.Models.Adresy;
+    using dorvaRel.ORM.Models.Cennik;
+    using dorvaRel.ORM.Models.Dokumenty;
+    using dorvaRel.ORM.Models.Kontrahenci;
     /// <summary>
     /// Imports a sales document from a short clipboard code made of a 9-digit prefix, then "$$",
     /// then entries of the form quantity x symbol, each ending with "$".

@@ -1,12 +1,11 @@
-using dorvaRel.ORM.Models.MojeRachunki;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
-using dorvaRel.ORM.Models.MojeRachunki.Filters;
 
 namespace dorvaRel.ORM.Repositories
 {
+    using dorvaRel.ORM.Models.MojeRachunki;
     public class AccountRep : BaseRepository
     {
         #region Accounts
@@ -40,7 +39,7 @@ namespace dorvaRel.ORM.Repositories
             {
                 // The caller's model is copied field by field into a new entity. The closed flag
                 // and the timestamp are not set here.
-                var entity = new DAL.MojeRachunki.EntityGeneration.Account();
+                var entity = new dorvaRel.ORM.Account();
                 entity.accountAvailableFunds = account.AccountAvailableFunds;
                 entity.accountBalance = account.AccountBalance;
                 entity.accountCurrency = account.AccountCurrency;
@@ -188,7 +187,7 @@ namespace dorvaRel.ORM.Repositories
         {
             using (var context = CreateDbContext())
             {
-                var ent = new DAL.MojeRachunki.EntityGeneration.AccountPlugin();
+                var ent = new dorvaRel.ORM.AccountPlugin();
                 // The plugin id comes from the caller and is not generated here.
                 ent.accountPluginId = ap.AccountPluginId;
                 ent.securityUserId = ap.SecurityUserId;
@@ -325,7 +324,7 @@ namespace dorvaRel.ORM.Repositories
         {
             using (var context = CreateDbContext())
             {
-                var entity = new DAL.MojeRachunki.EntityGeneration.AccountSettings();
+                var entity = new dorvaRel.ORM.AccountSettings();
                 entity.accountId = accountId;
                 entity.securityUserId = securityUserId;
                 entity.accountSettingsAutoDownloadTransactions = accountSettings.AccountSettingsAutoDownloadTransactions;
@@ -371,9 +370,9 @@ namespace dorvaRel.ORM.Repositories
         /// Puts the new token on every account of a provider whose settings share the given login,
         /// and returns the accounts that were changed.
         /// </summary>
-        public List<DAL.MojeRachunki.EntityGeneration.Account> UpdateTokenForAllRelatedAccounts(int accountProviderId, int? securityUserId, string login, string oldEncryptedTokenValue, string newEncryptedTokenValue)
+        public List<dorvaRel.ORM.Account> UpdateTokenForAllRelatedAccounts(int accountProviderId, int? securityUserId, string login, string oldEncryptedTokenValue, string newEncryptedTokenValue)
         {
-            var accs = new List<DAL.MojeRachunki.EntityGeneration.Account>();
+            var accs = new List<dorvaRel.ORM.Account>();
             using (var context = CreateDbContext())
             {
                 var accountProviderAccounts = context.Account.Where(w => w.accountProviderId == accountProviderId).ToList();
@@ -450,7 +449,7 @@ namespace dorvaRel.ORM.Repositories
         /// </summary>
         public SecurityUserAccount AddSecurityUserAccount(SecurityUserAccount securityUserAccount)
         {
-            var securityUserAcc = new DAL.MojeRachunki.EntityGeneration.SecurityUserAccount();
+            var securityUserAcc = new dorvaRel.ORM.SecurityUserAccount();
 
             using (var context = CreateDbContext())
             {
@@ -501,7 +500,7 @@ namespace dorvaRel.ORM.Repositories
         {
             using (var context = CreateDbContext())
             {
-                var entity = new DAL.MojeRachunki.EntityGeneration.AccountGroup();
+                var entity = new dorvaRel.ORM.AccountGroup();
                 entity.accountGroupName = ag.AccountGroupName;
                 context.AccountGroup.Add(entity);
                 context.SaveChanges();
@@ -604,5 +603,63 @@ namespace dorvaRel.ORM.Repositories
                 };
             }
         }
-    }
+    
+
+        /// <summary>
+        /// Niezamknięte rachunki z grupą i znacznikiem monitorowania. Przy indywidualnych ustawieniach tylko rachunki
+        /// przypisane użytkownikowi (SecurityUserAccount) i jego ustawienia, w przeciwnym razie wszystkie z ustawieniami wspólnymi.
+        /// </summary>
+        public List<AccountList> GetAccountsList(int securityUserId, bool individualSettings)
+        {
+            int? userId = individualSettings ? securityUserId : (int?)null;
+            using (var context = CreateDbContext())
+            {
+                return context.Account
+                    .Where(w => !w.accountIsClosed && (!individualSettings || context.SecurityUserAccount.Any(a => a.accountId == w.accountId && a.securityUserId == securityUserId)))
+                    .OrderBy(o => o.accountName)
+                    .Select(s => new AccountList
+                    {
+                        IsBankInstitution = s.accountProviderId.HasValue ? 1 : 0,
+                        AccountId = s.accountId,
+                        AccountName = s.accountName,
+                        AccountNumber = s.accountNumber,
+                        AccountProviderId = s.accountProviderId,
+                        AccountGroupId = s.accountGroupId,
+                        AccountBalance = s.accountBalance,
+                        AccountAvailableFunds = s.accountAvailableFunds,
+                        AccountPrevBalance = s.accountPrevBalance,
+                        AccountPrevAvailableFunds = s.accountPrevAvailableFunds,
+                        AccountCurrency = s.accountCurrency,
+                        AccountGroupName = s.AccountGroup.accountGroupName,
+                        AccountSettingsMonitored = s.AccountSettings.Where(w => (userId.HasValue && w.securityUserId == userId.Value) || (!userId.HasValue && w.securityUserId == null)).Select(x => (bool?)x.accountSettingsMonitored).FirstOrDefault()
+                    }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Rachunek z jego ustawieniami dla użytkownika (null - ustawienia wspólne); null, gdy brak rachunku.
+        /// </summary>
+        public AccountWithSettings GetAccountWithSettingsById(int accountId, int? securityUserId)
+        {
+            var a = GetAccountById(accountId);
+            if (a == null) return null;
+            return new AccountWithSettings
+            {
+                AccountAvailableFunds = a.AccountAvailableFunds,
+                AccountBalance = a.AccountBalance,
+                AccountCurrency = a.AccountCurrency,
+                AccountGroupId = a.AccountGroupId,
+                AccountId = a.AccountId,
+                AccountName = a.AccountName,
+                AccountNumber = a.AccountNumber,
+                AccountPrevAvailableFunds = a.AccountPrevAvailableFunds,
+                AccountPrevBalance = a.AccountPrevBalance,
+                AccountProviderId = a.AccountProviderId,
+                CreatedOn = a.CreatedOn,
+                ModifiedOn = a.ModifiedOn,
+                TimeStamp = a.TimeStamp,
+                AccountSettings = GetAccountSettingsByAccountId(accountId, securityUserId) ?? new AccountSettings()
+            };
+        }
+}
 }

@@ -1,12 +1,12 @@
 using dorvaRel.Base.Helpers;
-using dorvaRel.ORM.Models.Asortyment;
-using dorvaRel.ORM.Models.Ustawienia;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace dorvaRel.ORM.Repositories
 {
+    using dorvaRel.ORM.Models.Asortyment;
+    using dorvaRel.ORM.Models.Ustawienia;
     public class Asortyment : BaseRepository
     {
         #region Asortyment

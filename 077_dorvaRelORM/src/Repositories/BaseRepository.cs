@@ -58,6 +58,16 @@ namespace dorvaRel.ORM.Repositories
             return CreateDbContext(BaseRepository.SaveAuditLogs);
         }
 
+        /// <summary>
+        /// Kontekst z readOnly == true nie wykrywa zmian encji i nie zapisuje dziennika zmian.
+        /// </summary>
+        public static dorvaRelEntities CreateDbContext(bool readOnly, bool saveAuditLogs = true)
+        {
+            dorvaRelEntities db = CreateDbContext(saveAuditLogs && !readOnly && BaseRepository.SaveAuditLogs);
+            db.Configuration.AutoDetectChangesEnabled = !readOnly;
+            return db;
+        }
+
         public static dorvaRelEntities CreateDbContext(bool saveAuditLogs)
         {
             var connString = dorvaRelEntities.GetConnectionString(ConnectionString);
@@ -123,5 +133,24 @@ namespace dorvaRel.ORM.Repositories
             conn.ConnectionString = entityConnectionStringBuilder.ProviderConnectionString;
             return new EntityConnection(_metadataWorkspace, conn);
         }
-    }
+    
+
+        /// <summary>
+        /// Usuwa zapisy księgowe (ZapisKsiegowy) o podanych Id poleceniem SQL z parametrami; ich wiersze KPiR
+        /// i ewidencji przychodów usuwa baza (kaskada).
+        /// </summary>
+        protected static void DeleteZapisyKsiegoweByIdsNative(int[] ids)
+        {
+            if (ids == null || ids.Length == 0) return;
+            using (var db = CreateDbContext(false))
+            {
+                for (int i = 0; i < ids.Length; i += 1000)
+                {
+                    var part = ids.Skip(i).Take(1000).ToArray();
+                    var parameters = part.Select((id, n) => (object)new SqlParameter("@p" + n, id)).ToArray();
+                    db.Database.ExecuteSqlCommand("DELETE FROM [" + DefaultDBSchema + "].[ZapisKsiegowy] WHERE [Id] IN (" + String.Join(", ", part.Select((id, n) => "@p" + n)) + ")", parameters);
+                }
+            }
+        }
+}
 }

@@ -6,7 +6,7 @@ using System.Linq.Expressions;
 
 namespace dorvaRel.ORM.Repositories
 {
-    public class Dokumenty : BaseRepository
+    public partial class Dokumenty : BaseRepository
     {
         /// <summary>
         /// Metoda zwraca tablicę  dokumentów  o numerach których szukamy i które nie są zaksięgowane do KPiR

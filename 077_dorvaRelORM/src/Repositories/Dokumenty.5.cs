@@ -1,13 +1,7 @@
 using dorvaRel.ORM.Models;
-using dorvaRel.ORM.Models.BaseModels;
 using dorvaRel.ORM.Models.Dokumenty;
-using dorvaRel.ORM.Models.DokumentyZakupowe;
-using dorvaRel.ORM.Models.Fakturowalne;
 using dorvaRel.ORM.Models.Kontrahenci;
-using dorvaRel.ORM.Models.Magazyny;
 using dorvaRel.ORM.Models.Ogolne;
-using dorvaRel.Services.Slowniki;
-using dorvaRel.Services.Sql;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;

@@ -1,10 +1,8 @@
-using dorvaRel.ORM.Enums;
 using dorvaRel.ORM.Models.Dokumenty;
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using dorvaRel.ORM.Models;
-using static dorvaRel.ORM.Repositories.Knt;
 
 namespace dorvaRel.ORM.Repositories
 {

@@ -83,7 +83,7 @@ namespace dorvaRel.ORM.Repositories
                 // A document counts only if it has an issue date and a due date in the given year
                 // and month, is unpaid, and is due today or later. DateTime.Today is read once
                 // when the query is built and is sent as a parameter.
-                var wartosc = entities.Dokument.Where(w => w.DataWystawieniaDokumentu != null && w.TerminPlatnosci != null && w.TerminPlatnosci.Value.Year == rok && w.TerminPlatnosci.Value.Month == miesiac && typDokumentuIds.Contains(w.TypDokumentuId) && w.Zaplacono == false && w.TerminPlatnosci >= DateTime.Today).Sum(s=>s.WartoscNetto);
+                var wartosc = entities.Dokument.Where(w => w.DataWystawieniaDokumentu != null && w.TerminPlatnosci != null && w.TerminPlatnosci.Value.Year == rok && w.TerminPlatnosci.Value.Month == miesiac && typDokumentuIds.Contains(w.TypDokumentuId) && w.Zaplacono == false && w.TerminPlatnosci >= DateTime.Today).Sum(s => (decimal?)s.WartoscNetto);
                 // Sum over nullable net values gives null when no row matches, so an empty month
                 // returns 0.
                 return wartosc.HasValue ? wartosc.Value : 0.0m;
@@ -96,7 +96,7 @@ namespace dorvaRel.ORM.Repositories
                 // Complement of the not-yet-due query: the same filters, but due strictly before
                 // today. Together the two cover every unpaid document in the month, each exactly
                 // once.
-                var wartosc = entities.Dokument.Where(w => w.DataWystawieniaDokumentu != null && w.TerminPlatnosci != null && w.TerminPlatnosci.Value.Year == rok && w.TerminPlatnosci.Value.Month == miesiac && typDokumentuIds.Contains(w.TypDokumentuId) && w.Zaplacono == false && w.TerminPlatnosci < DateTime.Today).Sum(s => s.WartoscNetto);
+                var wartosc = entities.Dokument.Where(w => w.DataWystawieniaDokumentu != null && w.TerminPlatnosci != null && w.TerminPlatnosci.Value.Year == rok && w.TerminPlatnosci.Value.Month == miesiac && typDokumentuIds.Contains(w.TypDokumentuId) && w.Zaplacono == false && w.TerminPlatnosci < DateTime.Today).Sum(s => (decimal?)s.WartoscNetto);
                 return wartosc.HasValue ? wartosc.Value : 0.0m;
             }
         }

@@ -1,7 +1,5 @@
 using dorvaRel.ORM.Models;
 using dorvaRel.ORM.Models.Dokumenty;
-using dorvaRel.ORM.Repositories.Audity;
-using dorvaRel.ORM.Repositories.Slowniki;
 using dorvaRel.ORM.Utils;
 using System;
 using System.Data.Entity;

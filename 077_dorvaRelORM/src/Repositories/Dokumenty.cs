@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System;
 using System.Data.Entity;
-using dorvaRel.ORM.Models.Katalogi;
 using System.Data.Entity.SqlServer;
 
 namespace dorvaRel.ORM.Repositories

@@ -314,5 +314,136 @@ namespace dorvaRel.ORM.Repositories
                 ctx.SaveChanges();
             }
         }
-    }
+    
+
+        /// <summary>
+        /// Zapisy ewidencji przychodów według daty zapisu (obie granice włącznie, do końca dnia), kontrahenta i fragmentu jego nazwy.
+        /// </summary>
+        public List<ZapisKsiegowyEwPrzychodowList> GetEwPrzychodowListByParams(bool byDate, DateTime? dataOd, DateTime? dataDo, bool byKontrahent, int? kontrahentId, bool byKontrahentNazwa, string kontrahentNazwa)
+        {
+            kontrahentNazwa = kontrahentNazwa ?? "";
+            DateTime? dataDoNast = dataDo.HasValue ? dataDo.Value.Date.AddDays(1) : (DateTime?)null;
+            using (var db = CreateDbContext())
+            {
+                var list = db.ZapisKsiegowyEwPrzychodow
+                    .Where(w =>
+                        (!byDate || ((dataOd == null || w.ZapisKsiegowy.DataZapisu >= dataOd) && (dataDoNast == null || w.ZapisKsiegowy.DataZapisu < dataDoNast))) &&
+                        (!byKontrahent || w.ZapisKsiegowy.KontrahentId == kontrahentId) &&
+                        (!byKontrahentNazwa || w.ZapisKsiegowy.KontrahentNazwa.Contains(kontrahentNazwa)))
+                    .OrderBy(o => o.ZapisKsiegowy.DataZapisu).ThenBy(o => o.ZapisKsiegowy.Lp)
+                    .Select(s => new { k = s, z = s.ZapisKsiegowy, a = s.ZapisKsiegowy.Adres })
+                    .ToList();
+
+                return list.Select(s => new ZapisKsiegowyEwPrzychodowList
+                {
+                    Id = s.z.Id,
+                    Lp = s.z.Lp,
+                    DataZdarzenia = s.z.DataZdarzenia,
+                    DataZapisu = s.z.DataZapisu,
+                    NumerDowoduKsiegowego = s.z.NumerDowoduKsiegowego,
+                    NumerKSeF = s.z.NumerKSeF,
+                    KontrahentNazwa = s.z.KontrahentNazwa,
+                    KontrahentNIPEU = s.z.KontrahentNIPEU,
+                    KontrahentNIP = s.z.KontrahentNIP,
+                    KontrahentAdres = s.a != null ? s.a.ToAdresAsModel() : new Models.Adresy.Adres(),
+                    Opis = s.z.Opis,
+                    Uwagi = s.z.Uwagi,
+                    PrzychodStawka20_00 = s.k.PrzychodStawka20_00,
+                    PrzychodStawka17_00 = s.k.PrzychodStawka17_00,
+                    PrzychodStawka15_00 = s.k.PrzychodStawka15_00,
+                    PrzychodStawka14_00 = s.k.PrzychodStawka14_00,
+                    PrzychodStawka12_50 = s.k.PrzychodStawka12_50,
+                    PrzychodStawka12_00 = s.k.PrzychodStawka12_00,
+                    PrzychodStawka10_00 = s.k.PrzychodStawka10_00,
+                    PrzychodStawka8_50 = s.k.PrzychodStawka8_50,
+                    PrzychodStawka5_50 = s.k.PrzychodStawka5_50,
+                    PrzychodStawka3_00 = s.k.PrzychodStawka3_00
+                }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Zapis ewidencji przychodów o danym Id (zapis księgowy z jego wierszem ewidencji przychodów i adresem kontrahenta); null, gdy go brak.
+        /// </summary>
+        public ZapisKsiegowyEwPrzychodowDetails GetZapisKsiegowyEwPrzychodowById(int id)
+        {
+            using (var db = CreateDbContext())
+            {
+                var r = db.ZapisKsiegowyEwPrzychodow.Where(w => w.ZapisKsiegowyId == id).Select(s => new { lp = s.ZapisKsiegowy.Lp, zk = new ZapisKsiegowyEwPrzychodowDetails
+                {
+                    Id = s.ZapisKsiegowy.Id,
+                    DataZdarzenia = s.ZapisKsiegowy.DataZdarzenia,
+                    DataZapisu = s.ZapisKsiegowy.DataZapisu,
+                    NumerDowoduKsiegowego = s.ZapisKsiegowy.NumerDowoduKsiegowego,
+                    NumerKSeF = s.ZapisKsiegowy.NumerKSeF,
+                    DokumentPowiazanyId = s.ZapisKsiegowy.DokumentPowiazanyId,
+                    KontrahentNazwa = s.ZapisKsiegowy.KontrahentNazwa,
+                    KontrahentId = s.ZapisKsiegowy.KontrahentId,
+                    KontrahentNIP = s.ZapisKsiegowy.KontrahentNIP,
+                    KontrahentNIPEU = s.ZapisKsiegowy.KontrahentNIPEU,
+                    KontahentAdres = new Models.Adresy.Adres
+                    {
+                        Id = s.ZapisKsiegowy.Adres.Id,
+                        PanstwoId = s.ZapisKsiegowy.Adres.PanstwoId,
+                        PanstwoKod = s.ZapisKsiegowy.Adres.Panstwo.Kod,
+                        Miejscowosc = s.ZapisKsiegowy.Adres.Miejscowosc,
+                        KodPocztowy = s.ZapisKsiegowy.Adres.KodPocztowy,
+                        Poczta = s.ZapisKsiegowy.Adres.Poczta,
+                        Ulica = s.ZapisKsiegowy.Adres.Ulica,
+                        NumerDomu = s.ZapisKsiegowy.Adres.NrDomu,
+                        NumerLokalu = s.ZapisKsiegowy.Adres.NrLokalu,
+                        Wojewodztwo = s.ZapisKsiegowy.Adres.Wojewodztwo,
+                        Powiat = s.ZapisKsiegowy.Adres.Powiat,
+                        Gmina = s.ZapisKsiegowy.Adres.Gmina,
+                        Uproszczony = s.ZapisKsiegowy.Adres.Uproszczony,
+                        AdresUprLinia1 = s.ZapisKsiegowy.Adres.AdresUprLinia1,
+                        AdresUprLinia2 = s.ZapisKsiegowy.Adres.AdresUprLinia2
+                    },
+                    RodzajOperacjiGospodarczejId = s.ZapisKsiegowy.RodzajOperacjiGospodarczejId,
+                    Opis = s.ZapisKsiegowy.Opis,
+                    Uwagi = s.ZapisKsiegowy.Uwagi,
+                    PrzychodStawka20_00 = s.PrzychodStawka20_00,
+                    PrzychodStawka17_00 = s.PrzychodStawka17_00,
+                    PrzychodStawka15_00 = s.PrzychodStawka15_00,
+                    PrzychodStawka14_00 = s.PrzychodStawka14_00,
+                    PrzychodStawka12_50 = s.PrzychodStawka12_50,
+                    PrzychodStawka12_00 = s.PrzychodStawka12_00,
+                    PrzychodStawka10_00 = s.PrzychodStawka10_00,
+                    PrzychodStawka8_50 = s.PrzychodStawka8_50,
+                    PrzychodStawka5_50 = s.PrzychodStawka5_50,
+                    PrzychodStawka3_00 = s.PrzychodStawka3_00
+                } }).FirstOrDefault();
+                if (r == null) return null;
+                r.zk.Lp = r.lp.ToString();
+                return r.zk;
+            }
+        }
+
+        /// <summary>
+        /// Usuwa zapisy księgowe o podanych Id jednym poleceniem SQL; ich wiersze ewidencji przychodów usuwa baza (kaskada).
+        /// </summary>
+        public void DeleteZapisKsiegowyEwPrzychodowByIdsNative(int[] ids)
+        {
+            DeleteZapisyKsiegoweByIdsNative(ids);
+        }
+
+        /// <summary>
+        /// Opis najnowszego zapisu ewidencji przychodów powiązanego z wcześniejszym dokumentem tego samego typu i kontrahenta co dany dokument; null, gdy brak.
+        /// </summary>
+        public string GetAutopodpowiedzOpisKsiegowy(int dokumentId)
+        {
+            using (var db = CreateDbContext())
+            {
+                var d = db.Dokument.Where(w => w.Id == dokumentId).Select(s => new { s.TypDokumentuId, s.KontrahentId }).SingleOrDefault();
+                if (d == null) return null;
+                return db.ZapisKsiegowyEwPrzychodow
+                    .Where(w => w.ZapisKsiegowy.DokumentPowiazanyId != null && w.ZapisKsiegowy.DokumentPowiazanyId != dokumentId
+                        && w.ZapisKsiegowy.Dokument.TypDokumentuId == d.TypDokumentuId && w.ZapisKsiegowy.Dokument.KontrahentId == d.KontrahentId
+                        && w.ZapisKsiegowy.Opis != null && w.ZapisKsiegowy.Opis != "")
+                    .OrderByDescending(o => o.ZapisKsiegowy.Id)
+                    .Select(s => s.ZapisKsiegowy.Opis)
+                    .FirstOrDefault();
+            }
+        }
+}
 }

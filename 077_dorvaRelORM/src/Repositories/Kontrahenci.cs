@@ -467,5 +467,82 @@ namespace dorvaRel.ORM.Repositories
 				return kontrahentId.ToArray();
 			}
 		}
+
+		/// <summary>
+		/// Zwraca kontrahenta z adresami, kontaktami i atrybutami (typ encji "K"); null, gdy brak kontrahenta o tym Id.
+		/// </summary>
+		public KontrahentDetails GetKontrahentById(int id)
+		{
+			using (var ctx = CreateDbContext())
+			{
+				var kd = ctx.Kontrahent.Where(w => w.Id == id).Select(k => new KontrahentDetails
+				{
+					Id = k.Id,
+					Kod = k.Kod,
+					TypKontrahentaId = k.TypKontrahentaId,
+					Nip = k.Nip,
+					NipEU = k.NipEU,
+					Regon = k.Regon,
+					Pesel = k.Pesel,
+					Nazwa = k.Nazwa,
+					NazwaSkrocona = k.NazwaSkrocona,
+					Komentarz = k.Komentarz,
+					CzyOdbiorca = k.CzyOdbiorca ?? false,
+					CzyDostawca = k.CzyDostawca ?? false,
+					PodatnikVATCzynny = k.PodatnikVATCzynny,
+					ZgodaPrzetwarzanieDanychOs = k.ZgodaPrzetwarzanieDanychOs,
+					ZgodaPrzetwarzanieDanychOsMarketing = k.ZgodaPrzetwarzanieDanychOsMarketing,
+					ZgodaOtrzymywanieInfoHandlowejDrogaElektroniczna = k.ZgodaOtrzymywanieInfoHandlowejDrogaElektroniczna,
+					NrEORI = k.NrEORI,
+					Imie = k.Imie,
+					Nazwisko = k.Nazwisko,
+					RachunekBankowy = k.RachunekBankowy,
+					RachunkiBankowe = k.RachunkiBankowe
+				}).SingleOrDefault();
+				if (kd == null) return null;
+
+				kd.Adresy = ctx.KontrahentAdres.Where(w => w.KontrahentId == id).OrderBy(o => o.Id).Select(ka => new Models.Adresy.KontrahentAdres
+				{
+					Id = ka.Adres.Id,
+					TypAdresuId = ka.TypAdresuId,
+					TypAdresuKod = ka.Slownik.Kod,
+					PanstwoId = ka.Adres.PanstwoId,
+					PanstwoKod = ka.Adres.Panstwo.Kod,
+					Miejscowosc = ka.Adres.Miejscowosc,
+					KodPocztowy = ka.Adres.KodPocztowy,
+					Poczta = ka.Adres.Poczta,
+					Ulica = ka.Adres.Ulica,
+					NumerDomu = ka.Adres.NrDomu,
+					NumerLokalu = ka.Adres.NrLokalu,
+					Wojewodztwo = ka.Adres.Wojewodztwo,
+					Powiat = ka.Adres.Powiat,
+					Gmina = ka.Adres.Gmina,
+					Uproszczony = ka.Adres.Uproszczony,
+					AdresUprLinia1 = ka.Adres.AdresUprLinia1,
+					AdresUprLinia2 = ka.Adres.AdresUprLinia2
+				}).ToList();
+
+				kd.Kontakty = ctx.KontrahentKontakt.Where(w => w.KontahentId == id).OrderBy(o => o.Id).Select(kk => new Kontakt
+				{
+					Id = kk.Id,
+					TypKontaktuId = kk.TypKontaktuId,
+					Wartosc = kk.Wartosc,
+					CzyGlowny = kk.CzyGlowny
+				}).ToList();
+
+				kd.Atrybuty = ctx.AtrybutEncji.Where(w => w.TypEncji == "K" && w.EncjaId == id).OrderBy(o => o.Id).Select(ae => new Models.Ogolne.AtrybutEncji
+				{
+					Id = ae.Id,
+					TypEncji = ae.TypEncji,
+					EncjaId = ae.EncjaId,
+					TypAtrybutuId = ae.TypAtrybutuId,
+					Kod = ae.Slownik.Kod,
+					Nazwa = ae.Slownik.Wartosc,
+					Wartosc = ae.Wartosc
+				}).ToList();
+
+				return kd;
+			}
+		}
 	}
 }

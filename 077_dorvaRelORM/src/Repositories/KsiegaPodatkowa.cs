@@ -1,6 +1,3 @@
-using dorvaRel.Exceptions;
-using dorvaRel.ORM.Constants;
-using dorvaRel.ORM.Enums;
 using dorvaRel.ORM.Models;
 using dorvaRel.ORM.Models.KsiegaPodatkowa;
 using System;
@@ -347,5 +344,137 @@ namespace dorvaRel.ORM.Repositories
                 db.SaveChanges();
             }
         }
-    }
+    
+
+        /// <summary>
+        /// Zapisy KPiR według daty zapisu (obie granice włącznie, do końca dnia), kontrahenta i fragmentu jego nazwy.
+        /// </summary>
+        public List<ZapisKsiegowyKPiRList> GetKPIRListByParams(bool byDate, DateTime? dataOd, DateTime? dataDo, bool byKontrahent, int? kontrahentId, bool byKontrahentNazwa, string kontrahentNazwa)
+        {
+            kontrahentNazwa = kontrahentNazwa ?? "";
+            DateTime? dataDoNast = dataDo.HasValue ? dataDo.Value.Date.AddDays(1) : (DateTime?)null;
+            using (dorvaRelEntities db = CreateDbContext())
+            {
+                var list = db.ZapisKsiegowyKPiR
+                    .Where(w =>
+                        (!byDate || ((dataOd == null || w.ZapisKsiegowy.DataZapisu >= dataOd) && (dataDoNast == null || w.ZapisKsiegowy.DataZapisu < dataDoNast))) &&
+                        (!byKontrahent || w.ZapisKsiegowy.KontrahentId == kontrahentId) &&
+                        (!byKontrahentNazwa || w.ZapisKsiegowy.KontrahentNazwa.Contains(kontrahentNazwa)))
+                    .OrderBy(o => o.ZapisKsiegowy.DataZapisu).ThenBy(o => o.ZapisKsiegowy.Lp)
+                    .Select(s => new { k = s, z = s.ZapisKsiegowy, a = s.ZapisKsiegowy.Adres })
+                    .ToList();
+
+                return list.Select(s => new ZapisKsiegowyKPiRList
+                {
+                    Id = s.z.Id,
+                    Lp = s.z.Lp,
+                    DataZdarzenia = s.z.DataZdarzenia,
+                    DataZapisu = s.z.DataZapisu,
+                    NumerDowoduKsiegowego = s.z.NumerDowoduKsiegowego,
+                    NumerKSeF = s.z.NumerKSeF,
+                    KontrahentNazwa = s.z.KontrahentNazwa,
+                    KontrahentNIPEU = s.z.KontrahentNIPEU,
+                    KontrahentNIP = s.z.KontrahentNIP,
+                    KontrahentAdres = s.a != null ? s.a.ToAdresAsModel() : new Models.Adresy.Adres(),
+                    Opis = s.z.Opis,
+                    Uwagi = s.z.Uwagi,
+                    PrzychodSprzedazTowarowIUslug = s.k.PrzychodSprzedazTowarowIUslug,
+                    PrzychodPozostale = s.k.PrzychodPozostale,
+                    PrzychodRazem = s.k.PrzychodRazem,
+                    ZakupyTowarow = s.k.ZakupyTowarow,
+                    ZakupyKosztyUboczne = s.k.ZakupyKosztyUboczne,
+                    ZakupyRazem = s.k.ZakupyTowarow + s.k.ZakupyKosztyUboczne,
+                    WydatkiWynagrodzenia = s.k.WydatkiWynagrodzenia,
+                    WydatkiPozostale = s.k.WydatkiPozostale,
+                    WydatkiRazem = s.k.WydatkiRazem,
+                    Inne = s.k.Inne,
+                    KosztyDzialalnosciBR = s.k.KosztyDzialalnosciBR,
+                    KosztyDzialalnosciBROpis = s.k.KosztyDzialalnosciBROpis
+                }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Zapis KPiR o danym Id (zapis księgowy z jego wierszem KPiR i adresem kontrahenta); null, gdy go brak.
+        /// </summary>
+        public ZapisKsiegowyKPiRDetails GetZapisKsiegowyKPIRyId(int id)
+        {
+            using (dorvaRelEntities db = CreateDbContext())
+            {
+                var r = db.ZapisKsiegowyKPiR.Where(w => w.ZapisKsiegowyId == id).Select(s => new { lp = s.ZapisKsiegowy.Lp, zk = new ZapisKsiegowyKPiRDetails
+                {
+                    Id = s.ZapisKsiegowy.Id,
+                    DataZdarzenia = s.ZapisKsiegowy.DataZdarzenia,
+                    DataZapisu = s.ZapisKsiegowy.DataZapisu,
+                    NumerDowoduKsiegowego = s.ZapisKsiegowy.NumerDowoduKsiegowego,
+                    NumerKSeF = s.ZapisKsiegowy.NumerKSeF,
+                    DokumentPowiazanyId = s.ZapisKsiegowy.DokumentPowiazanyId,
+                    KontrahentNazwa = s.ZapisKsiegowy.KontrahentNazwa,
+                    KontrahentId = s.ZapisKsiegowy.KontrahentId,
+                    KontrahentNIP = s.ZapisKsiegowy.KontrahentNIP,
+                    KontrahentNIPEU = s.ZapisKsiegowy.KontrahentNIPEU,
+                    KontahentAdres = new Models.Adresy.Adres
+                    {
+                        Id = s.ZapisKsiegowy.Adres.Id,
+                        PanstwoId = s.ZapisKsiegowy.Adres.PanstwoId,
+                        PanstwoKod = s.ZapisKsiegowy.Adres.Panstwo.Kod,
+                        Miejscowosc = s.ZapisKsiegowy.Adres.Miejscowosc,
+                        KodPocztowy = s.ZapisKsiegowy.Adres.KodPocztowy,
+                        Poczta = s.ZapisKsiegowy.Adres.Poczta,
+                        Ulica = s.ZapisKsiegowy.Adres.Ulica,
+                        NumerDomu = s.ZapisKsiegowy.Adres.NrDomu,
+                        NumerLokalu = s.ZapisKsiegowy.Adres.NrLokalu,
+                        Wojewodztwo = s.ZapisKsiegowy.Adres.Wojewodztwo,
+                        Powiat = s.ZapisKsiegowy.Adres.Powiat,
+                        Gmina = s.ZapisKsiegowy.Adres.Gmina,
+                        Uproszczony = s.ZapisKsiegowy.Adres.Uproszczony,
+                        AdresUprLinia1 = s.ZapisKsiegowy.Adres.AdresUprLinia1,
+                        AdresUprLinia2 = s.ZapisKsiegowy.Adres.AdresUprLinia2
+                    },
+                    RodzajOperacjiGospodarczejId = s.ZapisKsiegowy.RodzajOperacjiGospodarczejId,
+                    Opis = s.ZapisKsiegowy.Opis,
+                    Uwagi = s.ZapisKsiegowy.Uwagi,
+                    PrzychodSprzedazTowarowIUslug = s.PrzychodSprzedazTowarowIUslug,
+                    PrzychodPozostale = s.PrzychodPozostale,
+                    ZakupyTowarow = s.ZakupyTowarow,
+                    ZakupyKosztyUboczne = s.ZakupyKosztyUboczne,
+                    WydatkiWynagrodzenia = s.WydatkiWynagrodzenia,
+                    WydatkiPozostale = s.WydatkiPozostale,
+                    Inne = s.Inne,
+                    KosztyDzialalnosciBR = s.KosztyDzialalnosciBR,
+                    KosztyDzialalnosciBROpis = s.KosztyDzialalnosciBROpis
+                } }).FirstOrDefault();
+                if (r == null) return null;
+                r.zk.Lp = r.lp.ToString();
+                return r.zk;
+            }
+        }
+
+        /// <summary>
+        /// Usuwa zapisy księgowe o podanych Id jednym poleceniem SQL; ich wiersze KPiR usuwa baza (kaskada).
+        /// </summary>
+        public void DeleteZapisKsiegowyKPIRByIdsNative(int[] ids)
+        {
+            DeleteZapisyKsiegoweByIdsNative(ids);
+        }
+
+        /// <summary>
+        /// Opis najnowszego zapisu KPiR powiązanego z wcześniejszym dokumentem tego samego typu i kontrahenta co dany dokument; null, gdy brak.
+        /// </summary>
+        public string GetAutopodpowiedzOpisKsiegowy(int dokumentId)
+        {
+            using (dorvaRelEntities db = CreateDbContext())
+            {
+                var d = db.Dokument.Where(w => w.Id == dokumentId).Select(s => new { s.TypDokumentuId, s.KontrahentId }).SingleOrDefault();
+                if (d == null) return null;
+                return db.ZapisKsiegowyKPiR
+                    .Where(w => w.ZapisKsiegowy.DokumentPowiazanyId != null && w.ZapisKsiegowy.DokumentPowiazanyId != dokumentId
+                        && w.ZapisKsiegowy.Dokument.TypDokumentuId == d.TypDokumentuId && w.ZapisKsiegowy.Dokument.KontrahentId == d.KontrahentId
+                        && w.ZapisKsiegowy.Opis != null && w.ZapisKsiegowy.Opis != "")
+                    .OrderByDescending(o => o.ZapisKsiegowy.Id)
+                    .Select(s => s.ZapisKsiegowy.Opis)
+                    .FirstOrDefault();
+            }
+        }
+}
 }

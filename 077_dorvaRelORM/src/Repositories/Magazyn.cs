@@ -1,5 +1,3 @@
-using dorvaRel.ORM.Models.Dokumenty;
-using dorvaRel.ORM.Models.Magazyn;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
@@ -7,6 +5,8 @@ using System.Linq.Expressions;
 
 namespace dorvaRel.ORM.Repositories
 {
+    using dorvaRel.ORM.Models.Dokumenty;
+    using dorvaRel.ORM.Models.Magazyn;
     public class Magazyn : BaseRepository
     {
         public List<StanMagazynowyList> GetStanMagazynowyListById(int magazynId)

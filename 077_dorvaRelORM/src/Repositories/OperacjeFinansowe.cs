@@ -882,5 +882,97 @@ namespace dorvaRel.ORM.Repositories
         public string NumeracjaKW { get; set; } = "";
         public string NumeracjaBP { get; set; } = "";
         public string NumeracjaBW { get; set; } = "";
-    }
+    
+
+        /// <summary>
+        /// Operacje finansowe według rejestru, daty operacji (obie granice włącznie), kwoty, kwoty VAT, kontrahenta
+        /// i statusów rozliczenia (brak statusu liczy się jak N - nierozliczono).
+        /// </summary>
+        public List<OperacjaFinansowaList> GetOperacjaFinansowaListByParams(bool byRejestrFinansowy, int? rejestrFinansowyId, bool byDataOperacji, DateTime? dataOd, DateTime? dataDo,
+            bool byKwota, decimal? kwotaOd, decimal? kwotaDo, bool byKwotaVAT, decimal? kwotaVATOd, decimal? kwotaVATDo, bool byKontrahent, int? kontrahentId, bool byRozliczono, string[] rozliczono)
+        {
+            rozliczono = rozliczono ?? new string[0];
+            bool zNierozliczonymi = rozliczono.Contains(SlownikStatusRozliczeniaOperacjiFinansowej.NIEROZLICZONO);
+            DateTime? dataDoNast = dataDo.HasValue ? dataDo.Value.Date.AddDays(1) : (DateTime?)null;
+            using (var dc = CreateDbContext())
+            {
+                return dc.OperacjaFinansowa.Where(w =>
+                        (!byRejestrFinansowy || w.RejestrFinansowyId == rejestrFinansowyId) &&
+                        (!byDataOperacji || ((dataOd == null || w.DataOperacji >= dataOd) && (dataDoNast == null || w.DataOperacji < dataDoNast))) &&
+                        (!byKwota || ((kwotaOd == null || w.Kwota >= kwotaOd) && (kwotaDo == null || w.Kwota <= kwotaDo))) &&
+                        (!byKwotaVAT || ((kwotaVATOd == null || w.KwotaVAT >= kwotaVATOd) && (kwotaVATDo == null || w.KwotaVAT <= kwotaVATDo))) &&
+                        (!byKontrahent || w.KontrahentId == kontrahentId) &&
+                        (!byRozliczono || rozliczono.Contains(w.Rozliczono) || (zNierozliczonymi && (w.Rozliczono == null || w.Rozliczono == ""))))
+                    .OrderBy(o => o.DataOperacji).ThenBy(o => o.Id)
+                    .Select(s => new OperacjaFinansowaList
+                    {
+                        Id = s.Id,
+                        RejestrFinansowyId = s.RejestrFinansowyId,
+                        RejestrFinansowyKod = s.RejestrFinansowy.Kod,
+                        RodzajOperacji = s.RodzajOperacji,
+                        NumerWewnetrzny = s.NumerWewnetrzny,
+                        DataOperacji = s.DataOperacji,
+                        DataKsiegowania = s.DataKsiegowania,
+                        Kwota = s.Kwota,
+                        KwotaVAT = s.KwotaVAT,
+                        KwotaRazem = s.Kwota + s.KwotaVAT,
+                        KontrahentId = s.KontrahentId,
+                        KontrahentNazwa = s.Kontrahent != null ? s.Kontrahent.Nazwa : s.OperacjaFinansowaBankowa.Select(b => b.KontrahentNazwa).FirstOrDefault(),
+                        Tytulem = s.Tytulem,
+                        BezDanychKontrahenta = s.BezDanychKontrahenta,
+                        CzyRozliczenie = s.Rozliczenie.Any(),
+                        Rozliczono = s.Rozliczono
+                    }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Operacje finansowe do wyboru: po Id, kontrahencie, fragmencie numeru wewnętrznego i dacie operacji.
+        /// </summary>
+        public List<OperacjaFinansowaChooser> GetOperacjaFinansowaChooserListByParams(bool byId = false, int id = -1, bool byKontrahent = false, int? kontrahentId = null, bool byNumerWewnetrzny = false, string numerWewnetrzny = null, bool byDataOperacji = false, DateTime? dataOd = null, DateTime? dataDo = null)
+        {
+            numerWewnetrzny = numerWewnetrzny ?? "";
+            DateTime? dataDoNast = dataDo.HasValue ? dataDo.Value.Date.AddDays(1) : (DateTime?)null;
+            using (var dc = CreateDbContext())
+            {
+                return dc.OperacjaFinansowa.Where(w =>
+                        (!byId || w.Id == id) &&
+                        (!byKontrahent || w.KontrahentId == kontrahentId) &&
+                        (!byNumerWewnetrzny || w.NumerWewnetrzny.Contains(numerWewnetrzny)) &&
+                        (!byDataOperacji || ((dataOd == null || w.DataOperacji >= dataOd) && (dataDoNast == null || w.DataOperacji < dataDoNast))))
+                    .OrderByDescending(o => o.DataOperacji).ThenByDescending(o => o.Id)
+                    .Select(s => new OperacjaFinansowaChooser
+                    {
+                        Id = s.Id,
+                        RodzajOperacji = s.RodzajOperacji,
+                        NumerWewnetrzny = s.NumerWewnetrzny,
+                        KontrahentId = s.KontrahentId,
+                        KontrahentNazwa = s.Kontrahent != null ? s.Kontrahent.Nazwa : s.OperacjaFinansowaBankowa.Select(b => b.KontrahentNazwa).FirstOrDefault(),
+                        DataOperacji = s.DataOperacji,
+                        DataKsiegowania = s.DataKsiegowania,
+                        Kwota = s.Kwota,
+                        KwotaVAT = s.KwotaVAT
+                    }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Opis operacji do identyfikacji kontrahenta: opis, tytuł oraz nazwa i rachunek kontrahenta z operacji bankowej; null, gdy brak operacji.
+        /// </summary>
+        public OperacjaFinansowaOpis GetOperacjaFinansowaOpisById(int id)
+        {
+            using (var dc = CreateDbContext())
+            {
+                return dc.OperacjaFinansowa.Where(w => w.Id == id).Select(s => new OperacjaFinansowaOpis
+                {
+                    Id = s.Id,
+                    KontrahentId = s.KontrahentId,
+                    Opis = s.Opis,
+                    Tytulem = s.Tytulem,
+                    KontrahentNazwa = s.OperacjaFinansowaBankowa.Select(b => b.KontrahentNazwa).FirstOrDefault(),
+                    KontrahentRachunek = s.OperacjaFinansowaBankowa.Select(b => b.KontrahentRachunek).FirstOrDefault()
+                }).SingleOrDefault();
+            }
+        }
+}
 }

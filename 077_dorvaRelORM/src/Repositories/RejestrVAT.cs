@@ -375,5 +375,160 @@ namespace dorvaRel.ORM.Repositories
                 db.SaveChanges();
             }
         }
-    }
+    
+
+        /// <summary>
+        /// Wpis rejestru VAT z pozycjami i adresem kontrahenta; null, gdy brak wpisu o tym Id.
+        /// </summary>
+        public RejestrVATDetails GetRejestrVATById(int id)
+        {
+            using (var db = BaseRepository.CreateDbContext())
+            {
+                var e = db.RejestrVAT.Where(w => w.Id == id).Select(s => new { r = s, a = s.Adres }).SingleOrDefault();
+                if (e == null) return null;
+                var r = e.r;
+                return new RejestrVATDetails
+                {
+                    Id = r.Id,
+                    Lp = r.Lp.ToString(),
+                    NumerDokumentu = r.NumerDokumentu,
+                    NumerKSeF = r.NumerKSeF,
+                    DokumentPowiazanyId = r.DokumentPowiazanyId,
+                    DataObowiazkuPodatkowego = r.DataObowiazkuPodatkowego,
+                    DataWystawieniaDokumentu = r.DataWystawieniaDokumentu,
+                    DataOtrzymaniaDokumentu = r.DataOtrzymaniaDokumentu,
+                    DataOperacjiGospodarczej = r.DataOperacjiGospodarczej,
+                    DataZapisu = r.DataZapisu,
+                    KontrahentNazwa = r.KontrahentNazwa,
+                    KontrahentId = r.KontrahentId,
+                    KontrahentAdresId = r.KontrahentAdresId,
+                    KontrahentNIP = r.KontrahentNIP,
+                    KontrahentNIPEU = r.KontrahentNIPEU,
+                    TypRejestru = r.TypRejestru,
+                    TypDokumentu = r.TypDokumentu,
+                    PrzedmiotOpodatkowaniaId = r.PrzedmiotOpodatkowaniaId,
+                    KontahentAdres = e.a != null ? e.a.ToAdresAsModel() : new Models.Adresy.Adres(),
+                    MetodaKasowa = r.MetodaKasowa,
+                    MPP = r.MPP,
+                    VATMarzaBrutto = r.VATMarzaBrutto,
+                    ImportPodatekNaliczony = r.ImportPodatekNaliczony,
+                    KorektaPodstawyOpodt = r.KorektaPodstawyOpodt,
+                    KorektaPOTerminPlatnosci = r.KorektaPOTerminPlatnosci,
+                    KorektaPODataZaplaty = r.KorektaPODataZaplaty,
+                    GTUAtrybuty = r.GTUAtrybuty ?? "",
+                    ProceduraAtrybuty = r.ProceduraAtrybuty ?? "",
+                    Pozycje = db.RejestrVATPozycja.Where(w => w.RejestrVATId == id).OrderBy(o => o.Id).Select(p => new Models.RejestrVAT.RejestrVATPozycja
+                    {
+                        Id = p.Id,
+                        PrzedmiotOpodatkowaniaOpis = p.PrzedmiotOpodatkowaniaOpis,
+                        StawkaVatId = p.StawkaVatId,
+                        StawkaVat = p.StawkaVat,
+                        KwotaNetto = p.KwotaNetto,
+                        PodatekVat = p.PodatekVat,
+                        KwotaBrutto = p.KwotaBrutto
+                    }).ToList()
+                };
+            }
+        }
+
+        /// <summary>
+        /// Wpisy rejestrów sprzedaży (S) i/lub zakupu (Z) według daty zapisu (obie granice włącznie), kontrahenta i fragmentu
+        /// jego nazwy, z sumami pozycji według stawek: podatek naliczony dla zakupu, należny dla sprzedaży.
+        /// </summary>
+        public List<RejestrVATList> GetRejestrVATListByParams(bool includeRejestrSprzedaz, bool includeRejestrZakup, bool byDate, DateTime? dataOd, DateTime? dataDo, bool byKontrahent, int? kontrahentId, bool byKontrahentNazwa, string kontrahentNazwa)
+        {
+            kontrahentNazwa = kontrahentNazwa ?? "";
+            DateTime? dataDoNast = dataDo.HasValue ? dataDo.Value.Date.AddDays(1) : (DateTime?)null;
+            using (var db = BaseRepository.CreateDbContext())
+            {
+                var wpisy = db.RejestrVAT.Where(w =>
+                        ((includeRejestrSprzedaz && w.TypRejestru == SlownikTypRejestruVAT.Sprzedaz) || (includeRejestrZakup && w.TypRejestru == SlownikTypRejestruVAT.Zakup)) &&
+                        (!byDate || ((dataOd == null || w.DataZapisu >= dataOd) && (dataDoNast == null || w.DataZapisu < dataDoNast))) &&
+                        (!byKontrahent || w.KontrahentId == kontrahentId) &&
+                        (!byKontrahentNazwa || w.KontrahentNazwa.Contains(kontrahentNazwa)))
+                    .OrderBy(o => o.DataZapisu).ThenBy(o => o.Lp)
+                    .Select(s => new { r = s, a = s.Adres, przedmiotKod = s.Slownik.Kod })
+                    .ToList();
+                var ids = wpisy.Select(s => s.r.Id).ToArray();
+                var pozycje = db.RejestrVATPozycja.Where(w => ids.Contains(w.RejestrVATId))
+                    .Select(s => new { s.RejestrVATId, kod = s.Slownik.Kod, s.KwotaNetto, s.PodatekVat, s.KwotaBrutto })
+                    .ToList().ToLookup(l => l.RejestrVATId);
+
+                var list = new List<RejestrVATList>();
+                foreach (var w in wpisy)
+                {
+                    var r = w.r;
+                    var item = new RejestrVATList
+                    {
+                        Id = r.Id,
+                        Lp = r.Lp,
+                        TypRejestru = r.TypRejestru,
+                        TypDokumentu = r.TypDokumentu,
+                        PrzedmiotOpodatkowaniaId = r.PrzedmiotOpodatkowaniaId,
+                        PrzedmiotOpodatkowaniaKod = w.przedmiotKod,
+                        MetodaKasowa = r.MetodaKasowa,
+                        MPP = r.MPP,
+                        VATMarzaBrutto = r.VATMarzaBrutto,
+                        ImportPodatekNaliczony = r.ImportPodatekNaliczony,
+                        KorektaPodstawyOpodt = r.KorektaPodstawyOpodt,
+                        KorektaPOTerminPlatnosci = r.KorektaPOTerminPlatnosci,
+                        KorektaPODataZaplaty = r.KorektaPODataZaplaty,
+                        GTUAtrybuty = r.GTUAtrybuty,
+                        ProceduraAtrybuty = r.ProceduraAtrybuty,
+                        DataObowiazkuPodatkowego = r.DataObowiazkuPodatkowego,
+                        DataZapisu = r.DataZapisu,
+                        DataWystawieniaDokumentu = r.DataWystawieniaDokumentu,
+                        DataOtrzymaniaDokumentu = r.DataOtrzymaniaDokumentu,
+                        DataOperacjiGospodarczej = r.DataOperacjiGospodarczej,
+                        NumerDokumentu = r.NumerDokumentu,
+                        NumerKSeF = r.NumerKSeF,
+                        KontrahentNazwa = r.KontrahentNazwa,
+                        KontrahentNIP = r.KontrahentNIP,
+                        KontrahentNIPEU = r.KontrahentNIPEU,
+                        KontrahentAdres = w.a != null ? w.a.ToAdresAsModel() : new Models.Adresy.Adres()
+                    };
+                    bool zakup = r.TypRejestru == SlownikTypRejestruVAT.Zakup;
+                    foreach (var p in pozycje[r.Id])
+                    {
+                        string kod = p.kod ?? "";
+                        item.SumaNetto += p.KwotaNetto;
+                        item.SumaBrutto += p.KwotaBrutto;
+                        if (kod == SlownikStawkaVat.VAT_23)
+                        {
+                            if (zakup) { item.NaliczonyVat23SumaNetto += p.KwotaNetto; item.NaliczonyVat23SumaPodatek += p.PodatekVat; }
+                            else { item.NaleznyVat23SumaNetto += p.KwotaNetto; item.NaleznyVat23SumaPodatek += p.PodatekVat; }
+                        }
+                        else if (kod == SlownikStawkaVat.VAT_8)
+                        {
+                            if (zakup) { item.NaliczonyVat8SumaNetto += p.KwotaNetto; item.NaliczonyVat8SumaPodatek += p.PodatekVat; }
+                            else { item.NaleznyVat8SumaNetto += p.KwotaNetto; item.NaleznyVat8SumaPodatek += p.PodatekVat; }
+                        }
+                        else if (kod == SlownikStawkaVat.VAT_5)
+                        {
+                            if (zakup) { item.NaliczonyVat5SumaNetto += p.KwotaNetto; item.NaliczonyVat5SumaPodatek += p.PodatekVat; }
+                            else { item.NaleznyVat5SumaNetto += p.KwotaNetto; item.NaleznyVat5SumaPodatek += p.PodatekVat; }
+                        }
+                        else if (kod == SlownikStawkaVat.VAT_0 || kod == SlownikStawkaVat.VAT_0_WDT || kod == SlownikStawkaVat.VAT_0_EXP)
+                        {
+                            if (zakup) item.NaliczonyVat0SumaNetto += p.KwotaNetto; else item.NaleznyVat0SumaNetto += p.KwotaNetto;
+                        }
+                        else if (kod == SlownikStawkaVat.ZWOLNIONY)
+                        {
+                            if (zakup) item.NaliczonyVatZWSumaNetto += p.KwotaNetto; else item.NaleznyVatZWSumaNetto += p.KwotaNetto;
+                        }
+                        else if (kod == SlownikStawkaVat.NIE_PODLEGA || kod == SlownikStawkaVat.NIE_PODLEGA_UE)
+                        {
+                            if (zakup) item.NaliczonyVatNPSumaNetto += p.KwotaNetto; else item.NaleznyVatNPSumaNetto += p.KwotaNetto;
+                        }
+                        else if (kod == SlownikStawkaVat.ODWROTNE_OBCIAZENIE)
+                        {
+                            if (zakup) item.NaliczonyVatOOSumaNetto += p.KwotaNetto; else item.NaleznyVatOOSumaNetto += p.KwotaNetto;
+                        }
+                    }
+                    list.Add(item);
+                }
+                return list;
+            }
+        }
+}
 }

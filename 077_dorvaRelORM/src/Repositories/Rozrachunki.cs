@@ -1,5 +1,4 @@
 using dorvaRel.ORM.Models.Rozrachunki;
-using dorvaRel.ORM.Operations;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

@@ -467,5 +467,60 @@ namespace dorvaRel.ORM.Repositories
         }
 
         #endregion Other methods
-    }
+    
+
+        /// <summary>
+        /// Wszystkie rachunki z zaznaczeniem (Selected) tych przypisanych użytkownikowi.
+        /// </summary>
+        public List<SecurityUserAccountsList> GetSecurityUserAccounts(int securityUserId)
+        {
+            using (var context = CreateDbContext())
+            {
+                return context.Account.OrderBy(o => o.accountName).Select(s => new
+                {
+                    s.accountId,
+                    s.accountName,
+                    s.accountIsClosed,
+                    sua = context.SecurityUserAccount.Where(w => w.accountId == s.accountId && w.securityUserId == securityUserId).Select(x => (int?)x.securityUserAccountId).FirstOrDefault()
+                }).ToList().Select(s => new SecurityUserAccountsList
+                {
+                    AccountId = s.accountId,
+                    AccountName = s.accountName,
+                    AccountIsClosed = s.accountIsClosed,
+                    SecurityUserAccountId = s.sua,
+                    SecurityUserId = s.sua.HasValue ? securityUserId : (int?)null,
+                    Selected = s.sua.HasValue
+                }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Wszystkie uprawnienia z zaznaczeniem (Selected) tych nadanych użytkownikowi.
+        /// </summary>
+        public List<SecurityUserPrivilegesList> GetSecurityUserPrivileges(int securityUserId)
+        {
+            using (var context = CreateDbContext())
+            {
+                return context.SecurityPrivilege.OrderBy(o => o.securityPrivilegeGroup).ThenBy(o => o.securityPrivilegeSortOrder).Select(s => new
+                {
+                    s.securityPrivilegeId,
+                    s.securityPrivilegeName,
+                    s.securityPrivilegeGroup,
+                    s.securityPrivilegePart,
+                    s.securityPrivilegeSortOrder,
+                    sup = s.SecurityUserPrivilege.Where(w => w.securityUserId == securityUserId).Select(x => (int?)x.securityUserPrivilegeId).FirstOrDefault()
+                }).ToList().Select(s => new SecurityUserPrivilegesList
+                {
+                    SecurityPrivilegeId = s.securityPrivilegeId,
+                    SecurityPrivilegeName = s.securityPrivilegeName,
+                    SecurityPrivilegeGroup = s.securityPrivilegeGroup,
+                    SecurityPrivilegePart = s.securityPrivilegePart,
+                    SecurityPrivilegeSortOrder = s.securityPrivilegeSortOrder,
+                    SecurityUserPrivilegeId = s.sup,
+                    SecurityUserId = s.sup.HasValue ? securityUserId : (int?)null,
+                    Selected = s.sup.HasValue
+                }).ToList();
+            }
+        }
+}
 }

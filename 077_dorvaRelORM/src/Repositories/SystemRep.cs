@@ -151,7 +151,7 @@ namespace dorvaRel.ORM.Repositories
                     BankSWIFT = daneFirmy.BankSWIFT,
                 };
 
-                var adres = new dorvaRel.ORM.Repositories.Adres();
+                var adres = new dorvaRel.ORM.Adres();
                 var tmp = daneFirmy.FirmaAdres ?? new Models.Adresy.Adres();
                 adres.KodPocztowy = tmp.KodPocztowy ?? string.Empty;
                 adres.Miejscowosc = tmp.Miejscowosc ?? string.Empty;
@@ -203,7 +203,7 @@ namespace dorvaRel.ORM.Repositories
                     d.BankSWIFT = df.BankSWIFT;
                     if (d.FirmaAdres == null)
                     {
-                        d.FirmaAdres = new dorvaRel.ORM.Repositories.Adres();
+                        d.FirmaAdres = new dorvaRel.ORM.Adres();
                     }
                     var adres = df.FirmaAdres;
                     if (adres != null)

@@ -3,8 +3,6 @@ namespace dorvaRel.ORM.Repositories
     using dorvaRel.Configuration;
     using dorvaRel.ORM.Helpers;
     using dorvaRel.ORM.Models.HistoriaOperacji;
-    using dorvaRel.ORM.Models.OperacjeAdmin;
-    using dorvaRel.ORM.Models.Raporty;
     using dorvaRel.Services;
     using ITransaction;
     using System;

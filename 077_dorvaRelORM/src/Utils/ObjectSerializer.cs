@@ -1,4 +1,3 @@
-using dorvaRel.ORM.Models.Aplikacja;
 using System;
 using System.IO;
 using System.Xml;
@@ -6,6 +5,7 @@ using System.Xml.Serialization;
 
 namespace dorvaRel.ORM.Utils
 {
+    using dorvaRel.ORM.Models.Aplikacja;
     /// <summary>
     /// Reads and writes settings as XML-serialized objects or raw bytes, keyed by name or id,
     /// through the shared repository.

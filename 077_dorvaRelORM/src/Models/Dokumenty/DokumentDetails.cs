@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using dorvaRel.ORM.Models.Adresy;
-using dorvaRel.ORM.Models.Ogolne;
-using dorvaRel.ORM.Models.Ustawienia;
 
 namespace dorvaRel.ORM.Models.Dokumenty
 {
+    using dorvaRel.ORM.Models.Adresy;
+    using dorvaRel.ORM.Models.Ogolne;
+    using dorvaRel.ORM.Models.Ustawienia;
     /// <summary>
     /// Editable invoice model: document header, rows, corrected rows and attributes, with VAT
     /// totals per rate and the amount posted to the income or expense ledger.

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using dorvaRel.ORM.Models.Adresy;
-using dorvaRel.ORM.Models.Ogolne;
 
 namespace dorvaRel.ORM.Models.Dokumenty
 {
+    using dorvaRel.ORM.Models.Adresy;
+    using dorvaRel.ORM.Models.Ogolne;
     /// <summary>
     /// Read model for document lists and XML export, with the header fields and the row
     /// collections.

@@ -1,8 +1,8 @@
-using dorvaRel.ORM.Models.Adresy;
 using System;
 
 namespace dorvaRel.ORM.Models.EwidencjaPrzychodow
 {
+	using dorvaRel.ORM.Models.Adresy;
 	/// <summary>
 	/// Editable revenue ledger entry. Income is split into one amount per flat tax rate.
 	/// </summary>

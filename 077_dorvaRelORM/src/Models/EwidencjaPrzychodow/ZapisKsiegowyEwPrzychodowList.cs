@@ -1,8 +1,8 @@
 using System;
-using dorvaRel.ORM.Models.Adresy;
 
 namespace dorvaRel.ORM.Models.EwidencjaPrzychodow
 {
+	using dorvaRel.ORM.Models.Adresy;
 	/// <summary>
 	/// Read-only list row. Every total is computed from the per-rate amounts, and its setter
 	/// discards the value so that binding can assign it without error.

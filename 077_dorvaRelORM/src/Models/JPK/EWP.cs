@@ -1,11 +1,11 @@
-using dorvaRel.ORM.Models.EwidencjaPrzychodow;
-using dorvaRel.ORM.Models.WykazSrodkowTrwalych;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace dorvaRel.ORM.Models.JPK
 {
+    using dorvaRel.ORM.Models.EwidencjaPrzychodow;
+    using dorvaRel.ORM.Models.WykazSrodkowTrwalych;
 
     // Tylko EwP
     public class EWP

@@ -1,10 +1,10 @@
-using dorvaRel.ORM.Models.KsiegaPodatkowa;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace dorvaRel.ORM.Models.JPK
 {
+    using dorvaRel.ORM.Models.KsiegaPodatkowa;
     // Tylko KPiR
     public class PKPIR
     {

@@ -1,9 +1,9 @@
 using dorvaRel.Configuration.Settings;
-using dorvaRel.ORM.Models.Ogolne;
 using System;
 
 namespace dorvaRel.ORM.Models.JPK
 {
+    using dorvaRel.ORM.Models.Ogolne;
     /// <summary>
     /// Taxpayer section of an audit file; text defaults are empty strings.
     /// </summary>

@@ -1,10 +1,10 @@
-using dorvaRel.ORM.Models.WykazSrodkowTrwalych;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace dorvaRel.ORM.Models.JPK
 {
+    using dorvaRel.ORM.Models.WykazSrodkowTrwalych;
     // Tylko ST
     public class ST
     {

@@ -1,8 +1,8 @@
-using dorvaRel.ORM.Models.Ogolne;
 using System.Xml.Serialization;
 
 namespace dorvaRel.ORM.Models.KSeF
 {
+    using dorvaRel.ORM.Models.Ogolne;
     // Tylko FA fa3_2025-06-25.xsd
     public class FA
     {

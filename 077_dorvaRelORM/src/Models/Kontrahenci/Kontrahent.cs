@@ -1,10 +1,10 @@
-using dorvaRel.ORM.Models.Adresy;
-using dorvaRel.ORM.Models.Ogolne;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace dorvaRel.ORM.Models.Kontrahenci
 {
+    using dorvaRel.ORM.Models.Adresy;
+    using dorvaRel.ORM.Models.Ogolne;
     /// <summary>
     /// Contractor row for lists.
     /// </summary>

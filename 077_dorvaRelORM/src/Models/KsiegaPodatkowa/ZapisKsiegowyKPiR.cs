@@ -1,8 +1,8 @@
 using System;
-using dorvaRel.ORM.Models.Adresy;
 
 namespace dorvaRel.ORM.Models.KsiegaPodatkowa
 {
+    using dorvaRel.ORM.Models.Adresy;
     /// <summary>
     /// Editable tax-book entry; both dates default to today and text fields to empty strings.
     /// </summary>

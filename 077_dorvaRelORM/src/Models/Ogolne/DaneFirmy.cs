@@ -1,8 +1,8 @@
 using System;
-using dorvaRel.ORM.Models.Adresy;
 
 namespace dorvaRel.ORM.Models.Ogolne
 {
+    using dorvaRel.ORM.Models.Adresy;
     /// <summary>
     /// Company data valid from DataOd; a null DataDo means the record is still in force.
     /// </summary>

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using dorvaRel.ORM.Models.Adresy;
 using System.ComponentModel;
 
 namespace dorvaRel.ORM.Models.RejestrVAT
 {
+    using dorvaRel.ORM.Models.Adresy;
     /// <summary>
     /// Edit model for one VAT register entry; the GTUAtrybuty and ProceduraAtrybuty flag strings
     /// are parsed into ordered lists of coded checkboxes whenever they are assigned.

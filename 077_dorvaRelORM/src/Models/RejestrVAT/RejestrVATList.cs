@@ -1,8 +1,8 @@
 using System;
-using dorvaRel.ORM.Models.Adresy;
 
 namespace dorvaRel.ORM.Models.RejestrVAT
 {
+  using dorvaRel.ORM.Models.Adresy;
   /// <summary>
   /// A list row for the VAT register with precomputed per-rate totals: input VAT (Naliczony) and
   /// output VAT (Nalezny) at 23, 8 and 5 percent, plus net-only buckets for 0, ZW, NP and OO.

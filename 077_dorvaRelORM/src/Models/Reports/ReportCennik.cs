@@ -1,8 +1,8 @@
-using dorvaRel.ORM.Models.Cennik;
 using System.Collections.Generic;
 
 namespace dorvaRel.ORM.Models.Reports
 {
+    using dorvaRel.ORM.Models.Cennik;
     /// <summary>
     /// Report model for a price list; holds only the rows to print.
     /// </summary>

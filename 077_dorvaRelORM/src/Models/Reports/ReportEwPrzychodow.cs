@@ -1,8 +1,8 @@
-using dorvaRel.ORM.Models.EwidencjaPrzychodow;
 using System.Collections.Generic;
 
 namespace dorvaRel.ORM.Models.Reports
 {
+    using dorvaRel.ORM.Models.EwidencjaPrzychodow;
     /// <summary>
     /// Revenue ledger print model; it holds only the list of entries.
     /// </summary>

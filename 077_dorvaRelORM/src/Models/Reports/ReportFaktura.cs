@@ -1,9 +1,9 @@
-using dorvaRel.ORM.Models.Dokumenty;
-using dorvaRel.ORM.Models.Ogolne;
 using System.Linq;
 
 namespace dorvaRel.ORM.Models.Reports
 {
+    using dorvaRel.ORM.Models.Dokumenty;
+    using dorvaRel.ORM.Models.Ogolne;
     /// <summary>
     /// Print model for an invoice without a VAT rate summary; the copy from the document is
     /// otherwise the same as the VAT invoice's.

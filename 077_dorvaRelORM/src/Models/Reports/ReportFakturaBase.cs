@@ -1,13 +1,13 @@
-using dorvaRel.ORM.Models.Adresy;
-using dorvaRel.ORM.Models.Dokumenty;
-using dorvaRel.ORM.Models.Ogolne;
-using dorvaRel.ORM.Models.Ustawienia;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace dorvaRel.ORM.Models.Reports
 {
+    using dorvaRel.ORM.Models.Adresy;
+    using dorvaRel.ORM.Models.Dokumenty;
+    using dorvaRel.ORM.Models.Ogolne;
+    using dorvaRel.ORM.Models.Ustawienia;
     public class ReportFakturaBase
     {
         protected List<Slownik> _slownikStawkaVat;

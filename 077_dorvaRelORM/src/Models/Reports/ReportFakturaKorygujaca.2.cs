@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using dorvaRel.ORM.Models.Dokumenty;
-using dorvaRel.ORM.Models.Ogolne;
 
 namespace dorvaRel.ORM.Models.Reports
 {
+    using dorvaRel.ORM.Models.Dokumenty;
+    using dorvaRel.ORM.Models.Ogolne;
     /// <summary>
     /// Correcting invoice model; it holds the corrected invoice number, the reason and the
     /// corrected line items.

@@ -1,11 +1,11 @@
-using dorvaRel.ORM.Models.Adresy;
-using dorvaRel.ORM.Models.Dokumenty;
-using dorvaRel.ORM.Models.Ogolne;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace dorvaRel.ORM.Models.Reports
 {
+    using dorvaRel.ORM.Models.Adresy;
+    using dorvaRel.ORM.Models.Dokumenty;
+    using dorvaRel.ORM.Models.Ogolne;
     /// <summary>
     /// Correction report for FSK documents; unlike FVSK it fills neither a VAT summary nor the KSeF
     /// links.

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using dorvaRel.ORM.Models.Dokumenty;
-using dorvaRel.ORM.Models.Ogolne;
 
 namespace dorvaRel.ORM.Models.Reports
 {
+    using dorvaRel.ORM.Models.Dokumenty;
+    using dorvaRel.ORM.Models.Ogolne;
     /// <summary>
     /// Print model for a VAT invoice; adds a per-rate VAT summary on top of the fields shared
     /// through ReportFakturaBase.

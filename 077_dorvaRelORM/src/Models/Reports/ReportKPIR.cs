@@ -1,8 +1,8 @@
-using dorvaRel.ORM.Models.KsiegaPodatkowa;
 using System.Collections.Generic;
 
 namespace dorvaRel.ORM.Models.Reports
 {
+    using dorvaRel.ORM.Models.KsiegaPodatkowa;
     /// <summary>
     /// Tax ledger print model; it holds only the ledger entry rows.
     /// </summary>

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using dorvaRel.ORM.Models.Dokumenty;
-using dorvaRel.ORM.Models.Ogolne;
 
 namespace dorvaRel.ORM.Models.Reports
 {
+    using dorvaRel.ORM.Models.Dokumenty;
+    using dorvaRel.ORM.Models.Ogolne;
     /// <summary>
     /// Internal note print model; it carries the same per-rate VAT summary as the VAT invoice.
     /// </summary>

@@ -1,8 +1,8 @@
-using dorvaRel.ORM.Models.RejestrVAT;
 using System.Collections.Generic;
 
 namespace dorvaRel.ORM.Models.Reports
 {
+    using dorvaRel.ORM.Models.RejestrVAT;
     /// <summary>
     /// VAT register print model; it holds only the register rows.
     /// </summary>

@@ -1,9 +1,9 @@
-using dorvaRel.ORM.Models.HistoriaOperacji;
-using dorvaRel.ORM.Models.MojeRachunki;
 using System.Collections.Generic;
 
 namespace dorvaRel.ORM.Models.Reports
 {
+    using dorvaRel.ORM.Models.HistoriaOperacji;
+    using dorvaRel.ORM.Models.MojeRachunki;
     /// <summary>
     /// Transaction list for one account.
     /// </summary>

@@ -1,8 +1,8 @@
-using dorvaRel.ORM.Models.Dokumenty;
 using System;
 
 namespace dorvaRel.ORM.Models.Rozrachunki
 {
+    using dorvaRel.ORM.Models.Dokumenty;
     /// <summary>
     /// A receivable or payable. Net and VAT are each split into settled and remaining amounts; Id
     /// -1 means it is not yet saved.

@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Windows.Forms;
+using dorvaRel.ORM;
+using dorvaRel.ORM.Models.Dokumenty;
+using dorvaRel.ORM.Models.Kontrahenci;
+using dorvaRel.UI.ERP.Dokumenty;
+using dorvaRel.UI.ERP.Kontrahenci;
+using Xunit;
+
+namespace dorvaRel.Tests.Screens
+{
+    /// <summary>
+    /// The program's repository over the test database, opened once for the screens' tests.
+    /// The connection string comes from DORVAREL_TEST_CONNECTION (the SQL Server stand-in that
+    /// .ci/run starts); an empty database gets the program's install script, as in DataLayerTests.
+    /// </summary>
+    public class ScreensDatabase
+    {
+        public ScreensDatabase()
+        {
+            string connectionString = Environment.GetEnvironmentVariable("DORVAREL_TEST_CONNECTION");
+            Assert.False(string.IsNullOrEmpty(connectionString), "DORVAREL_TEST_CONNECTION is not set.");
+            string sqlFolder = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sql");
+
+            var repository = dorvaRelRepository.CreateInstance(connectionString, sqlFolder, 30, 120);
+            dorvaRelRepository.Instance = repository;
+            repository.InitDBConfiguration();
+            try
+            {
+                repository.InitDBSchema();
+            }
+            catch (SqlException ex) when (ex.Number == 4060)
+            {
+                // no database yet: created as the program's start does
+                repository.SystemRep.CreateEmptyDB();
+                SqlConnection.ClearAllPools();
+                repository.InitDBSchema();
+            }
+            if (repository.SystemRep.IsDatabaseEmpty())
+                repository.SystemRep.RunSQLInstallScript();
+            repository.Init();
+            repository.CurrentLoggedSecurityUserId = repository.DefaultSzefId;
+        }
+
+        public int SlownikId(string slownik, string kod)
+        {
+            return dorvaRelRepository.Instance.Slowniki.GetSlownik(slownik).First(s => s.Kod == kod).Id.Value;
+        }
+
+        public int Count(string sql, int id)
+        {
+            using (var connection = new SqlConnection(BaseRepository.ConnectionString))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                command.Parameters.AddWithValue("@id", id);
+                connection.Open();
+                return Convert.ToInt32(command.ExecuteScalar());
+            }
+        }
+    }
+
+    public class ScreensTests : IClassFixture<ScreensDatabase>
+    {
+        private readonly ScreensDatabase _db;
+
+        public ScreensTests(ScreensDatabase db)
+        {
+            _db = db;
+        }
+
+        private static string UniqueNip()
+        {
+            return (1000000000L + DateTime.Now.Ticks % 8999999999L).ToString();
+        }
+
+        /// <summary>
+        /// Answers the next message box of the program with the given button, as a user would.
+        /// </summary>
+        private static void AnswerNextMessageBox(DialogResult answer)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (box != null)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    box.DialogResult = answer;
+                }
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void KontrahentZPowtorzonymNIPNieZostajeZapisany()
+        {
+            string nip = UniqueNip();
+            dorvaRelRepository.Instance.Kontrahenci.AddKontrahent(new KontrahentDetails { Kod = "K" + nip, Nazwa = "Pierwszy " + nip, Nip = nip, TypKontrahentaId = _db.SlownikId("TYPY_KONTRAHENTOW", "PG") });
+
+            using (var form = new XtraFormKontrahentDetails())
+            {
+                var details = form.XtraUserControlKontrahentDetails;
+                details.Kontrahent.Kod = "D" + nip;
+                details.Kontrahent.Nazwa = "Drugi " + nip;
+                details.Kontrahent.Nip = nip;
+                form.Show();
+                Application.DoEvents();
+
+                Assert.False(details.SaveData());
+            }
+
+            Assert.Single(dorvaRelRepository.Instance.Kontrahenci.GetKontrahentChooserListByParams(byNip: true, nip: nip));
+        }
+
+        [Fact]
+        public void SumyFakturyZJejPozycji()
+        {
+            var faktura = new DokumentDetails { TypDokumentuKod = "FVS", LiczOdCenBrutto = false };
+            var grid = new XtraUserControlDokumentPozycjeGrid();
+            grid.LoadData(faktura, faktura.Pozycje);
+
+            grid.AddItem(new DokumentPozycja { Id = -1, Nazwa = "Usługa", Ilosc = 3m, CenaNetto = 10m, StawkaVat = 23m, StawkaVatId = _db.SlownikId("STAWKI_VAT", "23") });
+            grid.AddItem(new DokumentPozycja { Id = -1, Nazwa = "Książka", Ilosc = 2m, CenaNetto = 50m, StawkaVat = 5m, StawkaVatId = _db.SlownikId("STAWKI_VAT", "5") });
+
+            Assert.Equal(36.90m, faktura.Pozycje[0].WartoscBrutto);
+            var sumy = faktura.GetPodsumowanieStawekVAT(false);
+            Assert.Equal(130.00m, sumy.Sum(s => s.WartoscNetto));
+            Assert.Equal(11.90m, sumy.Sum(s => s.WartoscVat));
+            Assert.Equal(141.90m, sumy.Sum(s => s.WartoscBrutto));
+        }
+
+        [Fact]
+        public void DokumentUsunietyRazemZPozycjami()
+        {
+            int typFVS = _db.SlownikId("TYPY_DOKUMENTOW", "FVS");
+            int sztuka = _db.SlownikId("JEDNOSTKI_MIARY", "szt");
+            int stawka23 = _db.SlownikId("STAWKI_VAT", "23");
+            var dokument = new DokumentDetails { TypDokumentuId = typFVS, TypDokumentuKod = "FVS", DataWystawieniaDokumentu = DateTime.Today, DataOperacjiGospodarczej = DateTime.Today, KontrahentNazwa = "Nabywca" };
+            for (int i = 1; i <= 2; i++)
+            {
+                var pozycja = new DokumentPozycja { Id = -1, Nazwa = "Pozycja " + i, Ilosc = i, CenaNetto = 100m, JednostkaMiaryId = sztuka, StawkaVatId = stawka23, StawkaVat = 23m };
+                pozycja.CalcVatOdCenyNetto();
+                dokument.Pozycje.Add(pozycja);
+            }
+            dorvaRelRepository.Instance.Dokumenty.AddDokument(dokument);
+            Assert.Equal(2, _db.Count("SELECT COUNT(*) FROM DokumentPozycja WHERE DokumentId = @id", dokument.Id));
+
+            using (var form = new XtraFormDokumentList())
+            {
+                form.Show();
+                Application.DoEvents();
+                var lista = (XtraUserControlDokumentList)form.Controls.Find("xtraUserControlDokumentList1", true)[0];
+                lista.LoadData(new List<DokumentList> { new DokumentList { Id = dokument.Id, NumerWewnetrzny = dokument.NumerWewnetrzny } });
+                lista.SetItemFocus(dokument.Id);
+
+                AnswerNextMessageBox(DialogResult.Yes);
+                lista.DeleteItem();
+            }
+
+            Assert.Null(dorvaRelRepository.Instance.Dokumenty.GetDokumentById(dokument.Id));
+            Assert.Equal(0, _db.Count("SELECT COUNT(*) FROM DokumentPozycja WHERE DokumentId = @id", dokument.Id));
+        }
+    }
+}

@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using dorvaRel.Base.Classes;
+using dorvaRel.Imports;
+using dorvaRel.SessionManager;
+using dorvaRel.SessionManager.Events;
+using dorvaRel.SessionManager.Interfaces;
+using IAccount;
+using Xunit;
+using ServicePoint = dorvaRel.Base.ServicePoint.ServicePoint;
+
+namespace dorvaRel.Tests.SessionManager
+{
+    /// <summary>
+    /// The session-manager providers (075) started through SessionManagerFactory, as the program starts them:
+    /// FakeProvider (id 0) and the automatic file import (id 900) reading an 084 CSV importer's file.
+    /// Shares ImporterTools.MyServicePoint with the importer tests, hence one collection with them.
+    /// </summary>
+    [Collection("ImporterTools.MyServicePoint")]
+    public class SessionManagerTests : IDisposable
+    {
+        const string MBANK_HEADER =
+            "mBank S.A. Bankowość Detaliczna;\r\n" +
+            "#Data operacji;#Opis operacji;#Rachunek;#Kategoria;#Kwota;#Saldo po operacji;\r\n";
+        const string ROW1 = "2023-01-05;\"PRZELEW ZEWNĘTRZNY ŻÓŁW SP. Z O.O.\";\"eKonto\";\"Bez kategorii\";-150,00 PLN;850,00 PLN;\r\n";
+        const string ROW2 = "2023-01-06;\"WYNAGRODZENIE\";\"eKonto\";\"Wpływy\";2 500,50 PLN;3 350,50 PLN;\r\n";
+        const string IMPORTER = "dorvaRel.Imports.Banks.ImportCSVmBankListaOperacji, dorvaRel.Imports.CSV";
+
+        readonly string _folder = Path.Combine(Path.GetTempPath(), "smtest-" + Guid.NewGuid().ToString("N"));
+        readonly string _accountNo = "900" + DateTime.Now.Ticks;
+        readonly List<string> _events = new List<string>();
+        readonly List<ITransaction.ITransaction> _transactions = new List<ITransaction.ITransaction>();
+        readonly List<Exception> _errors = new List<Exception>();
+        readonly List<IAccount.IAccount> _accounts = new List<IAccount.IAccount>();
+
+        public SessionManagerTests()
+        {
+            // What dorvaRelApp.InitExternalServicePoints does at the program's start.
+            ImporterTools.MyServicePoint = ServicePoint.ABCD_1234 + new string(ServicePoint.SERVICE_POINT_DATA);
+            SessionManagerConfigurationService.LoadFromJsonString("{\"Providers\":{}}");
+            Directory.CreateDirectory(_folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
+            File.Delete(ImportPlikowyKonfiguracja.GetConfigFileFullPath(_accountNo));
+        }
+
+        IAccount.IAccount Account => new AccountBase(BankInstitutions.biAutomatycznyImportPlikowy, _accountNo, "Rachunek testowy", 0m, 0m, "PLN");
+
+        ISessionManagerAccounts Provider(int id)
+        {
+            var sm = (ISessionManagerAccounts)SessionManagerFactory.GetSessionManagerForAccountProvider(id);
+            sm.ChangeUser("*", "*", "", true, "");
+            sm.BeginGetAccountHistory += (s, e) => _events.Add("Begin");
+            sm.TransactionProcessed += (s, e) => { _events.Add("Transaction"); _transactions.Add(e.Transaction); };
+            sm.TransactionListCompleted += (s, e) => _events.Add("Completed");
+            sm.EndGetAccountHistory += (s, e) => _events.Add("End");
+            sm.AccountProcessed += (s, e) => { _events.Add("Account"); _accounts.Add(e.Account); };
+            sm.ExceptionOccurred += (s, e) => _errors.Add(e.Exception);
+            return sm;
+        }
+
+        void Configure(string protocol, string uri, bool deleteAfterImport = false)
+        {
+            string path = ImportPlikowyKonfiguracja.GetConfigFileFullPath(_accountNo);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            ImportPlikowyKonfiguracja.CreateConfiguration(path, protocol, uri, IMPORTER, "utf-8", false, "", deleteAfterImport);
+        }
+
+        [Fact]
+        public void FakeProvider_GivesAccountAndHistoryWithEvents()
+        {
+            var sm = Provider(0);
+            sm.GetAccountDetails(Account);
+            sm.GetAccountHistory(Account, DateTime.Today.AddDays(-7), DateTime.Today);
+
+            Assert.Equal(new[] { "Account", "Begin", "Transaction", "Completed", "End" }, _events);
+            Assert.Equal("13101010100070702221000000", _accounts[0].AccountNumber);
+            Assert.Equal(52.0m, _accounts[0].AccountBalance);
+            Assert.Equal(123.0m, _transactions[0].TransactionAmount);
+            Assert.Equal("ref001", _transactions[0].TransactionRefNumber);
+        }
+
+        [Fact]
+        public void FileImport_ReadsCsvFromFolderThroughImporter()
+        {
+            string file = Path.Combine(_folder, "wyciag.csv");
+            File.WriteAllText(file, MBANK_HEADER + ROW1 + ROW2, Encoding.UTF8);
+            Configure("FOLDER", _folder, deleteAfterImport: true);
+
+            Provider(900).GetAccountHistory(Account, new DateTime(2023, 1, 1), new DateTime(2023, 1, 31));
+
+            Assert.Empty(_errors);
+            Assert.Equal(new[] { "Begin", "Transaction", "Transaction", "Completed", "End" }, _events);
+            Assert.Equal(new[] { -150.00m, 2500.50m }, new[] { _transactions[0].TransactionAmount, _transactions[1].TransactionAmount });
+            Assert.Equal(new DateTime(2023, 1, 6), _transactions[1].TransactionBookingDate);
+            Assert.False(File.Exists(file));
+        }
+
+        [Fact]
+        public void FileImport_DuplicateStopsSelfManagedImportUnlessSkipped()
+        {
+            File.WriteAllText(Path.Combine(_folder, "wyciag.csv"), MBANK_HEADER + ROW1 + ROW1 + ROW2, Encoding.UTF8);
+            Configure("FOLDER", _folder);
+
+            var sm = Provider(900);
+            sm.SelfManaged = true;
+            sm.GetAccountHistory(Account, new DateTime(2023, 1, 1), new DateTime(2023, 1, 31));
+            Assert.Contains("duplikat", Assert.Single(_errors).Message);
+            Assert.DoesNotContain("Completed", _events);
+
+            _errors.Clear(); _transactions.Clear();
+            SessionManagerConfigurationService.SetSessionManagerProviderConfigValue(900, "SkipNotUniqueTransaction", true);
+            sm = Provider(900);
+            sm.SelfManaged = true;
+            sm.GetAccountHistory(Account, new DateTime(2023, 1, 1), new DateTime(2023, 1, 31));
+            Assert.Empty(_errors);
+            Assert.Equal(2, _transactions.Count);
+        }
+
+        [Fact]
+        public void FileImport_DateRangeRules()
+        {
+            Configure("FOLDER", _folder);
+            Provider(900).GetAccountHistory(Account, new DateTime(2023, 2, 1), new DateTime(2023, 1, 1));
+            Provider(900).GetAccountHistory(Account, new DateTime(1999, 12, 31), new DateTime(2000, 1, 31));
+            Assert.Contains("nie może być późniejsza", _errors[0].Message);
+            Assert.Contains("nie może być wcześniejsza niż 01-01-2000", _errors[1].Message);
+
+            // Over HTTP the provider puts the dates into the URL: 'Data do' is cut to today and the range to 365 days.
+            string requested = null;
+            int port;
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start(); port = ((IPEndPoint)probe.LocalEndpoint).Port; probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            var server = new Thread(() =>
+            {
+                var ctx = listener.GetContext();
+                requested = ctx.Request.Url.PathAndQuery;
+                byte[] body = Encoding.UTF8.GetBytes(MBANK_HEADER + ROW2);
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+            });
+            server.Start();
+            Configure("HTTP", "http://127.0.0.1:" + port + "/wyciag?od=%DateSince%&do=%DateTo%");
+            Provider(900).GetAccountHistory(Account, DateTime.Today.AddDays(-500), DateTime.Today.AddDays(10));
+            server.Join(10000);
+            listener.Stop();
+
+            Assert.Equal("/wyciag?od=" + DateTime.Today.AddDays(-365).ToString("yyyyMMdd") + "&do=" + DateTime.Today.ToString("yyyyMMdd"), requested);
+            Assert.Equal(2500.50m, Assert.Single(_transactions).TransactionAmount);
+        }
+
+        [Fact]
+        public void Factory_RefusesUnknownProviderId()
+        {
+            var ex = Assert.Throws<Exception>(() => SessionManagerFactory.GetSessionManagerForAccountProvider(12345));
+            Assert.Contains("Brak obsługi serwisu internetowego", ex.Message);
+        }
+    }
+}
