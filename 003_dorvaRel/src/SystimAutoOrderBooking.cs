@@ -1,5 +1,4 @@
 using IAutoOrderBooking;
-using IAutoOrderBooking.Extensions;
 using IAutoOrderBooking.Interface;
 using ITransaction.Extensions;
 using Newtonsoft.Json.Linq;
@@ -13,7 +12,7 @@ using System.Windows.Forms;
 
 namespace dorvaRel
 {
-    public class SystimAutoOrderBooking : WebBasedAutoOrderBooking
+    public class SystimAutoOrderBooking : AutoOrderBookingWeb
     {
         protected string _accessToken = "";
 

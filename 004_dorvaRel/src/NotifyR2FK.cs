@@ -959,7 +959,7 @@ AND
             string numerRachunkuMapping = "";
             string numerRachunkuMappingInWashedDesc = "";
 
-            if (base.GetPodmiotByAccountMapping(transaction, this.NotifySettings.ContractorAccountMapping, ref numerRachunkuMapping, ref numerRachunkuMappingInWashedDesc))
+            if (base.GetPodmiotByAccountMapping(transaction, this.NotifySettings.ContractorAccountMapping, out numerRachunkuMapping, out numerRachunkuMappingInWashedDesc))
             {
                 this.GetKontrahentIdByAccountNumber(conn, trans, numerRachunkuMapping, PodmiotTyp.Kontrahent, out kontrahentId);
             }
@@ -975,7 +975,7 @@ AND
                 string lastName = "";
                 string lastName2 = "";
                 string postCode = "";
-                if (StatementExportNotifyBase.GetOsobaFizycznaData(transaction.TransactionDescription, ref firstName, ref lastName, ref lastName2, ref postCode))
+                if (StatementExportNotifyBase.GetOsobaFizycznaData(transaction.TransactionDescription, out firstName, out lastName, out lastName2, out postCode))
                 {
                     this.GetKontrahentIdByPersonalData(conn, trans, lastName2, firstName, lastName, postCode, PodmiotTyp.Kontrahent, out kontrahentId);
                 }

@@ -304,13 +304,13 @@ namespace dorvaRel
 
         public NotifySettings NotifySettings { get; set; }
 
-        event Events.ExceptionOccurredEventHandler INotify.INotify.ExceptionOccurred
+        event INotify.Events.ExceptionOccurredEventHandler INotify.INotify.ExceptionOccurred
         {
             add { base.ExceptionOccurred += value; }
             remove { base.ExceptionOccurred -= value; }
         }
 
-        event Events.PostToastNotificationEventHandler INotify.INotify.PostToastNotification
+        event INotify.Events.PostToastNotificationEventHandler INotify.INotify.PostToastNotification
         {
             add { base.PostToastNotification += value; }
             remove { base.PostToastNotification -= value; }

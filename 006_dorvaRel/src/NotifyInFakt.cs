@@ -189,7 +189,7 @@ namespace dorvaRel
         }
     }
 
-    public class InFaktAutoOrderBooking : WebBasedAutoOrderBooking
+    public class InFaktAutoOrderBooking : AutoOrderBookingWeb
     {
         private const int RESULT_LIMIT = 20;
 

@@ -136,10 +136,10 @@ namespace dorvaRel
         public override void Init(IAccount.IAccount a, SmtpClient smtpClient)
         {
             base.Init(a, smtpClient);
-            ((WebBasedAutoOrderBooking)_iAutoOrderBooking).Logger = this;
-            ((WebBasedAutoOrderBooking)_iAutoOrderBooking).Account = a;
-            ((WebBasedAutoOrderBooking)_iAutoOrderBooking).BookingRules = NotifySettings;
-            ((WebBasedAutoOrderBooking)_iAutoOrderBooking).SendMailMethod = SendMail;
+            ((AutoOrderBookingWeb)_iAutoOrderBooking).Logger = this;
+            ((AutoOrderBookingWeb)_iAutoOrderBooking).Account = a;
+            ((AutoOrderBookingWeb)_iAutoOrderBooking).BookingRules = NotifySettings;
+            ((AutoOrderBookingWeb)_iAutoOrderBooking).SendMailMethod = SendMail;
 
             // Connection data is applied only after the booking object has its logger, account and
             // rules.
@@ -169,7 +169,7 @@ namespace dorvaRel
             }
         }
 
-        event Events.ExceptionOccurredEventHandler INotify.INotify.ExceptionOccurred
+        event INotify.Events.ExceptionOccurredEventHandler INotify.INotify.ExceptionOccurred
         {
             add
             {
@@ -181,7 +181,7 @@ namespace dorvaRel
             }
         }
 
-        event Events.PostToastNotificationEventHandler INotify.INotify.PostToastNotification
+        event INotify.Events.PostToastNotificationEventHandler INotify.INotify.PostToastNotification
         {
             add
             {
@@ -214,7 +214,7 @@ namespace dorvaRel
         }
     }
 
-    public class RedCartAutoOrderBooking : WebBasedAutoOrderBooking
+    public class RedCartAutoOrderBooking : AutoOrderBookingWeb
     {
         // Stała - limit zwracanych zamówień
         private const int RESULT_LIMIT = 100;

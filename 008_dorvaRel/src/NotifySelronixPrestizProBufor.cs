@@ -1,7 +1,6 @@
 using FirebirdSql.Data.FirebirdClient;
 using INotify;
 using INotify.Events;
-using INotify.PlatnoscImportedFilter;
 using INotify.StatementExportNotify;
 using ITransaction.Extensions;
 using System;
@@ -231,12 +230,12 @@ WHERE
             numerRaportuKBI = _numerRAPBOPierwszy.Value;
 			DateTime dataOd = dataWyciagu.Date;
 			DateTime dataDo = dataWyciagu.Date;
-			if (NotifySettings.BankStatementType == NotifySettings.StatementBankPeriodType.Daily)
+			if (NotifySettings.BankStatementType == (int)BankStatementType.Dzienny)
 			{
 				dataOd = dataWyciagu.Date;
 				dataDo = dataWyciagu.Date;
 			}
-			else if (NotifySettings.BankStatementType == NotifySettings.StatementBankPeriodType.Monthly)
+			else if (NotifySettings.BankStatementType == (int)BankStatementType.Miesieczny)
 			{
 				dataOd = new DateTime(dataWyciagu.Date.Year, dataWyciagu.Date.Month, 1).Date;
 				dataDo = dataWyciagu.Date;
@@ -437,7 +436,7 @@ ID_WALUTA = (SELECT ID_WALUTA FROM Waluta WHERE SKROT = @SKROT)
 			int? numerKontrahenta = null;
 			string idK = "";
 			string symF = "";
-			if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, ref idK, ref symF))
+			if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out idK, out symF))
 				GetKontrahentIdByAccountNumber(conn, trans, idK, out numerKontrahenta);
 			if (numerKontrahenta == null && this.NotifySettings.IdentifyByAccountNumber)
 				GetKontrahentIdByAccountNumber(conn, trans, partnerNumerKonta, out numerKontrahenta);
@@ -467,7 +466,7 @@ ID_WALUTA = (SELECT ID_WALUTA FROM Waluta WHERE SKROT = @SKROT)
 				string nazwiskoPo = "";
 				string nazwiskoPrzed = "";
 				string kodPocztowy = "";
-				if (StatementExportNotifyBase.GetOsobaFizycznaData(transaction.TransactionDescription, ref imie, ref nazwiskoPo, ref nazwiskoPrzed, ref kodPocztowy))
+				if (StatementExportNotifyBase.GetOsobaFizycznaData(transaction.TransactionDescription, out imie, out nazwiskoPo, out nazwiskoPrzed, out kodPocztowy))
 				{
 					GetKontrahentIdByPersonalData(conn, trans, nazwiskoPrzed, imie, nazwiskoPo, kodPocztowy, out numerKontrahenta);
 				}
@@ -494,7 +493,7 @@ ID_WALUTA = (SELECT ID_WALUTA FROM Waluta WHERE SKROT = @SKROT)
 			string splitPaymentRachunekFirma = "";
 			if ((this.NotifySettings.IdentyfikacjaPlatnosciPodzielonej == true) && symbolWaluty == "PLN" && string.IsNullOrEmpty(_rachunekPowiazanyVAT) == false && transaction.TransactionDescription.Contains(_rachunekPowiazanyVAT) == false)
 			{
-				StatementExportNotifyBase.IsSplitPayment(transaction, ref splitPaymentVAT, ref splitPaymentRachunekKontrahenta, ref splitPaymentRachunekFirma);
+				StatementExportNotifyBase.IsSplitPayment(transaction, out splitPaymentVAT, out splitPaymentRachunekKontrahenta, out splitPaymentRachunekFirma);
 			}
 			string symbolDokumentu = transakcjaPrzychod ? this.NotifySettings.DokumentKodBPInne : this.NotifySettings.DokumentKodBWInne;
 			if (numerKontrahenta.HasValue || zadlRachBanIstnieje)
@@ -1153,12 +1152,12 @@ AND
 				{
 					var t = queue.Peek();
 					DateTime dataOkresu = DateTime.Today;
-					if (this.NotifySettings.BankStatementType == NotifySettings.StatementBankPeriodType.Daily)
+					if (this.NotifySettings.BankStatementType == (int)BankStatementType.Dzienny)
 					{
 						if (this.NotifySettings.ImportOnTransactionDate)
 							dataOkresu = t.TransactionBookingDate.Date;
 					}
-					else if (this.NotifySettings.BankStatementType == NotifySettings.StatementBankPeriodType.Monthly)
+					else if (this.NotifySettings.BankStatementType == (int)BankStatementType.Miesieczny)
 					{
 						int dniMiesiaca = DateTime.DaysInMonth(t.TransactionBookingDate.Year, t.TransactionBookingDate.Month);
 						dataOkresu = new DateTime(t.TransactionBookingDate.Year, t.TransactionBookingDate.Month, dniMiesiaca);

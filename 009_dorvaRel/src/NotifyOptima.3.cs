@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 
 using INotify;
-using INotify.Configuration;
 using INotify.Events;
 using INotify.StatementExportNotify;
 

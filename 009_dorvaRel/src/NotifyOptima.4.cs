@@ -131,7 +131,7 @@ namespace dorvaRel
                 using (SqlTransaction transLocal = connLocal.BeginTransaction(IsolationLevel.ReadUncommitted))
                 {
                     //wykryj Podmiot będący Klientem specyficznym dla systemu księgowego
-                    if (GetPodmiotByAccountMapping(transaction, this.NotifySettings.ContractorAccountMapping, ref rodzaj, ref kod, ref dictionaries))
+                    if (GetPodmiotByAccountMapping(transaction, this.NotifySettings.ContractorAccountMapping, out rodzaj, out kod, out dictionaries))
                     {
                         // Mapping kind "P" skips the operation entirely; the local transaction is
                         // disposed without commit, which only discards reads.
@@ -263,7 +263,7 @@ namespace dorvaRel
                             string city = "";
                             string street = "";
 
-                            if (GetOsobaFizycznaData(transaction.TransactionDescription, ref firstName, ref lastName, ref city, ref street))
+                            if (GetOsobaFizycznaData(transaction.TransactionDescription, out firstName, out lastName, out city, out street))
                             {
                                 GetKontrahentIdByPersonalData(connLocal, transLocal, city, street, firstName, lastName, out bzp_PodmiotId, out bzp_PodmiotTyp);
                             }

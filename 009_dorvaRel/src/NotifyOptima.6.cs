@@ -15,7 +15,7 @@ namespace dorvaRel
     {
         // Wstawienie zapisu do tabeli BnkZapisy
         private int? InsertBnkZapisV2013(SqlConnection conn, SqlTransaction trans, int rachId, int rapId,
-            string rejestr, DateTime dtWyciagu, ITransaction transaction)
+            string rejestr, DateTime dtWyciagu, ITransaction.ITransaction transaction)
         {
             int? bnkZapId = null;
 
@@ -91,7 +91,7 @@ WHERE
             var accountTypeChar = string.Empty;
             var accountNo = string.Empty;
             var accountIdentifier = string.Empty;
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, ref accountTypeChar, ref accountNo, ref accountIdentifier))
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out accountTypeChar, out accountNo, out accountIdentifier))
             {
                 // An "X" in the mapped type or account number marks the transaction to skip all
                 // later counterparty lookups. A subject found by the mapping is still kept.
@@ -178,7 +178,7 @@ WHERE
                     {
                         string imie1 = string.Empty, nazwisko1 = string.Empty;
                         string imie2 = string.Empty, nazwisko2 = string.Empty;
-                        if (GetOsobaFizycznaData(transaction.TransactionDescription, ref imie1, ref nazwisko1, ref imie2, ref nazwisko2))
+                        if (GetOsobaFizycznaData(transaction.TransactionDescription, out imie1, out nazwisko1, out imie2, out nazwisko2))
                         {
                             // The names are passed in the order imie2, imie1, nazwisko1,
                             // nazwisko2, which differs from the order in which they were parsed.

@@ -56,7 +56,8 @@ namespace dorvaRel
         {
             Gotowka = 1,
             Przelew = 2,
-            Karta = 3
+            Karta = 3,
+            Pobranie = 4
         }
 
         #endregion Definicje
@@ -143,7 +144,7 @@ WHERE
             string accountNumberWithMappingNoStripped = "";
             string accountNumberWithMappingStripped = "";
             string accountMappingEntity = "";
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, ref accountNumberWithMappingNoStripped, ref accountNumberWithMappingStripped, ref accountMappingEntity))
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out accountNumberWithMappingNoStripped, out accountNumberWithMappingStripped, out accountMappingEntity))
             {
                 // An "X" returned in either mapped account number means the mapping decides the
                 // counterparty. Every other identification method is skipped, even when no
@@ -221,7 +222,7 @@ WHERE
                     string osfzNazwisko = "";
                     string osfzNIP = "";
                     string osfzKodPocztowy = "";
-                    if (GetOsobaFizycznaData(transaction.TransactionDescription, ref osfzImie, ref osfzNazwisko, ref osfzNIP, ref osfzKodPocztowy))
+                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out osfzImie, out osfzNazwisko, out osfzNIP, out osfzKodPocztowy))
                     {
                         GetKontrahentIdByPersonalData(conn, trans, osfzNIP, osfzImie, osfzNazwisko, osfzKodPocztowy, out podmiotID, out podmiotTyp);
                     }

@@ -270,7 +270,7 @@ SELECT SCOPE_IDENTITY();
         private void GetKontrahentIdByNumerDokumentuHandlowego(SqlConnection conn, SqlTransaction trans, string tytulem, ITransaction.ITransaction transaction, bool takzeZbufora, out Int32? podmiotId, out PodmiotTyp podmiotTyp, out string numerPelny, out string numerObcy)
         {
             string numerKSeF = "";
-            bool isNumerKSeF = INotify.StatementExportNotify.StatementExportNotifyBase.IsValidNumerKSeF(transaction.TransactionDescription, ref numerKSeF);
+            bool isNumerKSeF = INotify.StatementExportNotify.StatementExportNotifyBase.IsValidNumerKSeF(transaction.TransactionDescription, out numerKSeF);
 
             if (!string.IsNullOrEmpty(this.NotifySettings.FormatDokumentuHandlowego))
             {
@@ -308,7 +308,7 @@ SELECT SCOPE_IDENTITY();
         private void GetKontrahentIdByNumerDokumentuHandlowegoRejestrVAT(SqlConnection conn, SqlTransaction trans, string tytulem, ITransaction.ITransaction transaction, out Int32? podmiotId, out PodmiotTyp podmiotTyp, out string numerDokumentu)
         {
             string numerKSeF = "";
-            bool isNumerKSeF = INotify.StatementExportNotify.StatementExportNotifyBase.IsValidNumerKSeF(transaction.TransactionDescription, ref numerKSeF);
+            bool isNumerKSeF = INotify.StatementExportNotify.StatementExportNotifyBase.IsValidNumerKSeF(transaction.TransactionDescription, out numerKSeF);
 
             if (!string.IsNullOrEmpty(this.NotifySettings.FormatDokumentuHandlowego))
             {

@@ -15,7 +15,7 @@ namespace dorvaRel
   /// <summary>
   /// REST client for Magento 2. It reads orders and writes status changes with a history comment.
   /// </summary>
-  public class Magento2AutoOrderBooking : WebBasedAutoOrderBooking
+  public class Magento2AutoOrderBooking : AutoOrderBookingWeb
   {
     public override string BookingSystem { get { return "Magneto 2"; } }
 

@@ -10,7 +10,7 @@ namespace dorvaRel
 
     //////////////////////////////////////////////
     // AutoOrderBooking class
-    public class EasyUploaderAutoOrderBooking : IAutoOrderBooking.AutoOrderBooking
+    public class EasyUploaderAutoOrderBooking : global::IAutoOrderBooking.AutoOrderBooking
     {
         public override string BookingSystem => "EasyUploader";
 

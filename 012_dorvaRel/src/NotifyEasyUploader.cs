@@ -85,7 +85,7 @@ namespace dorvaRel
             scb.Password = NotifySettings.Password == "" ? "masterkey" : NotifySettings.Password;
             scb.ConnectionTimeout = NotifySettings.TimeoutConn;
             _connStr = scb.ConnectionString;
-            _iAutoOrderBooking.SetConnectivityData(_connStr, NotifySettings.TimeoutCmd);
+            _iAutoOrderBooking.SetConnectivityData(_connStr, NotifySettings.TimeoutCmd, "");
             return _connStr;
         }
 

@@ -16,7 +16,7 @@ using ITransaction;
 
 namespace dorvaRel
 {
-    public class NotifyEmail : NotifyBase3
+    public class NotifyEmail : NotifyBase3, INotify.INotify3
     {
         private static string _emailBodyTemplate = "emSzmal 3: Nowa operacja na rachunku";
         private static string _emialTransTemplate = "";

@@ -16,7 +16,7 @@ namespace dorvaRel
     /// <summary>
     ///  Pobieranie zamówień firmao
     /// </summary>
-    public class FirmaoAutoOrderBooking : WebBasedAutoOrderBooking
+    public class FirmaoAutoOrderBooking : AutoOrderBookingWeb
     {
         private const int RESULT_LIMIT = 20;
 

@@ -12,7 +12,7 @@ using System.Net;
 
 namespace dorvaRel
 {
-    public class PrestaShopAutoOrderBooking : WebBasedAutoOrderBooking
+    public class PrestaShopAutoOrderBooking : AutoOrderBookingWeb
     {
         private Dictionary<string, int> _currencies = new Dictionary<string, int>();
 

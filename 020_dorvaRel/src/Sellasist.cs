@@ -191,7 +191,7 @@ namespace dorvaRel
         public string Password { get; set; }
     }
 
-    public class SellasistAutoOrderBooking : WebBasedAutoOrderBooking
+    public class SellasistAutoOrderBooking : AutoOrderBookingWeb
     {
         private const int RESULT_LIMIT = 50;
         private const string COD_STRING = "POBR";
@@ -199,7 +199,7 @@ namespace dorvaRel
 
         public override string BookingSystem => "Sellasist";
 
-        #region WebBasedAutoOrderBooking impelementation
+        #region AutoOrderBookingWeb impelementation
 
         protected override void DoRequestLatency()
         {

@@ -18,7 +18,7 @@ namespace dorvaRel
 	/// Gate for 360ksiegowosc.pl that lists unpaid sales and purchase invoices as orders and posts
 	/// matched bank payments back to the matching invoice.
 	/// </summary>
-	public class Ksiegowosc360AutoOrderBooking : WebBasedAutoOrderBooking
+	public class Ksiegowosc360AutoOrderBooking : AutoOrderBookingWeb
 	{
 		private const int RESULT_LIMIT = 20;
 

@@ -1134,7 +1134,7 @@ WHERE
             // Po IBAN z interfejsu
             string iban_PA = "";
             string iban_Name = "";
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, ref iban_PA, ref iban_Name))
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out iban_PA, out iban_Name))
             {
                 GetKontrahentIdByAccountNumber(conn, trans, iban_PA, out kontrahentId);
             }
@@ -1150,7 +1150,7 @@ WHERE
                 {
                     // Numer KSeF w opisie operacji?
                     string numerKSeF = "";
-                    bool jestnumerksef = IsValidNumerKSeF(transaction.TransactionDescription, ref numerKSeF);
+                    bool jestnumerksef = IsValidNumerKSeF(transaction.TransactionDescription, out numerKSeF);
                     string tytul = transaction.GetPaymentDetails() ?? "";
                     if (jestnumerksef == false)
                     {
@@ -1224,7 +1224,7 @@ WHERE
                     string nazwaPo = "";
                     string nazwaPrzed = "";
 
-                    if (GetOsobaFizycznaData(transaction.TransactionDescription, ref imie, ref nazwaPo, ref nazwaPrzed, ref kodPocztowy_inidefikator_person))
+                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out imie, out nazwaPo, out nazwaPrzed, out kodPocztowy_inidefikator_person))
                     {
                         GetKontrahentIdByPersonalData(conn, trans, imie, nazwaPo, nazwaPrzed, kodPocztowy_inidefikator_person, out kontrahentId);
                     }

@@ -39,7 +39,7 @@ namespace dorvaRel
             AssignGroupNameAfterImport = "";
             // Starts as an empty list rather than null so callers can add mappings without
             // checking.
-            ContractorAccountMapping = new List<StatementExportNotify.ContractorAccountMapping>();
+            ContractorAccountMapping = new List<INotify.StatementExportNotify.ContractorAccountMapping>();
         }
         
         public DatabaseConnectivity DatabaseConnectivity { get; set; }
@@ -72,6 +72,10 @@ namespace dorvaRel
         public bool IdentifyByCustomIdentifier { get; set; }
         public string AssignStatusNameAfterImport { get; set; }
         public string AssignGroupNameAfterImport { get; set; }
-        public List<StatementExportNotify.ContractorAccountMapping> ContractorAccountMapping { get; set; }
+        /// <summary>
+        /// Znaki rozdzielające fragmenty tytułu przenoszone do pola Tyt2 (puste: białe znaki).
+        /// </summary>
+        public string TitleSplitRegex { get; set; }
+        public List<INotify.StatementExportNotify.ContractorAccountMapping> ContractorAccountMapping { get; set; }
     }
 }

@@ -1,5 +1,3 @@
-using dorvaRel.QualarexTorlavel;
-using dorvaRel.QualarexTorlavel.PartnerIdentification;
 using INotify;
 using System;
 using System.Windows.Forms;

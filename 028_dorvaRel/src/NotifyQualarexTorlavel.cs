@@ -255,12 +255,12 @@ ORDER BY
             DateTime dataDokumentuRK_WB = dataWyciagu.Date;
             DateTime okresTo = dataWyciagu.Date;
 
-            if (NotifySettings.BankStatementType == BankStatementType.daily)
+            if (NotifySettings.BankStatementType == (int)BankStatementType.Dzienny)
             {
                 DateTime dtWyciagu = dataWyciagu.Date;
                 okresTo = dataWyciagu.Date;
             }
-            else if (NotifySettings.BankStatementType == BankStatementType.monthly)
+            else if (NotifySettings.BankStatementType == (int)BankStatementType.Miesieczny)
             {
                 DateTime dtWyciagu = new DateTime(dataWyciagu.Date.Year, dataWyciagu.Date.Month, 1);
                 okresTo = dataWyciagu.Date;
@@ -1572,14 +1572,14 @@ WHERE
                     ITransaction.ITransaction transaction = queue.Peek();
 
                     DateTime dataOstatniegoWyciagu = DateTime.Today;
-                    if (NotifySettings.BankStatementType == BankStatementType.daily)
+                    if (NotifySettings.BankStatementType == (int)BankStatementType.Dzienny)
                     {
                         if (NotifySettings.ImportOnTransactionDate)
                         {
                             dataOstatniegoWyciagu = transaction.TransactionBookingDate.Date;
                         }
                     }
-                    else if (NotifySettings.BankStatementType == BankStatementType.monthly)
+                    else if (NotifySettings.BankStatementType == (int)BankStatementType.Miesieczny)
                     {
                         int daysInMonth = DateTime.DaysInMonth(
                         transaction.TransactionBookingDate.Year, transaction.TransactionBookingDate.Month);

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using IAutoOrderBooking;
-using IAutoOrderBooking.Parameters;
 using IAutoOrderBooking.Interface;
 using INotify;
 using ITransaction;
@@ -16,7 +15,7 @@ namespace dorvaRel
     /// <summary>
     /// Moduł do księgowania wpłat na zamówienia wykonane w sklepie internetowym na platformie ClickShop.
     /// </summary>
-    public class ClickShopAutoOrderBooking : WebBasedAutoOrderBooking
+    public class ClickShopAutoOrderBooking : AutoOrderBookingWeb
     {
         public override string BookingSystem { get { return "ClickShop"; } }
         protected override void StartSession()

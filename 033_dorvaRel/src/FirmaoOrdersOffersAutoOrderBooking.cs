@@ -9,7 +9,7 @@ using System.Net;
 
 namespace dorvaRel
 {
-    public class FirmaoOrdersOffersAutoOrderBooking : WebBasedAutoOrderBooking
+    public class FirmaoOrdersOffersAutoOrderBooking : AutoOrderBookingWeb
     {
         /// <summary>
         /// This is the page size sent as limit, and it is also the multiplier that turns a page

@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using INotify;
 using INotify.Events;
 using IAccount;
-using ITransaction.Interface;
 using IAutoOrderBooking;
 using IAutoOrderBooking.Interface;
 

@@ -1,6 +1,5 @@
 using dorvaRel.ORM.Helpers;
 using INotify;
-using IAutoOrderBooking.Common;
 using System;
 using System.Collections.Generic;
 using System.Data;

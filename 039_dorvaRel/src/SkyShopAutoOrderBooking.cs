@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace dorvaRel
 {
-    public class SkyShopAutoOrderBooking : WebBasedAutoOrderBooking
+    public class SkyShopAutoOrderBooking : AutoOrderBookingWeb
     {
         const int RESULT_LIMIT = 100;
         const string PLATNOSC_PRZY_ODBIORZE = "1";

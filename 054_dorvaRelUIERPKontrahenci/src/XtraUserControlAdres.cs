@@ -8,6 +8,7 @@ namespace dorvaRel.UI.ERP.Kontrahenci
     using ORM.Helpers;
     using ORM.Models.Adresy;
     using UI;
+    using Adres = dorvaRel.ORM.Models.Adresy.Adres;
 
     public partial class XtraUserControlAdres : MyXtraUserControl
     {

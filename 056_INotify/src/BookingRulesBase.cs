@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 namespace INotify
 {
     // Contains general settings for booking engine
-    public class BookingRulesBase
+    public class BookingRulesBase : IAutoOrderBooking.Interface.IBookingRules
     {
         public BookingRulesBase()
         {

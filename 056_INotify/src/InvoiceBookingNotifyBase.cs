@@ -14,6 +14,12 @@ namespace INotify {
         protected const int REPROCESSING_TIMEOUT_IN_SEC = 180;
 
         /// <summary>
+        /// Przekazuje ustawienia połączenia z API do mechanizmu księgowania (ustawia je wtyczka).
+        /// </summary>
+        public virtual void SetConnecivity() {
+        }
+
+        /// <summary>
         /// Unlike the order plugins, every amount is queued; direction is filtered later by the
         /// settings.
         /// </summary>

@@ -14,6 +14,12 @@ namespace INotify {
         protected const int REPROCESSING_TIMEOUT_IN_SEC = 180;
 
         /// <summary>
+        /// Przekazuje ustawienia połączenia z API do mechanizmu księgowania (ustawia je wtyczka).
+        /// </summary>
+        public virtual void SetConnecivity() {
+        }
+
+        /// <summary>
         /// Only incoming payments (amount above zero) are queued for order booking.
         /// </summary>
         public override void AddTransaction(ITransaction.ITransaction t) {

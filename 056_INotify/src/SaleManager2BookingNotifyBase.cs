@@ -21,6 +21,35 @@ namespace INotify
 
         protected const int REPROCESSING_TIMEOUT_IN_SEC = 3 * 60;
 
+        /// <summary>
+        /// Buduje ciąg połączenia z bazą programu i przekazuje go do mechanizmu księgowania (wtyczka).
+        /// </summary>
+        public virtual string SetConnStr()
+        {
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// Pętla księgowania uruchamiana w wątku tła (wtyczka wywołuje PerformSendNotifyImplementation).
+        /// </summary>
+        protected virtual void PerformSendNotify()
+        {
+        }
+
+        /// <summary>
+        /// Odczytuje zamówienia z bazy programu do _ordersList (wtyczka).
+        /// </summary>
+        protected virtual void LoadOrders()
+        {
+        }
+
+        /// <summary>
+        /// Przenosi nowe operacje do kolejki oczekujących i odczytuje zamówienia (wtyczka).
+        /// </summary>
+        protected virtual void LoadTransactionsAndOrders()
+        {
+        }
+
         public override string RequiredLicense => "eCOMMERCE";
 
         public SaleManager2BookingNotifyBase() : base()

@@ -18,6 +18,31 @@ namespace INotify {
         protected const int REPROCESSING_TIMEOUT_IN_SEC = 180;
 
         /// <summary>
+        /// Buduje ciąg połączenia z bazą programu i przekazuje go do mechanizmu księgowania (wtyczka).
+        /// </summary>
+        public virtual string SetConnStr() {
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// Pętla księgowania uruchamiana w wątku tła (wtyczka wywołuje PerformSendNotifyImplementation).
+        /// </summary>
+        protected virtual void PerformSendNotify() {
+        }
+
+        /// <summary>
+        /// Odczytuje zamówienia z bazy programu do _auctionOrders, _nonAuctionOrders i _ordersList (wtyczka).
+        /// </summary>
+        protected virtual void LoadOrders() {
+        }
+
+        /// <summary>
+        /// Przenosi nowe operacje do kolejki oczekujących i odczytuje zamówienia (wtyczka).
+        /// </summary>
+        protected virtual void LoadTransactionsAndOrders() {
+        }
+
+        /// <summary>
         /// Always throws; used where the database version is not recognised.
         /// </summary>
         protected void ThrowUnknownDatabaseVersion(string dbVersion) {

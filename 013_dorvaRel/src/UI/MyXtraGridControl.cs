@@ -184,7 +184,7 @@ namespace dorvaRel.UI
         /// <param name="eh">metoda obsługi zdarzenia kliknięcia Menu</param>
         /// <param name="insertAt">jeżeli null, item(opcja menu) zostanie wstawiony na koniec menu w przeciwnym wypadku wstawiony tuż 
         /// przed insertAt</param>
-        public ToolStripMenuItem EnhanceContextMenu(string caption, EventHandler eh, ToolStripItem insertAt = null)
+        public ToolStripMenuItem EnhanceContextMenu(string caption, EventHandler eh = null, ToolStripItem insertAt = null)
         {
             // Returns null and adds nothing while no menu is attached, as with
             // EnhanceContextMenuSeparator.

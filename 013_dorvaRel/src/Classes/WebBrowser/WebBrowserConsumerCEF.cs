@@ -2,7 +2,6 @@ using CefSharp;
 using CefSharp.Handler;
 using CefSharp.ResponseFilter;
 using CefSharp.WinForms;
-using CefSharp.WinForms.Host;
 using dorvaRel.Configuration;
 using dorvaRel.UI.Classes.WebBrowser;
 using System;

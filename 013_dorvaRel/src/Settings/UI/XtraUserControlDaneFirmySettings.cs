@@ -9,6 +9,8 @@ using dorvaRel.ORM.Models.Ustawienia;
 using dorvaRel.UI.Settings;
 using System;
 using System.Collections.Generic;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
+using DaneFirmy = dorvaRel.ORM.Models.Ogolne.DaneFirmy;
 
 namespace dorvaRel.Settings.UI
 {

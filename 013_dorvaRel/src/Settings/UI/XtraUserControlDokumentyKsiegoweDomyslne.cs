@@ -8,6 +8,7 @@ using dorvaRel.ORM;
 using dorvaRel.ORM.Helpers;
 using dorvaRel.ORM.Models.Ustawienia;
 using dorvaRel.UI.Settings;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
 
 namespace dorvaRel.Settings.UI
 {

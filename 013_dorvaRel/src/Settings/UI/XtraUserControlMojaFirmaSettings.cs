@@ -7,6 +7,7 @@ using dorvaRel.UI.Settings;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
 
 namespace dorvaRel.Settings.UI
 {

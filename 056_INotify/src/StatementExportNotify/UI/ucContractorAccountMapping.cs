@@ -210,7 +210,7 @@ namespace INotify.StatementExportNotify.UI
             // 
             // contractorAccountMappingBindingSource
             // 
-            this.contractorAccountMappingBindingSource.DataSource = typeof(INotify.StatementExportNotify.UI.ContractorAccountMapping);
+            this.contractorAccountMappingBindingSource.DataSource = typeof(global::INotify.StatementExportNotify.ContractorAccountMapping);
             // 
             // buttonClearAll
             // 
