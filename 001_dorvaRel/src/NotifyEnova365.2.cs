@@ -397,7 +397,7 @@ AND
         out int? podmiotId, out PodmiotTyp podmiotTyp, out string numerPelny, out string numerObcy)
         {
             string numerKSeF = "";
-            bool bRes = ITransaction.Extensions.Helper.IsValidNumerKSeF(transaction.TransactionDescription, ref numerKSeF);
+            bool bRes = IsValidNumerKSeF(transaction.TransactionDescription, out numerKSeF);
 
             if (!String.IsNullOrEmpty(this.NotifySettings.FormatDokumentuHandlowego))
             {

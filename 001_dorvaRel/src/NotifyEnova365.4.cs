@@ -46,7 +46,7 @@ namespace dorvaRel
             // A configured account mapping is checked before any other method. A type of "P" skips
             // the transaction entirely. "X" as the type or the package still imports the payment
             // but turns off every other identification method below.
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, ref podmiotType, ref packageOrg, ref externalID)) 
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out podmiotType, out packageOrg, out externalID)) 
             {
                 if (podmiotType == "P") return; //ignoruj tę transakcję
                 zignorowany = podmiotType == "X" || packageOrg == "X"; //zaimportuj transakcję, ale nie pozwól utworzyć podmiotu
@@ -104,7 +104,7 @@ namespace dorvaRel
                     string osobaFizycznaNazwisko = "";
                     string kodPocztowy = "";
                     string regon = "";
-                    if (GetOsobaFizycznaData(transaction.TransactionDescription, ref osobaFizycznaImie, ref osobaFizycznaNazwisko, ref kodPocztowy, ref regon))
+                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out osobaFizycznaImie, out osobaFizycznaNazwisko, out kodPocztowy, out regon))
                     {
                         GetKontrahentIdByPersonalData(conn, trans, kodPocztowy, osobaFizycznaImie, osobaFizycznaNazwisko, regon, out podmiotId, out podmiotTyp);
                     }
@@ -563,7 +563,7 @@ EXECUTE CloseSession;
             cmd.AddParameterWithValue("@WindykacjaDataTermin", _windykacjaDataTermin.Date);
             cmd.AddParameterWithValue("@Rozliczana", rozliczana);
             cmd.AddParameterWithValue("@TypRozrachunku", transaction.TransactionAmount >= 0 ?
-                TypRozrachunku.RozrachunekOdbiorcy : TypRozrachunku.RozrachunekDostawcy);
+                TypRozrachunku.Naleznosc : TypRozrachunku.Zobowiazanie);
             cmd.AddParameterWithValue("@DataRozliczenia", _dataRozliczenia.Date);
             cmd.AddParameterWithValue("@Wynagrodzenie", podmiotTyp == PodmiotTyp.Pracownik ? 1 : 0);
             cmd.AddParameterWithValue("@Handlowa", podmiotTyp == PodmiotTyp.Kontrahent ? 1 : 0);
@@ -601,7 +601,7 @@ EXECUTE CloseSession;
                 decimal mppValue = 0.0m;
                 string podmiotBankNazwa = "";
                 string podmiotBankNumer = "";
-                IsSplitPayment(transaction, ref mppValue, ref podmiotBankNazwa, ref podmiotBankNumer);
+                IsSplitPayment(transaction, out mppValue, out podmiotBankNazwa, out podmiotBankNumer);
                 cmd.AddParameterWithValue("@KwotaMPPValue", mppValue);
                 cmd.AddParameterWithValue("@KwotaMPPSymbol", walutaAktualna);
                 cmd.AddParameterWithValue("@OkresVATFrom", new DateTime(1900, 1, 1).Date);

@@ -33,7 +33,7 @@ namespace dorvaRel
 
             string finDocRef = "", finDocPodmiotType = "", accNoToUse = "";
             bool wykluczoneZImportu = false;
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, ref finDocRef, ref accNoToUse, ref finDocPodmiotType))
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out finDocRef, out accNoToUse, out finDocPodmiotType))
             {
                 // The mapping result "P" skips this transaction entirely, so nothing is written to
                 // either table.
@@ -93,7 +93,7 @@ namespace dorvaRel
                 if (!tmpKontrId.HasValue && NotifySettings.IdentifyByPersonalData)
                 {
                     string imie = "", drugieImie = "", nazwisko = "", karta_pobytu = "";
-                    if (GetOsobaFizycznaData(transaction.TransactionDescription, ref imie, ref drugieImie, ref nazwisko, ref karta_pobytu))
+                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out imie, out drugieImie, out nazwisko, out karta_pobytu))
                     {
                         GetKontrahentIdByPersonalData(conn, trans, nazwisko, imie, drugieImie, karta_pobytu, out tmpKontrId, out tmpPodmiotTyp);
                     }

@@ -38,7 +38,7 @@ namespace dorvaRel
 			// Identification runs as a chain. Each later clue is tried only while podmiotId is
 			// still null, so the first clue that matches wins, and the order of these blocks sets
 			// the priority.
-			if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, ref symbolKonta, ref kategoriaContractor))
+			if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out symbolKonta, out kategoriaContractor))
 			{
 				GetKontrahentIdByAccountNumber(conn, trans, symbolKonta, PodmiotTyp.Kontrahent, out podmiotId);
 				if (podmiotId.HasValue)
@@ -100,7 +100,7 @@ namespace dorvaRel
 				string nazwisko = "";
 				string dataUr = "";
 				string adres = "";
-				if (GetOsobaFizycznaData(transaction.TransactionDescription, ref imie, ref nazwisko, ref dataUr, ref adres))
+				if (GetOsobaFizycznaData(transaction.TransactionDescription, out imie, out nazwisko, out dataUr, out adres))
 				{
 					GetKontrahentIdByPersonalData(conn, trans, dataUr, imie, nazwisko, adres, out podmiotId, out podmiotTyp);
 				}
@@ -234,7 +234,7 @@ WHERE (Raport=@Raport);
 			// The amount is stored as an absolute value. Its sign survives only in Kierunek, 1 for
 			// inflow (including zero) and 2 for outflow.
 			var kwota = Math.Abs(transaction.TransactionAmount);
-			var walutaDokumentu = Account.AccountCurrency.ToUpper();
+			var walutaDokumentu = _a.AccountCurrency.ToUpper();
 			var walutaKsiegi = "PLN";
 			// PLN accounts keep rate 1.0 with no rate table. For other currencies the rate starts
 			// at 0, so an empty TabelaKursuSymbol books every ledger amount as 0 rather than

@@ -1,9 +1,7 @@
-using ArrayExtentions;
 using INotify;
 using INotify.StatementExportNotify;
 using ITransaction.Extensions;
 using MySql.Data.MySqlClient;
-using Szmal.Utilities.General;
 using System;
 using System.Data;
 using System.Data.Common;
@@ -35,7 +33,7 @@ namespace dorvaRel
             }
             string numerRachunku = "";
             string symbol = "";
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, ref numerRachunku, ref symbol))
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out numerRachunku, out symbol))
             {
                 // The mapping lookup runs first so that an explicit account mapping wins over
                 // every other identification method below.
@@ -88,7 +86,7 @@ namespace dorvaRel
                 string val2 = "";
                 string val3 = "";
                 string val4 = "";
-                if (GetOsobaFizycznaData(transaction.TransactionDescription, ref val, ref val2, ref val3, ref val4))
+                if (GetOsobaFizycznaData(transaction.TransactionDescription, out val, out val2, out val3, out val4))
                 {
                     GetKontrahentIdByPersonalData(conn, trans, val3, val, val2, val4, out value, out podmiotTyp);
                 }
@@ -285,7 +283,7 @@ namespace dorvaRel
             dbCommand.AddParameterWithValue("@Rozliczana", num6);
             // Incoming money becomes a sale payment and outgoing money a purchase payment; a zero
             // amount counts as incoming.
-            dbCommand.AddParameterWithValue("@TypRozrachunku", (transaction.TransactionAmount >= 0m) ? TypRozrachunku.PlatnoscSprzedazy : TypRozrachunku.PlatnoscZakupu);
+            dbCommand.AddParameterWithValue("@TypRozrachunku", (transaction.TransactionAmount >= 0m) ? TypRozrachunku.Naleznosc : TypRozrachunku.Zobowiazanie);
             dbCommand.AddParameterWithValue("@DataRozliczenia", _dataRozliczenia.Date);
             dbCommand.AddParameterWithValue("@Wynagrodzenie", (podmiotTyp == PodmiotTyp.Pracownik) ? 1 : 0);
             dbCommand.AddParameterWithValue("@Handlowa", (podmiotTyp == PodmiotTyp.Kontrahent) ? 1 : 0);

@@ -47,6 +47,30 @@ namespace dorvaRel
             SplataNaleznosci = 20,
             SplataZobowiazania = 21
         }
+
+        enum TransactionStatus
+        {
+            NiePowiazanaZReadnosciaIZobowiazaniem = 1,
+            CzesciowoRozliczonaZReadnoscia = 2,
+            PowiazanaZInnymDokumentem = 3
+        }
+
+        enum Identyfikacja
+        {
+            BrakIdentyfikacji = 0,
+            NadanaDokumentowi = 4
+        }
+
+        enum KierunekOperacjiBankowej
+        {
+            KierunekPrzychodzacy = 1,
+            KierunekWychodzacy = 2
+        }
+
+        enum Stan
+        {
+            Niezweryfikowany = 0
+        }
         #endregion
 
         #region Private Methods

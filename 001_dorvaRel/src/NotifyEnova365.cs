@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using IAccount;
 using INotify;
-using INotify.Model;
 using INotify.StatementExportNotify;
 using ITransaction;
 using MySql.Data.MySqlClient;
@@ -339,12 +338,12 @@ WHERE
 
 
             // Any other BankStatementType value keeps the single-day period set above.
-            if (NotifySettings.BankStatementType == (int)dorvaRel.FormNotifySettings.NotifySettings.BankStatementTypeEnum.bstDaily)
+            if (NotifySettings.BankStatementType == (int)BankStatementType.Dzienny)
 			{
 				okresFrom = dataWyciagu.Date;
 				okresTo = dataWyciagu.Date;
 			}
-			else if (NotifySettings.BankStatementType == (int)dorvaRel.FormNotifySettings.NotifySettings.BankStatementTypeEnum.bstMonthly)
+			else if (NotifySettings.BankStatementType == (int)BankStatementType.Miesieczny)
 			{
 				// Monthly reports start on the 1st of the statement's month and end on the
 				// statement date. A statement of the 17th gives the period 1st to 17th.
@@ -555,12 +554,12 @@ SELECT SCOPE_IDENTITY();
             DateTime okresTo = dataWyciagu.Date;
 
 
-            if (NotifySettings.BankStatementType == (int)dorvaRel.FormNotifySettings.NotifySettings.BankStatementTypeEnum.bstDaily)
+            if (NotifySettings.BankStatementType == (int)BankStatementType.Dzienny)
 			{
 				okresFrom = dataWyciagu.Date;
 				okresTo = dataWyciagu.Date;
 			}
-			else if (NotifySettings.BankStatementType == (int)dorvaRel.FormNotifySettings.NotifySettings.BankStatementTypeEnum.bstMonthly)
+			else if (NotifySettings.BankStatementType == (int)BankStatementType.Miesieczny)
 			{
 				okresFrom = (new DateTime(dataWyciagu.Date.Year, dataWyciagu.Date.Month, 1)).Date;
 				okresTo = dataWyciagu.Date;
@@ -743,12 +742,12 @@ SELECT SCOPE_IDENTITY();
             DateTime okresTo = dataWyciagu.Date;
 
 
-            if (NotifySettings.BankStatementType == (int)dorvaRel.FormNotifySettings.NotifySettings.BankStatementTypeEnum.bstDaily)
+            if (NotifySettings.BankStatementType == (int)BankStatementType.Dzienny)
 			{
 				okresFrom = dataWyciagu.Date;
 				okresTo = dataWyciagu.Date;
 			}
-			else if (NotifySettings.BankStatementType == (int)dorvaRel.FormNotifySettings.NotifySettings.BankStatementTypeEnum.bstMonthly)
+			else if (NotifySettings.BankStatementType == (int)BankStatementType.Miesieczny)
 			{
 				okresFrom = (new DateTime(dataWyciagu.Date.Year, dataWyciagu.Date.Month, 1)).Date;
 				okresTo = dataWyciagu.Date;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using AccountContext = IAccount.OperationContext;
 using ITransaction.Extensions;
 
 namespace dorvaRel
@@ -382,7 +381,7 @@ namespace dorvaRel
 
 
             //ustalmy parametry kwoty
-            string bzp_Waluta = AccountContext.AccountCurrency.ToUpper();
+            string bzp_Waluta = _a.AccountCurrency.ToUpper();
 
             // Amounts are stored unsigned; the sign goes into BZp_Kierunek (1 inflow, -1 outflow).
             decimal bzp_KwotaSys = System.Math.Abs((decimal)transaction.TransactionAmount);
@@ -641,7 +640,7 @@ namespace dorvaRel
             cmd.Parameters.AddWithValue("@BZp_DDfID", bzp_ddfid);
             // Accounts whose name contains "POBRANIA" always get the Pobranie operation type;
             // others use the configured type.
-            cmd.Parameters.AddWithValue("@BZp_Typ", (RodzajOperacji)((AccountContext.AccountName.ToUpper().Contains("POBRANIA")) ? (int)RodzajOperacji.Pobranie : this.NotifySettings.RodzajOperacji));
+            cmd.Parameters.AddWithValue("@BZp_Typ", (RodzajOperacji)((_a.AccountName.ToUpper().Contains("POBRANIA")) ? (int)RodzajOperacji.Pobranie : this.NotifySettings.RodzajOperacji));
             cmd.Parameters.AddWithValue("@BZp_NumerNr", ++bzp_numerNr);
             cmd.Parameters.AddWithValue("@BZp_NumerString", format_numeratora);
             cmd.Parameters.Add("@BZp_NumerObcy", SqlDbType.NVarChar, 256).Value = "";

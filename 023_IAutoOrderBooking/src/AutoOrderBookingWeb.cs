@@ -182,6 +182,16 @@ namespace IAutoOrderBooking
             return DoSend("PUT", url, data);
         }
 
+        /// <summary>
+        /// Wysyła metodą POST żądanie przygotowane przez wtyczkę (własne nagłówki, adres).
+        /// </summary>
+        protected string DoPOST(HttpWebRequest req, string data)
+        {
+            req.Method = "POST";
+            string responseHeader = "";
+            return DoRequest(req, data ?? "", ref responseHeader);
+        }
+
         private string DoSend(string method, string url, string data)
         {
             HttpWebRequest req = CreateRequest(url, data);

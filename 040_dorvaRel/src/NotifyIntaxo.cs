@@ -228,7 +228,7 @@ namespace dorvaRel
     /// Booking backend that lists unpaid invoices as orders and records matched transfers against
     /// them through the service's JSON API.
     /// </summary>
-    public class IntaxoAutoOrderBooking : WebBasedAutoOrderBooking
+    public class IntaxoAutoOrderBooking : AutoOrderBookingWeb
     {
         /// <summary>
         /// Page size sent as cpp on each list request.

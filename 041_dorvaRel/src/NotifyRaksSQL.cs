@@ -429,12 +429,12 @@ AND
             DateTime wyciagOkresFrom = dataWyciagu.Date;
             DateTime wyciagOkresTo = dataWyciagu.Date;
 
-            if (this.NotifySettings.BankStatementType == BankStatementTypes.Dzienne)
+            if (this.NotifySettings.BankStatementType == (int)BankStatementType.Dzienny)
             {
                 wyciagOkresFrom = dataWyciagu.Date;
                 wyciagOkresTo = dataWyciagu.Date;
             }
-            else if (this.NotifySettings.BankStatementType == BankStatementTypes.Miesieczne)
+            else if (this.NotifySettings.BankStatementType == (int)BankStatementType.Miesieczny)
             {
                 // Monthly statements span from the 1st of the month to the given date.
                 // STATEMENT_DATE is always the end of the period.
@@ -727,7 +727,7 @@ AND
             // A mapping hit of "P" skips the transaction entirely and nothing is inserted for it.
             // An "X" in either field marks it as mapped, which turns off all the heuristic methods
             // below. The contractor is still looked up by the mapped account number or tax id.
-            if (base.GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, ref idPodmiotu, ref accountNumberOrTaxId, ref regon))
+            if (base.GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out idPodmiotu, out accountNumberOrTaxId, out regon))
             {
                 if (idPodmiotu == "P")
                     return null;
@@ -766,7 +766,7 @@ AND
                     // Osoba fizyczna
                     string imie, nazwiskoPo, nazwiskoPrzed, kodPocztowy;
                     imie = nazwiskoPo = nazwiskoPrzed = kodPocztowy = "";
-                    if (GetOsobaFizycznaData(transaction.TransactionDescription, ref nazwiskoPo, ref nazwiskoPrzed, ref imie, ref kodPocztowy))
+                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out nazwiskoPo, out nazwiskoPrzed, out imie, out kodPocztowy))
                         GetKontrahentIdByPersonalData(conn: conn, trans: trans, imie: imie, nazwiskoPo: nazwiskoPo, nazwiskoPrzed: nazwiskoPrzed, kodPocztowy: kodPocztowy, kontrahentId: out podmiotId);
                 }
 
@@ -789,7 +789,7 @@ AND
                     string numerKSeF = "";
                     // A valid KSeF number switches to the lookup that tries the KSeF number before
                     // the document numbers. Otherwise only document numbers are tried.
-                    bool isCorrectNumerKSeF = IsValidNumerKSeF(transaction.TransactionDescription, ref numerKSeF);
+                    bool isCorrectNumerKSeF = IsValidNumerKSeF(transaction.TransactionDescription, out numerKSeF);
 
                     string tytulem = ITransaction.Extensions.Helper.GetPaymentDetails(transaction) ?? "";
                     if (!isCorrectNumerKSeF)
@@ -2032,12 +2032,12 @@ END
                     // example 2024-02-10 becomes 2024-02-29.
                     DateTime dtWyciagu = DateTime.Today;
 
-                    if (this.NotifySettings.BankStatementType == BankStatementTypes.Dzienne)
+                    if (this.NotifySettings.BankStatementType == (int)BankStatementType.Dzienny)
                     {
                         if (this.NotifySettings.ImportOnTransactionDate)
                             dtWyciagu = transaction.TransactionBookingDate.Date;
                     }
-                    else if (this.NotifySettings.BankStatementType == BankStatementTypes.Miesieczne)
+                    else if (this.NotifySettings.BankStatementType == (int)BankStatementType.Miesieczny)
                     {
                         int daysInMonth = DateTime.DaysInMonth(transaction.TransactionBookingDate.Year, transaction.TransactionBookingDate.Month);
                         dtWyciagu = new DateTime(transaction.TransactionBookingDate.Year, transaction.TransactionBookingDate.Month, daysInMonth).Date;

@@ -8,7 +8,7 @@ using System.Xml.Linq;
 
 namespace dorvaRel
 {
-    public class WFirmaAutoOrderBooking : IAutoOrderBooking.WebBasedAutoOrderBooking
+    public class WFirmaAutoOrderBooking : IAutoOrderBooking.AutoOrderBookingWeb
     {
         private const int RESULT_LIMIT = 20;
         private const string APP_KEY = @"YOUR_APP_KEY";

@@ -555,7 +555,7 @@ from rdb$database;
             // yields a contractor. Moving a rule changes which contractor wins when several could
             // match. The account mapping comes first, and each later rule runs only if its setting
             // is on.
-            if (GetPodmiotByAccountMapping(transaction, this.NotifySettings.ContractorAccountMapping, ref kontrahentSymbol, ref kontrahentNazwa))
+            if (GetPodmiotByAccountMapping(transaction, this.NotifySettings.ContractorAccountMapping, out kontrahentSymbol, out kontrahentNazwa))
             {
                 // The mapped value is looked up as a bank account number, not as a contractor
                 // symbol.
@@ -573,7 +573,7 @@ from rdb$database;
                 string numerKSeF = "";
                 // If a KSeF number is found in the description, it is tried first. Otherwise the
                 // lookup goes straight to document numbers.
-                bool czyNumerKSeF = IsValidNumerKSeF(transaction.TransactionDescription, ref numerKSeF);
+                bool czyNumerKSeF = IsValidNumerKSeF(transaction.TransactionDescription, out numerKSeF);
                 string tytulemMinusNumerKSeF = Helper.GetPaymentDetails(transaction) ?? "";
                 if (!czyNumerKSeF)
                 {
@@ -610,7 +610,7 @@ from rdb$database;
             if (konID == null && this.NotifySettings.IdentifyByPersonalData)
             {
                 string imie = "", nazwiskoPo = "", nazwiskoPrzed = "", kodPocztowy = "";
-                if (GetOsobaFizycznaData(transaction.TransactionDescription, ref nazwiskoPo, ref nazwiskoPrzed, ref imie, ref kodPocztowy))
+                if (GetOsobaFizycznaData(transaction.TransactionDescription, out nazwiskoPo, out nazwiskoPrzed, out imie, out kodPocztowy))
                 {
                     this.GetKontrahentIdByPersonalData(conn, trans, imie, nazwiskoPo, nazwiskoPrzed, kodPocztowy, out konID);
                 }

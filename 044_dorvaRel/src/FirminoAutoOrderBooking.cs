@@ -6,7 +6,6 @@ using System.Globalization;
 using ITransaction;
 using IAutoOrderBooking.Interface;
 using IAutoOrderBooking;
-using IAutoOrderBooking.Model.Misc;
 
 namespace dorvaRel
 {
@@ -14,7 +13,7 @@ namespace dorvaRel
     /// Booking backend for the invoicing service: JSON over HTTP POST with basic authorization on
     /// every request.
     /// </summary>
-    public class FirminoAutoOrderBooking : WebBasedAutoOrderBooking
+    public class FirminoAutoOrderBooking : AutoOrderBookingWeb
     {
         private const int RESULT_LIMIT = 50;
         public FirminoAutoOrderBooking()

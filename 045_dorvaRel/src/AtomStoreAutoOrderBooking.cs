@@ -13,7 +13,7 @@ namespace dorvaRel
     /// Adapter between the order-settlement engine and the AtomStore SOAP API; reads unpaid orders
     /// in the mapped statuses and writes back the paid amount and the next status.
     /// </summary>
-    public class AtomStoreAutoOrderBooking : WebBasedAutoOrderBooking
+    public class AtomStoreAutoOrderBooking : AutoOrderBookingWeb
     {
         #region constants
 

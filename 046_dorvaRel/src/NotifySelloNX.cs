@@ -127,13 +127,13 @@ namespace dorvaRel
         /// Explicit event implementations forward to the base events so subscribers through INotify
         /// and through the base class share one list.
         /// </summary>
-        event Events.ExceptionOccurredEventHandler INotify.INotify.ExceptionOccurred
+        event INotify.Events.ExceptionOccurredEventHandler INotify.INotify.ExceptionOccurred
         {
             add   { base.ExceptionOccurred += value; }
             remove{ base.ExceptionOccurred -= value; }
         }
 
-        event Events.PostToastNotificationEventHandler INotify.INotify.PostToastNotification
+        event INotify.Events.PostToastNotificationEventHandler INotify.INotify.PostToastNotification
         {
             add   { base.PostToastNotification += value; }
             remove{ base.PostToastNotification -= value; }

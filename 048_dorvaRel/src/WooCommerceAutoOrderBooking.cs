@@ -10,7 +10,7 @@ using System.Threading;
 
 namespace dorvaRel
 {
-    public class WooCommerceAutoOrderBooking : WebBasedAutoOrderBooking
+    public class WooCommerceAutoOrderBooking : AutoOrderBookingWeb
     {
         private const int RESULT_LIMIT = 50;
         private const string COD_STRING = "POBR";

@@ -12,7 +12,6 @@ using System.Xml.Xsl;
 using System.Xml.XPath;
 using System.Xml.Schema;
 
-using dorvaRel.Base.Enums;
 using dorvaRel.Base.Classes;
 
 using INotify;

@@ -98,12 +98,12 @@ namespace dorvaRel
             _iAutoOrderBooking.SetAuth(NotifySettings.Auth.Login, NotifySettings.Auth.Password);
 
             _iAutoOrderBooking.SetConnecivity(
-                apiUrl: NotifySettings.ApiSettings.APIUrl,
-                webUrl: "",
-                apiKey: NotifySettings.ApiSettings.APIKey,
-                apiEmployeeId: NotifySettings.ApiSettings.APIEmployeeID,
-                webSecurityToken: "",
-                queryDelay: 1000);
+                APIUrl: NotifySettings.ApiSettings.APIUrl,
+                APIID: "",
+                APIKey: NotifySettings.ApiSettings.APIKey,
+                APIEmployeeID: NotifySettings.ApiSettings.APIEmployeeID,
+                APIVersion: "",
+                APILatency: 1000);
         }
 
 

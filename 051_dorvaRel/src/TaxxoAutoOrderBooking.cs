@@ -13,7 +13,7 @@ namespace dorvaRel
     /// Invoice source for the booking engine, talking to the Taxxo.pl public API with a session
     /// token obtained from an API key.
     /// </summary>
-    public class TaxxoAutoOrderBooking : WebBasedAutoOrderBooking
+    public class TaxxoAutoOrderBooking : AutoOrderBookingWeb
     {
         public override string BookingSystem => "Taxxo.pl";
         protected string _sessionToken = "";

@@ -288,21 +288,21 @@ ORDER BY
 									{
 										// Order ids are database ints held as text; the booking
 										// side turns them back with int.Parse.
-										Id = GetValueOrDefault<int>(s, "Id").ToString(),
-										Customer = GetValueOrDefault<string>(s, "kontrahentNazwa") ?? string.Empty,
-										CustomerNick = GetValueOrDefault<string>(s, "kontrahentKod") ?? string.Empty,
-										CustomerLastname = GetValueOrDefault<string>(s, "kontrahentNazwa") ?? string.Empty,
-										CustomerCompany = GetValueOrDefault<string>(s, "kontrahentNazwa") ?? string.Empty,
-										OrderNumber = GetValueOrDefault<string>(s, "NumerWewnetrzny_PelnaSygnatura") ?? string.Empty,
-										OrderNumberAlternative = GetValueOrDefault<string>(s, "NumerZewnetrzny") ?? string.Empty,
-										OrderValue = Convert.ToDecimal(GetValueOrDefault<object>(s, "Wartosc_BruttoPoRabacie")),
+										Id = ADOHelpers.GetValueOrDefault<int>(s, "Id").ToString(),
+										Customer = ADOHelpers.GetValueOrDefault<string>(s, "kontrahentNazwa") ?? string.Empty,
+										CustomerNick = ADOHelpers.GetValueOrDefault<string>(s, "kontrahentKod") ?? string.Empty,
+										CustomerLastname = ADOHelpers.GetValueOrDefault<string>(s, "kontrahentNazwa") ?? string.Empty,
+										CustomerCompany = ADOHelpers.GetValueOrDefault<string>(s, "kontrahentNazwa") ?? string.Empty,
+										OrderNumber = ADOHelpers.GetValueOrDefault<string>(s, "NumerWewnetrzny_PelnaSygnatura") ?? string.Empty,
+										OrderNumberAlternative = ADOHelpers.GetValueOrDefault<string>(s, "NumerZewnetrzny") ?? string.Empty,
+										OrderValue = Convert.ToDecimal(ADOHelpers.GetValueOrDefault<object>(s, "Wartosc_BruttoPoRabacie")),
 										PayOnDelivery = false,
-										CreateDate = GetValueOrDefault<DateTime>(s, "DataWprowadzenia"),
-										OrderItem = GetValueOrDefault<string>(s, "Tytul") ?? string.Empty,
+										CreateDate = ADOHelpers.GetValueOrDefault<DateTime>(s, "DataWprowadzenia"),
+										OrderItem = ADOHelpers.GetValueOrDefault<string>(s, "Tytul") ?? string.Empty,
 										DeliveryNumber = "",
-										CustomerEmail = GetValueOrDefault<string>(s, "kontrahentEmail") ?? string.Empty,
-										OrderStatus = GetValueOrDefault<int>(s, "StatusDokumentuId").ToString() ?? string.Empty,
-										OrderComment = GetValueOrDefault<string>(s, "Uwagi") ?? string.Empty,
+										CustomerEmail = ADOHelpers.GetValueOrDefault<string>(s, "kontrahentEmail") ?? string.Empty,
+										OrderStatus = ADOHelpers.GetValueOrDefault<int>(s, "StatusDokumentuId").ToString() ?? string.Empty,
+										OrderComment = ADOHelpers.GetValueOrDefault<string>(s, "Uwagi") ?? string.Empty,
 									}).Where(w => AutoOrderBooking.CheckIfAllowedOrderNumberPrefix(w.OrderNumber, this.NotifySettings.AllowedOrderNumberPrefixes)).ToList();
 						}
 						catch (Exception ex)

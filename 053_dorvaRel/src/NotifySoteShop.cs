@@ -182,7 +182,7 @@ namespace dorvaRel
         }
     }   
 
-    public class SoteShopAutoOrderBooking : WebBasedAutoOrderBooking
+    public class SoteShopAutoOrderBooking : AutoOrderBookingWeb
     {
         private const int RESULT_LIMIT = 100;
         /// <summary>

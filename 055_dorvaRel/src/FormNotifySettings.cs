@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 
 using INotify.StatementExportNotify.UI;
-using INotify.StatementExportNotify.V1_0;
 using INotify.StatementExportNotify;
 
 namespace dorvaRel

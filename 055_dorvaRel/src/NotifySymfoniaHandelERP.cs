@@ -1270,7 +1270,7 @@ AND
             contractorId = null;
             podmiotTyp = PodmiotTyp.Kontrahent;
 
-            var fragments = GetPossibleFragmentsForCompanySymbol(paymentDetails, isKSeFNumber: false);
+            var fragments = GetPossibleFragmentsForCompanySymbol(paymentDetails, upperCase: false);
             if (fragments.Count > 0)
             {
                 string fragmentsStr = string.Join(",", fragments);

@@ -12,7 +12,7 @@ using System.Threading;
 
 namespace dorvaRel
 {
-    public class SellyAutoOrderBooking : WebBasedAutoOrderBooking
+    public class SellyAutoOrderBooking : AutoOrderBookingWeb
     {
         /// <summary>
         /// Page size; a page with this many orders is taken as a sign another page may follow.

@@ -15,7 +15,7 @@ using System.Text;
 
 namespace dorvaRel
 {
-    public class IAIShopAutoOrderBooking : WebBasedAutoOrderBooking
+    public class IAIShopAutoOrderBooking : AutoOrderBookingWeb
     {
         #region Const
         private const int RESULT_LIMIT = 100;

@@ -673,7 +673,7 @@ AND
         private void GetKontrahentIdByNumerDokumentuHandlowego(SqlConnection conn, SqlTransaction trans, string tytulem, ITransaction.ITransaction transaction, out int? podmiotId, out string numerPelny, out string numerZewnetrzny)
         {
             string numerKSeF = "";
-            bool isNumerKSeF = StatementExportNotifyBase.IsValidNumerKSeF(transaction.TransactionDescription, ref numerKSeF);
+            bool isNumerKSeF = StatementExportNotifyBase.IsValidNumerKSeF(transaction.TransactionDescription, out numerKSeF);
             if (!string.IsNullOrEmpty(NotifySettings.FormatDokumentuHandlowego))
             {
                 MatchCollection regexMatches = Regex.Matches(tytulem, NotifySettings.FormatDokumentuHandlowego, RegexOptions.IgnoreCase | RegexOptions.Singleline);

@@ -12,7 +12,6 @@ using IAccount;
 using ITransaction;
 using System.Runtime.InteropServices.WindowsRuntime;
 using System.Runtime.InteropServices;
-using NotifySubiektNexo.Properties;
 using System.Net.NetworkInformation;
 using INotify.StatementExportNotify;
 

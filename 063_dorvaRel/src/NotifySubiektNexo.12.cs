@@ -428,19 +428,19 @@ WHERE
                     // exception also ends the loop before the summary toast.
                     ITransaction.ITransaction t = queue.Peek();
 
-                    // Commissions statements use today, or the booking date when
-                    // ImportOnTransactionDate is set. Other statements use the last day of the
+                    // Daily statements use today, or the booking date when
+                    // ImportOnTransactionDate is set. Monthly statements use the last day of the
                     // booking month, so a booking in a 30-day month maps to day 30. Every other
                     // statement type uses today.
                     var operationDate = DateTime.Today;
-                    if (NotifySettings.BankStatementType == (int)EnumBankStatementTypes.Commissions)
+                    if (NotifySettings.BankStatementType == (int)BankStatementType.Dzienny)
                     {
                         if(NotifySettings.ImportOnTransactionDate)
                         {
                             operationDate = t.TransactionBookingDate.Date;
                         }
                     }
-                    else if (NotifySettings.BankStatementType == (int)EnumBankStatementTypes.Other)
+                    else if (NotifySettings.BankStatementType == (int)BankStatementType.Miesieczny)
                     {
                         var lastDayOfTheMonth = DateTime.DaysInMonth(t.TransactionBookingDate.Year, t.TransactionBookingDate.Month);
                         operationDate = new DateTime(t.TransactionBookingDate.Year, t.TransactionBookingDate.Month, lastDayOfTheMonth);

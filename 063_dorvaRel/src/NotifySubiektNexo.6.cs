@@ -13,7 +13,7 @@ using System.Linq;
 
 namespace dorvaRel
 {
-    public partial class NotifySubiektNexo : StatementExportNotify.StatementExportNotifyBase, INotify.INotify4
+    public partial class NotifySubiektNexo : INotify.StatementExportNotify.StatementExportNotifyBase, INotify.INotify4
     {
         /// <summary>
         /// Records one bank transaction inside the caller's SQL transaction: identifies the
@@ -53,7 +53,7 @@ namespace dorvaRel
             string tag1 = "";
             string tag2 = "";
             //1. IBAN
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, ref typPodmiotu, ref tag1, ref tag2))
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out typPodmiotu, out tag1, out tag2))
             {
 
                 if (typPodmiotu == "P")
@@ -132,7 +132,7 @@ namespace dorvaRel
                     string nazwisko = "";
                     string ulica = "";
                     string miasto = "";
-                    if (GetOsobaFizycznaData(transaction.TransactionDescription, ref imie, ref nazwisko, ref ulica, ref miasto))
+                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out imie, out nazwisko, out ulica, out miasto))
                     {
                         GetKontrahentIdByPersonalData(conn, trans, ulica, imie, nazwisko, miasto, out podmiotId);
                     }
@@ -862,7 +862,7 @@ from [ModelDanychContainer].[OpisyKsiegoweElementowDokumentow]
 where @@ROWCOUNT > 0 and [Id] = scope_identity()
 ";
 
-                cmd.Parameters.AddWithValue("@0", transaction.TransactionAmount >= 0 ? TrybObslugiKsiegowejTypDokumentu.OpisDokBankoweWplata : TrybObslugiKsiegowejTypDokumentu.OpisDokBankoweWyplata);
+                cmd.Parameters.AddWithValue("@0", transaction.TransactionAmount >= 0 ? TrybObslugiKsiegowejTypDokumentu.OperacjaBankowaWplata : TrybObslugiKsiegowejTypDokumentu.OperacjaBankowaWyplata);
                 cmd.Parameters.AddWithValue("@1", "");
                 if (kategoriaId.HasValue)
                 {

@@ -39,7 +39,7 @@ public partial class NotifySubiektNexo : INotify.StatementExportNotify.Statement
 		string mbrFirmaKontoByKonto = "";
 		// An account mapping runs before every other identification rule and can skip the
 		// operation, flag a tax office, or flag a company account.
-		if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, ref typPodmiotuByKonto, ref zewnPodmiotByKonto, ref mbrFirmaKontoByKonto))
+		if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out typPodmiotuByKonto, out zewnPodmiotByKonto, out mbrFirmaKontoByKonto))
 		{
 			// Type "P" drops the operation completely: nothing is inserted and rozliczono stays
 			// false.
@@ -116,7 +116,7 @@ public partial class NotifySubiektNexo : INotify.StatementExportNotify.Statement
 				string personalId = "";
 				// The database is queried only when personal data can be parsed from the full
 				// description.
-				if (GetOsobaFizycznaData(transaction.TransactionDescription, ref personalPesel, ref personalContractorId, ref personalBirthDate, ref personalId))
+				if (GetOsobaFizycznaData(transaction.TransactionDescription, out personalPesel, out personalContractorId, out personalBirthDate, out personalId))
 				{
 					GetKontrahentIdByPersonalData(conn, trans, personalBirthDate, personalPesel, personalContractorId, personalId, out kontrahentId);
 				}

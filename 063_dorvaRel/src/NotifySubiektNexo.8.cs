@@ -46,7 +46,7 @@ namespace dorvaRel
             // identification or supply the account used for the lookup. It is checked before any
             // other identification rule.
             if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping,
-                ref standardProcessingFlagValue, ref operacjaOpisRachunek, ref operacjaOpisNazwa)) {
+                out standardProcessingFlagValue, out operacjaOpisRachunek, out operacjaOpisNazwa)) {
 
                 // The "P" flag skips this transaction entirely. Nothing is written and rozliczono
                 // stays false.
@@ -121,7 +121,7 @@ namespace dorvaRel
                     // The personal data lookup runs only when the description can be parsed into a
                     // first name, last name, identifier and city. Otherwise this rule is skipped
                     // without touching the database.
-                    if (GetOsobaFizycznaData(transaction.TransactionDescription, ref imie, ref nazwisko, ref identyfikator, ref miasto))
+                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out imie, out nazwisko, out identyfikator, out miasto))
                     {
                         GetKontrahentIdByPersonalData(conn, trans, identyfikator, imie, nazwisko, miasto, out kontrahentId);
                     }
@@ -765,7 +765,7 @@ select [Id]
 from [ModelDanychContainer].[OpisyKsiegoweElementowDokumentow]
 where @@ROWCOUNT > 0 and [Id] = scope_identity()
 ";
-                cmd.Parameters.AddWithValue("@0", transaction.TransactionAmount >= 0 ? TrybObslugiKsiegowejTypDokumentu.BankWplata : TrybObslugiKsiegowejTypDokumentu.BankWyplata);
+                cmd.Parameters.AddWithValue("@0", transaction.TransactionAmount >= 0 ? TrybObslugiKsiegowejTypDokumentu.OperacjaBankowaWplata : TrybObslugiKsiegowejTypDokumentu.OperacjaBankowaWyplata);
                 cmd.Parameters.AddWithValue("@1", "");
                 if (kategoriaCGFId != null)
                     cmd.Parameters.AddWithValue("@2", kategoriaCGFId.Value);

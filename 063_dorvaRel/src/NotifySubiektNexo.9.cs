@@ -44,7 +44,7 @@ namespace dorvaRel
             string kod_operatora = "", nazwa_operatora = "", nip_operatora = "";
             // A matching account mapping sets the operator code, NIP and name, and these override
             // the identification steps below.
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, ref kod_operatora, ref nip_operatora, ref nazwa_operatora))
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out kod_operatora, out nip_operatora, out nazwa_operatora))
             {
                 // A mapping with code "P" skips the transaction completely. Nothing is inserted
                 // and rozliczono stays false.
@@ -112,7 +112,7 @@ namespace dorvaRel
                     string imie = "", nazwisko = "", numerDowodu = "", kodPocztowy = "";
                     // The lookup runs only when personal data could be parsed from the
                     // description. Otherwise this step leaves podmiotId null.
-                    if (GetOsobaFizycznaData(transaction.TransactionDescription, ref imie, ref nazwisko, ref numerDowodu, ref kodPocztowy))
+                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out imie, out nazwisko, out numerDowodu, out kodPocztowy))
                     {
                         // Jeżeli pobrano dane osobowe z opisu transakcji...
                         GetKontrahentIdByPersonalData(conn, trans, numerDowodu, imie, nazwisko, kodPocztowy, out podmiotId);

@@ -9,7 +9,7 @@ using System.Net;
 
 namespace dorvaRel
 {
-    public class ShoperAutoOrderBooking : WebBasedAutoOrderBooking
+    public class ShoperAutoOrderBooking : AutoOrderBookingWeb
     {
         /// <summary>
         /// Page size for every REST list call. GetOrdersV2 also uses it to decide that another page

@@ -1597,7 +1597,7 @@ WHERE (ID_NAG_DOK=@ID_NAG_DOK)
             // An explicit mapping takes precedence over all automatic identification. With
             // MapujBezposrednioNaKontoKsiegowe the mapped value is itself the ledger account.
             if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping,
-                ref accountNo2, ref podmiotType))
+                out accountNo2, out podmiotType))
             {
                 if (!NotifySettings.MapujBezposrednioNaKontoKsiegowe)
                 {
@@ -1730,7 +1730,7 @@ WHERE (ID_NAG_DOK=@ID_NAG_DOK)
                 var imie = "";
                 var nazwiskoPo = "";
                 var nazwiskoPrzed = "";
-                if (GetOsobaFizycznaData(transaction.TransactionDescription, ref nazwiskoPo, ref nazwiskoPrzed, ref imie, ref kodPocztowy))
+                if (GetOsobaFizycznaData(transaction.TransactionDescription, out nazwiskoPo, out nazwiskoPrzed, out imie, out kodPocztowy))
                 {
                     GetKontrahentIdByPersonalData(conn, trans,
                         imie,
@@ -1992,7 +1992,7 @@ WHERE
             string podmiotType = "";
             string kodDostepny = "";
             if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping,
-                ref podmiotType, ref accountNo2, ref kodDostepny))
+                out podmiotType, out accountNo2, out kodDostepny))
             {
                 // In this version an employee mapping skips the transaction without inserting a
                 // line. The caller still commits and dequeues it.
@@ -2047,7 +2047,7 @@ WHERE
             if (!podmiotId.HasValue && NotifySettings.IdentifyByDokumentFinansowy)
             {
                 string numerKSeF = "";
-                var isKSeFDocument = IsValidNumerKSeF(transaction.TransactionDescription, ref numerKSeF);
+                var isKSeFDocument = IsValidNumerKSeF(transaction.TransactionDescription, out numerKSeF);
 
                 var paymentDetails = transaction.GetPaymentDetails() ?? ""; 
 
@@ -2133,7 +2133,7 @@ WHERE
                 var imie = "";
                 var nazwiskoPo = "";
                 var nazwiskoPrzed = "";
-                if (GetOsobaFizycznaData(transaction.TransactionDescription, ref nazwiskoPo, ref nazwiskoPrzed, ref imie, ref kodPocztowy))
+                if (GetOsobaFizycznaData(transaction.TransactionDescription, out nazwiskoPo, out nazwiskoPrzed, out imie, out kodPocztowy))
                 {
                     GetKontrahentIdByPersonalData(conn, trans,
                         imie,

@@ -14,7 +14,7 @@ namespace dorvaRel
     /// Booking back end for the FakturaXL.pl invoicing service. Invoices stand in for orders, and
     /// every request is an XML document posted to a fixed endpoint under the configured API URL.
     /// </summary>
-    public class FakturaXLAutoOrderBooking : WebBasedAutoOrderBooking
+    public class FakturaXLAutoOrderBooking : AutoOrderBookingWeb
     {
         public override string BookingSystem => "FakturaXL.pl";
 

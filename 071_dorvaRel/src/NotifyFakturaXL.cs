@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Net.Mail;
 using System.Windows.Forms;
-using INotify.Interface;
 using IAccount;
 using System.Security;
 using System.Threading;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using INotify.NotifyRALVENIXSystem;
 using dorvaRel;
 using INotify;
 using INotify.StatementExportNotify;

@@ -7,7 +7,6 @@ using ITransaction.Extensions;
 using INotify;
 using INotify.StatementExportNotify;
 using INotify.Events;
-using INotify.Serialization;
 using System.Linq.Expressions;
 using System.Security.Cryptography;
 using System.Data;
@@ -1336,14 +1335,14 @@ from rdb$database;
                     // Defaults to today; only a daily statement with ImportOnTransactionDate, or a
                     // monthly statement, takes its date from the booking date.
                     DateTime dataWyciagu = DateTime.Today;
-                    if (this.NotifySettings.BankStatementType == Sz5BankStatementType.Dzienny)
+                    if (this.NotifySettings.BankStatementType == (int)BankStatementType.Dzienny)
                     {
                         if (this.NotifySettings.ImportOnTransactionDate)
                         {
                             dataWyciagu = transaction.TransactionBookingDate.Date;
                         }
                     }
-                    else if (this.NotifySettings.BankStatementType == Sz5BankStatementType.Miesięczny)
+                    else if (this.NotifySettings.BankStatementType == (int)BankStatementType.Miesieczny)
                     {
                         // A monthly statement is always dated on the last day of the booking
                         // month, so every transaction of that month lands on the same statement,

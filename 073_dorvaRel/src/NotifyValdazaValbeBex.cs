@@ -624,7 +624,7 @@ AND
             {
                 string kontoAnalityczne2 = "";
                 string kontrahentNazwa = "";
-                if (GetPodmiotByAccountMapping(transaction, this.NotifySettings.ContractorAccountMapping, ref kontoAnalityczne2, ref kontrahentNazwa))
+                if (GetPodmiotByAccountMapping(transaction, this.NotifySettings.ContractorAccountMapping, out kontoAnalityczne2, out kontrahentNazwa))
                 {
                     // With direct mapping to a ledger account, the mapped value is the analytical
                     // account itself. The id -1 only marks the line as matched, so the later
@@ -660,7 +660,7 @@ AND
                 string imie = "";
                 string kodPocztowy = "";
 
-                if (GetOsobaFizycznaData(transaction.TransactionDescription, ref nazwiskoPo, ref nazwiskoPrzed, ref imie, ref kodPocztowy))
+                if (GetOsobaFizycznaData(transaction.TransactionDescription, out nazwiskoPo, out nazwiskoPrzed, out imie, out kodPocztowy))
                 {
                     GetKontrahentIdByPersonalData(conn, trans, imie, nazwiskoPo, nazwiskoPrzed, kodPocztowy, out kontrahentId);
                 }
@@ -840,21 +840,21 @@ FETCH FIRST 1 ROWS ONLY
                 {
                     ITransaction.ITransaction transaction = this.queue.Peek();
 
-                    // The statement date depends on BankStatementType. For Rzadko it is the
+                    // The statement date depends on BankStatementType. For Dzienny it is the
                     // booking date only when ImportOnTransactionDate is set, otherwise today. For
-                    // Miesiecznie it is the last day of the booking month, so a booking on 2
+                    // Miesieczny it is the last day of the booking month, so a booking on 2
                     // February goes to the statement dated 28 or 29 February. Any other type uses
                     // today.
                     DateTime dtWyciagu = DateTime.Today;
 
-                    if (this.NotifySettings.BankStatementType == (int)EBankStatementType.Rzadko)
+                    if (this.NotifySettings.BankStatementType == (int)BankStatementType.Dzienny)
                     {
                         if (this.NotifySettings.ImportOnTransactionDate)
                         {
                             dtWyciagu = transaction.TransactionBookingDate.Date;
                         }
                     }
-                    else if (this.NotifySettings.BankStatementType == (int)EBankStatementType.Miesiecznie)
+                    else if (this.NotifySettings.BankStatementType == (int)BankStatementType.Miesieczny)
                     {
                         int daysInMonth = DateTime.DaysInMonth(transaction.TransactionBookingDate.Year, transaction.TransactionBookingDate.Month);
                         dtWyciagu = new DateTime(transaction.TransactionBookingDate.Year, transaction.TransactionBookingDate.Month, daysInMonth);

@@ -11,7 +11,7 @@ using System.Globalization;
 
 namespace dorvaRel
 {
-    public class SymfoniaEBiuroAutoOrderBooking : WebBasedAutoOrderBooking
+    public class SymfoniaEBiuroAutoOrderBooking : AutoOrderBookingWeb
     {
         /// <summary>
         /// Page size for the invoice search. Each page returns at most five invoices, so GetOrders

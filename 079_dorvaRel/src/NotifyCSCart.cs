@@ -188,7 +188,7 @@ namespace dorvaRel
         public string Password { get; set; }
     }
 
-    public class CSCartAutoOrderBooking : WebBasedAutoOrderBooking
+    public class CSCartAutoOrderBooking : AutoOrderBookingWeb
     {
         #region Global constants and variables
         private const int RESULT_LIMIT = 100;

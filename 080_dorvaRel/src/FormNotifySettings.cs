@@ -1,6 +1,4 @@
 using INotify;
-using INotify.Helper;
-using INotify.Helper.Db;
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
@@ -157,9 +155,9 @@ namespace dorvaRel
         private void comboBoxBankStatementType_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The combo index is compared with the enum's numeric value. The item order "dzienne",
-            // "miesięczne" must therefore stay in step with the order of Dzienny and Miesięczny in
+            // "miesięczne" must therefore stay in step with the order of Dzienny and Miesieczny in
             // BankStatementType.
-            if (comboBoxBankStatementType.SelectedIndex == Convert.ToInt32(NotifyBase.BankStatementType.Dzienny))
+            if (comboBoxBankStatementType.SelectedIndex == Convert.ToInt32(INotify.StatementExportNotify.StatementExportNotifyBase.BankStatementType.Dzienny))
             {
                 checkBoxImportOnTransactionDate.Enabled = true;
             }
@@ -167,7 +165,7 @@ namespace dorvaRel
             {
                 // Any other index, such as -1 with nothing selected, leaves the checkbox's enabled
                 // state as it was.
-                if(comboBoxBankStatementType.SelectedIndex == Convert.ToInt32(NotifyBase.BankStatementType.Miesięczny))
+                if(comboBoxBankStatementType.SelectedIndex == Convert.ToInt32(INotify.StatementExportNotify.StatementExportNotifyBase.BankStatementType.Miesieczny))
                     checkBoxImportOnTransactionDate.Enabled = false;
             }
         }

@@ -843,7 +843,7 @@ WHERE
 
             var sMapowanieNrRachunkuPracownicy = "";
             var sMapowanieNrRachunkuKontrahenci = "";
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, ref sMapowanieNrRachunkuKontrahenci, ref sMapowanieNrRachunkuPracownicy))
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out sMapowanieNrRachunkuKontrahenci, out sMapowanieNrRachunkuPracownicy))
             {
                 GetKontrahentIdByAccountNumber(conn, trans, sMapowanieNrRachunkuKontrahenci, PodmiotTyp.Kontrahent, out podmiotId);
                 if (podmiotId.HasValue)
@@ -865,7 +865,7 @@ WHERE
                 var sOsobaFizyczna_NazwiskoPo = "";
                 var sOsobaFizyczna_Imie = "";
                 var sOsobaFizyczna_KodPocztowy = "";
-                if (GetOsobaFizycznaData(transaction.TransactionDescription, ref sOsobaFizyczna_NazwiskoPrzed, ref sOsobaFizyczna_NazwiskoPo, ref sOsobaFizyczna_Imie, ref sOsobaFizyczna_KodPocztowy))
+                if (GetOsobaFizycznaData(transaction.TransactionDescription, out sOsobaFizyczna_NazwiskoPrzed, out sOsobaFizyczna_NazwiskoPo, out sOsobaFizyczna_Imie, out sOsobaFizyczna_KodPocztowy))
                 {
                     GetKontrahentIdByPersonalData(conn, trans, sOsobaFizyczna_Imie, sOsobaFizyczna_NazwiskoPo, sOsobaFizyczna_NazwiskoPrzed, sOsobaFizyczna_KodPocztowy, PodmiotTyp.Kontrahent, out podmiotId);
                     if (podmiotId.HasValue)
@@ -919,7 +919,7 @@ WHERE
                 }
 
                 var sNumerKSeF = "";
-                var bRozmiezka = IsValidNumerKSeF(transaction.TransactionDescription, ref sNumerKSeF);
+                var bRozmiezka = IsValidNumerKSeF(transaction.TransactionDescription, out sNumerKSeF);
 
                 var paymentDetails = transaction.TransactionPaymentDetails ?? "";
 

@@ -1426,7 +1426,7 @@ SYMBOL,
             string akcjaMapowania = "";
             string rachunekMapowania = "";
             string podmiotMapowania = "";
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, ref akcjaMapowania, ref rachunekMapowania, ref podmiotMapowania))
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out akcjaMapowania, out rachunekMapowania, out podmiotMapowania))
             {
                 if (akcjaMapowania == "P")
                 {
@@ -1477,7 +1477,7 @@ SYMBOL,
                 }
             }
             string numerKSeF = "";
-            bool hasNumerKSeF = IsValidNumerKSeF(transaction.TransactionDescription, ref numerKSeF);
+            bool hasNumerKSeF = IsValidNumerKSeF(transaction.TransactionDescription, out numerKSeF);
             string paymentDetails = transaction.GetPaymentDetails() ?? "";
             string numerZamowienia = "";
             if (!String.IsNullOrEmpty(NotifySettings.FormatZamowienia))
@@ -1485,7 +1485,7 @@ SYMBOL,
                 string prefix = "";
                 string value = "";
                 string suffix = "";
-                DecodeRegexFormatPrefixSuffixParts(NotifySettings.FormatZamowienia, ref prefix, ref value, ref suffix);
+                DecodeRegexFormatPrefixSuffixParts(NotifySettings.FormatZamowienia, out prefix, out value, out suffix);
                 MatchCollection results = Regex.Matches(transaction.GetPaymentDetails() ?? "", value, RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 if (results.OfType<Match>().Select(m => m.Value).Distinct().Count() == 1)
                 {
@@ -1498,7 +1498,7 @@ SYMBOL,
                 string prefix = "";
                 string value = "";
                 string suffix = "";
-                DecodeRegexFormatPrefixSuffixParts(NotifySettings.FormatDokumentuHandlowego, ref prefix, ref value, ref suffix);
+                DecodeRegexFormatPrefixSuffixParts(NotifySettings.FormatDokumentuHandlowego, out prefix, out value, out suffix);
                 MatchCollection results = Regex.Matches(transaction.GetPaymentDetails() ?? "", value, RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 if (results.OfType<Match>().Select(m => m.Value).Distinct().Count() == 1)
                 {
@@ -1540,7 +1540,7 @@ SYMBOL,
                 string nazwiskoPrzed = "";
                 string imie = "";
                 string kodPocztowy = "";
-                if (GetOsobaFizycznaData(transaction.TransactionDescription, ref nazwiskoPo, ref nazwiskoPrzed, ref imie, ref kodPocztowy))
+                if (GetOsobaFizycznaData(transaction.TransactionDescription, out nazwiskoPo, out nazwiskoPrzed, out imie, out kodPocztowy))
                 {
                     GetKontrahentIdByPersonalData(conn, trans, imie, nazwiskoPo, nazwiskoPrzed, kodPocztowy, out idPodmiotu, out podmiotTyp);
                 }

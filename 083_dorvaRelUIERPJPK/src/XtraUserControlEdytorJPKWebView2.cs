@@ -194,7 +194,7 @@ namespace dorvaRel.UI.ERP.JPK
       this.layoutControlMain.Dock = DockStyle.Fill;
       this.layoutControlMain.Location = new System.Drawing.Point(0, 0);
       this.layoutControlMain.Name = "layoutControlMain";
-      this.layoutControlMain.Root = (LayoutGroup) this.layoutControlGroup1;
+      this.layoutControlMain.Root = this.layoutControlGroup1;
       this.layoutControlMain.Size = new System.Drawing.Size(415, 373);
       this.layoutControlMain.TabIndex = 0;
       this.layoutControlMain.Text = "layoutControl1";

@@ -12,7 +12,7 @@ using ITransaction;
 
 namespace dorvaRel
 {
-    public class ApiloOrdersAutoOrderBooking : WebBasedAutoOrderBooking
+    public class ApiloOrdersAutoOrderBooking : AutoOrderBookingWeb
     {
         const int RESULT_LIMIT = 2000;
 

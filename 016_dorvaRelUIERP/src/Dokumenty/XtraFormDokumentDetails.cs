@@ -3,8 +3,7 @@ using DevExpress.XtraLayout.Utils;
 using dorvaRel.Base.Classes;
 using dorvaRel.Base.Helpers;
 using dorvaRel.Configuration;
-using dorvaRel.Configuration.Annotations;
-using dorvaRel.Configuration.Base.Services;
+using JetBrains.Annotations;
 using dorvaRel.Configuration.Settings;
 using dorvaRel.ORM;
 using dorvaRel.ORM.Imports;
@@ -20,9 +19,9 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using dorvaRel.Services.KSeF;
-using dorvaRel.UI.ERP.KSeF;
 using dorvaRel.UI.ERP.Magazyn;
 using Path = System.IO.Path;
+using DaneFirmy = dorvaRel.ORM.Models.Ogolne.DaneFirmy;
 
 namespace dorvaRel.UI.ERP.Dokumenty
 {
@@ -315,14 +314,14 @@ namespace dorvaRel.UI.ERP.Dokumenty
                 var dok = xtraUserControlDokumentDetails.Item;
                 // An XML image is generated only for FVS and FVSK, and only when the document does
                 // not have one yet, so an imported or earlier image is never overwritten. The
-                // error text returned in err is not used.
+                // generated image is stored with the document.
                 if (dok.TypDokumentuKod == "FVS" || dok.TypDokumentuKod == "FVSK")
                 {
                     // e-Faktura
                     if (string.IsNullOrEmpty(dok.ObrazXMLKSeF))
                     {
-                        var err = "";
-                        XtraUserControlDokumentDetails.GenerateXMLKSeFFA(xtraUserControlDokumentDetails.Item.Id, out err, "0");
+                        var obrazXML = "";
+                        XtraUserControlDokumentDetails.GenerateXMLKSeFFA(xtraUserControlDokumentDetails.Item.Id, out obrazXML, "0");
                     }
                 }
             }
@@ -580,7 +579,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
                         var err = "";
                         // CanImport is given the NIP of this company and collects the reasons for
                         // refusal in err. When it returns false, the document is left as it was.
-                        if (importer.CanImport(ConfigurationManager.Instance.MojaFirmaSettings.NIP, ref err))
+                        if (importer.CanImport(ConfigurationManager.Instance.MojaFirmaSettings.NIP, out err))
                         {
                             importer.D.ImportKSeF = true;
                             importer.D.ObrazXMLKSeF = xmlStr;
@@ -659,7 +658,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
 
                     var importer = new DokumentImportFA3(d, typDok, typDokKod, xmlStr);
                     string err = "";
-                    if (importer.CanImport(ConfigurationManager.Instance.MojaFirmaSettings.NIP, ref err))
+                    if (importer.CanImport(ConfigurationManager.Instance.MojaFirmaSettings.NIP, out err))
                     {
                         importer.D.ImportKSeF = true;
                         importer.D.ObrazXMLKSeF = xmlStr;

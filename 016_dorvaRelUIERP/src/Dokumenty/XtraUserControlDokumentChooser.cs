@@ -1,7 +1,6 @@
 using dorvaRel.Base.Helpers;
 using dorvaRel.ORM;
 using dorvaRel.ORM.Models.Dokumenty;
-using dorvaRel.UI.ERP.Common.Dokumenty;
 using System;
 using System.Collections.Generic;
 using System.Linq;

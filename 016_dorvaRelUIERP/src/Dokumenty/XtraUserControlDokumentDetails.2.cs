@@ -646,7 +646,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
             e.ExportToXml(dd.GetType(), dd);
             // Validation is forced even when saving the XML succeeded. A false result throws with
             // the validation messages, so this method never returns an invalid image.
-            if (e.SaveToString(ref xml_obraz, preserveAttachmentImages: true, forcedValidationAlthoughXmlSavingSucceded: true) == false)
+            if (e.SaveToString(out xml_obraz, withXSLTTransformation: true, withSchemaValidation: true) == false)
             {
                 throw new Exception("Generowanie obrazu e-Faktury dla dokumentu '" + dd.NumerWewnetrzny + "' zakończone błędem.\r\nBłędy walidacji:\r\n" + e.GetValidationMessages());
             }

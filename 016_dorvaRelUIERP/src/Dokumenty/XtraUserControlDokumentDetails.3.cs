@@ -8,9 +8,7 @@ using System.Linq;
 
 using System.Windows.Forms;
 using dorvaRel.ORM;
-using dorvaRel.UI.ERP.Common;
 using dorvaRel.ORM.Models;
-using xmlschema = dorvaRel.Services.KSeF.FA2.schema;
 using dorvaRel.ORM.Models.Ustawienia;
 using dorvaRel.UI.ERP.Kontrahenci;
 using dorvaRel.Configuration;
@@ -20,9 +18,9 @@ using dorvaRel.ORM.Utils;
 using dorvaRel.ORM.Models.OperacjeFinansowe;
 using dorvaRel.ORM.Models.Ogolne;
 using dorvaRel.ORM.Models.Slowniki;
-using dorvaRel.ORM.Models.Magazyny;
 using dorvaRel.ORM.Models.Rozrachunki;
-using dorvaRel.Reports.ERP.Faktura;
+using DaneFirmy = dorvaRel.ORM.Models.Ogolne.DaneFirmy;
+using AtrybutEncji = dorvaRel.ORM.Models.Ogolne.AtrybutEncji;
 
 namespace dorvaRel.UI.ERP.Dokumenty
 {
@@ -199,7 +197,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
                         string numerWewnetrznySuffix = "";
                         // The prefix, number and suffix are split out of the numbering scheme for
                         // the chosen operation kind, so KP and KW keep separate numbering.
-                        NumeracjaSchemat.GetPrefixSuffixNumerSchema(numeracja, ref numerWewnetrznyPrefix, ref numerWewnetrznySuffix, ref numerWewnetrznyNumer);
+                        NumeracjaSchemat.GetPrefixSuffixNumerSchema(numeracja, out numerWewnetrznyPrefix, out numerWewnetrznyNumer, out numerWewnetrznySuffix);
 
                         // Amounts are net and VAT (gross minus net). For KW both are negated. For
                         // example, a purchase with net 100 and gross 123 gives Kwota -100 and

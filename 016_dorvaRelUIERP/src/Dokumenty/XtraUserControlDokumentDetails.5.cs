@@ -9,30 +9,31 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using dorvaRel.Base;
+using dorvaRel.ORM.Models.Dokumenty;
+using dorvaRel.UI;
+using dorvaRel.UI.ERP;
+using DevExpress.XtraEditors.DXErrorProvider;
+using DevExpress.XtraEditors.Controls;
+using dorvaRel.ORM.Models.Kontrahenci;
+using dorvaRel.UI.ERP.Kontrahenci;
+using DevExpress.XtraLayout;
+using dorvaRel.UI.ERP.JPK;
+#if DOKUMENT_DETAILS_BEHAVIOR // another version of the class; only InitializeComponent below is built
 using dorvaRel.Base.Contract.Factories;
 using dorvaRel.Base.Contract.VatRepositories;
 using dorvaRel.Base.WindowsCommands;
-using dorvaRel.ORM.Models.Dokumenty;
 using dorvaRel.ORM.Models.Dokumenty.PozycjaDokumentu.CommandHandlers;
 using dorvaRel.ORM.Models.Kontrahenci.Services;
 using dorvaRel.ORM.Models.Magazyn.Towary.ValueObjects;
 using dorvaRel.Services.Core.Services.VatProvider.Interface;
-using dorvaRel.UI;
-using dorvaRel.UI.ERP;
 using dorvaRel.UI.ERP.Common.HandlerServices;
 using dorvaRel.UI.ERP.Common.XtraUserControlConfig;
 using static dorvaRel.Base.Helper.EnumerationExtensions;
-using DevExpress.XtraEditors.DXErrorProvider;
 using dorvaRel.UI.ERP.Ogolne.GenericForms;
 using dorvaRel.ORM.Models.Dokumenty.ValueObjects;
 using dorvaRel.UI.ERP.PodatekVAT;
-using DevExpress.XtraEditors.Controls;
-using dorvaRel.ORM.Models.Kontrahenci;
 using dorvaRel.UI.ERP.Common;
-using dorvaRel.UI.ERP.Kontrahenci;
 using dorvaRel.ORM.Models.Kontrahenci.ValueObjects;
-using DevExpress.XtraLayout;
-using dorvaRel.UI.ERP.JPK;
 using dorvaRel.Base.Contract.FormProviders;
 using dorvaRel.ORM.Models.Ogolne.Notifications.ValueObjects;
 using dorvaRel.ORM.Models.Ogolne.Notifications;
@@ -40,10 +41,12 @@ using dorvaRel.UI.ERP.Dokumenty.XtraUserControlDokumentDetailsBehaviors;
 using dorvaRel.ORM.Models.Adresy.Services;
 using dorvaRel.UI.ERP.Adresy;
 
+#endif
 namespace dorvaRel.UI.ERP.Dokumenty
 {   
     public partial class XtraUserControlDokumentDetails : MyXtraUserControl
     {
+#if DOKUMENT_DETAILS_BEHAVIOR // another version of the class; only InitializeComponent below is built
         DokumentDetailsBehavior m_Behavior;
         public DokumentDetailsBehavior Behavior
         {
@@ -177,6 +180,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
         {
         }
         #endregion
+#endif
 
         /// <summary>
         /// All editors bind to DokumentDetails through one binding source. The address popup and

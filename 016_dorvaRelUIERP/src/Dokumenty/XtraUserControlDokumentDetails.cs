@@ -8,7 +8,6 @@ using dorvaRel.ORM.Models.Adresy;
 using dorvaRel.ORM.Models.Dokumenty;
 using dorvaRel.ORM.Models.Ustawienia;
 using dorvaRel.ORM.Repositories;
-using dorvaRel.UI.ERP.Common;
 using dorvaRel.UI.ERP.Kontrahenci;
 using dorvaRel.UI.ERP.Ogolne;
 using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
@@ -18,6 +17,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using DokumentPozycja = dorvaRel.ORM.Models.Dokumenty.DokumentPozycja;
+using Adres = dorvaRel.ORM.Models.Adresy.Adres;
 
 namespace dorvaRel.UI.ERP.Dokumenty
 {

@@ -11,8 +11,6 @@ using System.IO;
 using dorvaRel.Configuration;
 using dorvaRel.ORM.Models.JPK;
 using IReport;
-using dorvaRel.ORM.Algorithms.Dokumenty;
-using dorvaRel.ORM.Algorithms.Generic;
 using dorvaRel.UI.ERP.JPK;
 
 

@@ -5,16 +5,12 @@ using dorvaRel.Base.Classes;
 using dorvaRel.Configuration;
 using dorvaRel.ORM;
 using dorvaRel.ORM.Models.Dokumenty;
-using dorvaRel.ORM.Models.Expressions;
 using dorvaRel.ORM.Models.Ogolne;
-using dorvaRel.ORM.Models.Warehouse;
 using dorvaRel.Reports;
 using dorvaRel.Services;
 using dorvaRel.Services.KSeF;
-using dorvaRel.UI.ERP.Dokumenty.Platnosci;
 using dorvaRel.UI.ERP.JPK;
 using dorvaRel.UI.ERP.Kontrahenci;
-using dorvaRel.UI.ERP.WarehouseUI;
 using emSzmalPSPLinks;
 using emSzmalPSPLinks.Models;
 using System;
@@ -23,6 +19,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using DaneFirmy = dorvaRel.ORM.Models.Ogolne.DaneFirmy;
 
 namespace dorvaRel.UI.ERP.Dokumenty
 {
@@ -195,13 +192,13 @@ namespace dorvaRel.UI.ERP.Dokumenty
                     // A document that another document links to, or that has a correction, cannot
                     // be deleted. These checks block outright, unlike the KSeF warnings, which the
                     // user can confirm past.
-                    if (dorvaRelRepository.Instance.Dokumenty.CzyIstniejeDokumentPowiazany(item.Id, ref powiazaneDokumenty))
+                    if (dorvaRelRepository.Instance.Dokumenty.CzyIstniejeDokumentPowiazany(item.Id, out powiazaneDokumenty))
                     {
                         DevExpress.XtraEditors.XtraMessageBox.Show("Istnieje powiązany dokument - " + powiazaneDokumenty.NumerWewnetrzny + ".\nNie można usunąć tego dokumentu.", dorvaRelUI.MainFormAppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
 
-                    if (dorvaRelRepository.Instance.Dokumenty.CzyIstniejeDokumentKorygyjacy(item.Id, ref powiazaneDokumenty))
+                    if (dorvaRelRepository.Instance.Dokumenty.CzyIstniejeDokumentKorygyjacy(item.Id, out powiazaneDokumenty))
                     {
                         DevExpress.XtraEditors.XtraMessageBox.Show("Istnieje powiązany dokument korekty  - " + powiazaneDokumenty.NumerWewnetrzny + ".\nNie można usunąć tego dokumentu.", dorvaRelUI.MainFormAppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
@@ -553,7 +550,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
                         exporter.DocumentElement = "Dokument";
 
                         exporter.ExportToXml(doc.GetType(), doc);
-                        exporter.SaveToFile(sfd.FileName);
+                        exporter.SaveToFile(sfd.FileName, false);
                     }
                 }
             }
@@ -569,10 +566,10 @@ namespace dorvaRel.UI.ERP.Dokumenty
         {
             if (Item != null)
             {
-                string message;
-                // Generates the XML image with the argument "0". The message text produced is not
-                // shown to the user.
-                XtraUserControlDokumentDetails.GenerateXMLKSeFFA(Item.Id, out message, "0");
+                string obrazXML;
+                // Generates and stores the XML image with the argument "0"; the list shows it after
+                // the refresh.
+                XtraUserControlDokumentDetails.GenerateXMLKSeFFA(Item.Id, out obrazXML, "0");
                 RefreshData();
             }
         }

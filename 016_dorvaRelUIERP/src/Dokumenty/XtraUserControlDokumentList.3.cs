@@ -6,23 +6,15 @@ using dorvaRel.Base;
 using dorvaRel.Configuration;
 using dorvaRel.Configuration.Settings;
 using dorvaRel.ORM;
-using dorvaRel.ORM.Data;
 using dorvaRel.ORM.Models;
 using dorvaRel.ORM.Models.Dokumenty;
-using dorvaRel.ORM.Models.Generic;
 using dorvaRel.ORM.Models.Imports;
-using dorvaRel.ORM.Models.Inwentaryzacja;
 using dorvaRel.ORM.Models.Kontrahenci;
-using dorvaRel.ORM.Models.Main;
-using dorvaRel.ORM.Models.MPP;
 using dorvaRel.ORM.Models.Ogolne;
 using dorvaRel.ORM.Models.OperacjeFinansowe;
-using dorvaRel.ORM.Models.Towary;
 using dorvaRel.Reports;
 using dorvaRel.UI;
-using dorvaRel.UI.DataSets;
 using dorvaRel.UI.ERP.JPK;
-using dorvaRel.Warehouse.Report;
 using IReport;
 using System;
 using System.Linq;
@@ -30,10 +22,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using dorvaRel.ORM.Attrs;
 using System.Globalization;
-using dorvaRel.ORM.StaticData;
-using dorvaRel.Services.External;
 using dorvaRel.Services.KSeF;
 
 
@@ -42,6 +31,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
 {
     public partial class XtraUserControlDokumentList : MyXtraUserControl, IMenuStripActions
     {
+#if GRID_VIEW_MAIN // Item and SelectedItems of another version, against a gridViewMain this class does not have; XtraUserControlDokumentList.Designer.cs holds them
         #region Własności
 
         #region Item
@@ -84,6 +74,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
         #endregion
 
         #endregion
+#endif
 
 
         #region KSeF

@@ -77,7 +77,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
                                 // The clipboard is only read, never written. If the user confirms,
                                 // whatever this check puts into referenceNumber is shown in the
                                 // prompt and stored.
-                                KSeFService.IsValidNumerRefSesjiKSeF(Clipboard.GetText(TextDataFormat.UnicodeText), out referenceNumber);
+                                KSeFService.IsValidNumerRefSesjiKSeF(Clipboard.GetText(TextDataFormat.UnicodeText), ref referenceNumber);
                             }
                         }
                         catch { }
@@ -249,7 +249,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
                         {
                             if (Clipboard.ContainsText())
                             {
-                                KSeFService.IsValidNumerKSeF(Clipboard.GetText(TextDataFormat.UnicodeText), out ksefNumber);
+                                KSeFService.IsValidNumerKSeF(Clipboard.GetText(TextDataFormat.UnicodeText), ref ksefNumber);
                             }
                         }
                         catch { }

@@ -9,16 +9,10 @@ using DevExpress.XtraSpreadsheet;
 using DevExpress.XtraSpreadsheet.Model;
 using dorvaRel.ORM;
 using dorvaRel.ORM.Helpers;
-using dorvaRel.ORM.interfaces;
 using dorvaRel.ORM.Models;
 using dorvaRel.ORM.Models.Dokumenty;
-using dorvaRel.UI.ERP.Common.Helpers;
 using dorvaRel.Reports;
 using dorvaRel.Services;
-using dorvaRel.UI.ERP.KPiR;
-using dorvaRel.UI.ERP.RejestrVat;
-using dorvaRel.UI.GridView.Helpers;
-using dorvaRel.UI.ModelCreators.Dokumenty;
 using dorvaRel.UI;
 using System;
 using System.Data;
@@ -30,24 +24,13 @@ using dorvaRel.Configuration.Settings;
 using System.IO;
 using emSzmalPSPLinks.Common;
 using System.Security.Cryptography;
-using SIoC = dorvaRel.Services.Ioc;
-using emSzmalPSPLinks.Common.Model;
-using dorvaRel.Services.KSeF.ORM.Models.SesjaWysylkiFaktur.Status;
-using dorvaRel.Math.Extend;
-using dorvaRel.UI.ERP.Common.KSeF.Dialogs;
-using dorvaRel.UI.ERP.Common;
-using dorvaRel.UI.ERP.Common.KSeF.Statusy;
-using dorvaRel.ORM.Models.Faktury;
 using dorvaRel.Services.KSeF;
 using DevExpress.XtraRichEdit.Import.OpenXml.Internal;
 using DevExpress.XtraRichEdit.Internal;
 using DevExpress.XtraRichEdit;
-using dorvaRel.ORM.Models.Faktury.AggregatedViews;
-using dorvaRel.UI.ERP.Common.KSeF.ePodpisy;
 using IReport;
 using dorvaRel.Reports.ERP.Raporty;
 using dorvaRel.UI.ERP.JPK;
-using dorvaRel.UI.ERP.NotyKorygujace;
 using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
 
 namespace dorvaRel.UI.ERP.Dokumenty
@@ -161,7 +144,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
         {
             if ( !string.IsNullOrEmpty ( KSeFService.Instance.NumerRefSesji ) )
             {
-                StatusPodanejSesjiKSeFiFaktur ( KSeFService.Instance.NumerRefSesji, autoCloseWindow: true );
+                StatusPodanejSesjiKSeFiFaktur ( KSeFService.Instance.NumerRefSesji, withDetails: true );
             }
             else
             {
@@ -197,7 +180,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
                 // the normalized value is passed on, never the raw clipboard text.
                 if ( KSeFService.IsValidNumerRefSesjiKSeF ( ksefSessionreferenceNumber, ref sessionReferenceNumber ) )
                 {
-                    StatusPodanejSesjiKSeFiFaktur ( sessionReferenceNumber, autoCloseWindow: true );
+                    StatusPodanejSesjiKSeFiFaktur ( sessionReferenceNumber, withDetails: true );
                 }
                 else
                 {
@@ -292,7 +275,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
                 {
                     // The selected ids are passed as a filter so that the statuses shown are
                     // limited to these documents, not every invoice in the sessions.
-                    StatusyPodanychSesjiKSeFiFaktur ( viewSesjaNrRef, autoCloseWindow: true, dokumentIdFilters: selectedIds );
+                    StatusyPodanychSesjiKSeFiFaktur ( viewSesjaNrRef, withDetails: true, dokIds: selectedIds );
                 }
                 else
                 {
@@ -453,6 +436,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
             PobierzIWizualizujEFakture( tag );
         }
 
+#if DOKUMENT_LIST_5_DISPOSE // _DokumentList.Designer.cs, the real designer, holds Dispose
         protected override void Dispose ( bool disposing )
         {
             // Disposing is true only when called explicitly. Managed designer components are
@@ -463,5 +447,6 @@ namespace dorvaRel.UI.ERP.Dokumenty
             }
             base.Dispose ( disposing );
         }
+#endif
     }
 }

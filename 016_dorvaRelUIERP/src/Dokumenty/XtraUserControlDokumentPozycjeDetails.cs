@@ -10,7 +10,6 @@ using dorvaRel.ORM.Helpers;
 using dorvaRel.ORM.Models.Asortyment;
 using dorvaRel.ORM.Models.Cennik;
 using dorvaRel.ORM.Models.Dokumenty;
-using dorvaRel.UI.ERP.Common;
 using dorvaRel.UI.ERP.Properties;
 using System;
 using System.Collections.Generic;
@@ -19,6 +18,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DokumentPozycja = dorvaRel.ORM.Models.Dokumenty.DokumentPozycja;
 
 
 

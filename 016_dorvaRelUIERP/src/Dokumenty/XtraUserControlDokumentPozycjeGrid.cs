@@ -15,6 +15,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using dorvaRel.ORM.Models.Ustawienia;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
+using DokumentPozycja = dorvaRel.ORM.Models.Dokumenty.DokumentPozycja;
 
 namespace dorvaRel.UI.ERP.Dokumenty
 {

@@ -5,7 +5,9 @@ namespace dorvaRel.UI.ERP.Dokumenty
         /// <summary>
         /// Required designer variable.
         /// </summary>
+#if DOKUMENT_LIST_DESIGNER_FIELDS // the fields are declared once, in XtraUserControlDokumentList.cs
         private System.ComponentModel.IContainer components = null;
+#endif
 
         /// <summary>
         /// Clean up any resources being used.
@@ -2336,6 +2338,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
         }
 
         #endregion
+#if DOKUMENT_LIST_DESIGNER_FIELDS // the fields are declared once, in XtraUserControlDokumentList.cs
 
         private DevExpress.XtraLayout.LayoutControl layoutControlMain;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroupMain;
@@ -2506,5 +2509,6 @@ namespace dorvaRel.UI.ERP.Dokumenty
         private DevExpress.XtraBars.BarSubItem barSubItemListaFakturZakupowych;
         private DevExpress.XtraBars.BarSubItem barSubItemListaZakupowychAktualnyMiesiac;
         private DevExpress.XtraBars.BarSubItem barSubItemListaZakupowychPoprzedniMiesiac;
+#endif
     }
 }

@@ -4,7 +4,6 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using dorvaRel.Configuration;
 using dorvaRel.ORM;
-using dorvaRel.ORM.Filters;
 using dorvaRel.ORM.Helpers;
 using dorvaRel.ORM.Models.Dokumenty;
 using dorvaRel.ORM.Models.EwidencjaPrzychodow;

@@ -10,6 +10,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
 
 namespace dorvaRel.UI.ERP.EwidencjaPrzychodow
 {

@@ -14,6 +14,9 @@ using System.Collections.Generic;
 using dorvaRel.UI;
 using dorvaRel.UI.ERP;
 using dorvaRel.Configuration;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
+using Adres = dorvaRel.ORM.Models.Adresy.Adres;
+using KontrahentAdres = dorvaRel.ORM.Models.Adresy.KontrahentAdres;
 
 namespace dorvaRel.UI.ERP.Kontrahenci
 {

@@ -10,10 +10,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using dorvaRel.Base.Filters;
 using dorvaRel.ORM.Models.Ustawienia;
 using dorvaRel.ORM;
 using dorvaRel.ORM.Models.Kontrahenci;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
 
 namespace dorvaRel.UI.ERP.Kontrahenci
 {

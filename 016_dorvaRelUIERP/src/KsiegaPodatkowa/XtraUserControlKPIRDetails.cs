@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
 
 namespace dorvaRel.UI.ERP.KsiegaPodatkowa
 {

@@ -9,11 +9,10 @@ using dorvaRel.ORM;
 using DevExpress.XtraLayout.Utils;
 using dorvaRel.ORM.Models.Ustawienia;
 using dorvaRel.ORM.Models.JPK;
-using dorvaRel.Base.Extensions;
 using dorvaRel.Base.Classes;
 using dorvaRel.Configuration;
-using dorvaRel.ORM.Models.RejestrySprzedazyIZakupu;
 using dorvaRel.ORM.Models.KsiegaPodatkowa;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
 
 
 
@@ -160,9 +159,10 @@ namespace dorvaRel.UI.ERP.KsiegaPodatkowa
         private void LoadEwidencjaList()
         {
             List<ZapisKsiegowyKPiRList> ksiegaPodatkowaList = dorvaRelRepository.Instance.KsiegaPodatkowa.GetKPIRListByParams(
-                czyWystawione: true,
+                byDate: true,
                 dataOd: dateEditDataOd.DateTime,
-                dataDo: dateEditDataDo.DateTime).ToList();
+                dataDo: dateEditDataDo.DateTime,
+                byKontrahent: false, kontrahentId: null, byKontrahentNazwa: false, kontrahentNazwa: null).ToList();
 
             _jpkPKPIR.Details = ksiegaPodatkowaList;
         }

@@ -2,7 +2,6 @@ using dorvaRel.ORM;
 using dorvaRel.ORM.Models;
 using dorvaRel.ORM.Helpers;
 using dorvaRel.UI;
-using dorvaRel.UI.ERP.Common;
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -119,7 +118,7 @@ namespace dorvaRel.UI.ERP.Magazyn
             bool r = false;
             // Passing Item.Id lets an existing record keep its own symbol. r comes back true when
             // the symbol is already in use.
-            dorvaRelRepository.Instance.Asortyment.CheckUniqueKeys(Item.Id, Item.Symbol, ref r);
+            dorvaRelRepository.Instance.Asortyment.CheckUniqueKeys(Item.Id, Item.Symbol, out r);
             if (r)
             {
                 result = false;

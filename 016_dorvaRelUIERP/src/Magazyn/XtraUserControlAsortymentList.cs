@@ -7,6 +7,7 @@ namespace dorvaRel.UI.ERP.Magazyn
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Forms;
+    using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
 
     public partial class XtraUserControlAsortymentList : MyXtraUserControl, IMenuStripActions
     {
@@ -79,11 +80,10 @@ namespace dorvaRel.UI.ERP.Magazyn
                 // The same text is matched against both name and symbol, so one box searches
                 // either field; an empty box is passed through unchanged to the repository.
                 var data = dorvaRelRepository.Instance.Asortyment.GetAsortymentListByParams(
-                    nazwa: true,
-                    nazwaValue: query,
-                    symbol: true,
-                    symbolValue: query,
-                    etykietaId: null);
+                    byNazwa: true,
+                    nazwa: query,
+                    bySymbol: true,
+                    symbol: query);
 
                 this.LoadData(data);
             }

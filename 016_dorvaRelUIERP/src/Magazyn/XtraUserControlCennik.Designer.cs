@@ -34,7 +34,7 @@ namespace dorvaRel.UI.ERP.Magazyn
             this.checkButtonEdit = new DevExpress.XtraEditors.CheckButton();
             this.simpleButtonWydruk = new DevExpress.XtraEditors.SimpleButton();
             this.lookUpEditRodzajCennika = new DevExpress.XtraEditors.LookUpEdit();
-            this.myXtraGridControlCennikList = new dorvaRel.UI.ERP.MyXtraGridControl();
+            this.myXtraGridControlCennikList = new dorvaRel.UI.MyXtraGridControl();
             this.cennikListBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.gridViewCennikList = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.colAsortymentNazwa = new DevExpress.XtraGrid.Columns.GridColumn();

@@ -6,8 +6,8 @@ using dorvaRel.ORM.Helpers;
 using dorvaRel.ORM.Models.Cennik;
 using dorvaRel.ORM.Models.Reports;
 using dorvaRel.ORM.Models.Ustawienia;
-using dorvaRel.UI.ERP.Properties;
 using dorvaRel.Reports.ERP;
+using dorvaRel.UI.ERP.Properties;
 using IReport;
 using System;
 using System.Collections.Generic;
@@ -15,6 +15,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
 
 namespace dorvaRel.UI.ERP.Magazyn
 {
@@ -389,7 +390,7 @@ namespace dorvaRel.UI.ERP.Magazyn
         {
             CennikList pi = (CennikList)gridViewCennikList.GetRow(rowHandle);
             decimal nettoHelper = 0.0m;
-            MathHelpers.CalcBruttoToNetto(pi.CenaBrutto, stawkaVat, ref nettoHelper);
+            MathHelpers.CalcBruttoToNetto(pi.CenaBrutto, stawkaVat, out nettoHelper);
 
             pi.CenaNetto = nettoHelper;
         }
@@ -398,7 +399,7 @@ namespace dorvaRel.UI.ERP.Magazyn
         {
             CennikList pi = (CennikList)gridViewCennikList.GetRow(rowHandle);
             decimal bruttoHelper = 0.0m;
-            MathHelpers.CalcNettoToBrutto(pi.CenaNetto, stawkaVat, ref bruttoHelper);
+            MathHelpers.CalcNettoToBrutto(pi.CenaNetto, stawkaVat, out bruttoHelper);
 
             pi.CenaBrutto = bruttoHelper;
         }

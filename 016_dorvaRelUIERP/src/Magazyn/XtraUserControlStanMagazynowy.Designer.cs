@@ -36,7 +36,7 @@ namespace dorvaRel.UI.ERP.Magazyn
             this.simpleButtonAdd = new DevExpress.XtraEditors.SimpleButton();
             this.xtraUserControlAsortymentChooser1 = new dorvaRel.UI.ERP.Magazyn.XtraUserControlAsortymentChooser();
             this.lookUpEditMagazyn = new DevExpress.XtraEditors.LookUpEdit();
-            this.myXtraGridControlStanMagazynowyList = new dorvaRel.UI.ERP.MyXtraGridControl();
+            this.myXtraGridControlStanMagazynowyList = new dorvaRel.UI.MyXtraGridControl();
             this.bindingSourceStanMagazynowy = new System.Windows.Forms.BindingSource(this.components);
             this.gridViewStanMagazynowyList = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.colAsortyment = new DevExpress.XtraGrid.Columns.GridColumn();

@@ -8,6 +8,7 @@ using dorvaRel.ORM.Models.Magazyn;
 using DevExpress.XtraEditors.Controls;
 using System.ComponentModel;
 using DevExpress.XtraEditors;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
 
 namespace dorvaRel.UI.ERP.Magazyn
 {

@@ -30,7 +30,7 @@ namespace dorvaRel.UI.ERP.Ogolne
         {
             this.components = new System.ComponentModel.Container();
             this.layoutControlMain = new DevExpress.XtraLayout.LayoutControl();
-            this.myXtraGridControlAtrybutyEncjiList = new dorvaRel.UI.ERP.Ogolne.MyXtraGridControl();
+            this.myXtraGridControlAtrybutyEncjiList = new dorvaRel.UI.MyXtraGridControl();
             this.bindingSourceAtrybutyEncjiList = new System.Windows.Forms.BindingSource(this.components);
             this.gridViewAtrybutyEncjiList = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.colTypAtrybutuId = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -200,7 +200,7 @@ namespace dorvaRel.UI.ERP.Ogolne
 
         #endregion
         private DevExpress.XtraLayout.LayoutControl layoutControlMain;
-        private Ogolne.MyXtraGridControl myXtraGridControlAtrybutyEncjiList;
+        private MyXtraGridControl myXtraGridControlAtrybutyEncjiList;
         private DevExpress.XtraGrid.Views.Grid.GridView gridViewAtrybutyEncjiList;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup1;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemTitle;

@@ -13,6 +13,8 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Linq;
 using DevExpress.XtraEditors.Controls;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
+using AtrybutEncji = dorvaRel.ORM.Models.Ogolne.AtrybutEncji;
 
 #endregion
 

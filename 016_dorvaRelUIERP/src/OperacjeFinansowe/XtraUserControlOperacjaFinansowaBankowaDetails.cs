@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
 
 namespace dorvaRel.UI.ERP.OperacjeFinansowe
 {
@@ -109,7 +110,7 @@ namespace dorvaRel.UI.ERP.OperacjeFinansowe
                 string prefix = "";
                 string numer = "";
                 string suffix = "";
-                NumeracjaSchemat.GetPrefixSuffixNumerSchema(schema, ref prefix, ref numer, ref suffix);
+                NumeracjaSchemat.GetPrefixSuffixNumerSchema(schema, out prefix, out numer, out suffix);
 
                 Item.NumerWewnetrznyPrefix = prefix;
                 Item.NumerWewnetrznyNumer = numer;

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using dorvaRel.ORM;
 using dorvaRel.Configuration;
 using dorvaRel.ORM.Helpers;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
 
 namespace dorvaRel.UI.ERP.OperacjeFinansowe
 {
@@ -116,7 +117,7 @@ namespace dorvaRel.UI.ERP.OperacjeFinansowe
 				
 				// Splits the scheme into prefix, number and suffix, which then overwrite the three
 				// number fields bound to the form.
-				NumeracjaSchemat.GetPrefixSuffixNumerSchema(numeracjaSchema, ref numerPrefix, ref numerNumer, ref numerSuffix);
+				NumeracjaSchemat.GetPrefixSuffixNumerSchema(numeracjaSchema, out numerPrefix, out numerNumer, out numerSuffix);
 
 				Item.NumerWewnetrznyPrefix = numerPrefix;
 				Item.NumerWewnetrznyNumer = numerNumer;

@@ -24,6 +24,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
 
 namespace dorvaRel.UI.ERP.OperacjeFinansowe
 {

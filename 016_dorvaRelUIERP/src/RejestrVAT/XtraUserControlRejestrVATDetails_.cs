@@ -8,6 +8,8 @@ using dorvaRel.ORM.Models.RejestrVAT;
 using DevExpress.XtraEditors.DXErrorProvider;
 using dorvaRel.ORM.Helpers;
 using dorvaRel.ORM.Models.Ustawienia;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
+using RejestrVATPozycja = dorvaRel.ORM.Models.RejestrVAT.RejestrVATPozycja;
 
 namespace dorvaRel.UI.ERP.RejestrVAT
 {

@@ -1,9 +1,7 @@
 using DevExpress.Spreadsheet;
 using dorvaRel.Base.Classes;
-using dorvaRel.Base.SqlHelper;
 using dorvaRel.Configuration;
 using dorvaRel.ORM;
-using dorvaRel.ORM.Models.EwidencjaVAT;
 using dorvaRel.ORM.Models.JPK;
 using dorvaRel.ORM.Models.RejestrVAT;
 using dorvaRel.UI.ERP.JPK;

@@ -21,6 +21,7 @@ using dorvaRel.ORM.Repositories;
 using dorvaRel.UI.ERP.Kontrahenci;
 using dorvaRel.Reports;
 using IReport;
+using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
 
 namespace dorvaRel.UI.ERP.RejestrVAT
 {

@@ -2,7 +2,6 @@ using DevExpress.XtraEditors;
 using dorvaRel.ORM;
 using dorvaRel.ORM.Models.OperacjeFinansowe;
 using dorvaRel.ORM.Models.Rozrachunki;
-using dorvaRel.UI.ERP.Common;
 using System;
 using System.Windows.Forms;
 
@@ -148,7 +147,7 @@ namespace dorvaRel.UI.ERP.Rozrachunki
 
         private void SetUpDaneKontrahentaZBazy()
         {
-            IKontrahent kontrahent = xtraUserControlKontrahentChooser1.SelectedItem;
+            ORM.Models.Kontrahenci.KontahentChooser kontrahent = xtraUserControlKontrahentChooser1.SelectedItem;
         }
 
         private void XtraUserControlOperacjaFinansowaChooser1_SelectedItemChanged(object sender, EventArgs e)
@@ -160,7 +159,7 @@ namespace dorvaRel.UI.ERP.Rozrachunki
         {
             if (xtraUserControlOperacjaFinansowaChooser1.SelectedItem != null)
             {
-                IOperacjaFinansowa operacjaFinansowa = xtraUserControlOperacjaFinansowaChooser1.SelectedItem;
+                OperacjaFinansowaChooser operacjaFinansowa = xtraUserControlOperacjaFinansowaChooser1.SelectedItem;
 
                 if (string.IsNullOrEmpty(textEditNumerDokumentuRozliczenia.EditValue as string))
                 {

@@ -9,11 +9,7 @@ using dorvaRel.UI;
 using dorvaRel.Base;
 using dorvaRel.Configuration;
 
-using dorvaRel.UI.ERP.Kategorie;
 using dorvaRel.UI.ERP.Kontrahenci;
-using dorvaRel.UI.ERP.Zasoby;
-using dorvaRel.UI.ERP.TypyDokumentow;
-using dorvaRel.UI.ERP.EdycjaKodow;
 
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;

@@ -9,6 +9,7 @@ namespace dorvaRel.UI.ERP.Ustawienia
 
     using dorvaRel.ORM;
     using dorvaRel.ORM.Models.Ustawienia;
+    using Slownik = dorvaRel.ORM.Models.Ustawienia.Slownik;
 
     public partial class XtraUserControlSlowniki : MyXtraUserControl
     {

@@ -16,7 +16,7 @@ namespace INotify.StatementExportNotify
     public class StatementExportNotifyBase : NotifyBase4
     {
         public override string RequiredLicense { get => "BIZNES"; }
-        protected enum BankStatementType { Dzienny, Miesieczny }
+        public enum BankStatementType { Dzienny, Miesieczny }
         public StatementExportNotifyBase() : base() { }
         protected AutoResetEvent _areHaveWorkToDo = new AutoResetEvent(false);
 

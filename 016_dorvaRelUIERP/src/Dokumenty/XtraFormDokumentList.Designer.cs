@@ -1,0 +1,159 @@
+namespace dorvaRel.UI.ERP.Dokumenty
+{
+    public partial class XtraFormDokumentList
+    {
+        private System.ComponentModel.IContainer components = null;
+        protected override void Dispose( bool disposing )
+        {
+            if( disposing && ( components != null ) )
+            {
+                components.Dispose();
+            }
+            base.Dispose( disposing );
+        }
+        #region Kod wygenerowany przez Projektanta składników
+
+        /// <summary>
+        /// Metoda wymagana do obsługi projektanta — nie należy modyfikować
+        /// jej zawartości w edytorze kodu.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            layoutControlFormMain = new DevExpress.XtraLayout.LayoutControl();
+            simpleButtonChoose = new DevExpress.XtraEditors.SimpleButton();
+            simpleButtonCancel = new DevExpress.XtraEditors.SimpleButton();
+            xtraUserControlDokumentList1 = new XtraUserControlDokumentList();
+            layoutControlGroup1 = new DevExpress.XtraLayout.LayoutControlGroup();
+            layoutControlItem1 = new DevExpress.XtraLayout.LayoutControlItem();
+            layoutControlItemChoose = new DevExpress.XtraLayout.LayoutControlItem();
+            layoutControlItemCancel = new DevExpress.XtraLayout.LayoutControlItem();
+            emptySpaceItem1 = new DevExpress.XtraLayout.EmptySpaceItem();
+            ((System.ComponentModel.ISupportInitialize)layoutControlFormMain).BeginInit();
+            layoutControlFormMain.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)layoutControlGroup1).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)layoutControlItem1).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)layoutControlItemChoose).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)layoutControlItemCancel).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)emptySpaceItem1).BeginInit();
+            SuspendLayout();
+            // 
+            // layoutControlFormMain
+            // 
+            layoutControlFormMain.Controls.Add(simpleButtonChoose);
+            layoutControlFormMain.Controls.Add(simpleButtonCancel);
+            layoutControlFormMain.Controls.Add(xtraUserControlDokumentList1);
+            layoutControlFormMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            layoutControlFormMain.Location = new System.Drawing.Point(0, 0);
+            layoutControlFormMain.Name = "layoutControlFormMain";
+            layoutControlFormMain.Root = layoutControlGroup1;
+            layoutControlFormMain.Size = new System.Drawing.Size(1148, 692);
+            layoutControlFormMain.TabIndex = 0;
+            layoutControlFormMain.Text = "Okno";
+            // 
+            // simpleButtonChoose
+            // 
+            simpleButtonChoose.Location = new System.Drawing.Point(738, 649);
+            simpleButtonChoose.Name = "simpleButtonChoose";
+            simpleButtonChoose.Size = new System.Drawing.Size(194, 27);
+            simpleButtonChoose.StyleController = layoutControlFormMain;
+            simpleButtonChoose.TabIndex = 5;
+            simpleButtonChoose.Text = "Wybierz";
+            simpleButtonChoose.Click += simpleButtonChoose_Click;
+            // 
+            // simpleButtonCancel
+            // 
+            simpleButtonCancel.Location = new System.Drawing.Point(938, 649);
+            simpleButtonCancel.Name = "simpleButtonCancel";
+            simpleButtonCancel.Size = new System.Drawing.Size(194, 27);
+            simpleButtonCancel.StyleController = layoutControlFormMain;
+            simpleButtonCancel.TabIndex = 6;
+            simpleButtonCancel.Text = "Zamknij";
+            simpleButtonCancel.Click += simpleButtonCancel_Click;
+            // 
+            // xtraUserControlDokumentList1
+            // 
+            xtraUserControlDokumentList1.Location = new System.Drawing.Point(16, 16);
+            xtraUserControlDokumentList1.Name = "xtraUserControlDokumentList1";
+            xtraUserControlDokumentList1.Size = new System.Drawing.Size(1116, 627);
+            xtraUserControlDokumentList1.TabIndex = 4;
+            // 
+            // layoutControlGroup1
+            // 
+            layoutControlGroup1.CustomizationFormText = "layoutControlGroup1";
+            layoutControlGroup1.EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.False;
+            layoutControlGroup1.GroupBordersVisible = false;
+            layoutControlGroup1.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] { layoutControlItem1, layoutControlItemChoose, layoutControlItemCancel, emptySpaceItem1 });
+            layoutControlGroup1.Name = "layoutControlGroup1";
+            layoutControlGroup1.Size = new System.Drawing.Size(1148, 692);
+            layoutControlGroup1.TextVisible = false;
+            // 
+            // layoutControlItem1
+            // 
+            layoutControlItem1.Control = xtraUserControlDokumentList1;
+            layoutControlItem1.CustomizationFormText = "layoutControlItem1";
+            layoutControlItem1.Location = new System.Drawing.Point(0, 0);
+            layoutControlItem1.Name = "layoutControlItem1";
+            layoutControlItem1.Size = new System.Drawing.Size(1122, 633);
+            layoutControlItem1.TextSize = new System.Drawing.Size(0, 0);
+            layoutControlItem1.TextVisible = false;
+            // 
+            // layoutControlItemChoose
+            // 
+            layoutControlItemChoose.Control = simpleButtonChoose;
+            layoutControlItemChoose.CustomizationFormText = "layoutControlItemChoose";
+            layoutControlItemChoose.Location = new System.Drawing.Point(722, 633);
+            layoutControlItemChoose.Name = "layoutControlItemChoose";
+            layoutControlItemChoose.Size = new System.Drawing.Size(200, 33);
+            layoutControlItemChoose.TextSize = new System.Drawing.Size(0, 0);
+            layoutControlItemChoose.TextVisible = false;
+            layoutControlItemChoose.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+            // 
+            // layoutControlItemCancel
+            // 
+            layoutControlItemCancel.Control = simpleButtonCancel;
+            layoutControlItemCancel.CustomizationFormText = "layoutControlItemCancel";
+            layoutControlItemCancel.Location = new System.Drawing.Point(922, 633);
+            layoutControlItemCancel.Name = "layoutControlItemCancel";
+            layoutControlItemCancel.Size = new System.Drawing.Size(200, 33);
+            layoutControlItemCancel.TextSize = new System.Drawing.Size(0, 0);
+            layoutControlItemCancel.TextVisible = false;
+            // 
+            // emptySpaceItem1
+            // 
+            emptySpaceItem1.AllowHotTrack = false;
+            emptySpaceItem1.CustomizationFormText = "emptySpaceItem1";
+            emptySpaceItem1.Location = new System.Drawing.Point(0, 633);
+            emptySpaceItem1.Name = "emptySpaceItem1";
+            emptySpaceItem1.Size = new System.Drawing.Size(722, 33);
+            emptySpaceItem1.TextSize = new System.Drawing.Size(0, 0);
+            // 
+            // XtraFormDokumentList
+            // 
+            AutoScaleDimensions = new System.Drawing.SizeF(7F, 16F);
+            AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            ClientSize = new System.Drawing.Size(1148, 692);
+            Controls.Add(layoutControlFormMain);
+            Name = "XtraFormDokumentList";
+            StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            Text = "Dokumenty handlowe";
+            ((System.ComponentModel.ISupportInitialize)layoutControlFormMain).EndInit();
+            layoutControlFormMain.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)layoutControlGroup1).EndInit();
+            ((System.ComponentModel.ISupportInitialize)layoutControlItem1).EndInit();
+            ((System.ComponentModel.ISupportInitialize)layoutControlItemChoose).EndInit();
+            ((System.ComponentModel.ISupportInitialize)layoutControlItemCancel).EndInit();
+            ((System.ComponentModel.ISupportInitialize)emptySpaceItem1).EndInit();
+            ResumeLayout(false);
+        }
+        #endregion
+        private DevExpress.XtraLayout.LayoutControl layoutControlFormMain;
+        private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup1;
+        private XtraUserControlDokumentList xtraUserControlDokumentList1;
+        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem1;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonChoose;
+        private DevExpress.XtraLayout.LayoutControlItem layoutControlItemChoose;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonCancel;
+        private DevExpress.XtraLayout.LayoutControlItem layoutControlItemCancel;
+        private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem1;
+    }
+}

@@ -1,0 +1,22 @@
+using INotify.UI;
+
+namespace dorvaRel
+{
+    /// <summary>
+    /// Okno ustawień wtyczki SoteShop: adres sklepu, konto API, reguły księgowania i mapowanie statusów zamówień.
+    /// </summary>
+    public class FormNotifySettings : FormBookingNotifySettings
+    {
+        public FormNotifySettings(NotifySoteShop notify) : base(notify, notify.NotifySettings)
+        {
+            ApiSettings api = notify.NotifySettings.ApiSettings;
+            AddTextField("Adres sklepu", () => api.APIUrl, v => api.APIUrl = v.Trim());
+            AddTextField("Login", () => api.Login, v => api.Login = v.Trim());
+            AddTextField("Hasło", () => api.Password, v => api.Password = v.Trim(), true);
+            AddRuleCheckField("Oznacz zamówienie jako opłacone", () => notify.NotifySettings.MarkTransactionAsPaid, v => notify.NotifySettings.MarkTransactionAsPaid = v);
+            AddRuleTextField("Dostawa za pobraniem (fragment nazwy)", () => notify.NotifySettings.PayOnDeliveryOrderStatus, v => notify.NotifySettings.PayOnDeliveryOrderStatus = v);
+            TestConnection = notify.TestConnectivity;
+            GetOrderStates = notify.GetOrderStates;
+        }
+    }
+}
