@@ -6,7 +6,7 @@ namespace INotify
 {
     public class CodeProtection : IKeyChecker
     {
-		public static readonly string SECRET_KEY = null;
+		public static readonly string SECRET_KEY = "MASTER_LICENSE_KEY_PLACEHOLDER";
 		private string correctLicenseKey = "";
 
 		#region public methods

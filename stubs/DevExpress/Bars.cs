@@ -887,17 +887,36 @@ namespace DevExpress.XtraBars.Alerter
     public delegate void AlertClickEventHandler(object sender, AlertClickEventArgs e);
     public class AlertClickEventArgs : EventArgs
     {
-        public AlertClickEventArgs(AlertInfo info, Form form) { Info = info; AlertForm = form; }
+        public AlertClickEventArgs(AlertInfo info, AlertFormCore form) { Info = info; AlertForm = form; }
         public AlertInfo Info { get; }
-        public Form AlertForm { get; }
+        public AlertFormCore AlertForm { get; }
     }
     public delegate void AlertFormLoadEventHandler(object sender, AlertFormLoadEventArgs e);
     public class AlertFormLoadEventArgs : EventArgs
     {
-        public AlertFormLoadEventArgs(Form form) { AlertForm = form; }
-        public Form AlertForm { get; }
+        public AlertFormLoadEventArgs(AlertFormCore form) { AlertForm = form; }
+        public AlertFormCore AlertForm { get; }
         public Size Size { get; set; }
-        public object Buttons { get; set; }
+        public AlertButtonCollection Buttons { get { return AlertForm.Buttons; } }
+    }
+    /// <summary>The window of one alert: it knows the AlertInfo it shows and its buttons.</summary>
+    public class AlertFormCore : Form
+    {
+        internal AlertFormCore(AlertInfo info) { AlertInfo = info; }
+        public AlertInfo AlertInfo { get; }
+        public AlertButtonCollection Buttons { get; } = new AlertButtonCollection();
+    }
+    /// <summary>The alert window's buttons; a pinned alert (PinButton down) stays until closed.</summary>
+    public class AlertButtonCollection
+    {
+        public AlertButton PinButton { get; } = new AlertButton();
+    }
+    public class AlertButton
+    {
+        bool down;
+        internal event EventHandler DownChanged;
+        public bool Down { get { return down; } }
+        public void SetDown(bool value) { if (down == value) return; down = value; DownChanged?.Invoke(this, EventArgs.Empty); }
     }
     public class AlertInfo
     {
@@ -930,10 +949,14 @@ namespace DevExpress.XtraBars.Alerter
         public void Show(Form owner, string caption, string text, string hotTrackedText, Image image, object tag) { Show(owner, new AlertInfo(caption, text) { Image = image, Tag = tag }); }
         public void Show(Form owner, AlertInfo info)
         {
-            var form = new Form { FormBorderStyle = FormBorderStyle.FixedToolWindow, ShowInTaskbar = false, TopMost = true, Text = info.Caption, Size = new Size(320, 110), StartPosition = FormStartPosition.Manual };
+            var form = new AlertFormCore(info) { FormBorderStyle = FormBorderStyle.FixedToolWindow, ShowInTaskbar = false, TopMost = true, Text = info.Caption, Size = new Size(320, 110), StartPosition = FormStartPosition.Manual };
             var label = new Label { Text = info.Text, Dock = DockStyle.Fill, Padding = new Padding(6) };
             label.Click += (s, e) => AlertClick?.Invoke(this, new AlertClickEventArgs(info, form));
             form.Controls.Add(label);
+            var pin = new CheckBox { Appearance = Appearance.Button, Text = "Przypnij", AutoSize = true, Dock = DockStyle.Bottom, Visible = ShowPinButton };
+            pin.CheckedChanged += (s, e) => form.Buttons.PinButton.SetDown(pin.Checked);
+            form.Buttons.PinButton.DownChanged += (s, e) => pin.Checked = form.Buttons.PinButton.Down;
+            form.Controls.Add(pin);
             var args = new AlertFormLoadEventArgs(form) { Size = form.Size };
             FormLoad?.Invoke(this, args);
             form.Size = args.Size;
@@ -941,7 +964,7 @@ namespace DevExpress.XtraBars.Alerter
             form.Location = new Point(FormLocation == AlertFormLocation.TopLeft || FormLocation == AlertFormLocation.BottomLeft ? area.Left : area.Right - form.Width,
                 FormLocation == AlertFormLocation.TopLeft || FormLocation == AlertFormLocation.TopRight ? area.Top : area.Bottom - form.Height);
             var timer = new Timer { Interval = Math.Max(500, AutoFormDelay) };
-            timer.Tick += (s, e) => { timer.Dispose(); form.Close(); };
+            timer.Tick += (s, e) => { if (form.Buttons.PinButton.Down) return; timer.Dispose(); form.Close(); };
             form.FormClosed += (s, e) => { timer.Dispose(); form.Dispose(); };
             timer.Start();
             if (owner != null && !owner.IsDisposed) form.Show(owner); else form.Show();

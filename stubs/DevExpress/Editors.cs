@@ -331,9 +331,9 @@ namespace DevExpress.XtraEditors
             buttonControls.Clear();
             foreach (var b in shown)
             {
-                var btn = new Button { Tag = b, TabStop = false, FlatStyle = FlatStyle.System, Enabled = b.Enabled };
-                if (b.Image != null) btn.Image = b.Image; else btn.Text = b.DisplayCaption;
-                btn.Width = b.Width > 0 ? b.Width : (b.Image != null ? b.Image.Width + 8 : Math.Max(22, TextRenderer.MeasureText(btn.Text, Font).Width + 10));
+                var btn = new EditorButtonControl { Tag = b, TabStop = false, FlatStyle = FlatStyle.System, Enabled = b.Enabled };
+                if (b.Image != null) btn.Image = b.Image; else btn.Caption = b.DisplayCaption;
+                btn.Width = b.Width > 0 ? b.Width : (b.Image != null ? b.Image.Width + 8 : Math.Max(22, TextRenderer.MeasureText(btn.Caption, Font).Width + 10));
                 if (!string.IsNullOrEmpty(b.ToolTip)) new ToolTip().SetToolTip(btn, b.ToolTip);
                 var button = b;
                 btn.Click += (s, e) => PerformButtonClick(button);
@@ -385,6 +385,19 @@ namespace DevExpress.XtraEditors
         public void Paste() { if (inner is TextBox tb) tb.Paste(); }
         public void Copy() { if (inner is TextBox tb) tb.Copy(); }
         public override bool AllowDrop { get { return base.AllowDrop; } set { base.AllowDrop = value; if (inner != null) inner.AllowDrop = value; } }
+    }
+
+    /// <summary>An editor's button; draws its caption itself, so that it shows on a button as low as the editor.</summary>
+    internal class EditorButtonControl : Button
+    {
+        public string Caption { get; set; } = string.Empty;
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (Caption.Length > 0)
+                TextRenderer.DrawText(e.Graphics, Caption, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.NoPadding | TextFormatFlags.NoClipping);
+        }
     }
 
     public class ButtonEdit : TextEdit
@@ -1126,6 +1139,17 @@ namespace DevExpress.XtraEditors
         public SuperToolTip SuperTip { get; set; }
         public bool AllowHtmlDraw { get; set; }
         public DefaultBoolean ShowFocusRectangle { get; set; }
+        static readonly bool onMono = Type.GetType("Mono.Runtime") != null;
+        /// <summary>Mono leaves out the caption of a button lower than its text and 9 pixels; the caption is drawn here then.</summary>
+        protected override void OnPaint(PaintEventArgs pevent)
+        {
+            base.OnPaint(pevent);
+            if (!onMono || string.IsNullOrEmpty(Text) || ClientSize.Height >= Font.Height + 9) return;
+            var r = ClientRectangle;
+            if (Image != null) r = Rectangle.FromLTRB(r.Left + Image.Width + 4, r.Top, r.Right, r.Bottom);
+            TextRenderer.DrawText(pevent.Graphics, Text, Font, r, Enabled ? ForeColor : SystemColors.GrayText,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.NoPadding | TextFormatFlags.NoClipping | TextFormatFlags.EndEllipsis);
+        }
     }
 
     /// <summary>A button that stays pressed (Checked) after a click.</summary>

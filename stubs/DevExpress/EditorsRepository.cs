@@ -61,12 +61,12 @@ namespace DevExpress.XtraEditors.Controls
         public SuperToolTip SuperTip { get; set; }
         public int Index { get { return Collection == null ? -1 : Collection.IndexOf(this); } }
         internal EditorButtonCollection Collection { get; set; }
-        /// <summary>The text the button shows when it has no image.</summary>
+        /// <summary>The text the button shows when it has no image: its caption for a Glyph button, else the kind's sign.</summary>
         internal string DisplayCaption
         {
             get
             {
-                if (!string.IsNullOrEmpty(caption)) return caption;
+                if (!string.IsNullOrEmpty(caption) && Kind == ButtonPredefines.Glyph) return caption;
                 switch (Kind)
                 {
                     case ButtonPredefines.Delete: case ButtonPredefines.Close: case ButtonPredefines.Clear: return "×";

@@ -76,6 +76,8 @@ namespace DevExpress.XtraGrid
         public void ExportToXls(string path) { (mainView as ColumnView)?.ExportToXlsx(path); }
         public void ExportToCsv(string path) { (mainView as ColumnView)?.ExportToCsv(path); }
         public void ShowPrintPreview() { (mainView as ColumnView)?.ShowPrintPreview(); }
+        /// <summary>A graphics cache over the control's own graphics, disposed with the cache.</summary>
+        public GraphicsCache CreateGraphicsCache() { return new GraphicsCache(CreateGraphics(), true); }
         public void Print() { (mainView as ColumnView)?.Print(); }
         internal new void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); }
         internal new void OnMouseUp(MouseEventArgs e) { base.OnMouseUp(e); }
@@ -393,6 +395,10 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         IList source;
         readonly List<int> order = new List<int>();
+        // Without sorting the rows are the list itself, read live (a row added to the list shows up by its index).
+        bool sorted;
+        int ShownCount { get { return sorted ? order.Count : source?.Count ?? 0; } }
+        int countAtRebuild;
         int suspend;
         public ColumnView()
         {
@@ -474,13 +480,14 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void OnDataChanged()
         {
             if (suspend > 0) return;
-            int before = order.Count;
+            int before = countAtRebuild;
             object focusedRow = GetFocusedRow();
             order.Clear();
             if (source != null) for (int i = 0; i < source.Count; i++) order.Add(i);
             var sortCols = Columns.Where(c => c.SortOrder != ColumnSortOrder.None || c.GroupIndex >= 0)
                 .OrderBy(c => c.GroupIndex >= 0 ? c.GroupIndex - 1000 : c.SortIndex).ToList();
-            if (sortCols.Count > 0 && source != null)
+            sorted = sortCols.Count > 0 && source != null;
+            if (sorted)
             {
                 StartSorting?.Invoke(this, EventArgs.Empty);
                 var rows = source;
@@ -499,7 +506,8 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             OnRowsRebuilt(focusedRow);
             UpdateSummaries();
-            if (before != order.Count) RowCountChanged?.Invoke(this, EventArgs.Empty);
+            countAtRebuild = ShownCount;
+            if (before != countAtRebuild) RowCountChanged?.Invoke(this, EventArgs.Empty);
         }
         int CompareValues(GridColumn c, object v1, object v2, int i1, int i2)
         {
@@ -543,20 +551,20 @@ namespace DevExpress.XtraGrid.Views.Base
         #endregion
 
         #region rows
-        public override int RowCount { get { return order.Count; } }
-        public int DataRowCount { get { return order.Count; } }
-        public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < order.Count; }
+        public override int RowCount { get { return ShownCount; } }
+        public int DataRowCount { get { return ShownCount; } }
+        public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < ShownCount && source != null && (!sorted || order[rowHandle] < source.Count); }
         public bool IsDataRow(int rowHandle) { return IsValidRowHandle(rowHandle); }
         public bool IsGroupRow(int rowHandle) { return false; }
         public virtual bool IsNewItemRow(int rowHandle) { return rowHandle == GridControl.NewItemRowHandle; }
-        public int GetDataSourceRowIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? order[rowHandle] : -1; }
-        public int GetRowHandle(int dataSourceIndex) { int h = order.IndexOf(dataSourceIndex); return h < 0 ? GridControl.InvalidRowHandle : h; }
+        public int GetDataSourceRowIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? (sorted ? order[rowHandle] : rowHandle) : -1; }
+        public int GetRowHandle(int dataSourceIndex) { int h = sorted ? order.IndexOf(dataSourceIndex) : IsValidRowHandle(dataSourceIndex) ? dataSourceIndex : -1; return h < 0 ? GridControl.InvalidRowHandle : h; }
         public int GetVisibleIndex(int rowHandle) { return rowHandle; }
         public int GetVisibleRowHandle(int visibleIndex) { return IsValidRowHandle(visibleIndex) ? visibleIndex : GridControl.InvalidRowHandle; }
         /// <summary>The data row of a row handle (null when there is none).</summary>
         public override object GetRow(int rowHandle)
         {
-            if (IsValidRowHandle(rowHandle)) return source[order[rowHandle]];
+            if (IsValidRowHandle(rowHandle)) return source[GetDataSourceRowIndex(rowHandle)];
             if (rowHandle == GridControl.NewItemRowHandle) return PendingNewRow;
             return null;
         }
@@ -564,7 +572,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public System.Data.DataRow GetDataRow(int rowHandle) { return (GetRow(rowHandle) as System.Data.DataRowView)?.Row ?? GetRow(rowHandle) as System.Data.DataRow; }
         public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
         public System.Data.DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
-        public virtual int FocusedRowHandle { get { return order.Count > 0 ? 0 : GridControl.InvalidRowHandle; } set { } }
+        public virtual int FocusedRowHandle { get { return ShownCount > 0 ? 0 : GridControl.InvalidRowHandle; } set { } }
         public virtual GridColumn FocusedColumn { get; set; }
         public object FocusedValue { get { return FocusedColumn == null ? null : GetRowCellValue(FocusedRowHandle, FocusedColumn); } }
         public List<GridColumn> VisibleColumns { get { return Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList(); } }
@@ -708,7 +716,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 var e = new CustomSummaryEventArgs { Item = item, SummaryProcess = CustomSummaryProcess.Start, GroupRowHandle = 0 };
                 CustomSummaryCalculate?.Invoke(this, e);
-                for (int h = 0; h < order.Count; h++)
+                for (int h = 0; h < ShownCount; h++)
                 {
                     e.SummaryProcess = CustomSummaryProcess.Calculate; e.RowHandle = h; e.Row = GetRow(h); e.FieldValue = GetRowCellValue(h, field);
                     CustomSummaryCalculate?.Invoke(this, e);
@@ -719,10 +727,10 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             if (item.SummaryType == SummaryItemType.None) return null;
             var values = new List<object>();
-            for (int h = 0; h < order.Count; h++) { var v = GetRowCellValue(h, field); if (v != null && !(v is DBNull)) values.Add(v); }
+            for (int h = 0; h < ShownCount; h++) { var v = GetRowCellValue(h, field); if (v != null && !(v is DBNull)) values.Add(v); }
             switch (item.SummaryType)
             {
-                case SummaryItemType.Count: return order.Count;
+                case SummaryItemType.Count: return ShownCount;
                 case SummaryItemType.Sum: return values.Sum(v => ToDecimal(v));
                 case SummaryItemType.Average: return values.Count == 0 ? (object)null : values.Average(v => ToDecimal(v));
                 case SummaryItemType.Min: return values.Count == 0 ? null : values.OrderBy(v => v, Comparer<object>.Create(CompareObjects)).First();
@@ -1158,7 +1166,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             base.OnGridControlChanged();
         }
         protected override void OnRowsRebuilt(object focusedRow) { host?.RowsChanged(focusedRow); }
-        protected override void OnValuesChanged() { host?.Grid.Invalidate(); host?.UpdateFooter(); }
+        protected override void OnValuesChanged()
+        {
+            if (host != null && host.Grid.Columns.Count > 0 && host.Grid.RowCount - (host.Grid.AllowUserToAddRows ? 1 : 0) != RowCount)
+            {
+                // rows added to the list without a notice: shown once the current edit is over
+                var h = host;
+                Action rebuild = () => { if (h.Grid.RowCount - (h.Grid.AllowUserToAddRows ? 1 : 0) != RowCount) h.RowsChanged(GetFocusedRow()); };
+                if (h.Grid.IsHandleCreated) h.Grid.BeginInvoke(rebuild); else rebuild();
+                return;
+            }
+            host?.Grid.Invalidate(); host?.UpdateFooter();
+        }
         protected override void OnColumnsChanged() { host?.ColumnsChanged(); }
         protected override void OnErrorsChanged() { host?.ShowErrors(); }
         internal object LastPendingNew;
@@ -1453,6 +1472,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 if (Grid.IsCurrentCellInEditMode) Grid.CancelEdit();
                 PendingNew = null;
+                Grid.AllowUserToAddRows = false;
                 Grid.RowCount = 0;
                 if (shown.Count == 0 && view.VisibleColumns.Count > 0) ColumnsChanged();
                 ApplyOptions();

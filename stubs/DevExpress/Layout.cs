@@ -365,6 +365,20 @@ namespace DevExpress.XtraLayout
             if (!inLayout && IsHandleCreated) DoLayoutItems();
         }
         protected override void OnControlAdded(ControlEventArgs e) { base.OnControlAdded(e); RequestLayout(); }
+        /// <summary>When the form scales to its font, the items' designer places and sizes scale with the control.</summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            float fx = (specified & BoundsSpecified.Width) != 0 ? factor.Width : 1f, fy = (specified & BoundsSpecified.Height) != 0 ? factor.Height : 1f;
+            if (root == null || (fx == 1f && fy == 1f)) return;
+            foreach (var item in Items)
+            {
+                item.Location = new Point((int)Math.Round(item.X * fx), (int)Math.Round(item.Y * fy));
+                item.Size = new Size((int)Math.Round(item.Width * fx), (int)Math.Round(item.Height * fy));
+                if (!item.TextSize.IsEmpty) item.TextSize = new Size((int)Math.Round(item.TextSize.Width * fx), (int)Math.Round(item.TextSize.Height * fy));
+            }
+            RequestLayout();
+        }
 
         internal void ApplyReadOnly()
         {
@@ -393,21 +407,30 @@ namespace DevExpress.XtraLayout
             top = extraH - bottom;
         }
 
-        /// <summary>Maps the designer's coordinates onto the control's present size (growing only; the extra height goes to tall items).</summary>
+        /// <summary>
+        /// Maps the designer's coordinates onto the control's present size: rows that only hidden items fill are taken out,
+        /// the height left over (or missing) goes to (or comes from) the tall items, and the width scales; below the
+        /// smallest size it can shrink to, the control scrolls.
+        /// </summary>
         sealed class Mapper
         {
-            readonly double sx; readonly int extraH; readonly List<Tuple<int, int>> stretch; readonly int stretchTotal;
-            public Mapper(Size design, Size actual, List<Tuple<int, int>> tallRanges)
+            const double MinScaleX = 0.75, MinTallShare = 0.4;
+            readonly double sx; readonly int extraH; readonly List<Tuple<int, int>> stretch, collapse; readonly int stretchTotal;
+            public readonly Size MinSize;
+            public Mapper(Size design, Size actual, List<Tuple<int, int>> tallRanges, List<Tuple<int, int>> collapseRanges)
             {
-                sx = design.Width > 0 && actual.Width > design.Width ? (double)actual.Width / design.Width : 1.0;
-                extraH = Math.Max(0, actual.Height - design.Height);
                 stretch = Merge(tallRanges);
                 stretchTotal = stretch.Sum(r => r.Item2 - r.Item1);
+                collapse = Merge(collapseRanges);
+                int designH = design.Height - collapse.Sum(r => r.Item2 - r.Item1);
+                MinSize = new Size((int)Math.Ceiling(design.Width * MinScaleX), designH - (int)(stretchTotal * (1 - MinTallShare)));
+                sx = design.Width > 0 ? (double)Math.Max(actual.Width, MinSize.Width) / design.Width : 1.0;
+                extraH = stretchTotal > 0 ? Math.Max(actual.Height, MinSize.Height) - designH : 0;
             }
             static List<Tuple<int, int>> Merge(List<Tuple<int, int>> ranges)
             {
                 var result = new List<Tuple<int, int>>();
-                foreach (var r in ranges.OrderBy(r => r.Item1))
+                foreach (var r in ranges.Where(r => r.Item2 > r.Item1).OrderBy(r => r.Item1))
                 {
                     if (result.Count > 0 && r.Item1 <= result[result.Count - 1].Item2)
                     {
@@ -418,20 +441,62 @@ namespace DevExpress.XtraLayout
                 }
                 return result;
             }
+            /// <summary>The ranges of <paramref name="ranges"/> that none of <paramref name="taken"/> overlaps.</summary>
+            public static List<Tuple<int, int>> Subtract(List<Tuple<int, int>> ranges, List<Tuple<int, int>> taken)
+            {
+                var result = new List<Tuple<int, int>>();
+                var cuts = Merge(taken);
+                foreach (var r in Merge(ranges))
+                {
+                    int from = r.Item1;
+                    foreach (var c in cuts)
+                    {
+                        if (c.Item2 <= from || c.Item1 >= r.Item2) continue;
+                        if (c.Item1 > from) result.Add(Tuple.Create(from, c.Item1));
+                        from = Math.Max(from, c.Item2);
+                    }
+                    if (from < r.Item2) result.Add(Tuple.Create(from, r.Item2));
+                }
+                return result;
+            }
+            static int Covered(List<Tuple<int, int>> ranges, int y)
+            {
+                int covered = 0;
+                foreach (var r in ranges) { if (y <= r.Item1) break; covered += Math.Min(y, r.Item2) - r.Item1; }
+                return covered;
+            }
             public int X(int x) { return (int)Math.Round(x * sx); }
             public int Y(int y)
             {
-                if (extraH == 0 || stretchTotal == 0) return y;
-                int covered = 0;
-                foreach (var r in stretch) { if (y <= r.Item1) break; covered += Math.Min(y, r.Item2) - r.Item1; }
-                return y + (int)Math.Round((double)extraH * covered / stretchTotal);
+                int mapped = y - Covered(collapse, y);
+                if (extraH == 0 || stretchTotal == 0) return mapped;
+                return mapped + (int)Math.Round((double)extraH * Covered(stretch, y) / stretchTotal);
             }
+        }
+
+        /// <summary>Rows of hidden items (y ranges, designer numbers) and rows that shown items, group captions and frames need.</summary>
+        void CollectRows(BaseLayoutItem item, Point origin, bool hidden, bool shown, List<Tuple<int, int>> hiddenRows, List<Tuple<int, int>> usedRows)
+        {
+            var abs = new Point(origin.X + item.X, origin.Y + item.Y);
+            hidden = hidden || !item.IsShownSelf;
+            if (hidden) { hiddenRows.Add(Tuple.Create(abs.Y, abs.Y + item.Height)); return; }
+            if (item is LayoutGroup g)
+            {
+                GroupInsets(g, out int l, out int t, out int r, out int b);
+                if (shown) { usedRows.Add(Tuple.Create(abs.Y, abs.Y + t)); usedRows.Add(Tuple.Create(abs.Y + g.Height - b, abs.Y + g.Height)); }
+                var inner = new Point(abs.X + l, abs.Y + t);
+                if (g is TabbedControlGroup tg) { var sel = tg.SelectedTabPage; foreach (var p in tg.TabPages) CollectRows(p, inner, false, shown && p == sel, hiddenRows, usedRows); }
+                else foreach (var c in g.Items) CollectRows(c, inner, false, shown && g.Expanded, hiddenRows, usedRows);
+                return;
+            }
+            if (shown && !(item is EmptySpaceItem)) usedRows.Add(Tuple.Create(abs.Y, abs.Y + item.Height));
         }
 
         void CollectTall(BaseLayoutItem item, Point origin, List<Tuple<int, int>> ranges)
         {
             var abs = new Point(origin.X + item.X, origin.Y + item.Y);
-            if (item is LayoutControlItem lci && lci.Control != null && item.IsShownSelf && IsTallControl(lci))
+            if (!item.IsShownSelf) return;
+            if (item is LayoutControlItem lci && lci.Control != null && IsTallControl(lci))
                 ranges.Add(Tuple.Create(abs.Y, abs.Y + item.Height));
             if (item is LayoutGroup g)
             {
@@ -459,10 +524,12 @@ namespace DevExpress.XtraLayout
             {
                 captions.Clear(); frames.Clear();
                 var design = root.Size.IsEmpty ? ClientSize : root.Size;
-                AutoScrollMinSize = new Size(design.Width, design.Height);
                 var tall = new List<Tuple<int, int>>();
                 CollectTall(root, Point.Empty, tall);
-                var mapper = new Mapper(design, ClientSize, tall);
+                var hiddenRows = new List<Tuple<int, int>>(); var usedRows = new List<Tuple<int, int>>();
+                CollectRows(root, Point.Empty, false, true, hiddenRows, usedRows);
+                var mapper = new Mapper(design, ClientSize, tall, Mapper.Subtract(hiddenRows, usedRows));
+                AutoScrollMinSize = mapper.MinSize;
                 var shownControls = new HashSet<Control>();
                 var shownStrips = new HashSet<TabControl>();
                 var offset = AutoScrollPosition;
@@ -536,8 +603,9 @@ namespace DevExpress.XtraLayout
             var controlRect = content;
             if (hasText)
             {
-                var measured = TextRenderer.MeasureText(item.Text, font);
-                int tw = item.TextAlignMode == TextAlignModeItem.AutoSize || item.TextSize.Width <= 0 ? measured.Width : item.TextSize.Width;
+                var measured = TextRenderer.MeasureText(item.Text, font, Size.Empty, TextFormatFlags.NoPadding | TextFormatFlags.SingleLine);
+                // the designer's caption width, widened where this font's text needs more
+                int tw = item.TextAlignMode == TextAlignModeItem.AutoSize || item.TextSize.Width <= 0 ? measured.Width : Math.Max(item.TextSize.Width, measured.Width);
                 int th = item.TextSize.Height > 0 ? item.TextSize.Height : measured.Height;
                 switch (item.TextLocation)
                 {
@@ -646,7 +714,7 @@ namespace DevExpress.XtraLayout
                 }
             foreach (var c in captions)
             {
-                var flags = TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine;
+                var flags = TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine | TextFormatFlags.NoPadding;
                 flags |= c.Item5 == ContentAlignment.TopLeft ? TextFormatFlags.Top : c.Item5 == ContentAlignment.BottomLeft ? TextFormatFlags.Bottom : TextFormatFlags.VerticalCenter;
                 TextRenderer.DrawText(e.Graphics, c.Item2, c.Item3, c.Item1, c.Item4, flags);
             }

@@ -4,8 +4,10 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraNavBar
@@ -251,16 +253,319 @@ namespace DevExpress.XtraReports.UI
 
 namespace DevExpress.XtraEditors
 {
-    /// <summary>A filter condition typed as text (FilterString); SourceControl is kept.</summary>
+    /// <summary>
+    /// Builds a filter over the columns of its SourceControl (a DataTable, a DataView or a list): one line per condition
+    /// (column, operator, value), joined by And or Or. FilterString gives the filter in the criteria language
+    /// ([col] = 'x' And Contains([col], 'y') And [amount] > 10m And [date] >= #2024-03-05#); a string set is read back into
+    /// conditions, or kept as it is (editable text) when it has another form.
+    /// </summary>
     public class FilterControl : Control
     {
-        readonly TextBox box = new TextBox { Multiline = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Vertical };
-        public FilterControl() { Controls.Add(box); box.TextChanged += (s, e) => FilterChanged?.Invoke(this, EventArgs.Empty); }
-        public object SourceControl { get; set; }
-        public string FilterString { get { return box.Text; } set { box.Text = value ?? string.Empty; } }
-        public bool ShowOperandTypeIcon { get; set; }
-        public event EventHandler FilterChanged;
-        public void ApplyFilter() { }
+        #region model
+        class Field { public string Name, Caption; public Type Type; public override string ToString() { return Caption; } }
+        class Operator
+        {
+            public string Id, Caption; public int Values;
+            public Operator(string id, string caption, int values) { Id = id; Caption = caption; Values = values; }
+            public override string ToString() { return Caption; }
+        }
+        static readonly Operator[] Operators =
+        {
+            new Operator("=", "równa się", 1), new Operator("<>", "różne od", 1),
+            new Operator(">", "większe niż", 1), new Operator(">=", "większe lub równe", 1),
+            new Operator("<", "mniejsze niż", 1), new Operator("<=", "mniejsze lub równe", 1),
+            new Operator("Between", "pomiędzy", 2),
+            new Operator("Contains", "zawiera", 1), new Operator("NotContains", "nie zawiera", 1),
+            new Operator("StartsWith", "zaczyna się od", 1), new Operator("EndsWith", "kończy się na", 1),
+            new Operator("IsNull", "jest puste", 0), new Operator("IsNotNull", "nie jest puste", 0),
+        };
+        /// <summary>One condition; Raw holds a condition text kept as it was given.</summary>
+        class Condition
+        {
+            public string Field, Op = "=", Value1 = string.Empty, Value2 = string.Empty, Raw;
+            /// <summary>The literals read from a given filter, written back as they were while their values stay untouched.</summary>
+            public string Literal1, Literal2, Read1, Read2;
+        }
+        readonly List<Condition> conditions = new List<Condition>();
+        readonly List<Field> fields = new List<Field>();
+        bool any;
+        object sourceControl;
+        #endregion
+
+        readonly ComboBox groupBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        readonly Button addButton = new Button { Text = "Dodaj warunek" };
+        readonly Panel rowsPanel = new Panel { AutoScroll = true, BackColor = SystemColors.Window, BorderStyle = BorderStyle.FixedSingle };
+        const int LineHeight = 24;
+
+        public FilterControl()
+        {
+            Size = new Size(260, 200);
+            groupBox.Items.AddRange(new object[] { "Spełnione wszystkie warunki (I)", "Spełniony dowolny warunek (LUB)" });
+            groupBox.SelectedIndex = 0;
+            groupBox.SelectedIndexChanged += (s, e) => any = groupBox.SelectedIndex == 1;
+            addButton.Click += (s, e) => { conditions.Add(new Condition { Field = fields.Count > 0 ? fields[0].Name : string.Empty }); BuildRows(); };
+            Controls.Add(rowsPanel); Controls.Add(addButton); Controls.Add(groupBox);
+            rowsPanel.Resize += (s, e) => LayoutRows();
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            int w = ClientSize.Width, bw = Math.Min(110, w / 3);
+            groupBox.SetBounds(0, 0, Math.Max(10, w - bw - 4), LineHeight);
+            addButton.SetBounds(w - bw, 0, bw, LineHeight);
+            rowsPanel.SetBounds(0, LineHeight + 4, w, Math.Max(10, ClientSize.Height - LineHeight - 4));
+        }
+
+        /// <summary>The data whose columns the conditions are built on.</summary>
+        public object SourceControl
+        {
+            get { return sourceControl; }
+            set
+            {
+                sourceControl = value;
+                fields.Clear();
+                if (value is System.Data.DataTable table)
+                    foreach (System.Data.DataColumn c in table.Columns) fields.Add(new Field { Name = c.ColumnName, Caption = string.IsNullOrEmpty(c.Caption) ? c.ColumnName : c.Caption, Type = c.DataType });
+                else
+                    foreach (PropertyDescriptor pd in DevExpress.Data.Helpers.RowValues.GetProperties(DevExpress.Data.Helpers.RowValues.GetList(value)))
+                        fields.Add(new Field { Name = pd.Name, Caption = pd.DisplayName, Type = Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType });
+                BuildRows();
+            }
+        }
+
+        /// <summary>The filter in the criteria language; empty when there is no condition.</summary>
+        public string FilterString
+        {
+            get
+            {
+                var parts = conditions.Select(c => new { c.Raw, Text = ToCriteria(c) }).Where(p => !string.IsNullOrEmpty(p.Text)).ToList();
+                return string.Join(any ? " Or " : " And ", parts.Select(p => parts.Count > 1 && p.Raw != null ? "(" + p.Text + ")" : p.Text));
+            }
+            set
+            {
+                conditions.Clear(); any = false;
+                string text = (value ?? string.Empty).Trim();
+                if (text.Length > 0)
+                {
+                    var parts = SplitTop(text, out string joiner);
+                    var parsed = parts?.Select(ParseCondition).ToList();
+                    if (parsed == null || parsed.Any(c => c == null)) conditions.Add(new Condition { Raw = text });
+                    else { conditions.AddRange(parsed); any = joiner == "Or"; }
+                }
+                groupBox.SelectedIndex = any ? 1 : 0;
+                BuildRows();
+            }
+        }
+
+        #region criteria text
+        Type FieldType(string name) { return fields.FirstOrDefault(f => f.Name == name)?.Type ?? typeof(string); }
+        static bool IsNumber(Type t) { return t == typeof(decimal) || t == typeof(double) || t == typeof(float) || t == typeof(int) || t == typeof(long) || t == typeof(short) || t == typeof(byte); }
+
+        /// <summary>A value typed for a column of the given type, as a literal; null when it can't be read.</summary>
+        static string Literal(string text, Type t)
+        {
+            text = (text ?? string.Empty).Trim();
+            if (t == typeof(DateTime))
+                return DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime d) ? "#" + d.ToString(d.TimeOfDay == TimeSpan.Zero ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "#" : null;
+            if (t == typeof(bool)) return bool.TryParse(text, out bool b) ? (b ? "True" : "False") : text == "Tak" ? "True" : text == "Nie" ? "False" : null;
+            if (IsNumber(t))
+            {
+                string norm = text.Replace(" ", string.Empty).Replace("\u00a0", string.Empty);
+                if (!decimal.TryParse(norm, NumberStyles.Number, CultureInfo.CurrentCulture, out decimal m) && !decimal.TryParse(norm.Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out m)) return null;
+                if (t == typeof(decimal)) return m.ToString(CultureInfo.InvariantCulture) + "m";
+                if (t == typeof(double) || t == typeof(float)) return m.ToString(CultureInfo.InvariantCulture);
+                return decimal.Truncate(m) == m ? m.ToString("0", CultureInfo.InvariantCulture) : null;
+            }
+            return "'" + text.Replace("'", "''") + "'";
+        }
+
+        /// <summary>A literal of the criteria language as the text shown in the value box.</summary>
+        static string Unliteral(string literal)
+        {
+            literal = literal.Trim();
+            if (literal.Length >= 2 && literal[0] == '\'' && literal[literal.Length - 1] == '\'') return literal.Substring(1, literal.Length - 2).Replace("''", "'");
+            if (literal.Length >= 2 && literal[0] == '#' && literal[literal.Length - 1] == '#')
+            {
+                string d = literal.Substring(1, literal.Length - 2);
+                if (DateTime.TryParse(d, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dt)) return dt.TimeOfDay == TimeSpan.Zero ? dt.ToShortDateString() : dt.ToString("g");
+                return d;
+            }
+            string n = literal.TrimEnd('m', 'M');
+            if (decimal.TryParse(n, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal m)) return m.ToString(CultureInfo.CurrentCulture);
+            return literal;
+        }
+
+        string ToCriteria(Condition c)
+        {
+            if (c.Raw != null) return c.Raw.Trim();
+            if (string.IsNullOrEmpty(c.Field)) return null;
+            var t = FieldType(c.Field);
+            string col = "[" + c.Field + "]";
+            switch (c.Op)
+            {
+                case "IsNull": return t == typeof(string) ? "IsNullOrEmpty(" + col + ")" : col + " Is Null";
+                case "IsNotNull": return t == typeof(string) ? "Not IsNullOrEmpty(" + col + ")" : col + " Is Not Null";
+                case "Contains": case "StartsWith": case "EndsWith": case "NotContains":
+                    string s = "'" + (c.Value1 ?? string.Empty).Replace("'", "''") + "'";
+                    return c.Op == "NotContains" ? "Not Contains(" + col + ", " + s + ")" : c.Op + "(" + col + ", " + s + ")";
+                case "Between":
+                    string a = c.Literal1 != null && c.Value1 == c.Read1 ? c.Literal1 : Literal(c.Value1, t), b = c.Literal2 != null && c.Value2 == c.Read2 ? c.Literal2 : Literal(c.Value2, t);
+                    return a == null || b == null ? null : col + " Between(" + a + ", " + b + ")";
+                default:
+                    string v = c.Literal1 != null && c.Value1 == c.Read1 ? c.Literal1 : Literal(c.Value1, t);
+                    return v == null ? null : col + " " + c.Op + " " + v;
+            }
+        }
+
+        /// <summary>Splits the top level of a filter at And/Or (outside quotes and brackets); null when both are mixed.</summary>
+        static List<string> SplitTop(string text, out string joiner)
+        {
+            joiner = null;
+            var parts = new List<string>();
+            int depth = 0, from = 0; bool quoted = false, dated = false;
+            for (int i = 0; i < text.Length; i++)
+            {
+                char ch = text[i];
+                if (ch == '\'' && !dated) { quoted = !quoted; continue; }
+                if (quoted) continue;
+                if (ch == '#') { dated = !dated; continue; }
+                if (dated) continue;
+                if (ch == '(' || ch == '[') depth++;
+                else if (ch == ')' || ch == ']') depth--;
+                else if (depth == 0 && ch == ' ')
+                {
+                    foreach (var j in new[] { "And", "Or" })
+                        if (string.Compare(text, i + 1, j, 0, j.Length, StringComparison.OrdinalIgnoreCase) == 0 && i + 1 + j.Length < text.Length && text[i + 1 + j.Length] == ' ')
+                        {
+                            if (joiner != null && joiner != j) return null;
+                            joiner = j;
+                            parts.Add(text.Substring(from, i - from).Trim());
+                            from = i + 2 + j.Length; i = from - 1;
+                            break;
+                        }
+                }
+            }
+            parts.Add(text.Substring(from).Trim());
+            return parts;
+        }
+
+        static readonly Regex FunctionForm = new Regex(@"^(?<not>Not\s+)?(?<op>Contains|StartsWith|EndsWith)\(\[(?<col>[^\]]+)\],\s*(?<val>'(?:[^']|'')*')\)$", RegexOptions.IgnoreCase);
+        static readonly Regex BlankForm = new Regex(@"^(?<not>Not\s+)?IsNullOrEmpty\(\[(?<col>[^\]]+)\]\)$", RegexOptions.IgnoreCase);
+        static readonly Regex NullForm = new Regex(@"^\[(?<col>[^\]]+)\]\s+Is\s+(?<not>Not\s+)?Null$", RegexOptions.IgnoreCase);
+        static readonly Regex BetweenForm = new Regex(@"^\[(?<col>[^\]]+)\]\s+Between\s*\((?<a>'(?:[^']|'')*'|#[^#]*#|[^,()]+),\s*(?<b>'(?:[^']|'')*'|#[^#]*#|[^,()]+)\)$", RegexOptions.IgnoreCase);
+        static readonly Regex CompareForm = new Regex(@"^\[(?<col>[^\]]+)\]\s*(?<op><>|>=|<=|=|>|<)\s*(?<val>'(?:[^']|'')*'|#[^#]*#|[-0-9.]+[mM]?|True|False)$", RegexOptions.IgnoreCase);
+
+        /// <summary>Reads one condition written in one of the forms above; null for any other form.</summary>
+        static Condition ParseCondition(string text)
+        {
+            text = text.Trim();
+            while (text.StartsWith("(") && text.EndsWith(")") && SplitTop(text.Substring(1, text.Length - 2), out string j)?.Count == 1 && j == null && Balanced(text.Substring(1, text.Length - 2))) text = text.Substring(1, text.Length - 2).Trim();
+            Match m;
+            if ((m = FunctionForm.Match(text)).Success)
+            {
+                string op = m.Groups["op"].Value;
+                if (m.Groups["not"].Success && !op.Equals("Contains", StringComparison.OrdinalIgnoreCase)) return null;
+                return new Condition { Field = m.Groups["col"].Value, Op = m.Groups["not"].Success ? "NotContains" : Operators.First(o => o.Id.Equals(op, StringComparison.OrdinalIgnoreCase)).Id, Value1 = Unliteral(m.Groups["val"].Value) };
+            }
+            if ((m = BlankForm.Match(text)).Success || (m = NullForm.Match(text)).Success)
+                return new Condition { Field = m.Groups["col"].Value, Op = m.Groups["not"].Success ? "IsNotNull" : "IsNull" };
+            if ((m = BetweenForm.Match(text)).Success)
+            {
+                string a = m.Groups["a"].Value.Trim(), b = m.Groups["b"].Value.Trim();
+                return new Condition { Field = m.Groups["col"].Value, Op = "Between", Value1 = Unliteral(a), Value2 = Unliteral(b), Literal1 = a, Literal2 = b, Read1 = Unliteral(a), Read2 = Unliteral(b) };
+            }
+            if ((m = CompareForm.Match(text)).Success)
+            {
+                string literal = m.Groups["val"].Value, v = Unliteral(literal);
+                return new Condition { Field = m.Groups["col"].Value, Op = m.Groups["op"].Value, Value1 = v, Literal1 = literal, Read1 = v };
+            }
+            return null;
+        }
+        static bool Balanced(string text)
+        {
+            int depth = 0; bool quoted = false;
+            foreach (char ch in text)
+            {
+                if (ch == '\'') quoted = !quoted;
+                else if (!quoted && ch == '(') depth++;
+                else if (!quoted && ch == ')' && --depth < 0) return false;
+            }
+            return depth == 0;
+        }
+        #endregion
+
+        #region lines
+        /// <summary>One line per condition: column, operator, value(s) and a remove button (or the kept text).</summary>
+        void BuildRows()
+        {
+            rowsPanel.SuspendLayout();
+            foreach (Control c in rowsPanel.Controls.Cast<Control>().ToList()) c.Dispose();
+            rowsPanel.Controls.Clear();
+            foreach (var condition in conditions) rowsPanel.Controls.Add(CreateRow(condition));
+            rowsPanel.ResumeLayout();
+            LayoutRows();
+        }
+
+        Control CreateRow(Condition condition)
+        {
+            var row = new Panel { Tag = condition, Height = condition.Raw != null ? LineHeight * 2 : LineHeight * 2 + 4 };
+            var remove = new Button { Text = "×", Width = LineHeight, Height = LineHeight };
+            remove.Click += (s, e) => { conditions.Remove(condition); BuildRows(); };
+            row.Controls.Add(remove);
+            if (condition.Raw != null)
+            {
+                var raw = new TextBox { Multiline = true, Text = condition.Raw };
+                raw.TextChanged += (s, e) => condition.Raw = raw.Text;
+                row.Controls.Add(raw);
+                row.Layout += (s, e) => { remove.Location = new Point(row.Width - remove.Width, 0); raw.SetBounds(0, 0, Math.Max(10, row.Width - remove.Width - 2), row.Height - 2); };
+                return row;
+            }
+            var field = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            field.Items.AddRange(fields.ToArray());
+            var known = fields.FirstOrDefault(f => f.Name == condition.Field);
+            if (known == null && !string.IsNullOrEmpty(condition.Field)) { known = new Field { Name = condition.Field, Caption = condition.Field, Type = typeof(string) }; field.Items.Add(known); }
+            field.SelectedItem = known;
+            var op = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            op.Items.AddRange(Operators);
+            op.SelectedItem = Operators.FirstOrDefault(o => o.Id == condition.Op) ?? Operators[0];
+            var value1 = new TextBox { Text = condition.Value1 };
+            var value2 = new TextBox { Text = condition.Value2 };
+            Action showValues = () =>
+            {
+                int n = ((Operator)op.SelectedItem).Values;
+                value1.Visible = n >= 1; value2.Visible = n >= 2;
+                row.PerformLayout();
+            };
+            field.SelectedIndexChanged += (s, e) => condition.Field = (field.SelectedItem as Field)?.Name;
+            op.SelectedIndexChanged += (s, e) => { condition.Op = ((Operator)op.SelectedItem).Id; showValues(); };
+            value1.TextChanged += (s, e) => condition.Value1 = value1.Text;
+            value2.TextChanged += (s, e) => condition.Value2 = value2.Text;
+            row.Controls.AddRange(new Control[] { field, op, value1, value2 });
+            row.Layout += (s, e) =>
+            {
+                int w = Math.Max(40, row.Width - remove.Width - 2);
+                field.SetBounds(0, 0, w, LineHeight);
+                remove.Location = new Point(w + 2, 0);
+                int half = w / 2;
+                op.SetBounds(0, LineHeight + 2, half - 2, LineHeight);
+                if (value2.Visible) { int q = (w - half) / 2; value1.SetBounds(half, LineHeight + 2, q - 2, LineHeight); value2.SetBounds(half + q, LineHeight + 2, w - half - q, LineHeight); }
+                else value1.SetBounds(half, LineHeight + 2, w - half, LineHeight);
+            };
+            showValues();
+            return row;
+        }
+
+        void LayoutRows()
+        {
+            int y = -rowsPanel.VerticalScroll.Value, w = rowsPanel.ClientSize.Width - (rowsPanel.VerticalScroll.Visible ? 0 : 2);
+            foreach (Control row in rowsPanel.Controls)
+            {
+                row.SetBounds(1, y + 1, Math.Max(40, w - 2), row.Height);
+                y += row.Height + 4;
+            }
+        }
+        #endregion
     }
 }
 

@@ -402,7 +402,20 @@ namespace DevExpress.XtraRichEdit
         public bool ShowCaretInReadOnly { get; set; } = true;
         public override string Text { get { return box.Text; } set { box.Text = value; } }
         public string RtfText { get { return box.Rtf; } set { box.Rtf = value; } }
-        public int VerticalScrollValue { get; set; }
+        long verticalScrollValue;
+        /// <summary>How far (in pixels) the text is scrolled down; setting it scrolls the line at that height to the top.</summary>
+        public long VerticalScrollValue
+        {
+            get { return box.IsHandleCreated && box.TextLength > 0 ? Math.Max(0, -box.GetPositionFromCharIndex(0).Y) : verticalScrollValue; }
+            set
+            {
+                verticalScrollValue = Math.Max(0, value);
+                if (!box.IsHandleCreated || box.TextLength == 0) return;
+                int index = box.GetCharIndexFromPosition(new Point(0, (int)Math.Min(int.MaxValue, verticalScrollValue + box.GetPositionFromCharIndex(0).Y)));
+                box.SelectionStart = box.TextLength; box.ScrollToCaret();
+                box.SelectionStart = index; box.ScrollToCaret();
+            }
+        }
         public bool IsUpdateLocked { get { return updateLock > 0; } }
         public void BeginUpdate() { updateLock++; }
         public void EndUpdate() { if (updateLock > 0) updateLock--; }

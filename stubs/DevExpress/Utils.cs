@@ -55,6 +55,8 @@ namespace DevExpress.Utils
         public static Font DefaultFont { get; } = Control.DefaultFont;
         public int FontHeight { get { return GetFont().Height; } }
         public int GetFontHeight() { return GetFont().Height; }
+        /// <summary>The height of one line of the font as drawn on the cache's graphics.</summary>
+        public int GetFontHeight(DevExpress.Utils.Drawing.GraphicsCache cache) { return cache?.Graphics == null ? GetFont().Height : (int)Math.Ceiling(GetFont().GetHeight(cache.Graphics)); }
         readonly AppearanceOptions options = new AppearanceOptions();
         readonly TextOptions textOptions = new TextOptions();
         Font font;
@@ -96,33 +98,45 @@ namespace DevExpress.Utils
     /// <summary>An image list.</summary>
     public class ImageCollection : Component, ISupportInitialize
     {
-        readonly ImageList list = new ImageList();
-        public ImageCollection() { }
-        public ImageCollection(IContainer container) { container?.Add(this); }
-        public ImageList.ImageCollection Images { get { return list.Images; } }
-        public Size ImageSize { get { return list.ImageSize; } set { list.ImageSize = value; } }
+        public ImageCollection() { Images = new Images(this); }
+        public ImageCollection(IContainer container) : this() { container?.Add(this); }
+        public Images Images { get; }
+        public Size ImageSize { get; set; } = new Size(16, 16);
         public ImageCollectionStreamer ImageStream { get; set; }
-        public void InsertImage(Image image, string name, Type resourceType, string resourceName)
-        {
-            if (image != null) list.Images.Add(name ?? string.Empty, image);
-        }
+        public void InsertImage(Image image, string name, Type resourceType, string resourceName) { if (image != null) Images.Add(name, image); }
         public void InsertImage(Image image, string name, Type resourceType, int index)
         {
             if (image == null) return;
-            list.Images.Add(name ?? string.Empty, image);
-            if (index >= 0 && index < list.Images.Count - 1)
-            {
-                var images = list.Images.Cast<Image>().ToList(); var keys = list.Images.Keys.Cast<string>().ToList();
-                images.Insert(index, images[images.Count - 1]); images.RemoveAt(images.Count - 1);
-                keys.Insert(index, keys[keys.Count - 1]); keys.RemoveAt(keys.Count - 1);
-                list.Images.Clear();
-                for (int i = 0; i < images.Count; i++) list.Images.Add(keys[i], images[i]);
-            }
+            if (index >= 0 && index < Images.Count) Images.Insert(index, name, image); else Images.Add(name, image);
         }
-        public void InsertImage(Image image, string name) { if (image != null) list.Images.Add(name ?? string.Empty, image); }
+        public void InsertImage(Image image, string name) { if (image != null) Images.Add(name, image); }
         public void BeginInit() { }
         public void EndInit() { }
-        public void AddImage(Image image) { if (image != null) list.Images.Add(image); }
+        public void AddImage(Image image) { if (image != null) Images.Add(image); }
+    }
+
+    /// <summary>The images of an ImageCollection with their key names; naming an index past the end fills the gap with blank images.</summary>
+    public class Images : IEnumerable<Image>
+    {
+        readonly ImageCollection owner;
+        readonly List<Image> images = new List<Image>();
+        readonly List<string> keys = new List<string>();
+        internal Images(ImageCollection owner) { this.owner = owner; }
+        public int Count { get { return images.Count; } }
+        public Image this[int index] { get { return index >= 0 && index < images.Count ? images[index] : null; } }
+        public Image this[string key] { get { int i = keys.IndexOf(key); return i < 0 ? null : images[i]; } }
+        public IList<string> Keys { get { return keys.AsReadOnly(); } }
+        public void Add(Image image) { Add(string.Empty, image); }
+        public void Add(string key, Image image) { images.Add(image); keys.Add(key ?? string.Empty); }
+        internal void Insert(int index, string key, Image image) { images.Insert(index, image); keys.Insert(index, key ?? string.Empty); }
+        public void Clear() { images.Clear(); keys.Clear(); }
+        public void SetKeyName(int index, string name)
+        {
+            while (images.Count <= index) Add(new Bitmap(Math.Max(1, owner.ImageSize.Width), Math.Max(1, owner.ImageSize.Height)));
+            keys[index] = name ?? string.Empty;
+        }
+        public IEnumerator<Image> GetEnumerator() { return images.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     [Serializable]
@@ -310,14 +324,16 @@ namespace DevExpress.Utils.Drawing
     /// <summary>Cache of drawing objects given to custom-draw handlers.</summary>
     public class GraphicsCache : IDisposable
     {
+        readonly bool ownsGraphics;
         public GraphicsCache(Graphics g) { Graphics = g; }
+        internal GraphicsCache(Graphics g, bool ownsGraphics) { Graphics = g; this.ownsGraphics = ownsGraphics; }
         public Graphics Graphics { get; }
         public void DrawImage(Image image, Rectangle r) { if (image != null) Graphics.DrawImage(image, r); }
         public void DrawImage(Image image, int x, int y) { if (image != null) Graphics.DrawImage(image, x, y); }
         public void FillRectangle(Brush brush, Rectangle r) { Graphics.FillRectangle(brush, r); }
         public void FillRectangle(Color color, Rectangle r) { using (var b = new SolidBrush(color)) Graphics.FillRectangle(b, r); }
         public void DrawString(string text, Font font, Brush brush, Rectangle r, StringFormat format) { Graphics.DrawString(text, font, brush, r, format); }
-        public void Dispose() { }
+        public void Dispose() { if (ownsGraphics) Graphics?.Dispose(); }
     }
 }
 

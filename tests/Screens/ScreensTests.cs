@@ -3,12 +3,15 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
+using dorvaRel.Configuration;
 using dorvaRel.ORM;
+using dorvaRel.ORM.Repositories;
 using dorvaRel.ORM.Models.Dokumenty;
 using dorvaRel.ORM.Models.Kontrahenci;
 using dorvaRel.UI.ERP.Dokumenty;
 using dorvaRel.UI.ERP.Kontrahenci;
 using Xunit;
+using DokumentPozycja = dorvaRel.ORM.Models.Dokumenty.DokumentPozycja;
 
 namespace dorvaRel.Tests.Screens
 {
@@ -43,6 +46,11 @@ namespace dorvaRel.Tests.Screens
                 repository.SystemRep.RunSQLInstallScript();
             repository.Init();
             repository.CurrentLoggedSecurityUserId = repository.DefaultSzefId;
+
+            // As the program's start does after the logon of the chief user.
+            repository.SecurityRep.ReadSecurityPriviliges(repository.DefaultSzefId, true);
+            ConfigurationManager.Instance.LoadConfiguration();
+            AppConfiguration.Instance.MojaFirmaSettings = ConfigurationManager.Instance.MojaFirmaSettings;
         }
 
         public int SlownikId(string slownik, string kod)
@@ -77,6 +85,19 @@ namespace dorvaRel.Tests.Screens
         }
 
         /// <summary>
+        /// Lets the shown window finish opening, as the program's message loop would.
+        /// </summary>
+        private static void PumpEvents()
+        {
+            DateTime until = DateTime.Now.AddMilliseconds(500);
+            while (DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
         /// Answers the next message box of the program with the given button, as a user would.
         /// </summary>
         private static void AnswerNextMessageBox(DialogResult answer)
@@ -108,7 +129,7 @@ namespace dorvaRel.Tests.Screens
                 details.Kontrahent.Nazwa = "Drugi " + nip;
                 details.Kontrahent.Nip = nip;
                 form.Show();
-                Application.DoEvents();
+                PumpEvents();
 
                 Assert.False(details.SaveData());
             }
@@ -120,11 +141,18 @@ namespace dorvaRel.Tests.Screens
         public void SumyFakturyZJejPozycji()
         {
             var faktura = new DokumentDetails { TypDokumentuKod = "FVS", LiczOdCenBrutto = false };
-            var grid = new XtraUserControlDokumentPozycjeGrid();
-            grid.LoadData(faktura, faktura.Pozycje);
+            using (var form = new Form())
+            {
+                var grid = new XtraUserControlDokumentPozycjeGrid { Dock = DockStyle.Fill };
+                form.Controls.Add(grid);
+                form.Show();
+                PumpEvents();
+                grid.LoadData(faktura, faktura.Pozycje);
+                PumpEvents();
 
-            grid.AddItem(new DokumentPozycja { Id = -1, Nazwa = "Usługa", Ilosc = 3m, CenaNetto = 10m, StawkaVat = 23m, StawkaVatId = _db.SlownikId("STAWKI_VAT", "23") });
-            grid.AddItem(new DokumentPozycja { Id = -1, Nazwa = "Książka", Ilosc = 2m, CenaNetto = 50m, StawkaVat = 5m, StawkaVatId = _db.SlownikId("STAWKI_VAT", "5") });
+                grid.AddItem(new DokumentPozycja { Id = -1, Nazwa = "Usługa", Ilosc = 3m, CenaNetto = 10m, StawkaVat = 23m, StawkaVatId = _db.SlownikId("STAWKI_VAT", "23") });
+                grid.AddItem(new DokumentPozycja { Id = -1, Nazwa = "Książka", Ilosc = 2m, CenaNetto = 50m, StawkaVat = 5m, StawkaVatId = _db.SlownikId("STAWKI_VAT", "5") });
+            }
 
             Assert.Equal(36.90m, faktura.Pozycje[0].WartoscBrutto);
             var sumy = faktura.GetPodsumowanieStawekVAT(false);
@@ -152,10 +180,11 @@ namespace dorvaRel.Tests.Screens
             using (var form = new XtraFormDokumentList())
             {
                 form.Show();
-                Application.DoEvents();
+                PumpEvents();
                 var lista = (XtraUserControlDokumentList)form.Controls.Find("xtraUserControlDokumentList1", true)[0];
                 lista.LoadData(new List<DokumentList> { new DokumentList { Id = dokument.Id, NumerWewnetrzny = dokument.NumerWewnetrzny } });
                 lista.SetItemFocus(dokument.Id);
+                PumpEvents();
 
                 AnswerNextMessageBox(DialogResult.Yes);
                 lista.DeleteItem();

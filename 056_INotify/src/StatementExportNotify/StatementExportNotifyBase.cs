@@ -95,7 +95,7 @@ namespace INotify.StatementExportNotify
         protected override void CheckNotifyCertificate()
         {
             SecureString secureCode = new SecureString();
-            Array.ForEach((CodeProtection.SECRET_KEY ?? "").ToArray(), secureCode.AppendChar);
+            Array.ForEach(CodeProtection.SECRET_KEY.ToArray(), secureCode.AppendChar);
             secureCode.AppendChar('p');
             secureCode.AppendChar('l');
             secureCode.AppendChar('u');

@@ -1,4 +1,3 @@
-using dorvaRel.ORM.Models.Dokumenty;
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
@@ -6,6 +5,7 @@ using dorvaRel.ORM.Models;
 
 namespace dorvaRel.ORM.Repositories
 {
+    using dorvaRel.ORM.Models.Dokumenty;
     public partial class Dokumenty : BaseRepository
     {
 

@@ -1,9 +1,9 @@
-using dorvaRel.ORM.Models.Dokumenty;
 using System;
 using System.Linq;
 
 namespace dorvaRel.ORM.Repositories
 {
+    using dorvaRel.ORM.Models.Dokumenty;
     public partial class Dokumenty : BaseRepository
     {
         /// <summary>

@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Mail;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+using dorvaRel.Configuration;
+using ITransaction;
+using MySql.Data.MySqlClient;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace dorvaRel.Tests.Plugins2
+{
+    /// <summary>
+    /// The plug-ins of part 2 run through their own code: 057 into MariaDB, 049 into an XML file, 040 against a local
+    /// stand-in of its invoicing API.
+    /// </summary>
+    public class Plugins2Tests
+    {
+        public Plugins2Tests()
+        {
+            // As the program's start does: the booking engine reads its templates from config\plugins beside the program.
+            AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
+        }
+
+        /// <summary>An account that records the transactions the plug-ins save.</summary>
+        class TestAccount : IAccount.AccountBase
+        {
+            public readonly List<ITransaction.ITransaction> Updated = new List<ITransaction.ITransaction>();
+            public TestAccount() : base(IAccount.BankInstitutions.biUnknown, "61109010140000071219812874", "Firmowe") { }
+            public override void UpdateTransaction(ITransaction.ITransaction t) { Updated.Add(t); }
+        }
+
+        static SmtpClient Smtp()
+        {
+            return new SmtpClient("127.0.0.1") { Credentials = new NetworkCredential("user", "pass", "biuro@example.com") };
+        }
+
+        static TransactionBase Tr(int id, decimal amount, string description, string partner = "")
+        {
+            return new TransactionBase
+            {
+                TransactionId = id, TransactionAmount = amount, TransactionDescription = description, TransactionType = "PRZELEW",
+                TransactionPartnerName = partner, TransactionBookingDate = new DateTime(2024, 5, 6), TransactionOperationDate = new DateTime(2024, 5, 5)
+            };
+        }
+
+        /// <summary>Waits for the plug-in's toast after its export, failing on the exception it reports instead.</summary>
+        static void WaitForExport(INotify.NotifyBase plugin, Action send)
+        {
+            var done = new ManualResetEvent(false);
+            Exception error = null;
+            plugin.PostToastNotification += (s, e) => done.Set();
+            plugin.ExceptionOccurred += (s, e) => { error = e.Exception; done.Set(); };
+            send();
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no export within 60 s");
+            Assert.Null(error);
+        }
+
+        [Fact]
+        public void MySQLExporter_InsertsMappedTransactionsIntoMariaDBTable()
+        {
+            // MariaDB as .ci/run prepares it: database dorvarel_plugins2, user dorvarel/dorvarel.
+            const string cs = "Server=127.0.0.1;Port=3306;Database=dorvarel_plugins2;User Id=dorvarel;Password=dorvarel;SslMode=None;CharSet=utf8";
+            using (var con = new MySqlConnection(cs))
+            {
+                con.Open();
+                new MySqlCommand("DROP TABLE IF EXISTS wyciag; CREATE TABLE wyciag (nr INT, data_ksiegowania DATETIME, kwota DECIMAL(12,2), opis VARCHAR(200), rachunek VARCHAR(40))", con).ExecuteNonQuery();
+            }
+
+            var account = new TestAccount();
+            var plugin = new NotifyMySQLExporter();
+            plugin.NotifySettings.Host = "127.0.0.1";
+            plugin.NotifySettings.Port = "3306 nossl";
+            plugin.NotifySettings.Database = "dorvarel_plugins2";
+            plugin.NotifySettings.UserLogin = "dorvarel";
+            plugin.NotifySettings.UserPassword = "dorvarel";
+            plugin.NotifySettings.DatabaseTable = "wyciag";
+            plugin.NotifySettings.ExportIncomingPayments = true;
+            plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
+            foreach (System.Data.DataRow row in plugin.NotifySettings.ColumnMapping.Rows)
+            {
+                switch ((string)row["Source"])
+                {
+                    case "Id": row["Destination"] = "nr"; break;
+                    case "DataKsiegowania": row["Destination"] = "data_ksiegowania"; break;
+                    case "Kwota": row["Destination"] = "kwota"; break;
+                    case "OpisOperacji": row["Destination"] = "opis"; break;
+                    case "NrRachunkuWAplikacji": row["Destination"] = "rachunek"; break;
+                }
+            }
+            plugin.Init(account, Smtp());
+            var paid = Tr(11, 150.25m, "Zapłata za fakturę FV/1/2024");
+            plugin.AddTransaction(paid);
+            plugin.AddTransaction(Tr(12, -80m, "Opłata abonamentowa"));   // outgoing ones are not exported
+
+            WaitForExport(plugin, plugin.SendNotify);
+
+            var rows = new List<string>();
+            using (var con = new MySqlConnection(cs))
+            {
+                con.Open();
+                using (var r = new MySqlCommand("SELECT nr, data_ksiegowania, kwota, opis, rachunek FROM wyciag", con).ExecuteReader())
+                {
+                    while (r.Read())
+                        rows.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}|{1:yyyy-MM-dd}|{2}|{3}|{4}", r.GetInt32(0), r.GetDateTime(1), r.GetDecimal(2), r.GetString(3), r.GetString(4)));
+                }
+            }
+            Assert.Equal(new[] { "11|2024-05-06|150.25|Zapłata za fakturę FV/1/2024|61109010140000071219812874" }, rows);
+            Assert.Equal("Wyeksportowana", paid.TransactionStatusName);
+        }
+
+        [Fact]
+        public void FileExport_WritesTransactionsToXmlFile_AndThroughXslt()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dorvaRel-049-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                // Plain XML.
+                var plugin = new NotifyFileExport();
+                plugin.NotifySettings.NazwaPliku = Path.Combine(dir, "operacje.xml");
+                plugin.NotifySettings.DopisujOperacjeDoPliku = false;
+                plugin.Init(new TestAccount(), Smtp());
+                plugin.AddTransaction(Tr(21, 99.5m, "Zapłata za fakturę FV/2/2024"));
+                plugin.AddTransaction(Tr(22, -10m, "Prowizja"));
+                WaitForExport(plugin, plugin.SendNotify);
+
+                var doc = XDocument.Load(plugin.NotifySettings.NazwaPliku);
+                Assert.Equal("transactions", doc.Root.Name.LocalName);
+                Assert.Equal(new[] { "21", "22" }, Array.ConvertAll(new List<XElement>(doc.Root.Elements("transaction")).ToArray(), e => (string)e.Element("transactionId")));
+                Assert.Equal("Zapłata za fakturę FV/2/2024", (string)doc.Root.Element("transaction").Element("transactionDescription"));
+
+                // The same through an XSLT chosen in the settings.
+                string xslt = Path.Combine(dir, "kwoty.xslt");
+                File.WriteAllText(xslt,
+                    "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\">" +
+                    "<xsl:template match=\"/transactions\"><kwoty><xsl:for-each select=\"transaction\"><kwota nr=\"{transactionId}\"><xsl:value-of select=\"transactionAmount\"/></kwota></xsl:for-each></kwoty></xsl:template>" +
+                    "</xsl:stylesheet>");
+                var withXslt = new NotifyFileExport();
+                withXslt.NotifySettings.NazwaPliku = Path.Combine(dir, "kwoty-{yyyy}.xml");
+                withXslt.NotifySettings.TransformataXSLT = xslt;
+                withXslt.Init(new TestAccount(), Smtp());
+                withXslt.AddTransaction(Tr(31, 12.34m, "Wpłata"));
+                WaitForExport(withXslt, withXslt.SendNotify);
+
+                var kwoty = XDocument.Load(Path.Combine(dir, "kwoty-" + DateTime.Now.Year + ".xml"));
+                var kwota = Assert.Single(kwoty.Root.Elements("kwota"));
+                Assert.Equal("31", (string)kwota.Attribute("nr"));
+                Assert.Equal("12.34", kwota.Value);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void Intaxo_MarksInvoicePaidOnItsApi()
+        {
+            int port;
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+
+            var calls = new List<JObject>();
+            string authorization = null;
+            using (var api = new HttpListener())
+            {
+                api.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                api.Start();
+                var server = new Thread(() =>
+                {
+                    while (api.IsListening)
+                    {
+                        HttpListenerContext ctx;
+                        try { ctx = api.GetContext(); } catch { return; }
+                        string body;
+                        using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) body = r.ReadToEnd();
+                        authorization = ctx.Request.Headers["Authorization"];
+                        // r=<resource>&q=<json>
+                        var q = JObject.Parse(body.Substring(body.IndexOf("&q=") + 3));
+                        string answer = "{}";
+                        if ((string)q["action"] == "list")
+                            answer = (int)q["page"] == 1
+                                ? "{\"rows\":[{\"c1\":\"501\",\"c2\":\"2024-05-02\",\"c3\":\"FV/12/2024\",\"c4\":\"Hurtownia Nowak Sp. z o.o.\",\"c5\":\"\",\"c6\":\"615.00\",\"c7\":\"0\",\"c8\":\"1\",\"c9\":\"\"}," +
+                                  "{\"c1\":\"502\",\"c2\":\"2024-05-03\",\"c3\":\"FV/13/2024\",\"c4\":\"Jan Kowalski\",\"c5\":\"\",\"c6\":\"80.00\",\"c7\":\"0\",\"c8\":\"1\",\"c9\":\"\"}]}"
+                                : "{\"rows\":[]}";
+                        else
+                        {
+                            lock (calls) calls.Add(q);
+                            answer = (string)q["action"] == "edit" ? "{\"errors\":[]}" : "{\"ok\":\"1\"}";
+                        }
+                        byte[] bytes = Encoding.UTF8.GetBytes(answer);
+                        ctx.Response.ContentType = "application/json";
+                        ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        ctx.Response.Close();
+                    }
+                }) { IsBackground = true };
+                server.Start();
+
+                var plugin = new NotifyIntaxo();
+                plugin.NotifySettings.ApiSettings.APIUrl = "http://127.0.0.1:" + port + "/api.json";
+                plugin.NotifySettings.Auth.Login = "biuro";
+                plugin.NotifySettings.Auth.Password = "haslo";
+                plugin.NotifySettings.BookingPeriodInDays = 3650;
+                plugin.Init(new TestAccount(), Smtp());
+                plugin.AddTransaction(Tr(41, 615m, "HURTOWNIA NOWAK SP Z O O\r\nZapłata za FV/12/2024", "HURTOWNIA NOWAK SP Z O O"));
+
+                Assert.True(plugin.SendNotify((ManualResetEvent)null).WaitOne(TimeSpan.FromSeconds(60)));
+                api.Stop();
+            }
+
+            Assert.Equal("Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("biuro:haslo")), authorization);
+            Assert.Equal(2, calls.Count);
+            Assert.Equal("edit", (string)calls[0]["action"]);
+            Assert.Equal(501, (int)calls[0]["id"]);
+            Assert.Equal(615m, (decimal)calls[0]["paid"]);
+            Assert.Equal("2024-05-06", (string)calls[0]["pdate"]);
+            Assert.Equal("status", (string)calls[1]["action"]);
+            Assert.Equal(501, (int)calls[1]["id"]);
+            Assert.Equal(3, (int)calls[1]["value"]);
+        }
+    }
+}
