@@ -4,7 +4,7 @@ using dorvaRel.ORM.Models.Reports;
 
 namespace dorvaRel.Reports.ERP
 {
-    public class XtraReportCennik : XtraReportTabelaBase
+    public class XtraReportCennik : XtraReportTabelaBase, IReport.IReport
     {
         public override Guid ReportId { get { return new Guid("{3E3B743B-75D1-53CA-AD20-9AD2D960CBF3}"); } }
 

@@ -4,7 +4,7 @@ using dorvaRel.ORM.Models.Reports;
 
 namespace dorvaRel.Reports
 {
-    public class XtraReportEwPrzychodow2022 : XtraReportTabelaBase
+    public class XtraReportEwPrzychodow2022 : XtraReportTabelaBase, IReport.IReport
     {
         public override Guid ReportId { get { return new Guid("{E1B4D969-CEA6-5E3A-BDD5-C8F51B8E9F80}"); } }
 

@@ -4,7 +4,7 @@ using dorvaRel.ORM.Models.Reports;
 
 namespace dorvaRel.Reports
 {
-    public class XtraReportEwPrzychodow2026 : XtraReportTabelaBase
+    public class XtraReportEwPrzychodow2026 : XtraReportTabelaBase, IReport.IReport
     {
         public override Guid ReportId { get { return new Guid("{1FC17B65-80EA-547B-B38F-EDBB9E033BEC}"); } }
 

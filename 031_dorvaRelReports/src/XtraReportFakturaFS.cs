@@ -4,7 +4,7 @@ using dorvaRel.ORM.Models.Reports;
 
 namespace dorvaRel.Reports
 {
-    public class XtraReportFakturaFS : XtraReportTabelaBase
+    public class XtraReportFakturaFS : XtraReportTabelaBase, IReport.IReport
     {
         public override Guid ReportId { get { return new Guid("{E356E354-5CEB-5D88-AFA6-FF8446E43A47}"); } }
 

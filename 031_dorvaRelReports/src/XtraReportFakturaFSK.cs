@@ -4,7 +4,7 @@ using dorvaRel.ORM.Models.Reports;
 
 namespace dorvaRel.Reports
 {
-    public class XtraReportFakturaFSK : XtraReportTabelaBase
+    public class XtraReportFakturaFSK : XtraReportTabelaBase, IReport.IReport
     {
         public override Guid ReportId { get { return new Guid("{456AF036-226F-5061-B12A-7CC9963CAD0B}"); } }
 

@@ -4,7 +4,7 @@ using dorvaRel.ORM.Models.Reports;
 
 namespace dorvaRel.Reports
 {
-    public class XtraReportFakturaFSP : XtraReportTabelaBase
+    public class XtraReportFakturaFSP : XtraReportTabelaBase, IReport.IReport
     {
         public override Guid ReportId { get { return new Guid("{A1F9C04D-97EE-57D3-A509-9081156E1422}"); } }
 

@@ -4,7 +4,7 @@ using dorvaRel.ORM.Models.Reports;
 
 namespace dorvaRel.Reports
 {
-    public class XtraReportFakturaFVZ : XtraReportTabelaBase
+    public class XtraReportFakturaFVZ : XtraReportTabelaBase, IReport.IReport
     {
         public override Guid ReportId { get { return new Guid("{6D81AE5A-8476-56C0-BC7C-227EFC6DD4AB}"); } }
 

@@ -4,7 +4,7 @@ using dorvaRel.ORM.Models.Reports;
 
 namespace dorvaRel.Reports
 {
-    public class XtraReportFakturaFZ : XtraReportTabelaBase
+    public class XtraReportFakturaFZ : XtraReportTabelaBase, IReport.IReport
     {
         public override Guid ReportId { get { return new Guid("{B4B26B18-C454-54E6-884C-C99A8065EFD0}"); } }
 

@@ -4,7 +4,7 @@ using dorvaRel.ORM.Models.Reports;
 
 namespace dorvaRel.Reports
 {
-    public class XtraReportFakturaPVS : XtraReportTabelaBase
+    public class XtraReportFakturaPVS : XtraReportTabelaBase, IReport.IReport
     {
         public override Guid ReportId { get { return new Guid("{B7948FD1-E867-590F-9523-7861AC566D0E}"); } }
 

@@ -4,7 +4,7 @@ using dorvaRel.ORM.Models.Reports;
 
 namespace dorvaRel.Reports
 {
-    public class XtraReportKPIR : XtraReportTabelaBase
+    public class XtraReportKPIR : XtraReportTabelaBase, IReport.IReport
     {
         public override Guid ReportId { get { return new Guid("{356B4FFB-36EC-5EA5-8A1C-1F17D4AB5E68}"); } }
 

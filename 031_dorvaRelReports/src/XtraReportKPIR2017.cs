@@ -4,7 +4,7 @@ using dorvaRel.ORM.Models.Reports;
 
 namespace dorvaRel.Reports
 {
-    public class XtraReportKPIR2017 : XtraReportTabelaBase
+    public class XtraReportKPIR2017 : XtraReportTabelaBase, IReport.IReport
     {
         public override Guid ReportId { get { return new Guid("{183B3B9E-BEE2-531A-8FB9-68316A48A8EA}"); } }
 

@@ -6,7 +6,7 @@ namespace dorvaRel.Reports
     /// <summary>
     /// The purchase invoices of a period as KSeF lists them; LoadData takes the list.
     /// </summary>
-    public class XtraReportListaZakupowych : XtraReportTabelaBase
+    public class XtraReportListaZakupowych : XtraReportTabelaBase, IReport.IReport
     {
         public override Guid ReportId { get { return new Guid("{CA2011B3-D0B0-5C73-BDD4-871CD68AFA74}"); } }
 

@@ -4,7 +4,7 @@ using dorvaRel.ORM.Models.Reports;
 
 namespace dorvaRel.Reports
 {
-    public class XtraReportNotaWewnetrzna : XtraReportTabelaBase
+    public class XtraReportNotaWewnetrzna : XtraReportTabelaBase, IReport.IReport
     {
         public override Guid ReportId { get { return new Guid("{5D583F6D-1270-5015-BA98-C5758ACB5726}"); } }
 

@@ -4,7 +4,7 @@ using dorvaRel.ORM.Models.Reports;
 
 namespace dorvaRel.Reports
 {
-    public class XtraReportRejestrVATZakup : XtraReportTabelaBase
+    public class XtraReportRejestrVATZakup : XtraReportTabelaBase, IReport.IReport
     {
         public override Guid ReportId { get { return new Guid("{69015F21-882D-59C6-94E8-8D256DF23D0E}"); } }
 

@@ -4,7 +4,7 @@ using dorvaRel.ORM.Models.Reports;
 
 namespace dorvaRel.Reports.ERP.Raporty
 {
-    public class XtraReportSprzedazWgKontrahenta : XtraReportTabelaBase
+    public class XtraReportSprzedazWgKontrahenta : XtraReportTabelaBase, IReport.IReport
     {
         public override Guid ReportId { get { return new Guid("{85D24386-0AC5-5CA3-AE6A-E921C27D351A}"); } }
 

@@ -14,7 +14,7 @@ namespace dorvaRel.Reports
     /// with one column per simple property of the rows (texts, numbers, dates and flags, without
     /// the identifiers), one line per row.
     /// </summary>
-    public abstract class XtraReportTabelaBase : MyXtraReportBase, IReport.IReport
+    public abstract class XtraReportTabelaBase : MyXtraReportBase
     {
         public abstract Guid ReportId { get; }
 

@@ -716,6 +716,8 @@ GO
 INSERT INTO [<DBO>].[SystemVersion] ([systemVersionNumer], [systemVersionData]) VALUES (3000, GETDATE());
 INSERT INTO [<DBO>].[SecurityUser] ([securityUserName], [securityUserPassword]) VALUES (N'Szef', N'');
 
+INSERT INTO [<DBO>].[AccountProvider] ([accountProviderId], [accountProviderName]) VALUES (0, N'Serwis testowy');
+INSERT INTO [<DBO>].[AccountProvider] ([accountProviderId], [accountProviderName]) VALUES (1, N'Brak powiązania z bankowością internetową');
 INSERT INTO [<DBO>].[AccountProvider] ([accountProviderId], [accountProviderName]) VALUES (4, N'Inteligo');
 INSERT INTO [<DBO>].[AccountProvider] ([accountProviderId], [accountProviderName]) VALUES (8, N'Erste Bank Online');
 INSERT INTO [<DBO>].[AccountProvider] ([accountProviderId], [accountProviderName]) VALUES (15, N'VWBank');

@@ -1,4 +1,4 @@
-// Stands in for the emSzmalPSPLinks library (payment links of internet payment providers): the providers' services can't be
+// Stands in for the payment-links library (payment links of internet payment providers): the providers' services can't be
 // reached here, so creating a payment reports the service as unavailable; only the members the program uses.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stands in for the emSzmalPSPLinks library's editor of a provider's configuration parameters: a plain grid of key/value pairs.
+// Stands in for the payment-links library's editor of a provider's configuration parameters: a plain grid of key/value pairs.
 using System.Collections.Generic;
 using System.Windows.Forms;
 using dorvaRel.Base.Classes.Collections;

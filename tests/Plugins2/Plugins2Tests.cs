@@ -66,10 +66,11 @@ namespace dorvaRel.Tests.Plugins2
         {
             // MariaDB as .ci/run prepares it: database dorvarel_plugins2, user dorvarel/dorvarel.
             const string cs = "Server=127.0.0.1;Port=3306;Database=dorvarel_plugins2;User Id=dorvarel;Password=dorvarel;SslMode=None;CharSet=utf8";
+            string table = "wyciag_" + Guid.NewGuid().ToString("N").Substring(0, 8);
             using (var con = new MySqlConnection(cs))
             {
                 con.Open();
-                new MySqlCommand("DROP TABLE IF EXISTS wyciag; CREATE TABLE wyciag (nr INT, data_ksiegowania DATETIME, kwota DECIMAL(12,2), opis VARCHAR(200), rachunek VARCHAR(40))", con).ExecuteNonQuery();
+                new MySqlCommand("CREATE TABLE " + table + " (nr INT, data_ksiegowania DATETIME, kwota DECIMAL(12,2), opis VARCHAR(200), rachunek VARCHAR(40))", con).ExecuteNonQuery();
             }
 
             var account = new TestAccount();
@@ -79,7 +80,7 @@ namespace dorvaRel.Tests.Plugins2
             plugin.NotifySettings.Database = "dorvarel_plugins2";
             plugin.NotifySettings.UserLogin = "dorvarel";
             plugin.NotifySettings.UserPassword = "dorvarel";
-            plugin.NotifySettings.DatabaseTable = "wyciag";
+            plugin.NotifySettings.DatabaseTable = table;
             plugin.NotifySettings.ExportIncomingPayments = true;
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
             foreach (System.Data.DataRow row in plugin.NotifySettings.ColumnMapping.Rows)
@@ -104,7 +105,7 @@ namespace dorvaRel.Tests.Plugins2
             using (var con = new MySqlConnection(cs))
             {
                 con.Open();
-                using (var r = new MySqlCommand("SELECT nr, data_ksiegowania, kwota, opis, rachunek FROM wyciag", con).ExecuteReader())
+                using (var r = new MySqlCommand("SELECT nr, data_ksiegowania, kwota, opis, rachunek FROM " + table + " ORDER BY nr", con).ExecuteReader())
                 {
                     while (r.Read())
                         rows.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}|{1:yyyy-MM-dd}|{2}|{3}|{4}", r.GetInt32(0), r.GetDateTime(1), r.GetDecimal(2), r.GetString(3), r.GetString(4)));

@@ -13,7 +13,7 @@ namespace dorvaRel.UI
         /// <summary>
         /// Caption of the program's message boxes.
         /// </summary>
-        public static string MainFormAppName { get; set; } = "emSzmal 3";
+        public static string MainFormAppName { get; set; } = "dorvaRel";
 
         public static string AppVersion { get; set; }
 

@@ -5,6 +5,41 @@ namespace dorvaRel.ORM.Models.MojeRachunki
     /// </summary>
     public class AccountSettings
     {
+        /// <summary>
+        /// Account providers that are no bank session: the plain account (1) and the payment and sales services, with ids
+        /// beyond IAccount.BankInstitutions.
+        /// </summary>
+        public enum AccountProviders
+        {
+            BrakInternetowychBankowosciowychRachunkow = 1,
+            Allegro = 1001,
+            SimplePOS = 1002,
+            SimpleFakturaVat = 1003,
+            Sorbum = 1004,
+            BlueMedia = 1005,
+            SimpleCRM = 1006,
+            Lozaprodukt = 1007,
+            Faktury = 1008,
+            Smsapi = 1009,
+            Smsapi2 = 1010,
+            Paypal = 1011,
+            PaypalKonto = 1012,
+            PayPro = 1013,
+            Pocztapolska = 1014,
+            Flukto = 1015,
+            RevolutKonto = 1016,
+            NatureCart = 1017,
+            ZooplusKonto = 1018,
+            EmpirebankKonto = 1019,
+            Sellingo = 1020,
+            Comgateway = 1021,
+            Tinkoff = 1022,
+            Globehouse = 1023,
+            SantanderDSUZBankomatem = 1024,
+            SantanderPrzelewy24 = 1025,
+            SantanderDSUZKartami = 1026
+        }
+
         public AccountSettings()
         {
             this.AccountSettingsLogin = string.Empty;
