@@ -57,7 +57,7 @@ WHERE
                 // The lookup passes the currency as stored on the account, while the insert
                 // upper-cases it; a lower-case currency code may therefore miss an existing row on
                 // a case-sensitive collation and add a second one.
-                comm.Parameters.AddWithValue("@rb_IdWaluty", account.AccountCurrency);
+                comm.Parameters.AddWithValue("@rb_IdWaluty", _a.AccountCurrency);
                 comm.Parameters.AddWithValue("@rb_Numer", numerRachunku);
                 comm.Parameters.AddWithValue("@rb_TypObiektu", typObiektu);
 
@@ -176,7 +176,7 @@ VALUES
                     comm.Parameters.AddWithValue("@bn_NrRozliczeniowy", nrRozliczeniowy);
                     comm.Parameters.AddWithValue("@rb_Numer", numerRachunku);
                     comm.Parameters.AddWithValue("@rb_IBAN", isIBANAccount ? 1 : 0);
-                    comm.Parameters.AddWithValue("@rb_IdWaluty", account.AccountCurrency.ToUpper());
+                    comm.Parameters.AddWithValue("@rb_IdWaluty", _a.AccountCurrency.ToUpper());
                     comm.Parameters.AddWithValue("@rb_Status", "N");
                     comm.Parameters.AddWithValue("@rb_IdObiektu", idObiektu);
                     comm.Parameters.AddWithValue("@rb_ZFSS", 0);
@@ -300,21 +300,21 @@ VALUES
 ";
                 cmd.Parameters.AddWithValue("@rk_Id", result);
                 cmd.Parameters.AddWithValue("@rk_IdKasy", kasaId);
-                // ImportProgram 0 maps to Subiekt, 1 to Gestor, and any other value to Navireo.
-                cmd.Parameters.AddWithValue("@rk_Program", (NotifySettings.ImportProgram == 0 ? OperacjaZProgramu.Subiekt : NotifySettings.ImportProgram == 1 ? OperacjaZProgramu.Gestor : OperacjaZProgramu.Navireo));
+                // ImportProgram 0 maps to Subiekt GT, 1 to Rewizor, and any other value to Gratyfikant.
+                cmd.Parameters.AddWithValue("@rk_Program", (NotifySettings.ImportProgram == 0 ? OperacjaZProgramu.SubiektGT : NotifySettings.ImportProgram == 1 ? OperacjaZProgramu.Rewizor : OperacjaZProgramu.Gratyfikant));
                 cmd.Parameters.AddWithValue("@rk_IdUtworzyl", idUzytkownika);
                 cmd.Parameters.AddWithValue("@rk_Nr", nrWyciagu);
                 cmd.Parameters.AddWithValue("@rk_Zatwierdzony", 0);
                 cmd.Parameters.AddWithValue("@rk_StatusKsiegowy", 0);
                 cmd.Parameters.AddWithValue("@rk_Data", dtWyciagu.Date);
                 // A monthly report starts on the first day of its month, for example 2024-03-17
-                // gives a period from 2024-03-01 to 2024-03-17. Single and any unknown type give a
+                // gives a period from 2024-03-01 to 2024-03-17. Daily and any unknown type give a
                 // one-day period.
-                if (NotifySettings.BankStatementType == (int)NotifySettings.BankStatementTypeEnum.Single)
+                if (NotifySettings.BankStatementType == (int)BankStatementType.Dzienny)
                 {
                     cmd.Parameters.AddWithValue("@rk_OkresOd", dtWyciagu.Date);
                 }
-                else if (NotifySettings.BankStatementType == (int)NotifySettings.BankStatementTypeEnum.Monthly)
+                else if (NotifySettings.BankStatementType == (int)BankStatementType.Miesieczny)
                 {
                     cmd.Parameters.AddWithValue("@rk_OkresOd", new DateTime(dtWyciagu.Date.Year, dtWyciagu.Date.Month, 1).Date);
                 }
@@ -367,7 +367,7 @@ VALUES
 ";
                 cmd.Parameters.AddWithValue("@rks_Id", idstan);
                 cmd.Parameters.AddWithValue("@rks_IdRaportu", result);
-                cmd.Parameters.AddWithValue("@rks_Waluta", account.AccountCurrency.ToUpper());
+                cmd.Parameters.AddWithValue("@rks_Waluta", _a.AccountCurrency.ToUpper());
 
                 cmd.ExecuteNonQuery();
             }
@@ -485,17 +485,17 @@ VALUES
 ";
                 cmd.Parameters.AddWithValue("@wb_Id", result);
                 cmd.Parameters.AddWithValue("@wb_IdRachunku", rb_Id);
-                cmd.Parameters.AddWithValue("@wb_Program", (NotifySettings.ImportProgram == 0 ? OperacjaZProgramu.Subiekt : NotifySettings.ImportProgram == 1 ? OperacjaZProgramu.Gestor : OperacjaZProgramu.Navireo));
+                cmd.Parameters.AddWithValue("@wb_Program", (NotifySettings.ImportProgram == 0 ? OperacjaZProgramu.SubiektGT : NotifySettings.ImportProgram == 1 ? OperacjaZProgramu.Rewizor : OperacjaZProgramu.Gratyfikant));
                 cmd.Parameters.AddWithValue("@wb_IdUtworzyl", idUzytkownika);
                 cmd.Parameters.AddWithValue("@wb_Nr", nrWyciagu);
                 cmd.Parameters.AddWithValue("@wb_Zatwierdzony", 0);
                 cmd.Parameters.AddWithValue("@wb_StatusKsiegowy", 0);
                 cmd.Parameters.AddWithValue("@wb_Data", dtWyciagu.Date);
-                if (NotifySettings.BankStatementType == (int)NotifySettings.BankStatementTypeEnum.Single)
+                if (NotifySettings.BankStatementType == (int)BankStatementType.Dzienny)
                 {
                     cmd.Parameters.AddWithValue("@wb_OkresOd", dtWyciagu.Date);
                 }
-                else if (NotifySettings.BankStatementType == (int)NotifySettings.BankStatementTypeEnum.Monthly)
+                else if (NotifySettings.BankStatementType == (int)BankStatementType.Miesieczny)
                 {
                     cmd.Parameters.AddWithValue("@wb_OkresOd", new DateTime(dtWyciagu.Date.Year, dtWyciagu.Date.Month, 1).Date);
                 }
@@ -630,11 +630,11 @@ VALUES
                 cmd.Parameters.AddWithValue("@wb_Zatwierdzony", 0);
                 cmd.Parameters.AddWithValue("@wb_StatusKsiegowy", 0);
                 cmd.Parameters.AddWithValue("@wb_Data", dtWyciagu.Date);
-                if (NotifySettings.BankStatementType == (int)NotifySettings.BankStatementTypeEnum.Single)
+                if (NotifySettings.BankStatementType == (int)BankStatementType.Dzienny)
                 {
                     cmd.Parameters.AddWithValue("@wb_OkresOd", dtWyciagu.Date);
                 }
-                else if (NotifySettings.BankStatementType == (int)NotifySettings.BankStatementTypeEnum.Monthly)
+                else if (NotifySettings.BankStatementType == (int)BankStatementType.Miesieczny)
                 {
                     cmd.Parameters.AddWithValue("@wb_OkresOd", new DateTime(dtWyciagu.Date.Year, dtWyciagu.Date.Month, 1).Date);
                 }
@@ -762,7 +762,7 @@ SELECT
 
             // A KSeF number is checked in the transaction description, not in the title passed in,
             // and decides which lookup path runs below.
-            bool bKSeFIdentified = IsValidNumerKSeF(transaction.TransactionDescription, ref sKSeF);
+            bool bKSeFIdentified = IsValidNumerKSeF(transaction.TransactionDescription, out sKSeF);
 
             if ((NotifySettings.FormatDokumentuHandlowego != null) && (NotifySettings.FormatDokumentuHandlowego.Length > 0))
             {
@@ -782,14 +782,14 @@ SELECT
             // corrections, count as payment references. Orders are handled by
             // GetKontrahentIdByNumerZamowienia.
             var cDocumentsTypes = new int[] {
-                Convert.ToInt32(DocTypes.sp_Paragon),
-                Convert.ToInt32(DocTypes.sp_Faktura),
-                Convert.ToInt32(DocTypes.sp_FakturaZaliczkowa),
-                Convert.ToInt32(DocTypes.sp_Rachunek),
-                Convert.ToInt32(DocTypes.sp_Proforma),
-                Convert.ToInt32(DocTypes.sp_FakturaMarzowa),
-                Convert.ToInt32(DocTypes.sp_FakturaKorektaVAT),
-                Convert.ToInt32(DocTypes.sp_FakturaKorektaZaliczki)
+                Convert.ToInt32(TypDokumentu.PA),
+                Convert.ToInt32(TypDokumentu.FS),
+                Convert.ToInt32(TypDokumentu.FS),
+                Convert.ToInt32(TypDokumentu.RS),
+                Convert.ToInt32(TypDokumentu.PA),
+                Convert.ToInt32(TypDokumentu.FM),
+                Convert.ToInt32(TypDokumentu.KFS),
+                Convert.ToInt32(TypDokumentu.KFS)
             };
 
             if (bKSeFIdentified == false)
@@ -830,9 +830,180 @@ SELECT
             string paymentDetails = transaction.GetPaymentDetails() ?? "";
 
             var cDocumentsTypes = new int[] {
-                Convert.ToInt32(DocTypes.sp_Zamowienie)
+                Convert.ToInt32(TypDokumentu.ZK)
             };
             GetKontrahentIdByNumerDokumentu(conn, trans, cDocumentsTypes, tytulem, paymentDetails, out idPlatnika, out numerPelny, out numerObcy, out dokIdZidentyfikowany);
+        }
+
+        /// <summary>
+        /// Pobiera identyfikator płatnika dokumentu o numerze KSeF lub numerze podanym w tytule
+        /// </summary>
+        /// <remarks>
+        /// Baza nie ma w tym drzewie znanej kolumny numeru KSeF dokumentu, więc szukanie idzie po numerze dokumentu.
+        /// </remarks>
+        private void GetKontrahentIdByNumerDokumentuOrNumerKSeF(SqlConnection conn, SqlTransaction trans, int[] typDokumentuA, string numerKSeF, string tytulem, string paymentDetails, out int? idPlatnika, out string numerPelny, out string numerObcy, out int? dokIdZidentyfikowany)
+        {
+            GetKontrahentIdByNumerDokumentu(conn, trans, typDokumentuA, tytulem, paymentDetails, out idPlatnika, out numerPelny, out numerObcy, out dokIdZidentyfikowany);
+        }
+
+        /// <summary>
+        /// Pobiera identyfikator płatnika dokumentu podanego typu o numerze (pełnym lub oryginalnym) z tytułu albo z fragmentu opisu
+        /// </summary>
+        private void GetKontrahentIdByNumerDokumentu(SqlConnection conn, SqlTransaction trans, int[] typDokumentuA, string tytulem, string paymentDetails, out int? idPlatnika, out string numerPelny, out string numerObcy, out int? dokIdZidentyfikowany)
+        {
+            idPlatnika = null;
+            numerPelny = "";
+            numerObcy = "";
+            dokIdZidentyfikowany = null;
+            if (!String.IsNullOrEmpty(tytulem))      //po numerze dokumentu
+            {
+                SqlCommand cmd = conn.CreateCommand();
+                cmd.Transaction = trans;
+                cmd.CommandType = CommandType.Text;
+                cmd.CommandText = @"
+SELECT 
+    [dok_Id],
+    [dok_NrPelny],
+    [dok_NrPelnyOryg],
+    [dok_PlatnikId]
+FROM 
+    [dok__Dokument] 
+WHERE
+(  
+    ((LEN(dok_NrPelny)>0) AND (REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(dok_NrPelny,' ',''),'-',''),'/',''),'\',''),'_','') = @nrDokumentu)) OR
+    ((LEN(dok_NrPelnyOryg)>0) AND (REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(dok_NrPelnyOryg,' ',''),'-',''),'/',''),'\',''),'_','') = @nrDokumentu))
+)
+AND
+    (dok_DataWyst >= @dok_DataWyst)
+AND
+    (dok_PlatnikId IS NOT NULL)
+AND
+    (dok_Typ IN (" + AddListParameters(cmd, "dok_Typ", typDokumentuA) + @"))
+";
+                cmd.Parameters.AddWithValue("@nrDokumentu", StripNumerDokumentuFinansowego(tytulem));
+                cmd.Parameters.AddWithValue("@dok_DataWyst", DateTime.Today.AddDays(-1 * NotifySettings.IdentifyMaxPeriodInDays));
+                ReadDokumentPlatnik(cmd, false, out idPlatnika, out numerPelny, out numerObcy, out dokIdZidentyfikowany);
+            }
+
+            if (idPlatnika == null)      //po fragmentach opisu
+            {
+                var fragmenty = GetPossibleFragmentsForNumerDokumentu(paymentDetails, false, true).Select(f => f.Substring(1, f.Length - 2).Replace("''", "'")).ToList();
+                if (fragmenty.Count > 0)
+                {
+                    SqlCommand cmd = conn.CreateCommand();
+                    cmd.Transaction = trans;
+                    cmd.CommandType = CommandType.Text;
+                    string nrDokumentuIN = AddListParameters(cmd, "nrDokumentu", fragmenty);
+                    cmd.CommandText = @"
+SELECT 
+    [dok_Id],
+    [dok_NrPelny],
+    [dok_NrPelnyOryg],
+    [dok_PlatnikId]
+FROM 
+    [dok__Dokument] 
+WHERE
+(  
+    ((LEN(dok_NrPelny)>0) AND (REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(dok_NrPelny,' ',''),'-',''),'/',''),'\',''),'_','') IN (" + nrDokumentuIN + @"))) OR
+    ((LEN(dok_NrPelnyOryg)>0) AND (REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(dok_NrPelnyOryg,' ',''),'-',''),'/',''),'\',''),'_','') IN (" + nrDokumentuIN + @")))
+)
+AND
+    (dok_DataWyst >= @dok_DataWyst)
+AND
+    (dok_PlatnikId IS NOT NULL)
+AND
+    (dok_Typ IN (" + AddListParameters(cmd, "dok_Typ", typDokumentuA) + @"))
+";
+                    cmd.Parameters.AddWithValue("@dok_DataWyst", DateTime.Today.AddDays(-1 * NotifySettings.IdentifyMaxPeriodInDays));
+                    ReadDokumentPlatnik(cmd, true, out idPlatnika, out numerPelny, out numerObcy, out dokIdZidentyfikowany);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Pobiera identyfikator płatnika dokumentu podanego typu, który ma identyfikator własny w polu uwagi
+        /// </summary>
+        /// <remarks>
+        /// Tabela pól własnych dokumentu (CustomIdentifierNazwaPolaWlasnego) nie jest w tym drzewie znana, więc szukanie idzie po polu uwagi.
+        /// </remarks>
+        private void GetKontrahentIdByCustomIdentifier(SqlConnection conn, SqlTransaction trans, int[] typDokumentuA, string customIdentifier, out int? idPlatnika, out string numerPelny, out string numerObcy)
+        {
+            idPlatnika = null;
+            numerPelny = "";
+            numerObcy = "";
+            int? dokId = null;
+            if (!String.IsNullOrEmpty(customIdentifier))
+            {
+                SqlCommand cmd = conn.CreateCommand();
+                cmd.Transaction = trans;
+                cmd.CommandType = CommandType.Text;
+                cmd.CommandText = @"
+SELECT 
+    [dok_Id],
+    [dok_NrPelny],
+    [dok_NrPelnyOryg],
+    [dok_PlatnikId]
+FROM 
+    [dok__Dokument] 
+WHERE
+    (dok_Uwagi LIKE @dok_Uwagi)
+AND
+    (dok_DataWyst >= @dok_DataWyst)
+AND
+    (dok_PlatnikId IS NOT NULL)
+AND
+    (dok_Typ IN (" + AddListParameters(cmd, "dok_Typ", typDokumentuA) + @"))
+";
+                cmd.Parameters.AddWithValue("@dok_Uwagi", "%" + customIdentifier + "%");
+                cmd.Parameters.AddWithValue("@dok_DataWyst", DateTime.Today.AddDays(-1 * NotifySettings.IdentifyMaxPeriodInDays));
+                ReadDokumentPlatnik(cmd, true, out idPlatnika, out numerPelny, out numerObcy, out dokId);
+            }
+        }
+
+        /// <summary>
+        /// Czyta znalezione dokumenty: płatnik jest zwracany tylko, gdy jest jeden (przy jedenPlatnik = false - gdy jest jeden dokument)
+        /// </summary>
+        private static void ReadDokumentPlatnik(SqlCommand cmd, bool jedenPlatnik, out int? idPlatnika, out string numerPelny, out string numerObcy, out int? dokId)
+        {
+            idPlatnika = null;
+            numerPelny = "";
+            numerObcy = "";
+            dokId = null;
+            using (SqlDataReader dr = cmd.ExecuteReader())
+            {
+                if (dr.Read())
+                {
+                    idPlatnika = Convert.ToInt32(dr["dok_PlatnikId"]);
+                    dokId = Convert.ToInt32(dr["dok_Id"]);
+                    numerPelny = (dr["dok_NrPelny"] as string) ?? "";
+                    numerObcy = (dr["dok_NrPelnyOryg"] as string) ?? "";
+                    while (dr.Read()) //but is there more than one?
+                    {
+                        // kilka dokumentów jednego płatnika: płatnik znany, dokument nie
+                        dokId = null;
+                        if (!jedenPlatnik || idPlatnika != Convert.ToInt32(dr["dok_PlatnikId"]))
+                        {
+                            idPlatnika = null;
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Dodaje do polecenia parametry @prefiks0, @prefiks1, ... z podanymi wartościami i zwraca ich listę do IN (...)
+        /// </summary>
+        private static string AddListParameters<T>(SqlCommand cmd, string prefiks, System.Collections.Generic.IEnumerable<T> wartosci)
+        {
+            var nazwy = new System.Collections.Generic.List<string>();
+            foreach (T wartosc in wartosci)
+            {
+                string nazwa = "@" + prefiks + nazwy.Count;
+                cmd.Parameters.AddWithValue(nazwa, wartosc);
+                nazwy.Add(nazwa);
+            }
+            return String.Join(",", nazwy);
         }
     }
 }

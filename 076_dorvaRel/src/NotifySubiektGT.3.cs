@@ -49,7 +49,7 @@ namespace dorvaRel
             // The account mapping is checked before any other identification. rachSymbol picks the
             // kind of party to look up: empty or "K", "P", "W" or "I". Any other symbol leaves
             // podmiot_Id null.
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, ref iPodmiot, ref iRachBankowy, ref rachSymbol))
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out iPodmiot, out iRachBankowy, out rachSymbol))
             {
                 // An "X" in either mapped field disables all automatic identification below, even
                 // if the mapped lookup found no one.
@@ -177,7 +177,7 @@ namespace dorvaRel
                     var pesel = "";
 
                     // Osoba fizyczna
-                    if (GetOsobaFizycznaData(transaction.TransactionDescription, ref imie1, ref imie2, ref nazwisko, ref pesel))
+                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out imie1, out imie2, out nazwisko, out pesel))
                     {
                         GetKontrahentIdByPersonalData(conn, transImport, nazwisko, imie1, imie2, pesel, TypAdresu.KontrahentGlowny, out podmiot_Id);
                         if (podmiot_Id != null)
@@ -535,7 +535,7 @@ VALUES
 
             // Only a positive amount counts as a deposit; a zero amount is recorded as a
             // withdrawal.
-            cmd.Parameters.AddWithValue("@nzf_Typ", (transaction.TransactionAmount > 0) ? TypOperacji.Wplata : TypOperacji.Wyplata);
+            cmd.Parameters.AddWithValue("@nzf_Typ", (transaction.TransactionAmount > 0) ? TypOperacji.BankPrzyjmieWplata : TypOperacji.BankWydaWyplata);
             cmd.Parameters.AddWithValue("@nzf_WartoscPierwotna", new decimal(0.0));
             cmd.Parameters.AddWithValue("@nzf_WartoscPierwotnaWaluta", new decimal(0.0));
             // Only the converted value is rounded to two places, with midpoints rounded away from
@@ -581,8 +581,8 @@ VALUES
 
             cmd.Parameters.AddWithValue("@nzf_Przeniesiony", 0);
             cmd.Parameters.AddWithValue("@nzf_Nota", 0);
-            cmd.Parameters.AddWithValue("@nzf_Zrodlo", (transaction.TransactionAmount > 0) ? ZrodloOperacji.Wplata : ZrodloOperacji.Wyplata);
-            cmd.Parameters.AddWithValue("@nzf_Program", (NotifySettings.ImportProgram == 0) ? OperacjaZProgramu.BiznesPakiet : ((NotifySettings.ImportProgram == 1) ? OperacjaZProgramu.Subiekt : OperacjaZProgramu.SfereGestia));
+            cmd.Parameters.AddWithValue("@nzf_Zrodlo", (transaction.TransactionAmount > 0) ? ZrodloOperacji.WplataBankowa : ZrodloOperacji.WyplataBankowa);
+            cmd.Parameters.AddWithValue("@nzf_Program", (NotifySettings.ImportProgram == 0) ? OperacjaZProgramu.SubiektGT : ((NotifySettings.ImportProgram == 1) ? OperacjaZProgramu.Rewizor : OperacjaZProgramu.Gratyfikant));
             cmd.Parameters.AddWithValue("@nzf_Powiazanie", 0);
             cmd.Parameters.AddWithValue("@nzf_Korekta", 0);
 

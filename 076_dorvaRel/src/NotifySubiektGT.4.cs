@@ -47,7 +47,7 @@ namespace dorvaRel {
             string _identyfikowaniKontrahenciTyp = "";
 
             bool bez_identyfikacji = false;
-            if (base.GetPodmiotByAccountMapping(transaction, base.NotifySettings.ContractorAccountMapping, ref _identyfikatorPodmiotu, ref _identyfikowaniKontrahenci, ref _identyfikowaniKontrahenciTyp)) {
+            if (base.GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out _identyfikatorPodmiotu, out _identyfikowaniKontrahenci, out _identyfikowaniKontrahenciTyp)) {
                 //operacja jest wykluczona z importu - akcja 'POMIN'
                 if (_identyfikatorPodmiotu == "P") {
                     LogMsg("Operacja wykluczona z importu - akcja 'POMIN'");
@@ -210,7 +210,7 @@ namespace dorvaRel {
                         string suffix = "";
                         // The configured format is split into a literal prefix, a regex and a
                         // literal suffix. Only the regex part is matched against the transaction.
-                        DecodeRegexFormatPrefixSuffixParts(NotifySettings.CustomIdentifierFormat, ref prefix, ref wyrazenie, ref suffix);
+                        DecodeRegexFormatPrefixSuffixParts(NotifySettings.CustomIdentifierFormat, out prefix, out wyrazenie, out suffix);
                         string identyfikatorWlasny = GetCustomIdentifier(transaction, wyrazenie);
                         if (!string.IsNullOrEmpty(identyfikatorWlasny)) {
                             // The prefix and suffix are put back around the extracted value, so
@@ -239,7 +239,7 @@ namespace dorvaRel {
 
                     // Personal data is parsed only from TransactionDescription, never from the
                     // payment details or the note.
-                    if (GetOsobaFizycznaData(transaction.TransactionDescription, ref OFdaneOsobowe, ref OFulica, ref OFkodPocztowy, ref OFmiasto))
+                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out OFdaneOsobowe, out OFulica, out OFkodPocztowy, out OFmiasto))
                     {
                         GetKontrahentIdByPersonalData(conn, transImport, OFkodPocztowy, OFdaneOsobowe, OFulica, OFmiasto, NotifySubiektGT.TypAdresu.KontrahentGlowny, out kh_Id2);
                         if (kh_Id2.HasValue) {
@@ -500,7 +500,7 @@ WHERE
             // Split payment is recognised only for PLN. It is also skipped when the description
             // contains the own VAT account number, so a transfer involving that account is not
             // itself treated as a split payment.
-            if ((NotifySettings.IdentyfikacjaPlatnosciPodzielonej) && (nzf_IdWaluty == "PLN") && (!transaction.TransactionDescription.Contains(_rachVATNumerRachunku)) && IsSplitPayment(transaction, ref splitpaymentvat, ref splitPaymentNumerRachunku, ref splitPaymentNrFaktury)) {
+            if ((NotifySettings.IdentyfikacjaPlatnosciPodzielonej) && (nzf_IdWaluty == "PLN") && (!transaction.TransactionDescription.Contains(_rachVATNumerRachunku)) && IsSplitPayment(transaction, out splitpaymentvat, out splitPaymentNumerRachunku, out splitPaymentNrFaktury)) {
                 nzf_VATPierwotny = splitpaymentvat;
                 nzf_VATPozostalo = splitpaymentvat;
                 // The invoice number is cut to 35 characters.
@@ -806,10 +806,10 @@ END;
             if (rb_Id != null) {
                 // The type, source and number fields are chosen by rb_Id first and kasa_Id second.
                 // A positive amount means incoming; zero and negative amounts count as outgoing.
-                cmd.Parameters.AddWithValue("@nzf_Typ", (transaction.TransactionAmount > 0.0M) ? NotifySubiektGT.TypOperacji.PrzelewOtrzymany : NotifySubiektGT.TypOperacji.PrzelewWyslany);
+                cmd.Parameters.AddWithValue("@nzf_Typ", (transaction.TransactionAmount > 0.0M) ? NotifySubiektGT.TypOperacji.BankPrzyjmieWplata : NotifySubiektGT.TypOperacji.BankWydaWyplata);
             }
             else if (kasa_Id != null) {
-                cmd.Parameters.AddWithValue("@nzf_Typ", (transaction.TransactionAmount > 0.0M) ? NotifySubiektGT.TypOperacji.WplataKasowaOtrzymana : NotifySubiektGT.TypOperacji.WplataKasowaWyslana);
+                cmd.Parameters.AddWithValue("@nzf_Typ", (transaction.TransactionAmount > 0.0M) ? NotifySubiektGT.TypOperacji.KasaPrzyjmieWplata : NotifySubiektGT.TypOperacji.KasaWydaWyplata);
             }
 
             //Wartości
@@ -874,16 +874,16 @@ END;
 
 
             if (rb_Id != null) {
-                cmd.Parameters.AddWithValue("@nzf_Zrodlo", (transaction.TransactionAmount > 0.0M) ? NotifySubiektGT.ZrodloOperacji.PrzelewPrzychodzacy : NotifySubiektGT.ZrodloOperacji.PrzelewWychodzacy);
+                cmd.Parameters.AddWithValue("@nzf_Zrodlo", (transaction.TransactionAmount > 0.0M) ? NotifySubiektGT.ZrodloOperacji.WplataBankowa : NotifySubiektGT.ZrodloOperacji.WyplataBankowa);
             }
             else if (kasa_Id != null) {
-                cmd.Parameters.AddWithValue("@nzf_Zrodlo", (transaction.TransactionAmount > 0.0M) ? NotifySubiektGT.ZrodloOperacji.DokumentKasowyWplata : NotifySubiektGT.ZrodloOperacji.DokumentKasowyWyplata);
+                cmd.Parameters.AddWithValue("@nzf_Zrodlo", (transaction.TransactionAmount > 0.0M) ? NotifySubiektGT.ZrodloOperacji.WplataKasowa : NotifySubiektGT.ZrodloOperacji.WyplataKasowa);
             }
 
 
 
 
-            cmd.Parameters.AddWithValue("@nzf_Program", NotifySettings.ImportProgram == 0 ? NotifySubiektGT.OperacjaZProgramu.NotificationService : NotifySettings.ImportProgram == 1 ? OperacjaZProgramu.IntegracjaBankoweGPSB : OperacjaZProgramu.IntegracjaBankoweLFSB);
+            cmd.Parameters.AddWithValue("@nzf_Program", NotifySettings.ImportProgram == 0 ? NotifySubiektGT.OperacjaZProgramu.SubiektGT : NotifySettings.ImportProgram == 1 ? OperacjaZProgramu.Rewizor : OperacjaZProgramu.Gratyfikant);
 
             cmd.Parameters.AddWithValue("@nzf_Powiazanie", 0);
             cmd.Parameters.AddWithValue("@nzf_Korekta", 0);
@@ -1000,7 +1000,7 @@ END;
             cmd.Parameters.AddWithValue("@nzf_IdTransakcjiVat", (0));
             cmd.Parameters.AddWithValue("@nzf_IzbaCelna", (0));
 
-            cmd.Parameters.AddWithValue("@nzf_PodtypPP", splitpayment ? NotifySubiektGT.RodzajPlatnosci.ZVATowska : NotifySubiektGT.RodzajPlatnosci.Automatyczna);
+            cmd.Parameters.AddWithValue("@nzf_PodtypPP", splitpayment ? NotifySubiektGT.RodzajPlatnosci.PlatnoscPodzielona : NotifySubiektGT.RodzajPlatnosci.Zwykla);
 
             cmd.Parameters.AddWithValue("@nzf_VATPierwotnyWaluta", nzf_VATPozostalo);
             cmd.Parameters.AddWithValue("@nzf_VATPierwotny", nzf_VATPierwotny);
@@ -1180,7 +1180,7 @@ VALUES
                 cmd.Parameters.AddWithValue("@nzf_Data", transaction.TransactionBookingDate.Date);
 
                 //Typ
-                cmd.Parameters.AddWithValue("@nzf_Typ", (transaction.TransactionAmount > 0.0M) ? NotifySubiektGT.TypOperacji.PrzelewOtrzymany : NotifySubiektGT.TypOperacji.PrzelewWyslany);
+                cmd.Parameters.AddWithValue("@nzf_Typ", (transaction.TransactionAmount > 0.0M) ? NotifySubiektGT.TypOperacji.BankPrzyjmieWplata : NotifySubiektGT.TypOperacji.BankWydaWyplata);
 
                 //Wartości
                 cmd.Parameters.AddWithValue("@nzf_WartoscPierwotna", 0.0M);
@@ -1204,8 +1204,8 @@ VALUES
                 cmd.Parameters.AddWithValue("@nzf_IdKategorii", System.DBNull.Value);
                 cmd.Parameters.AddWithValue("@nzf_IdWystawil", idOperatora);
                 cmd.Parameters.AddWithValue("@nzf_Wystawil", NotifySettings.OperatorNazwa);
-                cmd.Parameters.AddWithValue("@nzf_Zrodlo", (transaction.TransactionAmount > 0.0M) ? NotifySubiektGT.ZrodloOperacji.PrzelewPrzychodzacy : NotifySubiektGT.ZrodloOperacji.PrzelewWychodzacy);
-                cmd.Parameters.AddWithValue("@nzf_Program", NotifySettings.ImportProgram == 0 ? NotifySubiektGT.OperacjaZProgramu.NotificationService : NotifySettings.ImportProgram == 1 ? OperacjaZProgramu.IntegracjaBankoweGPSB : OperacjaZProgramu.IntegracjaBankoweLFSB);
+                cmd.Parameters.AddWithValue("@nzf_Zrodlo", (transaction.TransactionAmount > 0.0M) ? NotifySubiektGT.ZrodloOperacji.WplataBankowa : NotifySubiektGT.ZrodloOperacji.WyplataBankowa);
+                cmd.Parameters.AddWithValue("@nzf_Program", NotifySettings.ImportProgram == 0 ? NotifySubiektGT.OperacjaZProgramu.SubiektGT : NotifySettings.ImportProgram == 1 ? OperacjaZProgramu.Rewizor : OperacjaZProgramu.Gratyfikant);
 
                 cmd.Parameters.AddWithValue("@nzf_NumerPelny", (transaction.TransactionAmount > 0.0M) ? "wpłata bankowa" : "wypłata bankowa");
                 cmd.Parameters.AddWithValue("@nzf_Import", 0);
@@ -1386,7 +1386,7 @@ VALUES
                 cmd.Parameters.AddWithValue("@nzf_Data", transaction.TransactionBookingDate.Date);
 
                 //Typ
-                cmd.Parameters.AddWithValue("@nzf_Typ", !(transaction.TransactionAmount > 0.0M) ? NotifySubiektGT.TypOperacji.PrzelewOtrzymany : NotifySubiektGT.TypOperacji.PrzelewWyslany);
+                cmd.Parameters.AddWithValue("@nzf_Typ", !(transaction.TransactionAmount > 0.0M) ? NotifySubiektGT.TypOperacji.BankPrzyjmieWplata : NotifySubiektGT.TypOperacji.BankWydaWyplata);
 
                 //Wartości
                 cmd.Parameters.AddWithValue("@nzf_WartoscPierwotna", 0.0M);
@@ -1406,8 +1406,8 @@ VALUES
                 cmd.Parameters.AddWithValue("@nzf_IdKategorii", System.DBNull.Value);
                 cmd.Parameters.AddWithValue("@nzf_IdWystawil", idOperatora);
                 cmd.Parameters.AddWithValue("@nzf_Wystawil", NotifySettings.OperatorNazwa);
-                cmd.Parameters.AddWithValue("@nzf_Zrodlo", !(transaction.TransactionAmount > 0.0M) ? NotifySubiektGT.ZrodloOperacji.PrzelewPrzychodzacy : NotifySubiektGT.ZrodloOperacji.PrzelewWychodzacy);
-                cmd.Parameters.AddWithValue("@nzf_Program", NotifySettings.ImportProgram == 0 ? NotifySubiektGT.OperacjaZProgramu.NotificationService : NotifySettings.ImportProgram == 1 ? OperacjaZProgramu.IntegracjaBankoweGPSB : OperacjaZProgramu.IntegracjaBankoweLFSB);
+                cmd.Parameters.AddWithValue("@nzf_Zrodlo", !(transaction.TransactionAmount > 0.0M) ? NotifySubiektGT.ZrodloOperacji.WplataBankowa : NotifySubiektGT.ZrodloOperacji.WyplataBankowa);
+                cmd.Parameters.AddWithValue("@nzf_Program", NotifySettings.ImportProgram == 0 ? NotifySubiektGT.OperacjaZProgramu.SubiektGT : NotifySettings.ImportProgram == 1 ? OperacjaZProgramu.Rewizor : OperacjaZProgramu.Gratyfikant);
 
                 cmd.Parameters.AddWithValue("@nzf_NumerPelny", !(transaction.TransactionAmount > 0.0M) ? "wpłata bankowa" : "wypłata bankowa");
                 cmd.Parameters.AddWithValue("@nzf_Import", 0);

@@ -12,8 +12,6 @@ namespace dorvaRel
     /// </summary>
     public partial class NotifySubiektGT: StatementExportNotifyBase, INotify4
     {
-        public NotifySettings NotifySettings { get; set; }
-
         /// <summary>
         /// rozlicza dokument zobowiazania/naleznosci z operacja bankowa
         /// </summary>

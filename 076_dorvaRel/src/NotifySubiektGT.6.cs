@@ -126,14 +126,14 @@ namespace dorvaRel
                     Boolean LoggingFileEnabled = (operacja.TransactionNote ?? "").ToUpper().StartsWith("LOG>FILE");
                     Boolean LoggingMsgBox = (operacja.TransactionNote ?? "").ToUpper().StartsWith("LOG>FILE>MSG");
                     Guid LogId = Guid.NewGuid();
-                    LogMsg(String.Format("LOG ID: {0}", LogId), insertNewLineAtEnd: false);
-                    LogMsg(String.Format("ID operacji: {0}", operacja.TransactionId), insertNewLineAtEnd: false);
-                    LogMsg(String.Format("Data księgowania: {0}", operacja.TransactionBookingDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)), insertNewLineAtEnd: false);
-                    LogMsg(String.Format("Kwota: {0}", operacja.TransactionAmount), insertNewLineAtEnd: false);
-                    LogMsg(String.Format("Nr ref.: {0}", operacja.TransactionRefNumber), insertNewLineAtEnd: false);
-                    LogMsg(String.Format("Opis: {0}", operacja.GetSingleLineDescription()), insertNewLineAtEnd: false);
-                    LogMsg(String.Format("Nazwa kontrahenta: {0}", operacja.TransactionPartnerName), insertNewLineAtEnd: false);
-                    LogMsg(String.Format("Tytułem: {0}", operacja.TransactionPaymentDetails), insertNewLineAtEnd: false);
+                    LogMsg(String.Format("LOG ID: {0}", LogId));
+                    LogMsg(String.Format("ID operacji: {0}", operacja.TransactionId));
+                    LogMsg(String.Format("Data księgowania: {0}", operacja.TransactionBookingDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)));
+                    LogMsg(String.Format("Kwota: {0}", operacja.TransactionAmount));
+                    LogMsg(String.Format("Nr ref.: {0}", operacja.TransactionRefNumber));
+                    LogMsg(String.Format("Opis: {0}", operacja.GetSingleLineDescription()));
+                    LogMsg(String.Format("Nazwa kontrahenta: {0}", operacja.TransactionPartnerName));
+                    LogMsg(String.Format("Tytułem: {0}", operacja.TransactionPaymentDetails));
 
                     // Type 0 uses today, or the booking date when that option is set. Type 1 uses
                     // the last day of the booking month, for example 2024-02-10 becomes
@@ -170,7 +170,7 @@ SET @Importuj = 1;" + NotifySettings.ScriptSQLInit + @"SELECT COALESCE(@Importuj
                         CreateParamsForTransaction(cmd2, operacja);
                         doImport = Convert.ToBoolean(cmd2.ExecuteScalar());
                     }
-                    LogMsg(String.Format("Importuj operację = '{0}'.", doImport), insertNewLineAtEnd: false);
+                    LogMsg(String.Format("Importuj operację = '{0}'.", doImport));
                     if (doImport == true)
                     {
                         int? statementId = null;
@@ -221,7 +221,7 @@ SET @Importuj = 1;" + NotifySettings.ScriptSQLInit + @"SELECT COALESCE(@Importuj
                             // it is neither tagged nor counted.
                             if (transactionBoxId != null)
                             {
-                                LogMsg(String.Format("Utworzono operację finansową ID = {0}.", transactionBoxId.Value), insertNewLineAtEnd: false);
+                                LogMsg(String.Format("Utworzono operację finansową ID = {0}.", transactionBoxId.Value));
 
                                 // The "settled" status is used only when settlement fully covered
                                 // the payment and that status name is set. Otherwise the
@@ -242,7 +242,7 @@ SET @Importuj = 1;" + NotifySettings.ScriptSQLInit + @"SELECT COALESCE(@Importuj
                             // already off the queue.
                             queue.Dequeue(); //usunac ostatnio przetwarzana operacje
 
-                            LogMsg(String.Format("Zakończono przetwarzanie operacji: {0}", operacja.TransactionId), insertNewLineAtEnd: false);
+                            LogMsg(String.Format("Zakończono przetwarzanie operacji: {0}", operacja.TransactionId));
                             if (LoggingEnabled)
                             {
                                 try

@@ -42,7 +42,7 @@ namespace dorvaRel
             String podmiotKat = "";
             String podmiotIdentyfikatorNumer = "";
             String podmiotIdentyfikator = "";
-            if (GetPodmiotByAccountMapping(transaction, this.NotifySettings.ContractorAccountMapping, ref podmiotKat, ref podmiotIdentyfikatorNumer, ref podmiotIdentyfikator))
+            if (GetPodmiotByAccountMapping(transaction, this.NotifySettings.ContractorAccountMapping, out podmiotKat, out podmiotIdentyfikatorNumer, out podmiotIdentyfikator))
             {
                 // "X" in the mapped category or number marks the payment as special. Every later
                 // identification step is then skipped, so the operation is recorded with no payer.
@@ -216,7 +216,7 @@ namespace dorvaRel
                     String prefix = "";
                     String regexFormat = "";
                     String suffix = "";
-                    DecodeRegexFormatPrefixSuffixParts(this.NotifySettings.CustomIdentifierFormat, ref prefix, ref regexFormat, ref suffix);
+                    DecodeRegexFormatPrefixSuffixParts(this.NotifySettings.CustomIdentifierFormat, out prefix, out regexFormat, out suffix);
 
                     String guessed = StatementExportNotifyBase.GetCustomIdentifier(transaction, regexFormat);
                     if (!String.IsNullOrEmpty(guessed))
@@ -226,7 +226,7 @@ namespace dorvaRel
                         guessed = prefix + guessed + suffix;
                         var nazwaKontrahenta = "";
                         var nipKontrahenta = "";
-                        // Only contractors in these category ids are searched by the custom
+                        // Only documents of these types (TypDokumentu) are searched by the custom
                         // identifier.
                         int[] filterKhKatId = new int[] { 1, 2, 5, 6, 14, 21, 16, 15 };
                         GetKontrahentIdByCustomIdentifier(conn, transImport, filterKhKatId, guessed,
@@ -249,7 +249,7 @@ namespace dorvaRel
                 string pierwszeImie = "";
                 string imieOjca = "";
                 string nip = "";
-                if (StatementExportNotifyBase.GetOsobaFizycznaData(transaction.TransactionDescription, ref nazwisko, ref pierwszeImie, ref imieOjca, ref nip))
+                if (StatementExportNotifyBase.GetOsobaFizycznaData(transaction.TransactionDescription, out nazwisko, out pierwszeImie, out imieOjca, out nip))
                 {
                     GetKontrahentIdByPersonalData(conn, transImport, imieOjca, nazwisko, pierwszeImie, nip,
                         TypAdresu.KontrahentGlowny, out adr_IdObiektu);
@@ -637,7 +637,7 @@ VALUES
 
             // A zero amount counts as an outflow here. Zero also skips both settling branches
             // below.
-            command.Parameters.AddWithValue("@nzf_Typ", transaction.TransactionAmount > 0 ? TypOperacji.Przychod : TypOperacji.Rozchod);
+            command.Parameters.AddWithValue("@nzf_Typ", transaction.TransactionAmount > 0 ? TypOperacji.BankPrzyjmieWplata : TypOperacji.BankWydaWyplata);
             // The original and repayment columns are written as zero, and only the current value
             // columns carry the amount.
             command.Parameters.AddWithValue("@nzf_WartoscPierwotna", 0.0M);
@@ -669,9 +669,9 @@ VALUES
             else
                 command.Parameters.AddWithValue("@nzf_IdObiektu", DBNull.Value);
 
-            // Without a matched payer the object type is Brak, no advance is recorded, and the
+            // Without a matched payer the object type is Podmiot, no advance is recorded, and the
             // operation is flagged as for an unknown party.
-            command.Parameters.AddWithValue("@nzf_TypObiektu", adr_IdObiektu.HasValue ? (int)typObiektu : (int)TypObiektu.Brak);
+            command.Parameters.AddWithValue("@nzf_TypObiektu", adr_IdObiektu.HasValue ? (int)typObiektu : (int)TypObiektu.Podmiot);
             command.Parameters.AddWithValue("@nzf_Status", OperacjaStatus.DoUzgodnienia);
             if (kat_Id.HasValue)
                 command.Parameters.AddWithValue("@nzf_IdKategorii", kat_Id.Value);
@@ -682,14 +682,14 @@ VALUES
             command.Parameters.AddWithValue("@nzf_Wystawil", this.NotifySettings.OperatorNazwa);
             command.Parameters.AddWithValue("@nzf_Przeniesiony", (int)0);
             command.Parameters.AddWithValue("@nzf_Nota", (int)0);
-            command.Parameters.AddWithValue("@nzf_Zrodlo", transaction.TransactionAmount > 0 ? (int)ZrodloOperacji.DetalNota : (int)ZrodloOperacji.ZwrotDoOdbiorcy);
+            command.Parameters.AddWithValue("@nzf_Zrodlo", transaction.TransactionAmount > 0 ? (int)ZrodloOperacji.WplataBankowa : (int)ZrodloOperacji.WyplataBankowa);
 
             {
                 // ImportProgram 0 and 1 map to specific values, and any other value maps to
-                // BMSubiektGTSMT.
-                int c = (this.NotifySettings.ImportProgram == 0) ? (int)OperacjaZProgramu.RzeczywistyBrak : 
-                    (this.NotifySettings.ImportProgram == 1) ? (int)OperacjaZProgramu.BMSubiektGT :
-                    (int)OperacjaZProgramu.BMSubiektGTSMT;
+                // Gratyfikant.
+                int c = (this.NotifySettings.ImportProgram == 0) ? (int)OperacjaZProgramu.SubiektGT : 
+                    (this.NotifySettings.ImportProgram == 1) ? (int)OperacjaZProgramu.Rewizor :
+                    (int)OperacjaZProgramu.Gratyfikant;
                 command.Parameters.AddWithValue("@nzf_Program", c);
             }
 
@@ -698,7 +698,7 @@ VALUES
             command.Parameters.AddWithValue("@nzf_Korekta", (int)0);
 
             command.Parameters.AddWithValue("@nzf_NumerPelny", transaction.TransactionAmount > 0 ? "wpłata bankowa" : "wypłata bankowa");
-            command.Parameters.AddWithValue("@nzf_Import", (int)(wb_Id.HasValue ? (int)TypImport.WyciagBankowy : (int)TypImport.NieZdefiniowany));
+            command.Parameters.AddWithValue("@nzf_Import", (int)(wb_Id.HasValue ? 5 : 0));
             command.Parameters.AddWithValue("@nzf_Opis", description);
             command.Parameters.AddWithValue("@nzf_GenerujTytulem", this.NotifySettings.SetFlagGenerujTytulem);
             command.Parameters.AddWithValue("@nzf_Zaliczka", adr_IdObiektu.HasValue ? 1 : 0);

@@ -3,19 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using dorvaRel.SessionManager.Interfaces;
 using System.Windows.Forms;
-using dorvaRel.Classes;
 using dorvaRel.SessionManager;
 using IAccount;
 using INotify;
-using IOLib;
 using dorvaRel.ORM;
-using dorvaRel.SessionManager.TDownloader;
 using dorvaRel.Configuration;
-using dorvaRel.ORM.Enums;
-using dorvaRel.ORM.Models.Statements;
 
 namespace dorvaRel
 {
+    using dorvaRel.Classes;
     /// <summary>
     /// Keeps the user's accounts in memory, creates session managers for bank-provided accounts and
     /// raises events when accounts are added or removed.
@@ -181,7 +177,7 @@ namespace dorvaRel
                 bool pullManaged = false;
 
                 ISessionManagerAccounts sm;
-                if ((sm = SessionManagerPooler.Instance.GetSessionManager(accountProviderId.Value, pooling, switching, acc.AccountSettings.AccountSettingsLogin, acc.AccountSettings.AccountSettingsPassword, acc.AccountSettings.AccountSettingsUserContext, ref pullManaged)) != null)
+                if ((sm = SessionManagerPooler.Instance.GetSessionManager(accountProviderId.Value, pooling, switching, acc.AccountSettings.AccountSettingsLogin, acc.AccountSettings.AccountSettingsPassword, acc.AccountSettings.AccountSettingsUserContext, out pullManaged)) != null)
                 {
                     // Runs only when the pooler returns a manager. Otherwise the managed account
                     // stays without a session.

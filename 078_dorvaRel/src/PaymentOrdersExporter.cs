@@ -2,20 +2,11 @@ using System.Text;
 using dorvaRel.Base;
 using dorvaRel.Classes;
 using dorvaRel.Configuration;
-using dorvaRel.DAL;
-using dorvaRel.IFileImports;
-using dorvaRel.NaturalMouseMotionHelperSingleton;
 using dorvaRel.ORM;
-using dorvaRel.ORM.Collections;
-using dorvaRel.ORM.EntityWithCustomData.Classes;
 using dorvaRel.ORM.Models;
 using dorvaRel.SessionManager.Interfaces;
-using dorvaRel.UI.Helpers;
-using IFileImport.FileFormats;
-using SQLinq;
 using System;
 using System.Xml.Serialization;
-using dorvaRel.Base.IFileImports;
 
 namespace dorvaRel
 {

@@ -5,10 +5,10 @@ using System.Windows.Forms;
 using dorvaRel.Configuration;
 using dorvaRel.Configuration.Settings;
 using dorvaRel.ORM;
-using dorvaRel.ORM.Models.Security;
 
 namespace dorvaRel
 {
+    using dorvaRel.ORM.Models.Security;
     static class Program
     {
         [STAThread]
@@ -22,6 +22,8 @@ namespace dorvaRel
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.ThreadException += Application_ThreadException;
+            AppConfiguration.Instance.ApplicationStartupPath = dorvaRelApp.GetAppPath();
+            dorvaRelApp.Command = string.Join(";", args);
             DevExpress.UserSkins.BonusSkins.Register();
 
             // Closing the startup check with Abort or Cancel ends the program before settings or a

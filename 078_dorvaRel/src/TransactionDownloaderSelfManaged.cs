@@ -5,7 +5,6 @@ using IAccount;
 
 using dorvaRel.Base;
 using dorvaRel.ORM;
-using dorvaRel.Classes;
 using dorvaRel.SessionManager.Interfaces;
 using dorvaRel.SessionManager;
 using dorvaRel.SessionManager.Events;
@@ -15,6 +14,7 @@ using dorvaRel.Base.Helpers;
 
 namespace dorvaRel
 {
+    using dorvaRel.Classes;
     /// <summary>
     /// Collects transactions as the session manager reports them, then imports the full list and
     /// sends notifications once the list is complete.

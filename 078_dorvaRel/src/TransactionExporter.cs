@@ -13,6 +13,7 @@ using dorvaRel.ORM;
 using dorvaRel.Base;
 using dorvaRel.Base.Classes;
 using IAccount;
+using Transaction = dorvaRel.ORM.Transaction;
 
 namespace dorvaRel
 {

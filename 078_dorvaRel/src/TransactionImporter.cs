@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using dorvaRel.Classes;
 using dorvaRel.Configuration;
 using dorvaRel.Configuration.Settings;
 using dorvaRel.Imports;
@@ -13,9 +12,11 @@ using dorvaRel.ORM.Models.HistoriaOperacji;
 using dorvaRel.ORM.Models.Imports;
 using IAccount;
 using ITransaction;
+using dorvaRel.SessionManager.Interfaces;
 
 namespace dorvaRel
 {
+    using dorvaRel.Classes;
     public class TransactionImporter
     {
         private IAccount.IAccount _account;
@@ -167,6 +168,14 @@ namespace dorvaRel
             QualifyTransactionsForImport(list, _importAll);
         }
 
+        /// <summary>
+        /// For an online import the session manager tells in which order it delivered the history.
+        /// </summary>
+        public void SetImportTransactionsInReverseOrderOverride(ISessionManagerAccounts smAccounts)
+        {
+            _importTransactionsInReverseOrder = smAccounts.AccountHistoryImportedInReverseOrder;
+        }
+
         private void SortTransactionsInAscOrder(List<TransactionImportable> list)
         {
             // Citi Direct files are ordered by reference number, compared as strings, before any
@@ -229,6 +238,14 @@ namespace dorvaRel
                     current.TransactionBookingDateOrder = index;
                 }
             }
+        }
+
+        /// <summary>
+        /// Qualifies again with the account's own import-all setting, as PrepareTransactionsForImport does.
+        /// </summary>
+        public void QualifyTransactionsForImport(List<TransactionImportable> list)
+        {
+            QualifyTransactionsForImport(list, _importAll);
         }
 
         /// <summary>

@@ -9,15 +9,14 @@ using DevExpress.XtraLayout.Utils;
 using dorvaRel.Classes;
 using dorvaRel.Configuration;
 using dorvaRel.ORM;
-using dorvaRel.ORM.Models.MojeRachunki;
 using dorvaRel.Properties;
 using dorvaRel.SessionManager.Events.Classes;
 using dorvaRel.SessionManager.Interfaces;
 using dorvaRel.UI;
-using emSzmalPSPLinks.Common.PST;
 
 namespace dorvaRel
 {
+    using dorvaRel.ORM.Models.MojeRachunki;
     public class XtraFormLogonData : MyXtraForm
     {
         private bool _manualMode;
@@ -293,7 +292,7 @@ namespace dorvaRel
             if (sm != null)
             {
                 logonData = new AuthenticationData();
-                if (sm.GetAccountAuthorizationData(_account, ref logonData))
+                if (sm.GetAccountAuthorizationData(_account, out logonData))
                 {
                     textEditLogin.EditValue = logonData.UserLogin;
                     textEditPassword.EditValue = logonData.UserPassword;

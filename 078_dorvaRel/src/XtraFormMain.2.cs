@@ -17,22 +17,15 @@ using DevExpress.XtraSpreadsheet.Export;
 using DevExpress.XtraSpreadsheet;
 using System.Threading;
 using CefSharp;
-using dorvaRel.CEFSupport;
-using dorvaRel.ORM.Extensions;
 using dorvaRel.SessionManager;
-using dorvaRel.SessionManager.Session;
 using dorvaRel.SessionManager.Interfaces;
 using dorvaRel.SessionManager.Events;
-using dalriRaPSPLinks;
 using IAccount;
-using dorvaRel.SessionManager.Stats;
 using dorvaRel.SessionManager.Events.Classes;
 using dorvaRel.Configuration;
-using dorvaRel.Configuration.Update;
 using dorvaRel.UI;
 using dorvaRel.UI.Ogolne;
 using dorvaRel.Configuration.Settings;
-using dorvaRel.Configuration.Logger;
 using dorvaRel.SessionManager.Providers;
 
 namespace dorvaRel
@@ -439,15 +432,15 @@ namespace dorvaRel
             AccountManaged account = dorvaRelApp.AccountsManager.GetAccountManagedForSessionManager(sessionManager, e.Account);
             // A request_sca code only raises an alert. No dialog opens and e.Cancel is left
             // unchanged, so the session manager keeps waiting for the user to confirm elsewhere.
-            if( e.AuthCodeType == AuthenticationCodeRequestedEA.AuthCodeTypeEnum.request_sca )
+            if( e.AuthCodeType == AuthenticationCodeRequestedEA.AuthCodeTypeEnum.MobileApp )
             {
                 ErrorSink.Instance.ShowAlert(e.CodeNoHint + "\r\nKonto: " + account.AccountName, "", false, null, null, true);
                 return;
             }
-            else if (e.AuthCodeType == AuthenticationCodeRequestedEA.AuthCodeTypeEnum.modale_mbank 
-                || e.AuthCodeType == AuthenticationCodeRequestedEA.AuthCodeTypeEnum.modale_require_code
-                || e.AuthCodeType == AuthenticationCodeRequestedEA.AuthCodeTypeEnum.modal_require_seal
-                || e.AuthCodeType == AuthenticationCodeRequestedEA.AuthCodeTypeEnum.modal)
+            else if (e.AuthCodeType == AuthenticationCodeRequestedEA.AuthCodeTypeEnum.GoogleReCaptchaV2 
+                || e.AuthCodeType == AuthenticationCodeRequestedEA.AuthCodeTypeEnum.AntiBotAkamai
+                || e.AuthCodeType == AuthenticationCodeRequestedEA.AuthCodeTypeEnum.AntiBotDataDome
+                || e.AuthCodeType == AuthenticationCodeRequestedEA.AuthCodeTypeEnum.ManualLogOn)
             {
                 // The WebView2 form is used unless CEF mode is on without WebView2 mode. With both
                 // modes set, WebView2 wins.

@@ -16,7 +16,6 @@ using DevExpress.XtraBars.Docking;
 
 using IReport;
 using INotify;
-using IFileImports;
 using IAccount;
 using dorvaRel.UI;
 using dorvaRel.ORM;
@@ -24,15 +23,13 @@ using dorvaRel.ORM.Models.HistoriaOperacji;
 using dorvaRel.ORM.Models.Reports;
 using dorvaRel.Base;
 using dorvaRel.Configuration;
-using dorvaRel.Classes;
 using dorvaRel.Imports;
 using dorvaRel.SessionManager;
 using dorvaRel.SessionManager.Interfaces;
-using dorvaRel.Controls;
-using NaturalMouseMotionSharp;
 
 namespace dorvaRel
 {
+    using dorvaRel.Classes;
     public partial class XtraFormMain : MyXtraForm
     {
         private void AccountsMonitor_MonitorTaskQueueCountersChanged(object sender, EventArgs e)

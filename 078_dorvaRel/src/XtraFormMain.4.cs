@@ -5,24 +5,17 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using dorvaRel.ORM;
-using dorvaRel.ORM.Models.Accounts;
 using dorvaRel.ORM.Models.HistoriaOperacji;
 using dorvaRel.SessionManager;
-using dorvaRel.Classes;
 using dorvaRel.Configuration.Settings;
 using IReport;
 using IReport.Reports;
 using System.Diagnostics;
 using dorvaRel.ORM.Models.Reports;
-using dorvaRel.Utility.StateInfo;
 using dorvaRel.Configuration;
-using dorvaRel.Utility;
-using dorvaRel.ORM.Models.AccountGroups;
-using dorvaRel.Configuration.Settings.DefaultFileExportersSettings;
+using static dorvaRel.Configuration.Settings.DefaultFileExportersSettings;
 using dorvaRel.ORM.Models.JPK;
-using dorvaRel.Utility.Localization;
 using System.Threading;
-using dorvaRel.Configuration.Settings.Base;
 using DevExpress.XtraBars.Docking;
 using dorvaRel.UI;
 using dorvaRel.UI.ERP.Kontrahenci;
@@ -32,14 +25,13 @@ using dorvaRel.UI.ERP.Magazyn;
 using dorvaRel.UI.ERP.Dokumenty;
 using dorvaRel.UI.ERP.RejestrVAT;
 using dorvaRel.UI.ERP.EwidencjaPrzychodow;
-using dorvaRel.SessionManager.ConnectionProviders.MT940;
 using dorvaRel.SessionManager.Interfaces;
-using dorvaRel.Utility.Communication;
 using dorvaRel.UI.ERP.OperacjeFinansowe;
 using dorvaRel.UI.ERP.Rozrachunki;
 
 namespace dorvaRel
 {
+    using dorvaRel.Classes;
     public partial class XtraFormMain : MyXtraForm
     {
         #region transakcje
@@ -512,6 +504,19 @@ namespace dorvaRel
                 // Layout is saved for the controls of the panel being unregistered, so it is kept
                 // when that panel is closed.
                 PresistLayoutControls(e.Panel.Controls);
+            }
+        }
+
+        /// <summary>
+        /// Zapisuje układ kontrolek programu spośród podanych (każda zapisuje też swoje kontrolki podrzędne).
+        /// </summary>
+        private void PresistLayoutControls(Control.ControlCollection controls)
+        {
+            foreach (Control control in controls)
+            {
+                MyXtraUserControl myXtraUserControl = control as MyXtraUserControl;
+                if (myXtraUserControl != null)
+                    myXtraUserControl.SaveLayoutToDB();
             }
         }
 

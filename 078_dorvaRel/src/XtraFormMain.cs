@@ -1,26 +1,19 @@
 using System;
 using System.Windows.Forms;
 using dorvaRel.SessionManager;
+using dorvaRel.SessionManager.Base;
 using dorvaRel.UI;
 using dorvaRel.ORM;
 using DevExpress.XtraEditors;
 using dorvaRel.Utils;
-using dorvaRel.Interface;
 using dorvaRel.Base;
 using dorvaRel.Configuration;
-using dorvaRel.Operations.Sys.Rep;
 using dorvaRel.Configuration.Settings;
-using dorvaRel.Interface.AccountingDocuments;
-using Globals = dorvaRel.ORM.Globals;
-using dorvaRel.Interface.AccountsSearchEngine;
-using dorvaRel.Plugins;
 using System.Linq;
 
 
 
-using dorvaRel.FilesIO;
 using emSzmalPSPLinks.Common;
-using emSzmalPSPLinks.SessionItems;
 using dorvaRel.Classes;
 
 namespace dorvaRel

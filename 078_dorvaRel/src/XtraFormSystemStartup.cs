@@ -98,6 +98,7 @@ namespace dorvaRel
             }
 
             tabbedControlGroupSQL.SelectedTabPageIndex = 0;
+            textEditStartupParams.Text = dorvaRelApp.Command;
 
             // A backup is proposed only on the first start after an update and never in debug
             // mode.
@@ -125,6 +126,8 @@ namespace dorvaRel
             // exception.
             if (!securityException)
             {
+                try
+                {
                 foreach (DataRow row in SqlDataSourceEnumerator.Instance.GetDataSources().Rows)
                 {
                     string sqlServerName = "";
@@ -138,6 +141,9 @@ namespace dorvaRel
                     }
                     if (!listServers.Any(c => c.Server == sqlServerName)) listServers.Add(new HostDatabaseData { Server = sqlServerName });
                 }
+                }
+                // Mono's SqlClient has no network discovery of SQL Server instances.
+                catch (NotImplementedException) { }
             }
 
             // Fallbacks so the editors always have at least one entry to select, letting the [0]

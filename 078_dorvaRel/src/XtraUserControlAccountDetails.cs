@@ -9,7 +9,6 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using dorvaRel.ORM;
 using dorvaRel.UI;
-using dorvaRel.ORM.Models.MojeRachunki;
 using dorvaRel.Configuration;
 using dorvaRel.UI.ERP;
 using DevExpress.XtraEditors.Controls;
@@ -20,6 +19,7 @@ using Account = dorvaRel.ORM.Models.MojeRachunki.Account;
 
 namespace dorvaRel
 {
+    using dorvaRel.ORM.Models.MojeRachunki;
     /// <summary>
     /// This is the add/edit panel for one account. It covers account fields on the first tab and
     /// per-account settings on the second.

@@ -11,7 +11,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using dorvaRel.Classes;
 using dorvaRel.SessionManager;
-using dorvaRel.ORM.Models.MojeRachunki;
 using dorvaRel.UI;
 using dorvaRel.Utils;
 using System;
@@ -24,6 +23,8 @@ using dorvaRel.ORM;
 
 namespace dorvaRel
 {
+    using dorvaRel.ORM.Models.MojeRachunki;
+    using Account = dorvaRel.Classes.Account;
     public partial class XtraUserControlAccountList : MyXtraUserControl
     {
         public XtraUserControlAccountList()

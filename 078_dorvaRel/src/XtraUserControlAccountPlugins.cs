@@ -8,12 +8,13 @@ using DevExpress.XtraLayout.Utils;
 using dorvaRel.Classes;
 using dorvaRel.Configuration;
 using dorvaRel.ORM;
-using dorvaRel.ORM.Models.MojeRachunki;
 using dorvaRel.ORM.Utils;
 using INotify;
 
 namespace dorvaRel
 {
+    using dorvaRel.ORM.Models.MojeRachunki;
+    using Account = dorvaRel.Classes.Account;
 	public class XtraUserControlAccountPlugins : XtraUserControl
 	{
 		private Account _a = null;

@@ -2,7 +2,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using dorvaRel.ORM;
-using dorvaRel.ORM.Models.MojeRachunki;
 using dorvaRel.ORM.Models.Security;
 using dorvaRel.ORM.Repositories;
 using System;
@@ -11,9 +10,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Security.Principal;
 using System.Windows.Forms;
+using SecurityUser = dorvaRel.ORM.Models.Security.SecurityUser;
+using SecurityUserPrivilege = dorvaRel.ORM.Models.Security.SecurityUserPrivilege;
+using SecurityPrivilege = dorvaRel.ORM.SecurityPrivilege;
 
 namespace dorvaRel
 {
+    using dorvaRel.ORM.Models.MojeRachunki;
   /// <summary>
   /// Control do tworzenia i edycji użytkowników 
   /// </summary>

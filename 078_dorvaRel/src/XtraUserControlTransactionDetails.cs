@@ -1,8 +1,6 @@
-using dorvaRel.Classes;
 using dorvaRel.Configuration;
 using dorvaRel.Configuration.Settings;
 using dorvaRel.ORM;
-using dorvaRel.ORM.Models.HistoriaOperacji;
 using dorvaRel.UI;
 using System;
 using System.Collections.Generic;
@@ -13,6 +11,8 @@ using Transaction = dorvaRel.ORM.Models.HistoriaOperacji.Transaction;
 
 namespace dorvaRel
 {
+    using dorvaRel.Classes;
+    using dorvaRel.ORM.Models.HistoriaOperacji;
     /// <summary>
     /// Transaction details editor
     /// </summary>

@@ -17,10 +17,7 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 
 using IAccount;
-using IAccount.Accounts;
-using IAccount.Classes;
 
-using IFileImports;
 
 using dorvaRel.Base.Classes;
 using dorvaRel.Configuration;

@@ -7,9 +7,9 @@ using DevExpress.XtraGrid.Drawing;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using dorvaRel.Base.Helpers;
 using dorvaRel.UI;
 using dorvaRel.UI.ERP;
-using dorvaRel.UI.ERP.ST;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -724,6 +724,15 @@ namespace dorvaRel
                 DrawCheckBox(e.Graphics, e.Bounds, (this.SelectedItems.Count == this.gridViewTransactionList.DataRowCount) && (this.SelectedItems.Count > 0));
                 e.Handled = true;
             }
+        }
+
+        /// <summary>
+        /// Draws the select-all checkbox centred in the header cell.
+        /// </summary>
+        private void DrawCheckBox(Graphics g, Rectangle r, bool isChecked)
+        {
+            Rectangle box = new Rectangle(r.X + (r.Width - 14) / 2, r.Y + (r.Height - 14) / 2, 14, 14);
+            ControlPaint.DrawCheckBox(g, box, isChecked ? ButtonState.Checked : ButtonState.Normal);
         }
 
         private void gridViewTransactionList_MouseDown(object sender, MouseEventArgs e)

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using dorvaRel.ORM;
-using dorvaRel.ORM.Models.HistoriaOperacji;
 using dorvaRel.UI;
 
 namespace dorvaRel
 {
+    using dorvaRel.ORM.Models.HistoriaOperacji;
     public partial class XtraUserControlTransactionListSummary : MyXtraUserControl
     {
         List<TransactionGroup> _dictTransactionGroup;

@@ -1,5 +1,5 @@
 using dorvaRel.ORM;
-using dorvaRel.ORM.Models.HistoriaOperacji.TransactionList;
+using static dorvaRel.ORM.Models.HistoriaOperacji.TransactionList;
 using dorvaRel.UI;
 using System;
 

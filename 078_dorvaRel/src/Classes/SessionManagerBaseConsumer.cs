@@ -88,14 +88,14 @@ namespace dorvaRel.Classes
 
         private void sm_PerformAuthCodeRequested(object sender, AuthenticationCodeRequestedEA e)
         {
-            if (AuthenticationCodeRequestedEA.AuthCodeTypeEnum.NoAutoMode == e.AuthCodeType)
+            if (AuthenticationCodeRequestedEA.AuthCodeTypeEnum.MobileApp == e.AuthCodeType)
             {
                 ErrorSink.Instance.ShowAlert(e.CodeNoHint + "\r\nKonto: " + (null != e.Account ? e.Account.AccountName : ""), "", ssStartOption: true);
             }
-            else if (AuthenticationCodeRequestedEA.AuthCodeTypeEnum.CaptchaImg == e.AuthCodeType
-                || AuthenticationCodeRequestedEA.AuthCodeTypeEnum.OTPExchange == e.AuthCodeType
-                || AuthenticationCodeRequestedEA.AuthCodeTypeEnum.AutoCaptchaImg == e.AuthCodeType
-                || AuthenticationCodeRequestedEA.AuthCodeTypeEnum.PasswordUsage == e.AuthCodeType)
+            else if (AuthenticationCodeRequestedEA.AuthCodeTypeEnum.GoogleReCaptchaV2 == e.AuthCodeType
+                || AuthenticationCodeRequestedEA.AuthCodeTypeEnum.ManualLogOn == e.AuthCodeType
+                || AuthenticationCodeRequestedEA.AuthCodeTypeEnum.AntiBotAkamai == e.AuthCodeType
+                || AuthenticationCodeRequestedEA.AuthCodeTypeEnum.AntiBotDataDome == e.AuthCodeType)
             {
                 // WebView2 is used unless CEF mode is on and WebView2 mode is off.
                 if (!Configuration.AppConfiguration.IsCEFMode || Configuration.AppConfiguration.IsWebView2Mode)

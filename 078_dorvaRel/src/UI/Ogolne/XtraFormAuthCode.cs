@@ -121,7 +121,7 @@ namespace dorvaRel.UI.Ogolne
                 this.Text = this.Text + " - dostęp do historii rachunku PSD2";
             else this.Text = this.Text + " - logowanie do systemu";
 
-            if (this.AuthCodeType == AuthenticationCodeRequestedEA.AuthCodeTypeEnum.Captcha)
+            if (this.AuthCodeType == AuthenticationCodeRequestedEA.AuthCodeTypeEnum.ImageToTextCaptcha)
             {
                 this.layoutControlItemAuthCode.Text = "Przepisz kod z obrazka:";
 

@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Globalization;
+using System.Net;
+using System.Net.Mail;
+using System.Threading;
+using ITransaction;
+using Xunit;
+
+namespace dorvaRel.Tests.Plugins3
+{
+    /// <summary>
+    /// The statement-export plug-in 063 (NotifySubiektNexo) writes a bank statement into its tables through the
+    /// SQL Server stand-in (DORVAREL_TEST_CONNECTION, the server .ci/run starts), in a database of its own that holds
+    /// just the tables and columns the plug-in's statement path uses.
+    /// </summary>
+    public class StatementExportTests
+    {
+        const string Database = "dorvaRelPlugins3Nexo";
+
+        /// <summary>An account that records the transactions the plug-in marks after its export.</summary>
+        class TestAccount : IAccount.AccountBase
+        {
+            public readonly List<ITransaction.ITransaction> Updated = new List<ITransaction.ITransaction>();
+            public TestAccount() : base(IAccount.BankInstitutions.biUnknown, "61109010140000071219812874", "Firmowe") { }
+            public override void UpdateTransaction(ITransaction.ITransaction t) { Updated.Add(t); }
+        }
+
+        static readonly Guid Instancja = new Guid("0f1d5a64-2f55-4d1c-9e8b-000000000001");
+        static readonly Guid Pln = new Guid("0f1d5a64-2f55-4d1c-9e8b-000000000002");
+        static readonly Guid Szef = new Guid("0f1d5a64-2f55-4d1c-9e8b-000000000003");
+
+        /// <summary>The plug-in's tables (schema names as the plug-in writes them) with the rows it looks up.</summary>
+        const string Schema = @"
+CREATE TABLE [ModelDanychContainer].[InstancjeBazDanych] ([Id] UNIQUEIDENTIFIER NOT NULL, [Nazwa] NVARCHAR(100));
+CREATE TABLE [DatabaseManagement].[InstallationStatus] ([ArtifactIdentity] NVARCHAR(200), [UpdateTag] NVARCHAR(50));
+CREATE TABLE [ModelDanychContainer].[Podmioty] ([Id] INT NOT NULL, [Podtyp] INT);
+CREATE TABLE [ModelDanychContainer].[Waluty] ([Id] UNIQUEIDENTIFIER NOT NULL, [Symbol] NVARCHAR(3));
+CREATE TABLE [ModelDanychContainer].[CentraGromadzeniaFinansow_RachunekBankowy] ([Id] INT NOT NULL, [NumerBezSeparatorow] NVARCHAR(64), [Wlasciciel_Id] INT, [Waluta_Id] UNIQUEIDENTIFIER, [Aktywny] BIT);
+CREATE TABLE [ModelDanychContainer].[Uzytkownicy] ([Id] UNIQUEIDENTIFIER NOT NULL, [Nazwa] NVARCHAR(100));
+CREATE TABLE [ModelDanychContainer].[TypyDokumentowDoKsiegowania] ([Id] UNIQUEIDENTIFIER NOT NULL, [Konfiguracja_Id] INT NULL, [RodzajDokumentuDoKsiegowania] INT, [RodzajRozliczeniaWlascicielskiego_Id] INT NULL);
+CREATE TABLE [ModelDanychContainer].[NaglowkiEncji] ([Id] INT IDENTITY(1,1) PRIMARY KEY,
+    [Usunieto] DATETIMEOFFSET NULL, [UsunietoOperatorId] UNIQUEIDENTIFIER NULL, [UsunietoOperatorNazwa] NVARCHAR(100) NULL, [UsunietoSupervisorId] UNIQUEIDENTIFIER NULL, [UsunietoSupervisorNazwa] NVARCHAR(100) NULL,
+    [Utworzono] DATETIMEOFFSET NULL, [UtworzonoOperatorId] UNIQUEIDENTIFIER NULL, [UtworzonoOperatorNazwa] NVARCHAR(100) NULL, [UtworzonoSupervisorId] UNIQUEIDENTIFIER NULL, [UtworzonoSupervisorNazwa] NVARCHAR(100) NULL,
+    [WlascicielId] UNIQUEIDENTIFIER NULL, [WlascicielNazwa] NVARCHAR(100) NULL,
+    [Zmieniono] DATETIMEOFFSET NULL, [ZmienionoOperatorId] UNIQUEIDENTIFIER NULL, [ZmienionoOperatorNazwa] NVARCHAR(100) NULL, [ZmienionoSupervisorId] UNIQUEIDENTIFIER NULL, [ZmienionoSupervisorNazwa] NVARCHAR(100) NULL);
+CREATE TABLE [ModelDanychContainer].[DokumentyDoKsiegowania] ([Nr] INT IDENTITY(1,1) PRIMARY KEY, [Id] UNIQUEIDENTIFIER, [Data] DATETIME, [Wartosc] DECIMAL(18,2),
+    [StatusWysylki] INT, [StatusKsiegowy] INT, [NumerDokumentu] NVARCHAR(100), [Wersja] INT, [StatusWysylkiStatusuKsiegowego] INT, [WyslanoDoBiuraRachunkowego] BIT,
+    [UsunietoDokumentZrodlowy] BIT, [WersjaDlaKtorejStatusKsiegowy] INT, [WersjaOpisuKsiegowego] INT, [Nieaktualny] BIT, [ZdalneZrodloOffline] BIT NULL, [TrybObslugiKsiegowej] INT,
+    [DataUtworzenia] DATETIMEOFFSET, [DataAktualizacjiTresci] DATETIMEOFFSET, [ImportNiezgodnyZeZrodlem] BIT, [Niedostepny] BIT, [TypWynikowegoDokumentuKsiegowego] INT,
+    [IdentyfikatorZewnetrzny] NVARCHAR(100) NULL, [OczekujaceAkcjeNaprawcze] INT, [NumerDokumentuSortowalny] NVARCHAR(100), [ProgramZrodlowy] INT, [TypDokumentuDoKsiegowania_Id] UNIQUEIDENTIFIER,
+    [StanowiskoKasoweId] INT NULL, [RachunekBankowyId] INT NULL, [MagazynId] INT NULL, [DowodWewnetrzny_Id] INT NULL, [OdbiorSprzedazy_Id] INT NULL,
+    [KorektaKUPNiezaplaconegoDokumentu_Id] INT NULL, [PonowneNaliczenieKUPNiezaplaconegoDokumentu_Id] INT NULL, [KorektaVATNiezaplaconegoDokumentu_Id] INT NULL,
+    [PonowneNaliczenieVATNiezaplaconegoDokumentu_Id] INT NULL, [PozycjaRozliczenia_Id] INT NULL, [Kompensata_Id] INT NULL, [Waluta_Id] UNIQUEIDENTIFIER,
+    [AdresHistoria_Id] INT NULL, [PodmiotHistoria_Id] INT NULL, [ZdalneZrodlo_Id] INT NULL, [Obslugujacy_Id] INT, [RaportKasowy_Id] INT NULL,
+    [DokumentDoKsiegowaniaGlowny_Nr] INT NULL, [DokumentDoKsiegowaniaPowiazanePrzyjecie_Nr] INT NULL, [SchematImportu_Id] INT NULL, [ZapisWEP_Id] INT NULL, [ZapisWZPiK_Id] INT NULL,
+    [NaliczenieKosztuEksploatacjiPojazdu_Id] INT NULL, [Naglowek_Id] INT, [FlagaWlasna_Id] INT NULL, [FlagHeader_Id] INT NULL,
+    [Tytulem] NVARCHAR(4000) NULL, [TytulemZRozrachunku] NVARCHAR(4000) NULL, [BrakTresciDokumentu] BIT);
+CREATE TABLE [ModelDanychContainer].[UzyciaWDokumencieDoKsiegowania] ([Id] INT IDENTITY(1,1) PRIMARY KEY, [IdWInstancjiInt32] INT NULL, [IdWInstancjiGuid] UNIQUEIDENTIFIER NULL,
+    [StanowiskoKasowe_Id] INT NULL, [FormaPlatnosci_Id] INT NULL, [AdresHistoria_Id] INT NULL, [PodmiotHistoria_Id] INT NULL, [Waluta_Id] UNIQUEIDENTIFIER NULL, [Magazyn_Id] INT NULL,
+    [Instancja_Id] UNIQUEIDENTIFIER NULL, [StawkaVat_Id] INT NULL, [Kasa_Id] INT NULL, [RodzajOperacjiKasowej_Id] INT NULL, [MiejsceSprzedazy_Id] INT NULL, [RachunekBankowy_Id] INT NULL,
+    [KategoriaDokumentu_Id] INT NULL, [FunduszPromocji_Id] INT NULL, [JednostkaOrganizacyjna_Id] INT NULL, [PodtypRozrachunku_Id] UNIQUEIDENTIFIER NULL, [RodzajOperacjiBankowej_Id] INT NULL,
+    [GrupaAsortymentu_Id] INT NULL);
+CREATE TABLE [ModelDanychContainer].[DokumentDoKsiegowaniaUzycieWDokumencieDoKsiegowania] ([DokumentyDoKsiegowania_Nr] INT, [UzyciaKartotek_Id] INT);
+CREATE TABLE [ModelDanychContainer].[DokumentyDoKsiegowaniaXML] ([Id] INT, [XML] NVARCHAR(MAX), [XMLSkompresowany] VARBINARY(MAX) NULL, [StatusKompresji] INT);
+CREATE TABLE [ModelDanychContainer].[Wyciagi] ([Id] INT IDENTITY(1,1) PRIMARY KEY, [Numer] NVARCHAR(50), [SaldoPoczatkowe] DECIMAL(18,2) NULL, [SaldoKoncowe] DECIMAL(18,2) NULL,
+    [Data] DATETIME, [Status] INT, [SumaUznan] DECIMAL(18,2), [SumaObciazen] DECIMAL(18,2), [ProgramZrodlowy] INT, [Okres_DataPoczatkowa] DATETIME, [Okres_DataKoncowa] DATETIME,
+    [Rachunek_Id] INT, [DokumentDoKsiegowania_Nr] INT, [OpisKsiegowy_Id] INT NULL, [Naglowek_Id] INT, [FlagaWlasna_Id] INT NULL, [FlagHeader_Id] INT NULL);
+CREATE TABLE [ModelDanychContainer].[PrzeplywyFinansowe] ([Id] INT IDENTITY(1,1) PRIMARY KEY, [Data] DATETIME, [Kwota] DECIMAL(18,2), [Wplyw] BIT, [TypCGFTransferu] INT NULL,
+    [ProgramZrodlowy] INT, [Tytul] NVARCHAR(512), [PozycjaZdarzeniaSesjiKasowejDlaKtorejTransfer_Id] INT NULL, [CentrumGromadzeniaFinansow_Id] INT, [Waluta_Id] UNIQUEIDENTIFIER,
+    [Naglowek_Id] INT, [FlagaWlasna_Id] INT NULL, [FlagHeader_Id] INT NULL);
+CREATE TABLE [ModelDanychContainer].[PrzeplywyFinansowe_OperacjaBankowa] ([Id] INT NOT NULL, [DataEfektywna] DATETIME, [Status] INT, [TrescZaimportowana] NVARCHAR(512), [TNR] NVARCHAR(50),
+    [NumerRachunkuKontrahenta] NVARCHAR(64), [RodzajOperacji_Id] INT, [Dyspozycja_Id] INT NULL, [RachunekKontrahenta_Id] INT NULL, [Kontrahent_Id] INT NULL, [Rachunek_Id] INT,
+    [FormaPlatnosci_Id] INT NULL, [DokumentDoKsiegowania_Nr] INT, [OpisKsiegowy_Id] INT NULL, [OperacjaBankowaWNaliczeniuRoznicKursowych_Id] INT NULL);
+CREATE TABLE [ModelDanychContainer].[PozycjeWyciagu] ([Id] INT IDENTITY(1,1) PRIMARY KEY, [LiczbaPorzadkowa] INT, [SaldoPoOperacji] DECIMAL(18,2), [Wyciag_Id] INT, [Operacja_Id] INT, [OpisKsiegowy_Id] INT NULL);
+
+INSERT INTO [ModelDanychContainer].[InstancjeBazDanych] ([Id], [Nazwa]) VALUES (@Instancja, 'Instancja lokalna');
+INSERT INTO [DatabaseManagement].[InstallationStatus] ([ArtifactIdentity], [UpdateTag]) VALUES ('InsERT.Moria.DaneDomyslne', '62.0.1');
+INSERT INTO [ModelDanychContainer].[Podmioty] ([Id], [Podtyp]) VALUES (1, 11);
+INSERT INTO [ModelDanychContainer].[Waluty] ([Id], [Symbol]) VALUES (@Pln, 'PLN');
+INSERT INTO [ModelDanychContainer].[CentraGromadzeniaFinansow_RachunekBankowy] ([Id], [NumerBezSeparatorow], [Wlasciciel_Id], [Waluta_Id], [Aktywny]) VALUES (7, '61109010140000071219812874', 1, @Pln, 1);
+INSERT INTO [ModelDanychContainer].[Uzytkownicy] ([Id], [Nazwa]) VALUES (@Szef, 'Szef firmy');
+INSERT INTO [ModelDanychContainer].[TypyDokumentowDoKsiegowania] ([Id], [RodzajDokumentuDoKsiegowania]) VALUES (NEWID(), 11), (NEWID(), 12), (NEWID(), 13);
+";
+
+        static string Connection(string database)
+        {
+            string connectionString = Environment.GetEnvironmentVariable("DORVAREL_TEST_CONNECTION");
+            Assert.False(string.IsNullOrEmpty(connectionString), "DORVAREL_TEST_CONNECTION is not set.");
+            return new SqlConnectionStringBuilder(connectionString) { InitialCatalog = database }.ConnectionString;
+        }
+
+        static void CreateDatabase()
+        {
+            using (var con = new SqlConnection(Connection("master")))
+            {
+                con.Open();
+                new SqlCommand("IF DB_ID('" + Database + "') IS NOT NULL DROP DATABASE [" + Database + "]; CREATE DATABASE [" + Database + "];", con).ExecuteNonQuery();
+            }
+            SqlConnection.ClearAllPools();
+            using (var con = new SqlConnection(Connection(Database)))
+            {
+                con.Open();
+                var cmd = new SqlCommand(Schema, con);
+                cmd.Parameters.AddWithValue("@Instancja", Instancja);
+                cmd.Parameters.AddWithValue("@Pln", Pln);
+                cmd.Parameters.AddWithValue("@Szef", Szef);
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        static TransactionBase Tr(int id, decimal amount, decimal balance, string description, string partnerAccount)
+        {
+            return new TransactionBase
+            {
+                TransactionId = id, TransactionAmount = amount, TransactionBalance = balance, TransactionDescription = description, TransactionType = "PRZELEW",
+                TransactionPartnerAccountNo = partnerAccount, TransactionBookingDate = new DateTime(2024, 5, 6), TransactionOperationDate = new DateTime(2024, 5, 6)
+            };
+        }
+
+        static List<string> Rows(string sql)
+        {
+            var rows = new List<string>();
+            using (var con = new SqlConnection(Connection(Database)))
+            {
+                con.Open();
+                using (var r = new SqlCommand(sql, con).ExecuteReader())
+                {
+                    while (r.Read())
+                    {
+                        var values = new string[r.FieldCount];
+                        for (int i = 0; i < r.FieldCount; i++)
+                            values[i] = r.IsDBNull(i) ? "NULL" : r.GetValue(i) is DateTime d ? d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : Convert.ToString(r.GetValue(i), CultureInfo.InvariantCulture);
+                        rows.Add(string.Join("|", values));
+                    }
+                }
+            }
+            return rows;
+        }
+
+        [Fact]
+        public void SubiektNexo_WritesBankStatementIntoItsTables()
+        {
+            CreateDatabase();
+            var server = new SqlConnectionStringBuilder(Connection(Database));
+
+            var account = new TestAccount();
+            var plugin = new NotifySubiektNexo();
+            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource;
+            plugin.NotifySettings.DatabaseConnectivity.Database = Database;
+            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
+            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
+            plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
+
+            // As the program's loading of an account's plug-ins does once the plug-in's licence is granted
+            // (AccountEx.LoadAccountPlugins): Init, then the certificate of the unchanged plug-in.
+            plugin.Init(account, new SmtpClient("127.0.0.1") { Credentials = new NetworkCredential("user", "pass", "biuro@example.com") });
+            plugin.Certificate = INotify.CodeProtection.SECRET_KEY + "plugin";
+
+            var done = new ManualResetEvent(false);
+            var messages = new List<string>();
+            Exception error = null;
+            plugin.PostToastNotification += (s, e) => { lock (messages) messages.Add(e.Message); if (e.Message.StartsWith("Eksport zakończony")) done.Set(); };
+            plugin.ExceptionOccurred += (s, e) => { error = e.Exception; done.Set(); };
+
+            var wplata = Tr(51, 150.25m, 1150.25m, "Zapłata za fakturę FV/1/2024", "12 1020 3040 0000 1111 2222 3333");
+            var wyplata = Tr(52, -80m, 1070.25m, "Opłata za abonament 05/2024", "");
+            plugin.AddTransaction(wplata);
+            plugin.AddTransaction(wyplata);
+            plugin.SendNotify();
+
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no export within 60 s");
+            Assert.Null(error);
+            Assert.Equal(new[] { "Eksport zakończony.\r\nIlość zapisanych operacji: 2.\r\nW kolejce: 0." }, messages);
+
+            // One statement for the day, numbered by the plug-in's default format, with its sums and balances.
+            Assert.Equal(new[] { "WB 20240506/127|2024-05-06|7|1000.00|1070.25|150.25|80.00" },
+                Rows("SELECT [Numer], [Data], [Rachunek_Id], [SaldoPoczatkowe], [SaldoKoncowe], [SumaUznan], [SumaObciazen] FROM [ModelDanychContainer].[Wyciagi]"));
+            // Its two operations: the flows, the bank operations and the statement lines.
+            Assert.Equal(new[] { "150.25|True|Zapłata za fakturę FV/1/2024|7", "80.00|False|Opłata za abonament 05/2024|7" },
+                Rows("SELECT [Kwota], [Wplyw], [Tytul], [CentrumGromadzeniaFinansow_Id] FROM [ModelDanychContainer].[PrzeplywyFinansowe] ORDER BY [Id]"));
+            Assert.Equal(new[] { "12 1020 3040 0000 1111 2222 3333|3", "|6" },
+                Rows("SELECT ob.[NumerRachunkuKontrahenta], ob.[RodzajOperacji_Id] FROM [ModelDanychContainer].[PrzeplywyFinansowe_OperacjaBankowa] ob JOIN [ModelDanychContainer].[PrzeplywyFinansowe] pf ON pf.[Id] = ob.[Id] ORDER BY pf.[Id]"));
+            Assert.Equal(new[] { "1|1150.25", "2|1070.25" },
+                Rows("SELECT pw.[LiczbaPorzadkowa], pw.[SaldoPoOperacji] FROM [ModelDanychContainer].[PozycjeWyciagu] pw JOIN [ModelDanychContainer].[Wyciagi] w ON w.[Id] = pw.[Wyciag_Id] ORDER BY pw.[LiczbaPorzadkowa]"));
+
+            Assert.Equal(new[] { 51, 52 }, account.Updated.ConvertAll(t => t.TransactionId).ToArray());
+            Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
+        }
+    }
+}

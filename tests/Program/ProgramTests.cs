@@ -1,0 +1,184 @@
+using System;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using dorvaRel.Configuration;
+using dorvaRel.Configuration.Settings;
+using dorvaRel.Imports;
+using dorvaRel.ORM;
+using dorvaRel.ORM.Repositories;
+using Xunit;
+
+namespace dorvaRel.Tests.Program
+{
+    /// <summary>
+    /// The program's own start (078): the startup dialog, logon, licence, settings and the importers' service point, over
+    /// the test database (DORVAREL_TEST_CONNECTION, the SQL Server stand-in that .ci/run starts).
+    /// </summary>
+    public class ProgramTests
+    {
+        private static readonly SqlConnectionStringBuilder TestDatabase = new SqlConnectionStringBuilder(
+            Environment.GetEnvironmentVariable("DORVAREL_TEST_CONNECTION") ?? "");
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs the window messages until done, closing any message box the program shows meanwhile (the test then fails on
+        /// its own assertion instead of hanging).
+        /// </summary>
+        private static void PumpUntil(Func<bool> done, int seconds)
+        {
+            var closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    box.Close();
+            };
+            closer.Start();
+            DateTime until = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            closer.Stop();
+        }
+
+        /// <summary>
+        /// The startup dialog as the user fills it in: server (with the connection and command timeouts after it), database,
+        /// SQL login, the startup parameters; OK connects, prepares the database and the repository.
+        /// </summary>
+        private static XtraFormSystemStartup StartProgramDatabase(string startupParams)
+        {
+            Assert.False(string.IsNullOrEmpty(TestDatabase.DataSource), "DORVAREL_TEST_CONNECTION is not set.");
+            AppConfiguration.Instance.ApplicationStartupPath = dorvaRelApp.GetAppPath();
+            dorvaRelApp.Command = startupParams;
+
+            // The dialog's background work reports back through the window messages, as in the program.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var form = new XtraFormSystemStartup();
+            var handle = form.Handle;
+            Field<DevExpress.XtraEditors.LookUpEdit>(form, "lookUpEditServer").EditValue = TestDatabase.DataSource + " 30 120";
+            Field<DevExpress.XtraEditors.LookUpEdit>(form, "lookUpEditDatabase").EditValue = TestDatabase.InitialCatalog;
+            Field<DevExpress.XtraEditors.CheckEdit>(form, "checkEditUseUserAndPass").Checked = !TestDatabase.IntegratedSecurity;
+            Field<DevExpress.XtraEditors.TextEdit>(form, "textEditLogin").Text = TestDatabase.UserID;
+            Field<DevExpress.XtraEditors.TextEdit>(form, "textEditPassword").Text = TestDatabase.Password;
+            Field<DevExpress.XtraEditors.CheckEdit>(form, "checkEditCreateNewDBIfNotExists").Checked = true;
+            Field<CheckBox>(form, "checkBoxSaveDatabaseSettings").Checked = false;
+            Field<DevExpress.XtraEditors.TextEdit>(form, "textEditStartupParams").Text = dorvaRelApp.Command;
+
+            Click(form, "simpleButtonOK_Click");
+            PumpUntil(() => form.DialogResult == DialogResult.OK, 120);
+            return form;
+        }
+
+        [Fact]
+        public void SystemStartup_ConnectsWithTheDialogsValues()
+        {
+            using (var form = StartProgramDatabase("silent;-ForceUseTLS_1_2_Only"))
+            {
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                var connection = new SqlConnectionStringBuilder(BaseRepository.ConnectionString);
+                Assert.Equal(TestDatabase.DataSource, connection.DataSource);
+                Assert.Equal(TestDatabase.InitialCatalog, connection.InitialCatalog);
+                Assert.Equal(30, connection.ConnectTimeout);
+                Assert.Equal(TestDatabase.InitialCatalog, dorvaRelRepository.DBName);
+                Assert.Equal("silent;-ForceUseTLS_1_2_Only", AppConfiguration.Instance.ApplicationStartupParams);
+                Assert.True(dorvaRelRepository.Instance.DefaultSzefId > 0);
+            }
+        }
+
+        [Fact]
+        public void Logon_AcceptsTheAdministratorInAdminMode()
+        {
+            StartProgramDatabase("").Dispose();
+            var admin = dorvaRelRepository.Instance.SecurityRep.GetSecurityUserById(dorvaRelRepository.Instance.DefaultSzefId);
+            using (var logon = new XtraFormSecurityAppLogon())
+            {
+                logon.SetAutoStartUserAndPassword(admin.SecurityUserName, dorvaRelApp.Encrypter.Decrypt(admin.SecurityUserPassword));
+                Click(logon, "simpleButtonOK_Click");
+
+                Assert.Equal(DialogResult.OK, logon.DialogResult);
+                Assert.Equal(admin.SecurityUserId, logon.SecurityUser.SecurityUserId);
+                Assert.True(logon.IsAdminMode);
+            }
+        }
+
+        [Fact]
+        public void ConfigureLicense_KeepsACopyWithoutAValidKeyUnregistered()
+        {
+            StartProgramDatabase("").Dispose();
+            dorvaRelApp.SecurityManager.Init(dorvaRelRepository.Instance.DefaultSzefId, true);
+            var made = new LicenseSettings { LicenseID = dorvaRel.UI.dorvaRelUI.MainFormAppName + " PRO 12M test@firma.example 01.12.2026", LicenseKey = "00-11-22-33" };
+            ConfigurationManager.Instance.SaveSettings(LicenseSettings.SettingsName, made);
+            try
+            {
+                ConfigurationManager.Instance.LoadConfiguration();
+                dorvaRelApp.ConfigureLicense(ConfigurationManager.Instance);
+
+                LicenseSettings license = ConfigurationManager.Instance.LicenseSettings;
+                Assert.Equal(made.LicenseID, license.LicenseID);
+                Assert.False(license.IsRegisteredVersion);
+                Assert.False(license.HasRequiredLicense("PRO"));
+                Assert.Equal(DateTime.Today > dorvaRelApp.APP_VALID_THRU, license.IsTrialVersionExpired);
+            }
+            finally
+            {
+                ConfigurationManager.Instance.SaveSettings(LicenseSettings.SettingsName, new LicenseSettings());
+            }
+        }
+
+        [Fact]
+        public void SystemSettings_SavesASettingsObjectWithoutItsOwnEditor()
+        {
+            StartProgramDatabase("").Dispose();
+            dorvaRelApp.SecurityManager.Init(dorvaRelRepository.Instance.DefaultSzefId, true);
+            ConfigurationManager.Instance.LoadConfiguration();
+            try
+            {
+                using (var settings = new XtraFormSystemSettings(false))
+                {
+                    settings.RegisterSettingsObject("Ustawienia proxy", ConfigurationManager.Instance.ProxySettings);
+                    var grid = settings.Controls.Find("tabControlSettings", true).OfType<TabControl>().Single().TabPages[0].Controls.OfType<PropertyGrid>().Single();
+                    Assert.Same(ConfigurationManager.Instance.ProxySettings, grid.SelectedObject);
+                    ConfigurationManager.Instance.ProxySettings.Host = "proxy.firma.example";
+                    Click(settings, "simpleButtonOK_Click");
+                }
+
+                ConfigurationManager.Instance.LoadConfiguration();
+                Assert.Equal("proxy.firma.example", ConfigurationManager.Instance.ProxySettings.Host);
+            }
+            finally
+            {
+                ConfigurationManager.Instance.SaveSettings(ProxySettings.SettingsName, new ProxySettings());
+            }
+        }
+
+        [Fact]
+        public void InitExternalServicePoints_LetsAnImporterRun()
+        {
+            ImporterTools.MyServicePoint = null;
+            Assert.ThrowsAny<Exception>(() => new ImportCSVSpreadsheetBase());
+
+            dorvaRelApp.InitExternalServicePoints();
+
+            var importer = new ImportCSVSpreadsheetBase();
+            importer.SetDataSource(new System.Collections.Generic.List<ITransaction.TransactionBase>
+            {
+                new ITransaction.TransactionBase { TransactionAmount = 12.34m, TransactionDescription = "Wpłata" }
+            });
+            var transaction = importer.GetNextTransaction();
+            Assert.Equal(12.34m, transaction.TransactionAmount);
+            Assert.Null(importer.GetNextTransaction());
+        }
+    }
+}
