@@ -430,7 +430,7 @@ namespace dorvaRel
         {
             ISessionManager sessionManager = (ISessionManager)sender;
             AccountManaged account = dorvaRelApp.AccountsManager.GetAccountManagedForSessionManager(sessionManager, e.Account);
-            // A request_sca code only raises an alert. No dialog opens and e.Cancel is left
+            // A MobileApp code only raises an alert. No dialog opens and e.Cancel is left
             // unchanged, so the session manager keeps waiting for the user to confirm elsewhere.
             if( e.AuthCodeType == AuthenticationCodeRequestedEA.AuthCodeTypeEnum.MobileApp )
             {

@@ -152,7 +152,7 @@ namespace DevExpress.XtraBars
                 foreach (int index in indexes)
                 {
                     if (index < 0) continue;
-                    if (list is ImageCollection ic && index < ic.Images.Count) return ic.Images[index];
+                    if (list is ImageCollection ic && index < ic.Images.Count) { if (ic.Images.IsPlaceholder(index)) continue; return ic.Images[index]; }
                     if (list is ImageList il && index < il.Images.Count) return il.Images[index];
                 }
             return null;
@@ -319,6 +319,11 @@ namespace DevExpress.XtraBars
             var l = new ToolStripStatusLabel { Image = GetImage(false), Spring = AutoSize == BarStaticItemSize.Spring, TextAlign = ContentAlignment.MiddleLeft };
             l.Click += (s, e) => PerformClick(link);
             return l;
+        }
+        protected override void ApplyView(ToolStripItem view)
+        {
+            base.ApplyView(view);
+            if (AllowHtmlText == DefaultBoolean.True) view.Text = HtmlCaption.ToText(view.Text);
         }
     }
 
@@ -698,12 +703,13 @@ namespace DevExpress.XtraBars.Ribbon
         internal void RaiseItemClick(ItemClickEventArgs e) { ItemClick?.Invoke(this, e); }
         /// <summary>Collapsed: only the page tabs show.</summary>
         public bool Minimized { get { return minimized; } set { minimized = value; Height = value ? 28 : 120; } }
+        /// <summary>The page shown (the first visible page until another is chosen); SelectedPageChanged is raised only when it changes.</summary>
         public RibbonPage SelectedPage
         {
-            get { return selectedPage; }
+            get { return selectedPage ?? Pages.FirstOrDefault(p => p.Visible); }
             set
             {
-                if (value == selectedPage) return;
+                if (value == SelectedPage) return;
                 selectedPage = value;
                 foreach (TabPage tp in tabs.TabPages) if (tp.Tag == value) { rebuilding = true; tabs.SelectedTab = tp; rebuilding = false; }
                 SelectedPageChanged?.Invoke(this, EventArgs.Empty);
@@ -746,8 +752,10 @@ namespace DevExpress.XtraBars.Ribbon
                 tabs.ResumeLayout();
             }
             finally { rebuilding = false; }
+            // the first build shows the first page without a change; a chosen page that is gone gives way to the one shown
             var now = tabs.SelectedTab?.Tag as RibbonPage;
-            if (now != selectedPage) { selectedPage = now; SelectedPageChanged?.Invoke(this, EventArgs.Empty); }
+            if (now != SelectedPage) { selectedPage = now; SelectedPageChanged?.Invoke(this, EventArgs.Empty); }
+            else selectedPage = now;
             StatusBar?.Rebuild();
         }
         public void BeginInit() { }
@@ -817,8 +825,19 @@ namespace DevExpress.XtraBars.Docking
                     case DockingStyle.Right: base.Dock = DockStyle.Right; break;
                     default: base.Dock = DockStyle.None; break;
                 }
+                ApplySizeLimits();
                 BringToFront();
             }
+        }
+        Size minimumSize, maximumSize;
+        /// <summary>Size limits hold for a floating panel; a docked panel takes the room its side gives it.</summary>
+        public override Size MinimumSize { get { return minimumSize; } set { minimumSize = value; ApplySizeLimits(); } }
+        public override Size MaximumSize { get { return maximumSize; } set { maximumSize = value; ApplySizeLimits(); } }
+        void ApplySizeLimits()
+        {
+            bool floating = dock == DockingStyle.Float;
+            base.MinimumSize = floating ? minimumSize : Size.Empty;
+            base.MaximumSize = floating ? maximumSize : Size.Empty;
         }
         public void Close() { Visibility = DockVisibility.Hidden; DockManager?.RaiseClosed(this); }
         protected override void Dispose(bool disposing) { if (disposing) DockManager?.Unregister(this); base.Dispose(disposing); }

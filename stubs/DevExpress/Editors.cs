@@ -48,6 +48,12 @@ namespace DevExpress.XtraEditors
         public int ImageIndex { get; set; } = -1;
     }
 
+    internal static class Colors
+    {
+        /// <summary>A see-through colour (Transparent) as the parent's colour: WinForms controls take no see-through back colour.</summary>
+        public static Color Solid(Color c) { return c.A < 255 ? Color.Empty : c; }
+    }
+
     #region forms
     /// <summary>A form.</summary>
     public class XtraForm : Form
@@ -314,7 +320,7 @@ namespace DevExpress.XtraEditors
                 tb.TextAlign = Properties.Appearance.TextOptions.HAlignment == HorzAlignment.Far ? HorizontalAlignment.Right : Properties.Appearance.TextOptions.HAlignment == HorzAlignment.Center ? HorizontalAlignment.Center : HorizontalAlignment.Left;
             }
             if (Properties.Appearance.Options.UseFont && Properties.Appearance.Font != null) inner.Font = Properties.Appearance.Font;
-            if (Properties.Appearance.Options.UseBackColor) inner.BackColor = Properties.Appearance.BackColor;
+            if (Properties.Appearance.Options.UseBackColor) inner.BackColor = Colors.Solid(Properties.Appearance.BackColor);
             if (Properties.Appearance.Options.UseForeColor) inner.ForeColor = Properties.Appearance.ForeColor;
         }
         /// <summary>Whether a button of this kind is shown as a button (editors with their own drop-down arrow hide the combo button).</summary>
@@ -506,7 +512,7 @@ namespace DevExpress.XtraEditors
                 var items = SourceItems;
                 var texts = new string[items.Count];
                 for (int i = 0; i < texts.Length; i++) texts[i] = ItemText(i);
-                string sig = string.Join("\u0001", texts);
+                string sig = texts.Length + "\u0001" + string.Join("\u0001", texts);
                 if (sig != itemsSignature)
                 {
                     itemsSignature = sig;
@@ -820,7 +826,7 @@ namespace DevExpress.XtraEditors
                 box.AutoCheck = !Properties.ReadOnly;
                 if (Properties.Appearance.Options.UseFont && Properties.Appearance.Font != null) box.Font = Properties.Appearance.Font;
                 if (Properties.Appearance.Options.UseForeColor) box.ForeColor = Properties.Appearance.ForeColor;
-                if (Properties.Appearance.Options.UseBackColor) box.BackColor = Properties.Appearance.BackColor;
+                if (Properties.Appearance.Options.UseBackColor) box.BackColor = Colors.Solid(Properties.Appearance.BackColor);
             }
             finally { updating = false; }
         }
@@ -897,7 +903,7 @@ namespace DevExpress.XtraEditors
             {
                 int sel = SelectedIndex;
                 for (int i = 0; i < buttons.Count; i++) { buttons[i].Checked = i == sel; buttons[i].AutoCheck = !Properties.ReadOnly; }
-                if (Properties.Appearance.Options.UseBackColor) BackColor = Properties.Appearance.BackColor;
+                if (Properties.Appearance.Options.UseBackColor) BackColor = Colors.Solid(Properties.Appearance.BackColor);
             }
             finally { updating = false; }
         }
@@ -1127,7 +1133,7 @@ namespace DevExpress.XtraEditors
         public SimpleButton()
         {
             ImageOptions.Changed += (s, e) => { Image = ImageOptions.Image; TextImageRelation = Image != null ? TextImageRelation.ImageBeforeText : TextImageRelation.Overlay; };
-            Appearance.Changed += (s, e) => { if (Appearance.Options.UseFont && Appearance.Font != null) Font = Appearance.Font; if (Appearance.Options.UseForeColor) ForeColor = Appearance.ForeColor; if (Appearance.Options.UseBackColor) BackColor = Appearance.BackColor; };
+            Appearance.Changed += (s, e) => { if (Appearance.Options.UseFont && Appearance.Font != null) Font = Appearance.Font; if (Appearance.Options.UseForeColor) ForeColor = Appearance.ForeColor; if (Appearance.Options.UseBackColor) BackColor = Colors.Solid(Appearance.BackColor); };
         }
         public IStyleController StyleController { get; set; }
         public new AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -1220,7 +1226,7 @@ namespace DevExpress.XtraEditors
         {
             if (Appearance.Options.UseFont && Appearance.Font != null) Font = Appearance.Font;
             if (Appearance.Options.UseForeColor) ForeColor = Appearance.ForeColor;
-            if (Appearance.Options.UseBackColor) BackColor = Appearance.BackColor;
+            if (Appearance.Options.UseBackColor) BackColor = Colors.Solid(Appearance.BackColor);
             var h = Appearance.TextOptions.HAlignment; var v = Appearance.TextOptions.VAlignment;
             int col = h == HorzAlignment.Center ? 1 : h == HorzAlignment.Far ? 2 : 0;
             int row = v == VertAlignment.Center ? 1 : v == VertAlignment.Bottom ? 2 : 0;
@@ -1291,7 +1297,7 @@ namespace DevExpress.XtraEditors
                 case PictureSizeMode.Clip: box.SizeMode = PictureBoxSizeMode.Normal; break;
                 default: box.SizeMode = PictureBoxSizeMode.Zoom; break;
             }
-            if (Properties.Appearance.Options.UseBackColor) box.BackColor = Properties.Appearance.BackColor;
+            if (Properties.Appearance.Options.UseBackColor) box.BackColor = Colors.Solid(Properties.Appearance.BackColor);
         }
     }
 
@@ -1358,8 +1364,10 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A panel shown as the drop-down of a PopupContainerEdit.</summary>
+    /// <summary>The panel a PopupContainerEdit drops down; hidden where the designer put it.</summary>
     public class PopupContainerControl : Panel, ISupportInitialize
     {
+        public PopupContainerControl() { Visible = false; }
         public PopupContainerEdit OwnerEdit { get; internal set; }
         public void BeginInit() { }
         public void EndInit() { }

@@ -194,7 +194,7 @@ namespace DevExpress.XtraGrid.Columns
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public ColumnSortMode SortMode { get; set; }
-        public ColumnSortOrder SortOrder { get { return sortOrder; } set { sortOrder = value; if (value == ColumnSortOrder.None) SortIndex = -1; else if (SortIndex < 0) SortIndex = View == null ? 0 : View.Columns.Count(c => c.SortIndex >= 0 && c != this); View?.OnDataChanged(); } }
+        public ColumnSortOrder SortOrder { get { return sortOrder; } set { if (sortOrder == value) return; sortOrder = value; if (value == ColumnSortOrder.None) SortIndex = -1; else if (SortIndex < 0) SortIndex = View == null ? 0 : View.Columns.Count(c => c.SortIndex >= 0 && c != this); View?.OnDataChanged(); } }
         public int SortIndex { get; set; } = -1;
         public int GroupIndex { get { return groupIndex; } set { groupIndex = value; View?.OnDataChanged(); } }
         public ColumnGroupInterval GroupInterval { get; set; }
@@ -399,6 +399,7 @@ namespace DevExpress.XtraGrid.Views.Base
         bool sorted;
         int ShownCount { get { return sorted ? order.Count : source?.Count ?? 0; } }
         int countAtRebuild;
+        bool inStartSorting;
         int suspend;
         public ColumnView()
         {
@@ -479,17 +480,24 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Rebuilds the order of the rows (sorted as set) and shows them.</summary>
         internal void OnDataChanged()
         {
-            if (suspend > 0) return;
+            if (suspend > 0 || inStartSorting) return;
             int before = countAtRebuild;
             object focusedRow = GetFocusedRow();
             order.Clear();
             if (source != null) for (int i = 0; i < source.Count; i++) order.Add(i);
-            var sortCols = Columns.Where(c => c.SortOrder != ColumnSortOrder.None || c.GroupIndex >= 0)
+            Func<List<GridColumn>> sortColumns = () => Columns.Where(c => c.SortOrder != ColumnSortOrder.None || c.GroupIndex >= 0)
                 .OrderBy(c => c.GroupIndex >= 0 ? c.GroupIndex - 1000 : c.SortIndex).ToList();
+            var sortCols = sortColumns();
+            if (sortCols.Count > 0 && source != null && StartSorting != null)
+            {
+                // the handler may change the sorting; that is taken in here, not sorted again from inside
+                inStartSorting = true;
+                try { StartSorting(this, EventArgs.Empty); } finally { inStartSorting = false; }
+                sortCols = sortColumns();
+            }
             sorted = sortCols.Count > 0 && source != null;
             if (sorted)
             {
-                StartSorting?.Invoke(this, EventArgs.Empty);
                 var rows = source;
                 var cache = new Dictionary<GridColumn, object[]>();
                 foreach (var c in sortCols) { var vals = new object[rows.Count]; for (int i = 0; i < vals.Length; i++) vals[i] = GetListValue(i, c); cache[c] = vals; }
@@ -1041,7 +1049,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (g == null || info == null) return;
             g.FillRectangle(SystemBrushes.Control, info.Bounds);
             g.DrawRectangle(SystemPens.ControlDark, info.Bounds.X, info.Bounds.Y, info.Bounds.Width - 1, info.Bounds.Height - 1);
-            if (info.InnerElements.Count > 0 || !string.IsNullOrEmpty(info.Caption)) TextRenderer.DrawText(g, info.Caption, Control.DefaultFont, info.Bounds, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            // the caption is one of the header's inner elements: cleared, the header is drawn without it
+            if (info.InnerElements.Count > 0 && !string.IsNullOrEmpty(info.Caption)) TextRenderer.DrawText(g, info.Caption, Control.DefaultFont, info.Bounds, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
         }
     }
     public delegate void FooterCellCustomDrawEventHandler(object sender, FooterCellCustomDrawEventArgs e);
@@ -1394,6 +1403,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
         class DoubleBufferedGrid : DataGridView { public DoubleBufferedGrid() { DoubleBuffered = true; } }
 
+
         bool NewRowAllowed
         {
             get
@@ -1433,7 +1443,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                     else if (edit is RepositoryItemLookUpEditBase || edit is RepositoryItemComboBox)
                         dc = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing, FlatStyle = FlatStyle.Flat, ValueType = typeof(string) };
                     else dc = new DataGridViewTextBoxColumn();
-                    dc.HeaderText = c.OptionsColumn.ShowCaption ? c.Caption : string.Empty;
+                    dc.HeaderText = !c.OptionsColumn.ShowCaption ? string.Empty : view.OptionsView.AllowHtmlDrawHeaders ? HtmlCaption.ToText(c.Caption) : c.Caption;
+                    if (dc.HeaderText != null && dc.HeaderText.Contains("\n")) Grid.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.True;
                     dc.Name = c.Name ?? c.FieldName;
                     dc.Width = Math.Max(c.MinWidth, c.Width);
                     dc.MinimumWidth = Math.Max(2, c.MinWidth);
@@ -1450,6 +1461,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (c.AppearanceCell.Options.UseForeColor) dc.DefaultCellStyle.ForeColor = c.AppearanceCell.ForeColor;
                     dc.HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : c.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
                     Grid.Columns.Add(dc);
+                }
+                // captions broken into lines get a header as high as their lines
+                int lines = Grid.Columns.Cast<DataGridViewColumn>().Select(dc => (dc.HeaderText ?? string.Empty).Split('\n').Length).DefaultIfEmpty(1).Max();
+                if (lines > 1)
+                {
+                    Grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+                    Grid.ColumnHeadersHeight = lines * (Grid.ColumnHeadersDefaultCellStyle.Font ?? Grid.Font).Height + 8;
                 }
                 ApplyOptions();
                 Grid.RowCount = shown.Count == 0 ? 0 : view.RowCount + (Grid.AllowUserToAddRows ? 1 : 0);

@@ -1,6 +1,8 @@
 // Stands in for DevExpress (DevExpress.XtraLayout): a plain working replacement built on WinForms.
 // The layout control places each item's control where the designer put it, draws the items' captions and the groups' frames,
-// shows tabbed groups with a tab strip, honours Visibility/Text/Expanded, and stretches the layout when the control grows.
+// shows tabbed groups with a tab strip, honours Visibility/Text/Expanded, and stretches or shrinks the layout to the control's
+// size (scaling with the form's font): rows of hidden items close up and a hidden item's room goes to its row neighbour;
+// items made in code without a place are stacked in their group.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -474,6 +476,70 @@ namespace DevExpress.XtraLayout
             }
         }
 
+        /// <summary>
+        /// Items given without a place or size (made in code) are stacked under the placed ones, as wide as their group,
+        /// each as high as its control; their captions line up at the widest one.
+        /// </summary>
+        void ArrangeUnplaced(LayoutGroup g, int width)
+        {
+            IEnumerable<BaseLayoutItem> children = g is TabbedControlGroup tg ? tg.TabPages.Cast<BaseLayoutItem>() : g.Items;
+            var unplaced = children.Where(c => c.Size.IsEmpty).ToList();
+            foreach (var c in children.OfType<LayoutGroup>().Where(c => !c.Size.IsEmpty)) ArrangeUnplaced(c, c.Width);
+            if (unplaced.Count == 0) return;
+            int y = g is TabbedControlGroup ? 0 : children.Where(c => !c.Size.IsEmpty).Select(c => c.Y + c.Height).DefaultIfEmpty(0).Max();
+            // a framed group keeps room for its frame and caption, the root for its margins
+            int marginW = g.Parent == null ? 24 : g.GroupBordersVisible ? 20 : 0, marginH = g.Parent == null ? 24 : g.GroupBordersVisible ? 40 : 0;
+            int inner = Math.Max(20, (g.Size.IsEmpty ? width : g.Width) - marginW);
+            int textWidth = unplaced.OfType<LayoutControlItem>().Where(i => i.TextVisible && !string.IsNullOrEmpty(i.Text) && i.TextSize.IsEmpty)
+                .Select(i => TextRenderer.MeasureText(i.Text, Font, Size.Empty, TextFormatFlags.NoPadding | TextFormatFlags.SingleLine).Width).DefaultIfEmpty(0).Max();
+            foreach (var c in unplaced)
+            {
+                int h;
+                if (c is LayoutGroup sub) { ArrangeUnplaced(sub, inner); h = sub.Height; }
+                else if (c is LayoutControlItem lci && lci.Control != null)
+                    h = lci.Control.Height + c.Padding.Height + (lci.TextVisible && !string.IsNullOrEmpty(lci.Text) && (lci.TextLocation == Locations.Top || lci.TextLocation == Locations.Bottom) ? Font.Height + 3 : 0);
+                else h = c is EmptySpaceItem ? 10 : 24;
+                if (c is LayoutControlItem item && item.TextSize.IsEmpty && textWidth > 0) item.TextSize = new Size(textWidth, Font.Height);
+                c.Location = new Point(0, g is TabbedControlGroup ? 0 : y);
+                c.Size = new Size(inner, Math.Max(1, h));
+                if (!(g is TabbedControlGroup)) y += c.Height;
+            }
+            if (g.Size.IsEmpty || g.Height == 0) g.Size = new Size(g.Size.IsEmpty ? width : g.Width, g is TabbedControlGroup ? children.Max(c => c.Height) + 40 : y + marginH);
+        }
+
+        /// <summary>
+        /// An item's place widened over the hidden items beside it in its row (same top and height in its group), as a
+        /// row closes up when one of its items is hidden.
+        /// </summary>
+        static Rectangle WithHiddenNeighbours(BaseLayoutItem item)
+        {
+            var r = item.Bounds;
+            var g = item.Parent;
+            if (g == null || g is TabbedControlGroup || item is LayoutGroup) return r;
+            var row = g.Items.Where(i => i != item && i.Y == item.Y && i.Height == item.Height).ToList();
+            // hidden items on the right are taken by the item on their left
+            for (var right = row.FirstOrDefault(i => i.IsHidden && i.X == r.Right); right != null; right = row.FirstOrDefault(i => i.IsHidden && i.X == r.Right))
+                r.Width += right.Width;
+            // hidden items at the start of the row by the first item shown
+            for (var left = row.FirstOrDefault(i => i.IsHidden && i.X + i.Width == r.X); left != null; left = row.FirstOrDefault(i => i.IsHidden && i.X + i.Width == r.X))
+            {
+                if (row.Any(i => !i.IsHidden && i.X + i.Width <= left.X && RunOfHidden(row, i.X + i.Width, left.X))) break;
+                r.Width += left.Width; r.X = left.X;
+            }
+            return r;
+        }
+        /// <summary>Whether only hidden items fill the row between two places.</summary>
+        static bool RunOfHidden(List<BaseLayoutItem> row, int from, int to)
+        {
+            for (int x = from; x < to;)
+            {
+                var next = row.FirstOrDefault(i => i.X == x && i.IsHidden);
+                if (next == null) return false;
+                x += next.Width;
+            }
+            return true;
+        }
+
         /// <summary>Rows of hidden items (y ranges, designer numbers) and rows that shown items, group captions and frames need.</summary>
         void CollectRows(BaseLayoutItem item, Point origin, bool hidden, bool shown, List<Tuple<int, int>> hiddenRows, List<Tuple<int, int>> usedRows)
         {
@@ -523,6 +589,7 @@ namespace DevExpress.XtraLayout
             try
             {
                 captions.Clear(); frames.Clear();
+                if (ClientSize.Width > 20) ArrangeUnplaced(root, ClientSize.Width);
                 var design = root.Size.IsEmpty ? ClientSize : root.Size;
                 var tall = new List<Tuple<int, int>>();
                 CollectTall(root, Point.Empty, tall);
@@ -552,8 +619,9 @@ namespace DevExpress.XtraLayout
         void LayoutItem(BaseLayoutItem item, Point origin, bool shown, Mapper m, HashSet<Control> shownControls, HashSet<TabControl> shownStrips, Point offset)
         {
             bool visible = shown && item.IsShownSelf;
-            var abs = new Point(origin.X + item.X, origin.Y + item.Y);
-            var rect = MapRect(abs, item.Size, m, offset);
+            var own = visible ? WithHiddenNeighbours(item) : item.Bounds;
+            var abs = new Point(origin.X + own.X, origin.Y + own.Y);
+            var rect = MapRect(abs, own.Size, m, offset);
             if (item is TabbedControlGroup tg)
             {
                 GroupInsets(tg, out int l, out int t, out int r, out int b);

@@ -311,7 +311,7 @@ namespace DevExpress.XtraEditors
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
-            int w = ClientSize.Width, bw = Math.Min(110, w / 3);
+            int w = ClientSize.Width, bw = Math.Min(TextRenderer.MeasureText(addButton.Text, addButton.Font).Width + 16, w / 2);
             groupBox.SetBounds(0, 0, Math.Max(10, w - bw - 4), LineHeight);
             addButton.SetBounds(w - bw, 0, bw, LineHeight);
             rowsPanel.SetBounds(0, LineHeight + 4, w, Math.Max(10, ClientSize.Height - LineHeight - 4));

@@ -84,6 +84,17 @@ namespace DevExpress.Utils
 
     public class SerializableAppearanceObject : AppearanceObject { }
 
+    /// <summary>A caption written with HTML tags, as plain text: a line break for &lt;br&gt;, other tags left out.</summary>
+    internal static class HtmlCaption
+    {
+        public static string ToText(string caption)
+        {
+            if (string.IsNullOrEmpty(caption)) return caption;
+            string text = System.Text.RegularExpressions.Regex.Replace(caption, @"<br\s*/?>", "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            return System.Net.WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Replace(text, @"</?[a-zA-Z][^>]*>", string.Empty));
+        }
+    }
+
     /// <summary>Default appearance plus the appearance of the pressed/hovered/disabled states.</summary>
     public class AppearanceObjectEx : AppearanceObject { }
 
@@ -121,7 +132,10 @@ namespace DevExpress.Utils
         readonly ImageCollection owner;
         readonly List<Image> images = new List<Image>();
         readonly List<string> keys = new List<string>();
+        readonly HashSet<Image> placeholders = new HashSet<Image>();
         internal Images(ImageCollection owner) { this.owner = owner; }
+        /// <summary>A blank image that only holds the place of an image the collection lacks.</summary>
+        internal bool IsPlaceholder(int index) { return index >= 0 && index < images.Count && placeholders.Contains(images[index]); }
         public int Count { get { return images.Count; } }
         public Image this[int index] { get { return index >= 0 && index < images.Count ? images[index] : null; } }
         public Image this[string key] { get { int i = keys.IndexOf(key); return i < 0 ? null : images[i]; } }
@@ -129,10 +143,10 @@ namespace DevExpress.Utils
         public void Add(Image image) { Add(string.Empty, image); }
         public void Add(string key, Image image) { images.Add(image); keys.Add(key ?? string.Empty); }
         internal void Insert(int index, string key, Image image) { images.Insert(index, image); keys.Insert(index, key ?? string.Empty); }
-        public void Clear() { images.Clear(); keys.Clear(); }
+        public void Clear() { images.Clear(); keys.Clear(); placeholders.Clear(); }
         public void SetKeyName(int index, string name)
         {
-            while (images.Count <= index) Add(new Bitmap(Math.Max(1, owner.ImageSize.Width), Math.Max(1, owner.ImageSize.Height)));
+            while (images.Count <= index) { var blank = new Bitmap(Math.Max(1, owner.ImageSize.Width), Math.Max(1, owner.ImageSize.Height)); placeholders.Add(blank); Add(blank); }
             keys[index] = name ?? string.Empty;
         }
         public IEnumerator<Image> GetEnumerator() { return images.GetEnumerator(); }

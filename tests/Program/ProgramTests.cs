@@ -60,13 +60,14 @@ namespace dorvaRel.Tests.Program
         private static XtraFormSystemStartup StartProgramDatabase(string startupParams)
         {
             Assert.False(string.IsNullOrEmpty(TestDatabase.DataSource), "DORVAREL_TEST_CONNECTION is not set.");
-            AppConfiguration.Instance.ApplicationStartupPath = dorvaRelApp.GetAppPath();
+            AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
             dorvaRelApp.Command = startupParams;
 
             // The dialog's background work reports back through the window messages, as in the program.
             System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var form = new XtraFormSystemStartup();
             var handle = form.Handle;
+            Click(form, "XtraFormSystemStartup_Load");
             Field<DevExpress.XtraEditors.LookUpEdit>(form, "lookUpEditServer").EditValue = TestDatabase.DataSource + " 30 120";
             Field<DevExpress.XtraEditors.LookUpEdit>(form, "lookUpEditDatabase").EditValue = TestDatabase.InitialCatalog;
             Field<DevExpress.XtraEditors.CheckEdit>(form, "checkEditUseUserAndPass").Checked = !TestDatabase.IntegratedSecurity;
@@ -74,7 +75,6 @@ namespace dorvaRel.Tests.Program
             Field<DevExpress.XtraEditors.TextEdit>(form, "textEditPassword").Text = TestDatabase.Password;
             Field<DevExpress.XtraEditors.CheckEdit>(form, "checkEditCreateNewDBIfNotExists").Checked = true;
             Field<CheckBox>(form, "checkBoxSaveDatabaseSettings").Checked = false;
-            Field<DevExpress.XtraEditors.TextEdit>(form, "textEditStartupParams").Text = dorvaRelApp.Command;
 
             Click(form, "simpleButtonOK_Click");
             PumpUntil(() => form.DialogResult == DialogResult.OK, 120);
@@ -118,14 +118,18 @@ namespace dorvaRel.Tests.Program
         {
             StartProgramDatabase("").Dispose();
             dorvaRelApp.SecurityManager.Init(dorvaRelRepository.Instance.DefaultSzefId, true);
+            ConfigurationManager.Instance.LoadConfiguration();
             var made = new LicenseSettings { LicenseID = dorvaRel.UI.dorvaRelUI.MainFormAppName + " PRO 12M test@firma.example 01.12.2026", LicenseKey = "00-11-22-33" };
             ConfigurationManager.Instance.SaveSettings(LicenseSettings.SettingsName, made);
             try
             {
                 ConfigurationManager.Instance.LoadConfiguration();
+                LicenseSettings license = ConfigurationManager.Instance.LicenseSettings;
+                license.IsRegisteredVersion = true;
+                license.IsTrialVersionExpired = true;
+
                 dorvaRelApp.ConfigureLicense(ConfigurationManager.Instance);
 
-                LicenseSettings license = ConfigurationManager.Instance.LicenseSettings;
                 Assert.Equal(made.LicenseID, license.LicenseID);
                 Assert.False(license.IsRegisteredVersion);
                 Assert.False(license.HasRequiredLicense("PRO"));
@@ -160,6 +164,68 @@ namespace dorvaRel.Tests.Program
             finally
             {
                 ConfigurationManager.Instance.SaveSettings(ProxySettings.SettingsName, new ProxySettings());
+            }
+        }
+
+        /// <summary>
+        /// A new account as the account dialog saves it (row, settings, link to the logged user), taken into the program's
+        /// accounts manager the way the main window loads it.
+        /// </summary>
+        private static Classes.Account AddAccount(int? accountProviderId, string accountNumber)
+        {
+            StartProgramDatabase("").Dispose();
+            dorvaRelApp.SecurityManager.Init(dorvaRelRepository.Instance.DefaultSzefId, true);
+            ConfigurationManager.Instance.LoadConfiguration();
+            var accounts = dorvaRelRepository.Instance.AccountRep;
+            accounts.AddAccountGroup(new ORM.Models.MojeRachunki.AccountGroup { AccountGroupName = "Grupa " + accountNumber });
+            var account = new ORM.Models.MojeRachunki.Account { AccountName = "Rachunek " + accountNumber, AccountNumber = accountNumber, AccountCurrency = "PLN",
+                AccountGroupId = accounts.GetAccountGroupList()[0].AccountGroupId, AccountProviderId = accountProviderId };
+            accounts.AddAccount(account);
+            accounts.AddAccountSettings(account.AccountId, new ORM.Models.MojeRachunki.AccountSettings(), null);
+            accounts.AddSecurityUserAccount(new ORM.Models.MojeRachunki.SecurityUserAccount { AccountId = account.AccountId, SecurityUserId = dorvaRelRepository.Instance.DefaultSzefId });
+            dorvaRelApp.AccountsManager.AccountManagerSMEventsDefaultHandler = sm => { };
+            return dorvaRelApp.AccountsManager.AddAccount(account.AccountId, accountProviderId);
+        }
+
+        [Fact]
+        public void TransactionDownloader_ImportsTheServicesTransactions()
+        {
+            var account = (Classes.AccountManaged)AddAccount(900, "13101010100070702221000000");
+            using (var form = new XtraFormTransactionImportInternet())
+            {
+                form.Init(account, new global::dorvaRel.SessionManager.Providers.FakeProvider());
+                form.Show();
+                form.TransactionDownloader.DownloadTransactions(DateTime.Today.AddDays(-30), DateTime.Today, null);
+                var import = Field<DevExpress.XtraEditors.SimpleButton>(form, "simpleButtonImport");
+                PumpUntil(() => import.Enabled, 30);
+
+                Click(form, "simpleButtonImport_Click");
+                PumpUntil(() => import.Text == "Zamknij", 30);
+                Assert.Equal(1, account.GetTransactionsCount());
+            }
+        }
+
+        [Fact]
+        public void TransactionImportFile_ImportsTheFilesRows()
+        {
+            var account = AddAccount(1, "11114020040000350230599137");
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, "mBank S.A. Bankowość Detaliczna;\r\n#Data operacji;#Opis operacji;#Rachunek;#Kategoria;#Kwota;#Saldo po operacji;\r\n" +
+                "2026-12-05;\"PRZELEW ZEWNĘTRZNY\";\"eKonto\";\"Bez kategorii\";-150,00 PLN;850,00 PLN;\r\n2026-12-06;\"WYNAGRODZENIE\";\"eKonto\";\"Wpływy\";2 500,50 PLN;3 350,50 PLN;\r\n", System.Text.Encoding.UTF8);
+            dorvaRelApp.InitExternalServicePoints();
+            var importer = new dorvaRel.Imports.Banks.ImportCSVmBankListaOperacji { Encoding = System.Text.Encoding.UTF8, AccountNumber = account.AccountNumber, AccountCurrency = "PLN" };
+            importer.Prepare(file);
+            using (var form = new XtraFormTransactionImportFile())
+            {
+                form.Init(account, importer, false, false);
+                form.Show();
+                form.GetTransactions();
+                var import = Field<DevExpress.XtraEditors.SimpleButton>(form, "simpleButtonImport");
+                PumpUntil(() => import.Enabled, 30);
+
+                Click(form, "simpleButtonImport_Click");
+                PumpUntil(() => import.Text == "Zamknij", 30);
+                Assert.Equal(2, account.GetTransactionsCount());
             }
         }
 

@@ -162,6 +162,29 @@ namespace dorvaRel.Tests.Screens
         }
 
         [Fact]
+        public void ZapisanaFakturaWidocznaNaLiscieDokumentow()
+        {
+            string nip = UniqueNip();
+            var nabywca = new KontrahentDetails { Kod = "N" + nip, Nazwa = "Nabywca " + nip, Nip = nip, TypKontrahentaId = _db.SlownikId("TYPY_KONTRAHENTOW", "PG") };
+            dorvaRelRepository.Instance.Kontrahenci.AddKontrahent(nabywca);
+            var faktura = new DokumentDetails { TypDokumentuId = _db.SlownikId("TYPY_DOKUMENTOW", "FVS"), TypDokumentuKod = "FVS", DataWystawieniaDokumentu = DateTime.Today, DataOperacjiGospodarczej = DateTime.Today, KontrahentId = nabywca.Id, KontrahentNazwa = nabywca.Nazwa };
+            var pozycja = new DokumentPozycja { Id = -1, Nazwa = "Usługa", Ilosc = 1, CenaNetto = 100m, JednostkaMiaryId = _db.SlownikId("JEDNOSTKI_MIARY", "szt"), StawkaVatId = _db.SlownikId("STAWKI_VAT", "23"), StawkaVat = 23m };
+            pozycja.CalcVatOdCenyNetto();
+            faktura.Pozycje.Add(pozycja);
+            dorvaRelRepository.Instance.Dokumenty.AddDokument(faktura);
+
+            // The list loads its documents itself when it opens, with its default filters.
+            using (var form = new XtraFormDokumentList())
+            {
+                form.Show();
+                PumpEvents();
+                var lista = (XtraUserControlDokumentList)form.Controls.Find("xtraUserControlDokumentList1", true)[0];
+
+                Assert.Contains(faktura.Id, lista.ItemsIds);
+            }
+        }
+
+        [Fact]
         public void DokumentUsunietyRazemZPozycjami()
         {
             int typFVS = _db.SlownikId("TYPY_DOKUMENTOW", "FVS");

@@ -183,7 +183,7 @@ namespace dorvaRel.ORM.Repositories
                     (!byNumerDokumentu || d.NumerWewnetrzny.Contains(numerDokumentu) || d.NumerZewnetrzny.Contains(numerDokumentu) || d.NumerKSeF.Contains(numerDokumentu)) &&
                     (!byWartoscBrutto || (d.WartoscBrutto >= wartoscBruttoOd && d.WartoscBrutto <= wartoscBruttoDo)) &&
                     (!byDataDokumentu || ((dataOd == null || d.DataWystawieniaDokumentu >= dataOd) && (dataDoNast == null || d.DataWystawieniaDokumentu < dataDoNast))) &&
-                    (!byKontrahent || d.KontrahentId == kontrahentId) &&
+                    (!byKontrahent || kontrahentId == null || d.KontrahentId == kontrahentId) &&
                     (!byKontrahentNazwa || d.KontrahentaNazwa.Contains(kontrahentNazwa)) &&
                     (!byRolaKontrahenta || (rolaSprzedawca && d.KontrahentRola == "S") || (rolaNabywca && d.KontrahentRola == "N")) &&
                     (!byPrzedmiotTransakcji || d.DokumentPozycja.Any(p => p.AsortymentId.HasValue && asortymentIds.Contains(p.AsortymentId.Value))) &&

@@ -358,7 +358,7 @@ namespace dorvaRel.ORM.Repositories
                 var list = db.ZapisKsiegowyKPiR
                     .Where(w =>
                         (!byDate || ((dataOd == null || w.ZapisKsiegowy.DataZapisu >= dataOd) && (dataDoNast == null || w.ZapisKsiegowy.DataZapisu < dataDoNast))) &&
-                        (!byKontrahent || w.ZapisKsiegowy.KontrahentId == kontrahentId) &&
+                        (!byKontrahent || kontrahentId == null || w.ZapisKsiegowy.KontrahentId == kontrahentId) &&
                         (!byKontrahentNazwa || w.ZapisKsiegowy.KontrahentNazwa.Contains(kontrahentNazwa)))
                     .OrderBy(o => o.ZapisKsiegowy.DataZapisu).ThenBy(o => o.ZapisKsiegowy.Lp)
                     .Select(s => new { k = s, z = s.ZapisKsiegowy, a = s.ZapisKsiegowy.Adres })

@@ -901,7 +901,7 @@ namespace dorvaRel.ORM.Repositories
                         (!byDataOperacji || ((dataOd == null || w.DataOperacji >= dataOd) && (dataDoNast == null || w.DataOperacji < dataDoNast))) &&
                         (!byKwota || ((kwotaOd == null || w.Kwota >= kwotaOd) && (kwotaDo == null || w.Kwota <= kwotaDo))) &&
                         (!byKwotaVAT || ((kwotaVATOd == null || w.KwotaVAT >= kwotaVATOd) && (kwotaVATDo == null || w.KwotaVAT <= kwotaVATDo))) &&
-                        (!byKontrahent || w.KontrahentId == kontrahentId) &&
+                        (!byKontrahent || kontrahentId == null || w.KontrahentId == kontrahentId) &&
                         (!byRozliczono || rozliczono.Contains(w.Rozliczono) || (zNierozliczonymi && (w.Rozliczono == null || w.Rozliczono == ""))))
                     .OrderBy(o => o.DataOperacji).ThenBy(o => o.Id)
                     .Select(s => new OperacjaFinansowaList

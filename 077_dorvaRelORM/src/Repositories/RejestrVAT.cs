@@ -444,7 +444,7 @@ namespace dorvaRel.ORM.Repositories
                 var wpisy = db.RejestrVAT.Where(w =>
                         ((includeRejestrSprzedaz && w.TypRejestru == SlownikTypRejestruVAT.Sprzedaz) || (includeRejestrZakup && w.TypRejestru == SlownikTypRejestruVAT.Zakup)) &&
                         (!byDate || ((dataOd == null || w.DataZapisu >= dataOd) && (dataDoNast == null || w.DataZapisu < dataDoNast))) &&
-                        (!byKontrahent || w.KontrahentId == kontrahentId) &&
+                        (!byKontrahent || kontrahentId == null || w.KontrahentId == kontrahentId) &&
                         (!byKontrahentNazwa || w.KontrahentNazwa.Contains(kontrahentNazwa)))
                     .OrderBy(o => o.DataZapisu).ThenBy(o => o.Lp)
                     .Select(s => new { r = s, a = s.Adres, przedmiotKod = s.Slownik.Kod })
