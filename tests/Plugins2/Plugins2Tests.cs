@@ -116,6 +116,67 @@ namespace dorvaRel.Tests.Plugins2
         }
 
         [Fact]
+        public void SQLServerExporter_InsertsMappedTransactionsIntoItsTable()
+        {
+            // The SQL Server stand-in of the database tests (DORVAREL_TEST_CONNECTION); a database of this test's own.
+            var server = new System.Data.SqlClient.SqlConnectionStringBuilder(Environment.GetEnvironmentVariable("DORVAREL_TEST_CONNECTION"));
+            var master = new System.Data.SqlClient.SqlConnectionStringBuilder(server.ConnectionString) { InitialCatalog = "master", MultipleActiveResultSets = false };
+            string database = "dorvaRelPlugins002_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (var con = new System.Data.SqlClient.SqlConnection(master.ConnectionString))
+            {
+                con.Open();
+                new System.Data.SqlClient.SqlCommand("CREATE DATABASE [" + database + "]", con).ExecuteNonQuery();
+            }
+            var cs = new System.Data.SqlClient.SqlConnectionStringBuilder(master.ConnectionString) { InitialCatalog = database };
+            using (var con = new System.Data.SqlClient.SqlConnection(cs.ConnectionString))
+            {
+                con.Open();
+                new System.Data.SqlClient.SqlCommand("CREATE TABLE [dbo].[Wyciag] (nr INT, kwota DECIMAL(12,2), opis NVARCHAR(200), rachunek NVARCHAR(40))", con).ExecuteNonQuery();
+            }
+
+            string[] hostPort = server.DataSource.Split(',');
+            var plugin = new NotifySQLServerExporter();
+            plugin.NotifySettings.Host = hostPort[0];
+            plugin.NotifySettings.Port = hostPort.Length > 1 ? hostPort[1] : "";
+            plugin.NotifySettings.Database = database;
+            plugin.NotifySettings.UserLogin = server.UserID;
+            plugin.NotifySettings.UserPassword = server.Password;
+            plugin.NotifySettings.DatabaseTable = "dbo.Wyciag";
+            plugin.NotifySettings.ExportIncomingPayments = true;
+            plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
+            foreach (System.Data.DataRow row in plugin.NotifySettings.ColumnMapping.Rows)
+            {
+                switch ((string)row["Source"])
+                {
+                    case "Id": row["Destination"] = "nr"; break;
+                    case "Kwota": row["Destination"] = "kwota"; break;
+                    case "OpisOperacji": row["Destination"] = "opis"; break;
+                    case "NrRachunkuWAplikacji": row["Destination"] = "rachunek"; break;
+                }
+            }
+            plugin.Init(new TestAccount(), Smtp());
+            var paid = Tr(31, 150.25m, "Zapłata za fakturę FV/3/2024");
+            plugin.AddTransaction(paid);
+            plugin.AddTransaction(Tr(32, 20m, "Zwrot"));
+            plugin.AddTransaction(Tr(33, -80m, "Opłata abonamentowa"));   // outgoing ones are not exported
+
+            WaitForExport(plugin, plugin.SendNotify);
+
+            var rows = new List<string>();
+            using (var con = new System.Data.SqlClient.SqlConnection(cs.ConnectionString))
+            {
+                con.Open();
+                using (var r = new System.Data.SqlClient.SqlCommand("SELECT nr, kwota, opis, rachunek FROM [dbo].[Wyciag] ORDER BY nr", con).ExecuteReader())
+                {
+                    while (r.Read())
+                        rows.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}|{1}|{2}|{3}", r.GetInt32(0), r.GetDecimal(1), r.GetString(2), r.GetString(3)));
+                }
+            }
+            Assert.Equal(new[] { "31|150.25|Zapłata za fakturę FV/3/2024|61109010140000071219812874", "32|20.00|Zwrot|61109010140000071219812874" }, rows);
+            Assert.Equal("Wyeksportowana", paid.TransactionStatusName);
+        }
+
+        [Fact]
         public void FileExport_WritesTransactionsToXmlFile_AndThroughXslt()
         {
             string dir = Path.Combine(Path.GetTempPath(), "dorvaRel-049-" + Guid.NewGuid().ToString("N"));
