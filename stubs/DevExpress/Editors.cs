@@ -1363,8 +1363,7 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
 
-    /// <summary>A panel shown as the drop-down of a PopupContainerEdit.</summary>
-    /// <summary>The panel a PopupContainerEdit drops down; hidden where the designer put it.</summary>
+    /// <summary>The panel a PopupContainerEdit drops down; hidden where the designer put it, and again once closed.</summary>
     public class PopupContainerControl : Panel, ISupportInitialize
     {
         public PopupContainerControl() { Visible = false; }
@@ -1417,6 +1416,7 @@ namespace DevExpress.XtraEditors
                 UpdateDisplay();
                 Properties.RaiseCloseUp(this, new CloseUpEventArgs(true) { Value = EditValue });
                 dropDown.Items.Clear();
+                pc.Visible = false;
             };
             Properties.RaisePopup(this);
             dropDown.Show(this, new Point(0, Height));

@@ -1376,7 +1376,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (e.Button == MouseButtons.Right && ht.RowIndex >= 0 && ht.RowIndex < Grid.RowCount && !Grid.Rows[ht.RowIndex].Selected)
                 {
                     Grid.ClearSelection();
-                    if (ht.ColumnIndex >= 0) Grid.CurrentCell = Grid[ht.ColumnIndex, ht.RowIndex];
+                    if (ht.ColumnIndex >= 0) SetCurrentCell(ht.ColumnIndex, ht.RowIndex);
                 }
                 view.RaiseMouseDown(e); control.OnMouseDown(e);
             };
@@ -1504,7 +1504,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     try
                     {
-                        Grid.CurrentCell = Grid[Math.Min(Math.Max(0, focusedCol), Grid.Columns.Count - 1), RowOfHandle(target)];
+                        SetCurrentCell(Math.Min(Math.Max(0, focusedCol), Grid.Columns.Count - 1), RowOfHandle(target));
                         Grid.ClearSelection();
                         Grid.Rows[RowOfHandle(target)].Selected = true;
                     }
@@ -1546,7 +1546,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             bool old = rebuilding; rebuilding = true;
             try
             {
-                                if (Grid.CurrentCell == null || Grid.CurrentCell.RowIndex != row) Grid.CurrentCell = Grid[col, row];
+                                if (Grid.CurrentCell == null || Grid.CurrentCell.RowIndex != row) SetCurrentCell(col, row);
                                 if (!Grid.MultiSelect || Grid.SelectedRows.Count == 0) { Grid.ClearSelection(); Grid.Rows[row].Selected = true; }
             }
             catch (InvalidOperationException) { }
@@ -1567,7 +1567,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             int i = shown.IndexOf(column);
             if (i < 0 || Grid.RowCount == 0) return;
             int row = Grid.CurrentCell?.RowIndex ?? 0;
-            Grid.CurrentCell = Grid[i, row];
+            SetCurrentCell(i, row);
+        }
+        /// <summary>Makes a cell current. Mono's DataGridView, scrolling down to it when no whole row fits in its height,
+        /// reads row -1 and throws after the cell became current; the row is then scrolled to here.</summary>
+        void SetCurrentCell(int col, int row)
+        {
+            try { Grid.CurrentCell = Grid[col, row]; }
+            catch (ArgumentOutOfRangeException) when (Grid.CurrentCellAddress.Y == row)
+            {
+                Grid.ClearSelection();
+                if (Grid.SelectionMode == DataGridViewSelectionMode.FullRowSelect) Grid.Rows[row].Selected = true; else Grid[col, row].Selected = true;
+                try { Grid.FirstDisplayedScrollingRowIndex = row; } catch (InvalidOperationException) { } catch (ArgumentOutOfRangeException) { }
+            }
         }
         public void Select(int handle, bool selected) { int r = RowOfHandle(handle); if (r >= 0 && r < Grid.RowCount) Grid.Rows[r].Selected = selected; }
         public int[] SelectedHandles()

@@ -177,6 +177,8 @@ namespace DevExpress.XtraLayout
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
         public bool ExpandButtonVisible { get; set; }
         public bool Expanded { get { return expanded; } set { expanded = value; Invalidate(); } }
+        // The expanded state the group's designer height is for, and its height in the other state once known.
+        internal bool? SizedExpanded; internal int OtherHeight;
         public GroupElementLocation HeaderButtonsLocation { get; set; }
         public List<DevExpress.XtraEditors.ButtonPanel.IBaseButton> CustomHeaderButtons { get; } = new List<DevExpress.XtraEditors.ButtonPanel.IBaseButton>();
         public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
@@ -312,6 +314,8 @@ namespace DevExpress.XtraLayout
         // Captions and frames to paint, from the last layout.
         readonly List<Tuple<Rectangle, string, Font, Color, ContentAlignment>> captions = new List<Tuple<Rectangle, string, Font, Color, ContentAlignment>>();
         readonly List<Tuple<Rectangle, string>> frames = new List<Tuple<Rectangle, string>>();
+        readonly Dictionary<Rectangle, int> captionIndents = new Dictionary<Rectangle, int>();
+        readonly Dictionary<LayoutGroup, ExpandButton> expandButtons = new Dictionary<LayoutGroup, ExpandButton>();
         public LayoutControl()
         {
             SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint, true);
@@ -348,7 +352,7 @@ namespace DevExpress.XtraLayout
         public void BeginUpdate() { suspend++; }
         public void EndUpdate() { if (suspend > 0) suspend--; RequestLayout(); }
         public void BeginInit() { suspend++; }
-        public void EndInit() { if (suspend > 0) suspend--; RequestLayout(); }
+        public void EndInit() { if (suspend > 0) suspend--; if (suspend == 0) MarkDesignExpansion(); RequestLayout(); }
         public void BestFit() { RequestLayout(); }
         public void ShowCustomizationForm() { }
         public void HideCustomizationForm() { }
@@ -548,6 +552,7 @@ namespace DevExpress.XtraLayout
             if (hidden) { hiddenRows.Add(Tuple.Create(abs.Y, abs.Y + item.Height)); return; }
             if (item is LayoutGroup g)
             {
+                if (!g.Expanded && !(g is TabbedControlGroup)) { if (shown) usedRows.Add(Tuple.Create(abs.Y, abs.Y + g.Height)); return; }
                 GroupInsets(g, out int l, out int t, out int r, out int b);
                 if (shown) { usedRows.Add(Tuple.Create(abs.Y, abs.Y + t)); usedRows.Add(Tuple.Create(abs.Y + g.Height - b, abs.Y + g.Height)); }
                 var inner = new Point(abs.X + l, abs.Y + t);
@@ -588,8 +593,10 @@ namespace DevExpress.XtraLayout
             inLayout = true;
             try
             {
-                captions.Clear(); frames.Clear();
+                captions.Clear(); frames.Clear(); captionIndents.Clear();
                 if (ClientSize.Width > 20) ArrangeUnplaced(root, ClientSize.Width);
+                MarkDesignExpansion();
+                ApplyExpansion();
                 var design = root.Size.IsEmpty ? ClientSize : root.Size;
                 var tall = new List<Tuple<int, int>>();
                 CollectTall(root, Point.Empty, tall);
@@ -647,6 +654,7 @@ namespace DevExpress.XtraLayout
                 GroupInsets(g, out int l, out int t, out int r, out int b);
                 bool framed = g.GroupBordersVisible && g.Parent != null && !(g.Parent is TabbedControlGroup);
                 if (visible && framed) frames.Add(Tuple.Create(rect, g.TextVisible ? g.Text : null));
+                PlaceExpandButton(g, visible && framed && g.TextVisible && g.ExpandButtonVisible, rect, shownControls);
                 PlaceHeaderButtons(g, visible && framed, rect, shownControls);
                 var inner = new Point(abs.X + l, abs.Y + t);
                 foreach (var c in g.Items) LayoutItem(c, inner, visible && g.Expanded, m, shownControls, shownStrips, offset);
@@ -705,11 +713,94 @@ namespace DevExpress.XtraLayout
             shownControls.Add(control);
         }
 
+        /// <summary>The expand button in a group's caption (before the text or at its right end): it opens or collapses the group.</summary>
+        void PlaceExpandButton(LayoutGroup g, bool shown, Rectangle rect, HashSet<Control> shownControls)
+        {
+            if (!expandButtons.TryGetValue(g, out ExpandButton button))
+            {
+                if (!shown) return;
+                button = new ExpandButton { Size = new Size(18, 18), Cursor = Cursors.Hand };
+                var group = g;
+                button.Click += (s, e) => group.Expanded = !group.Expanded;
+                expandButtons[g] = button;
+                Controls.Add(button);
+            }
+            button.Visible = shown;
+            if (!shown) return;
+            if (button.Expanded != g.Expanded) { button.Expanded = g.Expanded; button.Invalidate(); }
+            bool before = g.HeaderButtonsLocation == DevExpress.Utils.GroupElementLocation.BeforeText;
+            button.Location = new Point(before ? rect.X + 4 : rect.Right - button.Width - 4, rect.Y + 3);
+            if (before) captionIndents[rect] = button.Width + 2;
+            button.BringToFront();
+            shownControls.Add(button);
+        }
+
+        /// <summary>A small box showing "-" on an open group and "+" on a collapsed one.</summary>
+        sealed class ExpandButton : Control
+        {
+            public bool Expanded;
+            public ExpandButton() { SetStyle(ControlStyles.Selectable, false); }
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                base.OnPaint(e);
+                var r = new Rectangle(2, 2, Width - 5, Height - 5);
+                e.Graphics.FillRectangle(SystemBrushes.Window, r);
+                e.Graphics.DrawRectangle(SystemPens.ControlDarkDark, r);
+                int cx = r.X + r.Width / 2, cy = r.Y + r.Height / 2;
+                using (var pen = new Pen(SystemColors.ControlText, 2))
+                {
+                    e.Graphics.DrawLine(pen, r.X + 3, cy, r.Right - 3, cy);
+                    if (!Expanded) e.Graphics.DrawLine(pen, cx, r.Y + 3, cx, r.Bottom - 3);
+                }
+            }
+        }
+
+        /// <summary>Notes for each group which expanded state its designer height is for.</summary>
+        void MarkDesignExpansion()
+        {
+            if (root == null) return;
+            foreach (var g in Items.OfType<LayoutGroup>()) if (g.SizedExpanded == null) g.SizedExpanded = g.Expanded;
+        }
+        /// <summary>A group opened or collapsed since: it takes its content's height or its caption's, and the items below it move.</summary>
+        void ApplyExpansion()
+        {
+            foreach (var g in Items.OfType<LayoutGroup>())
+            {
+                if (g.SizedExpanded == null || g.SizedExpanded == g.Expanded || g is TabbedControlGroup || g.Parent == null || g.Parent is TabbedControlGroup) continue;
+                int oldHeight = g.Height, newHeight;
+                if (g.OtherHeight > 0) newHeight = g.OtherHeight;
+                else if (g.Expanded)
+                {
+                    var list = g.Items.Where(c => !c.Size.IsEmpty).ToList();
+                    int maxBottom = list.Count == 0 ? 0 : list.Max(c => c.Y + c.Height), maxRight = list.Count == 0 ? 0 : list.Max(c => c.X + c.Width);
+                    newHeight = Math.Max(oldHeight, maxBottom + CollapsedHeight + Math.Max(0, g.Width - maxRight) / 2);
+                }
+                else { GroupInsets(g, out int l, out int t, out int r, out int b); newHeight = t >= 20 ? t : CollapsedHeight; }
+                g.OtherHeight = oldHeight;
+                g.SizedExpanded = g.Expanded;
+                g.Size = new Size(g.Width, newHeight);
+                MoveBelow(g, g.Y + oldHeight, newHeight - oldHeight);
+            }
+        }
+        const int CollapsedHeight = 27;
+        /// <summary>Moves the items under a group that changed height by delta, and grows its parents by as much.</summary>
+        static void MoveBelow(BaseLayoutItem item, int oldBottom, int delta)
+        {
+            var p = item.Parent;
+            if (p == null || delta == 0 || p.Size.IsEmpty) return;
+            if (!(p is TabbedControlGroup))
+                foreach (var s in p.Items) if (s != item && s.Y >= oldBottom) s.Location = new Point(s.X, s.Y + delta);
+            int parentBottom = p.Y + p.Height;
+            p.Size = new Size(p.Width, Math.Max(0, p.Height + delta));
+            MoveBelow(p, parentBottom, delta);
+        }
+
         readonly Dictionary<DevExpress.XtraEditors.ButtonsPanelControl.GroupBoxButton, CheckBox> headerBoxes = new Dictionary<DevExpress.XtraEditors.ButtonsPanelControl.GroupBoxButton, CheckBox>();
         /// <summary>Shows a group's check-style header buttons as check boxes in its caption; their state is the button's Checked.</summary>
         void PlaceHeaderButtons(LayoutGroup g, bool shown, Rectangle rect, HashSet<Control> shownControls)
         {
-            int x = rect.X + 8 + (g.TextVisible ? TextRenderer.MeasureText(g.Text ?? string.Empty, new Font(Font, FontStyle.Bold)).Width + 8 : 0);
+            captionIndents.TryGetValue(rect, out int indent);
+            int x = rect.X + 8 + indent + (g.TextVisible ? TextRenderer.MeasureText(g.Text ?? string.Empty, new Font(Font, FontStyle.Bold)).Width + 8 : 0);
             foreach (var b in g.CustomHeaderButtons.OfType<DevExpress.XtraEditors.ButtonsPanelControl.GroupBoxButton>())
             {
                 if (!headerBoxes.TryGetValue(b, out CheckBox box))
@@ -775,7 +866,8 @@ namespace DevExpress.XtraLayout
                         var size = TextRenderer.MeasureText(f.Item2, Font);
                         int headerH = Math.Max(size.Height + 6, 24);
                         using (var b = new SolidBrush(SystemColors.ControlLight)) e.Graphics.FillRectangle(b, r.X, r.Y, r.Width, headerH);
-                        TextRenderer.DrawText(e.Graphics, f.Item2, new Font(Font, FontStyle.Bold), new Rectangle(r.X + 6, r.Y, r.Width - 12, headerH), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+                        captionIndents.TryGetValue(r, out int indent);
+                        TextRenderer.DrawText(e.Graphics, f.Item2, new Font(Font, FontStyle.Bold), new Rectangle(r.X + 6 + indent, r.Y, r.Width - 12 - indent, headerH), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
                     }
                     if (r.Height <= 1) e.Graphics.DrawLine(pen, r.Left, r.Top, r.Right, r.Top);
                     else e.Graphics.DrawRectangle(pen, r.X, r.Y, Math.Max(0, r.Width - 1), Math.Max(0, r.Height - 1));
