@@ -531,7 +531,7 @@ namespace DevExpress.XtraEditors
                 cb.Enabled = Enabled && (!Properties.ReadOnly || Properties.AllowDropDownWhenReadOnly == DefaultBoolean.True);
                 ApplyProperties();
             });
-            lastIndex = Combo.SelectedIndex;
+            RaiseIndexChanged();
             base.UpdateButtonsOnly();
         }
         protected virtual TextEditStyles TextStyle() { return Properties.TextEditStyle; }
@@ -1029,6 +1029,41 @@ namespace DevExpress.XtraEditors
     public class ListBoxControl : ListBox, ISupportInitialize
     {
         public ListBoxControl() { IntegralHeight = false; }
+        /// <summary>
+        /// Rows are read through the list's declared row type, as DevExpress reads them: WinForms here would read every row
+        /// through the first row's class, which fails for rows of other classes behind one interface.
+        /// </summary>
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            if (DataSource is IList list && !(DataSource is ITypedList)) { DataSource = new DeclaredRowTypeList(list); return; }
+            base.OnDataSourceChanged(e);
+        }
+        class DeclaredRowTypeList : IList, ITypedList
+        {
+            readonly IList list;
+            public DeclaredRowTypeList(IList list) { this.list = list; }
+            public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+            {
+                var item = list.GetType().GetProperty("Item", new[] { typeof(int) });
+                return item != null && item.PropertyType != typeof(object) ? TypeDescriptor.GetProperties(item.PropertyType) : ListBindingHelper.GetListItemProperties(list);
+            }
+            public string GetListName(PropertyDescriptor[] listAccessors) { return string.Empty; }
+            public object this[int index] { get { return list[index]; } set { list[index] = value; } }
+            public bool IsReadOnly { get { return list.IsReadOnly; } }
+            public bool IsFixedSize { get { return list.IsFixedSize; } }
+            public int Count { get { return list.Count; } }
+            public object SyncRoot { get { return list.SyncRoot; } }
+            public bool IsSynchronized { get { return list.IsSynchronized; } }
+            public int Add(object value) { return list.Add(value); }
+            public void Clear() { list.Clear(); }
+            public bool Contains(object value) { return list.Contains(value); }
+            public int IndexOf(object value) { return list.IndexOf(value); }
+            public void Insert(int index, object value) { list.Insert(index, value); }
+            public void Remove(object value) { list.Remove(value); }
+            public void RemoveAt(int index) { list.RemoveAt(index); }
+            public void CopyTo(Array array, int index) { list.CopyTo(array, index); }
+            public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
+        }
         public IStyleController StyleController { get; set; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
