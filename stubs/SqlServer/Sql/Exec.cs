@@ -794,7 +794,6 @@ namespace SqlServerStandIn.Sql
                     }
                 case "sp_rename": SpRename(ex); break;
                 case "sp_addextendedproperty": case "sp_updateextendedproperty": case "sp_dropextendedproperty": case "sp_refreshview": case "sp_recompile": case "sp_updatestats":
-                    break;
                 case "sp_configure": case "sp_who": case "sp_who2": case "sp_lock":
                     throw new SqlError(50000, 16, $"{name} is not supported by this server.");
                 default:
