@@ -149,9 +149,9 @@ namespace dorvaRel
             }
 
             Account acc = null;
-            // A provider id that is null, or 1 or less, means a plain account. Anything above 1 is
-            // a bank-provided managed account that needs a session manager.
-            if (accountProviderId == null || accountProviderId.Value <= 1)
+            // A provider id that is null, or 1 (no online banking), means a plain account. Any other
+            // id, the test service 0 included, is a managed account that needs a session manager.
+            if (accountProviderId == null || accountProviderId.Value == 1)
             {
                 acc = new Account();
             }

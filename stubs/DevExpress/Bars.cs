@@ -134,6 +134,7 @@ namespace DevExpress.XtraBars
         {
             if (!enabled) return;
             var e = new ItemClickEventArgs(this, link);
+            Ribbon?.HideOverflow();
             ItemPress?.Invoke(this, e);
             ItemClick?.Invoke(this, e);
             Manager?.RaiseItemClick(e);
@@ -676,6 +677,7 @@ namespace DevExpress.XtraBars.Ribbon
             tabs.SelectedIndexChanged += (s, e) =>
             {
                 if (rebuilding) return;
+                HideOverflow();
                 var page = tabs.SelectedTab?.Tag as RibbonPage;
                 if (page != selectedPage) { selectedPage = page; SelectedPageChanged?.Invoke(this, EventArgs.Empty); }
             };
@@ -701,6 +703,8 @@ namespace DevExpress.XtraBars.Ribbon
         public event ItemClickEventHandler ItemClick;
         public event EventHandler SelectedPageChanged;
         internal void RaiseItemClick(ItemClickEventArgs e) { ItemClick?.Invoke(this, e); }
+        /// <summary>Closes the drop-down of the items that don't fit the page's width (it stays open otherwise).</summary>
+        internal void HideOverflow() { foreach (TabPage tp in tabs.TabPages) foreach (var strip in tp.Controls.OfType<ToolStrip>()) strip.OverflowButton.HideDropDown(); }
         /// <summary>Collapsed: only the page tabs show.</summary>
         public bool Minimized { get { return minimized; } set { minimized = value; Height = value ? 28 : 120; } }
         /// <summary>The page shown (the first visible page until another is chosen); SelectedPageChanged is raised only when it changes.</summary>

@@ -190,12 +190,11 @@ namespace dorvaRel.Tests.Program
         [Fact]
         public void TransactionDownloader_ImportsTheServicesTransactions()
         {
-            var account = (Classes.AccountManaged)AddAccount(900, "13101010100070702221000000");
-            using (var form = new XtraFormTransactionImportInternet())
+            // The test service (provider 0) as "Pobierz operacje z... serwisu transakcyjnego (tylko najnowsze)" runs it.
+            var account = Assert.IsType<Classes.AccountManaged>(AddAccount(0, "13101010100070702221000000"));
+            account.GetLatestTransactionList(false);
+            using (var form = Application.OpenForms.OfType<XtraFormTransactionImportInternet>().Single())
             {
-                form.Init(account, new global::dorvaRel.SessionManager.Providers.FakeProvider());
-                form.Show();
-                form.TransactionDownloader.DownloadTransactions(DateTime.Today.AddDays(-30), DateTime.Today, null);
                 var import = Field<DevExpress.XtraEditors.SimpleButton>(form, "simpleButtonImport");
                 PumpUntil(() => import.Enabled, 30);
 
