@@ -167,6 +167,43 @@ namespace dorvaRel.Tests.Program
             }
         }
 
+        [Fact]
+        public void UserSecurityDetails_SavesAUserThatTheLogonFormAccepts()
+        {
+            StartProgramDatabase("").Dispose();
+            string name = "Księgowa" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            using (var details = new XtraFormUserSecurityDetails())
+            {
+                var user = details.XtraUserControlSecurityUserDetails;
+                Field<DevExpress.XtraEditors.TextEdit>(user, "textEditUserName").Text = name;
+                Field<DevExpress.XtraEditors.TextEdit>(user, "textEditPassword").Text = "tajne";
+                Field<DevExpress.XtraEditors.TextEdit>(user, "textEditPasswordRepeat").Text = "tajne";
+                Click(details, "simpleButtonOK_Click");
+                Assert.Equal(DialogResult.OK, details.DialogResult);
+            }
+            using (var logon = new XtraFormSecurityAppLogon())
+            {
+                logon.SetAutoStartUserAndPassword(name, "tajne");
+                Click(logon, "simpleButtonOK_Click");
+                Assert.Equal(DialogResult.OK, logon.DialogResult);
+                Assert.Equal(name, logon.SecurityUser.SecurityUserName);
+            }
+        }
+
+        [Fact]
+        public void SystemRefTables_AddsTheNewRowToTheChosenDictionary()
+        {
+            StartProgramDatabase("").Dispose();
+            using (var form = new XtraFormSystemRefTables())
+            {
+                var refTables = form.XtraUserControlSystemRefTables;
+                Field<DevExpress.XtraEditors.ComboBoxEdit>(refTables, "comboBoxEditSelectRefTable").SelectedIndex = 1;
+                refTables.GetType().GetMethod("gridViewRefTables_ValidateRow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(refTables, new object[] { refTables,
+                    new DevExpress.XtraGrid.Views.Base.ValidateRowEventArgs(DevExpress.XtraGrid.GridControl.NewItemRowHandle, new ORM.Models.Ustawienia.RefTableKeyValue { Value = "Paliwo" }) });
+            }
+            Assert.Contains(dorvaRelRepository.Instance.DictionaryRep.GetTransactionGroupList(), g => g.transactionGroupName == "Paliwo");
+        }
+
         /// <summary>
         /// A new account as the account dialog saves it (row, settings, link to the logged user), taken into the program's
         /// accounts manager the way the main window loads it.
