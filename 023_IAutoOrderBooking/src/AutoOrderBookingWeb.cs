@@ -118,9 +118,13 @@ namespace IAutoOrderBooking
             req.Headers[HttpRequestHeader.Authorization] = "Bearer " + _APIKey;
         }
 
+        // The method of the request being created, so that a plug-in's CreateRequest can set its headers for it.
+        private string _requestMethod = "GET";
+
         protected virtual HttpWebRequest CreateRequest(string url)
         {
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
+            req.Method = _requestMethod;
             SetCustomHeaders(req);
             return req;
         }
@@ -194,7 +198,10 @@ namespace IAutoOrderBooking
 
         private string DoSend(string method, string url, string data)
         {
-            HttpWebRequest req = CreateRequest(url, data);
+            _requestMethod = method;
+            HttpWebRequest req;
+            try { req = CreateRequest(url, data); }
+            finally { _requestMethod = "GET"; }
             req.Method = method;
             string responseHeader = "";
             return DoRequest(req, data ?? "", ref responseHeader);

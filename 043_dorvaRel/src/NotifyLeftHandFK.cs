@@ -658,7 +658,7 @@ WHERE
 	(CIRCULATING_YEAR_LABEL = @CIRCULATING_YEAR_LABEL)
 ";
             cmd.Parameters.AddWithValue("@CIRCULATING_YEAR_LABEL", this.NotifySettings.RokObrotowy);
-            int? count = cmd.ExecuteScalar() as int?;
+            int? count = Convert.ToInt32(cmd.ExecuteScalar());
             // The fiscal year in RokObrotowy must have accounts in the plan. Otherwise this throws
             // and rolls back the whole item, including the operation just inserted.
             if (count == 0 || count == null)

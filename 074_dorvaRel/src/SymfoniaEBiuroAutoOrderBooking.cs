@@ -79,7 +79,7 @@ namespace dorvaRel
             j["email"] = _login;
             j["password"] = _password;
             reqBody = j.ToString(Formatting.None);
-            response = DoPOST("https://apps.symfonia.pl/v2/auth/login", reqBody);
+            response = DoPOST(new Uri(new Uri(TrimAPIUrl()), "/v2/auth/login").ToString(), reqBody);
 
             j = JObject.Parse(response);
 
