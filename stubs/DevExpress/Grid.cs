@@ -1420,7 +1420,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             Grid.AutoSizeColumnsMode = view.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             Grid.AutoSizeRowsMode = view.OptionsView.RowAutoHeight ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None;
             Grid.DefaultCellStyle.WrapMode = view.OptionsView.RowAutoHeight ? DataGridViewTriState.True : DataGridViewTriState.False;
-            if (view.RowHeight > 0) Grid.RowTemplate.Height = view.RowHeight;
+            // a row is never lower than its text needs
+            if (view.RowHeight > 0) Grid.RowTemplate.Height = Math.Max(view.RowHeight, Grid.Font.Height + 6);
             bool allowNew = NewRowAllowed;
             if (Grid.AllowUserToAddRows != allowNew) { rebuilding = true; Grid.AllowUserToAddRows = allowNew; rebuilding = false; }
             footer.Visible = view.OptionsView.ShowFooter;

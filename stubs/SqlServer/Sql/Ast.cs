@@ -40,6 +40,7 @@ namespace SqlServerStandIn.Sql
         public List<string> SetOps = new List<string>();
         public List<OrderItem> OrderBy;
         public Expr Offset, Fetch;
+        public bool ForXmlPath;
     }
     public sealed class SelectCore
     {
@@ -111,6 +112,7 @@ namespace SqlServerStandIn.Sql
     public sealed class CreateIndexStmt : Stmt { public string Name; public bool Unique; public List<string> Table; public List<OrderItem> Cols = new List<OrderItem>(); public string WhereSql; }
     public sealed class CreateViewStmt : Stmt { public List<string> Name; public string QueryText; public List<string> Cols; public bool OrAlter; public bool Alter; }
     public sealed class CreateProcStmt : Stmt { public List<string> Name; public string ParamsText; public string BodyText; public bool OrAlter; public bool Alter; }
+    public sealed class CreateFuncStmt : Stmt { public List<string> Name; public string ParamsText; public string ReturnsText; public string BodyText; public bool OrAlter; public bool Alter; }
     public sealed class TruncateStmt : Stmt { public List<string> Table; }
     public sealed class BackupStmt : Stmt { public string Db; public Expr Disk; }
     public sealed class RestoreStmt : Stmt { public string Db; public Expr Disk; public bool Replace; }

@@ -1,4 +1,4 @@
-// Stand-in for Microsoft SQL Server (stubs/SqlServer): the T-SQL view of a database's tables, views and procedures.
+// Stand-in for Microsoft SQL Server (stubs/SqlServer): the T-SQL view of a database's tables, views, procedures and functions.
 // Each SQLite file keeps the T-SQL definitions (types, identity, defaults, constraints) in its table __tsql_catalog,
 // so that results carry the declared SQL Server types and ALTER TABLE can rewrite the table definition.
 using System;
@@ -62,12 +62,14 @@ namespace SqlServerStandIn.Sql
 
     public sealed class ViewModel { public string Name { get; set; } public string QueryText { get; set; } public List<string> Cols { get; set; } }
     public sealed class ProcModel { public string Name { get; set; } public string ParamsText { get; set; } public string BodyText { get; set; } }
+    public sealed class FuncModel { public string Name { get; set; } public string ParamsText { get; set; } public string ReturnsText { get; set; } public string BodyText { get; set; } }
 
     public sealed class Catalog
     {
         public readonly Dictionary<string, TableModel> Tables = new Dictionary<string, TableModel>(StringComparer.OrdinalIgnoreCase);
         public readonly Dictionary<string, ViewModel> Views = new Dictionary<string, ViewModel>(StringComparer.OrdinalIgnoreCase);
         public readonly Dictionary<string, ProcModel> Procs = new Dictionary<string, ProcModel>(StringComparer.OrdinalIgnoreCase);
+        public readonly Dictionary<string, FuncModel> Funcs = new Dictionary<string, FuncModel>(StringComparer.OrdinalIgnoreCase);
         public long Version = -1;
 
         public const string CatalogTable = "__tsql_catalog";
@@ -79,19 +81,20 @@ namespace SqlServerStandIn.Sql
             cmd.ExecuteNonQuery();
         }
 
-        public static long SchemaVersion(SqliteConnection conn)
+        /// <param name="schema">an attached database (three-part names), null for the connection's own</param>
+        public static long SchemaVersion(SqliteConnection conn, string schema = null)
         {
             using var cmd = conn.CreateCommand();
-            cmd.CommandText = "PRAGMA schema_version";
+            cmd.CommandText = schema == null ? "PRAGMA schema_version" : $"PRAGMA {Q(schema)}.schema_version";
             return (long)cmd.ExecuteScalar();
         }
 
-        public void Load(SqliteConnection conn)
+        public void Load(SqliteConnection conn, string schema = null)
         {
-            Tables.Clear(); Views.Clear(); Procs.Clear();
+            Tables.Clear(); Views.Clear(); Procs.Clear(); Funcs.Clear();
             using (var cmd = conn.CreateCommand())
             {
-                cmd.CommandText = $"SELECT kind, def FROM {CatalogTable}";
+                cmd.CommandText = $"SELECT kind, def FROM {(schema == null ? "" : Q(schema) + ".")}{CatalogTable}";
                 using var r = cmd.ExecuteReader();
                 while (r.Read())
                 {
@@ -100,9 +103,10 @@ namespace SqlServerStandIn.Sql
                     if (kind == "T") { var t = JsonSerializer.Deserialize<TableModel>(def); Tables[t.Name] = t; }
                     else if (kind == "V") { var v = JsonSerializer.Deserialize<ViewModel>(def); Views[v.Name] = v; }
                     else if (kind == "P") { var p = JsonSerializer.Deserialize<ProcModel>(def); Procs[p.Name] = p; }
+                    else if (kind == "F") { var f = JsonSerializer.Deserialize<FuncModel>(def); Funcs[f.Name] = f; }
                 }
             }
-            Version = SchemaVersion(conn);
+            Version = SchemaVersion(conn, schema);
         }
 
         public static void Save(SqliteConnection conn, string kind, string name, object def)

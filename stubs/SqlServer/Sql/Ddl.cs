@@ -412,6 +412,11 @@ namespace SqlServerStandIn.Sql
                         Catalog.Delete(Conn, "P", n);
                         Cat.Load(Conn);
                         break;
+                    case "FUNCTION":
+                        if (!Cat.Funcs.ContainsKey(n)) { if (d.IfExists) continue; throw new SqlError(3701, 11, $"Cannot drop the function '{n}', because it does not exist or you do not have permission."); }
+                        Catalog.Delete(Conn, "F", n);
+                        Cat.Load(Conn);
+                        break;
                     case "INDEX":
                         {
                             List<string> table = d.OnTables[i] ?? (name.Count >= 2 ? name.Take(name.Count - 1).ToList() : null);
@@ -481,6 +486,17 @@ namespace SqlServerStandIn.Sql
             if (!cp.Alter && !cp.OrAlter && (exists || Cat.Tables.ContainsKey(n))) throw new SqlError(2714, 16, $"There is already an object named '{n}' in the database.");
             new Parser(cp.BodyText).ParseBatch();
             Catalog.Save(Conn, "P", n, new ProcModel { Name = n, ParamsText = cp.ParamsText, BodyText = cp.BodyText });
+            Cat.Load(Conn);
+        }
+
+        void CreateFunc(CreateFuncStmt cf)
+        {
+            var n = cf.Name[cf.Name.Count - 1];
+            bool exists = Cat.Funcs.ContainsKey(n);
+            if (cf.Alter && !exists) throw new SqlError(208, 16, $"Invalid object name '{n}'.");
+            if (!cf.Alter && !cf.OrAlter && (exists || Cat.Procs.ContainsKey(n) || Cat.Tables.ContainsKey(n))) throw new SqlError(2714, 16, $"There is already an object named '{n}' in the database.");
+            new Parser(cf.BodyText).ParseBatch();
+            Catalog.Save(Conn, "F", n, new FuncModel { Name = n, ParamsText = cf.ParamsText, ReturnsText = cf.ReturnsText, BodyText = cf.BodyText });
             Cat.Load(Conn);
         }
 

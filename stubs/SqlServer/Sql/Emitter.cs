@@ -24,6 +24,8 @@ namespace SqlServerStandIn.Sql
         string LoginName { get; }
         string AppName { get; }
         IEnumerable<string> DatabaseNames();
+        string Schema { get; }                              // the attached database whose procedure runs, null for the own one
+        Catalog OtherDatabase(string db, out string schema); // a database of a three-part name, attached; its catalog
     }
 
     public sealed class SourceInfo { public string Alias; public List<ColInfo> Cols; public bool HasRowid; public Query ApplyQuery; public Scope ApplyScope; }
@@ -224,6 +226,16 @@ namespace SqlServerStandIn.Sql
                     }
                 case NamedSource n:
                     {
+                        if (n.FuncArgs != null && n.Table.Equals("fn_listextendedproperty", StringComparison.OrdinalIgnoreCase) && n.FuncArgs.Count == 7)
+                        {
+                            // Only database-level properties are kept (Session.ExtendedProperty): a level-0 type asks for none.
+                            var a = n.FuncArgs.Select(e => e is DefaultExpr ? "NULL" : Expr(e, scope).Sql).ToList();
+                            string fa = n.Alias ?? n.Table, nv = "CAST(NULL AS TEXT)";
+                            var fc = new List<ColInfo> { new ColInfo("objtype", SqlType.SysName), new ColInfo("objname", SqlType.SysName), new ColInfo("name", SqlType.SysName), new ColInfo("value", new SqlType("sql_variant")) };
+                            scope.Sources.Add(new SourceInfo { Alias = fa, Cols = fc });
+                            return $"(SELECT {nv} AS objtype, {nv} AS objname, name COLLATE tsql_ci AS name, json_extract(def, '$') AS value FROM {Catalog.CatalogTable} " +
+                                   $"WHERE kind = 'X' AND ({a[0]} IS NULL OR name = {a[0]}) AND {a[1]} IS NULL) AS {Q(fa)}";
+                        }
                         if (n.FuncArgs != null) throw new SqlError(208, 16, $"Invalid object name '{string.Join(".", n.Name)}'.");
                         var (sql, cols, alias, rowid) = NamedTable(n.Name, n.Alias, scope);
                         scope.Sources.Add(new SourceInfo { Alias = alias, Cols = cols, HasRowid = rowid });
@@ -245,15 +257,19 @@ namespace SqlServerStandIn.Sql
                 var tm = _h.TempTable(phys);
                 return ($"{Q(phys)} AS {Q(alias ?? table)}", TableCols(tm), alias ?? table, true);
             }
+            var cat = _h.Cat;
+            string pre = _h.Schema == null ? "" : Q(_h.Schema) + ".";
+            bool systemView = schema != null && (schema.Equals("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase) || schema.Equals("sys", StringComparison.OrdinalIgnoreCase))
+                || table.Equals("sysobjects", StringComparison.OrdinalIgnoreCase) || table.Equals("sysdatabases", StringComparison.OrdinalIgnoreCase);
             if (db != null && !db.Equals(_h.DatabaseName, StringComparison.OrdinalIgnoreCase) && !(db.Equals("tempdb", StringComparison.OrdinalIgnoreCase) && table.StartsWith("#")))
             {
                 if (db.Equals("master", StringComparison.OrdinalIgnoreCase) && schema != null && (schema.Equals("sys", StringComparison.OrdinalIgnoreCase) || schema.Equals("dbo", StringComparison.OrdinalIgnoreCase)) &&
                     (table.Equals("databases", StringComparison.OrdinalIgnoreCase) || table.Equals("sysdatabases", StringComparison.OrdinalIgnoreCase)))
                 { }
-                else throw new SqlError(50000, 16, $"Queries across databases ('{db}') are not supported by this server.");
+                else if (systemView || table.StartsWith("#")) throw new SqlError(50000, 16, $"Queries across databases ('{db}') are not supported by this server.");
+                else { cat = _h.OtherDatabase(db, out var other); pre = Q(other) + "."; }
             }
-            if (schema != null && (schema.Equals("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase) || schema.Equals("sys", StringComparison.OrdinalIgnoreCase))
-                || table.Equals("sysobjects", StringComparison.OrdinalIgnoreCase) || table.Equals("sysdatabases", StringComparison.OrdinalIgnoreCase))
+            if (systemView)
             {
                 var (sql, cols) = SystemView((schema ?? "sys").ToUpperInvariant(), table.ToLowerInvariant());
                 var a = alias ?? table;
@@ -269,14 +285,14 @@ namespace SqlServerStandIn.Sql
                 var tm = _h.TempTable(table) ?? throw new SqlError(208, 16, $"Invalid object name '{table}'.");
                 return (alias != null ? $"{Q(tm.Physical)} AS {Q(alias)}" : Q(tm.Physical), TableCols(tm), alias ?? table, true);
             }
-            if (_h.Cat.Tables.TryGetValue(table, out var t))
-                return (alias != null ? $"{Q(t.Name)} AS {Q(alias)}" : Q(t.Name), TableCols(t), alias ?? t.Name, true);
-            if (_h.Cat.Views.TryGetValue(table, out var v))
+            if (cat.Tables.TryGetValue(table, out var t))
+                return (alias != null || pre != "" ? $"{pre}{Q(t.Name)} AS {Q(alias ?? t.Name)}" : Q(t.Name), TableCols(t), alias ?? t.Name, true);
+            if (cat == _h.Cat && _h.Cat.Views.TryGetValue(table, out var v))
             {
                 var vq = new Parser(v.QueryText).ParseQuery();
                 var cols = Query(vq).Cols;
                 if (v.Cols != null) cols = cols.Select((c, i) => new ColInfo(i < v.Cols.Count ? v.Cols[i] : c.Name, c.Type)).ToList();
-                return (alias != null ? $"{Q(v.Name)} AS {Q(alias)}" : Q(v.Name), cols, alias ?? v.Name, false);
+                return (alias != null || pre != "" ? $"{pre}{Q(v.Name)} AS {Q(alias ?? v.Name)}" : Q(v.Name), cols, alias ?? v.Name, false);
             }
             throw new SqlError(208, 16, $"Invalid object name '{string.Join(".", name)}'.");
         }
@@ -497,6 +513,14 @@ namespace SqlServerStandIn.Sql
                     }
                 case IsNullExpr isn: return ($"({Expr(isn.E, s).Sql} IS {(isn.Not ? "NOT " : "")}NULL)", SqlType.Bit);
                 case ExistsExpr ex: return ($"(EXISTS ({Query(ex.Sub, s).Sql}))", SqlType.Bit);
+                case SubqueryExpr sq when sq.Sub.ForXmlPath:
+                    {
+                        var item = sq.Sub.Cores.Count == 1 && sq.Sub.Cores[0].Items.Count == 1 ? sq.Sub.Cores[0].Items[0] : null;
+                        if (item == null || item.Alias != null || item.E is ColExpr || item.E is StarExpr) throw new SqlError(50000, 16, "FOR XML PATH('') is supported by this server only for one unnamed column.");
+                        item.Alias = "__xml";
+                        var (sql, _) = Query(sq.Sub, s);
+                        return ($"(SELECT group_concat(replace(replace(replace(\"__xml\", '&', '&amp;'), '<', '&lt;'), '>', '&gt;'), '') FROM ({sql}))", SqlType.NVarCharMax);
+                    }
                 case SubqueryExpr sq:
                     {
                         var (sql, cols) = Query(sq.Sub, s);
@@ -802,6 +826,8 @@ namespace SqlServerStandIn.Sql
         (string, SqlType) Func(FuncExpr f, Scope s)
         {
             string fn = f.Fn;
+            if (f.Name.Count > 1 && _h.Cat.Funcs.TryGetValue(f.Name[f.Name.Count - 1], out var udf))
+                return ($"tsql_udf({Lit(udf.Name)}{string.Concat(f.Args.Select(a => ", " + Expr(a, s).Sql))})", new Parser(udf.ReturnsText).ParseType());
             if (f.Name.Count > 1 && !(f.Name.Count == 2 && f.Name[0].Equals("sys", StringComparison.OrdinalIgnoreCase)))
                 throw new SqlError(4121, 16, $"Cannot find either column \"{f.Name[0]}\" or the user-defined function or aggregate \"{string.Join(".", f.Name)}\", or the name is ambiguous.");
             List<(string Sql, SqlType Type)> A() => f.Args.Select(a => Expr(a, s)).ToList();
@@ -979,10 +1005,12 @@ namespace SqlServerStandIn.Sql
                 model = _h.TempTable(table) ?? throw new SqlError(208, 16, $"Invalid object name '{table}'.");
                 return (Q(model.Physical), TableCols(model), alias ?? table);
             }
+            var cat = _h.Cat;
+            string pre = _h.Schema == null ? "" : Q(_h.Schema) + ".";
             if (name.Count >= 3 && !name[name.Count - 3].Equals(_h.DatabaseName, StringComparison.OrdinalIgnoreCase))
-                throw new SqlError(50000, 16, $"Queries across databases ('{name[name.Count - 3]}') are not supported by this server.");
-            if (_h.Cat.Tables.TryGetValue(table, out model)) return (Q(model.Name), TableCols(model), alias ?? model.Name);
-            if (_h.Cat.Views.ContainsKey(table)) throw new SqlError(4405, 16, $"View or function '{table}' is not updatable because the modification affects multiple base tables.");
+            { cat = _h.OtherDatabase(name[name.Count - 3], out var other); pre = Q(other) + "."; }
+            if (cat.Tables.TryGetValue(table, out model)) return (pre + Q(model.Name), TableCols(model), alias ?? model.Name);
+            if (cat.Views.ContainsKey(table)) throw new SqlError(4405, 16, $"View or function '{table}' is not updatable because the modification affects multiple base tables.");
             throw new SqlError(208, 16, $"Invalid object name '{string.Join(".", name)}'.");
         }
 

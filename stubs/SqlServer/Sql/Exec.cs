@@ -146,7 +146,8 @@ namespace SqlServerStandIn.Sql
                 case BreakStmt _: throw new BreakSignal();
                 case ContinueStmt _: throw new ContinueSignal();
                 case ReturnStmt r:
-                    if (r.Value != null) _frame.ReturnStatus = (int)Values.ToLong(Eval(r.Value));
+                    if (r.Value != null && _frame.Returns != null) _frame.ReturnValue = Values.ToStorage(Eval(r.Value, _frame.Returns), _frame.Returns);
+                    else if (r.Value != null) _frame.ReturnStatus = (int)Values.ToLong(Eval(r.Value));
                     throw new ReturnSignal();
                 case RaiserrorStmt re: Raiserror(re, sink); break;
                 case ThrowStmt th:
@@ -184,6 +185,7 @@ namespace SqlServerStandIn.Sql
                 case CreateIndexStmt ci: CreateIndex(ci); break;
                 case CreateViewStmt cv: CreateView(cv); break;
                 case CreateProcStmt cp: CreateProc(cp); break;
+                case CreateFuncStmt cf: CreateFunc(cf); break;
                 case TruncateStmt tr: Truncate(tr); break;
                 case BackupStmt bk: Backup(bk, sink); break;
                 case RestoreStmt rs: Restore(rs, sink); break;
@@ -657,11 +659,12 @@ namespace SqlServerStandIn.Sql
             return sb.ToString();
         }
 
-        public void BeginTran(IResultSink sink)
+        public void BeginTran(IResultSink sink, bool readUncommitted = false)
         {
             if (TranCount == 0)
             {
-                Exec("BEGIN IMMEDIATE");
+                // A READ UNCOMMITTED transaction only takes the write lock once it writes, so it reads beside another one's writes.
+                Exec(readUncommitted ? "BEGIN DEFERRED" : "BEGIN IMMEDIATE");
                 var old = TranDescriptor;
                 TranDescriptor = ((long)Spid << 32) | _nextDescriptor++;
                 sink.EnvTran("begin", TranDescriptor, old);
@@ -793,17 +796,39 @@ namespace SqlServerStandIn.Sql
                         break;
                     }
                 case "sp_rename": SpRename(ex); break;
-                case "sp_addextendedproperty": case "sp_updateextendedproperty": case "sp_dropextendedproperty": case "sp_refreshview": case "sp_recompile": case "sp_updatestats":
+                case "sp_addextendedproperty": case "sp_updateextendedproperty": case "sp_dropextendedproperty": ExtendedProperty(ex, lname); break;
+                case "sp_refreshview": case "sp_recompile": case "sp_updatestats":
                 case "sp_configure": case "sp_who": case "sp_who2": case "sp_lock":
                     throw new SqlError(50000, 16, $"{name} is not supported by this server.");
                 default:
                     {
+                        if (ex.Proc.Count >= 3 && !ex.Proc[ex.Proc.Count - 3].Equals(DatabaseName, StringComparison.OrdinalIgnoreCase)) { status = RunOtherProc(ex.Proc[ex.Proc.Count - 3], ex, sink); break; }
                         if (!Cat.Procs.TryGetValue(name, out var proc)) throw new SqlError(2812, 16, $"Could not find stored procedure '{name}'.");
                         status = RunProc(proc, ex, sink);
                         break;
                     }
             }
             if (ex.RetVar != null && _frame.Vars.TryGetValue(ex.RetVar, out var rv)) rv.Value = (long)status;
+        }
+
+        /// <summary>sp_add/update/dropextendedproperty at database level: each property is a row of the catalog table
+        /// (kind 'X', its value as JSON), which ::fn_listextendedproperty reads.</summary>
+        void ExtendedProperty(ExecStmt ex, string proc)
+        {
+            var names = proc == "sp_dropextendedproperty" ? new[] { "@name", "@level0type" } : new[] { "@name", "@value", "@level0type" };
+            object Arg(string p)
+            {
+                int i = Array.IndexOf(names, p);
+                var a = ex.Args.FirstOrDefault(x => p.Equals(x.Name, StringComparison.OrdinalIgnoreCase)) ?? (i < ex.Args.Count && ex.Args[i].Name == null ? ex.Args[i] : null);
+                return a == null || a.Value is DefaultExpr ? null : Eval(a.Value);
+            }
+            var name = Values.ToText(Arg("@name"));
+            if (Arg("@level0type") != null) throw new SqlError(50000, 16, $"{proc} is supported by this server at database level only.");
+            bool exists = Scalar($"SELECT 1 FROM {Catalog.CatalogTable} WHERE kind = 'X' AND name = $n", ("$n", name)) != null;
+            if (proc == "sp_addextendedproperty" && exists) throw new SqlError(15233, 16, $"Property cannot be added. Property '{name}' already exists for 'database'.");
+            if (proc != "sp_addextendedproperty" && !exists) throw new SqlError(15217, 16, $"Property cannot be updated or deleted. Property '{name}' does not exist for 'database'.");
+            if (proc == "sp_dropextendedproperty") Catalog.Delete(Conn, "X", name);
+            else Scalar($"INSERT OR REPLACE INTO {Catalog.CatalogTable} (kind, name, def) VALUES ('X', $n, $d)", ("$n", name), ("$d", System.Text.Json.JsonSerializer.Serialize(Arg("@value"))));
         }
 
         List<(string Name, SqlType Type, bool Output, Expr Default)> ParseParamDecls(string text)
@@ -847,6 +872,24 @@ namespace SqlServerStandIn.Sql
             foreach (var (caller, param) in binds)
                 if (_frame.Vars.TryGetValue(caller, out var cv)) cv.Value = Values.ToStorage(frame.Vars[param.ToLowerInvariant()].Value, cv.Type);
             return frame.ReturnStatus ?? 0;
+        }
+
+        /// <summary>Runs a user-defined scalar function (called from SQLite as tsql_udf, see Functions.Register): its body in a
+        /// frame of its own, where an error ends the statement that calls it; answers the value of its RETURN.</summary>
+        public object CallFunction(string name, object[] args)
+        {
+            if (!Cat.Funcs.TryGetValue(name, out var fn)) throw new SqlError(4121, 16, $"Cannot find either column or the user-defined function \"{name}\".");
+            var decls = ParseParamDecls(fn.ParamsText);
+            if (args.Length != decls.Count) throw new SqlError(313, 16, $"An insufficient number of arguments were supplied for the procedure or function {name}.");
+            var frame = new Frame { Returns = new Parser(fn.ReturnsText).ParseType() };
+            for (int i = 0; i < decls.Count; i++) frame.Vars[decls[i].Name.ToLowerInvariant()] = new Var { Type = decls[i].Type, Value = Values.ToStorage(args[i], decls[i].Type) };
+            var saved = _frame;
+            _frame = frame;
+            _tryDepth++;
+            try { ExecList(new Parser(fn.BodyText).ParseBatch(), null); }
+            catch (ReturnSignal) { }
+            finally { _frame = saved; _tryDepth--; }
+            return frame.ReturnValue;
         }
 
         /// <summary>Runs a stored procedure called by RPC (by name) with typed parameters.</summary>

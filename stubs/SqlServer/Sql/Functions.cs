@@ -225,6 +225,7 @@ namespace SqlServerStandIn.Sql
             }, true);
 
             // functions that read the catalog of the session's current database
+            c.CreateFunction("tsql_udf", (object[] a) => { try { return host.CallFunction((string)a[0], a.Skip(1).ToArray()); } catch (SqlError e) { return Fail(e.Number, e.Message); } }, false);
             c.CreateFunction("tsql_object_id", (object name, object type) => N(name) ? null : host.ObjectId(Values.ToText(name), N(type) ? null : Values.ToText(type)), false);
             c.CreateFunction("tsql_object_name", (object id) => N(id) ? null : host.ObjectName(Values.ToLong(id)), false);
             c.CreateFunction("tsql_col_length", (object t, object col) => N(t) || N(col) ? null : host.ColLength(Values.ToText(t), Values.ToText(col)), false);

@@ -19,7 +19,7 @@ namespace SqlServerStandIn.Sql
             "PRINT","RAISERROR","THROW","USE","CREATE","ALTER","DROP","TRUNCATE","GO","OPTION","OFFSET","FETCH","FOR","VALUES","OUTPUT","WHEN","THEN",
             "CASE","AS","BY","ASC","DESC","COLLATE","IS","IN","LIKE","BETWEEN","EXISTS","NULL","TOP","DISTINCT","ALL","APPLY","COMMIT","ROLLBACK",
             "SAVE","BACKUP","RESTORE","MERGE","WAITFOR","GOTO","BREAK","CONTINUE","DEFAULT","PIVOT","UNPIVOT","ESCAPE","PRIMARY","FOREIGN",
-            "REFERENCES","CONSTRAINT","CHECK","UNIQUE","ADD","GRANT","DENY","REVOKE","DBCC","CLOSE","OPEN","DEALLOCATE","TRAN","TRANSACTION"
+            "REFERENCES","CONSTRAINT","CHECK","UNIQUE","ADD","GRANT","DENY","REVOKE","DBCC","CLOSE","OPEN","DEALLOCATE","TRAN","TRANSACTION","REVERT"
         };
 
         public Parser(string sql) { _sql = sql; _t = Lexer.Tokenize(sql); }
@@ -194,7 +194,11 @@ namespace SqlServerStandIn.Sql
                         return th;
                     }
                 case "PRINT": _i++; return new PrintStmt { E = ParseExpr() };
-                case "EXEC": case "EXECUTE": _i++; return ParseExec();
+                case "EXEC": case "EXECUTE":
+                    // EXECUTE AS USER/LOGIN = '...' and REVERT: the server checks no users (README), so they change nothing
+                    if (Is("AS", 1)) { SkipToStatementEnd(); return new NoopStmt { What = "EXECUTE AS" }; }
+                    _i++; return ParseExec();
+                case "REVERT": SkipToStatementEnd(); return new NoopStmt { What = "REVERT" };
                 case "USE": _i++; return new UseStmt { Db = Name() };
                 case "CREATE": return ParseCreate();
                 case "ALTER": return ParseAlter();
@@ -258,7 +262,7 @@ namespace SqlServerStandIn.Sql
                 case "SELECT": case "INSERT": case "UPDATE": case "DELETE": case "DECLARE": case "SET": case "IF": case "WHILE": case "BEGIN": case "END":
                 case "COMMIT": case "ROLLBACK": case "SAVE": case "BREAK": case "CONTINUE": case "RETURN": case "RAISERROR": case "THROW": case "PRINT":
                 case "EXEC": case "EXECUTE": case "USE": case "CREATE": case "ALTER": case "DROP": case "TRUNCATE": case "BACKUP": case "RESTORE":
-                case "GRANT": case "DENY": case "REVOKE": case "DBCC": case "ELSE": case "WITH": case "MERGE": case "GO":
+                case "GRANT": case "DENY": case "REVOKE": case "DBCC": case "ELSE": case "WITH": case "MERGE": case "GO": case "REVERT":
                     return true;
             }
             return false;
@@ -519,6 +523,13 @@ namespace SqlServerStandIn.Sql
                     }
                 }
             }
+            if (Is("FOR") && Is("XML", 1) && Is("PATH", 2) && IsOp("(", 3) && (Peek(4).Kind == TokKind.Str || Peek(4).Kind == TokKind.NStr) && Peek(4).Text.Length == 0 && IsOp(")", 5))
+            {
+                // FOR XML PATH(''): the values of the one unnamed column joined into one string (see Emitter, SubqueryExpr)
+                _i += 6;
+                if (AcceptOp(",")) Expect("TYPE");
+                q.ForXmlPath = true;
+            }
             if (Is("FOR") && (Is("XML", 1) || Is("JSON", 1))) throw new SqlError(50000, 16, "FOR XML/JSON is not supported by this server.");
             if (Accept("OPTION")) { ExpectOp("("); int d = 1; while (d > 0 && !AtEnd) { if (IsOp("(")) d++; else if (IsOp(")")) d--; _i++; } }
             return q;
@@ -675,6 +686,7 @@ namespace SqlServerStandIn.Sql
             }
             else
             {
+                AcceptOp("::");   // ::fn_listextendedproperty(...), the old call form of system table functions
                 var ns = new NamedSource { Name = MultiName() };
                 if (IsOp("("))
                 {
@@ -1035,7 +1047,8 @@ namespace SqlServerStandIn.Sql
                 SkipToStatementEnd();
                 return new NoopStmt { What = "CREATE " + what };
             }
-            if (Accept("FUNCTION") || Accept("TRIGGER") || Accept("TYPE") || Accept("SEQUENCE") || Accept("FULLTEXT") || Accept("XML"))
+            if (Accept("FUNCTION")) return ParseFuncBody(new CreateFuncStmt { Name = MultiName(), OrAlter = orAlter });
+            if (Accept("TRIGGER") || Accept("TYPE") || Accept("SEQUENCE") || Accept("FULLTEXT") || Accept("XML"))
                 throw new SqlError(50000, 16, $"CREATE {_t[_i - 1].Text.ToUpperInvariant()} is not supported by this server.");
             throw Syntax();
         }
@@ -1051,6 +1064,27 @@ namespace SqlServerStandIn.Sql
             _i = _t.Count - 1;
             cp.BodyText = TextBetween(bs, _i);
             return cp;
+        }
+
+        /// <summary>A scalar function: "(@params) RETURNS type [WITH ...] AS BEGIN ... RETURN expr END"; table-valued ones are not carried.</summary>
+        CreateFuncStmt ParseFuncBody(CreateFuncStmt cf)
+        {
+            ExpectOp("(");
+            int ps = _i, depth = 1;
+            while (!AtEnd && !(IsOp(")") && --depth == 0)) { if (IsOp("(")) depth++; _i++; }
+            cf.ParamsText = TextBetween(ps, _i);
+            ExpectOp(")");
+            Expect("RETURNS");
+            if (Is("TABLE") || Peek().Kind == TokKind.Var) throw new SqlError(50000, 16, "Table-valued functions are not supported by this server.");
+            int rs = _i;
+            ParseType();
+            cf.ReturnsText = TextBetween(rs, _i);
+            while (!Is("AS") && !AtEnd) _i++;
+            Expect("AS");
+            int bs = _i;
+            _i = _t.Count - 1;
+            cf.BodyText = TextBetween(bs, _i);
+            return cf;
         }
 
         void SkipToStatementEnd2()
@@ -1266,6 +1300,7 @@ namespace SqlServerStandIn.Sql
                 return cv;
             }
             if (Accept("PROCEDURE") || Accept("PROC")) return ParseProcBody(new CreateProcStmt { Name = MultiName(), Alter = true });
+            if (Accept("FUNCTION")) return ParseFuncBody(new CreateFuncStmt { Name = MultiName(), Alter = true });
             throw new SqlError(50000, 16, $"ALTER {Peek().Text.ToUpperInvariant()} is not supported by this server.");
         }
 

@@ -28,6 +28,7 @@ namespace SqlServerStandIn.Sql
         public readonly Dictionary<string, Var> Vars = new Dictionary<string, Var>(StringComparer.OrdinalIgnoreCase);
         public readonly Dictionary<string, string> TableVars = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         public int? ReturnStatus;
+        public SqlType Returns; public object ReturnValue;   // a scalar function's declared type and the value of its RETURN
     }
 
     sealed class BreakSignal : Exception { }
@@ -72,6 +73,7 @@ namespace SqlServerStandIn.Sql
             Server.Acquire(DatabaseName, this);
             old?.Dispose();
             _temp.Clear();
+            _attached.Clear();
             Cat = new Catalog();
             Cat.Load(Conn);
         }
@@ -86,8 +88,8 @@ namespace SqlServerStandIn.Sql
 
         void RefreshCatalog()
         {
-            var v = Catalog.SchemaVersion(Conn);
-            if (v != Cat.Version) Cat.Load(Conn);
+            var v = Catalog.SchemaVersion(Conn, Schema);
+            if (v != Cat.Version) Cat.Load(Conn, Schema);
         }
 
         internal int Exec(string sql)
@@ -124,6 +126,50 @@ namespace SqlServerStandIn.Sql
             }
             foreach (var t in _temp.Values.ToList()) { try { Exec($"DROP TABLE IF EXISTS temp.{Catalog.Q(t.Physical)}"); } catch { } }
             _temp.Clear();
+            foreach (var d in _attached.Keys.ToList()) { try { Exec($"DETACH DATABASE {Catalog.Q(d)}"); } catch { } }
+            _attached.Clear();
+        }
+        #endregion
+
+        #region Other databases (three-part names)
+        readonly Dictionary<string, Catalog> _attached = new Dictionary<string, Catalog>(StringComparer.OrdinalIgnoreCase);
+        (string Name, Catalog Cat) _home;   // the session's own database while a procedure of another one runs
+
+        /// <summary>The attached database whose procedure runs now (EXEC [db]..[proc]), null for the session's own.</summary>
+        public string Schema { get; private set; }
+
+        /// <summary>A database named in a three-part name: attached to the session's connection under its own name (until the
+        /// connection is reset), so that its tables take part in the statement and the transaction; answers its catalog.</summary>
+        public Catalog OtherDatabase(string db, out string schema)
+        {
+            if (Schema != null && db.Equals(_home.Name, StringComparison.OrdinalIgnoreCase)) { schema = "main"; return _home.Cat; }
+            var file = Server.DatabaseFile(db) ?? throw new SqlError(911, 16, $"Database '{db}' does not exist. Make sure that the name is entered correctly.");
+            schema = Server.CanonicalName(db);
+            if (!_attached.TryGetValue(schema, out var cat))
+            {
+                using (var cmd = Conn.CreateCommand())
+                {
+                    cmd.CommandText = $"ATTACH DATABASE $f AS {Catalog.Q(schema)}";
+                    cmd.Parameters.AddWithValue("$f", file);
+                    cmd.ExecuteNonQuery();
+                }
+                _attached[schema] = cat = new Catalog();
+            }
+            if (Catalog.SchemaVersion(Conn, schema) != cat.Version) cat.Load(Conn, schema);
+            return cat;
+        }
+
+        /// <summary>Runs a procedure of another database (EXEC [db]..[proc]) as that database's: its own names are that database's tables.</summary>
+        int RunOtherProc(string db, ExecStmt ex, IResultSink sink)
+        {
+            var cat = OtherDatabase(db, out var schema);
+            if (!cat.Procs.TryGetValue(ex.Proc.Last(), out var proc)) throw new SqlError(2812, 16, $"Could not find stored procedure '{string.Join(".", ex.Proc)}'.");
+            var saved = (DatabaseName, Cat, Schema, _home);
+            if (Schema == null) _home = (DatabaseName, Cat);
+            bool home = schema == "main";
+            DatabaseName = home ? _home.Name : schema; Cat = cat; Schema = home ? null : schema;
+            try { return RunProc(proc, ex, sink); }
+            finally { (DatabaseName, Cat, Schema, _home) = saved; }
         }
         #endregion
 
@@ -156,6 +202,7 @@ namespace SqlServerStandIn.Sql
             if (Cat.Tables.ContainsKey(n) && (type == null || type == "U")) return (long)ObjId(n);
             if (Cat.Views.ContainsKey(n) && (type == null || type == "V")) return (long)ObjId(n);
             if (Cat.Procs.ContainsKey(n) && (type == null || type == "P")) return (long)ObjId(n);
+            if (Cat.Funcs.ContainsKey(n) && (type == null || type == "FN")) return (long)ObjId(n);
             var k = Cat.FindConstraint(n);
             if (k != null && (type == null || type == k.Value.Kind)) return (long)ObjId(n);
             return null;

@@ -327,7 +327,7 @@ namespace SqlServerStandIn.Tds
                 lock (_session)
                     switch (req)
                     {
-                        case 5: _session.BeginTran(sink); break;                        // TM_BEGIN_XACT
+                        case 5: _session.BeginTran(sink, off < d.Length && d[off] == 0x01); break; // TM_BEGIN_XACT (isolation level 0x01: READ UNCOMMITTED)
                         case 7:                                                        // TM_COMMIT_XACT
                             {
                                 _session.CommitTran(sink);
