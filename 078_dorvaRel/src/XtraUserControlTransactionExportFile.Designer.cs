@@ -358,6 +358,8 @@ namespace dorvaRel
             this.comboBoxEditFormat.Name = "comboBoxEditFormat";
             this.comboBoxEditFormat.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
+            this.comboBoxEditFormat.Properties.Items.AddRange(new object[] {
+            "XML"});
             this.comboBoxEditFormat.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             this.comboBoxEditFormat.Size = new System.Drawing.Size(439, 20);
             this.comboBoxEditFormat.StyleController = this.layoutControlMain;
