@@ -45,8 +45,8 @@ namespace dorvaRel.Tests.ProgramJobs
                 Assert.Equal(available.Select(p => p.GateName), Enumerable.Range(0, list.Items.Count).Select(i => list.GetItemText(i)));
                 var besideProgram = Directory.GetFiles(dorvaRelApp.GetAppPath(), "Notify*.dll").Select(Path.GetFileNameWithoutExtension).OrderBy(n => n);
                 Assert.Equal(besideProgram, available.Select(p => p.GetType().Assembly.GetName().Name).Distinct().OrderBy(n => n));
-                // the 49 plug-in parts in the build (065 Baselinker among them), NotifyEmail (014) joined among them
-                Assert.Equal(49, available.Count);
+                // the 50 plug-in parts in the build (018 Firmao and 065 Baselinker among them), NotifyEmail (014) joined among them
+                Assert.Equal(50, available.Count);
                 Assert.Contains(available, p => p.GetType().FullName == "dorvaRel.NotifyEmail");
             }
         }
