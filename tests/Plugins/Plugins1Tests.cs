@@ -1,18 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Net;
-using System.Net.Mail;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using dorvaRel.Configuration;
 using IAutoOrderBooking;
 using INotify.Classes;
-using ITransaction;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static dorvaRel.Tests.PluginTestKit;
 
 namespace dorvaRel.Tests.Plugins
 {
@@ -26,24 +19,6 @@ namespace dorvaRel.Tests.Plugins
             // As the program's start does: the booking engine and the e-mail plug-in read their
             // templates from config\plugins beside the program.
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
-        }
-
-        /// <summary>An account that records the transactions the plug-ins save.</summary>
-        class TestAccount : IAccount.AccountBase
-        {
-            public readonly List<ITransaction.ITransaction> Updated = new List<ITransaction.ITransaction>();
-            public TestAccount() : base(IAccount.BankInstitutions.biUnknown, "61109010140000071219812874", "Firmowe") { }
-            public override void UpdateTransaction(ITransaction.ITransaction t) { Updated.Add(t); }
-        }
-
-        static SmtpClient Smtp()
-        {
-            return new SmtpClient("127.0.0.1") { Credentials = new NetworkCredential("user", "pass", "biuro@example.com") };
-        }
-
-        static TransactionBase Tr(decimal amount, string description, string type = "PRZELEW")
-        {
-            return new TransactionBase { TransactionAmount = amount, TransactionDescription = description, TransactionType = type, TransactionBookingDate = DateTime.Today, TransactionOperationDate = DateTime.Today };
         }
 
         class AutoDrukProbe : NotifyAutoDruk { public int Queued { get { return queue.Count; } } }
@@ -119,53 +94,29 @@ namespace dorvaRel.Tests.Plugins
         [Fact]
         public void Sellasist_BooksPaymentOnOrderOfItsApi_AndSendsTheStatusChange()
         {
-            int port;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-
             var puts = new List<Tuple<string, string>>();
-            using (var api = new HttpListener())
+            using (var api = new LocalApi(c =>
             {
-                api.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                api.Start();
-                var server = new Thread(() =>
+                if (c.Path == "/api/v1/statuses")
+                    return "[{\"id\":\"1\",\"name\":\"Nowe\"},{\"id\":\"2\",\"name\":\"Opłacone\"}]";
+                if (c.Path == "/api/v1/orders" && c.Query["status_id"] == "1")
+                    return "[{\"id\":\"123\",\"date\":\"2024-05-01 10:00:00\",\"status\":{\"id\":\"1\"},\"payment\":{\"status\":\"unpaid\",\"name\":\"Przelew\",\"cod\":0},\"total\":150.00,\"email\":\"jan@example.com\",\"bill_address\":{\"name\":\"Jan\",\"surname\":\"Kowalski\",\"company_name\":\"\"}}]";
+                if (c.Method == "PUT")
                 {
-                    while (api.IsListening)
-                    {
-                        HttpListenerContext ctx;
-                        try { ctx = api.GetContext(); } catch { return; }
-                        string path = ctx.Request.Url.AbsolutePath, body;
-                        using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) body = r.ReadToEnd();
-                        string answer = "[]";
-                        if (path == "/api/v1/statuses")
-                            answer = "[{\"id\":\"1\",\"name\":\"Nowe\"},{\"id\":\"2\",\"name\":\"Opłacone\"}]";
-                        else if (path == "/api/v1/orders" && ctx.Request.QueryString["status_id"] == "1")
-                            answer = "[{\"id\":\"123\",\"date\":\"2024-05-01 10:00:00\",\"status\":{\"id\":\"1\"},\"payment\":{\"status\":\"unpaid\",\"name\":\"Przelew\",\"cod\":0},\"total\":150.00,\"email\":\"jan@example.com\",\"bill_address\":{\"name\":\"Jan\",\"surname\":\"Kowalski\",\"company_name\":\"\"}}]";
-                        else if (ctx.Request.HttpMethod == "PUT")
-                        {
-                            lock (puts) puts.Add(Tuple.Create(path, body));
-                            answer = "{\"result\":\"success\"}";
-                        }
-                        byte[] bytes = Encoding.UTF8.GetBytes(answer);
-                        ctx.Response.ContentType = "application/json";
-                        ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                        ctx.Response.Close();
-                    }
-                }) { IsBackground = true };
-                server.Start();
-
+                    lock (puts) puts.Add(Tuple.Create(c.Path, c.Body));
+                    return "{\"result\":\"success\"}";
+                }
+                return "[]";
+            }))
+            {
                 var plugin = new NotifySellasist();
-                plugin.NotifySettings.ApiSettings.APIUrl = "http://127.0.0.1:" + port + "/";
+                plugin.NotifySettings.ApiSettings.APIUrl = api.Url;
                 plugin.NotifySettings.ApiSettings.APIKey = "klucz";
                 plugin.NotifySettings.BookByOrderNumber = true;
                 plugin.NotifySettings.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "1", SectionAfterBooking = "2" });
                 plugin.Init(new TestAccount(), Smtp());
-                plugin.AddTransaction(Tr(150m, "Jan Kowalski\r\nZapłata za zamówienie 123"));
 
-                Assert.True(plugin.SendNotify((ManualResetEvent)null).WaitOne(TimeSpan.FromSeconds(60)));
-                api.Stop();
+                RunWorker(plugin, Tr(150m, "Jan Kowalski\r\nZapłata za zamówienie 123"));
             }
 
             var put = Assert.Single(puts);

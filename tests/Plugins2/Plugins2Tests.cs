@@ -1,17 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Mail;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using System.Xml.Linq;
 using dorvaRel.Configuration;
 using ITransaction;
 using MySql.Data.MySqlClient;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static dorvaRel.Tests.PluginTestKit;
 
 namespace dorvaRel.Tests.Plugins2
 {
@@ -27,19 +24,6 @@ namespace dorvaRel.Tests.Plugins2
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
         }
 
-        /// <summary>An account that records the transactions the plug-ins save.</summary>
-        class TestAccount : IAccount.AccountBase
-        {
-            public readonly List<ITransaction.ITransaction> Updated = new List<ITransaction.ITransaction>();
-            public TestAccount() : base(IAccount.BankInstitutions.biUnknown, "61109010140000071219812874", "Firmowe") { }
-            public override void UpdateTransaction(ITransaction.ITransaction t) { Updated.Add(t); }
-        }
-
-        static SmtpClient Smtp()
-        {
-            return new SmtpClient("127.0.0.1") { Credentials = new NetworkCredential("user", "pass", "biuro@example.com") };
-        }
-
         static TransactionBase Tr(int id, decimal amount, string description, string partner = "")
         {
             return new TransactionBase
@@ -47,18 +31,6 @@ namespace dorvaRel.Tests.Plugins2
                 TransactionId = id, TransactionAmount = amount, TransactionDescription = description, TransactionType = "PRZELEW",
                 TransactionPartnerName = partner, TransactionBookingDate = new DateTime(2024, 5, 6), TransactionOperationDate = new DateTime(2024, 5, 5)
             };
-        }
-
-        /// <summary>Waits for the plug-in's toast after its export, failing on the exception it reports instead.</summary>
-        static void WaitForExport(INotify.NotifyBase plugin, Action send)
-        {
-            var done = new ManualResetEvent(false);
-            Exception error = null;
-            plugin.PostToastNotification += (s, e) => done.Set();
-            plugin.ExceptionOccurred += (s, e) => { error = e.Exception; done.Set(); };
-            send();
-            Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no export within 60 s");
-            Assert.Null(error);
         }
 
         [Fact]
@@ -99,7 +71,7 @@ namespace dorvaRel.Tests.Plugins2
             plugin.AddTransaction(paid);
             plugin.AddTransaction(Tr(12, -80m, "Opłata abonamentowa"));   // outgoing ones are not exported
 
-            WaitForExport(plugin, plugin.SendNotify);
+            SendAndWait(plugin, null);
 
             var rows = new List<string>();
             using (var con = new MySqlConnection(cs))
@@ -119,20 +91,8 @@ namespace dorvaRel.Tests.Plugins2
         public void SQLServerExporter_InsertsMappedTransactionsIntoItsTable()
         {
             // The SQL Server stand-in of the database tests (DORVAREL_TEST_CONNECTION); a database of this test's own.
-            var server = new System.Data.SqlClient.SqlConnectionStringBuilder(Environment.GetEnvironmentVariable("DORVAREL_TEST_CONNECTION"));
-            var master = new System.Data.SqlClient.SqlConnectionStringBuilder(server.ConnectionString) { InitialCatalog = "master", MultipleActiveResultSets = false };
             string database = "dorvaRelPlugins002_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            using (var con = new System.Data.SqlClient.SqlConnection(master.ConnectionString))
-            {
-                con.Open();
-                new System.Data.SqlClient.SqlCommand("CREATE DATABASE [" + database + "]", con).ExecuteNonQuery();
-            }
-            var cs = new System.Data.SqlClient.SqlConnectionStringBuilder(master.ConnectionString) { InitialCatalog = database };
-            using (var con = new System.Data.SqlClient.SqlConnection(cs.ConnectionString))
-            {
-                con.Open();
-                new System.Data.SqlClient.SqlCommand("CREATE TABLE [dbo].[Wyciag] (nr INT, kwota DECIMAL(12,2), opis NVARCHAR(200), rachunek NVARCHAR(40))", con).ExecuteNonQuery();
-            }
+            var server = CreateDatabase(database, "CREATE TABLE [dbo].[Wyciag] (nr INT, kwota DECIMAL(12,2), opis NVARCHAR(200), rachunek NVARCHAR(40))");
 
             string[] hostPort = server.DataSource.Split(',');
             var plugin = new NotifySQLServerExporter();
@@ -160,19 +120,10 @@ namespace dorvaRel.Tests.Plugins2
             plugin.AddTransaction(Tr(32, 20m, "Zwrot"));
             plugin.AddTransaction(Tr(33, -80m, "Opłata abonamentowa"));   // outgoing ones are not exported
 
-            WaitForExport(plugin, plugin.SendNotify);
+            SendAndWait(plugin, null);
 
-            var rows = new List<string>();
-            using (var con = new System.Data.SqlClient.SqlConnection(cs.ConnectionString))
-            {
-                con.Open();
-                using (var r = new System.Data.SqlClient.SqlCommand("SELECT nr, kwota, opis, rachunek FROM [dbo].[Wyciag] ORDER BY nr", con).ExecuteReader())
-                {
-                    while (r.Read())
-                        rows.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}|{1}|{2}|{3}", r.GetInt32(0), r.GetDecimal(1), r.GetString(2), r.GetString(3)));
-                }
-            }
-            Assert.Equal(new[] { "31|150.25|Zapłata za fakturę FV/3/2024|61109010140000071219812874", "32|20.00|Zwrot|61109010140000071219812874" }, rows);
+            Assert.Equal(new[] { "31|150.25|Zapłata za fakturę FV/3/2024|61109010140000071219812874", "32|20.00|Zwrot|61109010140000071219812874" },
+                Rows(database, "SELECT nr, kwota, opis, rachunek FROM [dbo].[Wyciag] ORDER BY nr"));
             Assert.Equal("Wyeksportowana", paid.TransactionStatusName);
         }
 
@@ -190,7 +141,7 @@ namespace dorvaRel.Tests.Plugins2
                 plugin.Init(new TestAccount(), Smtp());
                 plugin.AddTransaction(Tr(21, 99.5m, "Zapłata za fakturę FV/2/2024"));
                 plugin.AddTransaction(Tr(22, -10m, "Prowizja"));
-                WaitForExport(plugin, plugin.SendNotify);
+                SendAndWait(plugin, null);
 
                 var doc = XDocument.Load(plugin.NotifySettings.NazwaPliku);
                 Assert.Equal("transactions", doc.Root.Name.LocalName);
@@ -208,7 +159,7 @@ namespace dorvaRel.Tests.Plugins2
                 withXslt.NotifySettings.TransformataXSLT = xslt;
                 withXslt.Init(new TestAccount(), Smtp());
                 withXslt.AddTransaction(Tr(31, 12.34m, "Wpłata"));
-                WaitForExport(withXslt, withXslt.SendNotify);
+                SendAndWait(withXslt, null);
 
                 var kwoty = XDocument.Load(Path.Combine(dir, "kwoty-" + DateTime.Now.Year + ".xml"));
                 var kwota = Assert.Single(kwoty.Root.Elements("kwota"));
@@ -224,58 +175,30 @@ namespace dorvaRel.Tests.Plugins2
         [Fact]
         public void Intaxo_MarksInvoicePaidOnItsApi()
         {
-            int port;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-
             var calls = new List<JObject>();
             string authorization = null;
-            using (var api = new HttpListener())
+            using (var api = new LocalApi(c =>
             {
-                api.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                api.Start();
-                var server = new Thread(() =>
-                {
-                    while (api.IsListening)
-                    {
-                        HttpListenerContext ctx;
-                        try { ctx = api.GetContext(); } catch { return; }
-                        string body;
-                        using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) body = r.ReadToEnd();
-                        authorization = ctx.Request.Headers["Authorization"];
-                        // r=<resource>&q=<json>
-                        var q = JObject.Parse(body.Substring(body.IndexOf("&q=") + 3));
-                        string answer = "{}";
-                        if ((string)q["action"] == "list")
-                            answer = (int)q["page"] == 1
-                                ? "{\"rows\":[{\"c1\":\"501\",\"c2\":\"2024-05-02\",\"c3\":\"FV/12/2024\",\"c4\":\"Hurtownia Nowak Sp. z o.o.\",\"c5\":\"\",\"c6\":\"615.00\",\"c7\":\"0\",\"c8\":\"1\",\"c9\":\"\"}," +
-                                  "{\"c1\":\"502\",\"c2\":\"2024-05-03\",\"c3\":\"FV/13/2024\",\"c4\":\"Jan Kowalski\",\"c5\":\"\",\"c6\":\"80.00\",\"c7\":\"0\",\"c8\":\"1\",\"c9\":\"\"}]}"
-                                : "{\"rows\":[]}";
-                        else
-                        {
-                            lock (calls) calls.Add(q);
-                            answer = (string)q["action"] == "edit" ? "{\"errors\":[]}" : "{\"ok\":\"1\"}";
-                        }
-                        byte[] bytes = Encoding.UTF8.GetBytes(answer);
-                        ctx.Response.ContentType = "application/json";
-                        ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                        ctx.Response.Close();
-                    }
-                }) { IsBackground = true };
-                server.Start();
-
+                authorization = c.Headers["Authorization"];
+                // r=<resource>&q=<json>
+                var q = JObject.Parse(c.Body.Substring(c.Body.IndexOf("&q=") + 3));
+                if ((string)q["action"] == "list")
+                    return (int)q["page"] == 1
+                        ? "{\"rows\":[{\"c1\":\"501\",\"c2\":\"2024-05-02\",\"c3\":\"FV/12/2024\",\"c4\":\"Hurtownia Nowak Sp. z o.o.\",\"c5\":\"\",\"c6\":\"615.00\",\"c7\":\"0\",\"c8\":\"1\",\"c9\":\"\"}," +
+                          "{\"c1\":\"502\",\"c2\":\"2024-05-03\",\"c3\":\"FV/13/2024\",\"c4\":\"Jan Kowalski\",\"c5\":\"\",\"c6\":\"80.00\",\"c7\":\"0\",\"c8\":\"1\",\"c9\":\"\"}]}"
+                        : "{\"rows\":[]}";
+                lock (calls) calls.Add(q);
+                return (string)q["action"] == "edit" ? "{\"errors\":[]}" : "{\"ok\":\"1\"}";
+            }))
+            {
                 var plugin = new NotifyIntaxo();
-                plugin.NotifySettings.ApiSettings.APIUrl = "http://127.0.0.1:" + port + "/api.json";
+                plugin.NotifySettings.ApiSettings.APIUrl = api.Url + "api.json";
                 plugin.NotifySettings.Auth.Login = "biuro";
                 plugin.NotifySettings.Auth.Password = "haslo";
                 plugin.NotifySettings.BookingPeriodInDays = 3650;
                 plugin.Init(new TestAccount(), Smtp());
-                plugin.AddTransaction(Tr(41, 615m, "HURTOWNIA NOWAK SP Z O O\r\nZapłata za FV/12/2024", "HURTOWNIA NOWAK SP Z O O"));
 
-                Assert.True(plugin.SendNotify((ManualResetEvent)null).WaitOne(TimeSpan.FromSeconds(60)));
-                api.Stop();
+                RunWorker(plugin, Tr(41, 615m, "HURTOWNIA NOWAK SP Z O O\r\nZapłata za FV/12/2024", "HURTOWNIA NOWAK SP Z O O"));
             }
 
             Assert.Equal("Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("biuro:haslo")), authorization);

@@ -1,12 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.Globalization;
-using System.Net;
-using System.Net.Mail;
-using System.Threading;
 using ITransaction;
 using Xunit;
+using static dorvaRel.Tests.PluginTestKit;
 
 namespace dorvaRel.Tests.Plugins3
 {
@@ -18,14 +14,6 @@ namespace dorvaRel.Tests.Plugins3
     public class StatementExportTests
     {
         const string Database = "dorvaRelPlugins3Nexo";
-
-        /// <summary>An account that records the transactions the plug-in marks after its export.</summary>
-        class TestAccount : IAccount.AccountBase
-        {
-            public readonly List<ITransaction.ITransaction> Updated = new List<ITransaction.ITransaction>();
-            public TestAccount() : base(IAccount.BankInstitutions.biUnknown, "61109010140000071219812874", "Firmowe") { }
-            public override void UpdateTransaction(ITransaction.ITransaction t) { Updated.Add(t); }
-        }
 
         static readonly Guid Instancja = new Guid("0f1d5a64-2f55-4d1c-9e8b-000000000001");
         static readonly Guid Pln = new Guid("0f1d5a64-2f55-4d1c-9e8b-000000000002");
@@ -84,32 +72,6 @@ INSERT INTO [ModelDanychContainer].[Uzytkownicy] ([Id], [Nazwa]) VALUES (@Szef, 
 INSERT INTO [ModelDanychContainer].[TypyDokumentowDoKsiegowania] ([Id], [RodzajDokumentuDoKsiegowania]) VALUES (NEWID(), 11), (NEWID(), 12), (NEWID(), 13);
 ";
 
-        static string Connection(string database)
-        {
-            string connectionString = Environment.GetEnvironmentVariable("DORVAREL_TEST_CONNECTION");
-            Assert.False(string.IsNullOrEmpty(connectionString), "DORVAREL_TEST_CONNECTION is not set.");
-            return new SqlConnectionStringBuilder(connectionString) { InitialCatalog = database }.ConnectionString;
-        }
-
-        static void CreateDatabase()
-        {
-            using (var con = new SqlConnection(Connection("master")))
-            {
-                con.Open();
-                new SqlCommand("IF DB_ID('" + Database + "') IS NOT NULL DROP DATABASE [" + Database + "]; CREATE DATABASE [" + Database + "];", con).ExecuteNonQuery();
-            }
-            SqlConnection.ClearAllPools();
-            using (var con = new SqlConnection(Connection(Database)))
-            {
-                con.Open();
-                var cmd = new SqlCommand(Schema, con);
-                cmd.Parameters.AddWithValue("@Instancja", Instancja);
-                cmd.Parameters.AddWithValue("@Pln", Pln);
-                cmd.Parameters.AddWithValue("@Szef", Szef);
-                cmd.ExecuteNonQuery();
-            }
-        }
-
         static TransactionBase Tr(int id, decimal amount, decimal balance, string description, string partnerAccount)
         {
             return new TransactionBase
@@ -119,71 +81,32 @@ INSERT INTO [ModelDanychContainer].[TypyDokumentowDoKsiegowania] ([Id], [RodzajD
             };
         }
 
-        static List<string> Rows(string sql)
-        {
-            var rows = new List<string>();
-            using (var con = new SqlConnection(Connection(Database)))
-            {
-                con.Open();
-                using (var r = new SqlCommand(sql, con).ExecuteReader())
-                {
-                    while (r.Read())
-                    {
-                        var values = new string[r.FieldCount];
-                        for (int i = 0; i < r.FieldCount; i++)
-                            values[i] = r.IsDBNull(i) ? "NULL" : r.GetValue(i) is DateTime d ? d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : Convert.ToString(r.GetValue(i), CultureInfo.InvariantCulture);
-                        rows.Add(string.Join("|", values));
-                    }
-                }
-            }
-            return rows;
-        }
-
         [Fact]
         public void SubiektNexo_WritesBankStatementIntoItsTables()
         {
-            CreateDatabase();
-            var server = new SqlConnectionStringBuilder(Connection(Database));
+            var server = CreateDatabase(Database, Schema, new SqlParameter("@Instancja", Instancja), new SqlParameter("@Pln", Pln), new SqlParameter("@Szef", Szef));
 
             var account = new TestAccount();
             var plugin = new NotifySubiektNexo();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource;
-            plugin.NotifySettings.DatabaseConnectivity.Database = Database;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
+            ConnectTo(plugin.NotifySettings, server);
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
-
-            // As the program's loading of an account's plug-ins does once the plug-in's licence is granted
-            // (AccountEx.LoadAccountPlugins): Init, then the certificate of the unchanged plug-in.
-            plugin.Init(account, new SmtpClient("127.0.0.1") { Credentials = new NetworkCredential("user", "pass", "biuro@example.com") });
-            plugin.Certificate = INotify.CodeProtection.SECRET_KEY + "plugin";
-
-            var done = new ManualResetEvent(false);
-            var messages = new List<string>();
-            Exception error = null;
-            plugin.PostToastNotification += (s, e) => { lock (messages) messages.Add(e.Message); if (e.Message.StartsWith("Eksport zakończony")) done.Set(); };
-            plugin.ExceptionOccurred += (s, e) => { error = e.Exception; done.Set(); };
 
             var wplata = Tr(51, 150.25m, 1150.25m, "Zapłata za fakturę FV/1/2024", "12 1020 3040 0000 1111 2222 3333");
             var wyplata = Tr(52, -80m, 1070.25m, "Opłata za abonament 05/2024", "");
-            plugin.AddTransaction(wplata);
-            plugin.AddTransaction(wyplata);
-            plugin.SendNotify();
+            var messages = Export(plugin, account, wplata, wyplata);
 
-            Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no export within 60 s");
-            Assert.Null(error);
             Assert.Equal(new[] { "Eksport zakończony.\r\nIlość zapisanych operacji: 2.\r\nW kolejce: 0." }, messages);
 
             // One statement for the day, numbered by the plug-in's default format, with its sums and balances.
             Assert.Equal(new[] { "WB 20240506/127|2024-05-06|7|1000.00|1070.25|150.25|80.00" },
-                Rows("SELECT [Numer], [Data], [Rachunek_Id], [SaldoPoczatkowe], [SaldoKoncowe], [SumaUznan], [SumaObciazen] FROM [ModelDanychContainer].[Wyciagi]"));
+                Rows(Database, "SELECT [Numer], [Data], [Rachunek_Id], [SaldoPoczatkowe], [SaldoKoncowe], [SumaUznan], [SumaObciazen] FROM [ModelDanychContainer].[Wyciagi]"));
             // Its two operations: the flows, the bank operations and the statement lines.
             Assert.Equal(new[] { "150.25|True|Zapłata za fakturę FV/1/2024|7", "80.00|False|Opłata za abonament 05/2024|7" },
-                Rows("SELECT [Kwota], [Wplyw], [Tytul], [CentrumGromadzeniaFinansow_Id] FROM [ModelDanychContainer].[PrzeplywyFinansowe] ORDER BY [Id]"));
+                Rows(Database, "SELECT [Kwota], [Wplyw], [Tytul], [CentrumGromadzeniaFinansow_Id] FROM [ModelDanychContainer].[PrzeplywyFinansowe] ORDER BY [Id]"));
             Assert.Equal(new[] { "12 1020 3040 0000 1111 2222 3333|3", "|6" },
-                Rows("SELECT ob.[NumerRachunkuKontrahenta], ob.[RodzajOperacji_Id] FROM [ModelDanychContainer].[PrzeplywyFinansowe_OperacjaBankowa] ob JOIN [ModelDanychContainer].[PrzeplywyFinansowe] pf ON pf.[Id] = ob.[Id] ORDER BY pf.[Id]"));
+                Rows(Database, "SELECT ob.[NumerRachunkuKontrahenta], ob.[RodzajOperacji_Id] FROM [ModelDanychContainer].[PrzeplywyFinansowe_OperacjaBankowa] ob JOIN [ModelDanychContainer].[PrzeplywyFinansowe] pf ON pf.[Id] = ob.[Id] ORDER BY pf.[Id]"));
             Assert.Equal(new[] { "1|1150.25", "2|1070.25" },
-                Rows("SELECT pw.[LiczbaPorzadkowa], pw.[SaldoPoOperacji] FROM [ModelDanychContainer].[PozycjeWyciagu] pw JOIN [ModelDanychContainer].[Wyciagi] w ON w.[Id] = pw.[Wyciag_Id] ORDER BY pw.[LiczbaPorzadkowa]"));
+                Rows(Database, "SELECT pw.[LiczbaPorzadkowa], pw.[SaldoPoOperacji] FROM [ModelDanychContainer].[PozycjeWyciagu] pw JOIN [ModelDanychContainer].[Wyciagi] w ON w.[Id] = pw.[Wyciag_Id] ORDER BY pw.[LiczbaPorzadkowa]"));
 
             Assert.Equal(new[] { 51, 52 }, account.Updated.ConvertAll(t => t.TransactionId).ToArray());
             Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);

@@ -1,15 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
-using System.Globalization;
-using System.Net;
-using System.Net.Mail;
-using System.Threading;
 using dorvaRel.Configuration;
-using ITransaction;
-using FirebirdSql.Data.FirebirdClient;
 using Npgsql;
 using Xunit;
+using static dorvaRel.Tests.PluginTestKit;
 
 namespace dorvaRel.Tests.PluginsExportF
 {
@@ -26,90 +20,19 @@ namespace dorvaRel.Tests.PluginsExportF
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
         }
 
-        /// <summary>An account that records the transactions the plug-ins mark after their export.</summary>
-        class TestAccount : IAccount.AccountBase
-        {
-            public readonly List<ITransaction.ITransaction> Updated = new List<ITransaction.ITransaction>();
-            public TestAccount() : base(IAccount.BankInstitutions.biUnknown, "61109010140000071219812874", "Firmowe") { }
-            public override void UpdateTransaction(ITransaction.ITransaction t) { Updated.Add(t); }
-        }
-
-        static string Connection(string database)
-        {
-            string connectionString = Environment.GetEnvironmentVariable("DORVAREL_TEST_CONNECTION");
-            Assert.False(string.IsNullOrEmpty(connectionString), "DORVAREL_TEST_CONNECTION is not set.");
-            return new SqlConnectionStringBuilder(connectionString) { InitialCatalog = database }.ConnectionString;
-        }
-
-        /// <summary>Creates the database anew with the host's tables and rows the plug-in reads.</summary>
-        static SqlConnectionStringBuilder CreateDatabase(string database, string schema)
-        {
-            using (var con = new SqlConnection(Connection("master")))
-            {
-                con.Open();
-                new SqlCommand("IF DB_ID('" + database + "') IS NOT NULL DROP DATABASE [" + database + "]; CREATE DATABASE [" + database + "];", con).ExecuteNonQuery();
-            }
-            SqlConnection.ClearAllPools();
-            using (var con = new SqlConnection(Connection(database)))
-            {
-                con.Open();
-                new SqlCommand(schema, con).ExecuteNonQuery();
-            }
-            return new SqlConnectionStringBuilder(Connection(database));
-        }
-
-        static List<string> Rows(string database, string sql)
-        {
-            var rows = new List<string>();
-            using (var con = new SqlConnection(Connection(database)))
-            {
-                con.Open();
-                using (var r = new SqlCommand(sql, con).ExecuteReader())
-                {
-                    while (r.Read())
-                    {
-                        var values = new string[r.FieldCount];
-                        for (int i = 0; i < r.FieldCount; i++)
-                            values[i] = r.IsDBNull(i) ? "NULL" : r.GetValue(i) is DateTime d ? d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : Convert.ToString(r.GetValue(i), CultureInfo.InvariantCulture);
-                        rows.Add(string.Join("|", values));
-                    }
-                }
-            }
-            return rows;
-        }
-
-        static TransactionBase Tr(int id, decimal amount, decimal balance, string description, string partnerName, string partnerAccount)
-        {
-            return new TransactionBase
-            {
-                TransactionId = id, TransactionAmount = amount, TransactionBalance = balance, TransactionDescription = description, TransactionType = "PRZELEW",
-                TransactionPartnerName = partnerName, TransactionPartnerAccountNo = partnerAccount, TransactionRefNumber = "REF" + id,
-                TransactionBookingDate = new DateTime(2024, 5, 6), TransactionOperationDate = new DateTime(2024, 5, 6)
-            };
-        }
-
         /// <summary>
-        /// As the program's loading of an account's plug-ins does (AccountEx.LoadAccountPlugins): Init, then the
-        /// certificate of the unchanged plug-in; then the transactions and SendNotify. Waits for the plug-in's
-        /// closing toast and returns the toasts it posted, failing on an exception it reports.
+        /// Exports the statement day's receipt from Jan Kowalski (of the given account) and payment to Telekom SA through the
+        /// plug-in as the program does; checks its closing toast and that it marked both transactions as exported.
         /// </summary>
-        static List<string> Export(INotify.StatementExportNotify.StatementExportNotifyBase plugin, TestAccount account, params ITransaction.ITransaction[] transactions)
+        static void ExportReceiptAndPayment(INotify.NotifyBase2 plugin, string payerAccount, string paymentType = "PRZELEW")
         {
-            plugin.Init(account, new SmtpClient("127.0.0.1") { Credentials = new NetworkCredential("user", "pass", "biuro@example.com") });
-            plugin.Certificate = INotify.CodeProtection.SECRET_KEY + "plugin";
-
-            var done = new ManualResetEvent(false);
-            var messages = new List<string>();
-            Exception error = null;
-            plugin.PostToastNotification += (s, e) => { lock (messages) messages.Add(e.Message); if (e.Message.StartsWith("Eksport zakończony")) done.Set(); };
-            plugin.ExceptionOccurred += (s, e) => { error = e.Exception; done.Set(); };
-            foreach (var t in transactions)
-                plugin.AddTransaction(t);
-            plugin.SendNotify();
-
-            Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no export within 60 s");
-            Assert.Null(error);
-            return messages;
+            var account = new TestAccount();
+            var wplata = Tr(51, 150.25m, 1150.25m, "Zapłata za fakturę FV/1/2024", "Jan Kowalski", payerAccount);
+            var wyplata = Tr(52, -80m, 1070.25m, "Opłata za abonament 05/2024", "Telekom SA", "");
+            wyplata.TransactionType = paymentType;
+            Assert.Equal(new[] { "Eksport zakończony.\r\nIlość zapisanych operacji: 2.\r\nW kolejce: 0." }, Export(plugin, account, wplata, wyplata));
+            Assert.Equal(new[] { 51, 52 }, account.Updated.ConvertAll(t => t.TransactionId).ToArray());
+            Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
         }
 
         [Fact]
@@ -131,28 +54,19 @@ INSERT INTO [sysHistoriaAktualizacji] ([Modul], [WersjaProduktu]) VALUES ('SELTE
 INSERT INTO [wspPodmiot] ([IdPodmiotu], [IdTypuPodmiotu], [CzyUsuniety]) VALUES (15, 1, 0);
 INSERT INTO [finRachunekBankowy] ([IdRachunku], [IdPodmiotu], [NumerKonta]) VALUES (3, 15, '12-1020-3040-0000-1111-2222-3333');
 ");
-            var account = new TestAccount();
             var plugin = new NotifySELTENIXBiznes();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource;
-            plugin.NotifySettings.DatabaseConnectivity.Database = database;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
-            plugin.NotifySettings.ImportAccountNo = account.AccountNumber;
+            ConnectTo(plugin.NotifySettings, server);
+            plugin.NotifySettings.ImportAccountNo = AccountNumber;
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
 
-            var wplata = Tr(51, 150.25m, 1150.25m, "Zapłata za fakturę FV/1/2024", "Jan Kowalski", "PL12 1020 3040 0000 1111 2222 3333");
-            var wyplata = Tr(52, -80m, 1070.25m, "Opłata za abonament 05/2024", "Telekom SA", "");
-            var messages = Export(plugin, account, wplata, wyplata);
+            ExportReceiptAndPayment(plugin, "PL12 1020 3040 0000 1111 2222 3333");
 
-            Assert.Equal(new[] { "Eksport zakończony.\r\nIlość zapisanych operacji: 2.\r\nW kolejce: 0." }, messages);
             // One row per operation, numbered by the plug-in's default format, its direction, absolute value and the partner found by account number.
             Assert.Equal(new[]
             {
                 "WB20240506|1|150.25|PRZELEW|2024-05-06|Zapłata za fakturę FV/1/2024|Jan Kowalski|PL12 1020 3040 0000 1111 2222 3333|15|REF51|61109010140000071219812874",
                 "WB20240506|0|80.00|PRZELEW|2024-05-06|Opłata za abonament 05/2024|Telekom SA||NULL|REF52|61109010140000071219812874",
             }, Rows(database, "SELECT [NumerWyciagu], [Kierunek], [Wartosc], [RodzajOperacji], [DataKsiegowania], [Tytulem], [PodmiotNazwa], [PodmiotRachunekBankowy], [IdPodmiotu], [NumerOperacjiBanku], [WyciagRachunekBankowy] FROM [ediDokumentFinansowy] ORDER BY [IdDokumentu]"));
-            Assert.Equal(new[] { 51, 52 }, account.Updated.ConvertAll(t => t.TransactionId).ToArray());
-            Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
         }
 
         [Fact]
@@ -178,19 +92,12 @@ INSERT INTO [KASY] ([SYMBOL_KAS], [NAZWA_KAS], [RODZAJ_KAS], [KOD_KRAJ], [KONTO_
 INSERT INTO [KONTRAH] ([SYMBOL_KTR], [KONTO_BAN], [STATUS]) VALUES ('K00001', '', 1), ('K00015', '', 1);
 INSERT INTO [BANK_KTR] ([SYMBOL_KTR], [KONTO_BAN]) VALUES ('K00015', '12 1020 3040 0000 1111 2222 3333');
 ");
-            var account = new TestAccount();
             var plugin = new NotifyQualarexTorlavel();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource;
-            plugin.NotifySettings.DatabaseConnectivity.Database = database;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
+            ConnectTo(plugin.NotifySettings, server);
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
 
-            var wplata = Tr(51, 150.25m, 1150.25m, "Zapłata za fakturę FV/1/2024", "Jan Kowalski", "12 1020 3040 0000 1111 2222 3333");
-            var wyplata = Tr(52, -80m, 1070.25m, "Opłata za abonament 05/2024", "Telekom SA", "");
-            var messages = Export(plugin, account, wplata, wyplata);
+            ExportReceiptAndPayment(plugin, "12 1020 3040 0000 1111 2222 3333");
 
-            Assert.Equal(new[] { "Eksport zakończony.\r\nIlość zapisanych operacji: 2.\r\nW kolejce: 0." }, messages);
             // The day's statement of the account's bank cash register, numbered by the default format, with its sums after the export.
             Assert.Equal(new[] { "000001|2024-05-06|R01/24/000001|B02|WB|150.25|80.00" },
                 Rows(database, "SELECT [NR_DOK], [DATA_DOK], [KLUCZ_DOK], [SYMBOL_KAS], [SYMBOL_DOK], [PRZYCHODY], [ROZCHODY] FROM [RK_WB]"));
@@ -200,8 +107,6 @@ INSERT INTO [BANK_KTR] ([SYMBOL_KTR], [KONTO_BAN]) VALUES ('K00015', '12 1020 30
                 "BP/B02/24/000001|BP/B02|K00015|150.25|150.25|0.00|R01/24/000001| SZEF|M00001|O00001",
                 "BW/B02/24/000001|BW/B02|K00001|80.00|0.00|80.00|R01/24/000001| SZEF|M00001|O00001",
             }, Rows(database, "SELECT [KLUCZ_DOK], [SYMBOL_REJ], [SYMBOL_KTR], [WARTOSC], [PRZYCHOD_K], [ROZCHOD_K], [NR_RK_WB], [SYMBOL_OPE], [SYMBOL_MAG], [SYMBOL_ODZ] FROM [NAGL_DOK] ORDER BY [ID]"));
-            Assert.Equal(new[] { 51, 52 }, account.Updated.ConvertAll(t => t.TransactionId).ToArray());
-            Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
         }
 
         /// <summary>
@@ -230,22 +135,7 @@ INSERT INTO [BANK_KTR] ([SYMBOL_KTR], [KONTO_BAN]) VALUES ('K00015', '12 1020 30
 
         static List<string> PgRows(NpgsqlConnectionStringBuilder server, string sql)
         {
-            var rows = new List<string>();
-            using (var con = new NpgsqlConnection(server.ConnectionString))
-            {
-                con.Open();
-                using (var r = new NpgsqlCommand(sql, con).ExecuteReader())
-                {
-                    while (r.Read())
-                    {
-                        var values = new string[r.FieldCount];
-                        for (int i = 0; i < r.FieldCount; i++)
-                            values[i] = r.IsDBNull(i) ? "NULL" : r.GetValue(i) is DateTime d ? d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : Convert.ToString(r.GetValue(i), CultureInfo.InvariantCulture);
-                        rows.Add(string.Join("|", values));
-                    }
-                }
-            }
-            return rows;
+            return Rows(new NpgsqlConnection(server.ConnectionString), sql);
         }
 
         [Fact]
@@ -265,21 +155,14 @@ INSERT INTO basewers (cprogram, swersjabazy) VALUES (72, '26.05');
 INSERT INTO ktrh (_sect, simnazw, srachunek) VALUES ('0003', 'JAN KOWALSKI', '12 1020 3040 0000 1111 2222 3333');
 INSERT INTO kont (_sect, lkontrahent, snumer, ssyntnumer, snazwa) VALUES ('003z', 1, '200-2-1', '200', 'Jan Kowalski dostawca'), ('003z', 1, '200-1-1', '200', 'Jan Kowalski odbiorca');
 ");
-            var account = new TestAccount();
             var plugin = new NotifyValdazaValbeBex();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.Host + ":" + server.Port;
-            plugin.NotifySettings.DatabaseConnectivity.Database = server.Database;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.Username;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password ?? "";
+            ConnectTo(plugin.NotifySettings, server.Host + ":" + server.Port, server.Database, server.Username, server.Password ?? "");
             plugin.NotifySettings.Firma = "Firma Handlowa Sp. z o.o.";
-            plugin.NotifySettings.ImportAccountNo = account.AccountNumber;
+            plugin.NotifySettings.ImportAccountNo = AccountNumber;
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
 
-            var wplata = Tr(51, 150.25m, 1150.25m, "Zapłata za fakturę FV/1/2024", "Jan Kowalski", "12 1020 3040 0000 1111 2222 3333");
-            var wyplata = Tr(52, -80m, 1070.25m, "Opłata za abonament 05/2024", "Telekom SA", "");
-            var messages = Export(plugin, account, wplata, wyplata);
+            ExportReceiptAndPayment(plugin, "12 1020 3040 0000 1111 2222 3333");
 
-            Assert.Equal(new[] { "Eksport zakończony.\r\nIlość zapisanych operacji: 2.\r\nW kolejce: 0." }, messages);
             // One current statement of the company's section for the day, numbered by the default format, its closing balance summed.
             Assert.Equal(new[] { "003z|61109010140000071219812874|20240506/127|2024-05-06|130|0|70.25" },
                 PgRows(server, "SELECT _sect, siban, snumer, sdatawyciagu, skonto, bystatus, rsaldokonc FROM wycg"));
@@ -289,48 +172,6 @@ INSERT INTO kont (_sect, lkontrahent, snumer, ssyntnumer, snazwa) VALUES ('003z'
                 "003z|2024-05-06|150.25|Jan Kowalski|Zapłata za fakturę FV/1/2024|12 1020 3040 0000 1111 2222 3333|200-1-1",
                 "003z|2024-05-06|-80.00|Telekom SA|Opłata za abonament 05/2024||200",
             }, PgRows(server, "SELECT p._sect, p.sdata, p.rkwota, p.snazwa, p.sopis, p.siban, p.skonto FROM wycp p JOIN wycg g ON g._id = p.lidwyciagu ORDER BY p._id"));
-            Assert.Equal(new[] { 51, 52 }, account.Updated.ConvertAll(t => t.TransactionId).ToArray());
-            Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
-        }
-
-        /// <summary>
-        /// The Firebird server (DORVAREL_TEST_FIREBIRD, a FirebirdClient connection string of a user that may create databases):
-        /// a database file of the given name made anew in the temporary folder with the host's tables and rows, one statement each.
-        /// </summary>
-        static FbConnectionStringBuilder CreateFbDatabase(string name, string schema)
-        {
-            string connectionString = Environment.GetEnvironmentVariable("DORVAREL_TEST_FIREBIRD");
-            Assert.False(string.IsNullOrEmpty(connectionString), "DORVAREL_TEST_FIREBIRD is not set.");
-            var server = new FbConnectionStringBuilder(connectionString) { Database = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name + ".fdb"), Charset = "UTF8", Pooling = false };
-            FbConnection.CreateDatabase(server.ConnectionString, 16384, true, true);
-            using (var con = new FbConnection(server.ConnectionString))
-            {
-                con.Open();
-                foreach (string statement in schema.Split(new[] { ";\n", ";\r\n" }, StringSplitOptions.RemoveEmptyEntries))
-                    if (statement.Trim().Length > 0)
-                        new FbCommand(statement, con).ExecuteNonQuery();
-            }
-            return server;
-        }
-
-        static List<string> FbRows(FbConnectionStringBuilder server, string sql)
-        {
-            var rows = new List<string>();
-            using (var con = new FbConnection(server.ConnectionString))
-            {
-                con.Open();
-                using (var r = new FbCommand(sql, con).ExecuteReader())
-                {
-                    while (r.Read())
-                    {
-                        var values = new string[r.FieldCount];
-                        for (int i = 0; i < r.FieldCount; i++)
-                            values[i] = r.IsDBNull(i) ? "NULL" : r.GetValue(i) is DateTime d ? d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : r.GetValue(i) is decimal m ? m.ToString("0.00##", CultureInfo.InvariantCulture) : Convert.ToString(r.GetValue(i), CultureInfo.InvariantCulture);
-                        rows.Add(string.Join("|", values));
-                    }
-                }
-            }
-            return rows;
         }
 
         [Fact]
@@ -365,19 +206,12 @@ INSERT INTO DEFDOK (ID_DEFDOK, SKROTDEFDOK, AKTYWNY) VALUES (33, 'BP_IN', 1);
 INSERT INTO DEFDOK (ID_DEFDOK, SKROTDEFDOK, AKTYWNY) VALUES (34, 'BW_IN', 1);
 INSERT INTO BANKKONTRAH (ID_BANKKONTRAH, ID_KONTRAH, KONTOBANKOWE, AKTYWNY) VALUES (5, 15, '12-1020-3040-0000-1111-2222-3333', 1);
 ");
-            var account = new TestAccount();
             var plugin = new NotifySelronixPrestizProBufor();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource + ":" + server.Port;
-            plugin.NotifySettings.DatabaseConnectivity.Database = server.Database;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
+            ConnectTo(plugin.NotifySettings, server);
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
 
-            var wplata = Tr(51, 150.25m, 1150.25m, "Zapłata za fakturę FV/1/2024", "Jan Kowalski", "12 1020 3040 0000 1111 2222 3333");
-            var wyplata = Tr(52, -80m, 1070.25m, "Opłata za abonament 05/2024", "Telekom SA", "");
-            var messages = Export(plugin, account, wplata, wyplata);
+            ExportReceiptAndPayment(plugin, "12 1020 3040 0000 1111 2222 3333");
 
-            Assert.Equal(new[] { "Eksport zakończony.\r\nIlość zapisanych operacji: 2.\r\nW kolejce: 0." }, messages);
             // One buffered statement of the account's bank register for the day, numbered by the default format.
             Assert.Equal(new[] { "1|4|2024-05-06|2024-05-06|1|1/BANK/2024|10901014|0" },
                 FbRows(server, "SELECT ID_BUF_RAPORTKBI, ID_DEFKBI, ODB_DATAOD, ODB_DATADO, ODB_NRWYCIAGU, ODB_NRDODATKOWY, ODB_KODBANKU, ZREALIZOWANO FROM BUF_RAPORTKBI"));
@@ -387,8 +221,6 @@ INSERT INTO BANKKONTRAH (ID_BANKKONTRAH, ID_KONTRAH, KONTOBANKOWE, AKTYWNY) VALU
                 "1|31|15|Zapłata za fakturę FV/1/2024|150.25|150.25|0.00|2024-05-06|Jan Kowalski|12 1020 3040 0000 1111 2222 3333",
                 "1|34|NULL|Opłata za abonament 05/2024|0.00|0.00|80.00|2024-05-06|Telekom SA|",
             }, FbRows(server, "SELECT ID_BUF_RAPORTKBI, ID_DEFDOK, ID_KONTRAH, ODB_OPIS, ODB_PRZYCHOD, ODB_PRZYCHODPLN, ODB_ROZCHOD, ODB_DATA, ODB_NAZWAKONTRAH, ODB_KONTOKONTRAHENTA FROM BUF_KBIDOK ORDER BY ID_BUF_KBIDOK"));
-            Assert.Equal(new[] { 51, 52 }, account.Updated.ConvertAll(t => t.TransactionId).ToArray());
-            Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
         }
 
         /// <summary>The cash and bank document table of 027's host (its history table has the same columns).</summary>
@@ -425,19 +257,12 @@ INSERT INTO UZYTKOWNICY (IORIGID, NAZWA, BINACTIVE, BDELETED) VALUES (2, 'admin'
 INSERT INTO SLOWNIKLIST (IORIGID, SLRODZ, SLKOLUMN1, SLKOLUMN2, SLKOLUMN12, BINACTIVE, BDELETED) VALUES (7, 'KASA', 'b', '61 1090 1014 0000 0712 1981 2874', 0, 'N', 'N');
 INSERT INTO KLIENT (ID, IORIGID, KLINAZ, KLIKONTOB, BINACTIVE, BDELETED) VALUES (15, 1015, 'Jan Kowalski', '12 1020 3040 0000 1111 2222 3333', 'N', 'N');
 ");
-            var account = new TestAccount();
             var plugin = new NotifyDorsatorKPR();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource + ":" + server.Port;
-            plugin.NotifySettings.DatabaseConnectivity.Database = server.Database;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
+            ConnectTo(plugin.NotifySettings, server);
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
 
-            var wplata = Tr(51, 150.25m, 1150.25m, "Zapłata za fakturę FV/1/2024", "Jan Kowalski", "12 1020 3040 0000 1111 2222 3333");
-            var wyplata = Tr(52, -80m, 1070.25m, "Opłata za abonament 05/2024", "Telekom SA", "");
-            var messages = Export(plugin, account, wplata, wyplata);
+            ExportReceiptAndPayment(plugin, "12 1020 3040 0000 1111 2222 3333");
 
-            Assert.Equal(new[] { "Eksport zakończony.\r\nIlość zapisanych operacji: 2.\r\nW kolejce: 0." }, messages);
             // A bank document per operation on the account's bank register, by the operator; the payer found by account number.
             var expected = new[]
             {
@@ -447,8 +272,6 @@ INSERT INTO KLIENT (ID, IORIGID, KLINAZ, KLIKONTOB, BINACTIVE, BDELETED) VALUES 
             const string columns = "ID, IUSERID, KASKASRODZORIGID, KASKASABANK, KASWPLATA, KASDATA, KASSUMA, KASTYT1, KASTYT2, KASOSOBA, KASKLIID, KASKLIORIGID";
             Assert.Equal(expected, FbRows(server, "SELECT " + columns + " FROM DOKKAS ORDER BY ID"));
             Assert.Equal(expected, FbRows(server, "SELECT " + columns + " FROM DOKKASHISTORIA ORDER BY ID"));
-            Assert.Equal(new[] { 51, 52 }, account.Updated.ConvertAll(t => t.TransactionId).ToArray());
-            Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
         }
 
         [Fact]
@@ -485,21 +308,14 @@ INSERT INTO LH_CONTRACTOR (ID, NAME, VISIBLE) VALUES (15, 'Jan Kowalski', 0);
 INSERT INTO LH_BANK_ACCOUNT (ID, ID_LH_CONTRACTOR, NUMBER) VALUES (3, 15, '12 1020 3040 0000 1111 2222 3333');
 INSERT INTO LH_ACCOUNT_PLAN (ID, FULL_SYMBOL, CIRCULATING_YEAR_LABEL) VALUES (40, '200-15', '2024');
 ");
-            var account = new TestAccount();
             var plugin = new NotifyLeftHandFK();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource + ":" + server.Port;
-            plugin.NotifySettings.DatabaseConnectivity.Database = server.Database;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
+            ConnectTo(plugin.NotifySettings, server);
             plugin.NotifySettings.BankStatementNumber = "WB {DATA_WYCIAGU}";
             plugin.NotifySettings.RokObrotowy = "2024";
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
 
-            var wplata = Tr(51, 150.25m, 1150.25m, "Zapłata za fakturę FV/1/2024", "Jan Kowalski", "12 1020 3040 0000 1111 2222 3333");
-            var wyplata = Tr(52, -80m, 1070.25m, "Opłata za abonament 05/2024", "Telekom SA", "");
-            var messages = Export(plugin, account, wplata, wyplata);
+            ExportReceiptAndPayment(plugin, "12 1020 3040 0000 1111 2222 3333");
 
-            Assert.Equal(new[] { "Eksport zakończony.\r\nIlość zapisanych operacji: 2.\r\nW kolejce: 0." }, messages);
             // One statement of the account for the day with its total and count, and its two operations.
             Assert.Equal(new[] { "1|6|2024-05-06|2024-05-06|WB 20240506|70.25|2" },
                 FbRows(server, "SELECT ID, ID_LH_STATEMENT_ACCOUNTS, STATEMENT_DATE_FROM, STATEMENT_DATE_TO, STATEMENT_TITLE, END_AMOUNT, POSITIONS_COUNT FROM LH_STATEMENTS"));
@@ -511,8 +327,6 @@ INSERT INTO LH_ACCOUNT_PLAN (ID, FULL_SYMBOL, CIRCULATING_YEAR_LABEL) VALUES (40
             // The payer found by his bank account is connected on his customer account of the fiscal year.
             Assert.Equal(new[] { "1|40|200-15|150.25|Wpłata" },
                 FbRows(server, "SELECT ID_LH_STATEMENT_OPERATIONS, ID_LH_ACCOUNT_PLAN, ACC_SYMBOL, PAYED, CON_TYPE FROM LH_STATEMENT_CONNECTIONS"));
-            Assert.Equal(new[] { 51, 52 }, account.Updated.ConvertAll(t => t.TransactionId).ToArray());
-            Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
         }
 
         [Fact]
@@ -541,20 +355,12 @@ INSERT INTO SIKONTRKONTA (IDSIKONTRKONTA, IDSIKONTR, KONTO) VALUES (3, 15, '12 1
 INSERT INTO ""@FIK_TYPYOPERACJI"" (SYMBOL, NAZWA, MODUL) VALUES ('PRZ', 'PRZELEW', 2);
 INSERT INTO ""@FIK_TYPYOPERACJI"" (SYMBOL, NAZWA, MODUL) VALUES ('WSZ', 'Wszystkie', 2);
 ");
-            var account = new TestAccount();
             var plugin = new NotifyRALVENIXSystem();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource + ":" + server.Port;
-            plugin.NotifySettings.DatabaseConnectivity.Database = server.Database;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
+            ConnectTo(plugin.NotifySettings, server);
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
 
-            var wplata = Tr(51, 150.25m, 1150.25m, "Zapłata za fakturę FV/1/2024", "Jan Kowalski", "12 1020 3040 0000 1111 2222 3333");
-            var wyplata = Tr(52, -80m, 1070.25m, "Opłata za abonament 05/2024", "Telekom SA", "");
-            wyplata.TransactionType = "OPŁATA KARTĄ";
-            var messages = Export(plugin, account, wplata, wyplata);
+            ExportReceiptAndPayment(plugin, "12 1020 3040 0000 1111 2222 3333", "OPŁATA KARTĄ");
 
-            Assert.Equal(new[] { "Eksport zakończony.\r\nIlość zapisanych operacji: 2.\r\nW kolejce: 0." }, messages);
             // One statement of the account for the day, numbered by the default format.
             Assert.Equal(new[] { "1|61109010140000071219812874|20240506/127|9|2024-05-06|0" },
                 FbRows(server, "SELECT IDWYCIAG, NUMER_RACHUNKU, NUMER_WYCIAGU, IDKONTO, DATA, IMPORTOWANY FROM \"@WYCIAGI_WYCIAG\""));
@@ -564,8 +370,6 @@ INSERT INTO ""@FIK_TYPYOPERACJI"" (SYMBOL, NAZWA, MODUL) VALUES ('WSZ', 'Wszystk
                 "1|2024-05-06|150.25|PLN|Jan Kowalski|12 1020 3040 0000 1111 2222 3333|Zapłata za fakturę FV/1/2024|KOWALSKI|PRZ",
                 "1|2024-05-06|-80.00|PLN|Telekom SA||Opłata za abonament 05/2024||WSZ",
             }, FbRows(server, "SELECT ID_WYCIAG, DATA_KSIEGOWANIA, KWOTA, WALUTA, NAZWA_KONTRAHENTA, KONTO_KONTRAHENTA, TYTUL_PLATNOSCI, INDEKSKONTR, TYPOPERACJI FROM \"@WYCIAGI_WYC_POZ\" ORDER BY IDPOZYCJE"));
-            Assert.Equal(new[] { 51, 52 }, account.Updated.ConvertAll(t => t.TransactionId).ToArray());
-            Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
         }
     }
 }

@@ -1,13 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
-using System.Net;
-using System.Net.Mail;
-using System.Threading;
 using dorvaRel.Configuration;
-using FirebirdSql.Data.FirebirdClient;
-using ITransaction;
 using Xunit;
+using static dorvaRel.Tests.PluginTestKit;
 
 namespace dorvaRel.Tests.PluginsFirebird
 {
@@ -22,69 +17,6 @@ namespace dorvaRel.Tests.PluginsFirebird
         public PluginsFirebirdTests()
         {
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
-        }
-
-        /// <summary>An account that records the transactions the plug-ins mark.</summary>
-        class TestAccount : IAccount.AccountBase
-        {
-            public readonly List<ITransaction.ITransaction> Updated = new List<ITransaction.ITransaction>();
-            public TestAccount() : base(IAccount.BankInstitutions.biUnknown, "61109010140000071219812874", "Firmowe") { }
-            public override void UpdateTransaction(ITransaction.ITransaction t) { Updated.Add(t); }
-        }
-
-        static SmtpClient Smtp()
-        {
-            return new SmtpClient("127.0.0.1") { Credentials = new NetworkCredential("user", "pass", "biuro@example.com") };
-        }
-
-        static TransactionBase Tr(int id, decimal amount, decimal balance, string description, string partnerName, string partnerAccount, DateTime date)
-        {
-            return new TransactionBase
-            {
-                TransactionId = id, TransactionAmount = amount, TransactionBalance = balance, TransactionDescription = description, TransactionType = "PRZELEW",
-                TransactionPartnerName = partnerName, TransactionPartnerAccountNo = partnerAccount, TransactionRefNumber = "REF" + id,
-                TransactionBookingDate = date, TransactionOperationDate = date
-            };
-        }
-
-        /// <summary>
-        /// A database file of the given name made anew in the temporary folder through the Firebird server, with the host's
-        /// tables and rows, one statement each.
-        /// </summary>
-        static FbConnectionStringBuilder CreateFbDatabase(string name, string schema)
-        {
-            string connectionString = Environment.GetEnvironmentVariable("DORVAREL_TEST_FIREBIRD");
-            Assert.False(string.IsNullOrEmpty(connectionString), "DORVAREL_TEST_FIREBIRD is not set.");
-            var server = new FbConnectionStringBuilder(connectionString) { Database = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name + ".fdb"), Charset = "UTF8", Pooling = false };
-            FbConnection.CreateDatabase(server.ConnectionString, 16384, true, true);
-            using (var con = new FbConnection(server.ConnectionString))
-            {
-                con.Open();
-                foreach (string statement in schema.Split(new[] { ";\n", ";\r\n" }, StringSplitOptions.RemoveEmptyEntries))
-                    if (statement.Trim().Length > 0)
-                        new FbCommand(statement, con).ExecuteNonQuery();
-            }
-            return server;
-        }
-
-        static List<string> FbRows(FbConnectionStringBuilder server, string sql)
-        {
-            var rows = new List<string>();
-            using (var con = new FbConnection(server.ConnectionString))
-            {
-                con.Open();
-                using (var r = new FbCommand(sql, con).ExecuteReader())
-                {
-                    while (r.Read())
-                    {
-                        var values = new string[r.FieldCount];
-                        for (int i = 0; i < r.FieldCount; i++)
-                            values[i] = r.IsDBNull(i) ? "NULL" : r.GetValue(i) is DateTime d ? d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : r.GetValue(i) is decimal m ? m.ToString("0.00##", CultureInfo.InvariantCulture) : Convert.ToString(r.GetValue(i), CultureInfo.InvariantCulture);
-                        rows.Add(string.Join("|", values));
-                    }
-                }
-            }
-            return rows;
         }
 
         [Fact]
@@ -123,12 +55,10 @@ INSERT INTO TRANS_WIADOM (ID_TRANS, NOTATKI) VALUES (102, '');
             plugin.NotifySettings.BookedOrderExternalNoteTemplate = "Opłacone";
             // As the settings window stores a booked section's mapping: section 1 moves to section 2.
             plugin.NotifySettings.EUSekcje.AddSekcjePaidMappingRow("1", "2");
-            plugin.Init(account, Smtp());
-            plugin.Certificate = INotify.CodeProtection.SECRET_KEY + "plugin";
+            InitLicensed(plugin, account);
             var paid = Tr(81, 150m, 1150m, "Jan Kowalski\r\nZapłata za aukcję 7781234567", "Jan Kowalski", "12 1020 3040 0000 1111 2222 3333", DateTime.Today);
-            plugin.AddTransaction(paid);
 
-            Assert.True(plugin.SendNotify((ManualResetEvent)null).WaitOne(TimeSpan.FromSeconds(60)), "no booking within 60 s");
+            RunWorker(plugin, paid);
 
             // The order the transfer names is paid in full today, moved to its booked section and noted; the other stays unpaid.
             string today = DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
@@ -136,25 +66,6 @@ INSERT INTO TRANS_WIADOM (ID_TRANS, NOTATKI) VALUES (102, '');
             Assert.Equal(new[] { "101|2", "102|1" }, FbRows(server, "SELECT ID, ID_SEKCJA FROM TRANSAKCJE ORDER BY ID"));
             Assert.Equal(new[] { "101|Pilne Opłacone", "102|" }, FbRows(server, "SELECT ID_TRANS, NOTATKI FROM TRANS_WIADOM ORDER BY ID_TRANS"));
             Assert.Contains(paid, account.Updated);
-        }
-
-        /// <summary>
-        /// Waits for a statement-export plug-in's closing toast and returns the toasts it posted, failing on an exception it reports.
-        /// </summary>
-        static List<string> Export(INotify.INotify plugin, params ITransaction.ITransaction[] transactions)
-        {
-            var done = new ManualResetEvent(false);
-            var messages = new List<string>();
-            Exception error = null;
-            plugin.PostToastNotification += (s, e) => { lock (messages) messages.Add(e.Message); if (e.Message.StartsWith("Eksport zakończony")) done.Set(); };
-            plugin.ExceptionOccurred += (s, e) => { error = e.Exception; done.Set(); };
-            foreach (var t in transactions)
-                plugin.AddTransaction(t);
-            plugin.SendNotify();
-
-            Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no export within 60 s");
-            Assert.Null(error);
-            return messages;
         }
 
         [Fact]
@@ -210,20 +121,15 @@ INSERT INTO R3_KODY_DOK (ID, KOD, MODUL, RODZAJ_DOKUMENTU, ID_LOKALIZACJI, ROK_O
 ");
             var account = new TestAccount();
             var plugin = new NotifyRaksSQL();
-            plugin.NotifySettings.DatabaseConnectivity.Host = company.DataSource + ":" + company.Port;
+            ConnectTo(plugin.NotifySettings, company);
             plugin.NotifySettings.DatabaseConnectivity.ConfigDatabase = config.Database;
-            plugin.NotifySettings.DatabaseConnectivity.Database = company.Database;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = company.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = company.Password;
             plugin.NotifySettings.SetFlagRozrachunekPrzelewy = true;
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
-            plugin.Init(account, Smtp());
-            plugin.Certificate = INotify.CodeProtection.SECRET_KEY + "plugin";
 
             var day = new DateTime(2024, 5, 6);
             var wplata = Tr(51, 150.25m, 1150.25m, "Zapłata za fakturę FV/1/2024", "Jan Kowalski", "12 1020 3040 0000 1111 2222 3333", day);
             var wyplata = Tr(52, -80m, 1070.25m, "Opłata za abonament 05/2024", "Telekom SA", "", day);
-            var messages = Export(plugin, wplata, wyplata);
+            var messages = Export(plugin, account, wplata, wyplata);
 
             Assert.Equal(new[] { "Eksport zakończony.\r\nIlość zapisanych operacji: 2.\r\nW kolejce: 0." }, messages);
             // One statement of the own account for the day, numbered by the default format, with its balances after the export,

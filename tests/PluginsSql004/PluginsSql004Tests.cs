@@ -1,13 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
-using System.Globalization;
-using System.Net;
-using System.Net.Mail;
-using System.Threading;
 using dorvaRel.Configuration;
-using ITransaction;
 using Xunit;
+using static dorvaRel.Tests.PluginTestKit;
 
 namespace dorvaRel.Tests.PluginsSql004
 {
@@ -25,94 +20,10 @@ namespace dorvaRel.Tests.PluginsSql004
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
         }
 
-        /// <summary>An account that records the transactions the plug-in saves.</summary>
-        class TestAccount : IAccount.AccountBase
-        {
-            public readonly List<ITransaction.ITransaction> Updated = new List<ITransaction.ITransaction>();
-            public TestAccount() : base(IAccount.BankInstitutions.biUnknown, "61109010140000071219812874", "Firmowe") { }
-            public override void UpdateTransaction(ITransaction.ITransaction t) { Updated.Add(t); }
-        }
-
-        static SmtpClient Smtp()
-        {
-            return new SmtpClient("127.0.0.1") { Credentials = new NetworkCredential("user", "pass", "biuro@example.com") };
-        }
-
-        static TransactionBase Tr(int id, decimal amount, string description, string partnerAccount = "", string partner = "")
-        {
-            return new TransactionBase
-            {
-                TransactionId = id, TransactionAmount = amount, TransactionDescription = description, TransactionType = "PRZELEW",
-                TransactionPartnerName = partner, TransactionPartnerAccountNo = partnerAccount,
-                TransactionBookingDate = new DateTime(2024, 5, 6), TransactionOperationDate = new DateTime(2024, 5, 6)
-            };
-        }
-
-        static string Connection(string database)
-        {
-            string connectionString = Environment.GetEnvironmentVariable("DORVAREL_TEST_CONNECTION");
-            Assert.False(string.IsNullOrEmpty(connectionString), "DORVAREL_TEST_CONNECTION is not set.");
-            return new SqlConnectionStringBuilder(connectionString) { InitialCatalog = database }.ConnectionString;
-        }
-
-        /// <summary>Creates the database anew and runs the host's schema in it, batch by batch ("GO" lines).</summary>
-        static SqlConnectionStringBuilder CreateDatabase(string database, string schema)
-        {
-            using (var con = new SqlConnection(Connection("master")))
-            {
-                con.Open();
-                new SqlCommand("IF DB_ID('" + database + "') IS NOT NULL DROP DATABASE [" + database + "]; CREATE DATABASE [" + database + "];", con).ExecuteNonQuery();
-            }
-            SqlConnection.ClearAllPools();
-            using (var con = new SqlConnection(Connection(database)))
-            {
-                con.Open();
-                foreach (string batch in schema.Split(new[] { "\nGO\n" }, StringSplitOptions.RemoveEmptyEntries))
-                    new SqlCommand(batch, con).ExecuteNonQuery();
-            }
-            return new SqlConnectionStringBuilder(Connection(database));
-        }
-
+        /// <summary>The rows a query gives in R2FK's database, with the times of its dates.</summary>
         static List<string> Rows(string database, string sql)
         {
-            var rows = new List<string>();
-            using (var con = new SqlConnection(Connection(database)))
-            {
-                con.Open();
-                using (var r = new SqlCommand(sql, con).ExecuteReader())
-                {
-                    while (r.Read())
-                    {
-                        var values = new string[r.FieldCount];
-                        for (int i = 0; i < r.FieldCount; i++)
-                            values[i] = r.IsDBNull(i) ? "NULL" : r.GetValue(i) is DateTime d ? d.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture) : Convert.ToString(r.GetValue(i), CultureInfo.InvariantCulture);
-                        rows.Add(string.Join("|", values));
-                    }
-                }
-            }
-            return rows;
-        }
-
-        /// <summary>
-        /// Starts the plug-in as the program's loading of an account's plug-ins does once its licence is granted
-        /// (Init, then the certificate of the unchanged plug-in), queues the transactions, wakes its worker and
-        /// waits for the toast that ends its export, failing on the exception it reports instead.
-        /// </summary>
-        static List<string> Export(INotify.NotifyBase2 plugin, TestAccount account, params ITransaction.ITransaction[] transactions)
-        {
-            plugin.Init(account, Smtp());
-            plugin.Certificate = INotify.CodeProtection.SECRET_KEY + "plugin";
-            var done = new ManualResetEvent(false);
-            var messages = new List<string>();
-            Exception error = null;
-            plugin.PostToastNotification += (s, e) => { lock (messages) messages.Add(e.Message); if (e.Message.StartsWith("Eksport zakończony")) done.Set(); };
-            plugin.ExceptionOccurred += (s, e) => { error = e.Exception; done.Set(); };
-            foreach (var t in transactions)
-                plugin.AddTransaction(t);
-            plugin.SendNotify();
-            Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no export within 60 s");
-            Assert.Null(error);
-            return messages;
+            return PluginTestKit.Rows(database, sql, "yyyy-MM-dd HH:mm");
         }
 
         #region 004 R2FK
@@ -179,10 +90,7 @@ INSERT INTO [KONTRAH] VALUES (10, 'Hurtownia Nowak', 'NOWAK', '12 1020 3040 0000
 
             var account = new TestAccount();
             var plugin = new NotifyR2FK();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource;
-            plugin.NotifySettings.DatabaseConnectivity.Database = database;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
+            ConnectTo(plugin.NotifySettings, server, database);
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
 
             var wplata = Tr(41, 150.25m, "Zapłata za fakturę FV/12/2024", "12 1020 3040 0000 1111 2222 3333", "Hurtownia Nowak");

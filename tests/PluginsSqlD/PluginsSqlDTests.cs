@@ -1,14 +1,8 @@
 using System;
-using System.Collections.Generic;
-using System.Data.SqlClient;
-using System.Globalization;
-using System.Net;
-using System.Net.Mail;
-using System.Threading;
 using dorvaRel.Configuration;
 using IAutoOrderBooking;
-using ITransaction;
 using Xunit;
+using static dorvaRel.Tests.PluginTestKit;
 
 namespace dorvaRel.Tests.PluginsSqlD
 {
@@ -23,81 +17,6 @@ namespace dorvaRel.Tests.PluginsSqlD
         {
             // As the program's start does: the booking engine reads its templates from config\plugins beside the program.
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
-        }
-
-        /// <summary>An account that records the transactions the plug-ins save.</summary>
-        class TestAccount : IAccount.AccountBase
-        {
-            public readonly List<ITransaction.ITransaction> Updated = new List<ITransaction.ITransaction>();
-            public TestAccount() : base(IAccount.BankInstitutions.biUnknown, "61109010140000071219812874", "Firmowe") { }
-            public override void UpdateTransaction(ITransaction.ITransaction t) { Updated.Add(t); }
-        }
-
-        static SmtpClient Smtp()
-        {
-            return new SmtpClient("127.0.0.1") { Credentials = new NetworkCredential("user", "pass", "biuro@example.com") };
-        }
-
-        static TransactionBase Tr(int id, decimal amount, string description, string partner = "", string partnerAccount = "")
-        {
-            return new TransactionBase
-            {
-                TransactionId = id, TransactionAmount = amount, TransactionDescription = description, TransactionType = "PRZELEW", TransactionPartnerName = partner,
-                TransactionPartnerAccountNo = partnerAccount, TransactionBookingDate = DateTime.Today, TransactionOperationDate = DateTime.Today
-            };
-        }
-
-        static SqlConnectionStringBuilder Server(string database)
-        {
-            string connectionString = Environment.GetEnvironmentVariable("DORVAREL_TEST_CONNECTION");
-            Assert.False(string.IsNullOrEmpty(connectionString), "DORVAREL_TEST_CONNECTION is not set.");
-            return new SqlConnectionStringBuilder(connectionString) { InitialCatalog = database, MultipleActiveResultSets = false };
-        }
-
-        /// <summary>Creates the database afresh and runs the host's tables and rows in it.</summary>
-        static void CreateDatabase(string database, string schema)
-        {
-            using (var con = new SqlConnection(Server("master").ConnectionString))
-            {
-                con.Open();
-                new SqlCommand("IF DB_ID('" + database + "') IS NOT NULL DROP DATABASE [" + database + "]; CREATE DATABASE [" + database + "];", con).ExecuteNonQuery();
-            }
-            SqlConnection.ClearAllPools();
-            using (var con = new SqlConnection(Server(database).ConnectionString))
-            {
-                con.Open();
-                foreach (var batch in schema.Split(new[] { "\nGO" }, StringSplitOptions.RemoveEmptyEntries))
-                    new SqlCommand(batch, con).ExecuteNonQuery();
-            }
-        }
-
-        static List<string> Rows(string database, string sql)
-        {
-            var rows = new List<string>();
-            using (var con = new SqlConnection(Server(database).ConnectionString))
-            {
-                con.Open();
-                using (var r = new SqlCommand(sql, con).ExecuteReader())
-                {
-                    while (r.Read())
-                    {
-                        var values = new string[r.FieldCount];
-                        for (int i = 0; i < r.FieldCount; i++)
-                            values[i] = r.IsDBNull(i) ? "NULL" : r.GetValue(i) is DateTime d ? d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : Convert.ToString(r.GetValue(i), CultureInfo.InvariantCulture);
-                        rows.Add(string.Join("|", values));
-                    }
-                }
-            }
-            return rows;
-        }
-
-        /// <summary>Hands the plug-in its transactions' notification and waits for its worker's pass, failing on an error it reports.</summary>
-        static void RunWorker(INotify.NotifyBase4 plugin)
-        {
-            var errors = new List<Exception>();
-            plugin.ExceptionOccurred += (s, e) => { lock (errors) errors.Add(e.Exception); };
-            Assert.True(plugin.SendNotify((ManualResetEvent)null).WaitOne(TimeSpan.FromSeconds(60)), "no pass of the worker within 60 s");
-            Assert.Empty(errors);
         }
 
         [Fact]
@@ -123,7 +42,7 @@ CREATE PROCEDURE spIdentyfikator @nazwa VARCHAR(50), @liczba INT, @wynik INT OUT
 BEGIN
     SET @wynik = 500 + @liczba
 END");
-            var server = Server(db);
+            var server = SqlServer(db);
             var plugin = new NotifySello();
             plugin.NotifySettings.Host = server.DataSource;
             plugin.NotifySettings.Database = db;
@@ -132,11 +51,11 @@ END");
             plugin.NotifySettings.BookByOrderNumber = true;
             plugin.NotifySettings.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "0", SectionAfterBooking = "1" });
             plugin.Init(new TestAccount(), Smtp());
-            var paid = Tr(1, 150m, "Jan Kowalski\r\nZapłata za aukcję 9876543210");
+            var paid = Tr(1, 150m, "Jan Kowalski\r\nZapłata za aukcję 9876543210", day: DateTime.Today);
             paid.TransactionRefNumber = "P2405061";
             plugin.AddTransaction(paid);
 
-            RunWorker(plugin);
+            Assert.Empty(RunWorker(plugin));
 
             Assert.Equal(new[] { $"101|150.0000|{DateTime.Today:yyyy-MM-dd}|True|1", "102|NULL|NULL|False|0" },
                 Rows(db, "SELECT tr_Id, tr_Remittance, tr_RemittanceDate, tr_Paid, tr_Complete FROM tr__Transaction ORDER BY tr_Id"));
@@ -176,22 +95,19 @@ BEGIN
     INSERT INTO fl_Wartosc (flw_IdGrupyFlag, flw_IdFlagi, flw_IdObiektu, flw_TypObiektu, flw_Komentarz, flw_IdUzytkownika) VALUES (@IdGrupyFlag, @IdFlagi, @IdObiektu, @TypObiektu, @Komentarz, @IdUzytkownika)
     RETURN 0
 END");
-            var server = Server(db);
+            var server = SqlServer(db);
             var plugin = new NotifySubiektGTOrders();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource;
-            plugin.NotifySettings.DatabaseConnectivity.Database = db;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
+            ConnectTo(plugin.NotifySettings, server);
             plugin.NotifySettings.BookByOrderNumber = true;
             plugin.NotifySettings.PaidStatusName = "Opłacone";
             plugin.NotifySettings.BookedOrderStatusCommentTemplate = "Wpłata %TransactionRefNumber%";
             plugin.NotifySettings.BookedOrderExternalNoteTemplate = "";
             plugin.Init(new TestAccount(), Smtp());
-            var paid = Tr(1, 150m, "Jan Kowalski\r\nZapłata za zamówienie ZK 15/2024");
+            var paid = Tr(1, 150m, "Jan Kowalski\r\nZapłata za zamówienie ZK 15/2024", day: DateTime.Today);
             paid.TransactionRefNumber = "P2405062";
             plugin.AddTransaction(paid);
 
-            RunWorker(plugin);
+            Assert.Empty(RunWorker(plugin));
 
             Assert.Equal(new[] { "7|71|1|0|Wpłata P2405062|3" },
                 Rows(db, "SELECT flw_IdGrupyFlag, flw_IdFlagi, flw_IdObiektu, flw_TypObiektu, flw_Komentarz, flw_IdUzytkownika FROM fl_Wartosc"));
@@ -222,21 +138,18 @@ INSERT INTO [ModelDanychContainer].[Kontakty] VALUES (1, 20, 1, 1, 'jan@example.
 INSERT INTO [ModelDanychContainer].[StatusyDokumentow] VALUES (3, 1, 'Bez rezerwacji'), (4, 1, 'Zrealizowane');
 INSERT INTO [ModelDanychContainer].[Dokumenty] VALUES (1, 'DokumentZK', 1, 'ZK', 'ZK 15/2024', '', GETDATE(), 20, 20, 1, 150.00, 150.00, 150.00, 'Zamówienie od klienta', '', '', 3, NULL, NULL),
     (2, 'DokumentZK', 1, 'ZK', 'ZK 16/2024', '', GETDATE(), 21, 21, 1, 80.00, 80.00, 80.00, 'Zamówienie od klienta', '', '', 3, NULL, NULL);");
-            var server = Server(db);
+            var server = SqlServer(db);
             var plugin = new NotifySubiektNexoOrders();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource;
-            plugin.NotifySettings.DatabaseConnectivity.Database = db;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
+            ConnectTo(plugin.NotifySettings, server);
             plugin.NotifySettings.BookByOrderNumber = true;
             plugin.NotifySettings.BookedOrderStatusCommentTemplate = "Wpłata %TransactionRefNumber%";
             plugin.NotifySettings.BookedOrderExternalNoteTemplate = "";
             plugin.Init(new TestAccount(), Smtp());
-            var paid = Tr(1, 150m, "Jan Kowalski\r\nZapłata za zamówienie ZK 15/2024");
+            var paid = Tr(1, 150m, "Jan Kowalski\r\nZapłata za zamówienie ZK 15/2024", day: DateTime.Today);
             paid.TransactionRefNumber = "P2405063";
             plugin.AddTransaction(paid);
 
-            RunWorker(plugin);
+            Assert.Empty(RunWorker(plugin));
 
             Assert.Equal(new[] { "1|0f1d5a64-2f55-4d1c-9e8b-000000000003|Szef firmy|Wpłata P2405063" },
                 Rows(db, "SELECT [Id], [AddedBy], [AddedByName], [Description] FROM [ModelDanychContainer].[FlagHeaders]"));
@@ -279,24 +192,18 @@ BEGIN
     UPDATE ins_ident SET ido_wartosc = ido_wartosc + @liczba WHERE ido_nazwa = @nazwa
     SELECT @wynik = ido_wartosc FROM ins_ident WHERE ido_nazwa = @nazwa
 END");
-            var server = Server(db);
+            var server = SqlServer(db);
             var account = new TestAccount();
             var plugin = new NotifySubiektGT();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource;
-            plugin.NotifySettings.DatabaseConnectivity.Database = db;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
+            ConnectTo(plugin.NotifySettings, server);
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
-            // As the program's loading of an account's plug-ins does once the plug-in's licence is granted
-            // (AccountEx.LoadAccountPlugins): Init, then the certificate of the unchanged plug-in.
-            plugin.Init(account, Smtp());
-            plugin.Certificate = INotify.CodeProtection.SECRET_KEY + "plugin";
-            var wplata = Tr(61, 150.25m, "Zapłata za fakturę FV/1/2024");
+            InitLicensed(plugin, account);
+            var wplata = Tr(61, 150.25m, "Zapłata za fakturę FV/1/2024", day: DateTime.Today);
             wplata.TransactionBookingDate = new DateTime(2024, 5, 6);
             wplata.TransactionBalance = 1150.25m;
             plugin.AddTransaction(wplata);
 
-            RunWorker(plugin);
+            Assert.Empty(RunWorker(plugin));
 
             Assert.Equal(new[] { "11|5|2024-05-06|1000.0000|1150.2500" },
                 Rows(db, "SELECT wb_Id, wb_IdRachunku, wb_Data, wb_SaldoPoczatkowe, wb_SaldoKoncowe FROM nz_WyciagBankowy"));
@@ -337,20 +244,17 @@ INSERT INTO [ModelDanychContainer].[ZamowieniaWysylkowe] VALUES
     (1, 'Lampa biurkowa', 'jan@example.com', GETDATE(), 'Jan', 'Kowalski', '', 'janek77', 'ZW 15/2024', 140.00, 10.00, 1, 0, 1, 150.00, '0f1d5a64-2f55-4d1c-9e8b-000000000002', 1),
     (2, 'Kubek', 'ewa@example.com', GETDATE(), 'Ewa', 'Nowak', '', 'ewa_n', 'ZW 16/2024', 80.00, 0.00, NULL, 0, 1, 80.00, '0f1d5a64-2f55-4d1c-9e8b-000000000002', 2);
 INSERT INTO [ModelDanychContainer].[FormyPlatnosci] VALUES (1, 'Gotówka', 1), (2, 'Przelew bankowy', 1);");
-            var server = Server(db);
+            var server = SqlServer(db);
             var plugin = new NotifySelloNX();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource;
-            plugin.NotifySettings.DatabaseConnectivity.Database = db;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
+            ConnectTo(plugin.NotifySettings, server);
             plugin.NotifySettings.UzytkownikNazwa = "Szef firmy";
             plugin.NotifySettings.BookByOrderNumber = true;
             plugin.NotifySettings.BookedOrderExternalNoteTemplate = "";
             plugin.NotifySettings.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "1", SectionAfterBooking = "2" });
             plugin.Init(new TestAccount(), Smtp());
-            plugin.AddTransaction(Tr(1, 150m, "Jan Kowalski\r\nZapłata za zamówienie ZW 15/2024"));
+            plugin.AddTransaction(Tr(1, 150m, "Jan Kowalski\r\nZapłata za zamówienie ZW 15/2024", day: DateTime.Today));
 
-            RunWorker(plugin);
+            Assert.Empty(RunWorker(plugin));
 
             Assert.Equal(new[] { "1|2|0.00", "2|1|80.00" },
                 Rows(db, "SELECT [Id], [Status_Id], [PozostaloDoZaplaty] FROM [ModelDanychContainer].[ZamowieniaWysylkowe] ORDER BY [Id]"));

@@ -1,13 +1,8 @@
 using System;
-using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Globalization;
-using System.Net;
-using System.Net.Mail;
-using System.Threading;
 using dorvaRel.Configuration;
-using ITransaction;
 using Xunit;
+using static dorvaRel.Tests.PluginTestKit;
 
 namespace dorvaRel.Tests.PluginsSqlE
 {
@@ -22,96 +17,6 @@ namespace dorvaRel.Tests.PluginsSqlE
         {
             // As the program's start does.
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
-        }
-
-        /// <summary>An account that records the transactions the plug-ins save.</summary>
-        class TestAccount : IAccount.AccountBase
-        {
-            public readonly List<ITransaction.ITransaction> Updated = new List<ITransaction.ITransaction>();
-            public TestAccount() : base(IAccount.BankInstitutions.biUnknown, "61109010140000071219812874", "Firmowe") { }
-            public override void UpdateTransaction(ITransaction.ITransaction t) { Updated.Add(t); }
-        }
-
-        static SmtpClient Smtp()
-        {
-            return new SmtpClient("127.0.0.1") { Credentials = new NetworkCredential("user", "pass", "biuro@example.com") };
-        }
-
-        static TransactionBase Tr(int id, decimal amount, string description, string partnerAccount = "", string partner = "")
-        {
-            return new TransactionBase
-            {
-                TransactionId = id, TransactionAmount = amount, TransactionDescription = description, TransactionType = "PRZELEW",
-                TransactionPartnerName = partner, TransactionPartnerAccountNo = partnerAccount,
-                TransactionBookingDate = new DateTime(2024, 5, 6), TransactionOperationDate = new DateTime(2024, 5, 6)
-            };
-        }
-
-        static string Connection(string database)
-        {
-            string connectionString = Environment.GetEnvironmentVariable("DORVAREL_TEST_CONNECTION");
-            Assert.False(string.IsNullOrEmpty(connectionString), "DORVAREL_TEST_CONNECTION is not set.");
-            return new SqlConnectionStringBuilder(connectionString) { InitialCatalog = database }.ConnectionString;
-        }
-
-        /// <summary>Creates the database anew and runs the host's schema in it, batch by batch ("GO" lines).</summary>
-        static SqlConnectionStringBuilder CreateDatabase(string database, string schema)
-        {
-            using (var con = new SqlConnection(Connection("master")))
-            {
-                con.Open();
-                new SqlCommand("IF DB_ID('" + database + "') IS NOT NULL DROP DATABASE [" + database + "]; CREATE DATABASE [" + database + "];", con).ExecuteNonQuery();
-            }
-            SqlConnection.ClearAllPools();
-            using (var con = new SqlConnection(Connection(database)))
-            {
-                con.Open();
-                foreach (string batch in schema.Split(new[] { "\nGO\n" }, StringSplitOptions.RemoveEmptyEntries))
-                    new SqlCommand(batch, con).ExecuteNonQuery();
-            }
-            return new SqlConnectionStringBuilder(Connection(database));
-        }
-
-        static List<string> Rows(string database, string sql)
-        {
-            var rows = new List<string>();
-            using (var con = new SqlConnection(Connection(database)))
-            {
-                con.Open();
-                using (var r = new SqlCommand(sql, con).ExecuteReader())
-                {
-                    while (r.Read())
-                    {
-                        var values = new string[r.FieldCount];
-                        for (int i = 0; i < r.FieldCount; i++)
-                            values[i] = r.IsDBNull(i) ? "NULL" : r.GetValue(i) is DateTime d ? d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : Convert.ToString(r.GetValue(i), CultureInfo.InvariantCulture);
-                        rows.Add(string.Join("|", values));
-                    }
-                }
-            }
-            return rows;
-        }
-
-        /// <summary>
-        /// Starts the plug-in as the program's loading of an account's plug-ins does once its licence is granted
-        /// (Init, then the certificate of the unchanged plug-in), queues the transactions, wakes its worker and
-        /// waits for the toast that ends its export, failing on the exception it reports instead.
-        /// </summary>
-        static List<string> Export(INotify.NotifyBase2 plugin, TestAccount account, params ITransaction.ITransaction[] transactions)
-        {
-            plugin.Init(account, Smtp());
-            plugin.Certificate = INotify.CodeProtection.SECRET_KEY + "plugin";
-            var done = new ManualResetEvent(false);
-            var messages = new List<string>();
-            Exception error = null;
-            plugin.PostToastNotification += (s, e) => { lock (messages) messages.Add(e.Message); if (e.Message.StartsWith("Eksport zakończony")) done.Set(); };
-            plugin.ExceptionOccurred += (s, e) => { error = e.Exception; done.Set(); };
-            foreach (var t in transactions)
-                plugin.AddTransaction(t);
-            plugin.SendNotify();
-            Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no export within 60 s");
-            Assert.Null(error);
-            return messages;
         }
 
         #region 081 WAPRO Mag
@@ -168,10 +73,7 @@ AS
 
             var account = new TestAccount();
             var plugin = new NotifyWFMag();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource;
-            plugin.NotifySettings.DatabaseConnectivity.Database = database;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
+            ConnectTo(plugin.NotifySettings, server);
             plugin.NotifySettings.UzytkownikNazwa = "ADMIN";
             plugin.NotifySettings.ImportAccountNumberForUnknownPartner = "99999";
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
@@ -233,10 +135,7 @@ INSERT INTO [PACZKA] VALUES (4, 2023, 'WB', 1), (5, 2024, 'WB', 1);
 
             var account = new TestAccount();
             var plugin = new NotifyWFFaKir();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource;
-            plugin.NotifySettings.DatabaseConnectivity.Database = database;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
+            ConnectTo(plugin.NotifySettings, server);
             plugin.NotifySettings.NazwaTransakcji = "Wyciąg {NAZWA_WYCIAGU}";
             plugin.NotifySettings.BankStatementDescription = "Wyciąg bankowy {dd}.{MM}.{yyyy}";
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
@@ -295,20 +194,15 @@ END
 
             var account = new TestAccount();
             var plugin = new NotifyWFMagOrders();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource;
-            plugin.NotifySettings.DatabaseConnectivity.Database = database;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
+            ConnectTo(plugin.NotifySettings, server);
             plugin.NotifySettings.UzytkownikNazwa = "ADMIN";
             plugin.NotifySettings.BookByOrderNumber = true;
             plugin.NotifySettings.BookedOrderExternalNoteTemplate = "Opłacone";
             plugin.NotifySettings.BookingSectionMappings.Add(new IAutoOrderBooking.SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "A", SectionAfterBooking = "Z" });
             plugin.Init(account, Smtp());
-            var paid = Tr(81, 150m, "Jan Kowalski\r\nZapłata za zamówienie ZAM/15/2024", "", "Jan Kowalski");
-            paid.TransactionBookingDate = paid.TransactionOperationDate = DateTime.Today;
-            plugin.AddTransaction(paid);
+            var paid = Tr(81, 150m, "Jan Kowalski\r\nZapłata za zamówienie ZAM/15/2024", "", "Jan Kowalski", DateTime.Today);
 
-            Assert.True(plugin.SendNotify((ManualResetEvent)null).WaitOne(TimeSpan.FromSeconds(60)), "no booking within 60 s");
+            RunWorker(plugin, paid);
 
             // The order the transfer names is moved to the status mapped for it, by the configured operator, with the
             // status comment; its remarks get the note (after a space of its own). The other order stays as it was.
@@ -376,10 +270,7 @@ CREATE PROCEDURE [CloseSession] AS RETURN 0;
 
             var account = new TestAccount();
             var plugin = new NotifyEnova365();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource;
-            plugin.NotifySettings.DatabaseConnectivity.Database = database;
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
+            ConnectTo(plugin.NotifySettings, server);
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
 
             var wplata = Tr(91, 150.25m, "Zapłata za fakturę FV/12/2024", "12102030400000111122223333", "Hurtownia Nowak");
@@ -465,11 +356,8 @@ INSERT INTO [CDN].[DokDefinicje] VALUES (20, 210, 'RB', 'Raport bankowy', '@symb
 
             var account = new TestAccount();
             var plugin = new NotifyOptima();
-            plugin.NotifySettings.DatabaseConnectivity.Host = server.DataSource;
-            plugin.NotifySettings.DatabaseConnectivity.Database = database;
+            ConnectTo(plugin.NotifySettings, server);
             plugin.NotifySettings.DatabaseConnectivity.ConfigDatabase = database + "_Konfiguracja";
-            plugin.NotifySettings.DatabaseConnectivity.UserLogin = server.UserID;
-            plugin.NotifySettings.DatabaseConnectivity.UserPassword = server.Password;
             plugin.NotifySettings.OperatorNazwa = "ADMIN@BIURO-1";
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
 

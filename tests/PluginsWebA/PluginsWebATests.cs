@@ -1,21 +1,16 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Mail;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using dorvaRel.Configuration;
-using ITransaction;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static dorvaRel.Tests.PluginTestKit;
 
 namespace dorvaRel.Tests.PluginsWebA
 {
     /// <summary>
-    /// The web-service booking plug-ins 003, 006, 007, 011, 021 and the booking libraries 018, 019, run through
+    /// The web-service booking plug-ins 003, 006, 007, 011, 021 and the booking library 019, run through
     /// their own code against a local listener that answers from each test's data. (012 books into a Firebird
     /// database, not a web service: it has no test here.)
     /// </summary>
@@ -27,79 +22,15 @@ namespace dorvaRel.Tests.PluginsWebA
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
         }
 
-        /// <summary>An account that records the transactions the plug-ins save.</summary>
-        class TestAccount : IAccount.AccountBase
-        {
-            public readonly List<ITransaction.ITransaction> Updated = new List<ITransaction.ITransaction>();
-            public TestAccount() : base(IAccount.BankInstitutions.biUnknown, "61109010140000071219812874", "Firmowe") { }
-            public override void UpdateTransaction(ITransaction.ITransaction t) { Updated.Add(t); }
-        }
-
-        /// <summary>One request the service received.</summary>
-        class Call
-        {
-            public string Method, Path, RawUrl, Body;
-            public System.Collections.Specialized.NameValueCollection Query, Headers;
-        }
-
-        /// <summary>A web service on a free loopback port; answer(call) gives the reply body.</summary>
-        sealed class FakeApi : IDisposable
-        {
-            readonly HttpListener _listener = new HttpListener();
-            public readonly List<Call> Calls = new List<Call>();
-            public readonly string Url;
-
-            public FakeApi(Func<Call, string> answer)
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                Url = "http://127.0.0.1:" + port + "/";
-                _listener.Prefixes.Add(Url);
-                _listener.Start();
-                new Thread(() =>
-                {
-                    while (_listener.IsListening)
-                    {
-                        HttpListenerContext ctx;
-                        try { ctx = _listener.GetContext(); } catch { return; }
-                        var call = new Call { Method = ctx.Request.HttpMethod, Path = ctx.Request.Url.AbsolutePath, RawUrl = Uri.UnescapeDataString(ctx.Request.RawUrl), Query = ctx.Request.QueryString, Headers = ctx.Request.Headers };
-                        using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) call.Body = r.ReadToEnd();
-                        lock (Calls) Calls.Add(call);
-                        byte[] bytes = Encoding.UTF8.GetBytes(answer(call) ?? "[]");
-                        ctx.Response.ContentType = "application/json";
-                        ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                        ctx.Response.Close();
-                    }
-                }) { IsBackground = true }.Start();
-            }
-
-            public Call[] Sent(string method) { lock (Calls) return Calls.Where(c => c.Method == method).ToArray(); }
-
-            public void Dispose() { _listener.Stop(); }
-        }
-
-        static SmtpClient Smtp()
-        {
-            return new SmtpClient("127.0.0.1") { Credentials = new NetworkCredential("user", "pass", "biuro@example.com") };
-        }
-
-        static TransactionBase Tr(decimal amount, string description)
-        {
-            return new TransactionBase { TransactionAmount = amount, TransactionDescription = description, TransactionType = "PRZELEW", TransactionBookingDate = DateTime.Today, TransactionOperationDate = DateTime.Today };
-        }
-
         /// <summary>Init, queue the transaction and wait for the plug-in's worker to finish its pass, as the program does.</summary>
         static void Run(INotify.NotifyBase4 plugin, TestAccount account, ITransaction.ITransaction t)
         {
             plugin.Init(account, Smtp());
-            plugin.AddTransaction(t);
-            Assert.True(plugin.SendNotify((ManualResetEvent)null).WaitOne(TimeSpan.FromSeconds(60)));
+            RunWorker(plugin, t);
         }
 
         /// <summary>
-        /// For the booking libraries whose plug-in class isn't in the tree: one pass as the plug-in bases' worker makes it
+        /// For the booking library whose plug-in class isn't in the tree: one pass as the plug-in bases' worker makes it
         /// (Start, GetOrders, ProcessTransactionsWithOrderNumber), with a plug-in base as the engine's logger.
         /// </summary>
         static bool Book(IAutoOrderBooking.AutoOrderBookingWeb engine, INotify.NotifySettingsBase rules, TestAccount account, ITransaction.ITransaction t)
@@ -111,19 +42,10 @@ namespace dorvaRel.Tests.PluginsWebA
             return engine.ProcessTransactionsWithOrderNumber(t, engine.GetOrders(), new IAutoOrderBooking.MatchDataCollector(), engine.Logger.LogMsg);
         }
 
-        /// <summary>The fields of a form-encoded body.</summary>
-        static Dictionary<string, string> Form(string body)
-        {
-            var d = new Dictionary<string, string>();
-            foreach (var kv in body.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(new[] { '=' }, 2)))
-                d[WebUtility.UrlDecode(kv[0])] = kv.Length > 1 ? WebUtility.UrlDecode(kv[1]) : "";
-            return d;
-        }
-
         [Fact]
         public void Systim_BooksPaymentOnTheInvoiceItsApiLists()
         {
-            using (var api = new FakeApi(c =>
+            using (var api = new LocalApi(c =>
             {
                 switch (c.Query["act"])
                 {
@@ -159,7 +81,7 @@ namespace dorvaRel.Tests.PluginsWebA
         {
             const string invoice = "<entity><id>901</id><invoice-date>2024-05-02</invoice-date><number>FV/8/2024</number><notes></notes><status>sent</status>"
                 + "<client-first-name>Jan</client-first-name><client-last-name>Kowalski</client-last-name><gross-price>24600</gross-price><paid-price>0</paid-price><paid-date></paid-date></entity>";
-            using (var api = new FakeApi(c =>
+            using (var api = new LocalApi(c =>
                 c.Path.EndsWith("/invoices.xml") && (c.RawUrl.Contains("q[id_eq]=901") || c.Query["offset"] == "0")
                     ? "<invoices><entities>" + invoice + "</entities></invoices>"
                     : c.Path.EndsWith(".xml") ? "<invoices><entities></entities></invoices>" : "{}"))
@@ -183,7 +105,7 @@ namespace dorvaRel.Tests.PluginsWebA
         [Fact]
         public void RedCart_MovesThePaidOrderOfItsApiToTheMappedStatus()
         {
-            using (var api = new FakeApi(c =>
+            using (var api = new LocalApi(c =>
             {
                 var q = JObject.Parse(Form(c.Body)["json"]);
                 switch (q["module"] + "." + q["method"])
@@ -216,7 +138,7 @@ namespace dorvaRel.Tests.PluginsWebA
         [Fact]
         public void Magento2_SetsTheMappedStatusOnThePaidOrderOfItsApi()
         {
-            using (var api = new FakeApi(c =>
+            using (var api = new LocalApi(c =>
             {
                 if (c.Path == "/index.php/rest/V1/integration/admin/token") return "\"t0k3n\"";
                 if (c.Path == "/index.php/rest/V1/orders" && c.RawUrl.Contains("[value]=pending&"))
@@ -251,7 +173,7 @@ namespace dorvaRel.Tests.PluginsWebA
         {
             // The service answers JSON wrapped in a quoted string.
             Func<string, string> quoted = Newtonsoft.Json.JsonConvert.ToString;
-            using (var api = new FakeApi(c =>
+            using (var api = new LocalApi(c =>
                 c.Path.EndsWith("/getinvoices") ? quoted("[{\"InvoiceNo\":\"FS/3/2024\",\"DocumentDate\":\"2024-05-04T00:00:00\",\"CustomerName\":\"Jan Kowalski\",\"TotalSum\":99.90,\"PaidAmount\":0,\"SIHId\":\"314\"}]")
                 : c.Path.EndsWith("/sendpayment") ? quoted("{\"InvoiceId\":314}") : quoted("[]")))
             {
@@ -280,34 +202,6 @@ namespace dorvaRel.Tests.PluginsWebA
         }
     
         [Fact]
-        public void Firmao_BooksPaymentOnTheInvoiceItsApiLists()
-        {
-            const string invoice = "{\"id\":41,\"type\":\"INVOICE\",\"creationDate\":\"2024-05-05T10:00:00\",\"documentNumber\":\"FV 5/2024\",\"customerName\":\"Jan Kowalski\",\"transactionBruttoPrice\":320.00,\"paidValue\":0,\"paid\":false}";
-            using (var api = new FakeApi(c =>
-                c.Method == "PUT" ? "{\"changelog\":[]}"
-                : c.Query["id(eq)"] == "41" || c.Query["start"] == "0" ? "{\"totalSize\":1,\"data\":[" + invoice + "]}"
-                : "{\"totalSize\":1,\"data\":[]}"))
-            {
-                var engine = new FirmaoAutoOrderBooking();
-                engine.SetAuth("biuro", "haslo");
-                engine.SetConnecivity(api.Url + "firma/", "", "", "", "", 0);
-                var rules = new INotify.NotifySettingsBase { BookByOrderNumber = true, PaymentMethodName = "Przelew", TransactionProcessedComment = "NumerFaktury" };
-                var account = new TestAccount();
-                var t = Tr(320m, "Jan Kowalski\r\nZapłata za fakturę FV 5/2024");
-
-                Assert.True(Book(engine, rules, account, t));
-
-                var put = Assert.Single(api.Sent("PUT"));
-                Assert.Equal("/firma/svc/v1/transactions/41", put.Path);
-                Assert.Equal("Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("biuro:haslo")), put.Headers["Authorization"]);
-                var sent = JObject.Parse(put.Body);
-                Assert.Equal(320m, (decimal)sent["paidValue"]);
-                Assert.Equal("TRANSFER", (string)sent["actualPaymentType"]);
-                Assert.Equal(new[] { t }, account.Updated);
-            }
-        }
-
-        [Fact]
         public void PrestaShop_AddsPaidStatusToTheOrderItsApiLists()
         {
             var answers = new Dictionary<string, string>
@@ -323,7 +217,7 @@ namespace dorvaRel.Tests.PluginsWebA
                 { "/api/customers/3", "<customer><firstname>Jan</firstname><lastname>Kowalski</lastname><email>jan@example.com</email></customer>" },
                 { "/api/order_histories", "<order_history><id_order_state/><id_order/><id_employee/><date_add/></order_history>" },
             };
-            using (var api = new FakeApi(c => "<prestashop>" + (c.Method == "POST" ? "<order_history><id>1</id></order_history>" : answers[c.Path]) + "</prestashop>"))
+            using (var api = new LocalApi(c => "<prestashop>" + (c.Method == "POST" ? "<order_history><id>1</id></order_history>" : answers[c.Path]) + "</prestashop>"))
             {
                 var engine = new PrestaShopAutoOrderBooking();
                 engine.SetConnecivity(api.Url + "api/", "", "klucz", "1", "1.6", 0);

@@ -1,18 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Mail;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using System.Xml.Linq;
 using dorvaRel.Configuration;
 using IAutoOrderBooking;
-using ITransaction;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static dorvaRel.Tests.PluginTestKit;
 
 namespace dorvaRel.Tests.PluginsWebB
 {
@@ -28,14 +23,6 @@ namespace dorvaRel.Tests.PluginsWebB
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
         }
 
-        /// <summary>An account that records the transactions the plug-ins save.</summary>
-        class TestAccount : IAccount.AccountBase
-        {
-            public readonly List<ITransaction.ITransaction> Updated = new List<ITransaction.ITransaction>();
-            public TestAccount() : base(IAccount.BankInstitutions.biUnknown, "61109010140000071219812874", "Firmowe") { }
-            public override void UpdateTransaction(ITransaction.ITransaction t) { Updated.Add(t); }
-        }
-
         /// <summary>The log a plug-in's host gives a booking library; errors are kept for the assertion messages.</summary>
         class TestLogger : IAutoOrderBooking.Interface.ILogger
         {
@@ -47,90 +34,26 @@ namespace dorvaRel.Tests.PluginsWebB
             public void MsgBox(string msg) { LogMsg(msg); }
         }
 
-        /// <summary>A call the local web service received.</summary>
-        class Call
-        {
-            public string Method, Path, Query, Body, SoapAction;
-            public string Arg(string name)
-            {
-                foreach (string pair in Query.TrimStart('?').Split('&'))
-                    if (pair.StartsWith(name + "=")) return pair.Substring(name.Length + 1);
-                return null;
-            }
-        }
-
-        /// <summary>A web service on a free loopback port: records every call and answers it from the test's function.</summary>
-        sealed class FakeApi : IDisposable
-        {
-            readonly HttpListener listener = new HttpListener();
-            public readonly List<Call> Calls = new List<Call>();
-            public readonly string Url;
-
-            public FakeApi(Func<Call, string> answer, string contentType = "application/json")
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                Url = "http://127.0.0.1:" + port + "/";
-                listener.Prefixes.Add(Url);
-                listener.Start();
-                new Thread(() =>
-                {
-                    while (listener.IsListening)
-                    {
-                        HttpListenerContext ctx;
-                        try { ctx = listener.GetContext(); } catch { return; }
-                        var call = new Call { Method = ctx.Request.HttpMethod, Path = ctx.Request.Url.AbsolutePath, Query = Uri.UnescapeDataString(ctx.Request.Url.Query), SoapAction = ctx.Request.Headers["SOAPAction"] };
-                        using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) call.Body = r.ReadToEnd();
-                        lock (Calls) Calls.Add(call);
-                        byte[] bytes = Encoding.UTF8.GetBytes(answer(call) ?? "");
-                        ctx.Response.ContentType = contentType;
-                        ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                        ctx.Response.Close();
-                    }
-                }) { IsBackground = true }.Start();
-            }
-
-            public Call[] Received(string method, string path = null)
-            {
-                lock (Calls) return Calls.Where(c => c.Method == method && (path == null || c.Path == path)).ToArray();
-            }
-
-            public void Dispose() { listener.Stop(); }
-        }
-
-        static SmtpClient Smtp()
-        {
-            return new SmtpClient("127.0.0.1") { Credentials = new NetworkCredential("user", "pass", "biuro@example.com") };
-        }
-
-        static TransactionBase Tr(decimal amount, string description)
-        {
-            return new TransactionBase { TransactionAmount = amount, TransactionDescription = description, TransactionType = "PRZELEW", TransactionBookingDate = DateTime.Today, TransactionOperationDate = DateTime.Today };
-        }
-
         /// <summary>Hands the transaction to the plug-in as the program does, waits for its worker's pass and returns the plug-in's log.</summary>
         static string Run(INotify.BookingNotifyBase plugin, ITransaction.ITransaction t)
         {
             plugin.Init(new TestAccount(), Smtp());
             plugin.LoggingEnabled = true;
-            plugin.AddTransaction(t);
-            Assert.True(plugin.SendNotify((ManualResetEvent)null).WaitOne(TimeSpan.FromSeconds(90)));
+            RunWorker(plugin, t);
             return plugin.LogMessages;
         }
 
         [Fact]
         public void FirmaoOrdersOffers_BooksPaymentOnTheOfferItsApiLists_AndMovesItToTheMappedStatus()
         {
-            using (var api = new FakeApi(c =>
+            using (var api = new LocalApi(c =>
             {
-                if (c.Method == "GET" && c.Path == "/svc/v1/offers" && c.Arg("offerStatus(eq)") == "WAITING_FOR_PAYMENT")
+                if (c.Method == "GET" && c.Path == "/svc/v1/offers" && c.Query["offerStatus(eq)"] == "WAITING_FOR_PAYMENT")
                     return "{\"totalSize\":2,\"data\":[" +
                            "{\"id\":7,\"creationDate\":\"2024-05-01T10:00:00\",\"documentNumber\":\"OF/7/2024\",\"customerName\":\"Jan Kowalski\",\"offerStatus\":\"WAITING_FOR_PAYMENT\",\"bruttoPrice\":250.00}," +
                            "{\"id\":8,\"creationDate\":\"2024-05-02T10:00:00\",\"documentNumber\":\"OF/8/2024\",\"customerName\":\"Anna Nowak\",\"offerStatus\":\"WAITING_FOR_PAYMENT\",\"bruttoPrice\":250.00}]}";
-                if (c.Method == "GET" && c.Path == "/svc/v1/offers" && c.Arg("id(eq)") != null)
-                    return "{\"totalSize\":1,\"data\":[{\"id\":" + c.Arg("id(eq)") + ",\"paidValue\":0}]}";
+                if (c.Method == "GET" && c.Path == "/svc/v1/offers" && c.Query["id(eq)"] != null)
+                    return "{\"totalSize\":1,\"data\":[{\"id\":" + c.Query["id(eq)"] + ",\"paidValue\":0}]}";
                 if (c.Method == "PUT") return "{\"changelog\":[]}";
                 return "{\"totalSize\":0,\"data\":[]}";
             }))
@@ -143,7 +66,7 @@ namespace dorvaRel.Tests.PluginsWebB
 
                 string log = Run(plugin, Tr(250m, "Anna Nowak\r\nZapłata za ofertę OF/8/2024"));
 
-                var puts = api.Received("PUT");
+                var puts = api.Sent("PUT");
                 Assert.True(puts.Length == 2, log);
                 Assert.All(puts, p => Assert.Equal("/svc/v1/offers/8", p.Path));
                 Assert.Equal(250.00m, JObject.Parse(puts[0].Body)["paidValue"].Value<decimal>());
@@ -155,12 +78,12 @@ namespace dorvaRel.Tests.PluginsWebB
         [Fact]
         public void SkyShop_MarksTheListedOrderPaid_AndSetsTheMappedStatus()
         {
-            using (var api = new FakeApi(c =>
+            using (var api = new LocalApi(c =>
             {
-                if (c.Arg("function") == "getOrders" && c.Arg("search") == "ord_paid=0[AND]ord_status=new")
+                if (c.Query["function"] == "getOrders" && c.Query["search"] == "ord_paid=0[AND]ord_status=new")
                     return "{\"0\":{\"ord_id\":\"1234\",\"ord_date\":\"2024-05-01 10:00:00\",\"ord_status\":\"new\",\"ord_note_admin\":null,\"ord_payment_id\":\"2\",\"ord_package_code\":null," +
                            "\"ord_prods_price\":\"180.00\",\"ord_ship_price\":\"15.50\",\"ord_firstname\":\"Jan\",\"ord_lastname\":\"Kowalski\",\"ord_email\":\"jan@example.com\",\"ord_alle_userlogin\":null,\"ord_bill_company\":null}}";
-                if (c.Arg("function") == "changeOrderStatus") return "OK";
+                if (c.Query["function"] == "changeOrderStatus") return "OK";
                 return "{}";
             }))
             {
@@ -171,13 +94,13 @@ namespace dorvaRel.Tests.PluginsWebB
 
                 string log = Run(plugin, Tr(195.50m, "Jan Kowalski\r\nZamówienie nr 1234"));
 
-                var change = api.Calls.Where(c => c.Arg("function") == "changeOrderStatus").ToArray();
+                var change = api.Calls.Where(c => c.Query["function"] == "changeOrderStatus").ToArray();
                 Assert.True(change.Length == 1, log);
                 Assert.Equal("/api/", change[0].Path);
-                Assert.Equal("1234", change[0].Arg("ord_id"));
-                Assert.Equal("1", change[0].Arg("paid"));
-                Assert.Equal("waiting_for_shipment", change[0].Arg("status"));
-                Assert.Equal("klucz", change[0].Arg("APIkey"));
+                Assert.Equal("1234", change[0].Query["ord_id"]);
+                Assert.Equal("1", change[0].Query["paid"]);
+                Assert.Equal("waiting_for_shipment", change[0].Query["status"]);
+                Assert.Equal("klucz", change[0].Query["APIkey"]);
             }
         }
 
@@ -186,7 +109,7 @@ namespace dorvaRel.Tests.PluginsWebB
         {
             const string invoice = "<invoice><id>501</id><date>2024-05-01</date><fullnumber>FV 12/2024</fullnumber><type>normal</type><remaining>369.00</remaining>" +
                                    "<contractor><email>jan@example.com</email></contractor><contractor_detail><name>Jan Kowalski</name></contractor_detail></invoice>";
-            using (var api = new FakeApi(c =>
+            using (var api = new LocalApi(c =>
             {
                 if (c.Path == "/invoices/find")
                     return XDocument.Parse(c.Body).Root.Element("invoices").Element("parameters").Element("page").Value == "1"
@@ -207,15 +130,15 @@ namespace dorvaRel.Tests.PluginsWebB
 
                 string log = Run(plugin, Tr(369m, "Jan Kowalski\r\nZapłata za fakturę FV 12/2024"));
 
-                var payment = api.Received("POST", "/payments/add");
+                var payment = api.Sent("POST", "/payments/add");
                 Assert.True(payment.Length == 1, log);
-                Assert.Equal("?company_id=77", payment[0].Query);
+                Assert.Equal("?company_id=77", payment[0].QueryText);
                 var p = XDocument.Parse(payment[0].Body).Root.Element("payments").Element("payment");
                 Assert.Equal("invoice", p.Element("object_name").Value);
                 Assert.Equal("501", p.Element("object_id").Value);
                 Assert.Equal(369m, decimal.Parse(p.Element("value").Value, System.Globalization.CultureInfo.InvariantCulture));
                 Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), p.Element("date").Value);
-                var note = Assert.Single(api.Received("POST", "/notes/add"));
+                var note = Assert.Single(api.Sent("POST", "/notes/add"));
                 Assert.Equal("9001", XDocument.Parse(note.Body).Root.Element("notes").Element("note").Element("object_id").Value);
             }
         }
@@ -240,7 +163,7 @@ namespace dorvaRel.Tests.PluginsWebB
         public void ClickShop_BooksPaymentOnTheListedOrder_SetsItsStatus_AndNotesIt()
         {
             var saves = new List<JArray>();
-            using (var api = new FakeApi(c =>
+            using (var api = new LocalApi(c =>
             {
                 var request = JObject.Parse(c.Body);
                 var args = (JArray)request["params"];
@@ -281,11 +204,11 @@ namespace dorvaRel.Tests.PluginsWebB
         [Fact]
         public void WooCommerce_SetsTheListedOrderPaid_MovesItToTheMappedStatus_AndAddsANote()
         {
-            using (var api = new FakeApi(c =>
+            using (var api = new LocalApi(c =>
             {
                 if (c.Method == "GET" && c.Path == "/wp-json/wc/v3/orders/statuses")
                     return "[{\"slug\":\"on-hold\",\"name\":\"Wstrzymane\"},{\"slug\":\"processing\",\"name\":\"W trakcie realizacji\"}]";
-                if (c.Method == "GET" && c.Path == "/wp-json/wc/v3/orders" && c.Arg("status") == "on-hold" && c.Arg("offset") == "0")
+                if (c.Method == "GET" && c.Path == "/wp-json/wc/v3/orders" && c.Query["status"] == "on-hold" && c.Query["offset"] == "0")
                     return "[" + WooOrder(320, "Jan", "Kowalski") + "," + WooOrder(321, "Anna", "Nowak") + "]";
                 if (c.Method == "GET") return "[]";
                 return "{\"id\":" + c.Path.Split('/')[5] + "}";
@@ -297,12 +220,12 @@ namespace dorvaRel.Tests.PluginsWebB
 
                 Assert.True(Book(new WooCommerceAutoOrderBooking(), rules, api.Url + "wp-json/wc/v3/", Tr(89.90m, "Anna Nowak\r\nZamówienie 321"), log, 1000), log.LogMessages);
 
-                var puts = api.Received("PUT");
+                var puts = api.Sent("PUT");
                 Assert.Equal(2, puts.Length);
                 Assert.All(puts, p => Assert.Equal("/wp-json/wc/v3/orders/321", p.Path));
                 Assert.True(JObject.Parse(puts[0].Body)["set_paid"].Value<bool>());
                 Assert.Equal("processing", JObject.Parse(puts[1].Body)["status"].Value<string>());
-                var note = Assert.Single(api.Received("POST", "/wp-json/wc/v3/orders/321/notes"));
+                var note = Assert.Single(api.Sent("POST", "/wp-json/wc/v3/orders/321/notes"));
                 Assert.Contains("89.90", JObject.Parse(note.Body)["note"].Value<string>());
             }
         }
@@ -324,7 +247,7 @@ namespace dorvaRel.Tests.PluginsWebB
                 "<order><id>" + id + "</id><number>AS/" + id + "</number><paid>0.00</paid><statusID>1</statusID><created>2024-05-01 10:00:00</created><paymentMethod>Przelew</paymentMethod>" +
                 "<trackingNumber></trackingNumber><source>sklep</source><order_sum>210.00</order_sum><client><paymentFirstName>" + first + "</paymentFirstName><paymentLastName>" + last +
                 "</paymentLastName><email>k@example.com</email><paymentCompany></paymentCompany></client></order>";
-            using (var api = new FakeApi(c =>
+            using (var api = new LocalApi(c =>
             {
                 var body = XDocument.Parse(c.Body).Root.Elements().Last().Elements().First();
                 string operation = body.Name.LocalName;

@@ -1,18 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Mail;
-using System.Net.Sockets;
-using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using dorvaRel.Configuration;
 using IAutoOrderBooking;
-using ITransaction;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static dorvaRel.Tests.PluginTestKit;
 
 namespace dorvaRel.Tests.PluginsWebC
 {
@@ -28,78 +22,12 @@ namespace dorvaRel.Tests.PluginsWebC
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
         }
 
-        /// <summary>An account that records the transactions the plug-ins save.</summary>
-        class TestAccount : IAccount.AccountBase
+        /// <summary>Today's transfer, as the import numbers it.</summary>
+        static ITransaction.TransactionBase Tr(decimal amount, string description)
         {
-            public readonly List<ITransaction.ITransaction> Updated = new List<ITransaction.ITransaction>();
-            public TestAccount() : base(IAccount.BankInstitutions.biUnknown, "61109010140000071219812874", "Firmowe") { }
-            public override void UpdateTransaction(ITransaction.ITransaction t) { Updated.Add(t); }
-        }
-
-        static SmtpClient Smtp()
-        {
-            return new SmtpClient("127.0.0.1") { Credentials = new NetworkCredential("user", "pass", "biuro@example.com") };
-        }
-
-        static TransactionBase Tr(decimal amount, string description)
-        {
-            return new TransactionBase { TransactionId = 1, TransactionAmount = amount, TransactionDescription = description, TransactionType = "PRZELEW", TransactionBookingDate = DateTime.Today, TransactionOperationDate = DateTime.Today };
-        }
-
-        /// <summary>A call the stand-in API received.</summary>
-        class Call { public string Method, Path, Query, Body, Authorization, ContentType; }
-
-        /// <summary>
-        /// A local stand-in of a service's API on a free loopback port: answers each call from the test's
-        /// data (method, path, query, body -> response body) and records the calls.
-        /// </summary>
-        sealed class Api : IDisposable
-        {
-            readonly HttpListener listener = new HttpListener();
-            public readonly List<Call> Calls = new List<Call>();
-            public readonly string Url;
-
-            public Api(Func<Call, string> answer)
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                Url = "http://127.0.0.1:" + port + "/";
-                listener.Prefixes.Add(Url);
-                listener.Start();
-                new Thread(() =>
-                {
-                    while (listener.IsListening)
-                    {
-                        HttpListenerContext ctx;
-                        try { ctx = listener.GetContext(); } catch { return; }
-                        var call = new Call { Method = ctx.Request.HttpMethod, Path = ctx.Request.Url.AbsolutePath, Query = ctx.Request.Url.Query, Authorization = ctx.Request.Headers["Authorization"], ContentType = ctx.Request.ContentType };
-                        using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) call.Body = r.ReadToEnd();
-                        lock (Calls) Calls.Add(call);
-                        string body;
-                        try { body = answer(call) ?? ""; } catch { body = ""; }
-                        byte[] bytes = Encoding.UTF8.GetBytes(body);
-                        ctx.Response.ContentType = body.StartsWith("<") ? "text/xml; charset=utf-8" : "application/json";
-                        ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                        ctx.Response.Close();
-                    }
-                }) { IsBackground = true }.Start();
-            }
-
-            public Call[] Sent(string method) { lock (Calls) return Calls.Where(c => c.Method == method).ToArray(); }
-
-            public void Dispose() { listener.Stop(); }
-        }
-
-        /// <summary>Adds the transaction and runs the plug-in's booking worker once, as the program does after an import.</summary>
-        static void Book(INotify.NotifyBase4 plugin, ITransaction.ITransaction t)
-        {
-            Exception error = null;
-            plugin.ExceptionOccurred += (s, e) => error = e.Exception;
-            plugin.AddTransaction(t);
-            Assert.True(plugin.SendNotify((ManualResetEvent)null).WaitOne(TimeSpan.FromSeconds(90)), "the booking worker did not finish");
-            Assert.Null(error);
+            var t = PluginTestKit.Tr(amount, description);
+            t.TransactionId = 1;
+            return t;
         }
 
         /// <summary>A SOAP 1.1 answer of a document/wrapped operation: its response element in the service's namespace around the given result.</summary>
@@ -155,11 +83,11 @@ namespace dorvaRel.Tests.PluginsWebC
         [Fact]
         public void CSCart_BooksPaymentOnOrderOfItsApi_AndSetsTheMappedStatus()
         {
-            using (var api = new Api(c =>
+            using (var api = new LocalApi(c =>
                 c.Path == "/statuses" ? "{\"statuses\":[{\"status\":\"O\",\"description\":\"Otwarte\"},{\"status\":\"P\",\"description\":\"Opłacone\"}]}"
-                : c.Path == "/orders" && c.Query.Contains("status=O&") ? "{\"orders\":[{\"order_id\":\"1234\",\"status\":\"O\",\"timestamp\":\"" + DateTimeOffset.UtcNow.ToUnixTimeSeconds() + "\",\"total\":\"150.00\",\"firstname\":\"Jan\",\"lastname\":\"Kowalski\",\"email\":\"jan@example.com\"}]}"
+                : c.Path == "/orders" && c.QueryText.Contains("status=O&") ? "{\"orders\":[{\"order_id\":\"1234\",\"status\":\"O\",\"timestamp\":\"" + DateTimeOffset.UtcNow.ToUnixTimeSeconds() + "\",\"total\":\"150.00\",\"firstname\":\"Jan\",\"lastname\":\"Kowalski\",\"email\":\"jan@example.com\"}]}"
                 : c.Path == "/orders" ? "{\"orders\":[]}"
-                : c.Method == "PUT" ? "{\"order_id\":1234}" : "{}"))
+                : c.Method == "PUT" ? "{\"order_id\":1234}" : "{}", null))
             {
                 var plugin = new NotifyCSCart();
                 plugin.NotifySettings.ApiSettings.APIUrl = api.Url;
@@ -167,7 +95,7 @@ namespace dorvaRel.Tests.PluginsWebC
                 plugin.NotifySettings.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "O", SectionAfterBooking = "P" });
                 plugin.Init(new TestAccount(), Smtp());
 
-                Book(plugin, Tr(150m, "Jan Kowalski\r\nZapłata za zamówienie 1234"));
+                Assert.Empty(RunWorker(plugin, Tr(150m, "Jan Kowalski\r\nZapłata za zamówienie 1234")));
 
                 var put = Assert.Single(api.Sent("PUT"));
                 Assert.Equal("/orders/1234", put.Path);
@@ -179,36 +107,36 @@ namespace dorvaRel.Tests.PluginsWebC
         public void Taxxo_MarksTheUnpaidInvoiceItsApiListsAsPaid()
         {
             string today = DateTime.Today.ToString("yyyy-MM-dd");
-            using (var api = new Api(c =>
+            using (var api = new LocalApi(c =>
                 c.Path == "/api/public/authenticate" ? "{\"Data\":\"token-1\"}"
                 : c.Path == "/api/public/invoices/unpaid" ? "{\"Data\":[{\"InvoiceId\":17,\"General\":{\"SellingDate\":\"" + today + "\",\"Number\":\"FV/5/2024\"},\"Summary\":{\"TotalGross\":246.00},\"PaymentDetails\":{\"PaidAmount\":0,\"PaidAmountForNow\":0},\"CurrencyDetails\":{\"Currency\":\"PLN\"},\"BuyerDetails\":{\"BuyerName\":\"Jan Kowalski\",\"BuyerEmail\":\"jan@example.com\"},\"KSeFDetails\":{\"KSeFNumber\":null}}]}"
-                : c.Method == "PUT" ? "{\"Status\":0}" : "{}"))
+                : c.Method == "PUT" ? "{\"Status\":0}" : "{}", null))
             {
                 var plugin = new NotifyTaxxo();
                 plugin.NotifySettings.ApiSettings.APIUrl = api.Url;
                 plugin.NotifySettings.ApiSettings.APIKey = "klucz";
                 plugin.Init(new TestAccount(), Smtp());
 
-                Book(plugin, Tr(246m, "Jan Kowalski\r\nZapłata za fakturę FV/5/2024"));
+                Assert.Empty(RunWorker(plugin, Tr(246m, "Jan Kowalski\r\nZapłata za fakturę FV/5/2024")));
 
                 Assert.Equal("\"klucz\"", api.Calls.First(c => c.Path == "/api/public/authenticate").Body);
                 var put = Assert.Single(api.Sent("PUT"));
                 Assert.Equal("/api/public/invoice/17/setAsPaid", put.Path);
-                Assert.Equal("token-1", put.Authorization);
-                Assert.Equal("?lastSettlementDate=" + today, put.Query);
+                Assert.Equal("token-1", put.Headers["Authorization"]);
+                Assert.Equal("?lastSettlementDate=" + today, put.QueryText);
             }
         }
 
         [Fact]
         public void Selly_BooksPaymentOnOrderOfItsApi_AndSendsThePaidStatus()
         {
-            using (var api = new Api(c =>
+            using (var api = new LocalApi(c =>
                 c.Path == "/api/auth/access_token" ? "{\"access_token\":\"token-1\"}"
                 : c.Path == "/api/order_statuses" ? "{\"data\":[{\"status_id\":1,\"name\":\"Nowe\"},{\"status_id\":2,\"name\":\"Opłacone\"}]}"
-                : c.Path == "/api/orders" && c.Query.Contains("status_id=1&") ? "{\"data\":[{\"order_id\":321,\"order_number\":\"S-321\",\"date\":\"" + DateTime.Today.ToString("yyyy-MM-dd") + " 10:00:00\",\"status_id\":1,\"paid_price\":0,\"payment_name\":\"Przelew\","
+                : c.Path == "/api/orders" && c.QueryText.Contains("status_id=1&") ? "{\"data\":[{\"order_id\":321,\"order_number\":\"S-321\",\"date\":\"" + DateTime.Today.ToString("yyyy-MM-dd") + " 10:00:00\",\"status_id\":1,\"paid_price\":0,\"payment_name\":\"Przelew\","
                     + "\"products\":[{\"price_total\":100.00},{\"price_total\":20.00}],\"payment_price\":0,\"delivery_price\":15.00,\"discount_price\":5.00,\"invoice_first_name\":\"Jan\",\"invoice_last_name\":\"Kowalski\",\"invoice_company\":\"\",\"email\":\"jan@example.com\"}]}"
                 : c.Path == "/api/orders" ? "{\"data\":[]}"
-                : c.Method == "PUT" ? "{\"success\":true}" : "{}"))
+                : c.Method == "PUT" ? "{\"success\":true}" : "{}", null))
             {
                 var plugin = new NotifySelly();
                 plugin.NotifySettings.ApiSettings.APIUrl = api.Url;
@@ -218,7 +146,7 @@ namespace dorvaRel.Tests.PluginsWebC
                 plugin.NotifySettings.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "1", SectionAfterBooking = "2" });
                 plugin.Init(new TestAccount(), Smtp());
 
-                Book(plugin, Tr(130m, "Jan Kowalski\r\nZapłata za zamówienie S-321"));
+                Assert.Empty(RunWorker(plugin, Tr(130m, "Jan Kowalski\r\nZapłata za zamówienie S-321")));
 
                 Assert.Equal("klient", JObject.Parse(api.Calls.First(c => c.Path == "/api/auth/access_token").Body)["client_id"].Value<string>());
                 var put = Assert.Single(api.Sent("PUT"));
@@ -234,19 +162,19 @@ namespace dorvaRel.Tests.PluginsWebC
         public void FakturaXL_AddsThePaymentToTheInvoiceItsApiLists()
         {
             string today = DateTime.Today.ToString("yyyy-MM-dd");
-            using (var api = new Api(c =>
+            using (var api = new LocalApi(c =>
                 c.Path == "/api/lista_dokumentow.php" ? "<dokumenty><paginacja><wszystkie_strony>1</wszystkie_strony></paginacja><dokument><id>55</id><numer_faktury>FV 12/2024</numer_faktury>"
                     + "<data_wystawienia>" + today + "</data_wystawienia><wartosc_brutto>369.00</wartosc_brutto><kwota_oplacona>0.00</kwota_oplacona><status>0</status><typ_faktury>0</typ_faktury>"
                     + "<nazwa_skrocona_odbiorcy>Jan Kowalski</nazwa_skrocona_odbiorcy></dokument></dokumenty>"
                 : c.Path == "/api/dokument_odczytaj.php" ? "<dokument><id>55</id><status>0</status><kwota_oplacona>0.00</kwota_oplacona></dokument>"
-                : c.Path == "/api/dokument_edycja.php" ? "<dokument><dokument_id>55</dokument_id><kwota_oplacona>369.00</kwota_oplacona></dokument>" : "<dokument/>"))
+                : c.Path == "/api/dokument_edycja.php" ? "<dokument><dokument_id>55</dokument_id><kwota_oplacona>369.00</kwota_oplacona></dokument>" : "<dokument/>", null))
             {
                 var plugin = new NotifyFakturaXL();
                 plugin.NotifySettings.ApiSettings.APIUrl = api.Url;
                 plugin.NotifySettings.ApiSettings.APIKey = "token-api";
                 plugin.Init(new TestAccount(), Smtp());
 
-                Book(plugin, Tr(369m, "Jan Kowalski\r\nZapłata za fakturę FV 12/2024"));
+                Assert.Empty(RunWorker(plugin, Tr(369m, "Jan Kowalski\r\nZapłata za fakturę FV 12/2024")));
 
                 var sent = System.Xml.Linq.XElement.Parse(Assert.Single(api.Calls, c => c.Path == "/api/dokument_edycja.php").Body);
                 Assert.Equal("token-api", sent.Element("api_token").Value);
@@ -260,13 +188,13 @@ namespace dorvaRel.Tests.PluginsWebC
         public void SymfoniaEBiuro_PaysTheSettlementOfTheInvoiceItsApiLists()
         {
             string today = DateTime.Today.ToString("yyyy-MM-dd");
-            using (var api = new Api(c =>
+            using (var api = new LocalApi(c =>
                 c.Path == "/v2/auth/login" ? "{\"token\":\"token-1\"}"
-                : c.Path == "/v2/company/17/document-advance-search" && c.Query.Contains("page=1&") ? "{\"data\":[{\"id\":901,\"header\":{\"issueDate\":\"" + today + "\"},\"numbering\":{\"invoiceNumber\":\"FV/7/2024\"},"
+                : c.Path == "/v2/company/17/document-advance-search" && c.QueryText.Contains("page=1&") ? "{\"data\":[{\"id\":901,\"header\":{\"issueDate\":\"" + today + "\"},\"numbering\":{\"invoiceNumber\":\"FV/7/2024\"},"
                     + "\"buyer\":{\"name\":\"Jan Kowalski\",\"email\":\"jan@example.com\"},\"comments\":null,\"summary\":{\"gross\":500.00},\"settlements\":{\"state\":\"NOTPAID\"}}]}"
                 : c.Path == "/v2/company/17/document-advance-search" ? "{\"data\":[]}"
                 : c.Path == "/v2/company/17/document/901/settlements" ? "[{\"id\":44,\"state\":\"NOTPAID\",\"currency\":{\"id\":1,\"name\":\"PLN\"},\"remained\":500.00,\"value\":500.00,\"valuePaid\":0,\"accountNumber\":\"61 1090 1014 0000 0712 1981 2874\"}]"
-                : "{}"))
+                : "{}", null))
             {
                 var plugin = new NotifySymfoniaEBiuro();
                 plugin.NotifySettings.ApiSettings.APIUrl = api.Url + "v2/company/17";
@@ -274,7 +202,7 @@ namespace dorvaRel.Tests.PluginsWebC
                 plugin.NotifySettings.Auth.Password = "haslo";
                 plugin.Init(new TestAccount(), Smtp());
 
-                Book(plugin, Tr(500m, "Jan Kowalski\r\nZapłata za fakturę FV/7/2024"));
+                Assert.Empty(RunWorker(plugin, Tr(500m, "Jan Kowalski\r\nZapłata za fakturę FV/7/2024")));
 
                 Assert.Equal("biuro@example.com", JObject.Parse(api.Calls.First(c => c.Path == "/v2/auth/login").Body)["email"].Value<string>());
                 var payment = JObject.Parse(Assert.Single(api.Calls, c => c.Path == "/v2/company/17/settlements/multi-payments").Body)["payments"][0];
@@ -289,14 +217,14 @@ namespace dorvaRel.Tests.PluginsWebC
         public void SoteShop_SetsThePaymentAndTheMappedStatusOfTheOrderItsApiLists()
         {
             string now = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");
-            using (var api = new Api(c =>
+            using (var api = new LocalApi(c =>
                 c.Body.Contains("<doLogin") ? Soap("urn:stWebApiBackend", "doLogin", "<doLoginResponse><hash xmlns=\"\">sesja-1</hash></doLoginResponse>")
                 : c.Body.Contains("<GetOrderStatusList") ? Soap("urn:stOrder", "GetOrderStatusList", "<GetOrderStatusListResult>" + SoapItems("GetOrderStatusListResponse", "<id>1</id><opt_name>Nowe</opt_name>", "<id>3</id><opt_name>Opłacone</opt_name>") + "</GetOrderStatusListResult>")
                 : c.Body.Contains("<GetOrderList") ? Soap("urn:stOrder", "GetOrderList", "<GetOrderListResult>" + SoapItems("GetOrderListResponse", "<id>77</id><number>2024/77</number><created_at>" + now + "</created_at><order_status_id>1</order_status_id>"
                     + "<order_delivery_name>Kurier</order_delivery_name><order_user_data_billing_name>Jan</order_user_data_billing_name><order_user_data_billing_surname>Kowalski</order_user_data_billing_surname>") + "</GetOrderListResult>")
                 : c.Body.Contains("<GetOrderPayment") ? Soap("urn:stOrder", "GetOrderPayment", "<GetOrderPaymentResult>" + SoapItems("GetOrderPaymentResponse", "<status>0</status><amount>199.99</amount>") + "</GetOrderPaymentResult>")
                 : c.Body.Contains("<SetOrderPaymentStatus") ? Soap("urn:stOrder", "SetOrderPaymentStatus", "")
-                : c.Body.Contains("<UpdateOrderStatus") ? Soap("urn:stOrder", "UpdateOrderStatus", "") : ""))
+                : c.Body.Contains("<UpdateOrderStatus") ? Soap("urn:stOrder", "UpdateOrderStatus", "") : "", null))
             {
                 var plugin = new NotifySoteShop();
                 plugin.NotifySettings.ApiSettings.APIUrl = api.Url;
@@ -305,7 +233,7 @@ namespace dorvaRel.Tests.PluginsWebC
                 plugin.NotifySettings.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "1", SectionAfterBooking = "3" });
                 plugin.Init(new TestAccount(), Smtp());
 
-                Book(plugin, Tr(199.99m, "Jan Kowalski\r\nZapłata za zamówienie 2024/77"));
+                Assert.Empty(RunWorker(plugin, Tr(199.99m, "Jan Kowalski\r\nZapłata za zamówienie 2024/77")));
 
                 var paid = Assert.Single(api.Calls, c => c.Body.Contains("<SetOrderPaymentStatus")).Body;
                 Assert.Equal("77", Field(paid, "order_id"));
@@ -319,14 +247,14 @@ namespace dorvaRel.Tests.PluginsWebC
         [Fact]
         public void IdoSell_AddsThePaymentToTheOrderItsRestApiLists_AndSetsTheMappedStatus()
         {
-            using (var api = new Api(c =>
+            using (var api = new LocalApi(c =>
                 c.Path == "/api/admin/v8/orders/orders/search" ? "{\"resultsNumberPage\":1,\"Results\":[{\"orderSerialNumber\":555,\"orderDetails\":{\"orderAddDate\":\"" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\",\"orderStatus\":\"new\","
                     + "\"clientNoteToOrder\":\"\",\"prepaids\":[],\"dispatch\":{\"deliveryPackageId\":\"\"},\"payments\":{\"orderPaymentType\":\"transfer\",\"orderBaseCurrency\":{\"billingCurrency\":\"PLN\","
                     + "\"orderProductsCost\":80.00,\"orderDeliveryCost\":12.50,\"orderPayformCost\":0,\"orderInsuranceCost\":0}}},"
                     + "\"clientResult\":{\"clientBillingAddress\":{\"clientFirstName\":\"Jan\",\"clientLastName\":\"Kowalski\",\"clientFirm\":\"\"},\"clientAccount\":{\"clientEmail\":\"jan@example.com\",\"clientLogin\":\"jank\"}}}]}"
                 : c.Path == "/api/admin/v8/payments/forms" ? "{\"result\":{\"payment_forms\":[{\"id\":2,\"name\":\"Pobranie\"},{\"id\":3,\"name\":\"Przelew\"}]}}"
                 : c.Path == "/api/admin/v8/payments/payments" ? "{\"result\":{\"paymentId\":\"555-1\"}}"
-                : c.Path == "/api/admin/v8/orders/orders" ? "{\"results\":{\"ordersResults\":[{\"faultCode\":0}]}}" : "{}"))
+                : c.Path == "/api/admin/v8/orders/orders" ? "{\"results\":{\"ordersResults\":[{\"faultCode\":0}]}}" : "{}", null))
             {
                 var plugin = new NotifyIAIShop();
                 plugin.NotifySettings.ApiSettings.APIUrl = api.Url;
@@ -334,10 +262,10 @@ namespace dorvaRel.Tests.PluginsWebC
                 plugin.NotifySettings.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "new", SectionAfterBooking = "on_order" });
                 plugin.Init(new TestAccount(), Smtp());
 
-                Book(plugin, Tr(92.50m, "Jan Kowalski\r\nZapłata za zamówienie 555"));
+                Assert.Empty(RunWorker(plugin, Tr(92.50m, "Jan Kowalski\r\nZapłata za zamówienie 555")));
 
                 var paymentCall = Assert.Single(api.Calls, c => c.Path == "/api/admin/v8/payments/payments");
-                Assert.Equal("application/json", paymentCall.ContentType);
+                Assert.Equal("application/json", paymentCall.Headers["Content-Type"]);
                 var payment = JObject.Parse(paymentCall.Body)["params"];
                 Assert.Equal(555, payment["sourceId"].Value<int>());
                 Assert.Equal(92.50m, payment["value"].Value<decimal>());
@@ -352,18 +280,18 @@ namespace dorvaRel.Tests.PluginsWebC
         [Fact]
         public void Shoper_BooksPaymentOnOrderOfItsRestApi_AndSetsTheMappedStatus()
         {
-            using (var api = new Api(c =>
+            using (var api = new LocalApi(c =>
                 c.Path == "/webapi/rest/statuses" ? "{\"list\":[{\"status_id\":\"1\",\"translations\":{\"pl_PL\":{\"name\":\"Złożone\"}}},{\"status_id\":\"2\",\"translations\":{\"pl_PL\":{\"name\":\"Opłacone\"}}}]}"
                 : c.Path == "/webapi/rest/orders" && c.Method == "GET" ? "{\"list\":[{\"order_id\":\"88\",\"status_id\":\"1\",\"date\":\"" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\",\"notes_priv\":\"\",\"sum\":\"250.00\","
                     + "\"currency_rate\":\"1.0000\",\"email\":\"jan@example.com\",\"billing_address\":{\"firstname\":\"Jan\",\"lastname\":\"Kowalski\",\"company\":\"\"}}]}"
-                : c.Method == "PUT" ? "1" : "{}"))
+                : c.Method == "PUT" ? "1" : "{}", null))
             {
                 var rules = new INotify.NotifySettingsBase { BookByOrderNumber = true, MarkTransactionAsPaid = true };
                 rules.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "1", SectionAfterBooking = "2" });
 
                 Assert.True(BookWithLibrary(new ShoperAutoOrderBooking(), rules, api.Url + "webapi/rest", "klucz", Tr(250m, "Jan Kowalski\r\nZapłata za zamówienie 88")));
 
-                Assert.Equal("Bearer klucz", api.Calls.First().Authorization);
+                Assert.Equal("Bearer klucz", api.Calls.First().Headers["Authorization"]);
                 var puts = api.Sent("PUT");
                 Assert.All(puts, p => Assert.Equal("/webapi/rest/orders/88", p.Path));
                 Assert.Equal("250", JObject.Parse(puts[0].Body)["paid"].Value<string>());
@@ -374,21 +302,21 @@ namespace dorvaRel.Tests.PluginsWebC
         [Fact]
         public void Apilo_AddsThePaymentToTheOrderItsApiLists_AndSetsTheMappedStatus()
         {
-            using (var api = new Api(c =>
+            using (var api = new LocalApi(c =>
                 c.Path == "/rest/api/orders/status/map/" ? "[{\"id\":4,\"name\":\"Nowe\"},{\"id\":7,\"name\":\"Opłacone\"}]"
                 : c.Path == "/rest/api/orders/payment/map/" ? "[{\"id\":1,\"name\":\"Przelew\"},{\"id\":2,\"name\":\"Pobranie\"}]"
                 : c.Path == "/rest/api/orders/platform/map/" ? "[{\"id\":3,\"name\":\"Sklep\"}]"
                 : c.Path == "/rest/api/orders/" ? "{\"orders\":[{\"id\":\"AL0000123\"}]}"
                 : c.Path == "/rest/api/orders/AL0000123/" ? "{\"id\":\"AL0000123\",\"paymentStatus\":0,\"status\":4,\"createdAt\":\"" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ssK") + "\",\"platformAccountId\":3,"
                     + "\"originalAmountTotalWithTax\":75.90,\"addressCustomer\":{\"name\":\"Jan Kowalski\",\"email\":\"jan@example.com\"},\"addressInvoice\":null}"
-                : c.Path.EndsWith("/payment/") || c.Path.EndsWith("/status/") ? "{\"updates\":1}" : "[]"))
+                : c.Path.EndsWith("/payment/") || c.Path.EndsWith("/status/") ? "{\"updates\":1}" : "[]", null))
             {
                 var rules = new INotify.NotifySettingsBase { BookByOrderNumber = true, PaymentMethodName = "Przelew", BookedOrderExternalNoteTemplate = "" };
                 rules.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "4", SectionAfterBooking = "7" });
 
                 Assert.True(BookWithLibrary(new ApiloOrdersAutoOrderBooking(), rules, api.Url, "token-1", Tr(75.90m, "Jan Kowalski\r\nZapłata za zamówienie AL0000123")));
 
-                Assert.Equal("Bearer token-1", api.Calls.First().Authorization);
+                Assert.Equal("Bearer token-1", api.Calls.First().Headers["Authorization"]);
                 var sent = Assert.Single(api.Calls, c => c.Path == "/rest/api/orders/AL0000123/payment/").Body;
                 var payment = JObject.Parse(sent);
                 Assert.Equal(75.90m, payment["amount"].Value<decimal>());
