@@ -1270,7 +1270,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public override bool PostEditor() { return host == null || host.Grid.EndEdit(); }
         public override void ShowEditor() { host?.Grid.BeginEdit(true); }
         public override void HideEditor() { host?.Grid.CancelEdit(); }
-        public override bool UpdateCurrentRow() { PostEditor(); host?.CommitNew(); return base.UpdateCurrentRow(); }
+        public override bool UpdateCurrentRow() { PostEditor(); return (host == null || host.ValidateAndCommitNew()) && base.UpdateCurrentRow(); }
         /// <summary>What is under a point of the grid control.</summary>
         public GridHitInfo CalcHitInfo(Point pt) { return host == null ? new GridHitInfo() : host.HitInfo(pt); }
         public GridHitInfo CalcHitInfo(int x, int y) { return CalcHitInfo(new Point(x, y)); }
@@ -1344,10 +1344,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 if (rebuilding) return;
                 int h = HandleOfRow(e.RowIndex);
-                if (h == GridControl.NewItemRowHandle) { if (PendingNew != null && view.IsRowDirty(h) && !view.ValidateRowCore(h)) e.Cancel = true; return; }
+                if (h == GridControl.NewItemRowHandle) { if (PendingNew != null && view.IsRowDirty(h)) { if (view.ValidateRowCore(h)) newRowValid = true; else e.Cancel = true; } return; }
                 if (!view.ValidateRowCore(h)) e.Cancel = true;
             };
             Grid.RowValidated += (s, e) => { if (!rebuilding && HandleOfRow(e.RowIndex) == GridControl.NewItemRowHandle) CommitNew(); };
+            // Mono's grid leaves the new-row line without RowValidating: the typed row is validated and added after it
+            Grid.RowLeave += (s, e) => { if (!rebuilding && HandleOfRow(e.RowIndex) == GridControl.NewItemRowHandle && PendingNew != null) Grid.BeginInvoke((Action)(() => ValidateAndCommitNew())); };
             Grid.NewRowNeeded += (s, e) => CreatePendingNew();
             Grid.CancelRowEdit += (s, e) => { PendingNew = null; };
             Grid.DataError += (s, e) => { e.ThrowException = false; };
@@ -1599,12 +1601,23 @@ namespace DevExpress.XtraGrid.Views.Grid
             else if (list is IBindingList bl && bl.AllowNew) { PendingNew = bl.AddNew(); pendingNewIndex = list.IndexOf(PendingNew); }
             view.RaiseInitNewRow(GridControl.NewItemRowHandle);
         }
+        bool newRowValid;
+        /// <summary>Validates the row typed on the new-row line (ValidateRow) and adds it; false when it is invalid.</summary>
+        internal bool ValidateAndCommitNew()
+        {
+            if (PendingNew == null || !view.IsRowDirty(GridControl.NewItemRowHandle)) return true;
+            if (!view.ValidateRowCore(GridControl.NewItemRowHandle)) return false;
+            newRowValid = true;
+            CommitNew();
+            return true;
+        }
         /// <summary>Adds the row typed on the new-row line to the data source.</summary>
         public void CommitNew()
         {
             var row = PendingNew;
-            if (row == null || !view.IsRowDirty(GridControl.NewItemRowHandle)) return;
+            if (row == null || !(newRowValid || view.IsRowDirty(GridControl.NewItemRowHandle))) return;
             PendingNew = null;
+            newRowValid = false;
             var list = view.DataSourceList;
             if (row is System.Data.DataRowView drv) drv.EndEdit();
             else if (pendingNewIndex < 0 || list.IndexOf(row) < 0) list.Add(row);

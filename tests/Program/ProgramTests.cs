@@ -196,10 +196,18 @@ namespace dorvaRel.Tests.Program
             StartProgramDatabase("").Dispose();
             using (var form = new XtraFormSystemRefTables())
             {
+                form.Show();
                 var refTables = form.XtraUserControlSystemRefTables;
                 Field<DevExpress.XtraEditors.ComboBoxEdit>(refTables, "comboBoxEditSelectRefTable").SelectedIndex = 1;
-                refTables.GetType().GetMethod("gridViewRefTables_ValidateRow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(refTables, new object[] { refTables,
-                    new DevExpress.XtraGrid.Views.Base.ValidateRowEventArgs(DevExpress.XtraGrid.GridControl.NewItemRowHandle, new ORM.Models.Ustawienia.RefTableKeyValue { Value = "Paliwo" }) });
+                // typed on the grid's new-row line, then the row is left, as the user does
+                var grid = Field<DevExpress.XtraGrid.GridControl>(refTables, "gridControlRefTables").Controls.OfType<DataGridView>().Single();
+                var valueColumn = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == Field<DevExpress.XtraGrid.Columns.GridColumn>(refTables, "gridColumnValue").Caption).Index;
+                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[valueColumn];
+                grid.BeginEdit(false);
+                grid.EditingControl.Text = "Paliwo";
+                grid.EndEdit();
+                grid.CurrentCell = grid.Rows[0].Cells[valueColumn];
+                PumpUntil(() => dorvaRelRepository.Instance.DictionaryRep.GetTransactionGroupList().Any(g => g.transactionGroupName == "Paliwo"), 10);
             }
             Assert.Contains(dorvaRelRepository.Instance.DictionaryRep.GetTransactionGroupList(), g => g.transactionGroupName == "Paliwo");
         }

@@ -77,7 +77,7 @@ namespace dorvaRel.UI.ERP.EwidencjaPrzychodow
 
             // A null VAT-payer setting is treated as not a VAT payer. Only kwotaEwVat is used
             // below; kwotaZk is discarded.
-            dd.GetKwotaZapisuKsiegowego(ConfigurationManager.Instance.ProfilFirmySettings.PodatnikVat ?? false, out kwotaZk, out kwotaEwVat);
+            dd.GetKwotaZapisuKsiegowego(ConfigurationManager.Instance.ProfilFirmySettings.PodatnikVat ?? false, out kwotaEwVat, out kwotaZk);
 
             decimal kwotaEw20_00 = 0.0M;
             decimal kwotaEw17_00 = 0.0M;
