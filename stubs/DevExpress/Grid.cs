@@ -1688,7 +1688,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (e.RowIndex < 0 || e.ColumnIndex >= shown.Count || !view.HasCellStyle) return;
             int h = HandleOfRow(e.RowIndex);
-            var ap = new AppearanceObject();
+            var ap = new AppearanceObject { Font = e.CellStyle.Font ?? Grid.Font };
             view.RaiseRowStyle(new RowStyleEventArgs(h, ap));
             view.RaiseRowCellStyle(new RowCellStyleEventArgs(h, shown[e.ColumnIndex], view.GetRowCellValue(h, shown[e.ColumnIndex]), ap));
             if (ap.Options.UseBackColor && !ap.BackColor.IsEmpty) e.CellStyle.BackColor = ap.BackColor;
