@@ -211,15 +211,16 @@ namespace dorvaRel
                 ["payment_date"] = ToUnixTime(transaction.TransactionBookingDate),
                 ["payment_comment"] = String.IsNullOrEmpty(BookingRules.BookedOrderPaymentCommentTemplate) ? "" : GetBookedOrderExternalNote(BookingRules.BookedOrderPaymentCommentTemplate, order, transaction)
             };
-            bool result = JCall("setOrderPayment", parameters)["status"].Value<string>() == "SUCCESS";
+            // Odpowiedź inna niż SUCCESS rzuca wyjątek w ParseResponseBody.
+            JCall("setOrderPayment", parameters);
 
             // Status zmieniany dopiero po zapisaniu wpłaty i tylko, gdy mapowanie wskazuje inny.
-            if (result && oldStatus.Id != newStatus.Id)
+            if (oldStatus.Id != newStatus.Id)
             {
                 JCall("setOrderStatus", new JObject { ["order_id"] = int.Parse(order.Id), ["status_id"] = int.Parse(newStatus.Id) });
             }
 
-            return result;
+            return true;
         }
 
         #endregion
