@@ -269,7 +269,8 @@ namespace dorvaRel.UI.ERP.WykazSrodkowTrwalych
             this.comboBoxEditFormat.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.comboBoxEditFormat.Properties.Items.AddRange(new object[] {
-            "XML"});
+            "XML",
+            "JPK_ST (1)"});
             this.comboBoxEditFormat.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
             this.comboBoxEditFormat.Size = new System.Drawing.Size(418, 22);
             this.comboBoxEditFormat.StyleController = this.layoutControlMain;

@@ -1,7 +1,7 @@
 <?xml version="1.0" encoding="utf-8"?>
 <!--
   JPK_EWP (4): JPK_EWP (3) in the namespace of version 4, each row with the document's KSeF number and the
-  contractor's NIP where the entry has them, and the fixed assets (STWiersz, STCtrl) when the screen adds them.
+  contractor's NIP where the entry has them, and without the fixed assets.
 -->
 <xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
   <xsl:import href="JPK_EWP%20(3).xslt"/>
@@ -15,11 +15,7 @@
     <xsl:call-template name="opcja"><xsl:with-param name="nazwa" select="'K_4B'"/><xsl:with-param name="v" select="translate(KontrahentNIP, '- ', '')"/></xsl:call-template>
   </xsl:template>
 
-  <xsl:template name="wykaz">
-    <xsl:if test="Wykaz/WykazSrodkowTrwalych">
-      <xsl:apply-templates select="Wykaz/WykazSrodkowTrwalych" mode="st"/>
-      <xsl:call-template name="stctrl"><xsl:with-param name="wiersze" select="Wykaz/WykazSrodkowTrwalych"/></xsl:call-template>
-    </xsl:if>
-  </xsl:template>
+  <!-- The fixed assets go to their own file, JPK_ST, from this version on. -->
+  <xsl:template name="wykaz"/>
 
 </xsl:stylesheet>
