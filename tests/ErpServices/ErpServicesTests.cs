@@ -85,7 +85,7 @@ namespace dorvaRel.Tests.ErpServices
 
         /// <summary>
         /// The file exported for a period holds the firm's subject (from the subject panel) and that period's documents only.
-        /// The built-in "XML" format: the JPK_FA stylesheets are installed with the program, not kept in the tree.
+        /// The built-in "XML" format (JPK_FA (4) through its stylesheet: tests/ExportTemplatesA).
         /// </summary>
         [Fact]
         public void EksportJPK_PlikZawieraFirmeIDokumentyOkresu()
