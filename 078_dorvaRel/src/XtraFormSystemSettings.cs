@@ -56,7 +56,11 @@ namespace dorvaRel
 
             if (editor is ISettingsApplyer)
             {
-                _applyers.Add(((ISettingsApplyer)editor).ApplySettings);
+                // An editor fills its fields in its Load, when its tab is first shown: a tab never opened
+                // keeps the stored settings instead of saving its empty fields over them.
+                bool loaded = !(editor is UserControl);
+                if (!loaded) ((UserControl)editor).Load += (s, e) => loaded = true;
+                _applyers.Add(() => { if (loaded) ((ISettingsApplyer)editor).ApplySettings(); });
                 return editor;
             }
 

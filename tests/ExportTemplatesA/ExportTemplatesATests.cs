@@ -419,6 +419,35 @@ namespace dorvaRel.Tests.ExportTemplatesA
             Assert.Contains("NIP", ex.Message);
         }
 
+        /// <summary>
+        /// The firm's settings ("Edytuj ustawienia firmy") closed with OK on their first tab keep the KSeF schema
+        /// version of the tab that was never opened, so the e-invoice image still finds its stylesheet.
+        /// </summary>
+        [Fact]
+        public void KSeF_UstawieniaFirmyZapisaneBezZakladkiKSeFZachowujaSchemat()
+        {
+            try
+            {
+                using (var form = new XtraFormSystemSettings(true))
+                {
+                    form.RegisterSettingsObject("Moja firma - podmiot JPK", ConfigurationManager.Instance.MojaFirmaSettings);
+                    form.RegisterSettingsObject("KSeF - Krajowy System e-Faktur", ConfigurationManager.Instance.KSeFSettings);
+                    form.Show();
+                    PumpUntil(() => false, 1);
+                    Call(form, "simpleButtonOK_Click");
+                }
+
+                ConfigurationManager.Instance.LoadConfiguration();
+                Assert.Equal("FA (3)", ConfigurationManager.Instance.KSeFSettings.FASchema);
+                Assert.Equal("FA (3)", KSeFService.Instance.FASchema);
+            }
+            finally
+            {
+                ConfigurationManager.Instance.SaveSettings(Configuration.Settings.KSeFSettings.SettingsName, new Configuration.Settings.KSeFSettings());
+                ConfigurationManager.Instance.LoadConfiguration();
+            }
+        }
+
         #endregion
     }
 }
