@@ -320,7 +320,7 @@ namespace dorvaRel.Tests.ExportTemplatesA
             AddFaktura(new DateTime(2032, 7, 4), "", null, (100m, "23"));
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
 
-            // the nameless buyer's invoice is taken in with this test's one (its name ends with the empty tag of "")
+            // every invoice of July 2032: the nameless one carries no tag to pick it by
             var (status, bledy) = EksportujDokumenty(new DateTime(2032, 7, 1), new DateTime(2032, 7, 31), "", file);
 
             Assert.Equal("Eksport anulowany - wystąpiły błędy walidacji.", status);
