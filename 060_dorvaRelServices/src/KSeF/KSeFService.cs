@@ -140,8 +140,14 @@ namespace dorvaRel.Services.KSeF
             public List<InvoiceMeta> InvoiceMetaList { get; set; } = new List<InvoiceMeta>();
         }
 
+        /// <summary>
+        /// The program's config (appSettings "KSeF.Adres.T", ".D", ".P") may give the base address of an
+        /// environment; where it gives none, the service's own address stands.
+        /// </summary>
         public static string GetBaseURI(string env)
         {
+            string adres = System.Configuration.ConfigurationManager.AppSettings["KSeF.Adres." + env];
+            if (!string.IsNullOrEmpty(adres)) return adres.TrimEnd('/');
             return env switch
             {
                 "T" => "https://api-test.ksef.mf.gov.pl",
@@ -887,7 +893,17 @@ namespace dorvaRel.Services.KSeF
             var cert = new X509Certificate2(ba);
             using (RSA rsa = cert.GetRSAPublicKey())
             {
-                return rsa.Encrypt(dataToEncrypt, RSAEncryptionPadding.OaepSHA256);
+                try
+                {
+                    return rsa.Encrypt(dataToEncrypt, RSAEncryptionPadding.OaepSHA256);
+                }
+                catch (CryptographicException)
+                {
+                    // Mono's RSA pads OAEP with SHA-1 only: the same OAEP SHA-256 padding through BouncyCastle.
+                    var oaep = new Org.BouncyCastle.Crypto.Encodings.OaepEncoding(new Org.BouncyCastle.Crypto.Engines.RsaEngine(), new Org.BouncyCastle.Crypto.Digests.Sha256Digest());
+                    oaep.Init(true, Org.BouncyCastle.Security.DotNetUtilities.GetRsaPublicKey(rsa.ExportParameters(false)));
+                    return oaep.ProcessBlock(dataToEncrypt, 0, dataToEncrypt.Length);
+                }
             }
         }
 
