@@ -48,13 +48,9 @@ namespace KSeFStandIn
             DataDir = Path.GetFullPath(dataDir);
             Directory.CreateDirectory(Path.Combine(DataDir, "faktury"));
             string keyFile = Path.Combine(DataDir, "klucz.pem");
-            _key = RSA.Create();
+            _key = RSA.Create(2048);
             if (File.Exists(keyFile)) _key.ImportFromPem(File.ReadAllText(keyFile));
-            else
-            {
-                _key = RSA.Create(2048);
-                File.WriteAllText(keyFile, _key.ExportPkcs8PrivateKeyPem());
-            }
+            else File.WriteAllText(keyFile, _key.ExportPkcs8PrivateKeyPem());
             var request = new CertificateRequest("CN=KSeF stand-in", _key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
             using (var cert = request.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddYears(10)))
                 _certificate = cert.Export(X509ContentType.Cert);
