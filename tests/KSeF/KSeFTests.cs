@@ -47,6 +47,13 @@ namespace dorvaRel.Tests.KSeF
             config.AppSettings.Settings.Add("KSeF.Adres.T", adres);
             config.Save();
             System.Configuration.ConfigurationManager.RefreshSection("appSettings");
+            if (System.Configuration.ConfigurationManager.AppSettings["KSeF.Adres.T"] != adres)
+            {
+                // Mono's RefreshSection keeps the configuration it read first: it is dropped, so the saved file is read anew
+                var system = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                system.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(system, null);
+            }
+            Assert.Equal(adres, System.Configuration.ConfigurationManager.AppSettings["KSeF.Adres.T"]);
         }
     }
 
