@@ -154,6 +154,12 @@ namespace DevExpress.XtraEditors
             properties.PropertiesChanged += (s, e) => OnPropertiesChanged();
             SetStyle(ControlStyles.Selectable, false);
             Size = new Size(100, 20);
+            // An empty editor stores null, as .NET's bindings do for reference and nullable properties; Mono's default (DBNull)
+            // fails to store into them, so the binding cancels Validating and the focus stays locked in the empty editor.
+            DataBindings.CollectionChanged += (s, e) =>
+            {
+                if (e.Action == CollectionChangeAction.Add && e.Element is Binding b && b.DataSourceNullValue is DBNull) b.DataSourceNullValue = null;
+            };
         }
         protected virtual RepositoryItem CreateRepositoryItem() { return new RepositoryItem(); }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -211,6 +217,13 @@ namespace DevExpress.XtraEditors
         public new bool Focus() { var inner = FocusTarget; return inner != null && inner != this ? inner.Focus() : base.Focus(); }
         public new bool Focused { get { return ContainsFocus; } }
         protected virtual Control FocusTarget { get { return Controls.Count > 0 ? Controls[0] : this; } }
+        /// <summary>The focus given to the editor itself (Mono gives it back to the container's active control) goes on to its hosted control, which takes the typing.</summary>
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            var inner = FocusTarget;
+            if (base.Focused && inner != null && inner != this && inner.CanFocus) inner.Focus();
+        }
         public bool DoValidate() { var e = new CancelEventArgs(); OnValidating(e); if (e.Cancel) return false; OnValidated(EventArgs.Empty); return true; }
         public bool DoValidate(PopupCloseMode mode) { return DoValidate(); }
         public virtual void RefreshEditValue() { UpdateDisplay(); }
