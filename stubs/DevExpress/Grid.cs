@@ -1312,7 +1312,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         List<GridColumn> shown = new List<GridColumn>();
         bool rebuilding;
         public object PendingNew;
-        int pendingNewIndex = -1;
+        int pendingNewIndex = -1, pendingRowIndex = -1;
         public GridViewHost(GridView view, GridControl control)
         {
             this.view = view; this.control = control;
@@ -1348,8 +1348,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (!view.ValidateRowCore(h)) e.Cancel = true;
             };
             Grid.RowValidated += (s, e) => { if (!rebuilding && HandleOfRow(e.RowIndex) == GridControl.NewItemRowHandle) CommitNew(); };
-            // Mono's grid leaves the new-row line without RowValidating: the typed row is validated and added after it
-            Grid.RowLeave += (s, e) => { if (!rebuilding && HandleOfRow(e.RowIndex) == GridControl.NewItemRowHandle && PendingNew != null) Grid.BeginInvoke((Action)(() => ValidateAndCommitNew())); };
+            // Mono's grid leaves a row without RowValidating: the row typed on the new-row line is validated and added after it, a changed row validated
+            Grid.RowLeave += (s, e) =>
+            {
+                if (rebuilding) return;
+                int h = HandleOfRow(e.RowIndex);
+                if (h == GridControl.NewItemRowHandle && PendingNew != null) Grid.BeginInvoke((Action)(() => ValidateAndCommitNew()));
+                else if (h >= 0 && view.IsRowDirty(h)) Grid.BeginInvoke((Action)(() => view.ValidateRowCore(h)));
+            };
             Grid.NewRowNeeded += (s, e) => CreatePendingNew();
             Grid.CancelRowEdit += (s, e) => { PendingNew = null; };
             Grid.DataError += (s, e) => { e.ThrowException = false; };
@@ -1523,6 +1529,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (rowIndex < 0) return GridControl.InvalidRowHandle;
             if (Grid.AllowUserToAddRows && rowIndex == Grid.RowCount - 1) return GridControl.NewItemRowHandle;
+            // Enter or Tab on the new-row line makes Mono's grid add a line below before the row is left: the typed line stays the new row
+            if (Grid.AllowUserToAddRows && PendingNew != null && rowIndex == pendingRowIndex) return GridControl.NewItemRowHandle;
             return rowIndex < view.RowCount ? rowIndex : GridControl.InvalidRowHandle;
         }
         int RowOfHandle(int handle) { return handle == GridControl.NewItemRowHandle ? NewRowIndex : handle; }
@@ -1678,6 +1686,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 if (PendingNew == null) CreatePendingNew();
                 if (PendingNew == null) return;
+                pendingRowIndex = e.RowIndex;
                 RowValues.Set(PendingNew, col.FieldName, value);
                 view.MarkRowDirty(h);
                 return;
