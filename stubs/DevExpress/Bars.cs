@@ -680,8 +680,12 @@ namespace DevExpress.XtraBars.Ribbon
                 HideOverflow();
                 var page = tabs.SelectedTab?.Tag as RibbonPage;
                 if (page != selectedPage) { selectedPage = page; SelectedPageChanged?.Invoke(this, EventArgs.Empty); }
+                pageSwitched = true;
             };
+            // a collapsed ribbon shows the page whose tab is clicked, until the tab is clicked again or an item is clicked
+            tabs.MouseClick += (s, e) => { if (minimized) Height = Height > 28 && !pageSwitched ? 28 : 120; pageSwitched = false; };
         }
+        bool pageSwitched;
         public BarItems Items { get; }
         public RibbonPageCollection Pages { get; }
         public BarManagerCategoryCollection Categories { get; } = new BarManagerCategoryCollection();
@@ -703,9 +707,9 @@ namespace DevExpress.XtraBars.Ribbon
         public event ItemClickEventHandler ItemClick;
         public event EventHandler SelectedPageChanged;
         internal void RaiseItemClick(ItemClickEventArgs e) { ItemClick?.Invoke(this, e); }
-        /// <summary>Closes the drop-down of the items that don't fit the page's width (it stays open otherwise).</summary>
-        internal void HideOverflow() { foreach (TabPage tp in tabs.TabPages) foreach (var strip in tp.Controls.OfType<ToolStrip>()) strip.OverflowButton.HideDropDown(); }
-        /// <summary>Collapsed: only the page tabs show.</summary>
+        /// <summary>Closes the drop-down of the items that don't fit the page's width (it stays open otherwise), and a collapsed ribbon's page.</summary>
+        internal void HideOverflow() { if (minimized) Height = 28; foreach (TabPage tp in tabs.TabPages) foreach (var strip in tp.Controls.OfType<ToolStrip>()) strip.OverflowButton.HideDropDown(); }
+        /// <summary>Collapsed: only the page tabs show (a clicked tab shows its page for a while).</summary>
         public bool Minimized { get { return minimized; } set { minimized = value; Height = value ? 28 : 120; } }
         /// <summary>The page shown (the first visible page until another is chosen); SelectedPageChanged is raised only when it changes.</summary>
         public RibbonPage SelectedPage

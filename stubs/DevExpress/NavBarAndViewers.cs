@@ -152,7 +152,22 @@ namespace DevExpress.XtraPrinting.Preview
     {
         readonly TextBox box = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, WordWrap = false, Font = new Font(FontFamily.GenericMonospace, 9f) };
         object source;
-        public DocumentViewer() { Controls.Add(box); }
+        /// <summary>Over the text the preview's commands: export to PDF and close the window.</summary>
+        public DocumentViewer()
+        {
+            var bar = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
+            bar.Items.Add("Eksportuj do PDF...", null, (s, e) => ExportToPdf());
+            bar.Items.Add("Zamknij", null, (s, e) => FindForm()?.Close());
+            Controls.Add(box);
+            Controls.Add(bar);
+        }
+        void ExportToPdf()
+        {
+            var report = source as DevExpress.XtraReports.UI.XtraReport;
+            if (report == null) return;
+            using (var dialog = new SaveFileDialog { Filter = "PDF (*.pdf)|*.pdf", FileName = (report.PrintingSystem.Document.Name ?? "Raport") + ".pdf" })
+                if (dialog.ShowDialog(FindForm()) == DialogResult.OK) report.PrintingSystem.ExportToPdf(dialog.FileName);
+        }
         public object DocumentSource
         {
             get { return source; }
