@@ -145,7 +145,12 @@ namespace dorvaRel
                 var memo = new MemoEdit { Dock = DockStyle.Fill };
                 memo.Properties.ReadOnly = true;
                 var form = new XtraForm { Text = "Lista błędów", Size = new Size(700, 450), StartPosition = FormStartPosition.CenterScreen };
+                // Like the program's other windows it closes by its own button (or Esc).
+                var close = new SimpleButton { Text = "Zamknij", Dock = DockStyle.Bottom, Height = 26 };
+                close.Click += (s, e) => form.Close();
+                form.CancelButton = close;
                 form.Controls.Add(memo);
+                form.Controls.Add(close);
                 form.FormClosed += (s, e) => XtraFormErrorView = null;
                 XtraFormErrorView = form;
             }
