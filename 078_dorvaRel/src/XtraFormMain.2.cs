@@ -172,7 +172,7 @@ namespace dorvaRel
                     using (WebClient client = new WebClient())
                     {
                         client.DownloadStringCompleted += WebClientUpdateCheck_DownloadStringCompleted;
-                        client.DownloadStringAsync(new Uri("https://www.vendor.example/?appVersion=" + dorvaRelApp.APP_VER));
+                        client.DownloadStringAsync(new Uri((System.Configuration.ConfigurationManager.AppSettings["VendorSiteUrl"] ?? "https://www.vendor.example/") + "?appVersion=" + dorvaRelApp.APP_VER));
                     }
                 }
             }

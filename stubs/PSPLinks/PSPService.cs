@@ -1,7 +1,10 @@
 // Stands in for the payment-links library (payment links of internet payment providers): the providers' services can't be
-// reached here, so creating a payment reports the service as unavailable; only the members the program uses.
+// reached here and no provider is rebuilt, so creating a payment gives the document a payment id and a link on this machine
+// (the PSPLinksUrl setting of the program's config, the payment page of stubs/WebServices), where every payment stays unpaid;
+// only the members the program uses.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading.Tasks;
 using dorvaRel.Base.Classes.Collections;
 using emSzmalPSPLinks.Common.Exceptions;
@@ -18,18 +21,25 @@ namespace emSzmalPSPLinks
 
     public static class PSPService
     {
-        private class UnavailablePSPService : IPSPService
+        private class LocalPSPService : IPSPService
         {
             private readonly int _pspId;
 
-            public UnavailablePSPService(int pspId)
+            public LocalPSPService(int pspId)
             {
                 _pspId = pspId;
             }
 
             public Task CreatePayment(DocumentEntity document, List<Tuple<string, string>> configParams, bool sandbox)
             {
-                return Task.Run(() => { throw new PSPException(string.Format("Serwis dostawcy płatności ({0}) jest niedostępny.", _pspId)); });
+                return Task.Run(() =>
+                {
+                    string linkBase = System.Configuration.ConfigurationManager.AppSettings["PSPLinksUrl"] ?? "http://127.0.0.1:14340/psp/";
+                    document.PaymentId = string.Format("PSP{0}-{1}-{2}", _pspId, document.DocumentId, Guid.NewGuid().ToString("N").Substring(0, 12));
+                    document.PaymentLink = linkBase + Uri.EscapeDataString(document.PaymentId) + "?kwota=" + document.DocumentValue.ToString("0.00", CultureInfo.InvariantCulture)
+                        + "&waluta=" + Uri.EscapeDataString(document.DocumentCurrency ?? "PLN");
+                    document.PaymentLinkSet = true;
+                });
             }
         }
 
@@ -41,7 +51,7 @@ namespace emSzmalPSPLinks
 
         public static IPSPService GetPSPService(int pspId)
         {
-            return new UnavailablePSPService(pspId);
+            return new LocalPSPService(pspId);
         }
 
         /// <summary>The masking service can't be reached: the link is returned as it is.</summary>

@@ -20,6 +20,11 @@ namespace dorvaRel.Services.GUS
         // Pobranie danych podmiotu
         //=====================================================================
         
+        /// <summary>
+        /// The GUS proxy's address: the GusUrl setting of the program's config, or the service's own.
+        /// </summary>
+        static string GusUrl => System.Configuration.ConfigurationManager.AppSettings["GusUrl"] ?? "https://gus-proxy.example/services/";
+
         public event MFServiceResultEH PobierzDanePodmiotuResult;
         protected void OnPobierzDanePodmiotuResult(object result, Exception ex = null)
         {
@@ -36,7 +41,7 @@ namespace dorvaRel.Services.GUS
             webC.Encoding = Encoding.UTF8;
             webC.Headers.Add("APIKEY", "YOUR_API_KEY");
             // nip is appended to the query as given, so callers pass plain digits.
-            webC.DownloadStringAsync(new Uri("https://gus-proxy.example/services/gus.php?nip=" + nip));
+            webC.DownloadStringAsync(new Uri(GusUrl + "gus.php?nip=" + nip));
         }
 
         private void WebC_GUSDaneSzukajDownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
@@ -94,7 +99,7 @@ namespace dorvaRel.Services.GUS
                     webC.Headers.Add("APIKEY", "YOUR_API_KEY");
                     // The partly filled DanePodmiotu travels as UserState, so the report handler
                     // completes the same object instead of building a new one.
-                    webC.DownloadStringAsync(new Uri("https://gus-proxy.example/services/gus2.php?regon=" + regon + "&raport=" + publRaport), danePodmiotu);
+                    webC.DownloadStringAsync(new Uri(GusUrl + "gus2.php?regon=" + regon + "&raport=" + publRaport), danePodmiotu);
                 }
                 else
                 {
@@ -264,7 +269,7 @@ namespace dorvaRel.Services.GUS
                             webC.DownloadStringCompleted += WebC_GUSDaneRaportDownloadStringCompleted;
                             webC.Encoding = Encoding.UTF8;
                             webC.Headers.Add("APIKEY", "YOUR_API_KEY");
-                            webC.DownloadStringAsync(new Uri("https://gus-proxy.example/services/gus2.php?regon=" + danePodmiotu.REGON + "&raport=PublDaneRaportFizycznaOsoba"), danePodmiotu);
+                            webC.DownloadStringAsync(new Uri(GusUrl + "gus2.php?regon=" + danePodmiotu.REGON + "&raport=PublDaneRaportFizycznaOsoba"), danePodmiotu);
                             // This return keeps the first pass from raising the event before the
                             // person report arrives.
                             return;
@@ -429,7 +434,7 @@ namespace dorvaRel.Services.GUS
             webClient.Encoding = Encoding.UTF8;
             // The list is queried as of today's local date, for example date=2024-05-31 in
             // yyyy-MM-dd form.
-            webClient.DownloadStringAsync(new Uri("https://wl-api.mf.gov.pl/api/search/nip/" + nip + "?date=" + DateTime.Today.ToString("yyyy-MM-dd")));
+            webClient.DownloadStringAsync(new Uri((System.Configuration.ConfigurationManager.AppSettings["VatWhiteListUrl"] ?? "https://wl-api.mf.gov.pl/") + "api/search/nip/" + nip + "?date=" + DateTime.Today.ToString("yyyy-MM-dd")));
         }
 
         public static bool DecodeStatusPodatnikaVATNewResponse(JObject jO, out string kod, out string komunikat)

@@ -111,7 +111,7 @@ namespace dorvaRel.UI.Widgets
             try
             {
                 using (WebClient wc = new WebClient())
-                using (MemoryStream ms = new MemoryStream(await wc.DownloadDataTaskAsync("http://news.example/Dokumentacja/dorvaRel_aktualnosci.docx")))
+                using (MemoryStream ms = new MemoryStream(await wc.DownloadDataTaskAsync((System.Configuration.ConfigurationManager.AppSettings["NewsUrl"] ?? "http://news.example/Dokumentacja/") + "dorvaRel_aktualnosci.docx")))
                 {
                     this.richEditControlAktualnosci.LoadDocument(ms, DocumentFormat.OpenXml);
                     Document document = this.richEditControlAktualnosci.Document;
@@ -141,10 +141,10 @@ namespace dorvaRel.UI.Widgets
                 {
                     using (WebClient wc = new WebClient())
                     {
-                        byte[] byteArrayIn = await wc.DownloadDataTaskAsync("http://news.example/Dokumentacja/dorvaRel_aktualnosci.docx");
+                        byte[] byteArrayIn = await wc.DownloadDataTaskAsync((System.Configuration.ConfigurationManager.AppSettings["NewsUrl"] ?? "http://news.example/Dokumentacja/") + "dorvaRel_aktualnosci.docx");
                         wordProcessor.LoadDocument(new MemoryStream(byteArrayIn), DocumentFormat.OpenXml);
 
-                        byte[] byteArrayIn2 = await wc.DownloadDataTaskAsync("http://news.example/Dokumentacja/dorvaRel_aktualnosci_old.docx");
+                        byte[] byteArrayIn2 = await wc.DownloadDataTaskAsync((System.Configuration.ConfigurationManager.AppSettings["NewsUrl"] ?? "http://news.example/Dokumentacja/") + "dorvaRel_aktualnosci_old.docx");
                         wordProcessor.Document.AppendDocumentContent(new MemoryStream(byteArrayIn2), DocumentFormat.OpenXml);
                     }
                     using (MemoryStream docStrm = new MemoryStream())

@@ -38,7 +38,7 @@ namespace dorvaRel.UI.Widgets
             Cursor.Current = Cursors.WaitCursor;
             // Spaces and hyphens are removed, so "12 3456-78" is sent as "12345678"; no length or
             // digit check is made here.
-            webClient.DownloadStringAsync(new Uri(String.Format("https://vendor.example/services/serviceIBAN.php?iban={0}", textEditIBAN.Text.Replace(" ", "").Replace("-", ""))));
+            webClient.DownloadStringAsync(new Uri(String.Format((System.Configuration.ConfigurationManager.AppSettings["IbanServiceUrl"] ?? "https://vendor.example/services/serviceIBAN.php") + "?iban={0}", textEditIBAN.Text.Replace(" ", "").Replace("-", ""))));
         }
 
         private void webClient_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)

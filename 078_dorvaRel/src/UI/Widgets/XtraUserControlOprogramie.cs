@@ -62,7 +62,7 @@ namespace dorvaRel.UI.Widgets
             {
                 using (var wc = new System.Net.WebClient())
                 {
-                    var _buf = wc.DownloadStringTaskAsync(new System.Uri("https://updates.example/?appVersion=" + dorvaRelApp.APP_VER));
+                    var _buf = wc.DownloadStringTaskAsync(new System.Uri((System.Configuration.ConfigurationManager.AppSettings["UpdatesUrl"] ?? "https://updates.example/") + "?appVersion=" + dorvaRelApp.APP_VER));
                     var _text = await _buf;
                     WebUpdate.CheckActualVersion(_text, true);
                 }
@@ -95,7 +95,7 @@ namespace dorvaRel.UI.Widgets
 
         private void PobierzHotFixes()
         {
-            const string __url = "https://updates.example/pobierz/";
+            string __url = (System.Configuration.ConfigurationManager.AppSettings["UpdatesUrl"] ?? "https://updates.example/") + "pobierz/";
             var toFile = Path.Combine(AppConfiguration.Instance.ApplicationStartupPath,
                 "dorvaRelHF" + dorvaRelApp.APP_VER + ".zip");
             if (!HasWritePermission(toFile))
