@@ -733,8 +733,17 @@ namespace DevExpress.XtraEditors
         }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemSpinEdit(); }
         public new RepositoryItemSpinEdit Properties { get { return (RepositoryItemSpinEdit)base.Properties; } }
-        protected override Control CreateInnerControl() { return new NumericUpDown { Minimum = -1000000000000m, Maximum = 1000000000000m, DecimalPlaces = 2, ThousandsSeparator = false }; }
+        protected override Control CreateInnerControl() { return new SpinBox { Minimum = -1000000000000m, Maximum = 1000000000000m, DecimalPlaces = 2, ThousandsSeparator = false }; }
         NumericUpDown Spin { get { return (NumericUpDown)Inner; } }
+        /// <summary>Mono lays the text box under the up-down buttons, which hide a right-aligned value: the text box ends where they begin.</summary>
+        class SpinBox : NumericUpDown
+        {
+            protected override void OnLayout(LayoutEventArgs e)
+            {
+                base.OnLayout(e);
+                if (Controls.Count == 2 && Controls[1] is TextBox && Controls[1].Right > Controls[0].Left) Controls[1].Width = Math.Max(0, Controls[0].Left - Controls[1].Left);
+            }
+        }
         protected override void OnInnerTextChanged() { }
         protected override bool ShowsButton(EditorButton button) { return false; }
         static int DecimalsOf(string format)
