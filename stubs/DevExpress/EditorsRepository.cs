@@ -486,7 +486,19 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemLookUpEditBase : RepositoryItemPopupBase
     {
         object dataSource; string displayMember = string.Empty, valueMember = string.Empty;
-        public object DataSource { get { return dataSource; } set { dataSource = value; OnPropertiesChanged(); } }
+        /// <summary>The rows offered; a binding list (a BindingSource filled later) shows its rows and the chosen one again when it changes.</summary>
+        public object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                if (dataSource is IBindingList oldList) oldList.ListChanged -= DataSourceListChanged;
+                dataSource = value;
+                if (dataSource is IBindingList newList) newList.ListChanged += DataSourceListChanged;
+                OnPropertiesChanged();
+            }
+        }
+        void DataSourceListChanged(object sender, ListChangedEventArgs e) { OnPropertiesChanged(); }
         public string DisplayMember { get { return displayMember; } set { displayMember = value ?? string.Empty; OnPropertiesChanged(); } }
         public string ValueMember { get { return valueMember; } set { valueMember = value ?? string.Empty; OnPropertiesChanged(); } }
         public int PopupWidth { get; set; }
@@ -555,7 +567,7 @@ namespace DevExpress.XtraEditors.Repository
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
-            if (item is RepositoryItemLookUpEditBase l) { dataSource = l.dataSource; displayMember = l.displayMember; valueMember = l.valueMember; }
+            if (item is RepositoryItemLookUpEditBase l) { DataSource = l.dataSource; displayMember = l.displayMember; valueMember = l.valueMember; }
         }
     }
 
