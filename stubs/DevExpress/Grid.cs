@@ -1267,7 +1267,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             MarkRowDirty(h);
             RaiseInitNewRow(h);
         }
-        public override bool PostEditor() { return host == null || host.Grid.EndEdit(); }
+        public override bool PostEditor() { return host == null || host.RaisingEditEvents || host.Grid.EndEdit(); }
         public override void ShowEditor() { host?.Grid.BeginEdit(true); }
         public override void HideEditor() { host?.Grid.CancelEdit(); }
         public override bool UpdateCurrentRow() { PostEditor(); return (host == null || host.ValidateAndCommitNew()) && base.UpdateCurrentRow(); }
@@ -1340,6 +1340,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             Grid.CellEndEdit += (s, e) => view.RaiseHiddenEditor();
             Grid.EditingControlShowing += (s, e) => view.RaiseShownEditor();
             Grid.CurrentCellDirtyStateChanged += (s, e) => { if (Grid.CurrentCell is DataGridViewCheckBoxCell && Grid.IsCurrentCellDirty) Grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
+            // a check box ticked with the mouse or the space bar is posted at once (Mono's grid posts it only when the cell is left)
+            Grid.CellMouseUp += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Grid.CurrentCell is DataGridViewCheckBoxCell) Grid.BeginInvoke((Action)(() => Grid.EndEdit())); };
+            Grid.KeyUp += (s, e) => { if (e.KeyCode == Keys.Space && Grid.CurrentCell is DataGridViewCheckBoxCell) Grid.EndEdit(); };
             Grid.RowValidating += (s, e) =>
             {
                 if (rebuilding) return;
@@ -1682,8 +1685,25 @@ namespace DevExpress.XtraGrid.Views.Grid
                 view.MarkRowDirty(h);
                 return;
             }
-            view.SetRowCellValue(h, col, value);
+            if (edit == null || raisingEditEvents) { view.SetRowCellValue(h, col, value); return; }
+            // the cell's editor raises its EditValueChanging (which may cancel) and, once the value is in, EditValueChanged and CheckedChanged
+            raisingEditEvents = true;
+            try
+            {
+                object row = view.GetRow(h);
+                var args = new ChangingEventArgs(view.GetRowCellValue(h, col), value);
+                edit.RaiseEditValueChanging(view, args);
+                // a handler that cancels, or reloads the rows, leaves the row as it is
+                if (args.Cancel || !ReferenceEquals(view.GetRow(h), row)) { Grid.InvalidateRow(e.RowIndex); return; }
+                view.SetRowCellValue(h, col, args.NewValue);
+                edit.RaiseEditValueChanged(view);
+                (edit as RepositoryItemCheckEdit)?.RaiseCheckedChanged(view);
+            }
+            finally { raisingEditEvents = false; }
         }
+        bool raisingEditEvents;
+        /// <summary>While a cell's editor raises its events the value is already posted.</summary>
+        internal bool RaisingEditEvents { get { return raisingEditEvents; } }
         void CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             if (e.RowIndex < 0 || e.ColumnIndex >= shown.Count || !view.HasCellStyle) return;
