@@ -1736,6 +1736,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             args.DefaultDrawAction = () => e.Paint(e.CellBounds, DataGridViewPaintParts.All);
             view.RaiseCustomDrawCell(args);
             if (args.Handled) { e.Handled = true; return; }
+            // a check box stays a check box: only a changed text is drawn in its place
+            if (Grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn && args.DisplayText == text) return;
             if (args.DisplayText != text || ap.Options.UseForeColor || ap.Options.UseFont || ap.Options.UseBackColor)
             {
                 bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
