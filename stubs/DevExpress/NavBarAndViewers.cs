@@ -147,8 +147,8 @@ namespace DevExpress.XtraPdfViewer
 
 namespace DevExpress.XtraPrinting.Preview
 {
-    /// <summary>Shows the text of a report's document.</summary>
-    public class DocumentViewer : Control
+    /// <summary>Shows the text of a report's document (a panel: Mono lays a plain control's filling child out only once).</summary>
+    public class DocumentViewer : Panel
     {
         readonly TextBox box = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, WordWrap = false, Font = new Font(FontFamily.GenericMonospace, 9f) };
         object source;
