@@ -498,7 +498,12 @@ namespace DevExpress.XtraEditors.Repository
                 OnPropertiesChanged();
             }
         }
-        void DataSourceListChanged(object sender, ListChangedEventArgs e) { OnPropertiesChanged(); }
+        void DataSourceListChanged(object sender, ListChangedEventArgs e)
+        {
+            // an editor that is gone (a rebuilt ribbon's) stops listening
+            if (OwnerEdit != null && OwnerEdit.IsDisposed) ((IBindingList)sender).ListChanged -= DataSourceListChanged;
+            else OnPropertiesChanged();
+        }
         public string DisplayMember { get { return displayMember; } set { displayMember = value ?? string.Empty; OnPropertiesChanged(); } }
         public string ValueMember { get { return valueMember; } set { valueMember = value ?? string.Empty; OnPropertiesChanged(); } }
         public int PopupWidth { get; set; }
