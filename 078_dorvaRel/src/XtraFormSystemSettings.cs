@@ -56,7 +56,8 @@ namespace dorvaRel
 
             if (editor is ISettingsApplyer)
             {
-                _applyers.Add(((ISettingsApplyer)editor).ApplySettings);
+                // an editor fills its fields when its tab is first shown (Load): one never shown has nothing to apply
+                _applyers.Add(() => { if (editor.Created) ((ISettingsApplyer)editor).ApplySettings(); });
                 return editor;
             }
 

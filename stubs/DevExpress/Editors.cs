@@ -145,8 +145,9 @@ namespace DevExpress.XtraEditors
         readonly RepositoryItem properties;
         object editValue;
         bool isModified;
-        static ErrorProvider errors;
         string errorText;
+        PictureBox errorIcon;
+        static ToolTip errorTip;
         public BaseEdit()
         {
             properties = CreateRepositoryItem();
@@ -210,14 +211,30 @@ namespace DevExpress.XtraEditors
         public virtual void DeselectAll() { }
         public new bool Focus() { var inner = FocusTarget; return inner != null && inner != this ? inner.Focus() : base.Focus(); }
         public new bool Focused { get { return ContainsFocus; } }
-        protected virtual Control FocusTarget { get { return Controls.Count > 0 ? Controls[0] : this; } }
+        protected virtual Control FocusTarget { get { return Controls.Cast<Control>().FirstOrDefault(c => c != errorIcon) ?? this; } }
         public bool DoValidate() { var e = new CancelEventArgs(); OnValidating(e); if (e.Cancel) return false; OnValidated(EventArgs.Empty); return true; }
         public bool DoValidate(PopupCloseMode mode) { return DoValidate(); }
         public virtual void RefreshEditValue() { UpdateDisplay(); }
         public string ErrorText
         {
             get { return errorText; }
-            set { errorText = value; if (errors == null) errors = new ErrorProvider(); errors.SetError(this, value ?? string.Empty); }
+            set { errorText = value; ShowErrorIcon(); }
+        }
+        /// <summary>The error icon inside the editor's right edge (its text as a tool tip), over the hosted control.</summary>
+        void ShowErrorIcon()
+        {
+            bool show = !string.IsNullOrEmpty(errorText);
+            if (errorIcon == null)
+            {
+                if (!show) return;
+                errorIcon = new PictureBox { Size = new Size(16, 16), SizeMode = PictureBoxSizeMode.StretchImage, Image = SystemIcons.Error.ToBitmap(), Anchor = AnchorStyles.Top | AnchorStyles.Right };
+                Controls.Add(errorIcon);
+                if (errorTip == null) errorTip = new ToolTip();
+            }
+            errorIcon.Location = new Point(Math.Max(0, ClientSize.Width - 18), Math.Max(0, (ClientSize.Height - 16) / 2));
+            errorIcon.Visible = show;
+            if (show) errorIcon.BringToFront();
+            errorTip.SetToolTip(errorIcon, errorText ?? string.Empty);
         }
         public bool CausesValidationOnFocus { get; set; }
         public bool EnterMoveNextControl { get; set; }
@@ -576,6 +593,8 @@ namespace DevExpress.XtraEditors
             };
             cb.DropDown += (s, e) => { RefillIfNeeded(); Properties.RaisePopup(this); };
             cb.DropDownClosed += (s, e) => Properties.RaiseCloseUp(this, new CloseUpEventArgs(true) { Value = EditValue });
+            // Enter takes the typed text as leaving the editor does (a search handler then opens the popup with what it found)
+            cb.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && !cb.DroppedDown && cb.Text.Length > 0) { TakeTypedText(); e.Handled = true; } };
         }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemLookUpEditBase(); }
         public new RepositoryItemLookUpEditBase Properties { get { return (RepositoryItemLookUpEditBase)base.Properties; } }
@@ -594,7 +613,8 @@ namespace DevExpress.XtraEditors
             OnTextChanged(EventArgs.Empty);
         }
         /// <summary>Typed text that names no row goes to ProcessNewValue; a handled new value is looked up again.</summary>
-        protected override void OnInnerValidating(CancelEventArgs e)
+        protected override void OnInnerValidating(CancelEventArgs e) { TakeTypedText(); }
+        void TakeTypedText()
         {
             var cb = Combo;
             if (cb.DropDownStyle == ComboBoxStyle.DropDownList || cb.Text.Length == 0) return;
@@ -1585,11 +1605,12 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         {
             if (control == null) return;
             if (string.IsNullOrEmpty(errorText)) errorsByControl.Remove(control); else errorsByControl[control] = errorText;
-            provider.SetError(control, errorText ?? string.Empty);
+            // an editor shows the error itself (an icon inside it), as the editors do; other controls get the WinForms icon beside them
+            if (control is BaseEdit edit) edit.ErrorText = errorText; else provider.SetError(control, errorText ?? string.Empty);
         }
         public string GetError(Control control) { return control != null && errorsByControl.TryGetValue(control, out string t) ? t : string.Empty; }
         public void SetIconAlignment(Control control, ErrorIconAlignment alignment) { provider.SetIconAlignment(control, alignment); }
-        public void ClearErrors() { foreach (var c in new List<Control>(errorsByControl.Keys)) provider.SetError(c, string.Empty); errorsByControl.Clear(); }
+        public void ClearErrors() { foreach (var c in new List<Control>(errorsByControl.Keys)) SetError(c, string.Empty); }
         public bool HasErrors { get { return errorsByControl.Count > 0; } }
         public Control[] GetControlsWithError() { return errorsByControl.Keys.ToArray(); }
         public void UpdateBinding() { provider.UpdateBinding(); }
