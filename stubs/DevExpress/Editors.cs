@@ -73,6 +73,20 @@ namespace DevExpress.XtraEditors
         public XtraUserControl() { }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+        /// <summary>Its editors take their bound values after its Load has run, as when they are first shown: defaults that Load puts on the bound object show.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            ReadBindings(this);
+        }
+        static void ReadBindings(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                foreach (Binding b in c.DataBindings) if (b.IsBinding) b.ReadValue();
+                ReadBindings(c);
+            }
+        }
     }
 
     public class XtraScrollableControl : ScrollableControl
@@ -706,6 +720,10 @@ namespace DevExpress.XtraEditors
             };
             p.DropDown += (s, e) => Properties.RaisePopup(this);
             p.CloseUp += (s, e) => Properties.RaiseCloseUp(this, new CloseUpEventArgs(true) { Value = EditValue });
+            // the picker's check box raises no ValueChanged here: a tick or untick sets or clears the value
+            EventHandler checkedChanged = (s, e) => { if (!Updating && p.Checked != (EditValue is DateTime)) { if (!SetEditValueFromUser(p.Checked ? (object)p.Value : null)) UpdateDisplay(); } };
+            p.MouseUp += (s, e) => checkedChanged(s, e);
+            p.KeyUp += (s, e) => checkedChanged(s, e);
         }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemDateEdit(); }
         public new RepositoryItemDateEdit Properties { get { return (RepositoryItemDateEdit)base.Properties; } }
@@ -755,7 +773,11 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemSpinEdit Properties { get { return (RepositoryItemSpinEdit)base.Properties; } }
         protected override Control CreateInnerControl() { return new NumericUpDown { Minimum = -1000000000000m, Maximum = 1000000000000m, DecimalPlaces = 2, ThousandsSeparator = false }; }
         NumericUpDown Spin { get { return (NumericUpDown)Inner; } }
-        protected override void OnInnerTextChanged() { }
+        /// <summary>The typed number is the value at once: the spin box takes it only when it loses focus, after the editor's binding has read the value.</summary>
+        protected override void OnInnerTextChanged()
+        {
+            if (decimal.TryParse(Spin.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out decimal d) && d != Value) SetEditValueFromUser(d);
+        }
         protected override bool ShowsButton(EditorButton button) { return false; }
         static int DecimalsOf(string format)
         {

@@ -270,8 +270,6 @@ namespace dorvaRel.UI.ERP.Kontrahenci
                 // left alone.
                 Kontrahent.CzyDostawca = true;
                 Kontrahent.CzyOdbiorca = true;
-                // the editors are already bound: they show the defaults, so what is saved is what was shown
-                kontahentBindingSource.ResetCurrentItem();
             }
 
             xtraUserControlAdres.Enabled = false;
