@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using dorvaRel.Configuration;
+using dorvaRel.ORM;
+using dorvaRel.ORM.Models.Dokumenty;
+using dorvaRel.ORM.Models.WykazSrodkowTrwalych;
+using dorvaRel.UI.ERP.Dokumenty;
+using dorvaRel.UI.ERP.Kontrahenci;
+using dorvaRel.UI.ERP.WykazSrodkowTrwalych;
+using Xunit;
+using DaneFirmy = dorvaRel.ORM.Models.Ogolne.DaneFirmy;
+
+namespace dorvaRel.Tests.ErpSaves
+{
+    /// <summary>
+    /// ERP saves as a user makes them through the windows: the sales invoice (after the firm settings were confirmed),
+    /// the contractor and the fixed asset, each from its list or the ribbon's form, over the program started on the
+    /// test database (DORVAREL_TEST_CONNECTION).
+    /// </summary>
+    public class ErpSavesTests : IClassFixture<ExportFile.ExportFileProgram>
+    {
+        private readonly ExportFile.ExportFileProgram _program;
+
+        public ErpSavesTests(ExportFile.ExportFileProgram program)
+        {
+            _program = program;
+            dorvaRelRepository.Instance = program.Repo;
+        }
+
+        #region helpers
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Click(object owner, string handler)
+        {
+            owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { owner, EventArgs.Empty });
+        }
+
+        private static void Pump(int ms = 500)
+        {
+            for (DateTime until = DateTime.Now.AddMilliseconds(ms); DateTime.Now < until; System.Threading.Thread.Sleep(20))
+                Application.DoEvents();
+        }
+
+        /// <summary>A value typed into an editor and the field left, so its binding takes it.</summary>
+        private static void Type(Control owner, string editor, object value)
+        {
+            var edit = Field<BaseEdit>(owner, editor);
+            edit.EditValue = value;
+            foreach (Binding b in edit.DataBindings)
+                b.WriteValue();
+        }
+
+        /// <summary>Runs what the user does in the next modal window that opens; a window his steps leave open is then closed.</summary>
+        private static void WhenDialogOpens<T>(Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && f.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    Pump();
+                    act(dialog);
+                    if (dialog.Visible)
+                        dialog.DialogResult = DialogResult.Abort;
+                }
+            };
+            timer.Start();
+        }
+
+        private static string Unique()
+        {
+            return DateTime.Now.Ticks.ToString().Substring(8);
+        }
+
+        #endregion
+
+        [Fact]
+        public void FakturaSprzedazy_PoZatwierdzeniuUstawienFirmyDwiePozycjeSpozaKataloguZapisanaINaLiscie()
+        {
+            if (_program.Repo.SystemRep.GetDaneFirmyByDate(DateTime.Today) == null)
+            {
+                var df = new DaneFirmy { NazwaFirmy = "Firma Testowa", NIP = "5260250274" };
+                df.FirmaAdres.Miejscowosc = "Warszawa";
+                _program.Repo.SystemRep.SetDaneFirmy(df, DateTime.Today.AddYears(-1), null);
+            }
+            // "Edytuj ustawienia firmy" confirmed on its first page: the numbering page was never shown
+            using (var ustawienia = new XtraFormSystemSettings(true))
+            {
+                ustawienia.RegisterSettingsObject("Moja firma - dane firmy", ConfigurationManager.Instance.DaneFirmySettings);
+                ustawienia.RegisterSettingsObject("Numeracje dokumentów", ConfigurationManager.Instance.NumeracjeDokumentowSettings);
+                ustawienia.Show();
+                Pump();
+                Click(ustawienia, "simpleButtonOK_Click");
+            }
+
+            string nabywca = "Nabywca " + Unique();
+            using (var form = new XtraFormDokumentList())
+            {
+                form.Show();
+                Pump(1000);
+                var lista = Field<XtraUserControlDokumentList>(form, "xtraUserControlDokumentList1");
+                WhenDialogOpens<XtraFormDokumentDetails>(f =>
+                {
+                    var details = f.XtraUserControlDokumentDetails;
+                    var pozycje = Field<XtraUserControlDokumentPozycjeDetails>(details, "xtraUserControlDokumentPozycjaList1");
+                    var view = Field<GridView>(pozycje.XtraUserControlDokumentPozycjeGrid, "gridViewDokumentPozycje");
+                    var colNazwa = Field<GridColumn>(pozycje.XtraUserControlDokumentPozycjeGrid, "colNazwa");
+                    var colCenaNetto = Field<GridColumn>(pozycje.XtraUserControlDokumentPozycjeGrid, "colCenaNetto");
+                    // "Dodaj pozycję na dokument" - "spoza katalogu asortymentu", twice, each line's name and net price typed
+                    foreach (var (nazwa, cena) in new[] { ("Usługa projektowa", 500m), ("Konsultacja", 200m) })
+                    {
+                        Field<BarButtonItem>(pozycje, "barButtonItemAddPozycjeSpozaKatalogu").PerformClick();
+                        int row = view.DataRowCount - 1;
+                        view.FocusedRowHandle = row;
+                        view.SetRowCellValue(row, colNazwa, nazwa);
+                        view.SetRowCellValue(row, colCenaNetto, cena);
+                    }
+                    Type(details, "textEditKontrahentNazwa", nabywca);
+                    Click(f, "simpleButtonOK_Click");
+                });
+                Field<BarButtonItem>(lista, "barButtonItemFVS").PerformClick();
+
+                var wiersz = Field<List<DokumentList>>(lista, "_data").Single(d => d.KontrahentNazwa == nabywca);
+                Assert.Equal("FVS", wiersz.TypDokumentuKod);
+                Assert.False(string.IsNullOrEmpty(wiersz.NumerWewnetrzny));
+                Assert.Equal(700m, wiersz.WartoscNetto);
+                Assert.Equal(861m, wiersz.WartoscBrutto);
+                Assert.Equal(2, _program.Repo.Dokumenty.GetDokumentById(wiersz.Id).Pozycje.Count);
+            }
+        }
+
+        [Fact]
+        public void Kontrahent_ZOdznaczonymDostawcaZapisanyTylkoJakoOdbiorca()
+        {
+            string kod = "ODB" + Unique();
+            using (var form = new XtraFormKontrahentDetails())
+            {
+                form.Show();
+                Pump();
+                var details = form.XtraUserControlKontrahentDetails;
+                var dostawca = Field<CheckEdit>(details, "checkEditDostawca");
+                // a new contractor is shown as supplier and receiver; the user unticks "Dostawca"
+                Assert.True(dostawca.Checked);
+                dostawca.Checked = false;
+                foreach (Binding b in dostawca.DataBindings)
+                    b.WriteValue();
+                Type(details, "textEditKod", kod);
+                Type(details, "memoEditNazwa", "Odbiorca " + kod);
+                Click(form, "simpleButtonOK_Click");
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+
+            var zapisany = _program.Repo.Kontrahenci.GetKontrahentChooserListByParams(false, -1, true, kod, true, kod, true, kod).Single();
+            var kontrahent = _program.Repo.Kontrahenci.GetKontrahentById(zapisany.Id);
+            Assert.True(kontrahent.CzyOdbiorca);
+            Assert.False(kontrahent.CzyDostawca);
+        }
+
+        [Fact]
+        public void SrodekTrwaly_BezSymboluKSTOdrzuconyZSymbolemZapisanyINaLiscie()
+        {
+            string nazwa = "Drukarka " + Unique();
+            using (var form = new XtraFormWykazSrodkowTrwalychList())
+            {
+                form.Show();
+                Pump(1000);
+                var lista = Field<XtraUserControlWykazSrodkowTrwalychList>(form, "xtraUserControlWykazSrodkowTrwalychList1");
+                string blad = null;
+                WhenDialogOpens<XtraFormWykazSrodkowTrwalychDetails>(f =>
+                {
+                    var details = f.XtraUserControlWykazSrodkowTrwalychDetails;
+                    Type(details, "textEditNazwa", nazwa);
+                    Click(f, "simpleButtonOK_Click");
+                    // a fixed asset (the type the form starts with) needs its symbol: the form stays, the field says why
+                    blad = Field<DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider>(details, "dxErrorProvider1").GetError(Field<TextEdit>(details, "textEditSymbolKST"));
+                    Type(details, "textEditSymbolKST", "491");
+                    Click(f, "simpleButtonOK_Click");
+                });
+                Click(lista, "simpleButtonAdd_Click");
+
+                Assert.Equal("Podaj symbol KŚT.", blad);
+                var wiersz = Field<List<WykazSrodkowTrwalychList>>(lista, "_data").Single(w => w.Nazwa == nazwa);
+                Assert.Equal("ST", wiersz.Typ);
+                Assert.Equal("491", wiersz.SymbolKST);
+                Assert.True(wiersz.Lp > 0);
+            }
+        }
+    }
+}
