@@ -1280,7 +1280,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int FooterPanelHeight { get; set; } = 22;
         public int GetChildRowCount(int groupRowHandle) { return 0; }
         public int GetChildRowHandle(int groupRowHandle, int index) { return GridControl.InvalidRowHandle; }
-        public void UpdateTotalSummary() { host?.UpdateFooter(); }
+        public void UpdateTotalSummary() { UpdateSummaries(); host?.UpdateFooter(); }
         /// <summary>Sizes of the column panel (the grid's width and the columns' total width).</summary>
         public object GetViewInfo()
         {
