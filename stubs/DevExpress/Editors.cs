@@ -243,7 +243,7 @@ namespace DevExpress.XtraEditors
                 if (!show) return;
                 errorIcon = new PictureBox { Size = new Size(16, 16), SizeMode = PictureBoxSizeMode.StretchImage, Image = SystemIcons.Error.ToBitmap(), Anchor = AnchorStyles.Top | AnchorStyles.Right };
                 Controls.Add(errorIcon);
-                if (errorTip == null) errorTip = new ToolTip();
+                if (errorTip == null) errorTip = new ToolTip { ShowAlways = true };
             }
             errorIcon.Location = new Point(Math.Max(0, ClientSize.Width - 18), Math.Max(0, (ClientSize.Height - 16) / 2));
             errorIcon.Visible = show;
