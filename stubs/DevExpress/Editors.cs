@@ -73,6 +73,20 @@ namespace DevExpress.XtraEditors
         public XtraUserControl() { }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+        /// <summary>Its editors take their bound values after its Load has run, as when they are first shown: defaults that Load puts on the bound object show.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            ReadBindings(this);
+        }
+        static void ReadBindings(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                foreach (Binding b in c.DataBindings) if (b.IsBinding) b.ReadValue();
+                ReadBindings(c);
+            }
+        }
     }
 
     public class XtraScrollableControl : ScrollableControl
@@ -145,8 +159,9 @@ namespace DevExpress.XtraEditors
         readonly RepositoryItem properties;
         object editValue;
         bool isModified;
-        static ErrorProvider errors;
         string errorText;
+        PictureBox errorIcon;
+        static ToolTip errorTip;
         public BaseEdit()
         {
             properties = CreateRepositoryItem();
@@ -216,7 +231,7 @@ namespace DevExpress.XtraEditors
         public virtual void DeselectAll() { }
         public new bool Focus() { var inner = FocusTarget; return inner != null && inner != this ? inner.Focus() : base.Focus(); }
         public new bool Focused { get { return ContainsFocus; } }
-        protected virtual Control FocusTarget { get { return Controls.Count > 0 ? Controls[0] : this; } }
+        protected virtual Control FocusTarget { get { return Controls.Cast<Control>().FirstOrDefault(c => c != errorIcon) ?? this; } }
         /// <summary>The focus given to the editor itself (Mono gives it back to the container's active control) goes on to its hosted control, which takes the typing.</summary>
         protected override void OnGotFocus(EventArgs e)
         {
@@ -230,7 +245,23 @@ namespace DevExpress.XtraEditors
         public string ErrorText
         {
             get { return errorText; }
-            set { errorText = value; if (errors == null) errors = new ErrorProvider(); errors.SetError(this, value ?? string.Empty); }
+            set { errorText = value; ShowErrorIcon(); }
+        }
+        /// <summary>The error icon inside the editor's right edge (its text as a tool tip), over the hosted control.</summary>
+        void ShowErrorIcon()
+        {
+            bool show = !string.IsNullOrEmpty(errorText);
+            if (errorIcon == null)
+            {
+                if (!show) return;
+                errorIcon = new PictureBox { Size = new Size(16, 16), SizeMode = PictureBoxSizeMode.StretchImage, Image = SystemIcons.Error.ToBitmap(), Anchor = AnchorStyles.Top | AnchorStyles.Right };
+                Controls.Add(errorIcon);
+                if (errorTip == null) errorTip = new ToolTip { ShowAlways = true };
+            }
+            errorIcon.Location = new Point(Math.Max(0, ClientSize.Width - 18), Math.Max(0, (ClientSize.Height - 16) / 2));
+            errorIcon.Visible = show;
+            if (show) errorIcon.BringToFront();
+            errorTip.SetToolTip(errorIcon, errorText ?? string.Empty);
         }
         public bool CausesValidationOnFocus { get; set; }
         public bool EnterMoveNextControl { get; set; }
@@ -589,6 +620,8 @@ namespace DevExpress.XtraEditors
             };
             cb.DropDown += (s, e) => { RefillIfNeeded(); Properties.RaisePopup(this); };
             cb.DropDownClosed += (s, e) => Properties.RaiseCloseUp(this, new CloseUpEventArgs(true) { Value = EditValue });
+            // Enter takes the typed text as leaving the editor does (a search handler then opens the popup with what it found)
+            cb.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && !cb.DroppedDown && cb.Text.Length > 0) { TakeTypedText(); e.Handled = true; } };
         }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemLookUpEditBase(); }
         public new RepositoryItemLookUpEditBase Properties { get { return (RepositoryItemLookUpEditBase)base.Properties; } }
@@ -607,7 +640,8 @@ namespace DevExpress.XtraEditors
             OnTextChanged(EventArgs.Empty);
         }
         /// <summary>Typed text that names no row goes to ProcessNewValue; a handled new value is looked up again.</summary>
-        protected override void OnInnerValidating(CancelEventArgs e)
+        protected override void OnInnerValidating(CancelEventArgs e) { TakeTypedText(); }
+        void TakeTypedText()
         {
             var cb = Combo;
             if (cb.DropDownStyle == ComboBoxStyle.DropDownList || cb.Text.Length == 0) return;
@@ -699,6 +733,10 @@ namespace DevExpress.XtraEditors
             };
             p.DropDown += (s, e) => Properties.RaisePopup(this);
             p.CloseUp += (s, e) => Properties.RaiseCloseUp(this, new CloseUpEventArgs(true) { Value = EditValue });
+            // the picker's check box raises no ValueChanged here: a tick or untick sets or clears the value
+            EventHandler checkedChanged = (s, e) => { if (!Updating && p.Checked != (EditValue is DateTime)) { if (!SetEditValueFromUser(p.Checked ? (object)p.Value : null)) UpdateDisplay(); } };
+            p.MouseUp += (s, e) => checkedChanged(s, e);
+            p.KeyUp += (s, e) => checkedChanged(s, e);
         }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemDateEdit(); }
         public new RepositoryItemDateEdit Properties { get { return (RepositoryItemDateEdit)base.Properties; } }
@@ -757,7 +795,11 @@ namespace DevExpress.XtraEditors
                 if (Controls.Count == 2 && Controls[1] is TextBox && Controls[1].Right > Controls[0].Left) Controls[1].Width = Math.Max(0, Controls[0].Left - Controls[1].Left);
             }
         }
-        protected override void OnInnerTextChanged() { }
+        /// <summary>The typed number is the value at once: the spin box takes it only when it loses focus, after the editor's binding has read the value.</summary>
+        protected override void OnInnerTextChanged()
+        {
+            if (decimal.TryParse(Spin.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out decimal d) && d != Value) SetEditValueFromUser(d);
+        }
         protected override bool ShowsButton(EditorButton button) { return false; }
         static int DecimalsOf(string format)
         {
@@ -1607,11 +1649,12 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         {
             if (control == null) return;
             if (string.IsNullOrEmpty(errorText)) errorsByControl.Remove(control); else errorsByControl[control] = errorText;
-            provider.SetError(control, errorText ?? string.Empty);
+            // an editor shows the error itself (an icon inside it), as the editors do; other controls get the WinForms icon beside them
+            if (control is BaseEdit edit) edit.ErrorText = errorText; else provider.SetError(control, errorText ?? string.Empty);
         }
         public string GetError(Control control) { return control != null && errorsByControl.TryGetValue(control, out string t) ? t : string.Empty; }
         public void SetIconAlignment(Control control, ErrorIconAlignment alignment) { provider.SetIconAlignment(control, alignment); }
-        public void ClearErrors() { foreach (var c in new List<Control>(errorsByControl.Keys)) provider.SetError(c, string.Empty); errorsByControl.Clear(); }
+        public void ClearErrors() { foreach (var c in new List<Control>(errorsByControl.Keys)) SetError(c, string.Empty); }
         public bool HasErrors { get { return errorsByControl.Count > 0; } }
         public Control[] GetControlsWithError() { return errorsByControl.Keys.ToArray(); }
         public void UpdateBinding() { provider.UpdateBinding(); }
