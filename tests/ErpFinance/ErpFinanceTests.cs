@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using DevExpress.XtraEditors;
-using dorvaRel.ORM;
 using dorvaRel.ORM.Models.OperacjeFinansowe;
 using dorvaRel.UI.ERP.OperacjeFinansowe;
 using Xunit;
+using static dorvaRel.Tests.ScreenKit;
 
 namespace dorvaRel.Tests.ErpFinance
 {
@@ -16,42 +14,11 @@ namespace dorvaRel.Tests.ErpFinance
     /// The finance screens as the main window's ribbon opens them ("Operacje finansowe", "Rozrachunki z kontrahentami",
     /// "e-Archiwum dokumentów"), over the program started on the test database (DORVAREL_TEST_CONNECTION).
     /// </summary>
-    public class ErpFinanceTests : IClassFixture<ExportFile.ExportFileProgram>
+    public class ErpFinanceTests : ExportFile.ProgramFixtureTests<ExportFile.ExportFileProgram>
     {
-        private readonly ExportFile.ExportFileProgram _program;
-
-        public ErpFinanceTests(ExportFile.ExportFileProgram program)
-        {
-            _program = program;
-            dorvaRelRepository.Instance = program.Repo;
-        }
+        public ErpFinanceTests(ExportFile.ExportFileProgram program) : base(program) { }
 
         #region helpers
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Click(object owner, string handler)
-        {
-            owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { owner, EventArgs.Empty });
-        }
-
-        private static void PumpUntil(Func<bool> done, int seconds = 30)
-        {
-            for (DateTime until = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < until; System.Threading.Thread.Sleep(20))
-                Application.DoEvents();
-        }
-
-        /// <summary>A value typed into an editor and the field left, so its binding takes it.</summary>
-        private static void Type(Control owner, string editor, object value)
-        {
-            var edit = Field<BaseEdit>(owner, editor);
-            edit.EditValue = value;
-            foreach (Binding b in edit.DataBindings)
-                b.WriteValue();
-        }
 
         /// <summary>Runs what the user does in the next modal window that opens (a dialog the screen shows).</summary>
         private static void WhenDialogOpens(Func<Form, bool> isIt, Action<Form> act)
@@ -75,11 +42,6 @@ namespace dorvaRel.Tests.ErpFinance
             return Field<T>(form, name);
         }
 
-        private static string Unique()
-        {
-            return DateTime.Now.Ticks.ToString().Substring(8);
-        }
-
         #endregion
 
         [Fact]
@@ -99,9 +61,9 @@ namespace dorvaRel.Tests.ErpFinance
                 WhenDialogOpens(f => f is XtraFormOperacjaFinansowaKasowaDetails, f =>
                 {
                     var details = ((XtraFormOperacjaFinansowaKasowaDetails)f).XtraUserControlOperacjaFinansowaKasowaDetails;
-                    Type(details, "spinEditKwota", 100m);
-                    Type(details, "spinEditKwotaVAT", 23m);
-                    Type(details, "textEditTytulem", "Wpłata gotówki");
+                    TypeIn(details, "spinEditKwota", 100m);
+                    TypeIn(details, "spinEditKwotaVAT", 23m);
+                    TypeIn(details, "textEditTytulem", "Wpłata gotówki");
                     Click(f, "simpleButtonOK_Click");
                 });
                 Field<BarButtonItem>(lista, "barButtonItemAddOperacjaKasowaKP").PerformClick();

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using dorvaRel.Configuration;
-using dorvaRel.ORM;
 using dorvaRel.ORM.Models.Dokumenty;
 using dorvaRel.ORM.Models.EwidencjaPrzychodow;
 using dorvaRel.ORM.Models.KsiegaPodatkowa;
@@ -13,6 +11,7 @@ using dorvaRel.UI.ERP.EwidencjaPrzychodow;
 using dorvaRel.UI.ERP.KsiegaPodatkowa;
 using dorvaRel.UI.ERP.RejestrVAT;
 using Xunit;
+using static dorvaRel.Tests.ScreenKit;
 using DokumentPozycja = dorvaRel.ORM.Models.Dokumenty.DokumentPozycja;
 
 namespace dorvaRel.Tests.ErpRegisters
@@ -24,31 +23,9 @@ namespace dorvaRel.Tests.ErpRegisters
     /// (the ribbon's "Księga przychodów i rozchodów", "Ewidencja przychodów", "Rejestr VAT sprzedaży / zakupu")
     /// loads its rows for its default period, the current month.
     /// </summary>
-    public class ErpRegistersTests : IClassFixture<ExportFile.ExportFileProgram>
+    public class ErpRegistersTests : ExportFile.ProgramFixtureTests<ExportFile.ExportFileProgram>
     {
-        private readonly ExportFile.ExportFileProgram _program;
-
-        public ErpRegistersTests(ExportFile.ExportFileProgram program)
-        {
-            _program = program;
-            dorvaRelRepository.Instance = program.Repo;
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Click(object o, string handler)
-        {
-            o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
-        }
-
-        private static void Pump()
-        {
-            for (DateTime until = DateTime.Now.AddMilliseconds(300); DateTime.Now < until; System.Threading.Thread.Sleep(20))
-                Application.DoEvents();
-        }
+        public ErpRegistersTests(ExportFile.ExportFileProgram program) : base(program) { }
 
         /// <summary>
         /// A document saved as the document form saves it, read back as the main window's import reads it.

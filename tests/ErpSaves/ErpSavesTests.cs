@@ -1,20 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using dorvaRel.Configuration;
-using dorvaRel.ORM;
 using dorvaRel.ORM.Models.Dokumenty;
 using dorvaRel.ORM.Models.WykazSrodkowTrwalych;
 using dorvaRel.UI.ERP.Dokumenty;
 using dorvaRel.UI.ERP.Kontrahenci;
 using dorvaRel.UI.ERP.WykazSrodkowTrwalych;
 using Xunit;
+using static dorvaRel.Tests.ScreenKit;
 using DaneFirmy = dorvaRel.ORM.Models.Ogolne.DaneFirmy;
 
 namespace dorvaRel.Tests.ErpSaves
@@ -24,42 +23,11 @@ namespace dorvaRel.Tests.ErpSaves
     /// the contractor and the fixed asset, each from its list or the ribbon's form, over the program started on the
     /// test database (DORVAREL_TEST_CONNECTION).
     /// </summary>
-    public class ErpSavesTests : IClassFixture<ExportFile.ExportFileProgram>
+    public class ErpSavesTests : ExportFile.ProgramFixtureTests<ExportFile.ExportFileProgram>
     {
-        private readonly ExportFile.ExportFileProgram _program;
-
-        public ErpSavesTests(ExportFile.ExportFileProgram program)
-        {
-            _program = program;
-            dorvaRelRepository.Instance = program.Repo;
-        }
+        public ErpSavesTests(ExportFile.ExportFileProgram program) : base(program) { }
 
         #region helpers
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Click(object owner, string handler)
-        {
-            owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { owner, EventArgs.Empty });
-        }
-
-        private static void Pump(int ms = 500)
-        {
-            for (DateTime until = DateTime.Now.AddMilliseconds(ms); DateTime.Now < until; System.Threading.Thread.Sleep(20))
-                Application.DoEvents();
-        }
-
-        /// <summary>A value typed into an editor and the field left, so its binding takes it.</summary>
-        private static void Type(Control owner, string editor, object value)
-        {
-            var edit = Field<BaseEdit>(owner, editor);
-            edit.EditValue = value;
-            foreach (Binding b in edit.DataBindings)
-                b.WriteValue();
-        }
 
         /// <summary>Runs what the user does in the next modal window that opens; a window his steps leave open is then closed.</summary>
         private static void WhenDialogOpens<T>(Action<T> act) where T : Form
@@ -72,18 +40,13 @@ namespace dorvaRel.Tests.ErpSaves
                 {
                     timer.Stop();
                     timer.Dispose();
-                    Pump();
+                    Pump(500);
                     act(dialog);
                     if (dialog.Visible)
                         dialog.DialogResult = DialogResult.Abort;
                 }
             };
             timer.Start();
-        }
-
-        private static string Unique()
-        {
-            return DateTime.Now.Ticks.ToString().Substring(8);
         }
 
         #endregion
@@ -103,7 +66,7 @@ namespace dorvaRel.Tests.ErpSaves
                 ustawienia.RegisterSettingsObject("Moja firma - dane firmy", ConfigurationManager.Instance.DaneFirmySettings);
                 ustawienia.RegisterSettingsObject("Numeracje dokumentów", ConfigurationManager.Instance.NumeracjeDokumentowSettings);
                 ustawienia.Show();
-                Pump();
+                Pump(500);
                 Click(ustawienia, "simpleButtonOK_Click");
             }
 
@@ -129,7 +92,7 @@ namespace dorvaRel.Tests.ErpSaves
                         view.SetRowCellValue(row, colNazwa, nazwa);
                         view.SetRowCellValue(row, colCenaNetto, cena);
                     }
-                    Type(details, "textEditKontrahentNazwa", nabywca);
+                    TypeIn(details, "textEditKontrahentNazwa", nabywca);
                     Click(f, "simpleButtonOK_Click");
                 });
                 Field<BarButtonItem>(lista, "barButtonItemFVS").PerformClick();
@@ -150,7 +113,7 @@ namespace dorvaRel.Tests.ErpSaves
             using (var form = new XtraFormKontrahentDetails())
             {
                 form.Show();
-                Pump();
+                Pump(500);
                 var details = form.XtraUserControlKontrahentDetails;
                 var dostawca = Field<CheckEdit>(details, "checkEditDostawca");
                 // a new contractor is shown as supplier and receiver; the user unticks "Dostawca"
@@ -158,8 +121,8 @@ namespace dorvaRel.Tests.ErpSaves
                 dostawca.Checked = false;
                 foreach (Binding b in dostawca.DataBindings)
                     b.WriteValue();
-                Type(details, "textEditKod", kod);
-                Type(details, "memoEditNazwa", "Odbiorca " + kod);
+                TypeIn(details, "textEditKod", kod);
+                TypeIn(details, "memoEditNazwa", "Odbiorca " + kod);
                 Click(form, "simpleButtonOK_Click");
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
@@ -183,11 +146,11 @@ namespace dorvaRel.Tests.ErpSaves
                 WhenDialogOpens<XtraFormWykazSrodkowTrwalychDetails>(f =>
                 {
                     var details = f.XtraUserControlWykazSrodkowTrwalychDetails;
-                    Type(details, "textEditNazwa", nazwa);
+                    TypeIn(details, "textEditNazwa", nazwa);
                     Click(f, "simpleButtonOK_Click");
                     // a fixed asset (the type the form starts with) needs its symbol: the form stays, the field says why
                     blad = Field<DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider>(details, "dxErrorProvider1").GetError(Field<TextEdit>(details, "textEditSymbolKST"));
-                    Type(details, "textEditSymbolKST", "491");
+                    TypeIn(details, "textEditSymbolKST", "491");
                     Click(f, "simpleButtonOK_Click");
                 });
                 Click(lista, "simpleButtonAdd_Click");

@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using dorvaRel.Configuration;
-using dorvaRel.ORM;
 using dorvaRel.ORM.Models.Dokumenty;
 using dorvaRel.UI.ERP.Dokumenty;
 using Xunit;
+using static dorvaRel.Tests.ScreenKit;
 using DokumentPozycja = dorvaRel.ORM.Models.Dokumenty.DokumentPozycja;
 
 namespace dorvaRel.Tests.ErpServices
@@ -18,31 +17,9 @@ namespace dorvaRel.Tests.ErpServices
     /// 083 (dorvaRel.UI.ERP.JPK): the documents' JPK export as the document list's "Eksport" button opens it, with the
     /// firm's JPK subject in 083's XtraUserControlPodmiot. The program started as ExportFileProgram starts it.
     /// </summary>
-    public class ErpServicesTests : IClassFixture<ExportFile.ExportFileProgram>
+    public class ErpServicesTests : ExportFile.ProgramFixtureTests<ExportFile.ExportFileProgram>
     {
-        private readonly ExportFile.ExportFileProgram _program;
-
-        public ErpServicesTests(ExportFile.ExportFileProgram program)
-        {
-            _program = program;
-            dorvaRelRepository.Instance = program.Repo;
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-        }
-
-        private static void Pump()
-        {
-            for (DateTime until = DateTime.Now.AddMilliseconds(500); DateTime.Now < until; System.Threading.Thread.Sleep(20))
-                Application.DoEvents();
-        }
+        public ErpServicesTests(ExportFile.ExportFileProgram program) : base(program) { }
 
         private void AddFaktura(DateTime data, string nabywca)
         {
@@ -65,22 +42,12 @@ namespace dorvaRel.Tests.ErpServices
                 var export = dialog.XtraUserControlDokumentyExport;
                 export.LoadData(new ORM.Models.JPK.FA { Details = dokumenty }, AppConfiguration.Instance.PodmiotJPK);
                 dialog.Show();
-                Pump();
+                Pump(500);
                 Field<DevExpress.XtraEditors.ComboBoxEdit>(export, "comboBoxEditFormat").EditValue = format;
                 Field<DevExpress.XtraEditors.ButtonEdit>(export, "buttonEditOutputFile").EditValue = file;
                 Call(export, "simpleButtonExport_Click", export, EventArgs.Empty);
                 return Field<Control>(export, "xtraUserControlPodmiot1");
             }
-        }
-
-        private static void UstawFirme(string nazwa, string urzadSkarbowyKod)
-        {
-            // the firm as the settings form saves it, its JPK subject as the program's start builds it
-            var firma = ConfigurationManager.Instance.MojaFirmaSettings;
-            firma.Nazwa = nazwa;
-            firma.NIP = "5260250274";
-            firma.UrzadSkarbowyKod = urzadSkarbowyKod;
-            AppConfiguration.Instance.PodmiotJPK = ORM.Models.JPK.Podmiot.ToJPKPodmiot(firma);
         }
 
         /// <summary>
@@ -91,7 +58,7 @@ namespace dorvaRel.Tests.ErpServices
         public void EksportJPK_PlikZawieraFirmeIDokumentyOkresu()
         {
             string tag = DateTime.Now.Ticks.ToString();
-            UstawFirme("Firma " + tag, "1471");
+            _program.UstawFirme("Firma " + tag, "1471");
 
             AddFaktura(new DateTime(2031, 5, 10), "Maj A " + tag);
             AddFaktura(new DateTime(2031, 5, 28), "Maj B " + tag);
@@ -102,8 +69,8 @@ namespace dorvaRel.Tests.ErpServices
             using (var form = new XtraFormDokumentList())
             {
                 form.Show();
-                Pump();
-                var lista = (XtraUserControlDokumentList)form.Controls.Find("xtraUserControlDokumentList1", true)[0];
+                Pump(500);
+                var lista = Find<XtraUserControlDokumentList>(form, "xtraUserControlDokumentList1");
                 Field<DevExpress.XtraEditors.CheckEdit>(lista, "checkEditByDataDokumentu").Checked = true;
                 Field<DevExpress.XtraEditors.DateEdit>(lista, "dateEditFilterDateSince").EditValue = new DateTime(2031, 5, 1);
                 Field<DevExpress.XtraEditors.DateEdit>(lista, "dateEditFilterDateTo").EditValue = new DateTime(2031, 5, 31);
@@ -129,7 +96,7 @@ namespace dorvaRel.Tests.ErpServices
         [Fact]
         public void EksportJPK_FA_BezKoduUrzeduSkarbowegoNieZapisujePliku()
         {
-            UstawFirme("Firma bez urzędu", null);
+            _program.UstawFirme("Firma bez urzędu", null);
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
 
             var podmiot = Eksportuj(new List<DokumentList>(), "JPK_FA (4)", file);

@@ -1,16 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using dorvaRel.ORM;
 using dorvaRel.ORM.Models.Dokumenty;
 using dorvaRel.UI.ERP.Dokumenty;
 using dorvaRel.UI.ERP.Magazyn;
 using dorvaRel.UI.ERP.Ustawienia;
 using dorvaRel.UI.ERP.WykazSrodkowTrwalych;
 using Xunit;
+using static dorvaRel.Tests.ScreenKit;
 using DokumentPozycja = dorvaRel.ORM.Models.Dokumenty.DokumentPozycja;
 
 namespace dorvaRel.Tests.ErpStock
@@ -19,32 +18,11 @@ namespace dorvaRel.Tests.ErpStock
     /// The warehouse (Magazyn), the dictionaries (Ustawienia - Słowniki) and the fixed-assets list, opened as the main
     /// window's ribbon handlers open them (new XtraForm...().Show()) over the program started as ExportFileProgram starts it.
     /// </summary>
-    public class ErpStockTests : IClassFixture<ExportFile.ExportFileProgram>
+    public class ErpStockTests : ExportFile.ProgramFixtureTests<ExportFile.ExportFileProgram>
     {
-        private readonly ExportFile.ExportFileProgram _program;
-
-        public ErpStockTests(ExportFile.ExportFileProgram program)
-        {
-            _program = program;
-            dorvaRelRepository.Instance = program.Repo;
-        }
+        public ErpStockTests(ExportFile.ExportFileProgram program) : base(program) { }
 
         #region helpers
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static object Call(object o, string method, params object[] args)
-        {
-            return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-        }
-
-        private static void Click(object o, string handler)
-        {
-            Call(o, handler, o, EventArgs.Empty);
-        }
 
         /// <summary>Types a value into an editor and leaves it, as the user's Tab does (the binding writes the value back on leaving).</summary>
         private static void Type(object owner, string editor, object value)
@@ -54,45 +32,9 @@ namespace dorvaRel.Tests.ErpStock
             Assert.True(c.DoValidate());
         }
 
-        private static void Pump(int ms = 300)
-        {
-            for (DateTime until = DateTime.Now.AddMilliseconds(ms); DateTime.Now < until; System.Threading.Thread.Sleep(20))
-                Application.DoEvents();
-        }
-
         private static IEnumerable<Control> Descendants(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
-        }
-
-        private static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        /// <summary>Answers the program's next message box (or other modal window) as a user would; returns what was shown.</summary>
-        private static List<Form> AnswerNextMessageBox(DialogResult answer)
-        {
-            var shown = new List<Form>();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (box != null)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    shown.Add(box);
-                    box.DialogResult = answer;
-                }
-            };
-            timer.Start();
-            return shown;
-        }
-
-        private static string Unique()
-        {
-            return (DateTime.Now.Ticks % 100000000L).ToString();
         }
 
         private static decimal? StanNaLiscie(XtraUserControlStanMagazynowy stany, int asortymentId)

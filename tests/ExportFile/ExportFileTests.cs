@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using dorvaRel.Configuration;
 using dorvaRel.ORM;
 using dorvaRel.ORM.Models.HistoriaOperacji;
 using Xunit;
+using static dorvaRel.Tests.ScreenKit;
 
 namespace dorvaRel.Tests.ExportFile
 {
@@ -27,32 +27,49 @@ namespace dorvaRel.Tests.ExportFile
             dorvaRelApp.ConfigureLicense(ConfigurationManager.Instance);
             ErrorSink.Instance.IsSilentMode = true;
         }
+
+        /// <summary>The firm's name, NIP, tax office and address (in Warsaw), and its JPK subject.</summary>
+        public void UstawFirme(string nazwa, string urzadSkarbowyKod)
+        {
+            // the firm as the settings form saves it, its JPK subject as the program's start builds it
+            var firma = ConfigurationManager.Instance.MojaFirmaSettings;
+            firma.Nazwa = nazwa;
+            firma.NIP = "5260250274";
+            firma.UrzadSkarbowyKod = urzadSkarbowyKod;
+            firma.AdresFirmy.KodKraju = "PL";
+            firma.AdresFirmy.Wojewodztwo = "mazowieckie";
+            firma.AdresFirmy.Powiat = "Warszawa";
+            firma.AdresFirmy.Gmina = "Warszawa";
+            firma.AdresFirmy.Miejscowosc = "Warszawa";
+            firma.AdresFirmy.Ulica = "Prosta";
+            firma.AdresFirmy.NumerDomu = "1";
+            firma.AdresFirmy.KodPocztowy = "00-001";
+            firma.AdresFirmy.Poczta = "Warszawa";
+            AppConfiguration.Instance.PodmiotJPK = ORM.Models.JPK.Podmiot.ToJPKPodmiot(firma);
+        }
+    }
+
+    /// <summary>
+    /// A test class over the program its fixture started: the fixture's repository is the program's while the class runs.
+    /// </summary>
+    public abstract class ProgramFixtureTests<TProgram> : IClassFixture<TProgram> where TProgram : ExportFileProgram
+    {
+        protected readonly TProgram _program;
+
+        protected ProgramFixtureTests(TProgram program)
+        {
+            _program = program;
+            dorvaRelRepository.Instance = program.Repo;
+        }
     }
 
     /// <summary>
     /// "Eksportuj operacje do pliku..." as the main window's TransactionHistoryExportToFile runs it: the export dialog
     /// loaded with the account, the grid's rows and the firm's JPK subject, the built-in "XML" format, the export button.
     /// </summary>
-    public class ExportFileTests : IClassFixture<ExportFileProgram>
+    public class ExportFileTests : ProgramFixtureTests<ExportFileProgram>
     {
-        private readonly ExportFileProgram _program;
-
-        public ExportFileTests(ExportFileProgram program)
-        {
-            _program = program;
-            dorvaRelRepository.Instance = program.Repo;
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void PumpUntil(Func<bool> done, int seconds = 60)
-        {
-            for (DateTime until = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < until; System.Threading.Thread.Sleep(20))
-                Application.DoEvents();
-        }
+        public ExportFileTests(ExportFileProgram program) : base(program) { }
 
         [Fact]
         public void ExportToFile_WritesTheAccountsTransactionsAsXml()
@@ -85,7 +102,7 @@ namespace dorvaRel.Tests.ExportFile
                 // the dialog opens on the built-in format, which needs no template
                 Assert.Equal("XML", c.ExporterName);
                 Field<DevExpress.XtraEditors.ButtonEdit>(c, "buttonEditOutputFile").EditValue = file;
-                form.GetType().GetMethod("simpleButtonExport_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                Click(form, "simpleButtonExport_Click");
                 PumpUntil(() => completed != null);
 
                 Assert.NotNull(completed);

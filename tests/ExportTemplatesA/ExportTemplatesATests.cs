@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -10,12 +9,12 @@ using System.Xml.Linq;
 using System.Xml.Schema;
 using dorvaRel.Base.Classes;
 using dorvaRel.Configuration;
-using dorvaRel.ORM;
 using dorvaRel.ORM.Models.Dokumenty;
 using dorvaRel.ORM.Models.HistoriaOperacji;
 using dorvaRel.Services.KSeF;
 using dorvaRel.UI.ERP.Dokumenty;
 using Xunit;
+using static dorvaRel.Tests.ScreenKit;
 using DokumentPozycja = dorvaRel.ORM.Models.Dokumenty.DokumentPozycja;
 
 namespace dorvaRel.Tests.ExportTemplatesA
@@ -26,31 +25,9 @@ namespace dorvaRel.Tests.ExportTemplatesA
     /// and a document's e-invoice image and view (Xslt/KSeF). The program started as ExportFileProgram starts it
     /// (an unregistered copy): the ERP exports begin behind the list's licence check, at the dialog it opens.
     /// </summary>
-    public class ExportTemplatesATests : IClassFixture<ExportFile.ExportFileProgram>
+    public class ExportTemplatesATests : ExportFile.ProgramFixtureTests<ExportFile.ExportFileProgram>
     {
-        private readonly ExportFile.ExportFileProgram _program;
-
-        public ExportTemplatesATests(ExportFile.ExportFileProgram program)
-        {
-            _program = program;
-            dorvaRelRepository.Instance = program.Repo;
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Call(object o, string name)
-        {
-            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
-        }
-
-        private static void PumpUntil(Func<bool> done, int seconds = 60)
-        {
-            for (DateTime until = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < until; System.Threading.Thread.Sleep(20))
-                Application.DoEvents();
-        }
+        public ExportTemplatesATests(ExportFile.ExportFileProgram program) : base(program) { }
 
         private static string Xslt(params string[] path)
         {
@@ -69,25 +46,6 @@ namespace dorvaRel.Tests.ExportTemplatesA
             var errors = new List<string>();
             doc.Validate(schema, (s, e) => errors.Add(e.Message));
             return errors;
-        }
-
-        private static void UstawFirme(string nazwa, string urzadSkarbowyKod)
-        {
-            // the firm as the settings form saves it, its JPK subject as the program's start builds it
-            var firma = ConfigurationManager.Instance.MojaFirmaSettings;
-            firma.Nazwa = nazwa;
-            firma.NIP = "5260250274";
-            firma.UrzadSkarbowyKod = urzadSkarbowyKod;
-            firma.AdresFirmy.KodKraju = "PL";
-            firma.AdresFirmy.Wojewodztwo = "mazowieckie";
-            firma.AdresFirmy.Powiat = "Warszawa";
-            firma.AdresFirmy.Gmina = "Warszawa";
-            firma.AdresFirmy.Miejscowosc = "Warszawa";
-            firma.AdresFirmy.Ulica = "Prosta";
-            firma.AdresFirmy.NumerDomu = "1";
-            firma.AdresFirmy.KodPocztowy = "00-001";
-            firma.AdresFirmy.Poczta = "Warszawa";
-            AppConfiguration.Instance.PodmiotJPK = ORM.Models.JPK.Podmiot.ToJPKPodmiot(firma);
         }
 
         #region Operacje (Xslt/WB)
@@ -133,9 +91,9 @@ namespace dorvaRel.Tests.ExportTemplatesA
                 var formaty = Field<DevExpress.XtraEditors.ComboBoxEdit>(c, "comboBoxEditFormat");
                 formaty.SelectedIndex = formaty.Properties.Items.IndexOf(format);
                 Assert.Equal(format, c.ExporterName);
-                Call(c, "simpleButtonCalcStartEndBalance_Click");
+                Click(c, "simpleButtonCalcStartEndBalance_Click");
                 Field<DevExpress.XtraEditors.ButtonEdit>(c, "buttonEditOutputFile").EditValue = file;
-                Call(form, "simpleButtonExport_Click");
+                Click(form, "simpleButtonExport_Click");
                 PumpUntil(() => completed != null);
             }
             Assert.NotNull(completed);
@@ -181,7 +139,7 @@ namespace dorvaRel.Tests.ExportTemplatesA
         [Fact]
         public void Operacje_Mt940IJpkWb_OdmowioneBezLicencji_SzablonyPiszaFormat()
         {
-            UstawFirme("Firma WB", "1471");
+            _program.UstawFirme("Firma WB", "1471");
             var account = Rachunek();
             Assert.False(ConfigurationManager.Instance.LicenseSettings.IsRegisteredVersion);
 
@@ -252,11 +210,11 @@ namespace dorvaRel.Tests.ExportTemplatesA
             {
                 form.Show();
                 PumpUntil(() => false, 1);
-                var lista = (XtraUserControlDokumentList)form.Controls.Find("xtraUserControlDokumentList1", true)[0];
+                var lista = Find<XtraUserControlDokumentList>(form, "xtraUserControlDokumentList1");
                 Field<DevExpress.XtraEditors.CheckEdit>(lista, "checkEditByDataDokumentu").Checked = true;
                 Field<DevExpress.XtraEditors.DateEdit>(lista, "dateEditFilterDateSince").EditValue = od;
                 Field<DevExpress.XtraEditors.DateEdit>(lista, "dateEditFilterDateTo").EditValue = @do;
-                dokumenty = ((List<DokumentList>)lista.GetType().GetMethod("GetDataFromDatabase", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lista, new object[] { true }))
+                dokumenty = ((List<DokumentList>)Call(lista, "GetDataFromDatabase", true))
                     .Where(d => d.KontrahentNazwa.EndsWith(tag)).ToList();
             }
 
@@ -269,7 +227,7 @@ namespace dorvaRel.Tests.ExportTemplatesA
                 Field<DevExpress.XtraEditors.ComboBoxEdit>(export, "comboBoxEditFormat").EditValue = "JPK_FA (4)";
                 Field<DevExpress.XtraEditors.CheckEdit>(export, "checkEditWalidacjaXML").Checked = true;
                 Field<DevExpress.XtraEditors.ButtonEdit>(export, "buttonEditOutputFile").EditValue = file;
-                Call(export, "simpleButtonExport_Click");
+                Click(export, "simpleButtonExport_Click");
                 return (Field<DevExpress.XtraLayout.SimpleLabelItem>(export, "simpleLabelItemStatus").Text,
                     Field<DevExpress.XtraEditors.MemoEdit>(export, "memoEditWalidacjaXMLBledy").Text);
             }
@@ -283,7 +241,7 @@ namespace dorvaRel.Tests.ExportTemplatesA
         public void Dokumenty_JPK_FA_ZapisanyIZgodnyZeSchematem()
         {
             string tag = DateTime.Now.Ticks.ToString();
-            UstawFirme("Firma FA " + tag, "1471");
+            _program.UstawFirme("Firma FA " + tag, "1471");
             AddFaktura(new DateTime(2032, 4, 10), "Nabywca A " + tag, "7740001454", (100m, "23"), (50m, "8"));
             AddFaktura(new DateTime(2032, 4, 20), "Nabywca B " + tag, null, (200m, "23"));
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
@@ -315,7 +273,7 @@ namespace dorvaRel.Tests.ExportTemplatesA
         public void Dokumenty_JPK_FA_FakturaBezNabywcyOdrzuconaPrzezSchemat()
         {
             string tag = DateTime.Now.Ticks.ToString();
-            UstawFirme("Firma FA " + tag, "1471");
+            _program.UstawFirme("Firma FA " + tag, "1471");
             AddFaktura(new DateTime(2032, 7, 3), "Nabywca " + tag, null, (100m, "23"));
             AddFaktura(new DateTime(2032, 7, 4), "", null, (100m, "23"));
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
@@ -434,7 +392,7 @@ namespace dorvaRel.Tests.ExportTemplatesA
                     form.RegisterSettingsObject("KSeF - Krajowy System e-Faktur", ConfigurationManager.Instance.KSeFSettings);
                     form.Show();
                     PumpUntil(() => false, 1);
-                    Call(form, "simpleButtonOK_Click");
+                    Click(form, "simpleButtonOK_Click");
                 }
 
                 ConfigurationManager.Instance.LoadConfiguration();

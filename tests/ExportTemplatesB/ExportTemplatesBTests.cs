@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using DevExpress.XtraEditors;
 using dorvaRel.Configuration;
-using dorvaRel.ORM;
 using dorvaRel.ORM.Models.EwidencjaPrzychodow;
 using dorvaRel.ORM.Models.JPK;
 using dorvaRel.ORM.Models.KsiegaPodatkowa;
@@ -21,6 +19,7 @@ using dorvaRel.UI.ERP.KsiegaPodatkowa;
 using dorvaRel.UI.ERP.RejestrVAT;
 using dorvaRel.UI.ERP.WykazSrodkowTrwalych;
 using Xunit;
+using static dorvaRel.Tests.ScreenKit;
 
 namespace dorvaRel.Tests.ExportTemplatesB
 {
@@ -30,57 +29,11 @@ namespace dorvaRel.Tests.ExportTemplatesB
     /// window loaded with the list's period and the firm's subject, a format chosen, the file named, "Eksportuj".
     /// The templates are read from the program's Xslt folder; each file is checked against the format's XSD.
     /// </summary>
-    public class ExportTemplatesBTests : IClassFixture<ExportFile.ExportFileProgram>
+    public class ExportTemplatesBTests : ExportFile.ProgramFixtureTests<ExportFile.ExportFileProgram>
     {
-        private readonly ExportFile.ExportFileProgram _program;
-
-        public ExportTemplatesBTests(ExportFile.ExportFileProgram program)
-        {
-            _program = program;
-            dorvaRelRepository.Instance = program.Repo;
-        }
+        public ExportTemplatesBTests(ExportFile.ExportFileProgram program) : base(program) { }
 
         #region helpers
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Click(object o, string handler)
-        {
-            o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
-        }
-
-        private static void Pump()
-        {
-            for (DateTime until = DateTime.Now.AddMilliseconds(300); DateTime.Now < until; System.Threading.Thread.Sleep(20))
-                Application.DoEvents();
-        }
-
-        /// <summary>
-        /// Closes the next message box with OK and keeps its text.
-        /// </summary>
-        private static List<string> AnswerNextMessageBox()
-        {
-            var shown = new List<string>();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (box != null)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    // the message's text: Mono's message box paints it from a field of its own
-                    var text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    shown.Add((string)text?.GetValue(box));
-                    box.DialogResult = DialogResult.OK;
-                }
-            };
-            timer.Start();
-            return shown;
-        }
 
         /// <summary>
         /// The firm's subject as it is typed on the window's "Podmiot" tab.
@@ -318,7 +271,7 @@ namespace dorvaRel.Tests.ExportTemplatesB
                 var komunikat = AnswerNextMessageBox();
                 Eksportuj(ekran, format, plik);
                 Assert.Equal("Eksport zakończony.", Status(ekran));
-                Assert.Contains("wymaga wypełnienia deklaracji VAT", Assert.Single(komunikat));
+                Assert.Contains("wymaga wypełnienia deklaracji VAT", MessageText(Assert.Single(komunikat)));
             }
 
             XNamespace x = ns;
@@ -383,7 +336,7 @@ namespace dorvaRel.Tests.ExportTemplatesB
                 var komunikat = AnswerNextMessageBox();
                 Eksportuj(ekran, "JPK_V7M (3)", plik);
 
-                Assert.Contains("bez podanego numeru KSeF", Assert.Single(komunikat));
+                Assert.Contains("bez podanego numeru KSeF", MessageText(Assert.Single(komunikat)));
                 Assert.False(File.Exists(plik));
             }
         }

@@ -6,12 +6,12 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using dorvaRel.Configuration;
-using dorvaRel.ORM;
 using dorvaRel.ORM.Models.Dokumenty;
 using dorvaRel.Services.KSeF;
 using dorvaRel.Settings.UI;
 using dorvaRel.UI.ERP.Dokumenty;
 using Xunit;
+using static dorvaRel.Tests.ScreenKit;
 using DaneFirmy = dorvaRel.ORM.Models.Ogolne.DaneFirmy;
 using DokumentPozycja = dorvaRel.ORM.Models.Dokumenty.DokumentPozycja;
 
@@ -61,31 +61,9 @@ namespace dorvaRel.Tests.KSeF
     /// KSeF through the program's own screens and KSeFService against the stand-in: a sales invoice sent from the document
     /// list, fetched by its KSeF number into the buyer's purchase document, and the buyer's purchase list.
     /// </summary>
-    public class KSeFTests : IClassFixture<KSeFProgram>
+    public class KSeFTests : ExportFile.ProgramFixtureTests<KSeFProgram>
     {
-        private readonly KSeFProgram _program;
-
-        public KSeFTests(KSeFProgram program)
-        {
-            _program = program;
-            dorvaRelRepository.Instance = program.Repo;
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-        }
-
-        private static void PumpUntil(Func<bool> done, int seconds = 60)
-        {
-            for (DateTime until = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < until; System.Threading.Thread.Sleep(20))
-                Application.DoEvents();
-        }
+        public KSeFTests(KSeFProgram program) : base(program) { }
 
         private static T Wait<T>(Task<T> task)
         {
@@ -162,7 +140,7 @@ namespace dorvaRel.Tests.KSeF
             {
                 form.Show();
                 PumpUntil(() => false, 1);
-                var lista = (XtraUserControlDokumentList)form.Controls.Find("xtraUserControlDokumentList1", true)[0];
+                var lista = Find<XtraUserControlDokumentList>(form, "xtraUserControlDokumentList1");
                 lista.SetItemFocus(faktura.Id);
                 Assert.Equal(faktura.Id, lista.Item.Id);
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using dorvaRel.Configuration;
 using dorvaRel.Configuration.Settings;
@@ -9,6 +8,7 @@ using dorvaRel.Imports;
 using dorvaRel.ORM;
 using dorvaRel.ORM.Repositories;
 using Xunit;
+using static dorvaRel.Tests.ScreenKit;
 
 namespace dorvaRel.Tests.Program
 {
@@ -20,16 +20,6 @@ namespace dorvaRel.Tests.Program
     {
         private static readonly SqlConnectionStringBuilder TestDatabase = new SqlConnectionStringBuilder(
             Environment.GetEnvironmentVariable("DORVAREL_TEST_CONNECTION") ?? "");
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Click(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
-        }
 
         /// <summary>
         /// Runs the window messages until done, closing any message box the program shows meanwhile (the test then fails on

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using dorvaRel.Configuration;
 using dorvaRel.Imports;
@@ -11,6 +10,7 @@ using dorvaRel.Imports.XLSX;
 using dorvaRel.ORM;
 using NPOI.XSSF.UserModel;
 using Xunit;
+using static dorvaRel.Tests.ScreenKit;
 using Account = dorvaRel.Classes.Account;
 
 namespace dorvaRel.Tests.ProgramJobs
@@ -59,17 +59,6 @@ namespace dorvaRel.Tests.ProgramJobs
         {
             return LoadAccount(NewAccountRow(name));
         }
-
-        public static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        public static void PumpUntil(Func<bool> done, int seconds = 60)
-        {
-            for (DateTime until = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < until; System.Threading.Thread.Sleep(20))
-                Application.DoEvents();
-        }
     }
 
     /// <summary>
@@ -89,8 +78,8 @@ namespace dorvaRel.Tests.ProgramJobs
         /// <summary>The format chosen in the dialog's "Format" list; the importers it then offers.</summary>
         private static List<IFileImporter> Choose(XtraUserControlTransactionImportFileSettings c, string format)
         {
-            ProgramStarted.Field<DevExpress.XtraEditors.ComboBoxEdit>(c, "comboBoxEditImporterType").Text = format;
-            return (List<IFileImporter>)ProgramStarted.Field<DevExpress.XtraEditors.LookUpEdit>(c, "lookUpEditImporter").Properties.DataSource;
+            Field<DevExpress.XtraEditors.ComboBoxEdit>(c, "comboBoxEditImporterType").Text = format;
+            return (List<IFileImporter>)Field<DevExpress.XtraEditors.LookUpEdit>(c, "lookUpEditImporter").Properties.DataSource;
         }
 
         [Fact]
@@ -104,7 +93,7 @@ namespace dorvaRel.Tests.ProgramJobs
 
                 // The dialog opens on CSV; every importer of a format but those licensed to named firms (an unregistered
                 // copy has none of them): 206 CSV less 9, 38 MT940 less 1, 25 XML, 34 XLS/XLSX less 5.
-                var csv = (List<IFileImporter>)ProgramStarted.Field<DevExpress.XtraEditors.LookUpEdit>(c, "lookUpEditImporter").Properties.DataSource;
+                var csv = (List<IFileImporter>)Field<DevExpress.XtraEditors.LookUpEdit>(c, "lookUpEditImporter").Properties.DataSource;
                 Assert.Contains(csv, i => i is ImportCSVmBankListaOperacji);
                 Assert.Equal(197, csv.Count);
                 Assert.All(csv, i => Assert.IsAssignableFrom<ImportCSVBase>(i));
@@ -133,9 +122,9 @@ namespace dorvaRel.Tests.ProgramJobs
                 var c = dialog.XtraUserControlTransactionImportFileSettings;
                 c.SelectedAccount = account;
                 dialog.Show();
-                ProgramStarted.Field<DevExpress.XtraEditors.LookUpEdit>(c, "lookUpEditImporter").EditValue = Choose(c, format).Single(i => i.GetType() == importerType);
+                Field<DevExpress.XtraEditors.LookUpEdit>(c, "lookUpEditImporter").EditValue = Choose(c, format).Single(i => i.GetType() == importerType);
                 WriteFile(format, file, ImporterTools.GetEncoding(c.Encoding));
-                ProgramStarted.Field<DevExpress.XtraEditors.ButtonEdit>(c, "buttonEditInputFile").EditValue = file;
+                Field<DevExpress.XtraEditors.ButtonEdit>(c, "buttonEditInputFile").EditValue = file;
                 Assert.True(c.ValidateData());
                 importer = c.SelectedIFileImporter;
                 Assert.Equal(file, c.FileName);
@@ -150,10 +139,10 @@ namespace dorvaRel.Tests.ProgramJobs
                 window.Init(account, importer, false, false);
                 window.Show();
                 window.GetTransactions();
-                var button = ProgramStarted.Field<DevExpress.XtraEditors.SimpleButton>(window, "simpleButtonImport");
-                ProgramStarted.PumpUntil(() => button.Enabled);
-                window.GetType().GetMethod("simpleButtonImport_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { button, EventArgs.Empty });
-                ProgramStarted.PumpUntil(() => button.Text == "Zamknij");
+                var button = Field<DevExpress.XtraEditors.SimpleButton>(window, "simpleButtonImport");
+                PumpUntil(() => button.Enabled);
+                Call(window, "simpleButtonImport_Click", button, EventArgs.Empty);
+                PumpUntil(() => button.Text == "Zamknij");
             }
             File.Delete(file);
 

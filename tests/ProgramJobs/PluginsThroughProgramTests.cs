@@ -5,6 +5,7 @@ using System.Linq;
 using dorvaRel.ORM;
 using dorvaRel.ORM.Utils;
 using Xunit;
+using static dorvaRel.Tests.ScreenKit;
 
 namespace dorvaRel.Tests.ProgramJobs
 {
@@ -24,7 +25,7 @@ namespace dorvaRel.Tests.ProgramJobs
 
         private static DevExpress.XtraEditors.ListBoxControl ListBox(XtraFormAccountPlugins form, string name)
         {
-            return ProgramStarted.Field<DevExpress.XtraEditors.ListBoxControl>(form.XtraUserControlAccountPluginManager, name);
+            return Field<DevExpress.XtraEditors.ListBoxControl>(form.XtraUserControlAccountPluginManager, name);
         }
 
         private static List<INotify.INotify> Items(DevExpress.XtraEditors.ListBoxControl list)

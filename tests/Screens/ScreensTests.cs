@@ -11,51 +11,42 @@ using dorvaRel.ORM.Models.Kontrahenci;
 using dorvaRel.UI.ERP.Dokumenty;
 using dorvaRel.UI.ERP.Kontrahenci;
 using Xunit;
+using static dorvaRel.Tests.ScreenKit;
 using DokumentPozycja = dorvaRel.ORM.Models.Dokumenty.DokumentPozycja;
 
 namespace dorvaRel.Tests.Screens
 {
     /// <summary>
-    /// The program's repository over the test database, opened once for the screens' tests.
-    /// The connection string comes from DORVAREL_TEST_CONNECTION (the SQL Server stand-in that
-    /// .ci/run starts); an empty database gets the program's install script, as in DataLayerTests.
+    /// The program's repository over the test database as DataLayerDatabase opens it, with the chief user's rights and the
+    /// settings loaded, once for the screens' tests.
     /// </summary>
-    public class ScreensDatabase
+    public class ScreensDatabase : DataLayer.DataLayerDatabase
     {
         public ScreensDatabase()
         {
-            string connectionString = Environment.GetEnvironmentVariable("DORVAREL_TEST_CONNECTION");
-            Assert.False(string.IsNullOrEmpty(connectionString), "DORVAREL_TEST_CONNECTION is not set.");
-            string sqlFolder = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sql");
-
-            var repository = dorvaRelRepository.CreateInstance(connectionString, sqlFolder, 30, 120);
-            dorvaRelRepository.Instance = repository;
-            repository.InitDBConfiguration();
-            try
-            {
-                repository.InitDBSchema();
-            }
-            catch (SqlException ex) when (ex.Number == 4060)
-            {
-                // no database yet: created as the program's start does
-                repository.SystemRep.CreateEmptyDB();
-                SqlConnection.ClearAllPools();
-                repository.InitDBSchema();
-            }
-            if (repository.SystemRep.IsDatabaseEmpty())
-                repository.SystemRep.RunSQLInstallScript();
-            repository.Init();
-            repository.CurrentLoggedSecurityUserId = repository.DefaultSzefId;
-
             // As the program's start does after the logon of the chief user.
-            repository.SecurityRep.ReadSecurityPriviliges(repository.DefaultSzefId, true);
+            Repo.SecurityRep.ReadSecurityPriviliges(Repo.DefaultSzefId, true);
             ConfigurationManager.Instance.LoadConfiguration();
             AppConfiguration.Instance.MojaFirmaSettings = ConfigurationManager.Instance.MojaFirmaSettings;
         }
 
-        public int SlownikId(string slownik, string kod)
+        public static string UniqueNip()
         {
-            return dorvaRelRepository.Instance.Slowniki.GetSlownik(slownik).First(s => s.Kod == kod).Id.Value;
+            return (1000000000L + DateTime.Now.Ticks % 8999999999L).ToString();
+        }
+
+        /// <summary>A buyer of a NIP not used yet (his code: the prefix and the NIP) and today's sales invoice to him: a service, 100 net at 23%.</summary>
+        public DokumentDetails ZapisanaFaktura(string kod)
+        {
+            string nip = UniqueNip();
+            var nabywca = new KontrahentDetails { Kod = kod + nip, Nazwa = "Nabywca " + nip, Nip = nip, TypKontrahentaId = SlownikId("TYPY_KONTRAHENTOW", "PG") };
+            dorvaRelRepository.Instance.Kontrahenci.AddKontrahent(nabywca);
+            var faktura = new DokumentDetails { TypDokumentuId = SlownikId("TYPY_DOKUMENTOW", "FVS"), TypDokumentuKod = "FVS", DataWystawieniaDokumentu = DateTime.Today, DataOperacjiGospodarczej = DateTime.Today, KontrahentId = nabywca.Id, KontrahentNazwa = nabywca.Nazwa };
+            var pozycja = new DokumentPozycja { Id = -1, Nazwa = "Usługa", Ilosc = 1, CenaNetto = 100m, JednostkaMiaryId = SlownikId("JEDNOSTKI_MIARY", "szt"), StawkaVatId = SlownikId("STAWKI_VAT", "23"), StawkaVat = 23m };
+            pozycja.CalcVatOdCenyNetto();
+            faktura.Pozycje.Add(pozycja);
+            dorvaRelRepository.Instance.Dokumenty.AddDokument(faktura);
+            return faktura;
         }
 
         public int Count(string sql, int id)
@@ -79,47 +70,10 @@ namespace dorvaRel.Tests.Screens
             _db = db;
         }
 
-        private static string UniqueNip()
-        {
-            return (1000000000L + DateTime.Now.Ticks % 8999999999L).ToString();
-        }
-
-        /// <summary>
-        /// Lets the shown window finish opening, as the program's message loop would.
-        /// </summary>
-        private static void PumpEvents()
-        {
-            DateTime until = DateTime.Now.AddMilliseconds(500);
-            while (DateTime.Now < until)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
-        /// <summary>
-        /// Answers the next message box of the program with the given button, as a user would.
-        /// </summary>
-        private static void AnswerNextMessageBox(DialogResult answer)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (box != null)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    box.DialogResult = answer;
-                }
-            };
-            timer.Start();
-        }
-
         [Fact]
         public void KontrahentZPowtorzonymNIPNieZostajeZapisany()
         {
-            string nip = UniqueNip();
+            string nip = ScreensDatabase.UniqueNip();
             dorvaRelRepository.Instance.Kontrahenci.AddKontrahent(new KontrahentDetails { Kod = "K" + nip, Nazwa = "Pierwszy " + nip, Nip = nip, TypKontrahentaId = _db.SlownikId("TYPY_KONTRAHENTOW", "PG") });
 
             using (var form = new XtraFormKontrahentDetails())
@@ -129,7 +83,7 @@ namespace dorvaRel.Tests.Screens
                 details.Kontrahent.Nazwa = "Drugi " + nip;
                 details.Kontrahent.Nip = nip;
                 form.Show();
-                PumpEvents();
+                Pump(500);
 
                 Assert.False(details.SaveData());
             }
@@ -146,9 +100,9 @@ namespace dorvaRel.Tests.Screens
                 var grid = new XtraUserControlDokumentPozycjeGrid { Dock = DockStyle.Fill };
                 form.Controls.Add(grid);
                 form.Show();
-                PumpEvents();
+                Pump(500);
                 grid.LoadData(faktura, faktura.Pozycje);
-                PumpEvents();
+                Pump(500);
 
                 grid.AddItem(new DokumentPozycja { Id = -1, Nazwa = "Usługa", Ilosc = 3m, CenaNetto = 10m, StawkaVat = 23m, StawkaVatId = _db.SlownikId("STAWKI_VAT", "23") });
                 grid.AddItem(new DokumentPozycja { Id = -1, Nazwa = "Książka", Ilosc = 2m, CenaNetto = 50m, StawkaVat = 5m, StawkaVatId = _db.SlownikId("STAWKI_VAT", "5") });
@@ -164,21 +118,14 @@ namespace dorvaRel.Tests.Screens
         [Fact]
         public void ZapisanaFakturaWidocznaNaLiscieDokumentow()
         {
-            string nip = UniqueNip();
-            var nabywca = new KontrahentDetails { Kod = "N" + nip, Nazwa = "Nabywca " + nip, Nip = nip, TypKontrahentaId = _db.SlownikId("TYPY_KONTRAHENTOW", "PG") };
-            dorvaRelRepository.Instance.Kontrahenci.AddKontrahent(nabywca);
-            var faktura = new DokumentDetails { TypDokumentuId = _db.SlownikId("TYPY_DOKUMENTOW", "FVS"), TypDokumentuKod = "FVS", DataWystawieniaDokumentu = DateTime.Today, DataOperacjiGospodarczej = DateTime.Today, KontrahentId = nabywca.Id, KontrahentNazwa = nabywca.Nazwa };
-            var pozycja = new DokumentPozycja { Id = -1, Nazwa = "Usługa", Ilosc = 1, CenaNetto = 100m, JednostkaMiaryId = _db.SlownikId("JEDNOSTKI_MIARY", "szt"), StawkaVatId = _db.SlownikId("STAWKI_VAT", "23"), StawkaVat = 23m };
-            pozycja.CalcVatOdCenyNetto();
-            faktura.Pozycje.Add(pozycja);
-            dorvaRelRepository.Instance.Dokumenty.AddDokument(faktura);
+            var faktura = _db.ZapisanaFaktura("N");
 
             // The list loads its documents itself when it opens, with its default filters.
             using (var form = new XtraFormDokumentList())
             {
                 form.Show();
-                PumpEvents();
-                var lista = (XtraUserControlDokumentList)form.Controls.Find("xtraUserControlDokumentList1", true)[0];
+                Pump(500);
+                var lista = Find<XtraUserControlDokumentList>(form, "xtraUserControlDokumentList1");
 
                 Assert.Contains(faktura.Id, lista.ItemsIds);
             }
@@ -203,11 +150,11 @@ namespace dorvaRel.Tests.Screens
             using (var form = new XtraFormDokumentList())
             {
                 form.Show();
-                PumpEvents();
-                var lista = (XtraUserControlDokumentList)form.Controls.Find("xtraUserControlDokumentList1", true)[0];
+                Pump(500);
+                var lista = Find<XtraUserControlDokumentList>(form, "xtraUserControlDokumentList1");
                 lista.LoadData(new List<DokumentList> { new DokumentList { Id = dokument.Id, NumerWewnetrzny = dokument.NumerWewnetrzny } });
                 lista.SetItemFocus(dokument.Id);
-                PumpEvents();
+                Pump(500);
 
                 AnswerNextMessageBox(DialogResult.Yes);
                 lista.DeleteItem();

@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using dorvaRel.ORM;
 using Xunit;
+using static dorvaRel.Tests.ScreenKit;
 using static dorvaRel.Tests.ProgramJobs.ProgramStarted;
 
 namespace dorvaRel.Tests.UserRights
@@ -14,11 +14,6 @@ namespace dorvaRel.Tests.UserRights
     /// </summary>
     public class UserRightsTests
     {
-        private static void Click(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
-        }
-
         /// <summary>Ticks the check box of the grid's row whose name cell shows the text, as a click on it does.</summary>
         private static void Tick(DataGridView grid, string name)
         {
@@ -70,7 +65,7 @@ namespace dorvaRel.Tests.UserRights
             var main = new XtraFormMain();
             try
             {
-                main.GetType().GetMethod("ApplySecurity", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+                Call(main, "ApplySecurity");
                 Assert.True(Field<DevExpress.XtraBars.Ribbon.RibbonPage>(main, "ribbonPageMyAccounts").Visible);
                 Assert.True(Field<DevExpress.XtraBars.BarButtonItem>(main, "barButtonItemAccountAdd").Enabled);
                 Assert.False(Field<DevExpress.XtraBars.BarButtonItem>(main, "barButtonItemAccountEdit").Enabled);

@@ -16,6 +16,7 @@ using dorvaRel.UI.ERP.Dokumenty;
 using dorvaRel.UI.ERP.Kontrahenci;
 using dorvaRel.UI.Widgets;
 using Xunit;
+using static dorvaRel.Tests.ScreenKit;
 using DokumentPozycja = dorvaRel.ORM.Models.Dokumenty.DokumentPozycja;
 
 namespace dorvaRel.Tests.WebServices
@@ -65,21 +66,6 @@ namespace dorvaRel.Tests.WebServices
         {
             dorvaRelUI.MainForm = null;
             ErrorSink.Instance.AlertControl = null;
-        }
-
-        private static void PumpUntil(Func<bool> done, int seconds = 20)
-        {
-            DateTime until = DateTime.Now.AddSeconds(seconds);
-            while (!done() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         /// <summary>The texts of the alerts the program shows over the given main window.</summary>
@@ -233,8 +219,7 @@ namespace dorvaRel.Tests.WebServices
                 var oProgramie = new XtraUserControlOprogramie();
                 main.Controls.Add(oProgramie);
 
-                typeof(XtraUserControlOprogramie).GetMethod("hyperlinkLabelControlDownloadHotFixes_Click", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(oProgramie, new object[] { null, EventArgs.Empty });
+                Call(oProgramie, "hyperlinkLabelControlDownloadHotFixes_Click", null, EventArgs.Empty);
                 PumpUntil(() => alerty.Count > 0);
 
                 Assert.Equal("Pobrano pakiet aktualizacji Hot Fix.\r\nMożesz zrestarować aplikację.", Assert.Single(alerty));
@@ -267,14 +252,7 @@ namespace dorvaRel.Tests.WebServices
         [Fact]
         public void LinkPlatniczyFakturyZapisanyIPokazanyPonownie()
         {
-            string nip = (1000000000L + DateTime.Now.Ticks % 8999999999L).ToString();
-            var nabywca = new KontrahentDetails { Kod = "L" + nip, Nazwa = "Nabywca " + nip, Nip = nip, TypKontrahentaId = _db.SlownikId("TYPY_KONTRAHENTOW", "PG") };
-            dorvaRelRepository.Instance.Kontrahenci.AddKontrahent(nabywca);
-            var faktura = new DokumentDetails { TypDokumentuId = _db.SlownikId("TYPY_DOKUMENTOW", "FVS"), TypDokumentuKod = "FVS", DataWystawieniaDokumentu = DateTime.Today, DataOperacjiGospodarczej = DateTime.Today, KontrahentId = nabywca.Id, KontrahentNazwa = nabywca.Nazwa };
-            var pozycja = new DokumentPozycja { Id = -1, Nazwa = "Usługa", Ilosc = 1, CenaNetto = 100m, JednostkaMiaryId = _db.SlownikId("JEDNOSTKI_MIARY", "szt"), StawkaVatId = _db.SlownikId("STAWKI_VAT", "23"), StawkaVat = 23m };
-            pozycja.CalcVatOdCenyNetto();
-            faktura.Pozycje.Add(pozycja);
-            dorvaRelRepository.Instance.Dokumenty.AddDokument(faktura);
+            var faktura = _db.ZapisanaFaktura("L");
 
             // The list loads today's documents when it opens. A provider chosen in the settings ("Dokumenty handlowe - linki płatnicze"), its parameters stored under its id.
             var psp = ConfigurationManager.Instance.PSPLinksSettings;
@@ -287,7 +265,7 @@ namespace dorvaRel.Tests.WebServices
                 {
                     form.Show();
                     PumpUntil(() => false, 1);
-                    var lista = (XtraUserControlDokumentList)form.Controls.Find("xtraUserControlDokumentList1", true)[0];
+                    var lista = Find<XtraUserControlDokumentList>(form, "xtraUserControlDokumentList1");
                     lista.SetItemFocus(faktura.Id);
                     PumpUntil(() => false, 1);
 
