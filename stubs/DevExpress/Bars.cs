@@ -676,6 +676,7 @@ namespace DevExpress.XtraBars.Ribbon
             Controls.Add(tabs);
             tabs.SelectedIndexChanged += (s, e) =>
             {
+                LayOutShownPage();
                 if (rebuilding) return;
                 HideOverflow();
                 var page = tabs.SelectedTab?.Tag as RibbonPage;
@@ -708,6 +709,9 @@ namespace DevExpress.XtraBars.Ribbon
         public event EventHandler SelectedPageChanged;
         internal void RaiseItemClick(ItemClickEventArgs e) { ItemClick?.Invoke(this, e); }
         /// <summary>Closes the drop-down of the items that don't fit the page's width (it stays open otherwise), and a collapsed ribbon's page.</summary>
+        /// <summary>Lays the shown page's strip out anew: Mono leaves the items of a strip laid out while its page was hidden
+        /// where its overflow drop-down put them, so they are painted over other items and a click there reaches those.</summary>
+        void LayOutShownPage() { foreach (var strip in tabs.SelectedTab?.Controls.OfType<ToolStrip>() ?? Enumerable.Empty<ToolStrip>()) strip.PerformLayout(); }
         internal void HideOverflow() { if (minimized) Height = 28; foreach (TabPage tp in tabs.TabPages) foreach (var strip in tp.Controls.OfType<ToolStrip>()) strip.OverflowButton.HideDropDown(); }
         /// <summary>Collapsed: only the page tabs show (a clicked tab shows its page for a while).</summary>
         public bool Minimized { get { return minimized; } set { minimized = value; Height = value ? 28 : 120; } }
@@ -758,6 +762,7 @@ namespace DevExpress.XtraBars.Ribbon
                     if (page == selectedPage) tabs.SelectedTab = tp;
                 }
                 tabs.ResumeLayout();
+                LayOutShownPage();
             }
             finally { rebuilding = false; }
             // the first build shows the first page without a change; a chosen page that is gone gives way to the one shown
