@@ -364,6 +364,8 @@ namespace dorvaRel.UI.ERP.Dokumenty
             {
                 // wznów binding
                 bindingSourceDokumentDetails.ResumeBinding();
+                // Mono's ResumeBinding only lifts the suspension; the editors get the document's new values as under .NET
+                bindingSourceDokumentDetails.ResetBindings(false);
             }
 
             // odśwież kontrolkę z pozycjami dokumentu
