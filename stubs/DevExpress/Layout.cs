@@ -554,7 +554,10 @@ namespace DevExpress.XtraLayout
             {
                 if (!g.Expanded && !(g is TabbedControlGroup)) { if (shown) usedRows.Add(Tuple.Create(abs.Y, abs.Y + g.Height)); return; }
                 GroupInsets(g, out int l, out int t, out int r, out int b);
-                if (shown) { usedRows.Add(Tuple.Create(abs.Y, abs.Y + t)); usedRows.Add(Tuple.Create(abs.Y + g.Height - b, abs.Y + g.Height)); }
+                // a tabbed group with its header hidden gives the header's room to its page
+                int header = g is TabbedControlGroup th && th.ShowTabHeader == DefaultBoolean.False ? Math.Max(0, t - b) : 0;
+                if (shown && header > 0) hiddenRows.Add(Tuple.Create(abs.Y, abs.Y + header));
+                if (shown) { usedRows.Add(Tuple.Create(abs.Y + header, abs.Y + t)); usedRows.Add(Tuple.Create(abs.Y + g.Height - b, abs.Y + g.Height)); }
                 var inner = new Point(abs.X + l, abs.Y + t);
                 if (g is TabbedControlGroup tg) { var sel = tg.SelectedTabPage; foreach (var p in tg.TabPages) CollectRows(p, inner, false, shown && p == sel, hiddenRows, usedRows); }
                 else foreach (var c in g.Items) CollectRows(c, inner, false, shown && g.Expanded, hiddenRows, usedRows);
