@@ -1429,6 +1429,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             Grid.RowHeadersVisible = view.OptionsView.ShowIndicator;
             Grid.ColumnHeadersVisible = view.OptionsView.ShowColumnHeaders;
             Grid.AutoSizeColumnsMode = view.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            // columns fitted to the width scroll only up and down (Mono's fill left a horizontal scroll bar taking a row's room)
+            var bars = view.OptionsView.ColumnAutoWidth ? ScrollBars.Vertical : ScrollBars.Both;
+            if (Grid.ScrollBars != bars) Grid.ScrollBars = bars;
             Grid.AutoSizeRowsMode = view.OptionsView.RowAutoHeight ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None;
             Grid.DefaultCellStyle.WrapMode = view.OptionsView.RowAutoHeight ? DataGridViewTriState.True : DataGridViewTriState.False;
             // a row is never lower than its text needs
