@@ -1336,13 +1336,29 @@ namespace DevExpress.XtraGrid.Views.Grid
             Grid.VisibleChanged += (s, e) => { if (Grid.Visible && Grid.IsHandleCreated) Grid.BeginInvoke((Action)ApplyFocus); };
             Grid.HandleCreated += (s, e) => Grid.BeginInvoke((Action)ApplyFocus);
             Grid.SelectionChanged += (s, e) => { if (!rebuilding) view.RaiseSelectionChanged(); };
-            Grid.CellBeginEdit += (s, e) => { if (!view.RaiseShowingEditor()) e.Cancel = true; };
+            Grid.CellBeginEdit += (s, e) =>
+            {
+                if (!view.RaiseShowingEditor()) { e.Cancel = true; return; }
+                // a lookup cell's editor offers the lookup's rows by their display text (CellValuePushed maps the text back to the key)
+                if (Grid[e.ColumnIndex, e.RowIndex] is DataGridViewComboBoxCell cc && view.GetCellEdit(HandleOfRow(e.RowIndex), shown[e.ColumnIndex]) is RepositoryItemLookUpEditBase lu)
+                {
+                    cc.Items.Clear();
+                    foreach (var row in lu.GetRows()) cc.Items.Add(lu.GetRowDisplayText(row));
+                }
+            };
             Grid.CellEndEdit += (s, e) => view.RaiseHiddenEditor();
             Grid.EditingControlShowing += (s, e) => view.RaiseShownEditor();
             Grid.CurrentCellDirtyStateChanged += (s, e) => { if (Grid.CurrentCell is DataGridViewCheckBoxCell && Grid.IsCurrentCellDirty) Grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             // a check box ticked with the mouse or the space bar is posted at once (Mono's grid posts it only when the cell is left)
             Grid.CellMouseUp += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Grid.CurrentCell is DataGridViewCheckBoxCell) Grid.BeginInvoke((Action)(() => Grid.EndEdit())); };
             Grid.KeyUp += (s, e) => { if (e.KeyCode == Keys.Space && Grid.CurrentCell is DataGridViewCheckBoxCell) Grid.EndEdit(); };
+            // EditorShowMode.MouseUp: the first click into a cell opens its editor (the DataGridView opens it on a second click only)
+            Grid.CellMouseUp += (s, e) =>
+            {
+                var cell = Grid.CurrentCell;
+                if (e.Button == MouseButtons.Left && view.OptionsBehavior.EditorShowMode == EditorShowMode.MouseUp && cell != null && cell.RowIndex == e.RowIndex && cell.ColumnIndex == e.ColumnIndex
+                    && !(cell is DataGridViewCheckBoxCell) && !Grid.IsCurrentCellInEditMode) Grid.BeginEdit(true);
+            };
             Grid.RowValidating += (s, e) =>
             {
                 if (rebuilding) return;
