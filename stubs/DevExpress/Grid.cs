@@ -1339,7 +1339,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             Grid.CellBeginEdit += (s, e) =>
             {
                 if (!view.RaiseShowingEditor()) { e.Cancel = true; return; }
-                // a lookup cell's editor offers the lookup's rows by their display text (CellValuePushed maps the text back to the key)
+                // a lookup cell's editor offers the lookup's rows by their display text (CellValuePushed maps the picked item back to its row's key)
                 if (Grid[e.ColumnIndex, e.RowIndex] is DataGridViewComboBoxCell cc && view.GetCellEdit(HandleOfRow(e.RowIndex), shown[e.ColumnIndex]) is RepositoryItemLookUpEditBase lu)
                 {
                     cc.Items.Clear();
@@ -1690,7 +1690,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 CheckState state = value is CheckState cs ? cs : (value is bool b && b ? CheckState.Checked : CheckState.Unchecked);
                 value = edit is RepositoryItemCheckEdit ce ? ce.GetValueByState(state) : state == CheckState.Checked;
             }
-            else if (edit is RepositoryItemLookUpEditBase lu) value = lu.GetKeyValueByDisplayText(Convert.ToString(value));
+            // the item picked maps to its own row's key (rows may share a display text, e.g. several "0%" VAT rates)
+            else if (edit is RepositoryItemLookUpEditBase lu) { var rows = lu.GetRows(); int i = Grid.IsCurrentCellInEditMode && Grid.EditingControl is ComboBox cb ? cb.SelectedIndex : -1; value = i >= 0 && i < rows.Count ? lu.GetKeyValue(rows[i]) : lu.GetKeyValueByDisplayText(Convert.ToString(value)); }
             else if (edit is RepositoryItemImageComboBox ic) { var item = ic.Items.Cast<ImageComboBoxItem>().FirstOrDefault(i => i.Description == Convert.ToString(value)); value = item?.Value; }
             else if (value is string s && s.Length > 0)
             {
