@@ -1346,6 +1346,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     foreach (var row in lu.GetRows()) cc.Items.Add(lu.GetRowDisplayText(row));
                 }
             };
+            Grid.FontChanged += (s, e) => ApplyOptions();
             Grid.CellEndEdit += (s, e) => view.RaiseHiddenEditor();
             Grid.EditingControlShowing += (s, e) => view.RaiseShownEditor();
             Grid.CurrentCellDirtyStateChanged += (s, e) => { if (Grid.CurrentCell is DataGridViewCheckBoxCell && Grid.IsCurrentCellDirty) Grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
@@ -1450,8 +1451,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (Grid.ScrollBars != bars) Grid.ScrollBars = bars;
             Grid.AutoSizeRowsMode = view.OptionsView.RowAutoHeight ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None;
             Grid.DefaultCellStyle.WrapMode = view.OptionsView.RowAutoHeight ? DataGridViewTriState.True : DataGridViewTriState.False;
-            // a row is never lower than its text needs
-            if (view.RowHeight > 0) Grid.RowTemplate.Height = Math.Max(view.RowHeight, Grid.Font.Height + 6);
+            // a row is as high as its text needs, or the view's row height when higher (Mono's default row is 9 px over the font)
+            Grid.RowTemplate.Height = Math.Max(view.RowHeight, Grid.Font.Height + 6);
+            // the header is as high as its captions' lines (Mono's auto size leaves a one-line header 10 px over the font)
+            int lines = Grid.Columns.Cast<DataGridViewColumn>().Select(dc => (dc.HeaderText ?? string.Empty).Split('\n').Length).DefaultIfEmpty(1).Max();
+            Grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            Grid.ColumnHeadersHeight = lines * (Grid.ColumnHeadersDefaultCellStyle.Font ?? Grid.Font).Height + (lines > 1 ? 8 : 6);
             bool allowNew = NewRowAllowed;
             if (Grid.AllowUserToAddRows != allowNew) { rebuilding = true; Grid.AllowUserToAddRows = allowNew; rebuilding = false; }
             footer.Visible = view.OptionsView.ShowFooter;
@@ -1492,13 +1497,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (c.AppearanceCell.Options.UseForeColor) dc.DefaultCellStyle.ForeColor = c.AppearanceCell.ForeColor;
                     dc.HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : c.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
                     Grid.Columns.Add(dc);
-                }
-                // captions broken into lines get a header as high as their lines
-                int lines = Grid.Columns.Cast<DataGridViewColumn>().Select(dc => (dc.HeaderText ?? string.Empty).Split('\n').Length).DefaultIfEmpty(1).Max();
-                if (lines > 1)
-                {
-                    Grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-                    Grid.ColumnHeadersHeight = lines * (Grid.ColumnHeadersDefaultCellStyle.Font ?? Grid.Font).Height + 8;
                 }
                 ApplyOptions();
                 Grid.RowCount = shown.Count == 0 ? 0 : view.RowCount + (Grid.AllowUserToAddRows ? 1 : 0);
