@@ -104,5 +104,32 @@ namespace dorvaRel.Tests
         }
 
         #endregion
+
+        #region Program's config
+
+        /// <summary>
+        /// Settings of the program's config (appSettings, as dorvaRel.exe.config gives them), set for this test run. Under Mono
+        /// the first use of System.Web (the GUS answer is HTML-decoded) swaps in System.Web's config system, which in a test's
+        /// AppDomain reads no appSettings: the swap is made now, the client config system put back, and the settings added to
+        /// the configuration it holds (it builds AppSettings from it on each read).
+        /// </summary>
+        public static void SetAppSettings(IDictionary<string, string> settings)
+        {
+            Type.GetType("System.Web.HttpUtility, System.Web, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")
+                .GetMethod("HtmlDecode", new[] { typeof(string) }).Invoke(null, new object[] { "" });
+            var configSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+            Type client = typeof(System.Configuration.ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem");
+            if (!client.IsInstanceOfType(configSystem.GetValue(null)))
+                configSystem.SetValue(null, Activator.CreateInstance(client, true));
+            System.Configuration.ConfigurationManager.GetSection("appSettings");
+            var config = (System.Configuration.Configuration)client.GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(configSystem.GetValue(null));
+            foreach (var setting in settings)
+            {
+                config.AppSettings.Settings.Remove(setting.Key);
+                config.AppSettings.Settings.Add(setting.Key, setting.Value);
+            }
+        }
+
+        #endregion
     }
 }

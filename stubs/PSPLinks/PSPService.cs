@@ -34,7 +34,7 @@ namespace emSzmalPSPLinks
             {
                 return Task.Run(() =>
                 {
-                    string linkBase = System.Configuration.ConfigurationManager.AppSettings["PSPLinksUrl"] ?? "http://127.0.0.1:14340/psp/";
+                    string linkBase = System.Configuration.ConfigurationManager.AppSettings["PSPLinksUrl"] ?? "";
                     document.PaymentId = string.Format("PSP{0}-{1}-{2}", _pspId, document.DocumentId, Guid.NewGuid().ToString("N").Substring(0, 12));
                     document.PaymentLink = linkBase + Uri.EscapeDataString(document.PaymentId) + "?kwota=" + document.DocumentValue.ToString("0.00", CultureInfo.InvariantCulture)
                         + "&waluta=" + Uri.EscapeDataString(document.DocumentCurrency ?? "PLN");

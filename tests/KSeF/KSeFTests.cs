@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using dorvaRel.Configuration;
@@ -42,17 +41,7 @@ namespace dorvaRel.Tests.KSeF
             File.AppendAllText(Path.Combine(dane, "tokeny.txt"), $"{NipA} {TokenA}\n{NipB} {TokenB}\n");
 
             // the program's config (dorvaRel.exe.config's appSettings) giving the test environment's address
-            var config = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None);
-            config.AppSettings.Settings.Remove("KSeF.Adres.T");
-            config.AppSettings.Settings.Add("KSeF.Adres.T", adres);
-            config.Save();
-            System.Configuration.ConfigurationManager.RefreshSection("appSettings");
-            if (System.Configuration.ConfigurationManager.AppSettings["KSeF.Adres.T"] != adres)
-            {
-                // Mono's RefreshSection keeps the configuration it read first: it is dropped, so the saved file is read anew
-                var system = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                system.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(system, null);
-            }
+            SetAppSettings(new Dictionary<string, string> { ["KSeF.Adres.T"] = adres });
             Assert.Equal(adres, System.Configuration.ConfigurationManager.AppSettings["KSeF.Adres.T"]);
         }
     }

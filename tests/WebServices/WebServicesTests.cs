@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Alerter;
 using dorvaRel.Configuration;
@@ -39,25 +38,9 @@ namespace dorvaRel.Tests.WebServices
             _db = db;
             string url = Environment.GetEnvironmentVariable("DORVAREL_TEST_WEBSERVICES");
             Assert.False(string.IsNullOrEmpty(url), "DORVAREL_TEST_WEBSERVICES is not set.");
-            // The settings as 078's App.config gives them to the program, on the port the stand-in runs on. Under Mono the
-            // first use of System.Web (the GUS answer is HTML-decoded) swaps in System.Web's config system, which in a test's
-            // AppDomain reads no appSettings: the swap is made now, the client config system put back, and the settings
-            // added to the configuration it holds (it builds AppSettings from it on each read).
-            Type.GetType("System.Web.HttpUtility, System.Web, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")
-                .GetMethod("HtmlDecode", new[] { typeof(string) }).Invoke(null, new object[] { "" });
-            var configSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
-            Type client = typeof(System.Configuration.ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem");
-            if (!client.IsInstanceOfType(configSystem.GetValue(null)))
-                configSystem.SetValue(null, Activator.CreateInstance(client, true));
-            System.Configuration.ConfigurationManager.GetSection("appSettings");
-            var config = (System.Configuration.Configuration)client.GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(configSystem.GetValue(null));
-            var settings = new Dictionary<string, string> { ["GusUrl"] = url + "services/", ["VatWhiteListUrl"] = url, ["IbanServiceUrl"] = url + "services/serviceIBAN.php",
-                ["UpdatesUrl"] = url, ["NewsUrl"] = url + "Dokumentacja/", ["PSPLinksUrl"] = url + "psp/" };
-            foreach (var setting in settings)
-            {
-                config.AppSettings.Settings.Remove(setting.Key);
-                config.AppSettings.Settings.Add(setting.Key, setting.Value);
-            }
+            // The settings as 078's App.config gives them to the program, on the port the stand-in runs on.
+            SetAppSettings(new Dictionary<string, string> { ["GusUrl"] = url + "services/", ["VatWhiteListUrl"] = url, ["IbanServiceUrl"] = url + "services/serviceIBAN.php",
+                ["UpdatesUrl"] = url, ["NewsUrl"] = url + "Dokumentacja/", ["PSPLinksUrl"] = url + "psp/" });
             // As the program's start does.
             AppConfiguration.Instance.ApplicationStartupPath = dorvaRelApp.GetAppPath();
         }

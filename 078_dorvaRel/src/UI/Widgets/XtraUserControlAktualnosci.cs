@@ -26,6 +26,9 @@ namespace dorvaRel.UI.Widgets
     {
         private System.ComponentModel.IContainer components;
 
+        /// <summary>The news folder's address: the NewsUrl setting of the program's config, or the site's own.</summary>
+        static string NewsUrl => System.Configuration.ConfigurationManager.AppSettings["NewsUrl"] ?? "http://news.example/Dokumentacja/";
+
         #region Controls
         private DevExpress.XtraLayout.LayoutControl layoutControlMain;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroupMain;
@@ -111,7 +114,7 @@ namespace dorvaRel.UI.Widgets
             try
             {
                 using (WebClient wc = new WebClient())
-                using (MemoryStream ms = new MemoryStream(await wc.DownloadDataTaskAsync((System.Configuration.ConfigurationManager.AppSettings["NewsUrl"] ?? "http://news.example/Dokumentacja/") + "dorvaRel_aktualnosci.docx")))
+                using (MemoryStream ms = new MemoryStream(await wc.DownloadDataTaskAsync(NewsUrl + "dorvaRel_aktualnosci.docx")))
                 {
                     this.richEditControlAktualnosci.LoadDocument(ms, DocumentFormat.OpenXml);
                     Document document = this.richEditControlAktualnosci.Document;
@@ -141,10 +144,10 @@ namespace dorvaRel.UI.Widgets
                 {
                     using (WebClient wc = new WebClient())
                     {
-                        byte[] byteArrayIn = await wc.DownloadDataTaskAsync((System.Configuration.ConfigurationManager.AppSettings["NewsUrl"] ?? "http://news.example/Dokumentacja/") + "dorvaRel_aktualnosci.docx");
+                        byte[] byteArrayIn = await wc.DownloadDataTaskAsync(NewsUrl + "dorvaRel_aktualnosci.docx");
                         wordProcessor.LoadDocument(new MemoryStream(byteArrayIn), DocumentFormat.OpenXml);
 
-                        byte[] byteArrayIn2 = await wc.DownloadDataTaskAsync((System.Configuration.ConfigurationManager.AppSettings["NewsUrl"] ?? "http://news.example/Dokumentacja/") + "dorvaRel_aktualnosci_old.docx");
+                        byte[] byteArrayIn2 = await wc.DownloadDataTaskAsync(NewsUrl + "dorvaRel_aktualnosci_old.docx");
                         wordProcessor.Document.AppendDocumentContent(new MemoryStream(byteArrayIn2), DocumentFormat.OpenXml);
                     }
                     using (MemoryStream docStrm = new MemoryStream())

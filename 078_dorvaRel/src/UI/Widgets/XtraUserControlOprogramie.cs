@@ -14,6 +14,10 @@ namespace dorvaRel.UI.Widgets
     public class XtraUserControlOprogramie : XtraUserControl
     {
         private System.ComponentModel.IContainer components;
+
+        /// <summary>The update service's address: the UpdatesUrl setting of the program's config, or the service's own.</summary>
+        static string UpdatesUrl => System.Configuration.ConfigurationManager.AppSettings["UpdatesUrl"] ?? "https://updates.example/";
+
         private DevExpress.XtraLayout.LayoutControl layoutControlMain;
         private LayoutControlGroup layoutControlGroupMain;
         private LabelControl labelControlAplikacjaTytul;
@@ -62,7 +66,7 @@ namespace dorvaRel.UI.Widgets
             {
                 using (var wc = new System.Net.WebClient())
                 {
-                    var _buf = wc.DownloadStringTaskAsync(new System.Uri((System.Configuration.ConfigurationManager.AppSettings["UpdatesUrl"] ?? "https://updates.example/") + "?appVersion=" + dorvaRelApp.APP_VER));
+                    var _buf = wc.DownloadStringTaskAsync(new System.Uri(UpdatesUrl + "?appVersion=" + dorvaRelApp.APP_VER));
                     var _text = await _buf;
                     WebUpdate.CheckActualVersion(_text, true);
                 }
@@ -95,7 +99,7 @@ namespace dorvaRel.UI.Widgets
 
         private void PobierzHotFixes()
         {
-            string __url = (System.Configuration.ConfigurationManager.AppSettings["UpdatesUrl"] ?? "https://updates.example/") + "pobierz/";
+            string __url = UpdatesUrl + "pobierz/";
             var toFile = Path.Combine(AppConfiguration.Instance.ApplicationStartupPath,
                 "dorvaRelHF" + dorvaRelApp.APP_VER + ".zip");
             if (!HasWritePermission(toFile))
