@@ -22,6 +22,14 @@ namespace dorvaRel
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.ThreadException += Application_ThreadException;
+            // Mono's WindowsFormsSynchronizationContext posts through Control.BeginInvoke, which keeps a callback's exception
+            // for EndInvoke, so an async void handler's error (the KSeF sign-in, ...) never reached Application.ThreadException
+            // as it does under .NET. The UI thread's context hands it on itself.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                SynchronizationContext.SetSynchronizationContext(new ThreadExceptionSynchronizationContext(new WindowsFormsSynchronizationContext()));
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+            }
             AppConfiguration.Instance.ApplicationStartupPath = dorvaRelApp.GetAppPath();
             dorvaRelApp.Command = string.Join(";", args);
             DevExpress.UserSkins.BonusSkins.Register();
@@ -101,6 +109,44 @@ namespace dorvaRel
         private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
         {
             ErrorSink.Instance.CatchAndDisplayError(e.Exception, "", false);
+        }
+
+        /// <summary>
+        /// Posts through the UI thread's own context and hands a posted callback's exception to Application.ThreadException.
+        /// </summary>
+        private sealed class ThreadExceptionSynchronizationContext : SynchronizationContext
+        {
+            private readonly SynchronizationContext _uiContext;
+
+            public ThreadExceptionSynchronizationContext(SynchronizationContext uiContext)
+            {
+                _uiContext = uiContext;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                _uiContext.Post(s =>
+                {
+                    try
+                    {
+                        d(s);
+                    }
+                    catch (Exception ex)
+                    {
+                        Application.OnThreadException(ex);
+                    }
+                }, state);
+            }
+
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                _uiContext.Send(d, state);
+            }
+
+            public override SynchronizationContext CreateCopy()
+            {
+                return this;
+            }
         }
     }
 }
