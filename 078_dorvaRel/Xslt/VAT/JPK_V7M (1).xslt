@@ -4,7 +4,9 @@
   the audit file: header with the year and month, subject, the declaration (Deklaracja, when Naglowek/Deklaracja is
   set: the sums of DeklaracjaLista, the choices left empty for the declaration editor, JPK_Form, to fill in) and the
   register (Ewidencja, when Naglowek/Ewidencja is set: one SprzedazWiersz or ZakupWiersz per entry of Lista by
-  TypRejestru S or Z, with their control sums). JPK_V7M (2) and (3) import this one.
+  TypRejestru S or Z, with their control sums). JPK_V7M (2) and (3) import this one, JPK_V7K (1) to (3) import
+  the V7M of their version and set $kwartalnie (the quarterly form: the declaration only in the file of the quarter's
+  last month), JPK_VAT (3) takes its amount columns.
 -->
 <xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
   <xsl:import href="../JPK_wspolne.xsl"/>
@@ -16,6 +18,7 @@
   <xsl:variable name="wariant" select="'1'"/>
   <xsl:variable name="kodDeklaracji" select="'VAT-7 (21)'"/>
   <xsl:variable name="wariantDeklaracji" select="'21'"/>
+  <xsl:variable name="kwartalnie" select="false()"/>
 
   <xsl:template match="VAT" mode="jpk">
     <xsl:variable name="s" select="DeklaracjaLista/SprzedazZakup[TypRejestru = 'S']"/>
@@ -56,7 +59,7 @@
           </xsl:choose>
         </Podmiot1>
       </xsl:for-each>
-      <xsl:if test="Naglowek/Deklaracja = 'true'">
+      <xsl:if test="Naglowek/Deklaracja = 'true' and (not($kwartalnie) or number(Naglowek/Miesiac) = 3 * number(Naglowek/Kwartal))">
         <xsl:variable name="p10" select="round(sum($s/NaleznyVatZWSumaNetto))"/>
         <xsl:variable name="p11" select="round(sum($s/NaleznyVatNPSumaNetto))"/>
         <xsl:variable name="p13" select="round(sum($s/NaleznyVat0SumaNetto))"/>
@@ -72,7 +75,7 @@
         <xsl:variable name="p43" select="round(sum($z/NaliczonyVat23SumaPodatek | $z/NaliczonyVat8SumaPodatek | $z/NaliczonyVat5SumaPodatek))"/>
         <Deklaracja>
           <Naglowek>
-            <KodFormularzaDekl kodSystemowy="{$kodDeklaracji}" kodPodatku="VAT" rodzajZobowiazania="Z" wersjaSchemy="{$wersjaSchemy}">VAT-7</KodFormularzaDekl>
+            <KodFormularzaDekl kodSystemowy="{$kodDeklaracji}" kodPodatku="VAT" rodzajZobowiazania="Z" wersjaSchemy="{$wersjaSchemy}"><xsl:value-of select="substring-before($kodDeklaracji, ' ')"/></KodFormularzaDekl>
             <WariantFormularzaDekl><xsl:value-of select="$wariantDeklaracji"/></WariantFormularzaDekl>
           </Naglowek>
           <PozycjeSzczegolowe>
