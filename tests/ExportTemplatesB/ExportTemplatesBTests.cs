@@ -341,6 +341,101 @@ namespace dorvaRel.Tests.ExportTemplatesB
             }
         }
 
+        [Theory]
+        [InlineData("JPK_V7K (1)", "http://crd.gov.pl/wzor/2020/05/08/9394/", 2023)]
+        [InlineData("JPK_V7K (2)", "http://crd.gov.pl/wzor/2021/12/27/11149/", 2025)]
+        [InlineData("JPK_V7K (3)", "http://crd.gov.pl/wzor/2025/12/19/14089/", 2027)]
+        public void RejestrVAT_EksportJPKV7KOstatniegoMiesiacaZDeklaracjaKwartalu(string format, string ns, int rok)
+        {
+            int kwartal = 1 + (int)(DateTime.Now.Ticks / 10000 % 4);
+            DateTime poczatek = new DateTime(rok, kwartal * 3 - 2, 1), od = poczatek.AddMonths(2), @do = od.AddMonths(1).AddDays(-1);
+            string nr = Guid.NewGuid().ToString("N").Substring(0, 8);
+            WpisVAT("S", "DTIU", poczatek.AddDays(3), "FV/1/" + nr, "OFF", 1000m, "23", "1234563218");
+            WpisVAT("S", "DTIU", od.AddDays(3), "FV/3/" + nr, "OFF", 500m, "23", "1234563218");
+            string plik = Plik();
+
+            using (var form = new XtraFormRejestrVATExport())
+            {
+                var vat = new VAT();
+                vat.Naglowek.DataOd = od;
+                vat.Naglowek.DataDo = @do;
+                var ekran = form.XtraUserControlRejestrVATExport;
+                ekran.LoadData(vat, Firma());
+                form.Show();
+                Pump();
+                Field<ComboBoxEdit>(ekran, "comboBoxEditFormat").EditValue = format;
+                Field<ComboBoxEdit>(ekran, "comboBoxEditRok").EditValue = rok.ToString();
+                Field<ComboBoxEdit>(ekran, "comboBoxEditMiesiac").EditValue = od.ToString("MM");
+                Field<ComboBoxEdit>(ekran, "comboBoxEditKwartal").EditValue = kwartal.ToString("00");
+                var komunikat = AnswerNextMessageBox();
+                Eksportuj(ekran, format, plik);
+                Assert.Equal("Eksport zakończony.", Status(ekran));
+                Assert.Contains("wymaga wypełnienia deklaracji VAT", MessageText(Assert.Single(komunikat)));
+            }
+
+            XNamespace x = ns;
+            var jpk = XDocument.Load(plik).Root;
+            Assert.Equal(x + "JPK", jpk.Name);
+            Assert.Equal(od.Month, (int)jpk.Element(x + "Naglowek").Element(x + "Miesiac"));
+            // the register holds the month, the declaration the quarter (the first month's sale too)
+            var sprzedaz = jpk.Element(x + "Ewidencja").Elements(x + "SprzedazWiersz").ToList();
+            Assert.Contains(sprzedaz, w => (string)w.Element(x + "DowodSprzedazy") == "FV/3/" + nr);
+            Assert.DoesNotContain(sprzedaz, w => (string)w.Element(x + "DowodSprzedazy") == "FV/1/" + nr);
+            var deklaracja = jpk.Element(x + "Deklaracja");
+            Assert.Equal("VAT-7K", (string)deklaracja.Element(x + "Naglowek").Element(x + "KodFormularzaDekl"));
+            Assert.True((decimal)deklaracja.Element(x + "PozycjeSzczegolowe").Element(x + "P_19") >= sprzedaz.Sum(w => (decimal?)w.Element(x + "K_19") ?? 0m) + 1000m);
+
+            // "Podgląd / edycja deklaracji" opens the file with its preview page
+            var edytor = new JPKXMLFile();
+            Assert.True(edytor.Create(plik));
+            Assert.Contains("name=\"Pouczenia\"", edytor.GetHTMLContent());
+            File.Delete(plik);
+        }
+
+        [Fact]
+        public void RejestrVAT_EksportJPKVAT3KorektyBezDeklaracji()
+        {
+            DateTime od = Okres(2020), @do = od.AddMonths(1).AddDays(-1);
+            string nr = Guid.NewGuid().ToString("N").Substring(0, 8);
+            WpisVAT("S", "DTIU", od.AddDays(3), "FV/" + nr, "", 1000m, "23", "1234563218");
+            WpisVAT("Z", "NTIU", od.AddDays(4), "FZ/" + nr, "", 200m, "8");
+            string plik = Plik();
+
+            using (var form = new XtraFormRejestrVATExport())
+            {
+                var vat = new VAT();
+                vat.Naglowek.DataOd = od;
+                vat.Naglowek.DataDo = @do;
+                var ekran = form.XtraUserControlRejestrVATExport;
+                ekran.LoadData(vat, Firma());
+                form.Show();
+                Pump();
+                Field<ComboBoxEdit>(ekran, "comboBoxEditFormat").EditValue = "JPK_VAT (3)";
+                Field<CheckEdit>(ekran, "checkEditKorekta").Checked = true;
+                Field<ComboBoxEdit>(ekran, "comboBoxEditKorektaNumer").EditValue = "2";
+                Eksportuj(ekran, "JPK_VAT (3)", plik);
+                Assert.Equal("Eksport zakończony.", Status(ekran));
+            }
+
+            XNamespace x = "http://jpk.mf.gov.pl/wzor/2017/11/13/1113/";
+            var jpk = XDocument.Load(plik).Root;
+            File.Delete(plik);
+            Assert.Equal(x + "JPK", jpk.Name);
+            var naglowek = jpk.Element(x + "Naglowek");
+            Assert.Equal("JPK_VAT (3)", (string)naglowek.Element(x + "KodFormularza").Attribute("kodSystemowy"));
+            Assert.Equal("2", (string)naglowek.Element(x + "CelZlozenia"));
+            Assert.Equal(od.ToString("yyyy-MM-dd"), (string)naglowek.Element(x + "DataOd"));
+            Assert.Null(jpk.Element(x + "Deklaracja"));
+            var sprzedaz = jpk.Elements(x + "SprzedazWiersz").Single(w => (string)w.Element(x + "DowodSprzedazy") == "FV/" + nr);
+            Assert.Equal("1234563218", (string)sprzedaz.Element(x + "NrKontrahenta"));
+            Assert.Equal("230.00", (string)sprzedaz.Element(x + "K_20"));
+            var zakup = jpk.Elements(x + "ZakupWiersz").Single(w => (string)w.Element(x + "DowodZakupu") == "FZ/" + nr);
+            Assert.Equal("200.00", (string)zakup.Element(x + "K_45"));
+            Assert.Equal("16.00", (string)zakup.Element(x + "K_46"));
+            Assert.Equal(jpk.Elements(x + "ZakupWiersz").Count(), (int)jpk.Element(x + "ZakupCtrl").Element(x + "LiczbaWierszyZakupow"));
+            Assert.Equal(jpk.Elements(x + "ZakupWiersz").Sum(w => (decimal?)w.Element(x + "K_46") ?? 0m), (decimal)jpk.Element(x + "ZakupCtrl").Element(x + "PodatekNaliczony"));
+        }
+
         /// <summary>
         /// A fixed asset as its details form saves it.
         /// </summary>
