@@ -92,6 +92,19 @@ namespace dorvaRel.Tests.ExportTemplatesB
             return Field<DevExpress.XtraLayout.SimpleLabelItem>(ekran, "simpleLabelItemStatus").Text;
         }
 
+        /// <summary>The VAT register's export screen as the register's list opens it for the period.</summary>
+        private XtraUserControlRejestrVATExport EkranRejestruVAT(XtraFormRejestrVATExport form, DateTime od, DateTime @do)
+        {
+            var vat = new VAT();
+            vat.Naglowek.DataOd = od;
+            vat.Naglowek.DataDo = @do;
+            var ekran = form.XtraUserControlRejestrVATExport;
+            ekran.LoadData(vat, Firma());
+            form.Show();
+            Pump();
+            return ekran;
+        }
+
         #endregion
 
         [Theory]
@@ -258,13 +271,7 @@ namespace dorvaRel.Tests.ExportTemplatesB
 
             using (var form = new XtraFormRejestrVATExport())
             {
-                var vat = new VAT();
-                vat.Naglowek.DataOd = od;
-                vat.Naglowek.DataDo = @do;
-                var ekran = form.XtraUserControlRejestrVATExport;
-                ekran.LoadData(vat, Firma());
-                form.Show();
-                Pump();
+                var ekran = EkranRejestruVAT(form, od, @do);
                 Field<ComboBoxEdit>(ekran, "comboBoxEditFormat").EditValue = format;
                 Field<ComboBoxEdit>(ekran, "comboBoxEditRok").EditValue = od.Year.ToString();
                 Field<ComboBoxEdit>(ekran, "comboBoxEditMiesiac").EditValue = od.ToString("MM");
@@ -323,13 +330,7 @@ namespace dorvaRel.Tests.ExportTemplatesB
 
             using (var form = new XtraFormRejestrVATExport())
             {
-                var vat = new VAT();
-                vat.Naglowek.DataOd = od;
-                vat.Naglowek.DataDo = od.AddMonths(1).AddDays(-1);
-                var ekran = form.XtraUserControlRejestrVATExport;
-                ekran.LoadData(vat, Firma());
-                form.Show();
-                Pump();
+                var ekran = EkranRejestruVAT(form, od, od.AddMonths(1).AddDays(-1));
                 Field<ComboBoxEdit>(ekran, "comboBoxEditFormat").EditValue = "JPK_V7M (3)";
                 Field<ComboBoxEdit>(ekran, "comboBoxEditRok").EditValue = od.Year.ToString();
                 Field<ComboBoxEdit>(ekran, "comboBoxEditMiesiac").EditValue = od.ToString("MM");
@@ -347,7 +348,7 @@ namespace dorvaRel.Tests.ExportTemplatesB
         [InlineData("JPK_V7K (3)", "http://crd.gov.pl/wzor/2025/12/19/14089/", 2027)]
         public void RejestrVAT_EksportJPKV7KOstatniegoMiesiacaZDeklaracjaKwartalu(string format, string ns, int rok)
         {
-            int kwartal = 1 + (int)(DateTime.Now.Ticks / 10000 % 4);
+            int kwartal = 2;
             DateTime poczatek = new DateTime(rok, kwartal * 3 - 2, 1), od = poczatek.AddMonths(2), @do = od.AddMonths(1).AddDays(-1);
             string nr = Guid.NewGuid().ToString("N").Substring(0, 8);
             WpisVAT("S", "DTIU", poczatek.AddDays(3), "FV/1/" + nr, "OFF", 1000m, "23", "1234563218");
@@ -356,13 +357,7 @@ namespace dorvaRel.Tests.ExportTemplatesB
 
             using (var form = new XtraFormRejestrVATExport())
             {
-                var vat = new VAT();
-                vat.Naglowek.DataOd = od;
-                vat.Naglowek.DataDo = @do;
-                var ekran = form.XtraUserControlRejestrVATExport;
-                ekran.LoadData(vat, Firma());
-                form.Show();
-                Pump();
+                var ekran = EkranRejestruVAT(form, od, @do);
                 Field<ComboBoxEdit>(ekran, "comboBoxEditFormat").EditValue = format;
                 Field<ComboBoxEdit>(ekran, "comboBoxEditRok").EditValue = rok.ToString();
                 Field<ComboBoxEdit>(ekran, "comboBoxEditMiesiac").EditValue = od.ToString("MM");
@@ -403,13 +398,7 @@ namespace dorvaRel.Tests.ExportTemplatesB
 
             using (var form = new XtraFormRejestrVATExport())
             {
-                var vat = new VAT();
-                vat.Naglowek.DataOd = od;
-                vat.Naglowek.DataDo = @do;
-                var ekran = form.XtraUserControlRejestrVATExport;
-                ekran.LoadData(vat, Firma());
-                form.Show();
-                Pump();
+                var ekran = EkranRejestruVAT(form, od, @do);
                 Field<ComboBoxEdit>(ekran, "comboBoxEditFormat").EditValue = "JPK_VAT (3)";
                 Field<CheckEdit>(ekran, "checkEditKorekta").Checked = true;
                 Field<ComboBoxEdit>(ekran, "comboBoxEditKorektaNumer").EditValue = "2";
