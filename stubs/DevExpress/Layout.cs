@@ -1,7 +1,8 @@
 // Stands in for DevExpress (DevExpress.XtraLayout): a plain working replacement built on WinForms.
 // The layout control places each item's control where the designer put it, draws the items' captions and the groups' frames,
 // shows tabbed groups with a tab strip, honours Visibility/Text/Expanded, and stretches or shrinks the layout to the control's
-// size (scaling with the form's font): rows of hidden items close up and a hidden item's room goes to its row neighbour;
+// size (scaling with the form's font): rows of hidden items close up and a hidden item's room goes to its row neighbour,
+// the tall items (grids, lists, memos) take the height left over, and the tallest give the height missing first;
 // items made in code without a place are stacked in their group.
 using System;
 using System.Collections;
@@ -415,13 +416,15 @@ namespace DevExpress.XtraLayout
 
         /// <summary>
         /// Maps the designer's coordinates onto the control's present size: rows that only hidden items fill are taken out,
-        /// the height left over (or missing) goes to (or comes from) the tall items, and the width scales; below the
-        /// smallest size it can shrink to, the control scrolls.
+        /// the height left over goes to the tall items by their heights, the height missing comes from the tallest ones first
+        /// (a small grid keeps its designer height while a taller one can give), and the width scales; below the smallest
+        /// size it can shrink to, the control scrolls.
         /// </summary>
         sealed class Mapper
         {
             const double MinScaleX = 0.75, MinTallShare = 0.4;
             readonly double sx; readonly int extraH; readonly List<Tuple<int, int>> stretch, collapse; readonly int stretchTotal;
+            readonly double[] gain;
             public readonly Size MinSize;
             public Mapper(Size design, Size actual, List<Tuple<int, int>> tallRanges, List<Tuple<int, int>> collapseRanges)
             {
@@ -432,6 +435,17 @@ namespace DevExpress.XtraLayout
                 MinSize = new Size((int)Math.Ceiling(design.Width * MinScaleX), designH - (int)(stretchTotal * (1 - MinTallShare)));
                 sx = design.Width > 0 ? (double)Math.Max(actual.Width, MinSize.Width) / design.Width : 1.0;
                 extraH = stretchTotal > 0 ? Math.Max(actual.Height, MinSize.Height) - designH : 0;
+                // what each tall range gains (or gives): shrinking takes the tallest down to a common height
+                var heights = stretch.Select(r => r.Item2 - r.Item1).ToList();
+                double level = 0, sum = 0;
+                var sorted = heights.OrderByDescending(h => h).ToList();
+                for (int k = 0; k < sorted.Count; k++)
+                {
+                    sum += sorted[k];
+                    level = (sum + extraH) / (k + 1);
+                    if (k + 1 == sorted.Count || level >= sorted[k + 1]) break;
+                }
+                gain = heights.Select(h => extraH >= 0 ? (double)extraH * h / stretchTotal : -Math.Max(0, h - Math.Max(0, level))).ToArray();
             }
             static List<Tuple<int, int>> Merge(List<Tuple<int, int>> ranges)
             {
@@ -476,7 +490,10 @@ namespace DevExpress.XtraLayout
             {
                 int mapped = y - Covered(collapse, y);
                 if (extraH == 0 || stretchTotal == 0) return mapped;
-                return mapped + (int)Math.Round((double)extraH * Covered(stretch, y) / stretchTotal);
+                double moved = 0;
+                for (int i = 0; i < stretch.Count && y > stretch[i].Item1; i++)
+                    moved += gain[i] * (Math.Min(y, stretch[i].Item2) - stretch[i].Item1) / (stretch[i].Item2 - stretch[i].Item1);
+                return mapped + (int)Math.Round(moved);
             }
         }
 
