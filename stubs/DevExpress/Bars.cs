@@ -253,6 +253,8 @@ namespace DevExpress.XtraBars
         public BarItemLink InsertItem(BarItemLink before, BarItem item) { return ItemLinks.Insert(before, item); }
         protected override ToolStripItem CreateToolStripItem(bool inMenu, bool large, BarItemLink link)
         {
+            // A menu's sub-item with no links and nothing filling it is clicked like a button (a drop-down opens on hover).
+            if (inMenu && ItemLinks.Count == 0 && Popup == null) return base.CreateToolStripItem(inMenu, large, link);
             ToolStripDropDownItem dd = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton { ShowDropDownArrow = AllowDrawArrow != DefaultBoolean.False };
             dd.Image = GetImage(large && !inMenu);
             if (large && !inMenu) { dd.TextImageRelation = TextImageRelation.ImageAboveText; dd.ImageScaling = ToolStripItemImageScaling.None; }
