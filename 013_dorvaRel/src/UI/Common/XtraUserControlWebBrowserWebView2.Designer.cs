@@ -21,6 +21,11 @@ namespace dorvaRel.UI.Common
         {
             InitializeComponent();
 
+            // Under Mono the control has no engine and paints through Windows' BeginPaint, which fails at every paint (an
+            // endless run of errors): it stays hidden, and the engine's start reports its own error.
+            if (System.Type.GetType("Mono.Runtime") != null)
+                layoutControlItemWebView2.ContentVisible = false;
+
             if (!dorvaRelUI.IsDesignMode)
             {
                 WebBrowserConsumer = new dorvaRel.Classes.WebBrowser.WebBrowserConsumerWebView2(this.webView21, true);
