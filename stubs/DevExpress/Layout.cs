@@ -566,7 +566,9 @@ namespace DevExpress.XtraLayout
             if (shown && !(item is EmptySpaceItem)) usedRows.Add(Tuple.Create(abs.Y, abs.Y + item.Height));
         }
 
-        void CollectTall(BaseLayoutItem item, Point origin, List<Tuple<int, int>> ranges)
+        /// <summary>The rows of tall controls, which take the height the window gives or lacks; when it lacks height, a tabbed
+        /// group's hidden pages give up none (their rows hold the shown page's editors, which would be squeezed).</summary>
+        void CollectTall(BaseLayoutItem item, Point origin, List<Tuple<int, int>> ranges, bool shrinking)
         {
             var abs = new Point(origin.X + item.X, origin.Y + item.Y);
             if (!item.IsShownSelf) return;
@@ -576,8 +578,8 @@ namespace DevExpress.XtraLayout
             {
                 GroupInsets(g, out int l, out int t, out int r, out int b);
                 var inner = new Point(abs.X + l, abs.Y + t);
-                IEnumerable<BaseLayoutItem> children = g is TabbedControlGroup tg ? tg.TabPages.Cast<BaseLayoutItem>() : g.Items;
-                foreach (var c in children) CollectTall(c, inner, ranges);
+                IEnumerable<BaseLayoutItem> children = g is TabbedControlGroup tg ? tg.TabPages.Where(p => !shrinking || p == tg.SelectedTabPage) : g.Items;
+                foreach (var c in children) CollectTall(c, inner, ranges, shrinking);
             }
         }
         static bool IsTallControl(LayoutControlItem item)
@@ -601,11 +603,12 @@ namespace DevExpress.XtraLayout
                 MarkDesignExpansion();
                 ApplyExpansion();
                 var design = root.Size.IsEmpty ? ClientSize : root.Size;
-                var tall = new List<Tuple<int, int>>();
-                CollectTall(root, Point.Empty, tall);
                 var hiddenRows = new List<Tuple<int, int>>(); var usedRows = new List<Tuple<int, int>>();
                 CollectRows(root, Point.Empty, false, true, hiddenRows, usedRows);
-                var mapper = new Mapper(design, ClientSize, tall, Mapper.Subtract(hiddenRows, usedRows));
+                var collapse = Mapper.Subtract(hiddenRows, usedRows);
+                var tall = new List<Tuple<int, int>>();
+                CollectTall(root, Point.Empty, tall, ClientSize.Height < design.Height - collapse.Sum(r => r.Item2 - r.Item1));
+                var mapper = new Mapper(design, ClientSize, tall, collapse);
                 AutoScrollMinSize = mapper.MinSize;
                 var shownControls = new HashSet<Control>();
                 var shownStrips = new HashSet<TabControl>();
