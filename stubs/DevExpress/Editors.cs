@@ -170,10 +170,15 @@ namespace DevExpress.XtraEditors
             SetStyle(ControlStyles.Selectable, false);
             Size = new Size(100, 20);
             // An empty editor stores null, as .NET's bindings do for reference and nullable properties; Mono's default (DBNull)
-            // fails to store into them, so the binding cancels Validating and the focus stays locked in the empty editor.
+            // fails to store into them, so the binding cancels Validating and the focus stays locked in the empty editor. Mono
+            // also shows a null value as DBNull in the editor (.NET leaves null in an object property): that DBNull stores null.
             DataBindings.CollectionChanged += (s, e) =>
             {
-                if (e.Action == CollectionChangeAction.Add && e.Element is Binding b && b.DataSourceNullValue is DBNull) b.DataSourceNullValue = null;
+                if (e.Action == CollectionChangeAction.Add && e.Element is Binding b && b.DataSourceNullValue is DBNull)
+                {
+                    b.DataSourceNullValue = null;
+                    b.Parse += (o, a) => { if (a.Value is DBNull && b.DataSourceNullValue == null) a.Value = null; };
+                }
             };
         }
         protected virtual RepositoryItem CreateRepositoryItem() { return new RepositoryItem(); }

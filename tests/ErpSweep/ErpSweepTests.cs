@@ -1,0 +1,61 @@
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using dorvaRel.UI.ERP.WykazSrodkowTrwalych;
+using Xunit;
+using static dorvaRel.Tests.ScreenKit;
+
+namespace dorvaRel.Tests.ErpSweep
+{
+    /// <summary>
+    /// Faults met walking through "Moja firma" by hand, each through the window where the user met it, over the program
+    /// started as ExportFileProgram starts it.
+    /// </summary>
+    public class ErpSweepTests : ExportFile.ProgramFixtureTests<ExportFile.ExportFileProgram>
+    {
+        public ErpSweepTests(ExportFile.ExportFileProgram program) : base(program) { }
+
+        /// <summary>Types a value into an editor and leaves it, as the user's Tab does; false when the editor keeps the focus.</summary>
+        private static bool Wpisz(object owner, string editor, object value)
+        {
+            var c = Field<BaseEdit>(owner, editor);
+            c.EditValue = value;
+            return c.DoValidate();
+        }
+
+        /// <summary>
+        /// Środki trwałe: a fixed asset with its depreciation typed on both tabs, the optional amounts left empty, is saved
+        /// with OK (an empty amount editor kept the focus: every click and key went into it, and OK did nothing).
+        /// </summary>
+        [Fact]
+        public void SrodekTrwalyZAmortyzacjaIPustymiKwotamiOpcjonalnymiZapisany()
+        {
+            string nazwa = "Laptop " + Unique();
+            using (var form = new XtraFormWykazSrodkowTrwalychDetails())
+            {
+                form.Show();
+                Pump();
+                var details = form.XtraUserControlWykazSrodkowTrwalychDetails;
+                Assert.True(Wpisz(details, "textEditNazwa", nazwa));
+                Assert.True(Wpisz(details, "textEditSymbolKST", "491"));
+                Assert.True(Wpisz(details, "spinEditWartoscNabycia", null));
+                // the "Pozostałe" tab opened
+                Field<DevExpress.XtraLayout.TabbedControlGroup>(details, "tabbedControlGroup").SelectedTabPageIndex = 1;
+                Pump();
+                Assert.True(Wpisz(details, "spinEditWartoscPoczatkowa", 6000m));
+                Assert.True(Wpisz(details, "spinEditWartoscPoczatkowaZaktualizowana", null));
+                Assert.True(Wpisz(details, "spinEditStawkaAmortyzacji", 30m));
+                Assert.True(Wpisz(details, "spinEditSumaOdpisowRoczna", 1800m));
+                Click(form, "simpleButtonOK_Click");
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+
+                var zapisany = _program.Repo.WykazSrodkowTrwalych.GetWykazSrodkowTrwalychById(details.Item.Id);
+                Assert.Equal(nazwa, zapisany.Nazwa);
+                Assert.Null(zapisany.WartoscNabycia);
+                Assert.Null(zapisany.WartoscPoczatkowaZaktualizowana);
+                Assert.Equal(6000m, zapisany.WartoscPoczatkowa);
+                Assert.Equal(30m, zapisany.StawkaAmoryzacyjna);
+                Assert.Equal(1800m, zapisany.SumaOdpisowRoczna);
+            }
+        }
+    }
+}
