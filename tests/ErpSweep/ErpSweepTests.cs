@@ -1,5 +1,8 @@
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using dorvaRel.UI.ERP.Ustawienia;
 using dorvaRel.UI.ERP.WykazSrodkowTrwalych;
 using Xunit;
 using static dorvaRel.Tests.ScreenKit;
@@ -56,6 +59,41 @@ namespace dorvaRel.Tests.ErpSweep
                 Assert.Equal(30m, zapisany.StawkaAmoryzacyjna);
                 Assert.Equal(1800m, zapisany.SumaOdpisowRoczna);
             }
+        }
+
+        /// <summary>
+        /// Ustawienia - Słowniki: a unit of measure typed on the grid's new-entry line, Tab between its cells, the line left,
+        /// is stored (Tab on the line rebuilt the grid under the typing and Mono's grid crashed the program).
+        /// </summary>
+        [Fact]
+        public void SlownikWpisWpisanyWWierszuNowegoWpisuZapisany()
+        {
+            string kod = "j" + Unique();
+            using (var form = new XtraFormSlowniki())
+            {
+                form.Show();
+                Pump();
+                var slowniki = Find<XtraUserControlSlowniki>(form, "xtraUserControlSlowniki1");
+                Field<LookUpEdit>(slowniki, "lookUpEditSlownikDefinicja").EditValue = "JEDNOSTKI_MIARY";
+                Pump();
+                var siatka = Siatka(form);
+                siatka.Focus();
+                siatka.CurrentCell = siatka[0, siatka.RowCount - 1];
+                Assert.True(siatka.BeginEdit(true));
+                siatka.EditingControl.Text = kod;
+                typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(siatka, new object[] { Keys.Tab });
+                Pump();
+                Assert.True(siatka.BeginEdit(true));
+                siatka.EditingControl.Text = kod + ".";
+                siatka.CurrentCell = siatka[0, 0];
+                Pump();
+            }
+            Assert.Equal(kod + ".", _program.Repo.Slowniki.GetSlownik("JEDNOSTKI_MIARY").Single(s => s.Kod == kod).Wartosc);
+        }
+
+        private static DataGridView Siatka(Control c)
+        {
+            return c as DataGridView ?? c.Controls.Cast<Control>().Select(Siatka).FirstOrDefault(g => g != null);
         }
     }
 }
