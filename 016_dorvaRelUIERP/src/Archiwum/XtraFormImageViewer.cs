@@ -65,6 +65,9 @@ namespace dorvaRel.UI.ERP.Archiwum
             Name = "XtraFormImageViewer";
             StartPosition = FormStartPosition.CenterScreen;
             Text = "Podgląd obrazu";
+            // Esc closes the viewer, as it does the program's other windows.
+            KeyPreview = true;
+            KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) Close(); };
             ResumeLayout(false);
         }
         #endregion

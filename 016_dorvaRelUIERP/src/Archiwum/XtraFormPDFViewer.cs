@@ -59,6 +59,9 @@ namespace dorvaRel.UI.ERP.Archiwum
             Name = "XtraFormPDFViewer";
             StartPosition = FormStartPosition.CenterScreen;
             Text = "Podgląd dokumentu PDF";
+            // Esc closes the viewer, as it does the program's other windows.
+            KeyPreview = true;
+            KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) Close(); };
             ResumeLayout(false);
         }
         #endregion

@@ -63,6 +63,9 @@ namespace dorvaRel.UI.ERP.Archiwum
             Name = "XtraFormSpreadSheetViewer";
             StartPosition = FormStartPosition.CenterScreen;
             Text = "Podgląd arkusza";
+            // Esc closes the viewer, as it does the program's other windows.
+            KeyPreview = true;
+            KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) Close(); };
             ResumeLayout(false);
         }
         #endregion

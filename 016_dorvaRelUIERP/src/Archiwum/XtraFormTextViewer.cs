@@ -71,6 +71,9 @@ namespace dorvaRel.UI.ERP.Archiwum
             Name = "XtraFormTextViewer";
             StartPosition = FormStartPosition.CenterScreen;
             Text = "Podgląd dokumentu";
+            // Esc closes the viewer, as it does the program's other windows.
+            KeyPreview = true;
+            KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) Close(); };
             ResumeLayout(false);
         }
         #endregion
