@@ -761,7 +761,8 @@ namespace DevExpress.XtraEditors
                 object v = EditValue;
                 if (v is string s && DateTime.TryParse(s, out DateTime parsed)) v = parsed;
                 if (v is DateTime d && d >= DateTimePicker.MinimumDateTime && d <= DateTimePicker.MaximumDateTime) { p.Value = d; p.Checked = true; }
-                else p.Checked = false;
+                // an empty editor ticked gives today's date, as a day picked in the calendar (the picker's own value held the time it was made)
+                else { p.Value = DateTime.Today; p.Checked = false; }
                 p.Enabled = Enabled && !Properties.ReadOnly;
             });
             UpdateButtonsOnly();
