@@ -1623,10 +1623,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var list = view.DataSourceList;
             if (list == null) return;
-            var type = list.GetType().GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>))?.GetGenericArguments()[0];
             // a binding source's AddNew puts the row into the list at once, and the list's notice rebuilt the grid under the typing
-            // (Tab on the new-row line then crashed Mono's grid): its row is made as a list's row is, and added when it is committed
-            if (type == null && list is BindingSource bs) type = ListBindingHelper.GetListItemType(bs);
+            // (Tab on the new-row line then crashed Mono's grid): its row is made as its list's row is, and added when it is committed
+            var type = (list is BindingSource bs ? bs.List : list).GetType().GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>))?.GetGenericArguments()[0];
             if (list is System.Data.DataView dv) PendingNew = dv.AddNew();
             else if (type != null && type.GetConstructor(Type.EmptyTypes) != null) PendingNew = Activator.CreateInstance(type);
             else if (list is IBindingList bl && bl.AllowNew) { PendingNew = bl.AddNew(); pendingNewIndex = list.IndexOf(PendingNew); }
