@@ -2,7 +2,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using dorvaRel.UI.ERP.Ustawienia;
+using dorvaRel.UI.ERP.RejestrVAT;
 using dorvaRel.UI.ERP.WykazSrodkowTrwalych;
 using Xunit;
 using static dorvaRel.Tests.ScreenKit;
@@ -62,33 +62,40 @@ namespace dorvaRel.Tests.ErpSweep
         }
 
         /// <summary>
-        /// Ustawienia - Słowniki: a unit of measure typed on the grid's new-entry line, Tab between its cells, the line left,
-        /// is stored (Tab on the line rebuilt the grid under the typing and Mono's grid crashed the program).
+        /// Rejestr VAT: an entry whose VAT line is typed on the "Dane VAT" grid's new-row line, Tab from cell to cell, is saved
+        /// with OK together with the line (Tab on a binding source's new-row line, here or on the dictionaries' new-entry line,
+        /// crashed the program; then the typed line held nothing).
         /// </summary>
         [Fact]
-        public void SlownikWpisWpisanyWWierszuNowegoWpisuZapisany()
+        public void RejestrVAT_WpisZPozycjaWpisanaWWierszuNowejPozycjiZapisany()
         {
-            string kod = "j" + Unique();
-            using (var form = new XtraFormSlowniki())
+            string numer = "FV/R/" + Unique();
+            using (var form = new XtraFormRejestrVATDetails())
             {
                 form.Show();
                 Pump();
-                var slowniki = Find<XtraUserControlSlowniki>(form, "xtraUserControlSlowniki1");
-                Field<LookUpEdit>(slowniki, "lookUpEditSlownikDefinicja").EditValue = "JEDNOSTKI_MIARY";
-                Pump();
+                var details = form.XtraUserControlRejestrVATDetails;
+                Assert.True(Wpisz(details, "textEditNumerDokumentu", numer));
                 var siatka = Siatka(form);
                 siatka.Focus();
                 siatka.CurrentCell = siatka[0, siatka.RowCount - 1];
-                Assert.True(siatka.BeginEdit(true));
-                siatka.EditingControl.Text = kod;
-                typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(siatka, new object[] { Keys.Tab });
-                Pump();
-                Assert.True(siatka.BeginEdit(true));
-                siatka.EditingControl.Text = kod + ".";
-                siatka.CurrentCell = siatka[0, 0];
-                Pump();
+                foreach (string tekst in new[] { "Usługa", "23%", "500", "115", "615" })
+                {
+                    Assert.True(siatka.BeginEdit(true));
+                    if (siatka.EditingControl is ComboBox stawka) stawka.SelectedIndex = stawka.Items.IndexOf(tekst);
+                    else siatka.EditingControl.Text = tekst;
+                    siatka.NotifyCurrentCellDirty(true);
+                    typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(siatka, new object[] { Keys.Tab });
+                    Pump();
+                }
+                Click(form, "simpleButtonOK_Click");
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+
+                var pozycja = Assert.Single(_program.Repo.RejestrVAT.GetRejestrVATById(details.Item.Id).Pozycje);
+                Assert.Equal("Usługa", pozycja.PrzedmiotOpodatkowaniaOpis);
+                Assert.Equal(500m, pozycja.KwotaNetto);
+                Assert.Equal(615m, pozycja.KwotaBrutto);
             }
-            Assert.Equal(kod + ".", _program.Repo.Slowniki.GetSlownik("JEDNOSTKI_MIARY").Single(s => s.Kod == kod).Wartosc);
         }
 
         private static DataGridView Siatka(Control c)
