@@ -170,10 +170,15 @@ namespace DevExpress.XtraEditors
             SetStyle(ControlStyles.Selectable, false);
             Size = new Size(100, 20);
             // An empty editor stores null, as .NET's bindings do for reference and nullable properties; Mono's default (DBNull)
-            // fails to store into them, so the binding cancels Validating and the focus stays locked in the empty editor.
+            // fails to store into them, so the binding cancels Validating and the focus stays locked in the empty editor. Mono
+            // also shows a null value as DBNull in the editor (.NET leaves null in an object property): that DBNull stores null.
             DataBindings.CollectionChanged += (s, e) =>
             {
-                if (e.Action == CollectionChangeAction.Add && e.Element is Binding b && b.DataSourceNullValue is DBNull) b.DataSourceNullValue = null;
+                if (e.Action == CollectionChangeAction.Add && e.Element is Binding b && b.DataSourceNullValue is DBNull)
+                {
+                    b.DataSourceNullValue = null;
+                    b.Parse += (o, a) => { if (a.Value is DBNull && b.DataSourceNullValue == null) a.Value = null; };
+                }
             };
         }
         protected virtual RepositoryItem CreateRepositoryItem() { return new RepositoryItem(); }
@@ -756,7 +761,8 @@ namespace DevExpress.XtraEditors
                 object v = EditValue;
                 if (v is string s && DateTime.TryParse(s, out DateTime parsed)) v = parsed;
                 if (v is DateTime d && d >= DateTimePicker.MinimumDateTime && d <= DateTimePicker.MaximumDateTime) { p.Value = d; p.Checked = true; }
-                else p.Checked = false;
+                // an empty editor ticked gives today's date, as a day picked in the calendar (the picker's own value held the time it was made)
+                else { p.Value = DateTime.Today; p.Checked = false; }
                 p.Enabled = Enabled && !Properties.ReadOnly;
             });
             UpdateButtonsOnly();
