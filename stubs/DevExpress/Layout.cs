@@ -426,26 +426,28 @@ namespace DevExpress.XtraLayout
             readonly double sx; readonly int extraH; readonly List<Tuple<int, int>> stretch, collapse; readonly int stretchTotal;
             readonly double[] gain;
             public readonly Size MinSize;
-            public Mapper(Size design, Size actual, List<Tuple<int, int>> tallRanges, List<Tuple<int, int>> collapseRanges)
+            public Mapper(Size design, Size actual, List<Tuple<int, int, int>> tallRanges, List<Tuple<int, int>> collapseRanges)
             {
-                stretch = Merge(tallRanges);
+                stretch = Merge(tallRanges.Select(r => Tuple.Create(r.Item1, r.Item2)).ToList());
                 stretchTotal = stretch.Sum(r => r.Item2 - r.Item1);
+                // the height a range keeps so that each control in it keeps its MinimumSize (a range shrinks evenly)
+                var floors = stretch.Select(s => tallRanges.Where(r => r.Item1 >= s.Item1 && r.Item2 <= s.Item2 && r.Item2 > r.Item1)
+                    .Select(r => (double)r.Item3 * (s.Item2 - s.Item1) / (r.Item2 - r.Item1)).DefaultIfEmpty(0).Max()).ToList();
                 collapse = Merge(collapseRanges);
                 int designH = design.Height - collapse.Sum(r => r.Item2 - r.Item1);
-                MinSize = new Size((int)Math.Ceiling(design.Width * MinScaleX), designH - (int)(stretchTotal * (1 - MinTallShare)));
+                int canGive = (int)stretch.Select((r, i) => Math.Min((r.Item2 - r.Item1) * (1 - MinTallShare), Math.Max(0, r.Item2 - r.Item1 - floors[i]))).Sum();
+                MinSize = new Size((int)Math.Ceiling(design.Width * MinScaleX), designH - canGive);
                 sx = design.Width > 0 ? (double)Math.Max(actual.Width, MinSize.Width) / design.Width : 1.0;
                 extraH = stretchTotal > 0 ? Math.Max(actual.Height, MinSize.Height) - designH : 0;
-                // what each tall range gains (or gives): shrinking takes the tallest down to a common height
+                // what each tall range gains (or gives): shrinking takes the tallest down to a common height, none below its floor
                 var heights = stretch.Select(r => r.Item2 - r.Item1).ToList();
-                double level = 0, sum = 0;
-                var sorted = heights.OrderByDescending(h => h).ToList();
-                for (int k = 0; k < sorted.Count; k++)
+                double low = 0, high = heights.DefaultIfEmpty(0).Max();
+                for (int k = 0; k < 40; k++)
                 {
-                    sum += sorted[k];
-                    level = (sum + extraH) / (k + 1);
-                    if (k + 1 == sorted.Count || level >= sorted[k + 1]) break;
+                    double level = (low + high) / 2;
+                    if (heights.Select((h, i) => Math.Max(0, h - Math.Max(level, floors[i]))).Sum() > -extraH) low = level; else high = level;
                 }
-                gain = heights.Select(h => extraH >= 0 ? (double)extraH * h / stretchTotal : -Math.Max(0, h - Math.Max(0, level))).ToArray();
+                gain = heights.Select((h, i) => extraH >= 0 ? (double)extraH * h / stretchTotal : -Math.Max(0, h - Math.Max(high, floors[i]))).ToArray();
             }
             static List<Tuple<int, int>> Merge(List<Tuple<int, int>> ranges)
             {
@@ -583,13 +585,17 @@ namespace DevExpress.XtraLayout
             if (shown && !(item is EmptySpaceItem)) usedRows.Add(Tuple.Create(abs.Y, abs.Y + item.Height));
         }
 
-        void CollectTall(BaseLayoutItem item, Point origin, List<Tuple<int, int>> ranges)
+        /// <summary>The tall items' rows (designer numbers) with the height each needs for its control's MinimumSize; a collapsed group's items are left out.</summary>
+        void CollectTall(BaseLayoutItem item, Point origin, List<Tuple<int, int, int>> ranges)
         {
             var abs = new Point(origin.X + item.X, origin.Y + item.Y);
             if (!item.IsShownSelf) return;
             if (item is LayoutControlItem lci && lci.Control != null && IsTallControl(lci))
-                ranges.Add(Tuple.Create(abs.Y, abs.Y + item.Height));
-            if (item is LayoutGroup g)
+            {
+                int minH = lci.Control.MinimumSize.Height;
+                ranges.Add(Tuple.Create(abs.Y, abs.Y + item.Height, minH > 0 ? minH + item.Padding.Height + CaptionHeight(lci) : 0));
+            }
+            if (item is LayoutGroup g && (g.Expanded || g is TabbedControlGroup))
             {
                 GroupInsets(g, out int l, out int t, out int r, out int b);
                 var inner = new Point(abs.X + l, abs.Y + t);
@@ -602,8 +608,11 @@ namespace DevExpress.XtraLayout
             var c = item.Control;
             if (c is TextEdit && !(c is MemoEdit)) return false;
             if (c is CheckEdit || c is SimpleButton || c is LabelControl || c is Label || c is ButtonBase) return false;
-            int textH = item.TextVisible && (item.TextLocation == Locations.Top || item.TextLocation == Locations.Bottom) ? item.TextSize.Height : 0;
-            return item.Height - textH > 48;
+            return item.Height - CaptionHeight(item) > 48;
+        }
+        static int CaptionHeight(LayoutControlItem item)
+        {
+            return item.TextVisible && (item.TextLocation == Locations.Top || item.TextLocation == Locations.Bottom) ? item.TextSize.Height : 0;
         }
 
         void DoLayoutItems()
@@ -618,7 +627,7 @@ namespace DevExpress.XtraLayout
                 MarkDesignExpansion();
                 ApplyExpansion();
                 var design = root.Size.IsEmpty ? ClientSize : root.Size;
-                var tall = new List<Tuple<int, int>>();
+                var tall = new List<Tuple<int, int, int>>();
                 CollectTall(root, Point.Empty, tall);
                 var hiddenRows = new List<Tuple<int, int>>(); var usedRows = new List<Tuple<int, int>>();
                 CollectRows(root, Point.Empty, false, true, hiddenRows, usedRows);

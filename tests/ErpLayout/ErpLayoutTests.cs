@@ -5,6 +5,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraLayout;
 using dorvaRel.UI.ERP.Dokumenty;
 using Xunit;
 using static dorvaRel.Tests.ScreenKit;
@@ -24,10 +25,9 @@ namespace dorvaRel.Tests.ErpLayout
             return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Descendants(k)));
         }
 
-        [Fact]
-        public void FakturaSprzedazy_PodzialWTymPokazujeStawkeDodanejPozycji()
+        /// <summary>Opens a new sales invoice from the document list ("Sprzedaż faktura VAT") and runs <paramref name="action"/> on its window.</summary>
+        static void NaNowejFakturzeSprzedazy(System.Action<XtraFormDokumentDetails> action)
         {
-            int? pokazane = null;
             using (var form = new XtraFormDokumentList())
             {
                 form.Show();
@@ -41,21 +41,55 @@ namespace dorvaRel.Tests.ErpLayout
                     timer.Stop();
                     timer.Dispose();
                     Pump(500);
-                    var pozycje = Field<XtraUserControlDokumentPozycjeDetails>(f.XtraUserControlDokumentDetails, "xtraUserControlDokumentPozycjaList1");
-                    // "Dodaj pozycję na dokument" - "spoza katalogu asortymentu", its name and net price typed
-                    Field<BarButtonItem>(pozycje, "barButtonItemAddPozycjeSpozaKatalogu").PerformClick();
-                    var view = Field<GridView>(pozycje.XtraUserControlDokumentPozycjeGrid, "gridViewDokumentPozycje");
-                    view.SetRowCellValue(0, Field<GridColumn>(pozycje.XtraUserControlDokumentPozycjeGrid, "colNazwa"), "Usługa");
-                    view.SetRowCellValue(0, Field<GridColumn>(pozycje.XtraUserControlDokumentPozycjeGrid, "colCenaNetto"), 100m);
-                    Pump(1000);
-                    // the rows of "w tym" shown whole between its header and its totals
-                    pokazane = Descendants(Field<GridControl>(pozycje, "myXtraGridControlStawkiVatList")).OfType<DataGridView>().Single().DisplayedRowCount(false);
-                    f.DialogResult = DialogResult.Abort;
+                    try { action(f); }
+                    finally { f.DialogResult = DialogResult.Abort; }
                 };
                 timer.Start();
                 Field<BarButtonItem>(lista, "barButtonItemFVS").PerformClick();
             }
+        }
+
+        [Fact]
+        public void FakturaSprzedazy_PodzialWTymPokazujeStawkeDodanejPozycji()
+        {
+            int? pokazane = null;
+            NaNowejFakturzeSprzedazy(f =>
+            {
+                var pozycje = Field<XtraUserControlDokumentPozycjeDetails>(f.XtraUserControlDokumentDetails, "xtraUserControlDokumentPozycjaList1");
+                // "Dodaj pozycję na dokument" - "spoza katalogu asortymentu", its name and net price typed
+                Field<BarButtonItem>(pozycje, "barButtonItemAddPozycjeSpozaKatalogu").PerformClick();
+                var view = Field<GridView>(pozycje.XtraUserControlDokumentPozycjeGrid, "gridViewDokumentPozycje");
+                view.SetRowCellValue(0, Field<GridColumn>(pozycje.XtraUserControlDokumentPozycjeGrid, "colNazwa"), "Usługa");
+                view.SetRowCellValue(0, Field<GridColumn>(pozycje.XtraUserControlDokumentPozycjeGrid, "colCenaNetto"), 100m);
+                Pump(1000);
+                // the rows of "w tym" shown whole between its header and its totals
+                pokazane = Descendants(Field<GridControl>(pozycje, "myXtraGridControlStawkiVatList")).OfType<DataGridView>().Single().DisplayedRowCount(false);
+            });
             Assert.Equal(1, pokazane);
+        }
+
+        [Fact]
+        public void FakturaSprzedazy_RozwijaneGrupyNieNachodzaNaPozycjeAniNaSiebie()
+        {
+            var nachodzace = new List<string>();
+            NaNowejFakturzeSprzedazy(f =>
+            {
+                var szczegoly = f.XtraUserControlDokumentDetails;
+                var pozycje = Field<Control>(szczegoly, "xtraUserControlDokumentPozycjaList1");
+                // "Adnotacje" opened, then "Księgowość / Rejestr VAT / KSeF" and "Atrybuty", then "Adnotacje" closed again
+                foreach (var nazwa in new[] { "layoutControlGroupAdnotacje", "layoutControlGroupKsiegowanieKSeF", "layoutControlGroupAtrybuty", "layoutControlGroupAdnotacje" })
+                {
+                    var grupa = Field<LayoutControlGroup>(szczegoly, nazwa);
+                    grupa.Expanded = !grupa.Expanded;
+                    Pump(1000);
+                    // the controls shown from the invoice lines down
+                    var pokazane = pozycje.Parent.Controls.Cast<Control>().Where(c => c.Visible && c.Top >= pozycje.Top).ToList();
+                    nachodzace.AddRange(from i in Enumerable.Range(0, pokazane.Count) from j in Enumerable.Range(0, i)
+                                        where pokazane[i].Bounds.IntersectsWith(pokazane[j].Bounds)
+                                        select nazwa + ": " + pokazane[i].Name + " / " + pokazane[j].Name);
+                }
+            });
+            Assert.Empty(nachodzace);
         }
     }
 }
