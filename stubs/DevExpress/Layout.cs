@@ -2,7 +2,8 @@
 // The layout control places each item's control where the designer put it, draws the items' captions and the groups' frames,
 // shows tabbed groups with a tab strip, honours Visibility/Text/Expanded, and stretches or shrinks the layout to the control's
 // size (scaling with the form's font): rows of hidden items close up and a hidden item's room goes to its row neighbour,
-// the tall items (grids, lists, memos) take the height left over, and the tallest give the height missing first;
+// the tall items (grids, lists, memos) take the height left over, and the tallest give the height missing first, down to
+// their controls' MinimumSize (one beside other editors in its rows gives none);
 // items made in code without a place are stacked in their group.
 using System;
 using System.Collections;
@@ -593,7 +594,10 @@ namespace DevExpress.XtraLayout
             if (item is LayoutControlItem lci && lci.Control != null && IsTallControl(lci))
             {
                 int minH = lci.Control.MinimumSize.Height;
-                ranges.Add(Tuple.Create(abs.Y, abs.Y + item.Height, minH > 0 ? minH + item.Padding.Height + CaptionHeight(lci) : 0));
+                // beside other editors in its rows it keeps its height, as they would shrink with it
+                bool beside = item.Parent != null && item.Parent.Items.OfType<LayoutControlItem>().Any(o => o != item && o.IsShownSelf && o.Control != null
+                    && !IsTallControl(o) && o.Y < item.Y + item.Height && item.Y < o.Y + o.Height);
+                ranges.Add(Tuple.Create(abs.Y, abs.Y + item.Height, beside ? item.Height : minH > 0 ? minH + item.Padding.Height + CaptionHeight(lci) : 0));
             }
             if (item is LayoutGroup g && (g.Expanded || g is TabbedControlGroup))
             {
@@ -620,6 +624,9 @@ namespace DevExpress.XtraLayout
             layoutPending = false;
             if (root == null || suspend > 0 || inLayout) return;
             inLayout = true;
+            var offset = AutoScrollPosition;
+            // the controls are placed as one: the scroll range, which follows them, moves them all at once afterwards
+            SuspendLayout();
             try
             {
                 captions.Clear(); frames.Clear(); captionIndents.Clear();
@@ -635,14 +642,16 @@ namespace DevExpress.XtraLayout
                 AutoScrollMinSize = mapper.MinSize;
                 var shownControls = new HashSet<Control>();
                 var shownStrips = new HashSet<TabControl>();
-                var offset = AutoScrollPosition;
+                offset = AutoScrollPosition;
                 LayoutItem(root, new Point(offset.X, offset.Y), true, mapper, shownControls, shownStrips, offset);
                 foreach (var item in Items.OfType<LayoutControlItem>())
                     if (item.Control != null && !shownControls.Contains(item.Control) && item.Control.Parent == this) item.Control.Visible = false;
                 foreach (var strip in tabStrips.Values) if (!shownStrips.Contains(strip)) strip.Visible = false;
                 Invalidate();
             }
-            finally { inLayout = false; }
+            finally { ResumeLayout(true); inLayout = false; }
+            // when that scrolled the control, the captions and frames follow
+            if (AutoScrollPosition != offset) RequestLayout();
         }
 
         Rectangle MapRect(Point abs, Size size, Mapper m, Point offset)

@@ -69,7 +69,7 @@ namespace dorvaRel.Tests.ErpLayout
         }
 
         [Fact]
-        public void FakturaSprzedazy_RozwijaneGrupyNieNachodzaNaPozycjeAniNaSiebie()
+        public void FakturaSprzedazy_RozwijaneGrupyNieNachodzaNaSiebieAniNieZgniatajaPol()
         {
             var nachodzace = new List<string>();
             NaNowejFakturzeSprzedazy(f =>
@@ -79,14 +79,18 @@ namespace dorvaRel.Tests.ErpLayout
                 // "Adnotacje" opened, then "Księgowość / Rejestr VAT / KSeF" and "Atrybuty", then "Adnotacje" closed again
                 foreach (var nazwa in new[] { "layoutControlGroupAdnotacje", "layoutControlGroupKsiegowanieKSeF", "layoutControlGroupAtrybuty", "layoutControlGroupAdnotacje" })
                 {
+                    // scrolled to the end first, as a user reaches the lower groups
+                    ((ScrollableControl)pozycje.Parent).AutoScrollPosition = new System.Drawing.Point(0, 10000);
+                    Pump(300);
                     var grupa = Field<LayoutControlGroup>(szczegoly, nazwa);
                     grupa.Expanded = !grupa.Expanded;
                     Pump(1000);
-                    // the controls shown from the invoice lines down
+                    // the controls shown from the invoice lines down: none over another, no editor squashed
                     var pokazane = pozycje.Parent.Controls.Cast<Control>().Where(c => c.Visible && c.Top >= pozycje.Top).ToList();
                     nachodzace.AddRange(from i in Enumerable.Range(0, pokazane.Count) from j in Enumerable.Range(0, i)
                                         where pokazane[i].Bounds.IntersectsWith(pokazane[j].Bounds)
                                         select nazwa + ": " + pokazane[i].Name + " / " + pokazane[j].Name);
+                    nachodzace.AddRange(pokazane.Where(c => c is DevExpress.XtraEditors.BaseEdit && c.Height < 16).Select(c => nazwa + ": " + c.Name + " " + c.Height + " px"));
                 }
             });
             Assert.Empty(nachodzace);
