@@ -1429,7 +1429,24 @@ namespace DevExpress.XtraGrid.Views.Grid
             ColumnsChanged();
             ApplyOptions();
         }
-        class DoubleBufferedGrid : DataGridView { public DoubleBufferedGrid() { DoubleBuffered = true; } }
+        class DoubleBufferedGrid : DataGridView
+        {
+            public DoubleBufferedGrid() { DoubleBuffered = true; }
+            protected override void OnResize(EventArgs e) { base.OnResize(e); FitFilledColumns(); }
+            protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e) { base.OnColumnWidthChanged(e); FitFilledColumns(); }
+            /// <summary>Columns fitted to the width end within it: Mono's fill rounds each column's share, their sum passed the width by
+            /// a pixel or two, and a cell of the last column made current scrolled the grid sideways, the first column out of sight with
+            /// no scroll bar to bring it back. The last column gives back the pixels over.</summary>
+            void FitFilledColumns()
+            {
+                var visible = Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToList();
+                var last = visible.LastOrDefault();
+                if (AutoSizeColumnsMode != DataGridViewAutoSizeColumnsMode.Fill || last == null) return;
+                int room = ClientSize.Width - (VerticalScrollBar.Visible ? VerticalScrollBar.Width : 0) - (RowHeadersVisible ? RowHeadersWidth : 0);
+                int over = visible.Sum(c => c.Width) - room;
+                if (over > 0 && last.Width - over >= last.MinimumWidth) last.Width -= over;
+            }
+        }
 
 
         bool NewRowAllowed
