@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using dorvaRel.UI.ERP.RejestrVAT;
+using dorvaRel.UI.ERP.Ustawienia;
 using dorvaRel.UI.ERP.WykazSrodkowTrwalych;
 using Xunit;
 using static dorvaRel.Tests.ScreenKit;
@@ -96,6 +97,29 @@ namespace dorvaRel.Tests.ErpSweep
                 Assert.Equal(500m, pozycja.KwotaNetto);
                 Assert.Equal(615m, pozycja.KwotaBrutto);
             }
+        }
+
+        /// <summary>
+        /// Słowniki: a unit of measure typed on the new-item row of "Jednostki miary" and committed (the grid's ValidateRow)
+        /// is in the list as the editor opened again and a new document line read it (GetSlownikCached), without a restart.
+        /// </summary>
+        [Fact]
+        public void WpisDodanyWSlownikachWidocznyBezRestartu()
+        {
+            string kod = "k" + Unique();
+            using (var form = new XtraFormSlowniki())
+            {
+                form.Show();
+                Pump();
+                var slowniki = Find<XtraUserControlSlowniki>(form, "xtraUserControlSlowniki1");
+                Field<LookUpEdit>(slowniki, "lookUpEditSlownikDefinicja").EditValue = "JEDNOSTKI_MIARY";
+                Pump();
+                var wiersz = new ORM.Models.Ustawienia.Slownik { Kod = kod, Wartosc = kod };
+                Call(slowniki, "gridViewSlowniki_ValidateRow", Field<object>(slowniki, "gridViewSlowniki"),
+                    new DevExpress.XtraGrid.Views.Base.ValidateRowEventArgs(DevExpress.XtraGrid.GridControl.NewItemRowHandle, wiersz));
+            }
+
+            Assert.Contains(ORM.dorvaRelRepository.Instance.Slowniki.GetSlownikCached("JEDNOSTKI_MIARY"), s => s.Kod == kod);
         }
 
         private static DataGridView Siatka(Control c)
