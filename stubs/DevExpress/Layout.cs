@@ -313,7 +313,8 @@ namespace DevExpress.XtraLayout
         int suspend;
         readonly Dictionary<TabbedControlGroup, TabControl> tabStrips = new Dictionary<TabbedControlGroup, TabControl>();
         readonly Dictionary<BaseEdit, bool> readOnlyBefore = new Dictionary<BaseEdit, bool>();
-        // Captions and frames to paint, from the last layout.
+        // Captions and frames to paint, from the last layout, and the scroll position they were placed at.
+        Point captionsOffset;
         readonly List<Tuple<Rectangle, string, Font, Color, ContentAlignment>> captions = new List<Tuple<Rectangle, string, Font, Color, ContentAlignment>>();
         readonly List<Tuple<Rectangle, string>> frames = new List<Tuple<Rectangle, string>>();
         readonly Dictionary<Rectangle, int> captionIndents = new Dictionary<Rectangle, int>();
@@ -645,7 +646,7 @@ namespace DevExpress.XtraLayout
                 AutoScrollMinSize = mapper.MinSize;
                 var shownControls = new HashSet<Control>();
                 var shownStrips = new HashSet<TabControl>();
-                offset = AutoScrollPosition;
+                captionsOffset = offset = AutoScrollPosition;
                 LayoutItem(root, new Point(offset.X, offset.Y), true, mapper, shownControls, shownStrips, offset);
                 foreach (var item in Items.OfType<LayoutControlItem>())
                     if (item.Control != null && !shownControls.Contains(item.Control) && item.Control.Parent == this) item.Control.Visible = false;
@@ -898,6 +899,8 @@ namespace DevExpress.XtraLayout
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            // scrolled since (the mouse wheel, a control scrolled into view): they move with the controls
+            e.Graphics.TranslateTransform(AutoScrollPosition.X - captionsOffset.X, AutoScrollPosition.Y - captionsOffset.Y);
             using (var pen = new Pen(SystemColors.ControlDark))
                 foreach (var f in frames)
                 {
