@@ -899,7 +899,7 @@ namespace DevExpress.XtraLayout
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            // scrolled since (the mouse wheel, a control scrolled into view): they move with the controls
+            // Captions and frames are shifted by how far the panel scrolled since the layout (the mouse wheel, a control scrolled into view): they move with the controls
             e.Graphics.TranslateTransform(AutoScrollPosition.X - captionsOffset.X, AutoScrollPosition.Y - captionsOffset.Y);
             using (var pen = new Pen(SystemColors.ControlDark))
                 foreach (var f in frames)
