@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -12,6 +15,7 @@ using dorvaRel.ORM.Models.WykazSrodkowTrwalych;
 using dorvaRel.UI.ERP.Dokumenty;
 using dorvaRel.UI.ERP.Kontrahenci;
 using dorvaRel.UI.ERP.WykazSrodkowTrwalych;
+using DevExpress.XtraPrinting.Preview;
 using Xunit;
 using static dorvaRel.Tests.ScreenKit;
 using DaneFirmy = dorvaRel.ORM.Models.Ogolne.DaneFirmy;
@@ -30,23 +34,34 @@ namespace dorvaRel.Tests.ErpSaves
         #region helpers
 
         /// <summary>Runs what the user does in the next modal window that opens; a window his steps leave open is then closed.</summary>
-        private static void WhenDialogOpens<T>(Action<T> act) where T : Form
+        private static void WhenDialogOpens<T>(Action<T> act, Func<T, bool> which = null) where T : Form
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                var dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && f.Visible);
+                var dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && f.Visible && (which == null || which(f)));
                 if (dialog != null)
                 {
                     timer.Stop();
                     timer.Dispose();
                     Pump(500);
                     act(dialog);
-                    if (dialog.Visible)
+                    if (dialog.Visible && dialog.DialogResult == DialogResult.None)
                         dialog.DialogResult = DialogResult.Abort;
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>Answers the next file dialog (Mono's own window) as a user would: the file's full path typed as its name, then its save button.</summary>
+        private static void WhenFileDialogOpens(string path)
+        {
+            WhenDialogOpens<Form>(d =>
+            {
+                var dialog = Field<FileDialog>(d, "owner");
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+            }, d => d.GetType().Name == "DialogForm");
         }
 
         #endregion
@@ -104,6 +119,46 @@ namespace dorvaRel.Tests.ErpSaves
                 Assert.Equal(861m, wiersz.WartoscBrutto);
                 Assert.Equal(2, _program.Repo.Dokumenty.GetDokumentById(wiersz.Id).Pozycje.Count);
             }
+        }
+
+        /// <summary>
+        /// "Podgląd wydruku" of a sales invoice from the document list's menu, then the preview's "Eksportuj do PDF...": the
+        /// file's cross-reference table lists all its objects, and the buyer's two-line address prints as two text lines.
+        /// </summary>
+        [Fact]
+        public void FakturaSprzedazy_PodgladWydrukuEksportDoPdfSpojnyAdresWDwochLiniach()
+        {
+            string nabywca = "Nabywca " + Unique();
+            var faktura = new DokumentDetails { TypDokumentuId = _program.SlownikId("TYPY_DOKUMENTOW", "FVS"), TypDokumentuKod = "FVS", DataWystawieniaDokumentu = DateTime.Today, DataOperacjiGospodarczej = DateTime.Today, KontrahentNazwa = nabywca };
+            faktura.KontrahentAdres.Ulica = "Polna";
+            faktura.KontrahentAdres.NumerDomu = "5";
+            faktura.KontrahentAdres.KodPocztowy = "00-950";
+            faktura.KontrahentAdres.Miejscowosc = "Warszawa";
+            _program.Repo.Dokumenty.AddDokument(faktura);
+            string plik = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
+
+            using (var form = new XtraFormDokumentList())
+            {
+                form.Show();
+                Pump(1000);
+                var lista = Field<XtraUserControlDokumentList>(form, "xtraUserControlDokumentList1");
+                var view = Field<GridView>(lista, "gridViewDokumentList");
+                view.FocusedRowHandle = Enumerable.Range(0, view.DataRowCount).Single(i => ((DokumentList)view.GetRow(i)).KontrahentNazwa == nabywca);
+                WhenDialogOpens<dorvaRel.XtraFormReportPreview>(podglad =>
+                {
+                    WhenFileDialogOpens(plik);
+                    Find<DocumentViewer>(podglad, "documentViewerReport").Controls.OfType<ToolStrip>().Single().Items[0].PerformClick();
+                });
+                Field<ToolStripMenuItem>(lista, "_contextMenuPodgladWydruku").PerformClick();
+            }
+
+            string pdf = File.ReadAllText(plik, System.Text.Encoding.GetEncoding(28591));
+            int obiekty = Regex.Matches(pdf, @"\d+ 0 obj").Count;
+            Assert.Equal(obiekty + 1, int.Parse(Regex.Match(pdf, @"xref\n0 (\d+)").Groups[1].Value));
+            Assert.Equal(obiekty + 1, Regex.Matches(pdf, @"\d{10} \d{5} [nf] ").Count);
+            Assert.Equal(obiekty + 1, int.Parse(Regex.Match(pdf, @"/Size (\d+)").Groups[1].Value));
+            Assert.Contains("Polna 5) Tj T*", pdf);
+            Assert.Contains("(00-950 Warszawa) Tj T*", pdf);
         }
 
         [Fact]
