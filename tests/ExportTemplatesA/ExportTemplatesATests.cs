@@ -67,9 +67,9 @@ namespace dorvaRel.Tests.ExportTemplatesA
             return new List<TransactionList>
             {
                 new TransactionList { TransactionAccountId = account.AccountId, TransactionBookingDate = new DateTime(2024, 3, 6), TransactionOperationDate = new DateTime(2024, 3, 6),
-                    TransactionAmount = 2500.50m, TransactionBalance = 3350.50m, TransactionDescription = "WYNAGRODZENIE 02/2024", TransactionPartnerName = "FIRMA \"ALFA\" & SYN", AccountName = account.AccountName },
+                    TransactionAmount = 2500.50m, TransactionBalance = 3350.50m, TransactionDescription = "WYNAGRODZENIE 02/2024", TransactionPaymentDetails = "Lista plac 02/2024", TransactionPartnerName = "FIRMA \"ALFA\" & SYN", AccountName = account.AccountName },
                 new TransactionList { TransactionAccountId = account.AccountId, TransactionBookingDate = new DateTime(2024, 3, 5), TransactionOperationDate = new DateTime(2024, 3, 4),
-                    TransactionAmount = -150.00m, TransactionBalance = 850.00m, TransactionDescription = "Faktura FV/1/2024", TransactionPartnerName = "JAN KOWALSKI", AccountName = account.AccountName },
+                    TransactionAmount = -150.00m, TransactionBalance = 850.00m, TransactionDescription = "Faktura FV/1/2024", TransactionPaymentDetails = "Faktura FV-1", TransactionPartnerName = "JAN KOWALSKI", AccountName = account.AccountName },
             };
         }
 
@@ -105,7 +105,7 @@ namespace dorvaRel.Tests.ExportTemplatesA
 
         /// <summary>
         /// CSV, TXT and HTML, which an unregistered copy may write: each template listed by the dialog writes the two
-        /// operations oldest first, in its own form.
+        /// operations oldest first, in its own form, the title ("Tytułem") and the description under their own headers.
         /// </summary>
         [Fact]
         public void Operacje_CsvTxtHtml_ZapisaneZOknaEksportu()
@@ -115,19 +115,21 @@ namespace dorvaRel.Tests.ExportTemplatesA
             // lines end in the writer's new line (CRLF on Windows)
             var csv = EksportujOperacje(account, "CSV").Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal(3, csv.Length);
-            Assert.StartsWith("Data księgowania;", csv[0]);
-            Assert.Equal("2024-03-05;2024-03-04;-150,00;850,00;PLN;\"JAN KOWALSKI\";\"\";\"Faktura FV/1/2024\";\"\"", csv[1]);
+            Assert.Equal("Data księgowania;Data operacji;Kwota;Saldo;Waluta;Kontrahent;Rachunek kontrahenta;Tytuł;Opis;Typ operacji", csv[0]);
+            Assert.Equal("2024-03-05;2024-03-04;-150,00;850,00;PLN;\"JAN KOWALSKI\";\"\";\"Faktura FV-1\";\"Faktura FV/1/2024\";\"\"", csv[1]);
             Assert.StartsWith("2024-03-06;2024-03-06;2500,50;3350,50;PLN;\"FIRMA \"\"ALFA\"\" & SYN\";", csv[2]);
 
             var txt = EksportujOperacje(account, "TXT");
             Assert.Contains("Rachunek: 61109010140000071219812874 (Eksport szablonów)", txt);
             Assert.Contains("Saldo początkowe: 1000,00 PLN", txt);
             Assert.Contains("Saldo końcowe: 3350,50 PLN", txt);
-            Assert.Contains("2024-03-05\t2024-03-04\t-150,00\t850,00\tJAN KOWALSKI\t\tFaktura FV/1/2024", txt);
+            Assert.Contains("\tKontrahent\tRachunek kontrahenta\tTytuł\tOpis", txt);
+            Assert.Contains("2024-03-05\t2024-03-04\t-150,00\t850,00\tJAN KOWALSKI\t\tFaktura FV-1\tFaktura FV/1/2024", txt);
 
             var html = XDocument.Parse(EksportujOperacje(account, "HTML"));
-            var wiersze = html.Descendants("tr").Select(tr => tr.Elements("td").Select(td => td.Value.Trim('\u00a0', ' ')).ToList()).Where(r => r.Count == 7).ToList();
-            Assert.Equal(new[] { "1", "2024-03-05", "2024-03-04", "JAN KOWALSKI", "Faktura FV/1/2024", "-150,00", "850,00" }, wiersze[0]);
+            Assert.Equal(new[] { "Lp.", "Data księgowania", "Data operacji", "Kontrahent", "Tytuł", "Opis", "Kwota", "Saldo" }, html.Descendants("tr").First().Elements("th").Select(th => th.Value));
+            var wiersze = html.Descendants("tr").Select(tr => tr.Elements("td").Select(td => td.Value.Trim('\u00a0', ' ')).ToList()).Where(r => r.Count == 8).ToList();
+            Assert.Equal(new[] { "1", "2024-03-05", "2024-03-04", "JAN KOWALSKI", "Faktura FV-1", "Faktura FV/1/2024", "-150,00", "850,00" }, wiersze[0]);
             Assert.Equal("FIRMA \"ALFA\" & SYN", wiersze[1][3]);
         }
 

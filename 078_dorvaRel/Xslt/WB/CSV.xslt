@@ -14,7 +14,7 @@
   </xsl:variable>
 
   <xsl:template match="/">
-    <xsl:text>Data księgowania;Data operacji;Kwota;Saldo;Waluta;Kontrahent;Rachunek kontrahenta;Tytuł;Typ operacji</xsl:text>
+    <xsl:text>Data księgowania;Data operacji;Kwota;Saldo;Waluta;Kontrahent;Rachunek kontrahenta;Tytuł;Opis;Typ operacji</xsl:text>
     <xsl:value-of select="$nl"/>
     <xsl:for-each select="DocumentElement/TransactionList">
       <xsl:value-of select="TransactionBookingDate"/><xsl:value-of select="$sep"/>
@@ -24,6 +24,7 @@
       <xsl:value-of select="/DocumentElement/Account/AccountCurrency"/><xsl:value-of select="$sep"/>
       <xsl:call-template name="tekst"><xsl:with-param name="v" select="TransactionPartnerName"/></xsl:call-template><xsl:value-of select="$sep"/>
       <xsl:call-template name="tekst"><xsl:with-param name="v" select="TransactionPartnerAccountNo"/></xsl:call-template><xsl:value-of select="$sep"/>
+      <xsl:call-template name="tekst"><xsl:with-param name="v" select="TransactionPaymentDetails"/></xsl:call-template><xsl:value-of select="$sep"/>
       <xsl:call-template name="tekst"><xsl:with-param name="v" select="TransactionDescription"/></xsl:call-template><xsl:value-of select="$sep"/>
       <xsl:call-template name="tekst"><xsl:with-param name="v" select="TransactionType"/></xsl:call-template>
       <xsl:value-of select="$nl"/>

@@ -25,20 +25,21 @@
           Saldo końcowe: <xsl:call-template name="kwota"><xsl:with-param name="v" select="BankStatement/EndBalance"/></xsl:call-template>
         </p>
         <table>
-          <tr><th>Lp.</th><th>Data księgowania</th><th>Data operacji</th><th>Kontrahent</th><th>Tytuł</th><th>Kwota</th><th>Saldo</th></tr>
+          <tr><th>Lp.</th><th>Data księgowania</th><th>Data operacji</th><th>Kontrahent</th><th>Tytuł</th><th>Opis</th><th>Kwota</th><th>Saldo</th></tr>
           <xsl:for-each select="TransactionList">
             <tr>
               <td><xsl:value-of select="position()"/></td>
               <td><xsl:value-of select="TransactionBookingDate"/></td>
               <td><xsl:value-of select="TransactionOperationDate"/></td>
               <td><xsl:value-of select="TransactionPartnerName"/>&#160;</td>
+              <td><xsl:value-of select="TransactionPaymentDetails"/>&#160;</td>
               <td><xsl:value-of select="TransactionDescription"/>&#160;</td>
               <td class="k"><xsl:call-template name="kwota"><xsl:with-param name="v" select="TransactionAmount"/></xsl:call-template></td>
               <td class="k"><xsl:call-template name="kwota"><xsl:with-param name="v" select="TransactionBalance"/></xsl:call-template></td>
             </tr>
           </xsl:for-each>
           <tr>
-            <th colspan="5">Uznania / obciążenia (<xsl:value-of select="count(TransactionList)"/> operacji)</th>
+            <th colspan="6">Uznania / obciążenia (<xsl:value-of select="count(TransactionList)"/> operacji)</th>
             <td class="k"><xsl:call-template name="kwota"><xsl:with-param name="v" select="sum(TransactionList/TransactionAmount[. &gt; 0])"/></xsl:call-template></td>
             <td class="k"><xsl:call-template name="kwota"><xsl:with-param name="v" select="sum(TransactionList/TransactionAmount[. &lt; 0])"/></xsl:call-template></td>
           </tr>

@@ -24,7 +24,7 @@
     <xsl:text>Saldo końcowe: </xsl:text><xsl:call-template name="kwota"><xsl:with-param name="v" select="BankStatement/EndBalance"/></xsl:call-template>
     <xsl:text> </xsl:text><xsl:value-of select="Account/AccountCurrency"/><xsl:value-of select="$nl"/>
     <xsl:value-of select="$nl"/>
-    <xsl:text>Data księgowania&#9;Data operacji&#9;Kwota&#9;Saldo&#9;Kontrahent&#9;Rachunek kontrahenta&#9;Tytuł</xsl:text><xsl:value-of select="$nl"/>
+    <xsl:text>Data księgowania&#9;Data operacji&#9;Kwota&#9;Saldo&#9;Kontrahent&#9;Rachunek kontrahenta&#9;Tytuł&#9;Opis</xsl:text><xsl:value-of select="$nl"/>
     <xsl:for-each select="TransactionList">
       <xsl:value-of select="TransactionBookingDate"/><xsl:value-of select="$tab"/>
       <xsl:value-of select="TransactionOperationDate"/><xsl:value-of select="$tab"/>
@@ -32,6 +32,7 @@
       <xsl:call-template name="kwota"><xsl:with-param name="v" select="TransactionBalance"/></xsl:call-template><xsl:value-of select="$tab"/>
       <xsl:value-of select="translate(TransactionPartnerName, '&#9;&#13;&#10;', '   ')" disable-output-escaping="yes"/><xsl:value-of select="$tab"/>
       <xsl:value-of select="TransactionPartnerAccountNo"/><xsl:value-of select="$tab"/>
+      <xsl:value-of select="translate(TransactionPaymentDetails, '&#9;&#13;&#10;', '   ')" disable-output-escaping="yes"/><xsl:value-of select="$tab"/>
       <xsl:value-of select="translate(TransactionDescription, '&#9;&#13;&#10;', '   ')" disable-output-escaping="yes"/>
       <xsl:value-of select="$nl"/>
     </xsl:for-each>
