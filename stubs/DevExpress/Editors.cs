@@ -612,7 +612,7 @@ namespace DevExpress.XtraEditors
     /// <summary>Base of the lookup editors: offers the rows of Properties.DataSource, shows DisplayMember, holds ValueMember.</summary>
     public class LookUpEditBase : PopupBaseEdit
     {
-        object lastSource; string lastMembers; int lastCount = -1;
+        object lastSource; string lastMembers; int lastCount = -1, lastChanges;
         List<object> rows = new List<object>();
         public LookUpEditBase()
         {
@@ -677,9 +677,9 @@ namespace DevExpress.XtraEditors
                 var cb = Combo;
                 var list = Properties.GetRows();
                 string members = Properties.DisplayMember + "|" + Properties.ValueMember;
-                if (!ReferenceEquals(list, lastSource) || members != lastMembers || list.Count != lastCount)
+                if (!ReferenceEquals(list, lastSource) || members != lastMembers || list.Count != lastCount || Properties.ListChanges != lastChanges)
                 {
-                    lastSource = list; lastMembers = members; lastCount = list.Count;
+                    lastSource = list; lastMembers = members; lastCount = list.Count; lastChanges = Properties.ListChanges;
                     rows = new List<object>(); foreach (var r in list) rows.Add(r);
                     cb.BeginUpdate(); cb.Items.Clear();
                     foreach (var r in rows) cb.Items.Add(Properties.GetRowDisplayText(r));

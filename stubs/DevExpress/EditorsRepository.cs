@@ -502,8 +502,10 @@ namespace DevExpress.XtraEditors.Repository
         {
             // an editor that is gone (a rebuilt ribbon's) stops listening
             if (OwnerEdit != null && OwnerEdit.IsDisposed) ((IBindingList)sender).ListChanged -= DataSourceListChanged;
-            else OnPropertiesChanged();
+            else { ListChanges++; OnPropertiesChanged(); }
         }
+        /// <summary>How often the binding list changed: its editor offers its rows again also when as many rows came as went.</summary>
+        internal int ListChanges { get; private set; }
         public string DisplayMember { get { return displayMember; } set { displayMember = value ?? string.Empty; OnPropertiesChanged(); } }
         public string ValueMember { get { return valueMember; } set { valueMember = value ?? string.Empty; OnPropertiesChanged(); } }
         public int PopupWidth { get; set; }

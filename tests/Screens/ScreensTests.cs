@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using dorvaRel.Configuration;
 using dorvaRel.ORM;
 using dorvaRel.ORM.Repositories;
@@ -89,6 +91,32 @@ namespace dorvaRel.Tests.Screens
             }
 
             Assert.Single(dorvaRelRepository.Instance.Kontrahenci.GetKontrahentChooserListByParams(byNip: true, nip: nip));
+        }
+
+        [Fact]
+        public void PodmiotZnalezionyWyszukiwaniemWybranyZListyZamiastPokazanego()
+        {
+            string nip = ScreensDatabase.UniqueNip();
+            int typ = _db.SlownikId("TYPY_KONTRAHENTOW", "PG");
+            var pokazany = new KontrahentDetails { Kod = "P" + nip, Nazwa = "Pokazany " + nip, TypKontrahentaId = typ };
+            var szukany = new KontrahentDetails { Kod = "S" + nip, Nazwa = "Szukany " + nip, TypKontrahentaId = typ };
+            dorvaRelRepository.Instance.Kontrahenci.AddKontrahent(pokazany);
+            dorvaRelRepository.Instance.Kontrahenci.AddKontrahent(szukany);
+
+            using (var form = new Form())
+            {
+                var chooser = new XtraUserControlKontrahentChooser { Dock = DockStyle.Fill };
+                form.Controls.Add(chooser);
+                form.Show();
+                Pump(500);
+                // "Podmiot" shows a contractor; the user types another one's name, presses Enter and picks the row found
+                chooser.ShowKontahentById(pokazany.Id);
+                var edit = Field<LookUpEdit>(chooser, "lookUpEditKontrahent");
+                Call(chooser, "lookUpEditKontrahent_ProcessNewValue", edit, new ProcessNewValueEventArgs(szukany.Nazwa));
+                edit.Controls.OfType<ComboBox>().Single().SelectedIndex = 0;
+
+                Assert.Equal(szukany.Id, chooser.SelectedItem.Id);
+            }
         }
 
         [Fact]
