@@ -8,6 +8,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DevExpress.Data;
@@ -1332,7 +1333,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             Grid.CellValuePushed += CellValuePushed;
             Grid.CellFormatting += CellFormatting;
             Grid.CellPainting += CellPainting;
-            Grid.CurrentCellChanged += (s, e) => { if (!rebuilding) { if (Grid.CurrentCell != null) focused = HandleOfRow(Grid.CurrentCell.RowIndex); view.CheckFocusChange(); } };
+            // a single-selection view's focused row is its selected row when FocusedRowChanged is raised (Mono's grid selects a clicked row after making its cell current)
+            Grid.CurrentCellChanged += (s, e) =>
+            {
+                if (rebuilding) return;
+                var row = Grid.CurrentCell?.OwningRow;
+                if (row != null) { focused = HandleOfRow(row.Index); if (!Grid.MultiSelect && !row.Selected) { Grid.ClearSelection(); row.Selected = true; } }
+                view.CheckFocusChange();
+            };
             Grid.VisibleChanged += (s, e) => { if (Grid.Visible && Grid.IsHandleCreated) Grid.BeginInvoke((Action)ApplyFocus); };
             Grid.HandleCreated += (s, e) => Grid.BeginInvoke((Action)ApplyFocus);
             Grid.SelectionChanged += (s, e) => { if (!rebuilding) view.RaiseSelectionChanged(); };
@@ -1431,9 +1439,26 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
         class DoubleBufferedGrid : DataGridView
         {
-            public DoubleBufferedGrid() { DoubleBuffered = true; }
+            public DoubleBufferedGrid() { DoubleBuffered = true; HorizontalScrollBar.Scroll += (s, e) => { ShowColumnsAt(e.NewValue); OnScroll(e); }; }
             protected override void OnResize(EventArgs e) { base.OnResize(e); FitFilledColumns(); }
             protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e) { base.OnColumnWidthChanged(e); FitFilledColumns(); }
+            static readonly FieldInfo FirstColumnShown = typeof(DataGridView).GetField("first_col_index", BindingFlags.NonPublic | BindingFlags.Instance);
+            /// <summary>The width of the columns scrolled out of sight on the left (Mono's grid scrolls sideways by whole columns).</summary>
+            public int ScrolledWidth { get { return Columns.Cast<DataGridViewColumn>().Take((int?)FirstColumnShown?.GetValue(this) ?? 0).Sum(c => c.Width); } }
+            /// <summary>Scrolled sideways, the columns from the one at the scroll offset are shown, and at the end of the scroll the last
+            /// columns whole: Mono's grid stopped once it had passed as many columns as did not fit at the start (it counts the columns
+            /// that fit from the first one shown), and the wider columns at the right end were never reached.</summary>
+            void ShowColumnsAt(int offset)
+            {
+                if (FirstColumnShown == null) return;
+                var widths = Columns.Cast<DataGridViewColumn>().Select(c => c.Width).ToList();
+                int room = ClientSize.Width - (VerticalScrollBar.Visible ? VerticalScrollBar.Width : 0) - (RowHeadersVisible ? RowHeadersWidth : 0);
+                int first = 0, left = 0, rest = widths.Sum();
+                if (offset >= rest - room) for (; first < widths.Count - 1 && rest > room; first++) rest -= widths[first];
+                else for (; first < widths.Count - 1 && left + widths[first] <= offset; first++) left += widths[first];
+                FirstColumnShown.SetValue(this, first);
+                Invalidate();
+            }
             /// <summary>Columns fitted to the width end within it: Mono's fill rounds each column's share, their sum passed the width by
             /// a pixel or two, and a cell of the last column made current scrolled the grid sideways, the first column out of sight with
             /// no scroll bar to bring it back. The last column gives back the pixels over.</summary>
@@ -1812,7 +1837,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         void PaintFooter(object sender, PaintEventArgs e)
         {
             e.Graphics.FillRectangle(SystemBrushes.Control, footer.ClientRectangle);
-            int x = (Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0) - Grid.HorizontalScrollingOffset;
+            int x = (Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0) - ((DoubleBufferedGrid)Grid).ScrolledWidth;
             for (int i = 0; i < shown.Count && i < Grid.Columns.Count; i++)
             {
                 int w = Grid.Columns[i].Width;
