@@ -79,12 +79,13 @@ namespace DevExpress.XtraEditors
             base.OnLoad(e);
             ReadBindings(this);
         }
-        static void ReadBindings(Control parent)
+        /// <summary>The editors under the control take their bound values, or with write give them back.</summary>
+        internal static void ReadBindings(Control parent, bool write = false)
         {
             foreach (Control c in parent.Controls)
             {
-                foreach (Binding b in c.DataBindings) if (b.IsBinding) b.ReadValue();
-                ReadBindings(c);
+                foreach (Binding b in c.DataBindings) if (b.IsBinding) { if (write) b.WriteValue(); else b.ReadValue(); }
+                ReadBindings(c, write);
             }
         }
     }
@@ -1508,13 +1509,19 @@ namespace DevExpress.XtraEditors
             var pc = Properties.PopupControl;
             if (pc == null || !CanOpenPopup()) return;
             pc.OwnerEdit = this;
+            // Mono's BindingSource.ResetCurrentItem (the popup handlers' reload of the same object) leaves the editors as they were
+            XtraUserControl.ReadBindings(pc);
             var host = new ToolStripControlHost(pc) { AutoSize = false, Size = pc.Size, Margin = Padding.Empty, Padding = Padding.Empty };
+            // the host leaves it where the designer put it, beside the editor, outside the drop-down
+            pc.Location = Point.Empty;
             pc.Visible = true;
-            dropDown = new ToolStripDropDown { Padding = Padding.Empty };
+            dropDown = new ToolStripDropDown { Padding = Padding.Empty, Font = Font };
             dropDown.Items.Add(host);
             dropDown.Closing += (s, e) => { if (!Properties.RaiseQueryCloseUp(this)) e.Cancel = true; };
             dropDown.Closed += (s, e) =>
             {
+                // what was typed goes to the bound object, as the CloseUp handlers' Validate (which does nothing under Mono) would
+                XtraUserControl.ReadBindings(pc, true);
                 var args = new QueryResultValueEventArgs { Value = EditValue };
                 QueryResultValue?.Invoke(this, args);
                 SetEditValueFromUser(args.Value);

@@ -7,10 +7,12 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using dorvaRel.Configuration;
 using dorvaRel.ORM.Models.Dokumenty;
+using dorvaRel.ORM.Models.Kontrahenci;
 using dorvaRel.ORM.Models.WykazSrodkowTrwalych;
 using dorvaRel.UI.ERP.Dokumenty;
 using dorvaRel.UI.ERP.Kontrahenci;
@@ -19,6 +21,7 @@ using DevExpress.XtraPrinting.Preview;
 using Xunit;
 using static dorvaRel.Tests.ScreenKit;
 using DaneFirmy = dorvaRel.ORM.Models.Ogolne.DaneFirmy;
+using KontrahentAdres = dorvaRel.ORM.Models.Adresy.KontrahentAdres;
 
 namespace dorvaRel.Tests.ErpSaves
 {
@@ -64,10 +67,8 @@ namespace dorvaRel.Tests.ErpSaves
             }, d => d.GetType().Name == "DialogForm");
         }
 
-        #endregion
-
-        [Fact]
-        public void FakturaSprzedazy_PoZatwierdzeniuUstawienFirmyDwiePozycjeSpozaKataloguZapisanaINaLiscie()
+        /// <summary>The firm's data entered once, then "Edytuj ustawienia firmy" confirmed on its first page: the numbering page was never shown.</summary>
+        private void ZatwierdzUstawieniaFirmy()
         {
             if (_program.Repo.SystemRep.GetDaneFirmyByDate(DateTime.Today) == null)
             {
@@ -75,7 +76,6 @@ namespace dorvaRel.Tests.ErpSaves
                 df.FirmaAdres.Miejscowosc = "Warszawa";
                 _program.Repo.SystemRep.SetDaneFirmy(df, DateTime.Today.AddYears(-1), null);
             }
-            // "Edytuj ustawienia firmy" confirmed on its first page: the numbering page was never shown
             using (var ustawienia = new XtraFormSystemSettings(true))
             {
                 ustawienia.RegisterSettingsObject("Moja firma - dane firmy", ConfigurationManager.Instance.DaneFirmySettings);
@@ -84,7 +84,14 @@ namespace dorvaRel.Tests.ErpSaves
                 Pump(500);
                 Click(ustawienia, "simpleButtonOK_Click");
             }
+        }
 
+        #endregion
+
+        [Fact]
+        public void FakturaSprzedazy_PoZatwierdzeniuUstawienFirmyDwiePozycjeSpozaKataloguZapisanaINaLiscie()
+        {
+            ZatwierdzUstawieniaFirmy();
             string nabywca = "Nabywca " + Unique();
             using (var form = new XtraFormDokumentList())
             {
@@ -118,6 +125,61 @@ namespace dorvaRel.Tests.ErpSaves
                 Assert.Equal(700m, wiersz.WartoscNetto);
                 Assert.Equal(861m, wiersz.WartoscBrutto);
                 Assert.Equal(2, _program.Repo.Dokumenty.GetDokumentById(wiersz.Id).Pozycje.Count);
+            }
+        }
+
+        /// <summary>
+        /// "Adres podmiotu" of a new sales invoice, its arrow clicked before and after a contractor was chosen in "Podmiot":
+        /// the drop-down shows the address editor with that contractor's address, a town typed there shows in the field once
+        /// the drop-down closes and is saved with the invoice.
+        /// </summary>
+        [Fact]
+        public void FakturaSprzedazy_AdresPodmiotuZmienionyWRozwinieciuZapisany()
+        {
+            ZatwierdzUstawieniaFirmy();
+            string nazwa = "Adresat " + Unique();
+            var kontrahent = new KontrahentDetails { Kod = "A" + Unique(), Nazwa = nazwa, TypKontrahentaId = _program.SlownikId("TYPY_KONTRAHENTOW", "PG") };
+            kontrahent.Adresy.Add(new KontrahentAdres { TypAdresuId = _program.SlownikId("TYPY_ADRESOW", "G"), Miejscowosc = "Kraków", Ulica = "Długa", NumerDomu = "5", KodPocztowy = "31-001" });
+            _program.Repo.Kontrahenci.AddKontrahent(kontrahent);
+
+            using (var form = new XtraFormDokumentList())
+            {
+                form.Show();
+                Pump(1000);
+                var lista = Field<XtraUserControlDokumentList>(form, "xtraUserControlDokumentList1");
+                string pokazana = null, wPolu = null;
+                bool naWidoku = false;
+                WhenDialogOpens<XtraFormDokumentDetails>(f =>
+                {
+                    var details = f.XtraUserControlDokumentDetails;
+                    var adres = Field<PopupContainerEdit>(details, "textEditKontrahentAdres");
+                    var miejscowosc = Find<TextEdit>(Field<Control>(details, "xtraUserControlKontrahentAdres"), "textEditMiejscowosc");
+                    adres.ShowPopup();
+                    Pump();
+                    adres.ClosePopup();
+                    // "Podmiot": part of the name typed, Enter, the row found picked
+                    var chooser = Field<XtraUserControlKontrahentChooser>(details, "xtraUserControlKontrahentChooser1");
+                    var podmiot = Field<LookUpEdit>(chooser, "lookUpEditKontrahent");
+                    Call(chooser, "lookUpEditKontrahent_ProcessNewValue", podmiot, new ProcessNewValueEventArgs(nazwa));
+                    podmiot.Controls.OfType<ComboBox>().Single().SelectedIndex = 0;
+                    adres.ShowPopup();
+                    Pump();
+                    var rozwiniecie = Field<Control>(details, "popupContainerControlKontrahentAdres").Parent;
+                    naWidoku = rozwiniecie.RectangleToScreen(rozwiniecie.ClientRectangle).Contains(miejscowosc.RectangleToScreen(miejscowosc.ClientRectangle));
+                    pokazana = miejscowosc.Text;
+                    miejscowosc.Controls.OfType<TextBox>().Single().Text = "Gdańsk";
+                    adres.ClosePopup();
+                    Pump();
+                    wPolu = adres.Text;
+                    Click(f, "simpleButtonOK_Click");
+                });
+                Field<BarButtonItem>(lista, "barButtonItemFVS").PerformClick();
+
+                Assert.True(naWidoku);
+                Assert.Equal("Kraków", pokazana);
+                Assert.Equal("Długa 5 31-001 Gdańsk", wPolu);
+                var wiersz = Field<List<DokumentList>>(lista, "_data").Single(d => d.KontrahentNazwa == nazwa);
+                Assert.Equal("Gdańsk", _program.Repo.Dokumenty.GetDokumentById(wiersz.Id).KontrahentAdres.Miejscowosc);
             }
         }
 
