@@ -180,6 +180,10 @@ namespace DevExpress.XtraEditors
                     b.DataSourceNullValue = null;
                     b.Parse += (o, a) => { if (a.Value is DBNull && b.DataSourceNullValue == null) a.Value = null; };
                 }
+                // the bound item changed (BindingSource.ResetCurrentItem after the screen's code set it): the editor shows it again,
+                // as .NET's bindings do; Mono's leave the editor as it was
+                if (e.Action == CollectionChangeAction.Add && e.Element is Binding item && item.DataSource is IBindingList list)
+                    list.ListChanged += (o, a) => { if (a.ListChangedType == ListChangedType.ItemChanged && item.IsBinding && a.NewIndex == item.BindingManagerBase.Position) item.ReadValue(); };
             };
         }
         protected virtual RepositoryItem CreateRepositoryItem() { return new RepositoryItem(); }
@@ -1509,8 +1513,6 @@ namespace DevExpress.XtraEditors
             var pc = Properties.PopupControl;
             if (pc == null || !CanOpenPopup()) return;
             pc.OwnerEdit = this;
-            // Mono's BindingSource.ResetCurrentItem (the popup handlers' reload of the same object) leaves the editors as they were
-            XtraUserControl.ReadBindings(pc);
             var host = new ToolStripControlHost(pc) { AutoSize = false, Size = pc.Size, Margin = Padding.Empty, Padding = Padding.Empty };
             // the host leaves it where the designer put it, beside the editor, outside the drop-down
             pc.Location = Point.Empty;
