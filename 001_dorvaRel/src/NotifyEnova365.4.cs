@@ -224,8 +224,8 @@ WHERE
             // The account currency decides the conversion; the ledger currency is fixed to PLN.
             var walutaAktualna = _a.AccountCurrency.ToUpper();
             var walutaKsiegi = "PLN";
-            // The rate is 1 for PLN. For any other currency it starts at 0 and stays 0 when no
-            // table symbol is configured, which makes the ledger amount zero.
+            // The rate is 1 for PLN. For any other currency it comes from the rate table; with no
+            // table symbol configured the import stops, as it does for a missing rate.
             decimal? kurs = 1.0m;
             int? tabelaKursowaId = null;
             DateTime data = transaction.TransactionBookingDate;
@@ -261,6 +261,8 @@ WHERE
                     }
                     kurs = kurs2.Value;
                 }
+                else
+                    throw new Exception($"{GateName}: Brak definicji kursu waluty {walutaAktualna} na dzień {data.Date.ToString("dd-MM-yyyy")}");
             }
             // Both values are the absolute amount times the rate. For example, 100.00 at 4.3000
             // gives 430.00 in PLN.

@@ -204,10 +204,9 @@ WHERE (Raport=@Raport);
 
             if (walutaProwadzenia != "PLN")
             {
-                // With a non-PLN account the rate starts at zero and is only set by the table
-                // lookup. If no table symbol is configured, the zero rate is kept and every
-                // converted amount is zero.
-                kurs = 0;
+                // With a non-PLN account the rate starts empty and is only set by the table
+                // lookup. If no table symbol is configured, the rate stays empty and the import stops.
+                kurs = null;
                 string nazwaTabeliKursowej = NotifySettings.TabelaKursuSymbol;
                 if (!string.IsNullOrEmpty(nazwaTabeliKursowej))
                 {
@@ -237,11 +236,11 @@ WHERE (Raport=@Raport);
                     nazwaTabeliKursowej = nazwaTabeliKursowej.Replace("{NBP}", wd.ToString().PadLeft(3, '0'));
 
                     kurs = PobierzKursWaluty(conn, trans, nazwaTabeliKursowej, walutaProwadzenia, dataPrzeliczenia, out tabelaKursuId);
-                    // A foreign-currency line with no rate stops the import. A zero rate would
-                    // store a zero book amount.
-                    if (!kurs.HasValue)
-                        throw new Exception($"{GateName}: Brak definicji kursu waluty {walutaProwadzenia} na dzień {dataPrzeliczenia.Date.ToString("dd-MM-yyyy")}");
                 }
+                // A foreign-currency line with no rate stops the import. A zero rate would
+                // store a zero book amount.
+                if (!kurs.HasValue)
+                    throw new Exception($"{GateName}: Brak definicji kursu waluty {walutaProwadzenia} na dzień {dataPrzeliczenia.Date.ToString("dd-MM-yyyy")}");
             }
 
             // Example: 100.00 EUR at a rate of 4.30 gives 430.00 PLN. For PLN accounts the rate

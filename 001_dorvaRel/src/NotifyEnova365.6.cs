@@ -236,9 +236,9 @@ WHERE (Raport=@Raport);
 			var kwota = Math.Abs(transaction.TransactionAmount);
 			var walutaDokumentu = _a.AccountCurrency.ToUpper();
 			var walutaKsiegi = "PLN";
-			// PLN accounts keep rate 1.0 with no rate table. For other currencies the rate starts
-			// at 0, so an empty TabelaKursuSymbol books every ledger amount as 0 rather than
-			// throwing.
+			// PLN accounts keep rate 1.0 with no rate table. For other currencies the rate comes
+			// from the rate table, and an empty TabelaKursuSymbol stops the booking as a missing
+			// rate does.
 			decimal? tabelaKursowaKod = 1.0M;
 			int? nbpDefinicjaId = null;
 			var dataKursu = transaction.TransactionBookingDate;
@@ -272,6 +272,8 @@ WHERE (Raport=@Raport);
 						throw new Exception(GateName + ": Brak definicji kursu waluty " + walutaDokumentu + " na dzień " + dataKursu.Date.ToString("dd-MM-yyyy"));
 					}
 				}
+				else
+					throw new Exception(GateName + ": Brak definicji kursu waluty " + walutaDokumentu + " na dzień " + dataKursu.Date.ToString("dd-MM-yyyy"));
 			}
 			// The ledger values are the absolute amount times the rate. For example, 100 EUR at
 			// 4.30 gives 430 PLN.

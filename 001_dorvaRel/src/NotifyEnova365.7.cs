@@ -166,8 +166,8 @@ namespace dorvaRel
             DateTime transactionBookingDate = transaction.TransactionBookingDate;
             if (a != "PLN")
             {
-                // A foreign account starts with a rate of 0. If no table symbol is configured, the
-                // payment is recorded with zero PLN value and no exception is raised.
+                // A foreign account takes its rate from the rate table. If no table symbol is
+                // configured, the payment is not recorded and the import stops, as for a missing rate.
                 num2 = 0m;
                 string text4 = NotifySettings.TabelaKursuSymbol;
                 if (!string.IsNullOrEmpty(text4))
@@ -196,6 +196,8 @@ namespace dorvaRel
                         throw new Exception(GateName + ": Brak definicji kursu waluty " + a + " na dzień " + transactionBookingDate.Date.ToString("dd-MM-yyyy"));
                     }
                 }
+                else
+                    throw new Exception(GateName + ": Brak definicji kursu waluty " + a + " na dzień " + transactionBookingDate.Date.ToString("dd-MM-yyyy"));
             }
             // num4 and num5 are the same PLN value, e.g. 100 EUR at rate 4.3 gives 430; they feed
             // different columns.

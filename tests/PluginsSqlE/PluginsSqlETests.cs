@@ -293,6 +293,40 @@ CREATE PROCEDURE [CloseSession] AS RETURN 0;
             Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
         }
 
+        /// <summary>A foreign-currency account of the program.</summary>
+        class CurrencyAccount : IAccount.AccountBase
+        {
+            public CurrencyAccount(string currency) : base(IAccount.BankInstitutions.biUnknown, PluginTestKit.AccountNumber, "Walutowe", 0m, 0m, currency) { }
+            public override void UpdateTransaction(ITransaction.ITransaction t) { }
+        }
+
+        [Fact]
+        public void Enova365_StopsEuroPaymentWhenNoRateTableIsSet()
+        {
+            const string database = "dorvaRelPluginsSqlE_EnovaEUR";
+            var server = CreateDatabase(database, EnovaSchema + @"GO
+INSERT INTO [Waluty] VALUES (2, 'EUR');
+INSERT INTO [EwidencjeSP] VALUES (5, 2, 1);
+INSERT INTO [RachBankPodmiot] VALUES (5, NULL, NULL, 'PL', '61', '10901014', '0000071219812874', 'EUR');
+");
+            var plugin = new NotifyEnova365();
+            ConnectTo(plugin.NotifySettings, server);
+            plugin.NotifySettings.TabelaKursuSymbol = "";
+
+            // With no rate the payment is not booked at zero: the export stops and nothing is written.
+            InitLicensed(plugin, new CurrencyAccount("EUR"));
+            Exception error = null;
+            var done = new System.Threading.ManualResetEvent(false);
+            plugin.ExceptionOccurred += (s, e) => { if (error == null) error = e.Exception; done.Set(); };
+            plugin.PostToastNotification += (s, e) => { if (e.Message.StartsWith("Eksport zakończony")) done.Set(); };
+            plugin.AddTransaction(Tr(93, 100m, "Zapłata za fakturę FV/13/2024"));
+            plugin.SendNotify();
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no export within 60 s");
+            Assert.NotNull(error);
+            Assert.Contains("Brak definicji kursu waluty EUR", error.Message);
+            Assert.Empty(Rows(database, "SELECT [ID] FROM [Zaplaty]"));
+        }
+
         #endregion
 
         #region 009 Optima
