@@ -284,6 +284,8 @@ WHERE
 			
 
 			// S e l e c t
+			_ewidencjaId = -1;
+			_sposobyZaplatyId = -1;
 			using (var r = cmd.ExecuteReader())
 			{
 				// When several registers match, only the first row returned is used.

@@ -210,6 +210,7 @@ SELECT ba.[X_I]
                 string walutaSymbol = _a.AccountCurrency.ToUpper();
                 ba_command.Parameters.AddWithValue("@walutaSymbol", walutaSymbol);
                 ba_command.Parameters.AddWithValue("@numerRachunku", numerRachunku);
+                _rachunekFirmyId = -1;
                 using (SqlDataReader reader = ba_command.ExecuteReader())
                 {
                     if (reader.Read())
