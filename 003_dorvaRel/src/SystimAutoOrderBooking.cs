@@ -87,12 +87,12 @@ namespace dorvaRel
                 List<Order> orders = new List<Order>();
                 // Only invoices with zaplacono equal to zero are kept. Any partly or fully paid
                 // invoice is skipped, so a payment is never matched against one. The parse here
-                // uses the current culture, unlike the amount parse below it.
+                // uses the invariant culture, like the amount parse below it.
                 foreach (JProperty item in invoices["result"].Value<JObject>().Properties().ToArray())
                 {
                     try
                     {
-                        if (decimal.Parse( item.Value["zaplacono"].ToString()) != 0.0M)//do rozliczenia
+                        if (decimal.Parse( item.Value["zaplacono"].ToString(), NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat) != 0.0M)//do rozliczenia
                             continue;
                         Order order = new Order
                         {
@@ -143,7 +143,7 @@ namespace dorvaRel
                 {
                     try
                     {
-                        if (decimal.Parse(item.Value["zaplacono"].ToString()) != 0.0M)//do rozliczenia
+                        if (decimal.Parse(item.Value["zaplacono"].ToString(), NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat) != 0.0M)//do rozliczenia
                             continue;
                         Order order = new Order
                         {
