@@ -379,8 +379,8 @@ WHERE
 
                 DbTransaction dbTrans = null;
                 int counter = 0;
-                // Each item is only peeked at. It is dequeued after its commit and status update
-                // succeed, so a failed item stays at the head of the queue for the next run.
+                // Each item is only peeked at. It is dequeued once its commit succeeds, so a failed
+                // item stays at the head of the queue for the next run.
                 while (queue.Count > 0)
                 {
                     #region Bank statement date and number calculation
@@ -465,7 +465,11 @@ WHERE
                         // The commit comes before the status update, so the database rows persist
                         // even if updating the transaction status fails afterwards.
                         dbTrans.Commit();
+                        dbTrans = null;
                         #region update transaction status and queue
+                        // The counter only counts committed items, and the toast reports it.
+                        queue.Dequeue();
+                        counter++;
                         //[SOP-522]
                         if (czyTransakcjaRozliczona && !string.IsNullOrEmpty(NotifySettings.AssignStatusNameDlaRozliczonych))
                         {
@@ -477,9 +481,6 @@ WHERE
                             UpdateTransactionGroupAndStatusAndNote(t, NotifySettings.AssignStatusNameAfterImport,
                                     NotifySettings.AssignGroupNameAfterImport);
                         }
-                        // The counter only counts committed items, and the toast reports it.
-                        queue.Dequeue();
-                        counter++;
                         #endregion
                     }
                     catch (Exception ex)

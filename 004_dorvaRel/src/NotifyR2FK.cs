@@ -1468,7 +1468,7 @@ SELECT CAST(SCOPE_IDENTITY() AS INT)
                 command.CommandText = @"
 
 DECLARE @X_IKontrAdr INT
-SELECT TOP 1 @X_IKontrAdr = [X_I] FROM [KONTRADR] WHERE ([X_IKontr] = @X_IKontrah) AND ([DataOd] >= @Data)  AND (([DataDo] >= @Data) OR ([DataDo] IS NULL))
+SELECT TOP 1 @X_IKontrAdr = [X_I] FROM [KONTRADR] WHERE ([X_IKontr] = @X_IKontrah) AND ([DataOd] <= @Data)  AND (([DataDo] >= @Data) OR ([DataDo] IS NULL))
 
 INSERT INTO KP
 (
@@ -1793,11 +1793,12 @@ UPDATE " + GetBinDatabaseName() + @"..REFS SET [X_LASTREF]=[X_LASTREF]+1 WHERE (
                         this.InsertPlatnosc(connection, trans, raportId.Value, dtWyciagu, t);
 
                         trans.Commit();
-                        // dla potrzeb zmiany stanu operacji u źródła danych kasuj pozycję która została przetworzona
-                        UpdateTransactionGroupAndStatusAndNote(t, this.NotifySettings.AssignStatusNameAfterImport, this.NotifySettings.AssignGroupNameAfterImport, null);
+                        trans = null;
 
                         queue.Dequeue();
                         counter++;
+                        // dla potrzeb zmiany stanu operacji u źródła danych kasuj pozycję która została przetworzona
+                        UpdateTransactionGroupAndStatusAndNote(t, this.NotifySettings.AssignStatusNameAfterImport, this.NotifySettings.AssignGroupNameAfterImport, null);
                     }
                     catch (Exception)
                     {

@@ -1171,9 +1171,10 @@ AND
 						kbiRaportId = GetRaportKBIId(conn, trans, (int)_defKBIId, dataOkresu, numerWyciagu, t.TransactionBookingDate, out numerRaportuKBI);
 						InsertKBIDok(conn, trans, kbiRaportId.Value, numerRaportuKBI, dataOkresu, t);
 						trans.Commit();
-						base.UpdateTransactionGroupAndStatusAndNote(t, NotifySettings.AssignStatusNameAfterImport, NotifySettings.AssignGroupNameAfterImport, null);
+						trans = null;
 						queue.Dequeue();
 						eksportOperacji++;
+						base.UpdateTransactionGroupAndStatusAndNote(t, NotifySettings.AssignStatusNameAfterImport, NotifySettings.AssignGroupNameAfterImport, null);
 
 
 					}

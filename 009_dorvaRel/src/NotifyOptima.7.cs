@@ -782,6 +782,9 @@ SET @Importuj = 1;" + NotifySettings.ScriptSQLInit + @"SELECT COALESCE(@Importuj
                             // Status and group are updated only after the commit, so a rolled-back
                             // entry keeps its original status.
                             trans.Commit();
+                            trans = null;
+
+                            queue.Dequeue();
 
                             if (ret.HasValue)
                             {
@@ -797,8 +800,6 @@ SET @Importuj = 1;" + NotifySettings.ScriptSQLInit + @"SELECT COALESCE(@Importuj
                                     UpdateTransactionGroupAndStatusAndNote(transaction, NotifySettings.AssignStatusNameAfterImport, NotifySettings.AssignGroupNameAfterImport);
                                 }
                             }
-
-                            queue.Dequeue();
 
                             if (ret.HasValue)
                             {

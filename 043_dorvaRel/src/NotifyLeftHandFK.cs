@@ -1587,12 +1587,13 @@ WHERE
                         InsertStatementOperation(conn, trans, statementId.Value, dtWyciagu, t);
 
                         trans.Commit();
-
-                        UpdateTransactionGroupAndStatusAndNote(t, this.NotifySettings.AssignStatusNameAfterImport, this.NotifySettings.AssignGroupNameAfterImport);
+                        trans = null;
 
                         this.queue.Dequeue();
 
                         exportCount = exportCount + 1;
+
+                        UpdateTransactionGroupAndStatusAndNote(t, this.NotifySettings.AssignStatusNameAfterImport, this.NotifySettings.AssignGroupNameAfterImport);
                     }
                     catch (Exception)
                     {

@@ -1729,13 +1729,14 @@ SELECT @khName;
                         InsertTransactionV2020_5AndAbove(conn, trans, rejestrId.Value, transaction);
 
                         trans.Commit();
+                        trans = null;
+                        queue.Dequeue();
+                        count++;
 
                         UpdateTransactionGroupAndStatusAndNote(
                             transaction,
                             NotifySettings.AssignStatusNameAfterImport,
                             NotifySettings.AssignGroupNameAfterImport);
-                        queue.Dequeue();
-                        count++;
                     }
                     catch (Exception)
                     {

@@ -1148,9 +1148,10 @@ WHERE
                         trans = conn.BeginTransaction();
                         InsertEDIDokumentFinansowy(conn, trans, sNrWyciagu, t);
                         trans.Commit();
-                        UpdateTransactionGroupAndStatusAndNote(t, NotifySettings.AssignStatusNameAfterImport, NotifySettings.AssignGroupNameAfterImport, null);
+                        trans = null;
                         queue.Dequeue();
                         liczbaDodanychOperacji++;
+                        UpdateTransactionGroupAndStatusAndNote(t, NotifySettings.AssignStatusNameAfterImport, NotifySettings.AssignGroupNameAfterImport, null);
                     }
                     catch (Exception)
                     {

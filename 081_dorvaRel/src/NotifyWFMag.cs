@@ -2255,13 +2255,14 @@ SELECT @ID_RACHUNKU
                         {
                             InsertTransaction(conn, trans2, ownRachId, dtTransWyc, transaction);
                             trans2.Commit();
-                            UpdateTransactionGroupAndStatusAndNote(transaction, NotifySettings.AssignStatusNameAfterImport, NotifySettings.AssignGroupNameAfterImport, null);
+                            trans2 = null;
                             queue.Dequeue();
                             importCount++;
+                            UpdateTransactionGroupAndStatusAndNote(transaction, NotifySettings.AssignStatusNameAfterImport, NotifySettings.AssignGroupNameAfterImport, null);
                         }
                         catch (Exception e)
                         {
-                            if (MessageBox.Show("Import operacji spowodował błąd:\r\n" + e.Message + ".\r\n\r\nCzy usunąć poniższą operację z kolejki?\r\n\r\nOpis:\r\n" + transaction.TransactionDescription, GateName, MessageBoxButtons.YesNo, MessageBoxIcon.Error, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+                            if (trans2 != null && MessageBox.Show("Import operacji spowodował błąd:\r\n" + e.Message + ".\r\n\r\nCzy usunąć poniższą operację z kolejki?\r\n\r\nOpis:\r\n" + transaction.TransactionDescription, GateName, MessageBoxButtons.YesNo, MessageBoxIcon.Error, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                             {
                                 queue.Dequeue();
                                 if (trans2 != null)

@@ -122,6 +122,21 @@ INSERT INTO [KONTRAH] VALUES (10, 'Hurtownia Nowak', 'NOWAK', '12 1020 3040 0000
             Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
         }
 
+        [Fact]
+        public void R2FK_LinksTheEntryToTheContractorsAddressValidOnItsDay()
+        {
+            const string database = "dorvaRelR2FKAdr";
+            CreateDatabase(database + "_bin", BinSchema);
+            // The contractor's address since 2020 and the one he moves to in 2030.
+            var server = CreateDatabase(database + "_FIRMA1", FirmSchema + "INSERT INTO [KONTRADR] VALUES (70, 10, '2020-01-01', NULL), (71, 10, '2030-01-01', NULL);\n");
+
+            var plugin = new NotifyR2FK();
+            ConnectTo(plugin.NotifySettings, server, database);
+            Export(plugin, new TestAccount(), Tr(43, 150.25m, "Zapłata za fakturę FV/12/2024", "12 1020 3040 0000 1111 2222 3333", "Hurtownia Nowak"));
+
+            Assert.Equal(new[] { "10|70" }, Rows(database + "_FIRMA1", "SELECT [X_IKontrah], [X_IKontrAdr] FROM [KP]"));
+        }
+
         #endregion
     }
 }

@@ -90,6 +90,36 @@ END
             Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
         }
 
+        /// <summary>The program's account whose first saving of a transaction's status fails.</summary>
+        class AccountFailingOnce : TestAccount
+        {
+            bool failed;
+            public override void UpdateTransaction(ITransaction.ITransaction t)
+            {
+                if (!failed) { failed = true; throw new InvalidOperationException("Nie zapisano statusu operacji."); }
+                base.UpdateTransaction(t);
+            }
+        }
+
+        [Fact]
+        public void SymfoniaHandel_StatusNotSaved_ReportsThatError_AndTheSavedDocumentLeavesTheQueue()
+        {
+            const string database = "dorvaRelPluginsSql055Status";
+            var server = CreateDatabase(database, SymfoniaHandelSchema);
+
+            var plugin = new NotifySymfoniaHandelERP();
+            ConnectTo(plugin.NotifySettings, server);
+            plugin.NotifySettings.OperatorNazwa = "Admin";
+            plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
+            InitLicensed(plugin, new AccountFailingOnce());
+            var errors = RunWorker(plugin, Tr(111, 150.25m, "Zapłata za fakturę FV/12/2024", "12102030400000111122223333", "Hurtownia Nowak"));
+
+            // The document was saved in Symfonia: the status error is the one reported, and no operation is said to be dropped
+            // unsaved (which the user would export again).
+            Assert.Equal(new[] { "Nie zapisano statusu operacji." }, errors.ConvertAll(e => e.Message).ToArray());
+            Assert.Equal(new[] { "150.25" }, Rows(database, "SELECT [kwota] FROM [HM].[PN]"));
+        }
+
         #endregion
     }
 }
