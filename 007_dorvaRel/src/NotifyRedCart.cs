@@ -370,7 +370,7 @@ namespace dorvaRel
                                         OrderNumber = jsonorder.Property("orders_id").Value.ToString(),
                                         OrderStatus = jsonorder.Property("orders_status_id").Value.ToString(),
                                         OrderComment = jsonorder.Property("cart_add_info").Value.ToString(),
-                                        PayOnDelivery = _orderStatuses.Where(s => s.Id == jsonorder.Property("orders_status_id").Value.ToString()).SingleOrDefault().Caption.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus),
+                                        PayOnDelivery = !string.IsNullOrEmpty(BookingRules.PayOnDeliveryOrderStatus) && _orderStatuses.Where(s => s.Id == jsonorder.Property("orders_status_id").Value.ToString()).SingleOrDefault().Caption.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus.ToLower()),
                                         DeliveryNumber = jsonorder.Property("couriers_nr").Value.ToString(),
                                         OrderItem = "Zamówienie ze sklepu",
                                         OrderValue = decimal.Parse(jsonorder.Property("orders_total").Value.ToString(), CultureInfo.InvariantCulture.NumberFormat) + decimal.Parse(jsonorder.Property("shipping_value").Value.ToString(), CultureInfo.InvariantCulture.NumberFormat),

@@ -195,7 +195,7 @@ namespace dorvaRel
                 OrderNumber = i["increment_id"].Value<string>(),
                 OrderStatus = orderState,
                 OrderComment = "",
-                PayOnDelivery = (orderState.Contains(BookingRules.PayOnDeliveryOrderStatus)),
+                PayOnDelivery = (!string.IsNullOrEmpty(BookingRules.PayOnDeliveryOrderStatus) && orderState.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus.ToLower())),
                 DeliveryNumber = deliveryNumber,
                 OrderItem = "Zamówienie nr " + i["increment_id"].Value<string>(),
                 OrderValue = i["base_grand_total"].Value<decimal>(),

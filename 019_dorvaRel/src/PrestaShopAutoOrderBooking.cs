@@ -191,7 +191,7 @@ namespace dorvaRel
                 CreateDate = DateTime.ParseExact(x.Element("date_add").Value.Trim(), "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture),
                 OrderNumber = x.Element("reference").Value,
                 OrderStatus = x.Element("current_state").Value,
-                PayOnDelivery = (XGetOrderState(x.Element("current_state").Value).Root.Element("order_state").Element("name").Elements("language").Where(e => e.Value.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus)).Count() > 0),
+                PayOnDelivery = (XGetOrderState(x.Element("current_state").Value).Root.Element("order_state").Element("name").Elements("language").Where(e => !string.IsNullOrEmpty(BookingRules.PayOnDeliveryOrderStatus) && e.Value.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus.ToLower())).Count() > 0),
                 DeliveryNumber = x.Element("shipping_number").Value,
                 OrderItem = "Zamówienie #" + x.Element("id").Value,
                 OrderValue = Decimal.Parse(x.Element("total_paid_tax_incl").Value, CultureInfo.InvariantCulture.NumberFormat),

@@ -222,10 +222,10 @@ namespace dorvaRel
                         // 10-day period only if it is 10 days or less.
                         if (DateTime.Now.Subtract(createDate).TotalDays <= BookingRules.BookingPeriodInDays)
                         {
-                            // The order counts as cash on delivery when the lowercased status
-                            // caption contains PayOnDeliveryOrderStatus, so that rule value has to
-                            // be lowercase to match.
-                            bool payOnDelivery = status.Caption.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus) ? true : false;
+                            // The order counts as cash on delivery when the status caption
+                            // contains PayOnDeliveryOrderStatus, ignoring case; an empty rule
+                            // value matches no order.
+                            bool payOnDelivery = !string.IsNullOrEmpty(BookingRules.PayOnDeliveryOrderStatus) && status.Caption.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus.ToLower()) ? true : false;
                             Order order = new Order()
                             {
                                 Id = jsonOrder.Property("order_id").Value.ToString(),

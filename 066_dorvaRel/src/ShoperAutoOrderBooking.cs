@@ -389,10 +389,9 @@ namespace dorvaRel
                         // skipped. "continue" passes over ret.Add, and i has already been counted.
                         if (DateTime.Now.Subtract(createDate).TotalDays > BookingRules.BookingPeriodInDays) continue;
 
-                        // The pay-on-delivery check is a substring test on the lowercased caption.
-                        // The configured text should therefore be lowercase, or it can never
-                        // match.
-                        bool payOnDelivery = portalSectionShoperId.Caption.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus);
+                        // The pay-on-delivery check is a substring test on the caption, ignoring
+                        // case; an empty configured text matches no order.
+                        bool payOnDelivery = !string.IsNullOrEmpty(BookingRules.PayOnDeliveryOrderStatus) && portalSectionShoperId.Caption.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus.ToLower());
 
                         Order order = new Order
                         {
@@ -507,7 +506,7 @@ namespace dorvaRel
                             /*
                              * Konstrukcja obiektu przechowującego wybrane informacje o zamówieniu - na podstawie tego dokonywane jest księgowanie
                              */
-                            bool payOnDelivery = portalSectionShoperId.Caption.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus);
+                            bool payOnDelivery = !string.IsNullOrEmpty(BookingRules.PayOnDeliveryOrderStatus) && portalSectionShoperId.Caption.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus.ToLower());
 
                             Order order = new Order
                             {

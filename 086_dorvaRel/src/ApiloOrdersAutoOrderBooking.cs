@@ -366,7 +366,7 @@ namespace dorvaRel
                                         OrderInvoiceNumber = invoiceNumber,
                                         OrderStatus = O_["status"].Value<int>().ToString(),
                                         OrderComment = "",
-                                        PayOnDelivery = _orderStatuses.Where(s => s.Id == orderStatusId).Single().Caption.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus) ? true : false,
+                                        PayOnDelivery = !string.IsNullOrEmpty(BookingRules.PayOnDeliveryOrderStatus) && _orderStatuses.Where(s => s.Id == orderStatusId).Single().Caption.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus.ToLower()) ? true : false,
 										DeliveryNumber = deliveryNumber,
                                         OrderItem = "Zamówienie z platformy: " + (_platforms.ContainsKey(O_["platformAccountId"].Value<int>()) ? _platforms[O_["platformAccountId"].Value<int>()] : "???"),
                                         OrderValue = O_["originalAmountTotalWithTax"] != null ? O_["originalAmountTotalWithTax"].Value<decimal?>() ?? 0.1M : 0.1M,

@@ -300,6 +300,23 @@ namespace dorvaRel.Tests.PluginsWebC
         }
 
         [Fact]
+        public void Shoper_WithAnEmptyPayOnDeliveryStatus_StillBooksTheOrder()
+        {
+            // An emptied "pay on delivery" status text flags no order as pay-on-delivery.
+            using (var api = new LocalApi(c =>
+                c.Path == "/webapi/rest/statuses" ? "{\"list\":[{\"status_id\":\"1\",\"translations\":{\"pl_PL\":{\"name\":\"Złożone\"}}},{\"status_id\":\"2\",\"translations\":{\"pl_PL\":{\"name\":\"Opłacone\"}}}]}"
+                : c.Path == "/webapi/rest/orders" && c.Method == "GET" ? "{\"list\":[{\"order_id\":\"88\",\"status_id\":\"1\",\"date\":\"" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\",\"notes_priv\":\"\",\"sum\":\"250.00\","
+                    + "\"currency_rate\":\"1.0000\",\"email\":\"jan@example.com\",\"billing_address\":{\"firstname\":\"Jan\",\"lastname\":\"Kowalski\",\"company\":\"\"}}]}"
+                : c.Method == "PUT" ? "1" : "{}", null))
+            {
+                var rules = new INotify.NotifySettingsBase { BookByOrderNumber = true, MarkTransactionAsPaid = true, PayOnDeliveryOrderStatus = "" };
+                rules.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "1", SectionAfterBooking = "2" });
+
+                Assert.True(BookWithLibrary(new ShoperAutoOrderBooking(), rules, api.Url + "webapi/rest", "klucz", Tr(250m, "Jan Kowalski\r\nZapłata za zamówienie 88")));
+            }
+        }
+
+        [Fact]
         public void Apilo_AddsThePaymentToTheOrderItsApiLists_AndSetsTheMappedStatus()
         {
             using (var api = new LocalApi(c =>
