@@ -176,6 +176,9 @@ AND
 			string symbolWaluty = _a.AccountCurrency.ToUpper();
 			command.Parameters.AddWithValue("@walutaSymbol", symbolWaluty);
 			command.Parameters.AddWithValue("@NumerBezSeparatorow", "%" + StatementExportNotifyBase.NumberRachunkuBezSeparatorowIPL(numerBezSeparatorow));
+			_defKBIId = null;
+			_defKBISPVATId = null;
+			_rachunekPowiazanyVAT = "";
 			using (var dr = command.ExecuteReader())
 			{
 				if (dr.Read())

@@ -174,10 +174,8 @@ INSERT INTO kont (_sect, lkontrahent, snumer, ssyntnumer, snazwa) VALUES ('003z'
             }, PgRows(server, "SELECT p._sect, p.sdata, p.rkwota, p.snazwa, p.sopis, p.siban, p.skonto FROM wycp p JOIN wycg g ON g._id = p.lidwyciagu ORDER BY p._id"));
         }
 
-        [Fact]
-        public void SelronixPrestizPro_WritesBankStatementIntoItsImportBuffer()
-        {
-            var server = CreateFbDatabase("dorvarel_exportf_selronix", @"
+        /// <summary>Selronix Prestiż Pro's tables the plug-in reads and its import buffer.</summary>
+        const string SelronixSchema = @"
 CREATE TABLE WERSJA (NRWERSJI INTEGER);
 CREATE TABLE WALUTA (ID_WALUTA INTEGER NOT NULL, SKROT VARCHAR(3));
 CREATE TABLE DEFKBI (ID_DEFKBI INTEGER NOT NULL, ID_DEFKBISPVAT INTEGER, OZNNRWYDRKBI VARCHAR(10), NAZWA VARCHAR(40), NRODD INTEGER, ID_WODDZIALE INTEGER, ID_DEFDOK INTEGER,
@@ -205,7 +203,12 @@ INSERT INTO DEFDOK (ID_DEFDOK, SKROTDEFDOK, AKTYWNY) VALUES (32, 'BW_KROZ', 1);
 INSERT INTO DEFDOK (ID_DEFDOK, SKROTDEFDOK, AKTYWNY) VALUES (33, 'BP_IN', 1);
 INSERT INTO DEFDOK (ID_DEFDOK, SKROTDEFDOK, AKTYWNY) VALUES (34, 'BW_IN', 1);
 INSERT INTO BANKKONTRAH (ID_BANKKONTRAH, ID_KONTRAH, KONTOBANKOWE, AKTYWNY) VALUES (5, 15, '12-1020-3040-0000-1111-2222-3333', 1);
-");
+";
+
+        [Fact]
+        public void SelronixPrestizPro_WritesBankStatementIntoItsImportBuffer()
+        {
+            var server = CreateFbDatabase("dorvarel_exportf_selronix", SelronixSchema);
             var plugin = new NotifySelronixPrestizProBufor();
             ConnectTo(plugin.NotifySettings, server);
             plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
@@ -221,6 +224,26 @@ INSERT INTO BANKKONTRAH (ID_BANKKONTRAH, ID_KONTRAH, KONTOBANKOWE, AKTYWNY) VALU
                 "1|31|15|Zapłata za fakturę FV/1/2024|150.25|150.25|0.00|2024-05-06|Jan Kowalski|12 1020 3040 0000 1111 2222 3333",
                 "1|34|NULL|Opłata za abonament 05/2024|0.00|0.00|80.00|2024-05-06|Telekom SA|",
             }, FbRows(server, "SELECT ID_BUF_RAPORTKBI, ID_DEFDOK, ID_KONTRAH, ODB_OPIS, ODB_PRZYCHOD, ODB_PRZYCHODPLN, ODB_ROZCHOD, ODB_DATA, ODB_NAZWAKONTRAH, ODB_KONTOKONTRAHENTA FROM BUF_KBIDOK ORDER BY ID_BUF_KBIDOK"));
+        }
+
+        [Fact]
+        public void SelronixPrestizPro_FindsThePayerByHisFirstNameAndEitherSurname()
+        {
+            var server = CreateFbDatabase("dorvarel_exportf_selronix_osoba", SelronixSchema + @"
+CREATE TABLE KONTRAH (ID_KONTRAH INTEGER NOT NULL, AKTYWNY SMALLINT);
+CREATE TABLE DANEKONTRAH (ID_DANEKONTRAH INTEGER NOT NULL, ID_KONTRAH INTEGER, NAZWADL VARCHAR(200), KODPOCZTOWY VARCHAR(10));
+INSERT INTO KONTRAH (ID_KONTRAH, AKTYWNY) VALUES (16, 1);
+INSERT INTO DANEKONTRAH (ID_DANEKONTRAH, ID_KONTRAH, NAZWADL, KODPOCZTOWY) VALUES (26, 16, 'Anna Kowalska', '00-950');
+");
+            var plugin = new NotifySelronixPrestizProBufor();
+            ConnectTo(plugin.NotifySettings, server);
+            plugin.NotifySettings.IdentifyByPersonalData = true;
+
+            // The payer writes her first name and both surnames; the contractor is kept under the second one.
+            var wplata = Tr(53, 99m, 1099m, "Anna Nowak Kowalska, ul. Polna 1, 00-950 Warszawa", "Anna Nowak Kowalska", "");
+            Assert.Equal(new[] { "Eksport zakończony.\r\nIlość zapisanych operacji: 1.\r\nW kolejce: 0." }, Export(plugin, new TestAccount(), wplata));
+
+            Assert.Equal(new[] { "31|16" }, FbRows(server, "SELECT ID_DEFDOK, ID_KONTRAH FROM BUF_KBIDOK"));
         }
 
         /// <summary>The cash and bank document table of 027's host (its history table has the same columns).</summary>
