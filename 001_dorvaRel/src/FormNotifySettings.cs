@@ -212,8 +212,10 @@ namespace dorvaRel
             _notifyEnova365.NotifySettings.IdentifyByNumerZamowienia = checkBoxIdentifyByNumerZamowienia.Checked;
             _notifyEnova365.NotifySettings.FormatDokumentuHandlowego = textBoxFormatDokumentuHandlowego.Text;
             // The number is read back by parsing the combo text, so the combo items must stay
-            // plain integers.
-            _notifyEnova365.NotifySettings.IdentifyMaxPeriodInDays = Int32.Parse( comboBoxIdentifyMaxPeriodInDays.Text );
+            // plain integers. A stored value outside the list leaves the text empty and is kept.
+            int identifyMaxPeriodInDays;
+            if (Int32.TryParse( comboBoxIdentifyMaxPeriodInDays.Text, out identifyMaxPeriodInDays ))
+                _notifyEnova365.NotifySettings.IdentifyMaxPeriodInDays = identifyMaxPeriodInDays;
             _notifyEnova365.NotifySettings.FormatZamowienia = textBoxFormatZamowienia.Text;
             _notifyEnova365.NotifySettings.IdentifyByCustomIdentifier = checkBoxIdentifyByCustomIdentifier.Checked;
             _notifyEnova365.NotifySettings.CustomIdentifierFormat = textBoxCustomIdentifierFormat.Text;

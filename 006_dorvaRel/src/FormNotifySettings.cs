@@ -66,8 +66,10 @@ namespace dorvaRel
             _notifyInFakt.NotifySettings.ToleranceBelow = numericUpDownToleranceBelow.Value;
             _notifyInFakt.NotifySettings.ToleranceAbove = numericUpDownToleranceAbove.Value;
             // The stored period must be one of the combo's listed values (3 to 90). The box is a
-            // drop-down list, so any other value leaves Text empty and this parse throws.
-            _notifyInFakt.NotifySettings.BookingPeriodInDays = int.Parse(comboBoxBookingPeriodInDays.Text);
+            // drop-down list, so any other value leaves Text empty and the stored value is then kept.
+            int bookingPeriodInDays;
+            if (int.TryParse(comboBoxBookingPeriodInDays.Text, out bookingPeriodInDays))
+                _notifyInFakt.NotifySettings.BookingPeriodInDays = bookingPeriodInDays;
             _notifyInFakt.NotifySettings.AllowedOrderNumberPrefixes = textBoxAllowedOrderNumberPrefixes.Text;
             _notifyInFakt.NotifySettings.BookByCustomerLastname = checkBoxBookByCustomerLastname.Checked;
             _notifyInFakt.NotifySettings.BookByOrderNumber = checkBoxBookByOrderNumber.Checked;

@@ -129,8 +129,10 @@ namespace dorvaRel
             _notifySelronixPrestizProBufor.NotifySettings.IdentifyByNumerZamowienia = checkBoxIdentifyByNumerZamowienia.Checked;
             // The combo box is a DropDownList, so its Text holds one of "14", "30", "60" or "90"
             // when the stored value matches an item on load. A stored value outside that list
-            // selects nothing, and the parse then depends on whatever Text the list holds.
-            _notifySelronixPrestizProBufor.NotifySettings.IdentifyMaxPeriodInDays = int.Parse(comboBoxIdentifyMaxPeriodInDays.Text);
+            // selects nothing, and the stored value is then kept.
+            int identifyMaxPeriodInDays;
+            if (int.TryParse(comboBoxIdentifyMaxPeriodInDays.Text, out identifyMaxPeriodInDays))
+                _notifySelronixPrestizProBufor.NotifySettings.IdentifyMaxPeriodInDays = identifyMaxPeriodInDays;
             _notifySelronixPrestizProBufor.NotifySettings.IdentifyByCustomIdentifier = checkBoxIdentifyByCustomIdentifier.Checked;
             _notifySelronixPrestizProBufor.NotifySettings.CustomIdentifierFormat = textBoxCustomIdentifierFormat.Text;
             _notifySelronixPrestizProBufor.NotifySettings.IdentifyByCompanyName = checkBoxIdentifyByCompanyName.Checked;

@@ -71,8 +71,8 @@ namespace dorvaRel
             checkBoxIdentifyByDokumentHandlowy.Checked = _notifyOptima.NotifySettings.IdentifyByDokumentFinansowy;
             checkBoxIdentifyByNumerZamowienia.Checked = _notifyOptima.NotifySettings.IdentifyByNumerZamowienia;
             // The combo is a DropDownList, so setting Text only selects a matching item (14, 30,
-            // 60 or 90). Any other stored number leaves Text empty, and int.Parse in
-            // SaveNotifySettings then throws when the window closes.
+            // 60 or 90). Any other stored number leaves Text empty, and SaveNotifySettings then
+            // keeps the stored value.
             comboBoxIdentifyMaxPeriodInDays.Text = _notifyOptima.NotifySettings.IdentifyMaxPeriodInDays.ToString();
             textBoxFormatDokumentuHandlowego.Text = _notifyOptima.NotifySettings.FormatDokumentuHandlowego;
             textBoxFormatZamowienia.Text = _notifyOptima.NotifySettings.FormatZamowienia;
@@ -117,9 +117,8 @@ namespace dorvaRel
         }
 
         /// <summary>
-        /// Copies every control back into NotifySettings. The int.Parse calls throw FormatException
-        /// on empty or non-numeric text. Because fields are written in order, the ones before a
-        /// failing parse are already updated.
+        /// Copies every control back into NotifySettings. A numeric field with empty or
+        /// non-numeric text keeps its stored value.
         /// </summary>
         private void SaveNotifySettings()
         {
@@ -130,8 +129,9 @@ namespace dorvaRel
             _notifyOptima.NotifySettings.DatabaseConnectivity.UserLogin = textBoxUserLogin.Text;
             _notifyOptima.NotifySettings.DatabaseConnectivity.UserPassword = textBoxUserPassword.Text;
             // Timeouts are entered as whole seconds, per the field labels.
-            _notifyOptima.NotifySettings.DatabaseConnectivity.ConnectionTimeout = int.Parse(textBoxConnectionTimeout.Text);
-            _notifyOptima.NotifySettings.DatabaseConnectivity.CommandTimeout = int.Parse(textBoxCommandTimeout.Text);
+            int parsed;
+            if (int.TryParse(textBoxConnectionTimeout.Text, out parsed)) _notifyOptima.NotifySettings.DatabaseConnectivity.ConnectionTimeout = parsed;
+            if (int.TryParse(textBoxCommandTimeout.Text, out parsed)) _notifyOptima.NotifySettings.DatabaseConnectivity.CommandTimeout = parsed;
             _notifyOptima.NotifySettings.WersjaBazy = comboBoxWersjaBazy.Text;
             _notifyOptima.NotifySettings.OperatorNazwa = textBoxOperatorNazwa.Text;
             _notifyOptima.NotifySettings.ScriptSQLInit = textBoxScriptSQLInit.Text;
@@ -158,7 +158,7 @@ namespace dorvaRel
             _notifyOptima.NotifySettings.IdentifyByAccountNumber = checkBoxIdentifyByAccountNumber.Checked;
             _notifyOptima.NotifySettings.IdentifyByDokumentFinansowy = checkBoxIdentifyByDokumentHandlowy.Checked;
             _notifyOptima.NotifySettings.IdentifyByNumerZamowienia = checkBoxIdentifyByNumerZamowienia.Checked;
-            _notifyOptima.NotifySettings.IdentifyMaxPeriodInDays = int.Parse(comboBoxIdentifyMaxPeriodInDays.Text);
+            if (int.TryParse(comboBoxIdentifyMaxPeriodInDays.Text, out parsed)) _notifyOptima.NotifySettings.IdentifyMaxPeriodInDays = parsed;
             _notifyOptima.NotifySettings.FormatDokumentuHandlowego = textBoxFormatDokumentuHandlowego.Text;
             _notifyOptima.NotifySettings.FormatZamowienia = textBoxFormatZamowienia.Text;
 
@@ -195,8 +195,7 @@ namespace dorvaRel
         private void buttonTestConnectivity_Click(object sender, EventArgs e)
         {
             // Settings are written first so TestConnectivity sees the edited host, login and
-            // timeouts. This already changes NotifySettings before the window closes, and a parse
-            // failure here stops the test before it starts.
+            // timeouts. This already changes NotifySettings before the window closes.
             this.SaveNotifySettings();
 
             try

@@ -130,9 +130,10 @@ namespace dorvaRel
             _notifySymfoniaERP.NotifySettings.IdentifyByAccountNumber = checkBoxIdentifyByAccountNumber.Checked;
             _notifySymfoniaERP.NotifySettings.IdentifyByDokumentHandlowy = checkBoxIdentifyByDokumentHandlowy.Checked;
             // The combo is a DropDownList, so its Text is always one of 14, 30, 60 or 90, or empty
-            // when nothing matched on load. An empty Text makes int.Parse throw here, and this
-            // runs during FormClosed.
-            _notifySymfoniaERP.NotifySettings.IdentifyMaxPeriodInDays = int.Parse(comboBoxIdentifyMaxPeriodInDays.Text);
+            // when nothing matched on load. An empty Text keeps the stored value.
+            int identifyMaxPeriodInDays;
+            if (int.TryParse(comboBoxIdentifyMaxPeriodInDays.Text, out identifyMaxPeriodInDays))
+                _notifySymfoniaERP.NotifySettings.IdentifyMaxPeriodInDays = identifyMaxPeriodInDays;
             _notifySymfoniaERP.NotifySettings.FormatDokumentuHandlowego = textBoxFormatDokumentuHandlowego.Text;
             _notifySymfoniaERP.NotifySettings.IdentifyByCompanyName = checkBoxIdentifyByCompanyName.Checked;
             _notifySymfoniaERP.NotifySettings.IdentifyByPersonalData = checkBoxIdentifyByPersonalData.Checked;

@@ -76,8 +76,10 @@ namespace dorvaRel
             _notifyFakturownia.NotifySettings.ToleranceBelow = numericUpDownToleranceBelow.Value;
             _notifyFakturownia.NotifySettings.ToleranceAbove = numericUpDownToleranceAbove.Value;
             // The combo box is a drop-down list, so its text is always one of the listed day
-            // counts (3 to 90). If no item is selected, the text is empty and int.Parse throws.
-            _notifyFakturownia.NotifySettings.BookingPeriodInDays = int.Parse(comboBoxBookingPeriodInDays.Text);
+            // counts (3 to 90). If no item is selected, the text is empty and the stored value is kept.
+            int bookingPeriodInDays;
+            if (int.TryParse(comboBoxBookingPeriodInDays.Text, out bookingPeriodInDays))
+                _notifyFakturownia.NotifySettings.BookingPeriodInDays = bookingPeriodInDays;
             _notifyFakturownia.NotifySettings.AllowedOrderNumberPrefixes = textBoxAllowedOrderNumberPrefixes.Text;
             _notifyFakturownia.NotifySettings.PaymentDataFormat = textBoxPaymentDataFormat.Text;
             _notifyFakturownia.NotifySettings.BookUnrecognizedPayments = checkBoxBookUnrecognizedPayments.Checked;

@@ -111,9 +111,10 @@ namespace dorvaRel {
             _notifyLeftHandFK.NotifySettings.IdentifyByNumerZamowienia = checkBoxIdentifyByNumerZamowienia.Checked;
             // comboBoxIdentifyMaxPeriodInDays is a DropDownList, so its Text is one of "14", "30",
             // "60" or "90" once an item is selected. If the stored value matched none of them at
-            // load, Text stays empty and int.Parse throws here, which surfaces while the window is
-            // closing.
-            _notifyLeftHandFK.NotifySettings.IdentifyMaxPeriodInDays = int.Parse(comboBoxIdentifyMaxPeriodInDays.Text);
+            // load, Text stays empty and the stored value is kept.
+            int identifyMaxPeriodInDays;
+            if (int.TryParse(comboBoxIdentifyMaxPeriodInDays.Text, out identifyMaxPeriodInDays))
+                _notifyLeftHandFK.NotifySettings.IdentifyMaxPeriodInDays = identifyMaxPeriodInDays;
             _notifyLeftHandFK.NotifySettings.IdentifyByCustomIdentifier = checkBoxIdentifyByCustomIdentifier.Checked;
             _notifyLeftHandFK.NotifySettings.CustomIdentifierFormat = textBoxCustomIdentifierFormat.Text;
             _notifyLeftHandFK.NotifySettings.IdentifyByCompanyName = checkBoxIdentifyByCompanyName.Checked;

@@ -69,8 +69,10 @@ namespace dorvaRel
             _notifyFirmino.NotifySettings.ToleranceBelow = numericUpDownToleranceBelow.Value;
             _notifyFirmino.NotifySettings.ToleranceAbove = numericUpDownToleranceAbove.Value;
             // The combo box is a drop-down list, so its text is one of the listed day counts or
-            // empty when nothing is selected. Empty text makes int.Parse throw.
-            _notifyFirmino.NotifySettings.BookingPeriodInDays = int.Parse(comboBoxBookingPeriodInDays.Text);
+            // empty when nothing is selected. Empty text keeps the stored value.
+            int bookingPeriodInDays;
+            if (int.TryParse(comboBoxBookingPeriodInDays.Text, out bookingPeriodInDays))
+                _notifyFirmino.NotifySettings.BookingPeriodInDays = bookingPeriodInDays;
             _notifyFirmino.NotifySettings.AllowedOrderNumberPrefixes = textBoxAllowedOrderNumberPrefixes.Text;
             _notifyFirmino.NotifySettings.MarkTransactionAsPaid = checkBoxMarkTransactionAsPaid.Checked;
             _notifyFirmino.NotifySettings.BookByCustomerNameOrNick = checkBoxBookByCustomer.Checked;

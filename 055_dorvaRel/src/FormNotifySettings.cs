@@ -157,9 +157,11 @@ namespace dorvaRel
 			_notifySymfoniaHandelERP.NotifySettings.IdentifyByDokumentFinansowy = checkBoxIdentifyByDokumentHandlowy.Checked;
 			_notifySymfoniaHandelERP.NotifySettings.IdentifyByNumerZamowienia = checkBoxIdentifyByNumerZamowienia.Checked;
 			// The combo is a DropDownList with items 14, 30, 60 and 90, but if the loaded value is
-			// not one of them, setting Text leaves no selection, Text stays empty and int.Parse
-			// throws here while the form is closing.
-			_notifySymfoniaHandelERP.NotifySettings.IdentifyMaxPeriodInDays = int.Parse(comboBoxIdentifyMaxPeriodInDays.Text);
+			// not one of them, setting Text leaves no selection, Text stays empty and the stored
+			// value is kept.
+			int identifyMaxPeriodInDays;
+			if (int.TryParse(comboBoxIdentifyMaxPeriodInDays.Text, out identifyMaxPeriodInDays))
+				_notifySymfoniaHandelERP.NotifySettings.IdentifyMaxPeriodInDays = identifyMaxPeriodInDays;
 			_notifySymfoniaHandelERP.NotifySettings.IdentifyByCustomIdentifier = checkBoxIdentifyByCustomIdentifier.Checked;
 			_notifySymfoniaHandelERP.NotifySettings.CustomIdentifierFormat = textBoxCustomIdentifierFormat.Text;
 			_notifySymfoniaHandelERP.NotifySettings.IdentifyByCompanyName = checkBoxIdentifyByCompanyName.Checked;

@@ -115,9 +115,11 @@ namespace dorvaRel
             _notifySELTENIXBiznes.NotifySettings.IdentifyByNumerZamowienia = checkBoxIdentifyByNumerZamowienia.Checked;
             _notifySELTENIXBiznes.NotifySettings.FormatDokumentuHandlowego = textBoxFormatDokumentuHandlowego.Text;
             _notifySELTENIXBiznes.NotifySettings.FormatZamowienia = textBoxFormatZamowienia.Text;
-            // The list offers only 14, 30, 60 and 90, so a value stored here comes from one of
-            // those items. Its text is parsed back to the day count.
-            _notifySELTENIXBiznes.NotifySettings.IdentifyMaxPeriodInDays = int.Parse(comboBoxIdentifyMaxPeriodInDays.Text);
+            // The list offers only 14, 30, 60 and 90. Its text is parsed back to the day count; a
+            // stored value outside the list leaves it empty, and the stored value is then kept.
+            int identifyMaxPeriodInDays;
+            if (int.TryParse(comboBoxIdentifyMaxPeriodInDays.Text, out identifyMaxPeriodInDays))
+                _notifySELTENIXBiznes.NotifySettings.IdentifyMaxPeriodInDays = identifyMaxPeriodInDays;
             _notifySELTENIXBiznes.NotifySettings.IdentifyByCustomIdentifier = checkBoxIdentifyByCustomIdentifier.Checked;
             _notifySELTENIXBiznes.NotifySettings.CustomIdentifierFormat = textBoxCustomIdentifierFormat.Text;
             _notifySELTENIXBiznes.NotifySettings.IdentifyByCompanyName = checkBoxIdentifyByCompanyName.Checked;

@@ -232,12 +232,10 @@ namespace dorvaRel
             _notifyWFMag.NotifySettings.DatabaseConnectivity.Database = textBoxDatabase.Text;
             _notifyWFMag.NotifySettings.DatabaseConnectivity.UserLogin = textBoxUserLogin.Text;
             _notifyWFMag.NotifySettings.DatabaseConnectivity.UserPassword = textBoxUserPassword.Text;
-            // int.Parse throws FormatException on an empty or non-numeric box, and
-            // OverflowException past int range. Because this runs inside FormClosed, a bad timeout
-            // stops the save partway: fields above this line are already written and fields below
-            // are not.
-            _notifyWFMag.NotifySettings.DatabaseConnectivity.ConnectionTimeout = int.Parse(textBoxConnectionTimeout.Text);
-            _notifyWFMag.NotifySettings.DatabaseConnectivity.CommandTimeout = int.Parse(textBoxCommandTimeout.Text);
+            // An empty, non-numeric or out-of-range timeout keeps its stored value.
+            int parsed;
+            if (int.TryParse(textBoxConnectionTimeout.Text, out parsed)) _notifyWFMag.NotifySettings.DatabaseConnectivity.ConnectionTimeout = parsed;
+            if (int.TryParse(textBoxCommandTimeout.Text, out parsed)) _notifyWFMag.NotifySettings.DatabaseConnectivity.CommandTimeout = parsed;
             _notifyWFMag.NotifySettings.UzytkownikNazwa = textBoxUzytkownikNazwa.Text;
             _notifyWFMag.NotifySettings.PracownikNazwa = textBoxPracownikNazwa.Text;
 
@@ -267,9 +265,8 @@ namespace dorvaRel
             _notifyWFMag.NotifySettings.IdentifyByCustomIdentifier = checkBoxIdentifyByCustomIdentifier.Checked;
             _notifyWFMag.NotifySettings.CustomIdentifierFormat = textBoxCustomIdentifierFormat.Text;
             // The combo box is editable, so any text can reach here. "14" through "90" parse, and
-            // so does a typed "120". Blank or non-numeric text throws and leaves the later
-            // settings unsaved.
-            _notifyWFMag.NotifySettings.IdentifyMaxPeriodInDays = int.Parse(comboBoxIdentifyMaxPeriodInDays.Text);
+            // so does a typed "120". Blank or non-numeric text keeps the stored value.
+            if (int.TryParse(comboBoxIdentifyMaxPeriodInDays.Text, out parsed)) _notifyWFMag.NotifySettings.IdentifyMaxPeriodInDays = parsed;
             _notifyWFMag.NotifySettings.FormatDokumentuHandlowego = textBoxFormatDokumentuHandlowego.Text;
             _notifyWFMag.NotifySettings.FormatZamowienia = textBoxFormatZamowienia.Text;
 

@@ -199,9 +199,11 @@ namespace dorvaRel
             _notifySubiektGThomebanking.NotifySettings.IdentifyByNIP = this.checkBoxIdentifyByNIP.Checked;
             _notifySubiektGThomebanking.NotifySettings.IdentifyByEmail = this.checkBoxIdentifyByEmail.Checked;
             _notifySubiektGThomebanking.NotifySettings.IdentifyBySymbol = this.checkBoxIdentifyBySymbol.Checked;
-            // The text must parse as an int, which the four fixed items do, for example "30"
-            // becomes 30.
-            _notifySubiektGThomebanking.NotifySettings.IdentifyMaxPeriodInDays = int.Parse(this.comboBoxIdentifyMaxPeriodInDays.Text);
+            // The text parses as an int when one of the four fixed items is selected, for example
+            // "30" becomes 30. A stored value outside the list leaves it empty and is then kept.
+            int identifyMaxPeriodInDays;
+            if (int.TryParse(this.comboBoxIdentifyMaxPeriodInDays.Text, out identifyMaxPeriodInDays))
+                _notifySubiektGThomebanking.NotifySettings.IdentifyMaxPeriodInDays = identifyMaxPeriodInDays;
             _notifySubiektGThomebanking.NotifySettings.CustomAccountNumberFormat = this.textBoxCustomAccountNumberFormat.Text;
 
             _notifySubiektGThomebanking.NotifySettings.ImportNewAccountNumbers = this.checkBoxImportNewAccountNumbers.Checked;

@@ -55,6 +55,21 @@ namespace dorvaRel.Tests.PluginSettings
         }
 
         [Fact]
+        public void SettingsWindow_ClosesAndKeepsAPeriodItsListLacks()
+        {
+            // A period stored outside the window's list (14, 30, 60, 90) selects nothing there.
+            var optima = new NotifyOptima();
+            optima.NotifySettings.IdentifyMaxPeriodInDays = 45;
+            Assert.Null(Open(optima, null));
+            Assert.Equal(45, optima.NotifySettings.IdentifyMaxPeriodInDays);
+
+            var selronix = new NotifySelronixPrestizProBufor();
+            selronix.NotifySettings.IdentifyMaxPeriodInDays = 45;
+            Assert.Null(Open(selronix, null));
+            Assert.Equal(45, selronix.NotifySettings.IdentifyMaxPeriodInDays);
+        }
+
+        [Fact]
         public void EveryPluginsSettingsWindow_Opens()
         {
             Account account = _program.NewAccount("Pluginy " + Unique());
