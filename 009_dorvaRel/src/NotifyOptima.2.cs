@@ -528,7 +528,7 @@ WHERE
 AND
     (VaN_DataWys >= @VaN_DataWys)
 ";
-                    command.Parameters.AddWithValue("@DeA_Nazwa", this.NotifySettings.CustomIdentifierNazwaPolaWlasnego);
+                    command.Parameters.AddWithValue("@DeA_Nazwa", (object)this.NotifySettings.CustomIdentifierNazwaPolaWlasnego ?? DBNull.Value);
                     command.Parameters.AddWithValue("@DAt_WartoscTxt", customIdentifier);
                     command.Parameters.AddWithValue("@VaN_DataWys", DateTime.Today.AddDays(-1 * this.NotifySettings.IdentifyMaxPeriodInDays));
 
