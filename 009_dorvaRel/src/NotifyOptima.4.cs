@@ -430,7 +430,7 @@ namespace dorvaRel
                 }
             }
 
-            string payers = transaction.GetPartnerName();
+            string payers = transaction.GetPartnerName() ?? "";
 
             cmd = conn.CreateCommand();
             cmd.CommandTimeout = this.NotifySettings.DatabaseConnectivity.CommandTimeout;
@@ -651,8 +651,8 @@ namespace dorvaRel
             cmd.Parameters.AddWithValue("@BZp_BNaID", System.DBNull.Value);
             cmd.Parameters.AddWithValue("@BZp_RachunekNr", sRachunek);
             cmd.Parameters.AddWithValue("@BZp_IBAN", IsValidIBANPL(sRachunek) ? 1 : 0);
-            // Partner name is cut to 50 characters. GetPartnerName must not return null here, or
-            // Length throws.
+            // Partner name is cut to 50 characters. A missing partner name is stored as an empty
+            // string.
             cmd.Parameters.AddWithValue("@BZp_Nazwa1", (payers.Length <= 50) ? payers : payers.Substring(0, 50));
             cmd.Parameters.AddWithValue("@BZp_Nazwa2", "");
             cmd.Parameters.AddWithValue("@BZp_Nazwa3", "");
@@ -778,6 +778,7 @@ namespace dorvaRel
                     {
                         //szukamy po numeratorze
                         Int32? bzp_PodmiotId2 = null;
+                        PodmiotTyp bzp_PodmiotTyp2;
 
                         // rozliczono is always false at this point; the check keeps the cascade
                         // uniform.
@@ -788,9 +789,9 @@ namespace dorvaRel
 
                             // This lookup runs on the caller's connection and transaction so it
                             // sees the record just inserted. Passing false here, true during
-                            // identification, changes how the helper searches. It also overwrites
-                            // bzp_PodmiotTyp, which is then passed to the settlement.
-                            GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, sDanePlatnosci, transaction, false, out bzp_PodmiotId2, out bzp_PodmiotTyp, out sql1, out sql2);
+                            // identification, changes how the helper searches. Its subject type
+                            // goes to a separate variable, so the identified type is kept.
+                            GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, sDanePlatnosci, transaction, false, out bzp_PodmiotId2, out bzp_PodmiotTyp2, out sql1, out sql2);
 
                             if (bzp_PodmiotId2.HasValue)
                             {
@@ -821,7 +822,7 @@ namespace dorvaRel
                         {
                             string sqlw = "";
 
-                            GetKontrahentIdByNumerDokumentuHandlowegoRejestrVAT(conn, trans, sDanePlatnosci, transaction, out bzp_PodmiotId2, out bzp_PodmiotTyp, out sqlw);
+                            GetKontrahentIdByNumerDokumentuHandlowegoRejestrVAT(conn, trans, sDanePlatnosci, transaction, out bzp_PodmiotId2, out bzp_PodmiotTyp2, out sqlw);
 
                             if (bzp_PodmiotId2.HasValue)
                             {

@@ -256,7 +256,7 @@ WHERE
                 }
             }
 
-            string name = transaction.GetPartnerName();
+            string name = transaction.GetPartnerName() ?? "";
 
             command = conn.CreateCommand();
             command.CommandTimeout = NotifySettings.DatabaseConnectivity.CommandTimeout;
