@@ -250,9 +250,9 @@ WHERE
                     kursL = PobierzKursWaluty(kursNr, currency, transactionDateForKurs, out kursM);
                     if (!kursL.HasValue)
                         throw new Exception("Optima ERP: Brak definicji kursu waluty " + currency + " na dzień " + transactionDateForKurs.Date.ToString("dd-MM-yyyy") + " w bazie konfiguracyjnej '" + NotifySettings.DatabaseConnectivity.ConfigDatabase + @"'.");
-                    // For example, 100.00 at a rate of 4.3215 gives 432.15. kursM is not applied
-                    // here.
-                    kwotaSys = kwota * kursL.Value;
+                    // For example, 100.00 at a rate of 4.3215 gives 432.15. The rate is divided
+                    // by kursM here.
+                    kwotaSys = kwota * kursL.Value / kursM;
                 }
             }
 

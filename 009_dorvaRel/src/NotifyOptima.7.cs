@@ -290,10 +290,10 @@ WHERE
                         // caller, which rolls back and stops the export.
                         throw new Exception("Optima ERP: Brak definicji kursu waluty " + waluta + " na dzień " + dataKursu.Date.ToString("dd-MM-yyyy") + " w bazie konfiguracyjnej '" + NotifySettings.DatabaseConnectivity.ConfigDatabase + "'.");
                     }
-                    // The system amount is the absolute amount times the rate, for example 100.00
-                    // EUR × 4.3125 = 431.25 PLN. The original-currency amount is stored unchanged
-                    // as BZp_Kwota.
-                    TransactionAmountConvered = transactionAmount * kurs.Value;
+                    // The system amount is the absolute amount times the rate over its multiplier
+                    // kursM, for example 100.00 EUR × 4.3125 / 1 = 431.25 PLN. The original-currency
+                    // amount is stored unchanged as BZp_Kwota.
+                    TransactionAmountConvered = transactionAmount * kurs.Value / kursM;
                 }
             }
 

@@ -414,6 +414,34 @@ INSERT INTO [CDN].[DokDefinicje] VALUES (20, 210, 'RB', 'Raport bankowy', '@symb
             Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
         }
 
+        [Fact]
+        public void Optima2013_ConvertsForintEntryByTheRateOverItsMultiplier()
+        {
+            const string database = "dorvaRelPluginsSqlE_OptimaHUF";
+            CreateDatabase(database + "_Konfiguracja", OptimaConfigSchema + @"
+CREATE TABLE [CDN].[WalNazwy] ([WNa_WNaID] INT, [WNa_Symbol] NVARCHAR(3));
+CREATE TABLE [CDN].[WalNotowania] ([WNo_TStamp] DATETIME, [WNo_WKuID] INT, [WNo_WNaID] INT, [WNo_KursL] DECIMAL(18,4), [WNo_KursM] INT);
+INSERT INTO [CDN].[WalNazwy] VALUES (7, 'HUF');
+INSERT INTO [CDN].[WalNotowania] VALUES ('2024-05-06', 2, 7, 1.0950, 100);
+");
+            var server = CreateDatabase(database, OptimaSchema + @"
+INSERT INTO [CDN].[BnkRachunki] VALUES (4, 20, 'HUF', 'HUF', 2, '61 1090 1014 0000 0712 1981 2874', 'HUF', 0);
+");
+            var plugin = new NotifyOptima();
+            ConnectTo(plugin.NotifySettings, server);
+            plugin.NotifySettings.DatabaseConnectivity.ConfigDatabase = database + "_Konfiguracja";
+            plugin.NotifySettings.OperatorNazwa = "ADMIN@BIURO-1";
+            plugin.NotifySettings.WersjaBazy = "2013";
+            plugin.NotifySettings.TypKursu = "NBP";
+
+            InitLicensed(plugin, new CurrencyAccount("HUF"));
+            Assert.Equal(new[] { "Eksport zakończony.\r\nIlość zapisanych operacji: 1.\r\nW kolejce: 0." },
+                SendAndWait(plugin, "Eksport zakończony", Tr(103, 10000m, "Zapłata za fakturę FV/14/2024")));
+
+            // 10 000 HUF at 1.0950 PLN per 100 HUF.
+            Assert.Equal(new[] { "10000.00|109.50|1.0950|100" }, Rows(database, "SELECT [BZp_Kwota], [BZp_KwotaSys], [BZp_KursL], [BZp_KursM] FROM [CDN].[BnkZapisy]"));
+        }
+
         #endregion
     }
 }
