@@ -505,12 +505,16 @@ SELECT CAST(SCOPE_IDENTITY() AS INT);
                 {
                     string nrDokumentu = string.Empty;
                     string nrZaliczki = string.Empty;
-                    // This second lookup runs with false instead of true and reuses defPodmiotId,
-                    // replacing the subject verified earlier. The by-amount settlement below then
-                    // uses whatever this lookup left behind.
-                    GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, false, out defPodmiotId, out defPodmiotTyp, out nrDokumentu, out nrZaliczki);
-                    if (defPodmiotId.HasValue)
+                    // This second lookup runs with false instead of true. When it finds a subject,
+                    // it replaces the one verified earlier; otherwise the by-amount settlement
+                    // below keeps that one.
+                    int? dokPodmiotId;
+                    PodmiotTyp dokPodmiotTyp;
+                    GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, false, out dokPodmiotId, out dokPodmiotTyp, out nrDokumentu, out nrZaliczki);
+                    if (dokPodmiotId.HasValue)
                     {
+                        defPodmiotId = dokPodmiotId;
+                        defPodmiotTyp = dokPodmiotTyp;
                         // Receipts settle against the document number and payments against the
                         // advance number. A zero amount settles nothing here.
                         if ((transaction.TransactionAmount > 0) && !string.IsNullOrEmpty(nrDokumentu))

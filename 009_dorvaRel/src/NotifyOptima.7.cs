@@ -570,12 +570,16 @@ SELECT CAST(SCOPE_IDENTITY() AS INT);
                 {
                     string vboba = "";
                     string vbobc = "";
-                    // This call reuses podmiotID and podmiotTyp, overwriting the identification
-                    // made above. It returns separate document numbers for incoming (vboba) and
+                    // When this call finds a counterparty, it replaces podmiotID and podmiotTyp,
+                    // overwriting the identification made above. It returns separate document numbers for incoming (vboba) and
                     // outgoing (vbobc) payments.
-                    GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, false, out podmiotID, out podmiotTyp, out vboba, out vbobc);
-                    if (podmiotID.HasValue)
+                    int? dokPodmiotID;
+                    PodmiotTyp dokPodmiotTyp;
+                    GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, false, out dokPodmiotID, out dokPodmiotTyp, out vboba, out vbobc);
+                    if (dokPodmiotID.HasValue)
                     {
+                        podmiotID = dokPodmiotID;
+                        podmiotTyp = dokPodmiotTyp;
                         if (transaction.TransactionAmount > 0 && !string.IsNullOrEmpty(vboba))
                         {
                             zrozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, ret.Value, transaction, podmiotID.Value, podmiotTyp, vboba);
