@@ -4,6 +4,7 @@ using dorvaRel.ORM.Models.Aplikacja;
 using dorvaRel.ORM.Utils;
 using SystemSetting = dorvaRel.ORM.Models.Aplikacja.SystemSetting;
 using System;
+using System.Threading.Tasks;
 
 namespace dorvaRel.Configuration
 {
@@ -301,7 +302,7 @@ namespace dorvaRel.Configuration
             AppConfiguration.Instance.PodmiotJPK = ORM.Models.JPK.Podmiot.ToJPKPodmiot(this.MojaFirmaSettings);
         }
 
-        public static async void SetDependentConfigurationSettingsKSeF(KSeFSettings KSeFSettings)
+        public static void SetDependentConfigurationSettingsKSeF(KSeFSettings KSeFSettings)
         {
             dorvaRel.Services.KSeF.KSeFService.Instance.ENV = KSeFSettings.AktywneSrodowisko;
 
@@ -322,7 +323,7 @@ namespace dorvaRel.Configuration
             dorvaRel.Services.KSeF.KSeFService.Instance.CertType1 = KSeFSettings.GetCertType1();
             dorvaRel.Services.KSeF.KSeFService.Instance.CertType2 = KSeFSettings.GetCertType2();
 
-            await dorvaRel.Services.KSeF.KSeFService.Instance.EnviromentChange();
+            Task.Run(() => dorvaRel.Services.KSeF.KSeFService.Instance.EnviromentChange()).GetAwaiter().GetResult();
         }
     }
 }
