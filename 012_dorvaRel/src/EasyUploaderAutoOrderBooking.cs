@@ -173,7 +173,7 @@ AND
                     cmd.CommandText = @"
 UPDATE TRANS_WYSYLKA 
 SET 
-KOSZT_WYSYLKI=KOSZT_WYSYLKI + @addDeliveryCost
+KOSZT_WYSYLKI=iif(KOSZT_WYSYLKI IS NULL, 0.00, KOSZT_WYSYLKI) + @addDeliveryCost
 WHERE 
 ID_TRANS=@ID_TRANS
 ";
