@@ -292,7 +292,7 @@ ORDER BY t.ID
                     cmdNonAuctionOrders.CommandTimeout = NotifySettings.TimeoutCmd;
                     // Non-auction orders are those without an auction number, plus grouped
                     // transactions whose group ids are set, in both cases only when not hidden.
-                    // Unlike the auction query, customers are joined by id alone, without the
+                    // As in the auction query, customers are joined by id together with the
                     // service column.
                     cmdNonAuctionOrders.CommandText = $@"
 SELECT 
@@ -307,7 +307,7 @@ t.TYTUL_AUKCJI AS tr_Source,
 p.NR_NADANIA AS pc_Document,
 c.KL_DK_EMAIL AS ce_email,
 t.ID_SEKCJA AS tr_Complete
-FROM TRANSAKCJE t INNER JOIN TRANS_KLIENCI c ON c.ID_KLIENT=t.ID_KLIENT
+FROM TRANSAKCJE t INNER JOIN TRANS_KLIENCI c ON (c.ID_KLIENT=t.ID_KLIENT) AND (c.SERWIS=t.SERWIS)
 INNER JOIN TRANS_WPLATA w ON w.ID_TRANS=t.ID
 INNER JOIN TRANS_WYSYLKA p ON t.ID=p.ID_TRANS
 WHERE
