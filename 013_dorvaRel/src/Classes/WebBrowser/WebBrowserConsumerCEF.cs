@@ -217,7 +217,7 @@ namespace dorvaRel.Classes.WebBrowser
             // Arguments are pasted inside single-quoted script literals, so they must not contain
             // a single quote or a line break.
             var r = await _cef.EvaluateScriptAsync("document.getElementById('" + id + "').remove();");
-            return r.Result.ToString();
+            return r.Result?.ToString() ?? "";
         }
 
         public async Task<string> CreateInputHidden(string parentId, string id, string name, string value, string attributes)
@@ -238,7 +238,7 @@ if ('" + parentId + @"' != '')
 parent.appendChild(input);
 })();
 ");
-            return r.Result.ToString();
+            return r.Result?.ToString() ?? "";
         }
 
         public async Task<string> GetElementValueById(string id)
@@ -250,7 +250,7 @@ parent.appendChild(input);
         public async Task<string> GetElementAttributeById(string id, string name)
         {
             var r = await _cef.EvaluateScriptAsync("document.getElementById('" + id + "').getAttribute('" + name + "');");
-            return r.Result.ToString();
+            return r.Result?.ToString() ?? "";
         }
 
         public async Task<string> SetElementValueById(string id, string value)
@@ -262,7 +262,7 @@ parent.appendChild(input);
         public async Task<string> SetElementAttributeById(string id, string name, string value)
         {
             var r = await _cef.EvaluateScriptAsync("document.getElementById('" + id + "').setAttribute('" + name + "','" + value + "');");
-            return r.Result.ToString();
+            return r.Result?.ToString() ?? "";
         }
 
         /// <summary>
