@@ -199,6 +199,13 @@ namespace dorvaRel.Settings.UI
         {
             // The start date comes from the editor rather than from _daneFirmy, so a date typed
             // but not yet pushed through the binding is still used.
+            if ((dateEditDaneFirmyDataOd.EditValue == null) ||
+                (dateEditDaneFirmyDataOd.EditValue == DBNull.Value))
+            {
+                ErrorSink.Instance.ShowWarning("Podaj datę początkową danych firmy.");
+                return;
+            }
+
             DateTime dateTimeDaneFirmyDataOd = (DateTime)dateEditDaneFirmyDataOd.EditValue;
             DateTime? dateTimeDaneFirmyDataDo = null;
 
