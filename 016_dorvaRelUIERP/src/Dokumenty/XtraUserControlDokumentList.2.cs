@@ -396,8 +396,15 @@ namespace dorvaRel.UI.ERP.Dokumenty
             if (Item != null)
             {
                 // Clipboard.SetText throws on a null or empty string, so an empty NumerDokumentu
-                // would fail here.
-                Clipboard.SetText(Item.NumerDokumentu);
+                // shows a message instead.
+                if (!string.IsNullOrEmpty(Item.NumerDokumentu))
+                {
+                    Clipboard.SetText(Item.NumerDokumentu);
+                }
+                else
+                {
+                    DevExpress.XtraEditors.XtraMessageBox.Show("Dokument nie ma przypisanego numeru.", dorvaRelUI.MainFormAppName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
             }
         }
         public void KopiujNumerKSeFDokumentu()
