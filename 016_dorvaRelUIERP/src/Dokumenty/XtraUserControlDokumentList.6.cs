@@ -16,14 +16,22 @@ namespace dorvaRel.UI.ERP.Dokumenty
         /// </summary>
         private async void pobierzKSeFBarSubItemsOkresAsync(BarSubItem bsiParent, DateTime dataOd, DateTime dataDo)
         {
+            try
+            {
             int skip = 0;
             int take = 100;
 
-            // Only one page of at most 100 invoices is fetched (skip 0, take 100); later invoices
-            // in the range do not appear.
+            // Invoices are fetched in pages of at most 100 until a page comes back short.
             KSeFService.InvoicesQueryResult result = await dorvaRelClient.Instance.KSeFService.GetInvoicesCompact(KSeFService.Config.NIP, dataOd, dataDo, take, skip);
+            var faktury = result.Invoices.ToList();
+            while (result.Invoices.Count() == take)
+            {
+                skip += take;
+                result = await dorvaRelClient.Instance.KSeFService.GetInvoicesCompact(KSeFService.Config.NIP, dataOd, dataDo, take, skip);
+                faktury.AddRange(result.Invoices);
+            }
 
-            result.Invoices.OrderBy(o => o.IssueDate).ToList().ForEach(invoice =>
+            faktury.OrderBy(o => o.IssueDate).ToList().ForEach(invoice =>
             {
                 string itemName = invoice.IssueDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture)
                                   + " " + invoice.InvoiceNumber
@@ -47,6 +55,11 @@ namespace dorvaRel.UI.ERP.Dokumenty
                 bsiParent.AddItem(barSubItem);
                 barSubItem.AddItem(bbi_Nested);
             });
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
         }
     }
 }
