@@ -291,6 +291,8 @@ namespace dorvaRel.UI.ERP.Dokumenty
         {
             Items.Add(dp);
 
+            bindingSourceDokumentPozycje.ResetBindings(false);
+
             // The row is located by its list index, which assumes the grid shows the list in its
             // original order. Sorting, grouping and filtering are disabled in the designer.
             int rowHandle = gridViewDokumentPozycje.GetRowHandle(Items.Count - 1);
