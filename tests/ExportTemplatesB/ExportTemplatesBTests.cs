@@ -244,6 +244,30 @@ namespace dorvaRel.Tests.ExportTemplatesB
             }
         }
 
+        [Fact]
+        public void EwidencjaPrzychodow_BezKoduWalutyEksportWstrzymany()
+        {
+            string plik = Plik();
+            using (var form = new XtraFormEwPrzychodowExport())
+            {
+                var ewp = new EWP();
+                ewp.Naglowek.DataOd = Okres(2018);
+                ewp.Naglowek.DataDo = ewp.Naglowek.DataOd.AddMonths(1).AddDays(-1);
+                ewp.Naglowek.CelZlozenia = 1;
+                var ekran = form.XtraUserControlEwPrzychodowExport;
+                ekran.LoadData(ewp, Firma());
+                form.Show();
+                Pump();
+                // "Kod waluty" cleared
+                var waluta = Field<TextEdit>(ekran, "textEditDomyslnyKodWaluty");
+                waluta.EditValue = "";
+                Eksportuj(ekran, "JPK_EWP (4)", plik);
+
+                Assert.Equal("Podaj kod lokalnej waluty.", Field<DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider>(ekran, "dxErrorProvider1").GetError(waluta));
+                Assert.False(File.Exists(plik));
+            }
+        }
+
         /// <summary>
         /// A VAT register entry as its details form saves it, with one item of the given rate.
         /// </summary>
@@ -475,5 +499,6 @@ namespace dorvaRel.Tests.ExportTemplatesB
             Assert.Equal(wiersze.Count, (int)ctrl.Element(x + "LiczbaWierszy"));
             Assert.Equal(wiersze.Sum(w => (decimal)w.Element(x + "WartoscPoczatkowa")), (decimal)ctrl.Element(x + "SumaWartosciPoczatkowej"));
         }
+
     }
 }

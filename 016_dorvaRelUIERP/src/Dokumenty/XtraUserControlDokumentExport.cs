@@ -109,7 +109,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
 				if ( string.IsNullOrEmpty( buttonEditOutputFile.Text ) ) dxErrorProvider1.SetError( buttonEditOutputFile, "Podaj nazwę dla pliku eksportu." );
 				else dxErrorProvider1.SetError( buttonEditOutputFile, "" );
 
-				if ( textEditDomyslnyKodWaluty.EditValue == null ) dxErrorProvider1.SetError( textEditDomyslnyKodWaluty, "Podaj kod lokalnej waluty." );
+				if ( string.IsNullOrEmpty( textEditDomyslnyKodWaluty.Text ) ) dxErrorProvider1.SetError( textEditDomyslnyKodWaluty, "Podaj kod lokalnej waluty." );
 				else dxErrorProvider1.SetError( textEditDomyslnyKodWaluty, "" );
 
 				if ( dateEditDataOd.EditValue == null ) dxErrorProvider1.SetError( dateEditDataOd, "Podaj datę początkową okresu." );

@@ -81,7 +81,7 @@ namespace dorvaRel.UI.ERP.EwidencjaPrzychodow
                 else
                     dxErrorProvider1.SetError(buttonEditOutputFile, "");
 
-                if (textEditDomyslnyKodWaluty.EditValue == null)
+                if (string.IsNullOrEmpty(textEditDomyslnyKodWaluty.Text))
                     dxErrorProvider1.SetError(textEditDomyslnyKodWaluty, "Podaj kod lokalnej waluty.");
                 else
                     dxErrorProvider1.SetError(textEditDomyslnyKodWaluty, "");

@@ -113,7 +113,7 @@ namespace dorvaRel.UI.ERP.KsiegaPodatkowa
                     dxErrorProvider1.SetError(buttonEditOutputFile, "");
                 }
 
-                if (textEditDomyslnyKodWaluty.EditValue == null)
+                if (string.IsNullOrEmpty(textEditDomyslnyKodWaluty.Text))
                 {
                     dxErrorProvider1.SetError(textEditDomyslnyKodWaluty, "Podaj kod lokalnej waluty.");
                 }

@@ -93,7 +93,7 @@ namespace dorvaRel.UI.ERP.RejestrVAT
                     dxErrorProvider1.SetError(buttonEditOutputFile, "Podaj nazwę dla pliku eksportu.");
                 else
                     dxErrorProvider1.SetError(buttonEditOutputFile, "");
-                if (textEditDomyslnyKodWaluty.EditValue == null)
+                if (string.IsNullOrEmpty(textEditDomyslnyKodWaluty.Text))
                     dxErrorProvider1.SetError(textEditDomyslnyKodWaluty, "Podaj kod lokalnej waluty.");
                 else
                     dxErrorProvider1.SetError(textEditDomyslnyKodWaluty, "");
