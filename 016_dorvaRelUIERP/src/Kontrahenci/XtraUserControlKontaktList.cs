@@ -95,9 +95,9 @@ namespace dorvaRel.UI.ERP.Kontrahenci
                 // validation.
                 bool czyGlowny = (bool)val;
                 // Only flags the row when czyGlowny is true, so any number of non-main rows per
-                // type pass. Rows are told apart by Id, so two unsaved rows that share an Id never
-                // see each other, and an edited row is not matched against itself.
-                if (Items.Where(w => w.Id != kontakt.Id && w.TypKontaktuId == typKontaktuId.Value && czyGlowny && w.CzyGlowny == czyGlowny).Any())
+                // type pass. Rows are told apart by reference, so an edited row is not matched
+                // against itself.
+                if (Items.Where(w => !ReferenceEquals(w, kontakt) && w.TypKontaktuId == typKontaktuId.Value && czyGlowny && w.CzyGlowny == czyGlowny).Any())
                 {
                     gridViewKontaktList.SetColumnError(colCzyGlowny, "Istnieje już element główny dla tego typu kontaktu.");
                     return false;
