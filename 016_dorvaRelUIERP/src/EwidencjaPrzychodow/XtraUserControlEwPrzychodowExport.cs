@@ -86,6 +86,11 @@ namespace dorvaRel.UI.ERP.EwidencjaPrzychodow
                 else
                     dxErrorProvider1.SetError(textEditDomyslnyKodWaluty, "");
 
+                if (lookUpEditCelZlozenia.EditValue == null)
+                    dxErrorProvider1.SetError(lookUpEditCelZlozenia, "Wybierz cel złożenia.");
+                else
+                    dxErrorProvider1.SetError(lookUpEditCelZlozenia, "");
+
                 if (dateEditDataOd.EditValue == null)
                     dxErrorProvider1.SetError(dateEditDataOd, "Podaj datę początkową okresu.");
                 else

@@ -122,6 +122,15 @@ namespace dorvaRel.UI.ERP.KsiegaPodatkowa
                     dxErrorProvider1.SetError(textEditDomyslnyKodWaluty, "");
                 }
 
+                if (lookUpEditCelZlozenia.EditValue == null)
+                {
+                    dxErrorProvider1.SetError(lookUpEditCelZlozenia, "Wybierz cel złożenia.");
+                }
+                else
+                {
+                    dxErrorProvider1.SetError(lookUpEditCelZlozenia, "");
+                }
+
                 if (dateEditDataOd.EditValue == null)
                 {
                     dxErrorProvider1.SetError(dateEditDataOd, "Podaj datę początkową okresu.");
@@ -180,8 +189,8 @@ namespace dorvaRel.UI.ERP.KsiegaPodatkowa
 
                 _jpkPKPIR.Naglowek.KasowyPIT = checkEditKasowyPIT.Checked;
 
-                // This relies on ValidateData having run, but ValidateData never checks
-                // lookUpEditCelZlozenia. The value must be the numeric Kod string that LoadData
+                // This relies on ValidateData having run, which checks that
+                // lookUpEditCelZlozenia has a value. The value must be the numeric Kod string that LoadData
                 // wrote with ToString().
                 _jpkPKPIR.Naglowek.CelZlozenia = int.Parse(lookUpEditCelZlozenia.EditValue.ToString());
 
