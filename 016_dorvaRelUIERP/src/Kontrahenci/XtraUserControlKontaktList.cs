@@ -46,9 +46,13 @@ namespace dorvaRel.UI.ERP.Kontrahenci
             gridViewKontaktList.OptionsBehavior.ReadOnly = readOnly;
             if (readOnly)
             {
-                // Going back to editable does not bring the new-item row back; it must be restored
-                // by the caller.
+                // Going back to editable brings the new-item row back at the top, where the
+                // designer puts it.
                 gridViewKontaktList.OptionsView.NewItemRowPosition = DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.None;
+            }
+            else
+            {
+                gridViewKontaktList.OptionsView.NewItemRowPosition = DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.Top;
             }
             gridColumnDelete.Visible = !readOnly;
         }

@@ -24,6 +24,7 @@ namespace dorvaRel.UI.ERP.Ogolne
     {
         string _typEncji = "";
         List<Slownik> _slownikTypAtrybutu;
+        NewItemRowPosition? _newItemRowPosition;
         public XtraUserControlAtrybutyEncjiList()
         {
             InitializeComponent();
@@ -75,9 +76,14 @@ namespace dorvaRel.UI.ERP.Ogolne
             gridViewAtrybutyEncjiList.OptionsBehavior.ReadOnly = readOnly;
             if (readOnly)
             {
-                // Leaving read-only mode does not bring the new-item row back. The caller has to
-                // restore it.
+                // Hides the new-item row. Leaving read-only mode brings back its earlier position.
+                if (gridViewAtrybutyEncjiList.OptionsView.NewItemRowPosition != NewItemRowPosition.None)
+                    _newItemRowPosition = gridViewAtrybutyEncjiList.OptionsView.NewItemRowPosition;
                 gridViewAtrybutyEncjiList.OptionsView.NewItemRowPosition = NewItemRowPosition.None;
+            }
+            else if (_newItemRowPosition.HasValue)
+            {
+                gridViewAtrybutyEncjiList.OptionsView.NewItemRowPosition = _newItemRowPosition.Value;
             }
             gridColumnDelete.Visible = !readOnly;
         }
