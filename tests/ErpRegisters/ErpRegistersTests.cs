@@ -204,6 +204,28 @@ namespace dorvaRel.Tests.ErpRegisters
         }
 
         [Fact]
+        public void RejestrVAT_InnyKontrahentWybranyPrzyImporcieZapisanyZJegoDanymi()
+        {
+            var faktura = SavedDokument("FVS", (100m, "23"));
+            string nip = "52" + Unique().PadLeft(8, '0');
+            var inny = new ORM.Models.Kontrahenci.KontrahentDetails { Kod = "R" + Unique(), Nazwa = "Odbiorca " + nip, Nip = nip, TypKontrahentaId = _program.SlownikId("TYPY_KONTRAHENTOW", "PG") };
+            _program.Repo.Kontrahenci.AddKontrahent(inny);
+
+            int id;
+            using (var form = new XtraFormRejestrVATDetails())
+            {
+                // "Kontrahent" changed to another contractor after the import, before OK
+                Zaksieguj(form, () => form.XtraUserControlRejestrVATDetails.ImportFromDokument(faktura),
+                    () => Field<UI.ERP.Kontrahenci.XtraUserControlKontrahentChooser>(form.XtraUserControlRejestrVATDetails, "xtraUserControlKontrahentChooser1").ShowKontahentById(inny.Id, true));
+                id = form.XtraUserControlRejestrVATDetails.Item.Id;
+            }
+
+            var wpis = _program.Repo.RejestrVAT.GetRejestrVATById(id);
+            Assert.Equal(inny.Nazwa, wpis.KontrahentNazwa);
+            Assert.Equal(nip, wpis.KontrahentNIP);
+        }
+
+        [Fact]
         public void RejestrVAT_FakturaZakupuTylkoWRejestrzeZakupuJakoPodatekNaliczony()
         {
             var faktura = SavedDokument("FVZ", (300m, "23"));

@@ -397,6 +397,10 @@ namespace dorvaRel.UI.ERP.RejestrVAT
             if (k != null)
             {
                 xtraUserControlDokumentChooser1.SearchByKontrahentId = k.Id;
+                if (_isImported && k.Id != Item.KontrahentId)
+                {
+                    _isImported = false;
+                }
                 if (!_isImported)
                 {
                     var kon = dorvaRelRepository.Instance.Kontrahenci.GetKontrahentById(k.Id);
