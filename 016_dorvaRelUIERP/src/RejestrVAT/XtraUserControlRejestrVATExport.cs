@@ -97,6 +97,15 @@ namespace dorvaRel.UI.ERP.RejestrVAT
                     dxErrorProvider1.SetError(textEditDomyslnyKodWaluty, "Podaj kod lokalnej waluty.");
                 else
                     dxErrorProvider1.SetError(textEditDomyslnyKodWaluty, "");
+                if (IsKorekta && !int.TryParse(comboBoxEditKorektaNumer.Text, out _))
+                    dxErrorProvider1.SetError(comboBoxEditKorektaNumer, "Podaj numer korekty.");
+                else
+                    dxErrorProvider1.SetError(comboBoxEditKorektaNumer, "");
+                dxErrorProvider1.SetError(dateEditDataOd, "");
+                dxErrorProvider1.SetError(dateEditDataDo, "");
+                dxErrorProvider1.SetError(comboBoxEditRok, "");
+                dxErrorProvider1.SetError(comboBoxEditMiesiac, "");
+                dxErrorProvider1.SetError(comboBoxEditKwartal, "");
 
                 if (IncludeEwidencja)
                 {
