@@ -66,9 +66,11 @@ namespace dorvaRel
             _notifySystim.NotifySettings.Auth.Password = textBoxAuthPassword.Text.Trim();
             _notifySystim.NotifySettings.ToleranceBelow = numericUpDownToleranceBelow.Value;
             _notifySystim.NotifySettings.ToleranceAbove = numericUpDownToleranceAbove.Value;
-            // The list offers only whole numbers from 3 to 60, and parsing relies on one being
-            // selected.
-            _notifySystim.NotifySettings.BookingPeriodInDays = int.Parse(comboBoxBookingPeriodInDays.Text);
+            // The list offers only whole numbers from 3 to 60; with none selected the stored
+            // period is kept.
+            int bookingPeriodInDays;
+            if (int.TryParse(comboBoxBookingPeriodInDays.Text, out bookingPeriodInDays))
+                _notifySystim.NotifySettings.BookingPeriodInDays = bookingPeriodInDays;
             _notifySystim.NotifySettings.AllowedOrderNumberPrefixes = textBoxAllowedOrderNumberPrefixes.Text;
             _notifySystim.NotifySettings.BookUnrecognizedPayments = checkBoxBookUnrecognizedPayments.Checked;
             _notifySystim.NotifySettings.MarkTransactionAsPaid = checkBoxMarkTransactionAsPaid.Checked;

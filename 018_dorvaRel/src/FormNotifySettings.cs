@@ -148,7 +148,11 @@ namespace dorvaRel
             _notifyFirmao.NotifySettings.ToleranceAbove = numericUpDownToleranceAbove.Value;
             // The combo box is a drop-down list holding only "3" to "60", so its Text parses as an
             // int only when the stored period matched one of those items on load.
-            _notifyFirmao.NotifySettings.BookingPeriodInDays = int.Parse(comboBoxBookingPeriodInDays.Text);
+            int bookingPeriodInDays;
+            if (int.TryParse(comboBoxBookingPeriodInDays.Text, out bookingPeriodInDays))
+            {
+                _notifyFirmao.NotifySettings.BookingPeriodInDays = bookingPeriodInDays;
+            }
             _notifyFirmao.NotifySettings.AllowedOrderNumberPrefixes = textBoxAllowedOrderNumberPrefixes.Text;
             _notifyFirmao.NotifySettings.PaymentMethodName = comboBoxPaymentMethodName.Text;
             _notifyFirmao.NotifySettings.CreateInvoice = checkBoxCreateInvoice.Checked;
