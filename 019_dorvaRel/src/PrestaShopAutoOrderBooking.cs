@@ -361,11 +361,14 @@ namespace dorvaRel
                 xOrderPayment.Root.Element("order_payment").Element("transaction_id").SetValue(GetBookedOrderExternalNote(order, transaction));
                 xOrderPayment.Root.Element("order_payment").Element("date_add").SetValue(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
 
-                // A failed payment POST does not stop the order update below. The result is only
-                // logged, and success may later be overwritten by the history step.
+                // A failed payment POST is logged and stops the order update below. After a
+                // successful one, success may later be overwritten by the history step.
                 success = XAddOrderPayment(xOrderPayment);
 
                 Logger.LogMsg($"Transakcja nr: {order.Id} - DODANO WPŁATĘ ({success})");
+
+                if (!success)
+                    return false;
 
                 // uaktualnij zamówienie.
                 xorder.Root.Element("order").Element("total_paid_real").SetValue(amount.ToString(CultureInfo.InvariantCulture.NumberFormat));
