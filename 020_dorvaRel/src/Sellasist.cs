@@ -349,7 +349,7 @@ namespace dorvaRel
                                     OrderNumber = _order["id"].Value<string>(),
                                     OrderStatus = _order["status"]["id"].Value<string>(),
                                     PayOnDelivery = ((_order["payment"]["name"].Value<string>() ?? "").ToUpper().Contains(COD_STRING) || _order["payment"]["cod"].Value<int>() == 1),
-                                    DeliveryNumber = ((_orderDetails != null) && (_orderDetails["shipments"] != null) && (_orderDetails["shipments"].Value<JArray>().Count > 0)) ? _orderDetails["shipments"].Value<JArray>()[0][TRACKING_NUMBER_FIELD].Value<string>().Trim() : "",
+                                    DeliveryNumber = ((_orderDetails != null) && (_orderDetails["shipments"] != null) && (_orderDetails["shipments"].Value<JArray>().Count > 0)) ? (_orderDetails["shipments"].Value<JArray>()[0][TRACKING_NUMBER_FIELD]?.Value<string>() ?? "").Trim() : "",
                                     OrderItem = "Zamówienie ze sklepu " + _order["id"].ToString(),
                                     OrderValue = _order["total"].Value<decimal>(),
                                     Customer = (_order["bill_address"]["name"].Value<string>() + " " + _order["bill_address"]["surname"].Value<string>()).Trim(),
