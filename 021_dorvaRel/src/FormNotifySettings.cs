@@ -77,7 +77,7 @@ namespace dorvaRel
             numericUpDownToleranceAbove.Value = _notify360Ksiegowosc.NotifySettings.ToleranceAbove;
             // The combo box is a drop-down list, so setting Text selects a matching item only if
             // the stored day count is one of 3, 7, 10, 14, 21, 30, 45 or 60. Any other value
-            // leaves nothing selected, and the int.Parse on save then throws.
+            // leaves nothing selected, and saving then keeps the stored day count.
             comboBoxBookingPeriodInDays.Text = _notify360Ksiegowosc.NotifySettings.BookingPeriodInDays.ToString();
             textBoxAllowedOrderNumberPrefixes.Text = _notify360Ksiegowosc.NotifySettings.AllowedOrderNumberPrefixes;
             checkBoxBookByCustomer.Checked = _notify360Ksiegowosc.NotifySettings.BookByCustomerNameOrNick;
@@ -113,8 +113,9 @@ namespace dorvaRel
 
             _notify360Ksiegowosc.NotifySettings.ToleranceBelow = numericUpDownToleranceBelow.Value;
             _notify360Ksiegowosc.NotifySettings.ToleranceAbove = numericUpDownToleranceAbove.Value;
-            // This throws FormatException when nothing is selected in the day list.
-            _notify360Ksiegowosc.NotifySettings.BookingPeriodInDays = int.Parse(comboBoxBookingPeriodInDays.Text);
+            // When nothing is selected in the day list, the stored day count is kept.
+            if (comboBoxBookingPeriodInDays.SelectedIndex >= 0)
+                _notify360Ksiegowosc.NotifySettings.BookingPeriodInDays = int.Parse(comboBoxBookingPeriodInDays.Text);
             _notify360Ksiegowosc.NotifySettings.AllowedOrderNumberPrefixes = textBoxAllowedOrderNumberPrefixes.Text;
             _notify360Ksiegowosc.NotifySettings.BookByCustomerNameOrNick = checkBoxBookByCustomer.Checked;
             _notify360Ksiegowosc.NotifySettings.BookByCustomerLastname = checkBoxBookByCustomerLastname.Checked;
