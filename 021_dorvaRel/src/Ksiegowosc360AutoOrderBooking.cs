@@ -84,7 +84,7 @@ namespace dorvaRel
 			// Signing covers ApiId, timestamp and payload but not the path, so the same signature
 			// would fit any endpoint. The separator keeps an existing query string intact: "x?a=1"
 			// gets "&ApiId=...", a bare "x" gets "?ApiId=...".
-			var req = base.CreateRequest($"{url}{(url.Contains("?") ? "&" : "?")}ApiId={this._APIID}&timestamp={timestamp}&signature={signature}", payload);
+			var req = base.CreateRequest($"{url}{(url.Contains("?") ? "&" : "?")}ApiId={this._APIID}&timestamp={timestamp}&signature={Uri.EscapeDataString(signature)}", payload);
 
 			return req;
 		}
