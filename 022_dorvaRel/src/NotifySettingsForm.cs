@@ -44,9 +44,11 @@ namespace dorvaRel
 				// Starts at 1 to skip the header row, matching what export writes first.
 				for (int lineNo = 1; lineNo < lines.Length; lineNo++)
 				{
-					// Rows need at least three tab-separated fields, or indexing throws; the
-					// fourth, status, is optional and defaults to empty.
+					// Rows with fewer than three tab-separated fields are skipped; the fourth,
+					// status, is optional and defaults to empty.
 					string[] lineItems = lines[lineNo].Split(new string[] { "\t" }, StringSplitOptions.None);
+					if (lineItems.Length < 3)
+						continue;
 					_data.Add(new PhraseGroupMapping() { TransactionType = lineItems[0], Phrase = lineItems[1], Group = lineItems[2], Status = lineItems.Length > 3 ? lineItems[3] : "" }); ;
 				}
 			}
