@@ -121,7 +121,7 @@ namespace IAutoOrderBooking
             // Each removal step splits on spaces, drops every word found in the list (Except also
             // drops duplicate words) and joins them again. The legal forms are shortened first, so
             // multiword forms become tokens the list can drop.
-            lastname = string.Join(" ", lastname.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).Except(COMMON_COMPANY_FORMS));
+            lastname = string.Join(" ", lastname.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).Except(COMMON_COMPANY_FORMS.Concat(new string[] { "z" })));
             lastname = string.Join(" ", lastname.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).Except(COMMON_COMPANY_NAMES));
             lastname = string.Join(" ", lastname.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).Except(COMMON_COMPANY_NAMES_EXT));
 
