@@ -108,8 +108,11 @@ namespace dorvaRel {
             _notifyIFirma.NotifySettings.ToleranceBelow = numericUpDownToleranceBelow.Value;
             _notifyIFirma.NotifySettings.ToleranceAbove = numericUpDownToleranceAbove.Value;
             // Requires an item chosen from the drop-down list (3 to 60 days). If the text is
-            // empty, int.Parse throws a FormatException.
-            _notifyIFirma.NotifySettings.BookingPeriodInDays = int.Parse(comboBoxBookingPeriodInDays.Text);
+            // empty, the stored value is kept.
+            int bookingPeriodInDays;
+            if (int.TryParse(comboBoxBookingPeriodInDays.Text, out bookingPeriodInDays)) {
+                _notifyIFirma.NotifySettings.BookingPeriodInDays = bookingPeriodInDays;
+            }
             _notifyIFirma.NotifySettings.AllowedOrderNumberPrefixes = textBoxAllowedOrderNumberPrefixes.Text;
 
             _notifyIFirma.NotifySettings.BookByCustomerNameOrNick = checkBoxBookByCustomer.Checked;
