@@ -154,6 +154,7 @@ SELECT CONVERT(sysname, value) as wer FROM ::fn_listextendedproperty( default, d
         {
             try
             {
+                _ordersList = new List<IAutoOrderBooking.Order>();
                 using (var conn = new SqlConnection(_connStr))
                 {
                     conn.Open();
