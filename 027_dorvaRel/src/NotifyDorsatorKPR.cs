@@ -217,6 +217,7 @@ AND
     (BDELETED = 'N')
 ";
                 cmd.Parameters.AddWithValue("@NAZWA", this.NotifySettings.OperatorNazwa);
+                _userId = null;
 
                 using (var reader = cmd.ExecuteReader())
                 {
@@ -277,6 +278,7 @@ AND
                 _a.AccountCurrency.ToUpper();
 
                 cmd.Parameters.AddWithValue("@numerRachunku", numerRachunku);
+                _kasaBankId = null;
 
                 using (var reader = cmd.ExecuteReader())
                 {

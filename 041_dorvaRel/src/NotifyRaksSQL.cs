@@ -254,6 +254,7 @@ AND
 
                 cmd.Parameters.AddWithValue("@walutaSymbol", walutaSymbol);
                 cmd.Parameters.AddWithValue("@numerRachunku", numerRachunku);
+                this._statementBankAccountId = null;
 
                 using (FbDataReader reader = cmd.ExecuteReader())
                 {
@@ -317,6 +318,7 @@ AND
                 cmd.Parameters.AddWithValue("@RODZAJ_DOKUMENTU", 4);
                 cmd.Parameters.AddWithValue("@ID_LOKALIZACJI", _statementBankAccountId);
                 cmd.Parameters.AddWithValue("@ROK_OBRACHUNKOWY", 0);
+                this._templateWyciaguId = null;
 
                 using (FbDataReader reader = cmd.ExecuteReader())
                 {
