@@ -232,6 +232,7 @@ ORDER BY
 
                 comm.Parameters.AddWithValue("@walutaSymbol", walutaSymbol);
                 comm.Parameters.AddWithValue("@numerRachunku", numerRachunku);
+                _symbolKasy = null;
 
                 using (SqlDataReader reader = comm.ExecuteReader())
                 {
