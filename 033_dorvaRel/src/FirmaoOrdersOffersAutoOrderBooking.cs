@@ -203,7 +203,7 @@ namespace dorvaRel
 
                 // The status moves only after the payment PUT succeeds, so a failed payment leaves
                 // the offer in its old status and it is listed again on the next run.
-                bOk = JAddOrderOfferPayment(order, transaction);
+                bOk = JAddOrderOfferPayment(order, transaction, amount);
                 if (bOk)
                 {
                     // When the before and after sections are the same, no status PUT is sent.
@@ -216,11 +216,11 @@ namespace dorvaRel
             return bOk;
         }
 
-        private bool JAddOrderOfferPayment(IOrder order, ITransaction.ITransaction transaction)
+        private bool JAddOrderOfferPayment(IOrder order, ITransaction.ITransaction transaction, decimal amount)
         {
             // pola obiektu oferty: https://system.firmao.pl/api_docs/OfferModel.html
             var jsonBody = $@"{{
-    ""paidValue"": {transaction.TransactionAmount.ToString("0.00", CultureInfo.InvariantCulture)},      
+    ""paidValue"": {amount.ToString("0.00", CultureInfo.InvariantCulture)},      
     ""paymentDate"": ""{transaction.TransactionBookingDate.ToString("yyyy-MM-dd")}""
 }}";
 

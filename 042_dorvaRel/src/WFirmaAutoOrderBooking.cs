@@ -387,7 +387,7 @@ namespace dorvaRel
             if (base.BookingRules.BookOnOrderValue)
             { xPayment.Root.Element("payments").Element("payment").Element("value").SetValue(Math.Abs(order.OrderValue.Value)); }
             else
-            { xPayment.Root.Element("payments").Element("payment").Element("value").SetValue(Math.Abs(transaction.TransactionAmount)); }
+            { xPayment.Root.Element("payments").Element("payment").Element("value").SetValue(Math.Abs(amount)); }
             // The payment date is the bank booking date of the transaction in yyyy-MM-dd form, not
             // the current date.
             xPayment.Root.Element("payments").Element("payment").Element("date").SetValue(transaction.TransactionBookingDate.ToString("yyyy-MM-dd"));

@@ -207,7 +207,7 @@ namespace dorvaRel
             return result;
         }
 
-        private bool AddPaymentInfo(Interface.IOrder order, Trx.ITransaction transaction)
+        private bool AddPaymentInfo(Interface.IOrder order, Trx.ITransaction transaction, decimal amount)
         {
             var service = new AtomApiServicePortTypeClient(
                 new System.ServiceModel.BasicHttpBinding((_APIUrl.ToLower().StartsWith("https"))
@@ -220,7 +220,7 @@ namespace dorvaRel
 
             // The amount uses the invariant culture so the decimal separator is always a dot, for
             // example "123.45".
-            var xml = new message() { xml = $"<orders><order><id>{order.Id}</id><paid>{transaction.TransactionAmount.ToString(System.Globalization.CultureInfo.InvariantCulture)}</paid></order></orders>" };
+            var xml = new message() { xml = $"<orders><order><id>{order.Id}</id><paid>{amount.ToString(System.Globalization.CultureInfo.InvariantCulture)}</paid></order></orders>" };
             var resp = service.UpdateOrders(auth, xml);
 
             return (resp != null && resp == "OK");
@@ -262,7 +262,7 @@ namespace dorvaRel
             // payment update fails.
             if (BookingRules.MarkTransactionAsPaid)
             {
-                operationResult = AddPaymentInfo(order, transaction);
+                operationResult = AddPaymentInfo(order, transaction, amount);
                 if (operationResult && statusAfter.Id != statusBefore.Id)
                     SetOrderStatus(order, statusAfter.Id);
             }

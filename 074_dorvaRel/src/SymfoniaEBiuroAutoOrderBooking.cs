@@ -241,7 +241,7 @@ namespace dorvaRel
             return JObject.Parse(DoPOST(string.Format("{0}/document-advance-search?limit={1}&page={2}&sort=id&direction=DESC", TrimAPIUrl(), RESULT_LIMIT, page), reqBody));
         }
 
-        private bool JAddInvoicePayment(IOrder order, ITransaction.ITransaction transaction)
+        private bool JAddInvoicePayment(IOrder order, ITransaction.ITransaction transaction, decimal amount)
         {
             JArray ja = null;
             string reqBody = "";
@@ -270,9 +270,9 @@ namespace dorvaRel
                     acceptData["payments"][0]["operationDate"] = transaction.TransactionBookingDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
                     acceptData["payments"][0]["dateExchangeRate"] = transaction.TransactionBookingDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
                     acceptData["payments"][0]["currency"] = currencyId;
-                    // Books the transaction amount, not the settlement's remaining amount. An
+                    // Books the amount paid, not the settlement's remaining amount. An
                     // under- or over-payment is recorded as received.
-                    acceptData["payments"][0]["amount"] = transaction.TransactionAmount;
+                    acceptData["payments"][0]["amount"] = amount;
                     // Spaces are removed from the company account number before it is sent.
                     acceptData["payments"][0]["accountNumberCompany"] = managedBankAccountNumber.Replace(" ", "");
                     reqBody = acceptData.ToString(Formatting.None);
@@ -296,11 +296,11 @@ namespace dorvaRel
 
             if (BookingRules.MarkTransactionAsPaid == true)
             {
-                r = JAddInvoicePayment(order, transaction);
+                r = JAddInvoicePayment(order, transaction, amount);
             }
             else
             {
-                r = JAddInvoicePayment(order, transaction);
+                r = JAddInvoicePayment(order, transaction, amount);
             }
 
             return r;
