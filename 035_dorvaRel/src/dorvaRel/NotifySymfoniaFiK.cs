@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using INotify;
 using INotify.Events;
@@ -93,6 +94,15 @@ namespace dorvaRel
 			return d;
 		}
 
+		/// <summary>
+		/// BtDatabase has no Close: the COM instance is released, which closes the database and its files.
+		/// </summary>
+		private static void ZwolnijDBInstance(MxBtbase.BtDatabase d)
+		{
+			if (d != null && Marshal.IsComObject(d))
+				Marshal.ReleaseComObject(d);
+		}
+
 		protected override string FormatujNumerWyciagu(DateTime dtWyciagu, string numerWyciagu)
 		{
 			numerWyciagu = base.FormatujNumerWyciagu(dtWyciagu, numerWyciagu);
@@ -173,10 +183,12 @@ namespace dorvaRel
 			MxBtbase.BtDatabase db = null;
 
 			db = GetDBInstance();
+			int licznik = 0;
 
+			try
+			{
 			int idWyciagPoprzedni = -1;
 			int idWyciag = -1;
-			int licznik = 0;
 
 			while (queue.Count > 0)
 			{
@@ -231,6 +243,11 @@ namespace dorvaRel
 			// loop, so its totals are updated here.
 			if (idWyciag != -1 && idWyciag == idWyciagPoprzedni)
 				UpdateWyciagSumy(db, idWyciag);
+			}
+			finally
+			{
+				ZwolnijDBInstance(db);
+			}
 
 			OnPostToastNotification(new PostToastNotificationEventArgs("", "", null)
 			{
@@ -248,9 +265,9 @@ namespace dorvaRel
         {
 			try
 			{
-				// A successful open means the connection works; the instance is not used after
+				// A successful open means the connection works; the instance is released after
 				// that.
-				GetDBInstance();
+				ZwolnijDBInstance(GetDBInstance());
 
 				return true;
 			}
