@@ -68,7 +68,7 @@ namespace dorvaRel.Imports.Banks
 				var s = t.Description;
 				// Only a first line made entirely of digits, spaces and dashes counts as the
 				// account; its trimmed length is then cut from the start of the description.
-				var m = Regex.Match(s, @"^(?<PartnerAccountNo>[0-9 \-]+)\r\n", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+				var m = Regex.Match(s, @"^(?<PartnerAccountNo>[0-9 \-]+)\r\n", RegexOptions.IgnoreCase);
 				if (m.Success)
 				{
 					result.TransactionPartnerAccountNo = m.Groups["PartnerAccountNo"].Value.Trim();

@@ -64,7 +64,7 @@ namespace dorvaRel.Imports.Banks
             var tr = base.TranslateTransaction(csm, t);
 
             //szukamy numeru rachunku przeciwstawnego jezeli znajduje sie na początku Description
-            var mr = Regex.Match(t.Description, @"^(?<PartnerAccountNo>[0-9 \-]+)\r", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+            var mr = Regex.Match(t.Description, @"^(?<PartnerAccountNo>[0-9 \-]+)\r", RegexOptions.IgnoreCase);
             if (mr.Success)
             {
                 tr.TransactionPartnerAccountNo = mr.Groups["PartnerAccountNo"].Value.Trim();
