@@ -101,7 +101,7 @@ namespace dorvaRel.Imports.Banks
             var tr = base.TranslateTransaction(csm, t);
 
             //fix tytulu mt940
-            var mr = Regex.Match(t.Description, @"^((Z|Do) R-ku: ){0,1}(?<PartnerAccountNo>[0-9 \-]{26,})\r\n", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+            var mr = Regex.Match(t.Description, @"^((Z|Do) R-ku: ){0,1}(?<PartnerAccountNo>[0-9 \-]{26,})\r\n", RegexOptions.IgnoreCase);
             // Matches only when the first description line is 26 or more digits, spaces or dashes,
             // optionally after "Z R-ku: " or "Do R-ku: ". The matched prefix is cut from the start
             // of the description and the account is moved to the end.
