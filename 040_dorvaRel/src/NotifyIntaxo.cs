@@ -380,7 +380,7 @@ namespace dorvaRel
             return JObject.Parse(DoPOST(_APIUrl, postParam));
         }
 
-        private bool JAddInvoicePayment(IAutoOrderBooking.Interface.IOrder order, ITransaction.ITransaction transaction)
+        private bool JAddInvoicePayment(IAutoOrderBooking.Interface.IOrder order, ITransaction.ITransaction transaction, decimal amount)
         {
             const string q = @"r=invoices&q={{""action"":""edit"", ""id"":{0}, ""paid"":{1}, ""pdate"":""{2}""}}";
 
@@ -389,7 +389,7 @@ namespace dorvaRel
             // if the order id is not numeric.
             string postParam = string.Format(q,
                 int.Parse(order.Id),
-                transaction.TransactionAmount.ToString(CultureInfo.InvariantCulture),
+                amount.ToString(CultureInfo.InvariantCulture),
                 transaction.TransactionBookingDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
 
             string response = DoPOST(_APIUrl, postParam);
@@ -426,13 +426,13 @@ namespace dorvaRel
             // marking is not checked, so the return value reflects the payment step alone.
             if (BookingRules.MarkTransactionAsPaid)
             {
-                ret = JAddInvoicePayment(order, transaction);
+                ret = JAddInvoicePayment(order, transaction, amount);
                 if (ret)
                     JMarkInvoiceAsPaid(order, transaction);
             }
             else
             {
-                ret = JAddInvoicePayment(order, transaction);
+                ret = JAddInvoicePayment(order, transaction, amount);
             }
 
             return ret;
