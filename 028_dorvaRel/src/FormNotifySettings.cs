@@ -136,8 +136,10 @@ namespace dorvaRel
             _notifyQualarexTorlavel.NotifySettings.IdentifyBySymbol = checkBoxIdentifyBySymbol.Checked;
             // The combo is a DropDownList, so the text must be one of 14, 30, 60 or 90. Load
             // assigns Text, which selects the matching item. A stored value outside that list
-            // leaves the text empty, and int.Parse then cannot read it when the form closes.
-            _notifyQualarexTorlavel.NotifySettings.IdentifyMaxPeriodInDays = int.Parse(comboBoxIdentifyMaxPeriodInDays.Text);
+            // leaves the text empty, and the stored value is then kept as it is.
+            int identifyMaxPeriodInDays;
+            if (int.TryParse(comboBoxIdentifyMaxPeriodInDays.Text, out identifyMaxPeriodInDays))
+                _notifyQualarexTorlavel.NotifySettings.IdentifyMaxPeriodInDays = identifyMaxPeriodInDays;
             _notifyQualarexTorlavel.NotifySettings.IdentifyByCustomIdentifier = checkBoxIdentifyByCustomIdentifier.Checked;
             _notifyQualarexTorlavel.NotifySettings.CustomIdentifierNazwaPolaWlasnego = textBoxCustomIdentifierNazwaPolaWlasnego.Text;
             _notifyQualarexTorlavel.NotifySettings.CustomIdentifierFormat = textBoxCustomIdentifierFormat.Text;

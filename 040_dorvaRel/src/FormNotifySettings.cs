@@ -69,8 +69,10 @@ namespace dorvaRel
             _notifyIntaxo.NotifySettings.Auth.Password = textBoxAuthPassword.Text.Trim();
             _notifyIntaxo.NotifySettings.ToleranceBelow = numericUpDownToleranceBelow.Value;
             _notifyIntaxo.NotifySettings.ToleranceAbove = numericUpDownToleranceAbove.Value;
-            // int.Parse throws on empty text, so a period outside the list makes saving fail.
-            _notifyIntaxo.NotifySettings.BookingPeriodInDays = int.Parse(comboBoxBookingPeriodInDays.Text);
+            // A period outside the list leaves the text empty, and the stored value is then kept.
+            int bookingPeriodInDays;
+            if (int.TryParse(comboBoxBookingPeriodInDays.Text, out bookingPeriodInDays))
+                _notifyIntaxo.NotifySettings.BookingPeriodInDays = bookingPeriodInDays;
             _notifyIntaxo.NotifySettings.AllowedOrderNumberPrefixes = textBoxAllowedOrderNumberPrefixes.Text;
             _notifyIntaxo.NotifySettings.MarkTransactionAsPaid = checkBoxMarkTransactionAsPaid.Checked;
             _notifyIntaxo.NotifySettings.BookByCustomerNameOrNick = checkBoxBookByCustomer.Checked;

@@ -110,9 +110,10 @@ namespace dorvaRel
             _notifyRaksSQL.NotifySettings.IdentifyByDokumentFinansowy = checkBoxIdentifyByDokumentHandlowy.Checked;
             _notifyRaksSQL.NotifySettings.IdentifyByNumerZamowienia = checkBoxIdentifyByNumerZamowienia.Checked;
             // The combo box is a DropDownList, so Text is one of 14, 30, 60 or 90, or empty if the
-            // stored value matched no item at load; int.Parse then throws on the empty string and
-            // the close-time save stops here, leaving the later identification settings unsaved.
-            _notifyRaksSQL.NotifySettings.IdentifyMaxPeriodInDays = int.Parse(comboBoxIdentifyMaxPeriodInDays.Text);
+            // stored value matched no item at load; an empty Text keeps the stored value as it is.
+            int identifyMaxPeriodInDays;
+            if (int.TryParse(comboBoxIdentifyMaxPeriodInDays.Text, out identifyMaxPeriodInDays))
+                _notifyRaksSQL.NotifySettings.IdentifyMaxPeriodInDays = identifyMaxPeriodInDays;
             _notifyRaksSQL.NotifySettings.IdentifyByCustomIdentifier = checkBoxIdentifyByCustomIdentifier.Checked;
             _notifyRaksSQL.NotifySettings.CustomIdentifierFormat = textBoxCustomIdentifierFormat.Text;
             _notifyRaksSQL.NotifySettings.IdentifyByCompanyName = checkBoxIdentifyByCompanyName.Checked;

@@ -121,8 +121,11 @@ namespace dorvaRel {
             this._notifyWFirma.NotifySettings.Auth.Login = this.textBoxAuthLogin.Text.Trim();
             this._notifyWFirma.NotifySettings.Auth.Password = this.textBoxAuthPassword.Text.Trim();
             // This reads the text of the selected item. With no item selected the text is empty
-            // and int.Parse throws.
-            this._notifyWFirma.NotifySettings.BookingPeriodInDays = int.Parse(this.comboBoxBookingPeriodInDays.Text);
+            // and the stored value is kept.
+            int bookingPeriodInDays;
+            if (int.TryParse(this.comboBoxBookingPeriodInDays.Text, out bookingPeriodInDays)) {
+                this._notifyWFirma.NotifySettings.BookingPeriodInDays = bookingPeriodInDays;
+            }
             this._notifyWFirma.NotifySettings.ToleranceBelow = numericUpDownToleranceBelow.Value;
             this._notifyWFirma.NotifySettings.ToleranceAbove = numericUpDownToleranceAbove.Value;
             this._notifyWFirma.NotifySettings.BookOnOrderValue = checkBoxBookOnOrderValue.Checked;

@@ -99,8 +99,10 @@ namespace dorvaRel
             _notifyRALVENIXSystem.NotifySettings.IdentifyByDokumentHandlowy = this.checkBoxIdentifyByDokumentHandlowy.Checked;
             _notifyRALVENIXSystem.NotifySettings.IdentifyByNumerZamowienia = this.checkBoxIdentifyByNumerZamowienia.Checked;
             // The combo is a DropDownList holding 14, 30, 60 and 90, so Text is expected to be one
-            // of those. int.Parse throws if no item is selected and Text is empty.
-            _notifyRALVENIXSystem.NotifySettings.IdentifyMaxPeriodInDays = int.Parse(this.comboBoxIdentifyMaxPeriodInDays.Text);
+            // of those. If no item is selected and Text is empty, the stored value is kept.
+            int identifyMaxPeriodInDays;
+            if (int.TryParse(this.comboBoxIdentifyMaxPeriodInDays.Text, out identifyMaxPeriodInDays))
+                _notifyRALVENIXSystem.NotifySettings.IdentifyMaxPeriodInDays = identifyMaxPeriodInDays;
             _notifyRALVENIXSystem.NotifySettings.IdentifyByCustomIdentifier = this.checkBoxIdentifyByCustomIdentifier.Checked;
             _notifyRALVENIXSystem.NotifySettings.CustomIdentifierFormat = this.textBoxCustomIdentifierFormat.Text;
             _notifyRALVENIXSystem.NotifySettings.IdentifyByCompanyName = this.checkBoxIdentifyByCompanyName.Checked;

@@ -119,7 +119,7 @@ namespace dorvaRel
             numericUpDownToleranceAbove.Value = _notifySymfoniaEBiuro.NotifySettings.ToleranceAbove;
             // The list is a DropDownList, so Text only takes effect when it matches an item (3, 7,
             // 10, 14, 21, 30, 45, 60). Any other stored value leaves the box unselected, and
-            // int.Parse of the empty text would then fail on save.
+            // the stored value is then kept on save.
             comboBoxBookingPeriodInDays.Text = _notifySymfoniaEBiuro.NotifySettings.BookingPeriodInDays.ToString();
             textBoxAllowedOrderNumberPrefixes.Text = _notifySymfoniaEBiuro.NotifySettings.AllowedOrderNumberPrefixes;
             // This checkbox is disabled in the designer, so the stored value passes through load
@@ -162,7 +162,11 @@ namespace dorvaRel
             _notifySymfoniaEBiuro.NotifySettings.ToleranceBelow = numericUpDownToleranceBelow.Value;
             _notifySymfoniaEBiuro.NotifySettings.ToleranceAbove = numericUpDownToleranceAbove.Value;
             // Text is always one of the list items here unless nothing was selected at load.
-            _notifySymfoniaEBiuro.NotifySettings.BookingPeriodInDays = int.Parse(comboBoxBookingPeriodInDays.Text);
+            int bookingPeriodInDays;
+            if (int.TryParse(comboBoxBookingPeriodInDays.Text, out bookingPeriodInDays))
+            {
+                _notifySymfoniaEBiuro.NotifySettings.BookingPeriodInDays = bookingPeriodInDays;
+            }
             // Unlike the API fields, the prefixes and the three label texts below are stored
             // untrimmed.
             _notifySymfoniaEBiuro.NotifySettings.AllowedOrderNumberPrefixes = textBoxAllowedOrderNumberPrefixes.Text;
