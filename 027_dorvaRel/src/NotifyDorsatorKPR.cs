@@ -1480,11 +1480,11 @@ insert into DOKKASHISTORIA select * from DOKKAS where id=@ID
                         tran = conn.BeginTransaction();
                         InsertDOKKAS(conn, tran, -1, wyciagDate, t);
                         tran.Commit();
-
-                        UpdateTransactionGroupAndStatusAndNote(t, NotifySettings.AssignStatusNameAfterImport, NotifySettings.AssignGroupNameAfterImport, null);
-
+                        tran = null;
                         queue.Dequeue();
                         ++queueCnt;
+
+                        UpdateTransactionGroupAndStatusAndNote(t, NotifySettings.AssignStatusNameAfterImport, NotifySettings.AssignGroupNameAfterImport, null);
                     }
                     catch (Exception)
                     {

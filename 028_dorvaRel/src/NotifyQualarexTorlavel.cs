@@ -1600,13 +1600,12 @@ WHERE
 
                         InsertNAGL_DOK(conn, trans, kluczDokumentuWB, dataOstatniegoWyciagu, transaction);
                         trans.Commit();
+                        trans = null;
+                        queue.Dequeue();
+                        ++waitingTransactionId;
 
                         UpdateTransactionGroupAndStatusAndNote(transaction,
                             NotifySettings.AssignStatusNameAfterImport, NotifySettings.AssignGroupNameAfterImport, null);
-
-
-                        queue.Dequeue();
-                        ++waitingTransactionId;
 
                     }
                     catch (Exception)

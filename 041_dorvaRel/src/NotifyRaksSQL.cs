@@ -2059,6 +2059,9 @@ END
                         statementId = GetStatementId(conn, trans, _statementBankAccountId.Value, dtWyciagu, numerWyciagu, out accountDocId);
                         transactionId = InsertStatementTransaction(conn, trans, statementId.Value, dtWyciagu, transaction, accountDocId);
                         trans.Commit();
+                        trans = null;
+                        queue.Dequeue();
+                        successCount++;
 
                         // A null transactionId means the mapping told the code to skip this
                         // transaction. The statement and account document may already have been
@@ -2066,9 +2069,6 @@ END
                         // left unchanged. It is still dequeued and counted.
                         if (transactionId != null)
                             UpdateTransactionGroupAndStatusAndNote(transaction, this.NotifySettings.AssignStatusNameAfterImport, this.NotifySettings.AssignGroupNameAfterImport, null);
-
-                        queue.Dequeue();
-                        successCount++;
                     }
                     catch
                     {

@@ -2450,14 +2450,14 @@ VALUES
                             InsertWFFakirTransaction_8_80_And_Above(conn, trans2, nagDokId, kontoFK, transaction);
 
                         trans2.Commit();
+                        trans2 = null;
+                        queue.Dequeue();
+
+                        ImportedCount++;
 
                         // Status and group are updated only after the commit, so an item whose
                         // insert rolled back is never marked as imported.
                         base.UpdateTransactionGroupAndStatusAndNote(transaction, this.NotifySettings.AssignStatusNameAfterImport, this.NotifySettings.AssignGroupNameAfterImport, null);
-
-                        queue.Dequeue();
-
-                        ImportedCount++;
                     }
                     catch (Exception)
                     {

@@ -874,6 +874,8 @@ FETCH FIRST 1 ROWS ONLY
                         InsertWyciagPozycjaWyciagu(conn, trans, wyciagId.Value, dtWyciagu, transaction);
 
                         trans.Commit();
+                        this.queue.Dequeue();
+                        count++;
 
                         // The transaction's group, status and note are updated only after the
                         // commit succeeds, so a rolled-back item keeps its previous status.
@@ -881,9 +883,6 @@ FETCH FIRST 1 ROWS ONLY
                             this.NotifySettings.AssignStatusNameAfterImport,
                             this.NotifySettings.AssignGroupNameAfterImport,
                             null);
-
-                        this.queue.Dequeue();
-                        count++;
                     }
                     catch(System.Exception)
                     {

@@ -157,6 +157,34 @@ INSERT INTO [PACZKA] VALUES (4, 2023, 'WB', 1), (5, 2024, 'WB', 1);
             Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
         }
 
+        /// <summary>The program's account whose first saving of a transaction's status fails.</summary>
+        class AccountFailingOnce : TestAccount
+        {
+            bool failed;
+            public override void UpdateTransaction(ITransaction.ITransaction t)
+            {
+                if (!failed) { failed = true; throw new InvalidOperationException("Nie zapisano statusu operacji."); }
+                base.UpdateTransaction(t);
+            }
+        }
+
+        [Fact]
+        public void WFFaKir_StatusNotSaved_ReportsThatError_AndTheExportedLineLeavesTheQueue()
+        {
+            const string database = "dorvaRelPluginsSqlE_WFFaKir3";
+            var server = CreateDatabase(database, WFFaKirSchema);
+
+            var plugin = new NotifyWFFaKir();
+            ConnectTo(plugin.NotifySettings, server);
+            plugin.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
+            InitLicensed(plugin, new AccountFailingOnce());
+            var errors = RunWorker(plugin, Tr(71, 150.25m, "Zapłata za fakturę F/12/2024", "12 1020 3040 0000 1111 2222 3333"));
+
+            // The line was saved in Fakir: the status error is the one reported, and no operation is said to be dropped unsaved.
+            Assert.Equal(new[] { "Nie zapisano statusu operacji." }, errors.ConvertAll(e => e.Message).ToArray());
+            Assert.Equal(new[] { "1|150.25" }, Rows(database, "SELECT [LP], [KWOTA_MA] FROM [MK_POZ_DOK]"));
+        }
+
         #endregion
 
         #region 034 WAPRO Mag orders
