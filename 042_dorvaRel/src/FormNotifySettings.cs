@@ -100,15 +100,32 @@ namespace dorvaRel {
         /// copied.
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e) {
+            if (!this.IsAPILatencyValid()) {
+                return;
+            }
+
             this.SaveNotifySettings();
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
 
         /// <summary>
+        /// Both click handlers check the latency text first, so bad latency text stops before any
+        /// field is written and the message asks for a whole number.
+        /// </summary>
+        private bool IsAPILatencyValid() {
+            int latency;
+            if (!int.TryParse(this.textBoxAPILatency.Text, out latency)) {
+                this._notifyWFirma.MsgBox("Opóźnienie (ms) musi być liczbą całkowitą.");
+                this.textBoxAPILatency.Focus();
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Writes fields in this order. If a parse throws, the fields before it are already stored
-        /// and the ones after it are not. For example, bad latency text leaves a new APIUrl stored
-        /// but the old keys in place.
+        /// and the ones after it are not.
         /// </summary>
         private void SaveNotifySettings() {
             // The URL and both keys are trimmed, so pasted surrounding spaces do not reach the
@@ -148,6 +165,10 @@ namespace dorvaRel {
         /// confirmed with OK.
         /// </summary>
         private void buttonConnectionTest_Click(object sender, EventArgs e) {
+            if (!this.IsAPILatencyValid()) {
+                return;
+            }
+
             this.SaveNotifySettings();
 
             try {
