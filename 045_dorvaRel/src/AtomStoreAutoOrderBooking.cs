@@ -140,7 +140,7 @@ namespace dorvaRel
                                 .First().Descendants()
                                 .First().Value;
 
-                if (!string.IsNullOrEmpty(responseBody))
+                if (!string.IsNullOrEmpty(p))
                 {
                     // Only orders whose paid value starts with "0" and whose status still equals
                     // the requested one are kept.

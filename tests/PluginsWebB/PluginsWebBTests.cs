@@ -275,5 +275,42 @@ namespace dorvaRel.Tests.PluginsWebB
                 Assert.Equal("2", sent("SetOrders").Element("statusID").Value);
             }
         }
+
+        [Fact]
+        public void AtomStore_StatusWithNoOrders_LeavesTheOrdersOfTheOtherStatusBooked()
+        {
+            Func<string, string, string> soap = (operation, inner) =>
+                "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><ns1:" + operation + "Response xmlns:ns1=\"http://schema.example.com\"><ns1:return>" +
+                System.Security.SecurityElement.Escape(inner) + "</ns1:return></ns1:" + operation + "Response></s:Body></s:Envelope>";
+            using (var api = new LocalApi(c =>
+            {
+                var body = XDocument.Parse(c.Body).Root.Elements().Last().Elements().First();
+                string operation = body.Name.LocalName;
+                if (operation == "GetOrdersStatuses")
+                    return soap(operation, "<orderStatuses><orderStatus><id>1</id><name>Nowe</name></orderStatus><orderStatus><id>2</id><name>Opłacone</name></orderStatus><orderStatus><id>3</id><name>Oczekujące</name></orderStatus></orderStatuses>");
+                // Status 3 holds no orders: the service answers with an empty list.
+                if (operation == "GetOrdersSpecified" && body.Element("orderStatusId").Value == "3")
+                    return soap(operation, "");
+                if (operation == "GetOrdersSpecified" && body.Element("orderStatusId").Value == "1")
+                    return soap(operation, "<orders><order><id>56</id><number>AS/56</number><paid>0.00</paid><statusID>1</statusID><created>2024-05-01 10:00:00</created><paymentMethod>Przelew</paymentMethod>" +
+                        "<trackingNumber></trackingNumber><source>sklep</source><order_sum>210.00</order_sum><client><paymentFirstName>Anna</paymentFirstName><paymentLastName>Nowak</paymentLastName>" +
+                        "<email>k@example.com</email><paymentCompany></paymentCompany></client></order></orders>");
+                return soap(operation, "OK");
+            }, "text/xml; charset=utf-8"))
+            {
+                var plugin = new NotifyAtomStore();
+                plugin.NotifySettings.ApiSettings.APIUrl = api.Url;
+                plugin.NotifySettings.ApiSettings.Login = "sklep";
+                plugin.NotifySettings.ApiSettings.Password = "haslo";
+                plugin.NotifySettings.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "3", SectionAfterBooking = "2" });
+                plugin.NotifySettings.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "1", SectionAfterBooking = "2" });
+
+                string log = Run(plugin, Tr(210m, "Anna Nowak\r\nZapłata za zakupy"));
+
+                Assert.True(api.Calls.Count(c => c.Body.Contains("UpdateOrders")) == 1, log);
+                var update = api.Calls.Select(c => XDocument.Parse(c.Body).Descendants().FirstOrDefault(e => e.Name.LocalName == "UpdateOrders")).Single(e => e != null);
+                Assert.Equal("56", XElement.Parse(update.Descendants().First(e => e.Name.LocalName == "xml").Value).Element("order").Element("id").Value);
+            }
+        }
     }
 }
