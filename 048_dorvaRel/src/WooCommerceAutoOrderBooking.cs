@@ -59,7 +59,7 @@ namespace dorvaRel
             this.AddBasicAuthorization(request);
             // The timeout scales with the configured latency. For example, 1000 ms latency gives a
             // 100 s timeout.
-            request.Timeout = 100 * this._APILatency;
+            request.Timeout = 100 * (this._APILatency > 1000 ? this._APILatency : 1000);
             return request;
         }
 
