@@ -92,7 +92,7 @@ namespace dorvaRel
                     bool isWBFormat = (NotifySettings.FormatZapisu ?? "").ToLower() == "wyciąg bankowy";
 
                     XmlDocument xd = new XmlDocument();
-                    while (queue.Count > 0) //jesli jest coś na kolejce to bierz
+                    if (queue.Count > 0) //jesli jest coś na kolejce to bierz
                     {
                         if (!isWBFormat)
                         {
