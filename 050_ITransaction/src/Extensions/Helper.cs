@@ -10,7 +10,7 @@ namespace ITransaction.Extensions
     public static class Helper
     {
         const string IBAN_PATTERN = @"^(?<iban>\s*[A-Z]{2}[\d]{1}[\dA-Z]+)\s*$";
-        const string IBAN_PATTERN_SUBSTRING = @"(?<iban>\s*[A-Z]{2}[\d]{1}[\dA-Z]+)\s*";
+        const string IBAN_PATTERN_SUBSTRING = @"(?<iban>[A-Z]{2}[\d]{1}[\dA-Z]+(?-i: [\dA-Z]+\b)*)";
 
         public static string GetSingleLineDescription(this ITransaction transaction)
         {
@@ -94,8 +94,8 @@ namespace ITransaction.Extensions
 
             if (substringMode)
             {
-                result = Regex.Match(s.Replace(" ", ""), IBAN_PATTERN_SUBSTRING, RegexOptions.IgnoreCase | RegexOptions.Multiline);
-                if (result.Success) return result.Groups["iban"].Value;
+                result = Regex.Match(s, IBAN_PATTERN_SUBSTRING, RegexOptions.IgnoreCase | RegexOptions.Multiline);
+                if (result.Success) return result.Groups["iban"].Value.Replace(" ", "");
             }
 
             return "";
