@@ -16,8 +16,8 @@ namespace ITransaction
     public class TransactionBase : ITransaction
     {
         /// <summary>
-        /// One SHA1 instance shared by every call to GetTransactionHash; the static method takes no
-        /// lock around it.
+        /// One SHA1 instance shared by every call to GetTransactionHash; the static method locks it
+        /// around each use.
         /// </summary>
         private static SHA1Managed _sha1 = new SHA1Managed();
 
@@ -175,7 +175,11 @@ namespace ITransaction
 
             // UTF-16 bytes of the concatenated text. The result is 20 bytes shown as hex pairs
             // joined by dashes, for example "3F-A2-..." with 59 characters.
-            var bytes = _sha1.ComputeHash(Encoding.Unicode.GetBytes(stringBuilder.ToString()));
+            byte[] bytes;
+            lock (_sha1)
+            {
+                bytes = _sha1.ComputeHash(Encoding.Unicode.GetBytes(stringBuilder.ToString()));
+            }
             return BitConverter.ToString(bytes);
         }
 
