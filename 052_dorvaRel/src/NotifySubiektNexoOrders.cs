@@ -251,7 +251,7 @@ SELECT d.[Id]
     (d.[__MdmDiscriminator__] = 'DokumentZK') AND
     (d.[StatusDokumentuId] IN (SELECT [Id] FROM [ModelDanychContainer].[StatusyDokumentow] WHERE [TypyDokumentow] = 1  AND Nazwa IN (@dok_StatusBezRezerwacji, @dok_StatusPelnaRezerwacjaDostaw, @dok_StatusRezerwacjaStanu, @dok_StatusCzesciowaRezerwacjaDostaw, @dok_StatusZrealizowane)))  AND
 	(d.[DataWprowadzenia] > @DataWprowadzenia) AND
-    (d.Uwagi NOT LIKE @paidFlagName) AND
+    ((d.Uwagi IS NULL) OR (d.Uwagi NOT LIKE @paidFlagName)) AND
     ((@paidFlagId IS NULL) OR (d.[Dokument_FlagaWlasna_Id] IS NULL) OR (d.[Dokument_FlagaWlasna_Id] <> @paidFlagId))
 ORDER BY 
     d.[Id] DESC

@@ -156,7 +156,7 @@ END;
 UPDATE 
     [ModelDanychContainer].[Dokumenty] 
 SET
-    Uwagi = SUBSTRING(LTRIM(RTRIM(Uwagi + ' ' + @komentatrzUwagi)),0,4000)
+    Uwagi = SUBSTRING(LTRIM(RTRIM(ISNULL(Uwagi, '') + ' ' + @komentatrzUwagi)),0,4000)
 WHERE 
     Id=@DokumentId";
 

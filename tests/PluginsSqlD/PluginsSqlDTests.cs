@@ -158,6 +158,41 @@ INSERT INTO [ModelDanychContainer].[Dokumenty] VALUES (1, 'DokumentZK', 1, 'ZK',
         }
 
         [Fact]
+        public void SubiektNexoOrders_WritesPaidNoteIntoOrderWithoutRemarks()
+        {
+            const string db = "dorvaRelPluginsSqlD052b";
+            CreateDatabase(db, @"
+CREATE TABLE [ModelDanychContainer].[Uzytkownicy] ([Id] UNIQUEIDENTIFIER NOT NULL, [Sygnatura] NVARCHAR(20), [Login] NVARCHAR(50), [LoginWindows] NVARCHAR(50), [Nazwa] NVARCHAR(100), [Osoba_Id] INT NULL);
+CREATE TABLE [ModelDanychContainer].[FlagiWlasne] ([Id] INT NOT NULL PRIMARY KEY, [Nazwa] NVARCHAR(50), [Domena] INT);
+CREATE TABLE [ModelDanychContainer].[FlagHeaders] ([Id] INT IDENTITY(1,1) PRIMARY KEY, [Added] DATETIME, [AddedBy] UNIQUEIDENTIFIER, [AddedByName] NVARCHAR(100), [Description] NVARCHAR(512));
+CREATE TABLE [ModelDanychContainer].[Podmioty] ([Id] INT NOT NULL PRIMARY KEY, [NazwaSkrocona] NVARCHAR(100), [Sygnatura_PelnaSygnatura] NVARCHAR(50));
+CREATE TABLE [ModelDanychContainer].[RodzajeKontaktu] ([Id] INT NOT NULL PRIMARY KEY, [Nazwa] NVARCHAR(50));
+CREATE TABLE [ModelDanychContainer].[Kontakty] ([Id] INT NOT NULL PRIMARY KEY, [Podmiot_Id] INT, [Podstawowy] BIT, [Rodzaj_Id] INT, [Wartosc] NVARCHAR(100));
+CREATE TABLE [ModelDanychContainer].[StatusyDokumentow] ([Id] INT NOT NULL PRIMARY KEY, [TypyDokumentow] INT, [Nazwa] NVARCHAR(50));
+CREATE TABLE [ModelDanychContainer].[Dokumenty] ([Id] INT NOT NULL PRIMARY KEY, [__MdmDiscriminator__] NVARCHAR(50), [KategoriaDokumentuId] INT, [Symbol] NVARCHAR(10),
+    [NumerWewnetrzny_PelnaSygnatura] NVARCHAR(50), [NumerZewnetrzny] NVARCHAR(50), [DataWprowadzenia] DATETIME, [PodmiotId] INT, [PodmiotWybranyId] INT, [AdresKontrahentaId] INT,
+    [Wartosc_BruttoPrzedRabatem] DECIMAL(18,2), [Wartosc_BruttoPoRabacie] DECIMAL(18,2), [KwotaDoZaplaty] DECIMAL(18,2), [Tytul] NVARCHAR(100), [Podtytul] NVARCHAR(100),
+    [Uwagi] NVARCHAR(4000), [StatusDokumentuId] INT, [Dokument_FlagaWlasna_Id] INT NULL, [Dokument_FlagHeader_Id] INT NULL);
+INSERT INTO [ModelDanychContainer].[Uzytkownicy] VALUES ('0f1d5a64-2f55-4d1c-9e8b-000000000003', 'SZEF', 'szef', '', 'Szef firmy', NULL);
+INSERT INTO [ModelDanychContainer].[Podmioty] VALUES (20, 'Jan Kowalski', 'KOWALSKI');
+INSERT INTO [ModelDanychContainer].[StatusyDokumentow] VALUES (3, 1, 'Bez rezerwacji');
+INSERT INTO [ModelDanychContainer].[Dokumenty] VALUES (1, 'DokumentZK', 1, 'ZK', 'ZK 15/2024', '', GETDATE(), 20, 20, 1, 150.00, 150.00, 150.00, 'Zamówienie od klienta', '', NULL, 3, NULL, NULL);");
+            var server = SqlServer(db);
+            var plugin = new NotifySubiektNexoOrders();
+            ConnectTo(plugin.NotifySettings, server);
+            plugin.NotifySettings.BookByOrderNumber = true;
+            plugin.NotifySettings.BookedOrderExternalNoteTemplate = "";
+            plugin.Init(new TestAccount(), Smtp());
+            var paid = Tr(1, 150m, "Jan Kowalski\r\nZapłata za zamówienie ZK 15/2024", day: DateTime.Today);
+            plugin.AddTransaction(paid);
+
+            Assert.Empty(RunWorker(plugin));
+
+            // No "Opłacone" flag in the database: the order with no remarks gets the flag's name as its remarks.
+            Assert.Equal(new[] { "1|Opłacone" }, Rows(db, "SELECT [Id], [Uwagi] FROM [ModelDanychContainer].[Dokumenty]"));
+        }
+
+        [Fact]
         public void SubiektGT_WritesBankOperationOntoDailyStatementInItsTables()
         {
             const string db = "dorvaRelPluginsSqlD076";
