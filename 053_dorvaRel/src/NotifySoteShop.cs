@@ -376,7 +376,7 @@ namespace dorvaRel
                                     OrderNumber = o.number,
                                     OrderStatus = o.order_status_id,
                                     OrderComment = o.merchant_notes,
-                                    PayOnDelivery = o.order_delivery_name.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus),
+                                    PayOnDelivery = !string.IsNullOrEmpty(BookingRules.PayOnDeliveryOrderStatus) && o.order_delivery_name.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus.ToLower()),
                                     DeliveryNumber = o.order_delivery_number,
                                     OrderItem = "Zamówienie ze sklepu",
                                     OrderValue = Convert.ToDecimal(payments.Where(w => w.amountSpecified).Sum(s => s.amount)),
