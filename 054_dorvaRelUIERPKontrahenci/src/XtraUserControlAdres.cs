@@ -91,8 +91,10 @@ namespace dorvaRel.UI.ERP.Kontrahenci
         private void tabbedControlGroupFormatAdresu_SelectedPageChanged(object sender, DevExpress.XtraLayout.LayoutTabPageChangedEventArgs e)
         {
             // Runs on every tab switch, including the ones SetActiveTab triggers, so the selected
-            // tab is what decides Item.Uproszczony. Item must be set before the first switch, or
-            // this handler dereferences null.
+            // tab is what decides Item.Uproszczony. While Item is not set, a switch changes no
+            // flag.
+            if (Item == null)
+                return;
             if (tabbedControlGroupFormatAdresu.SelectedTabPage == layoutControlGroupAdresUproszczony)
                 Item.Uproszczony = true;
             else
