@@ -36,9 +36,17 @@ namespace INotify
         public virtual ManualResetEvent SendNotify(ManualResetEvent waitForPluginAwaiter)
         {
             var myAwaiter = new ManualResetEvent(false);
-            _ownAwaiters.Enqueue(myAwaiter);
+            lock (_ownAwaiters)
+            {
+                _ownAwaiters.Enqueue(myAwaiter);
+            }
             if (waitForPluginAwaiter != null)
-                _waitForPluginAwaiters.Enqueue(waitForPluginAwaiter);
+            {
+                lock (_waitForPluginAwaiters)
+                {
+                    _waitForPluginAwaiters.Enqueue(waitForPluginAwaiter);
+                }
+            }
 
             SendNotify();
 
@@ -93,21 +101,29 @@ namespace INotify
 
         protected void WaitForPluginAwaiters()
         {
-            if (_waitForPluginAwaiters.Count > 0)
+            ManualResetEvent[] tmp = null;
+            lock (_waitForPluginAwaiters)
             {
-                var tmp = _waitForPluginAwaiters.ToArray();
-                _waitForPluginAwaiters.Clear();
-                WaitHandle.WaitAll(tmp);
+                if (_waitForPluginAwaiters.Count > 0)
+                {
+                    tmp = _waitForPluginAwaiters.ToArray();
+                    _waitForPluginAwaiters.Clear();
+                }
             }
+            if (tmp != null)
+                WaitHandle.WaitAll(tmp);
         }
 
         protected void SetOwnAwaitersReady()
         {
-            if (_ownAwaiters.Count > 0)
+            lock (_ownAwaiters)
             {
-                var tmp = _ownAwaiters.Dequeue();
-                if (tmp != null)
-                    tmp.Set();
+                if (_ownAwaiters.Count > 0)
+                {
+                    var tmp = _ownAwaiters.Dequeue();
+                    if (tmp != null)
+                        tmp.Set();
+                }
             }
         }
 
