@@ -142,7 +142,11 @@ namespace INotify {
                                     _awaitingTransactionsList.RemoveAt(i);
                                     // Orders already booked are dropped so a later transaction in
                                     // the same batch cannot match them again.
-                                    iAutoOrderBooking.BookedOrdersTransactions.Where(w => _ordersList.Contains((IAutoOrderBooking.Order)w.IOrder)).ToList().ForEach(ot => _ordersList.Remove((IAutoOrderBooking.Order)ot.IOrder));
+                                    iAutoOrderBooking.BookedOrdersTransactions.Where(w => _ordersList.Contains((IAutoOrderBooking.Order)w.IOrder) || _auctionOrders.Contains((IAutoOrderBooking.Order)w.IOrder) || _nonAuctionOrders.Contains((IAutoOrderBooking.Order)w.IOrder)).ToList().ForEach(ot => {
+                                        _ordersList.Remove((IAutoOrderBooking.Order)ot.IOrder);
+                                        _auctionOrders.Remove((IAutoOrderBooking.Order)ot.IOrder);
+                                        _nonAuctionOrders.Remove((IAutoOrderBooking.Order)ot.IOrder);
+                                    });
                                 }
                                 if (!isSuccess) {
                                     // Every transaction leaves the awaiting list after one

@@ -22,8 +22,42 @@ namespace dorvaRel.Tests.PluginsFirebird
         [Fact]
         public void EasyUploader_BooksPaymentOnTheAuctionOrderItNames()
         {
+            FirebirdSql.Data.FirebirdClient.FbConnectionStringBuilder server;
+            var account = new TestAccount();
+            var plugin = EasyUploaderWithTwoOrders("dorvarel_firebird_easyuploader", account, out server);
+            var paid = Tr(81, 150m, 1150m, "Jan Kowalski\r\nZapłata za aukcję 7781234567", "Jan Kowalski", "12 1020 3040 0000 1111 2222 3333", DateTime.Today);
+
+            RunWorker(plugin, paid);
+
+            // The order the transfer names is paid in full today, moved to its booked section and noted; the other stays unpaid.
+            string today = DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            Assert.Equal(new[] { "101|150|" + today, "102|0|" }, FbRows(server, "SELECT ID_TRANS, KWOTA_WPLATY, DATA_WPLATY FROM TRANS_WPLATA ORDER BY ID_TRANS"));
+            Assert.Equal(new[] { "101|2", "102|1" }, FbRows(server, "SELECT ID, ID_SEKCJA FROM TRANSAKCJE ORDER BY ID"));
+            Assert.Equal(new[] { "101|Pilne Opłacone", "102|" }, FbRows(server, "SELECT ID_TRANS, NOTATKI FROM TRANS_WIADOM ORDER BY ID_TRANS"));
+            Assert.Contains(paid, account.Updated);
+        }
+
+        [Fact]
+        public void EasyUploader_BooksAnOrderOnlyOnce_WhenTwoTransfersOfABatchNameIt()
+        {
+            FirebirdSql.Data.FirebirdClient.FbConnectionStringBuilder server;
+            var account = new TestAccount();
+            var plugin = EasyUploaderWithTwoOrders("dorvarel_firebird_easyuploader2", account, out server);
+            var first = Tr(81, 150m, 1150m, "Jan Kowalski\r\nZapłata za aukcję 7781234567", "Jan Kowalski", "12 1020 3040 0000 1111 2222 3333", DateTime.Today);
+            var second = Tr(82, 150m, 1300m, "Jan Kowalski\r\nZapłata za aukcję 7781234567", "Jan Kowalski", "12 1020 3040 0000 1111 2222 3333", DateTime.Today);
+
+            RunWorker(plugin, first, second);
+
+            // The booked order leaves the lists the batch matches against: one transfer books it, the other stays unbooked.
+            Assert.Single(account.Updated);
+            Assert.Equal(new[] { "101|150", "102|0" }, FbRows(server, "SELECT ID_TRANS, KWOTA_WPLATY FROM TRANS_WPLATA ORDER BY ID_TRANS"));
+        }
+
+        /// <summary>The sales program's database with two unpaid auction orders of 140 + 10 shipping, and the plug-in on it.</summary>
+        static NotifyEasyUploader EasyUploaderWithTwoOrders(string database, TestAccount account, out FirebirdSql.Data.FirebirdClient.FbConnectionStringBuilder server)
+        {
             string bought = DateTime.Today.AddDays(-2).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + " 10:15:00";
-            var server = CreateFbDatabase("dorvarel_firebird_easyuploader", @"
+            server = CreateFbDatabase(database, @"
 CREATE TABLE DANE_BAZY (DB_TYP VARCHAR(10), DB_WERSJA VARCHAR(20));
 CREATE TABLE TRANSAKCJE (ID INTEGER NOT NULL, ID_KLIENT INTEGER, SERWIS INTEGER, NR_AUKCJI VARCHAR(30), KWOTA NUMERIC(15,2), DATA_ZAKUPU VARCHAR(20),
     TYTUL_AUKCJI VARCHAR(200), ID_SEKCJA INTEGER, GRUPA_UKRYJ VARCHAR(1), GRUPA_IDS VARCHAR(200));
@@ -44,7 +78,6 @@ INSERT INTO TRANS_WIADOM (ID_TRANS, NOTATKI) VALUES (101, 'Pilne');
 INSERT INTO TRANS_WIADOM (ID_TRANS, NOTATKI) VALUES (102, '');
 ".Replace("@KUPIONO", bought));
 
-            var account = new TestAccount();
             var plugin = new NotifyEasyUploader();
             plugin.NotifySettings.Host = server.DataSource + ":" + server.Port;
             plugin.NotifySettings.Database = server.Database;
@@ -56,16 +89,7 @@ INSERT INTO TRANS_WIADOM (ID_TRANS, NOTATKI) VALUES (102, '');
             // As the settings window stores a booked section's mapping: section 1 moves to section 2.
             plugin.NotifySettings.EUSekcje.AddSekcjePaidMappingRow("1", "2");
             InitLicensed(plugin, account);
-            var paid = Tr(81, 150m, 1150m, "Jan Kowalski\r\nZapłata za aukcję 7781234567", "Jan Kowalski", "12 1020 3040 0000 1111 2222 3333", DateTime.Today);
-
-            RunWorker(plugin, paid);
-
-            // The order the transfer names is paid in full today, moved to its booked section and noted; the other stays unpaid.
-            string today = DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
-            Assert.Equal(new[] { "101|150|" + today, "102|0|" }, FbRows(server, "SELECT ID_TRANS, KWOTA_WPLATY, DATA_WPLATY FROM TRANS_WPLATA ORDER BY ID_TRANS"));
-            Assert.Equal(new[] { "101|2", "102|1" }, FbRows(server, "SELECT ID, ID_SEKCJA FROM TRANSAKCJE ORDER BY ID"));
-            Assert.Equal(new[] { "101|Pilne Opłacone", "102|" }, FbRows(server, "SELECT ID_TRANS, NOTATKI FROM TRANS_WIADOM ORDER BY ID_TRANS"));
-            Assert.Contains(paid, account.Updated);
+            return plugin;
         }
 
         [Fact]
