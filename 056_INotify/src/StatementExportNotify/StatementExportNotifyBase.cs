@@ -196,7 +196,7 @@ namespace INotify.StatementExportNotify
                 if (!identyfikatorMatch.Success)
                     identyfikatorMatch = Regex.Match(sldesc, customIdentifierRegexFormat, RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 if (!identyfikatorMatch.Success)
-                    identyfikatorMatch = Regex.Match(transaction.TransactionRefNumber, customIdentifierRegexFormat, RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                    identyfikatorMatch = Regex.Match(transaction.TransactionRefNumber ?? "", customIdentifierRegexFormat, RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 if (identyfikatorMatch.Success)
                 {
                     // The named group "identyfikator" is preferred when the pattern defines it;
