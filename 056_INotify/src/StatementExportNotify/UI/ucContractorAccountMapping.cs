@@ -117,6 +117,8 @@ namespace INotify.StatementExportNotify.UI
                     // column position. The fifth column is optional and becomes an empty string
                     // when absent. Rows are appended to the current list, not replaced.
                     string[] strArrTmp = strArr[i].Split(new[] { "\t" }, StringSplitOptions.None);
+                    if (strArrTmp.Length < 4)
+                        continue;
                     _data.Add(new ContractorAccountMapping { TransactionType = strArrTmp[0], Keywords = strArrTmp[1], 
                         MappingAction = strArrTmp[2], ContractorAccount = strArrTmp[3], ContractorType= (strArrTmp.Length>4)?strArrTmp[4]:""});
                 }
