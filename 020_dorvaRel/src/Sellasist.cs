@@ -213,9 +213,8 @@ namespace dorvaRel
             var req = base.CreateRequest(url);
             req.ContentType = "application/json";
             // The timeout is a hundred times the configured latency in milliseconds, so 1000 gives
-            // 100 seconds. A latency of 0 or less gives a timeout the request cannot use, and the
-            // one-second floor in DoRequestLatency does not apply here.
-            req.Timeout = 100 * _APILatency;
+            // 100 seconds. The one-second floor of DoRequestLatency applies here too.
+            req.Timeout = 100 * (_APILatency > 1000 ? _APILatency : 1000);
             req.Headers["apiKey"] = _APIKey;
             return req;
         }

@@ -44,7 +44,7 @@ namespace dorvaRel
             var req = base.CreateRequest(url);
             req.ContentType = "application/json";
             // With the default latency of 1000 ms this gives a 100 s timeout.
-            req.Timeout = 100 * _APILatency;
+            req.Timeout = 100 * (_APILatency > 1000 ? _APILatency : 1000);
             // The token request itself is sent before any token exists, so it goes without the
             // header.
             if (!string.IsNullOrEmpty(_accessToken))

@@ -214,9 +214,9 @@ namespace dorvaRel
             HttpWebRequest request = base.CreateRequest(url);
             request.ContentType = "application/json";
             // The timeout grows with the configured latency. With the default of 1000 ms,
-            // RESULT_LIMIT times 1000 gives a 100000 ms timeout, or 100 s. A latency of 0 gives a
-            // zero timeout.
-            request.Timeout = RESULT_LIMIT * _APILatency;
+            // RESULT_LIMIT times 1000 gives a 100000 ms timeout, or 100 s. A latency below 1000 ms
+            // is raised to that floor here too.
+            request.Timeout = RESULT_LIMIT * (_APILatency > 1000 ? _APILatency : 1000);
 
             AddBasicAuthorization(request);
 
