@@ -1289,7 +1289,7 @@ namespace dorvaRel.Services.KSeF
             }
             if (dateRangeTo.HasValue)
             {
-                bodyObj["dateRange"]["to"] = dateRangeTo.Value.Date.ToUniversalTime().ToString("o");
+                bodyObj["dateRange"]["to"] = dateRangeTo.Value.Date.AddDays(1).AddMilliseconds(-1).ToUniversalTime().ToString("o");
             }
             body = bodyObj.ToString(Newtonsoft.Json.Formatting.None);
             using (var req = new HttpRequestMessage(HttpMethod.Post, $"{GetBaseAPIURI()}/api/v2/invoices/query/metadata?sortOrder=Asc&pageOffset={pageOffset}&pageSize={PAGE_SIZE}"))
