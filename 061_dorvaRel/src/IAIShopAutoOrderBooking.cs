@@ -669,9 +669,9 @@ namespace dorvaRel
                     }
                 }
             }
-            // Confirmation runs even if adding the payment failed. In that case paymentId may be
-            // "", and the success of the add is overwritten by the result of the confirmation.
-            if (BookingRules.AutoAcceptPayment)
+            // Confirmation runs only for a found awaiting prepaid or a successfully added payment,
+            // and the success of the add is then overwritten by the result of the confirmation.
+            if (BookingRules.AutoAcceptPayment && (isPaymentAccepted || success))
             {
                 if (UseRESTAPI)
                 {

@@ -278,6 +278,33 @@ namespace dorvaRel.Tests.PluginsWebC
         }
 
         [Fact]
+        public void IdoSell_PaymentTheApiRefuses_IsNotConfirmedAndLeavesTheOrderStatus()
+        {
+            using (var api = new LocalApi(c =>
+                c.Path == "/api/admin/v8/orders/orders/search" ? "{\"resultsNumberPage\":1,\"Results\":[{\"orderSerialNumber\":556,\"orderDetails\":{\"orderAddDate\":\"" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\",\"orderStatus\":\"new\","
+                    + "\"clientNoteToOrder\":\"\",\"prepaids\":[],\"dispatch\":{\"deliveryPackageId\":\"\"},\"payments\":{\"orderPaymentType\":\"transfer\",\"orderBaseCurrency\":{\"billingCurrency\":\"PLN\","
+                    + "\"orderProductsCost\":80.00,\"orderDeliveryCost\":12.50,\"orderPayformCost\":0,\"orderInsuranceCost\":0}}},"
+                    + "\"clientResult\":{\"clientBillingAddress\":{\"clientFirstName\":\"Jan\",\"clientLastName\":\"Kowalski\",\"clientFirm\":\"\"},\"clientAccount\":{\"clientEmail\":\"jan@example.com\",\"clientLogin\":\"jank\"}}}]}"
+                : c.Path == "/api/admin/v8/payments/forms" ? "{\"result\":{\"payment_forms\":[{\"id\":2,\"name\":\"Pobranie\"},{\"id\":3,\"name\":\"Przelew\"}]}}"
+                : c.Path == "/api/admin/v8/payments/payments" ? "{\"errors\":{\"faultCode\":2,\"faultString\":\"Płatność odrzucona\"}}"
+                : c.Path == "/api/admin/v8/orders/orders" ? "{\"results\":{\"ordersResults\":[{\"faultCode\":0}]}}" : "{}", null))
+            {
+                var plugin = new NotifyIAIShop();
+                plugin.NotifySettings.ApiSettings.APIUrl = api.Url;
+                plugin.NotifySettings.ApiSettings.APIKey = "klucz-api";
+                plugin.NotifySettings.AutoAcceptPayment = true;
+                plugin.NotifySettings.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "new", SectionAfterBooking = "on_order" });
+                plugin.Init(new TestAccount(), Smtp());
+
+                RunWorker(plugin, Tr(92.50m, "Jan Kowalski\r\nZapłata za zamówienie 556"));
+
+                Assert.Single(api.Calls, c => c.Path == "/api/admin/v8/payments/payments");
+                // Neither a confirmation of the refused payment nor the paid status is sent.
+                Assert.Empty(api.Sent("PUT"));
+            }
+        }
+
+        [Fact]
         public void Shoper_BooksPaymentOnOrderOfItsRestApi_AndSetsTheMappedStatus()
         {
             using (var api = new LocalApi(c =>
