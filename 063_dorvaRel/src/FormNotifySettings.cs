@@ -143,10 +143,11 @@ namespace dorvaRel
             _notifySubiektNexo.NotifySettings.IdentifyByCustomIdentifier = checkBoxIdentifyByCustomIdentifier.Checked;
             _notifySubiektNexo.NotifySettings.CustomIdentifierFormat = textBoxCustomIdentifierFormat.Text;
             _notifySubiektNexo.NotifySettings.CustomIdentifierNazwaPolaWlasnego = textBoxCustomIdentifierNazwaPolaWlasnego.Text;
-            // int.Parse throws on an empty string, which is what the combo's Text holds when
-            // LoadSettings found no matching item; on close that exception escapes the FormClosed
-            // handler.
-            _notifySubiektNexo.NotifySettings.IdentifyMaxPeriodInDays = int.Parse(comboBoxIdentifyMaxPeriodInDays.Text);
+            // The combo's Text is empty when LoadSettings found no matching item; in that case the
+            // stored value is kept as it was.
+            int identifyMaxPeriodInDays;
+            if (int.TryParse(comboBoxIdentifyMaxPeriodInDays.Text, out identifyMaxPeriodInDays))
+                _notifySubiektNexo.NotifySettings.IdentifyMaxPeriodInDays = identifyMaxPeriodInDays;
 
             _notifySubiektNexo.NotifySettings.RozliczajByDokumentFinansowy = checkBoxRozliczajByDokumentFinansowy.Checked;
             _notifySubiektNexo.NotifySettings.RozliczajByKwota = checkBoxRozliczajByKwota.Checked;

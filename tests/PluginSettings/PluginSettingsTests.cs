@@ -95,5 +95,20 @@ namespace dorvaRel.Tests.PluginSettings
             }
             Assert.True(failed.Count == 0, string.Join("\n", failed));
         }
+
+        [Fact]
+        public void SubiektNexoSettings_KeepTheirDayCount_WhenTheListDoesNotOfferIt()
+        {
+            Account account = _program.NewAccount("Pluginy " + Unique());
+            var list = new XtraUserControlAccountPlugins();
+            list.Init(account);
+            var n = new NotifySubiektNexo();
+            n.NotifySettings.IdentifyMaxPeriodInDays = 45;
+            n.NotifySettings.AssignStatusNameAfterImport = "Wyeksportowana";
+
+            Assert.Null(Open(n, list));
+            Assert.Equal(45, n.NotifySettings.IdentifyMaxPeriodInDays);
+            Assert.Equal("Wyeksportowana", n.NotifySettings.AssignStatusNameAfterImport);
+        }
     }
 }
