@@ -182,8 +182,9 @@ namespace dorvaRel.Imports.Banks
                 {
                     if (!iszero)
                     {
-                        // Nm must exist under Pty, or InnerText throws.
-                        str = statement.SelectSingleNode(@"NtryDtls/TxDtls/RltdPties/Cdtr/Pty/Nm").InnerText;
+                        // Nm is optional under Pty; a missing one leaves the name empty.
+                        node = statement.SelectSingleNode(@"NtryDtls/TxDtls/RltdPties/Cdtr/Pty/Nm");
+                        str = node != null ? node.InnerText : null;
                         if (!string.IsNullOrEmpty(str))
                         {
                             partnerName = str.Replace("|", " ").Trim();
@@ -213,7 +214,8 @@ namespace dorvaRel.Imports.Banks
                 }
                 else
                 {
-                    str = statement.SelectSingleNode(@"NtryDtls/TxDtls/RltdPties/Cdtr/Nm").InnerText;
+                    node = statement.SelectSingleNode(@"NtryDtls/TxDtls/RltdPties/Cdtr/Nm");
+                    str = node != null ? node.InnerText : null;
                     if (!string.IsNullOrEmpty(str))
                     {
                         partnerName = str.Replace("|", " ").Trim();
@@ -267,7 +269,8 @@ namespace dorvaRel.Imports.Banks
                     // In the Pty layout the debtor is the counterparty only for non-debit entries.
                     if (iszero)
                     {
-                        str = statement.SelectSingleNode(@"NtryDtls/TxDtls/RltdPties/Dbtr/Pty/Nm").InnerText;
+                        node = statement.SelectSingleNode(@"NtryDtls/TxDtls/RltdPties/Dbtr/Pty/Nm");
+                        str = node != null ? node.InnerText : null;
                         if (!string.IsNullOrEmpty(str))
                         {
                             partnerName = str.Replace("|", " ").Trim();
@@ -297,7 +300,8 @@ namespace dorvaRel.Imports.Banks
                 }
                 else // nie z BPlanet
                 {
-                    str = statement.SelectSingleNode(@"NtryDtls/TxDtls/RltdPties/Dbtr/Nm").InnerText;
+                    node = statement.SelectSingleNode(@"NtryDtls/TxDtls/RltdPties/Dbtr/Nm");
+                    str = node != null ? node.InnerText : null;
                     if (!string.IsNullOrEmpty(str))
                     {
                         partnerName = str.Replace("|", " ").Trim();

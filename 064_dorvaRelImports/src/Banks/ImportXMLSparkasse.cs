@@ -113,8 +113,9 @@ namespace dorvaRel.Imports.Banks
             string pom = "";
             if (tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Cdtr") != null)
             {
-                // A Cdtr element must contain Nm, or this line throws.
-                pom = tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Cdtr/Nm").InnerText;
+                // Nm is optional under Cdtr; a missing one leaves the name empty.
+                n = tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Cdtr/Nm");
+                pom = n != null ? n.InnerText : null;
 
                 if (!string.IsNullOrEmpty(pom))
                 {
@@ -164,7 +165,8 @@ namespace dorvaRel.Imports.Banks
             // creditor's, while both are kept in the description text.
             if (tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Dbtr") != null)
             {
-                pom = tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Dbtr/Nm").InnerText;
+                n = tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Dbtr/Nm");
+                pom = n != null ? n.InnerText : null;
                 if (!string.IsNullOrEmpty(pom))
                 {
                     kontrahent_sname = System.Text.RegularExpressions.Regex.Replace(pom, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
