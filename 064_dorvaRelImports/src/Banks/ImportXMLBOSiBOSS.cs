@@ -60,7 +60,7 @@ namespace dorvaRel.Imports.Banks
             // The statement date attribute and the opening balance are read from the parent of
             // each operation, so both are required there.
             dataWyciagu = DateParse(statement.ParentNode.Attributes["data"].InnerText);
-            saldoOtwarciaWyciągu = decimal.Parse(statement.ParentNode.SelectSingleNode("./SALDO_OTWARCIA/KWOTA").InnerText, US);
+            saldoOtwarciaWyciągu = decimal.Parse(statement.ParentNode.SelectSingleNode("./*[local-name()='SALDO_OTWARCIA']/*[local-name()='KWOTA']").InnerText, US);
 
             string refInstAdr = statement.SelectSingleNode("*[local-name()='POZYCJA']").InnerText;
 
