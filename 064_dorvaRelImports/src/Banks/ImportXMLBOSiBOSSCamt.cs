@@ -169,8 +169,8 @@ namespace dorvaRel.Imports.Banks
       string accountNo = "";
 
       // Creditor and debtor are processed in that order into the same variables. When both parties
-      // are present, the debtor's name and account overwrite the creditor's, while details keeps
-      // the lines of both parties.
+      // are present, a debit entry keeps the creditor's name and account, otherwise the debtor's
+      // overwrite them, while details keeps the lines of both parties.
       if (node.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Cdtr") != null) //drugi rachunek w transakcji
       {
         child = node.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Cdtr/Nm");
@@ -245,8 +245,9 @@ namespace dorvaRel.Imports.Banks
           tempDecimal = child.InnerText;
           if (!string.IsNullOrEmpty(tempDecimal))
           {
-            accountName = System.Text.RegularExpressions.Regex.Replace(tempDecimal, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
-            details += accountName + Environment.NewLine;
+            tempDecimal = System.Text.RegularExpressions.Regex.Replace(tempDecimal, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
+            if (value >= 0 || string.IsNullOrEmpty(accountName)) accountName = tempDecimal;
+            details += tempDecimal + Environment.NewLine;
           }
         }
 
@@ -282,8 +283,8 @@ namespace dorvaRel.Imports.Banks
           tempDecimal = child.InnerText;
           if (!string.IsNullOrEmpty(tempDecimal))
           {
-            accountNo = tempDecimal;
-            details += accountNo + Environment.NewLine;
+            if (value >= 0 || string.IsNullOrEmpty(accountNo)) accountNo = tempDecimal;
+            details += tempDecimal + Environment.NewLine;
           }
         }
       }
