@@ -67,13 +67,12 @@ namespace dorvaRel.Imports.Banks
 
 
       string btid;
-      // A missing attribute makes Attributes[...] null and InnerText throws, so the null checks
-      // below only cover present attributes.
-      btid = xe.Attributes["accountMovementId"].InnerText;
+      // A missing attribute is read as an empty string by GetAttribute.
+      btid = xe.GetAttribute("accountMovementId");
       if (btid == null) { btid = ""; }
 
       string btdesc;
-      btdesc = xe.Attributes["type"].InnerText;
+      btdesc = xe.GetAttribute("type");
       if (btdesc == null) { btdesc = ""; }
 
       DateTime btdt; //data operacji
@@ -84,11 +83,11 @@ namespace dorvaRel.Imports.Banks
 
 
       string payerName;
-      payerName = xe.Attributes["counterpartyName"].InnerText;
+      payerName = xe.GetAttribute("counterpartyName");
       if (payerName == null) { payerName = ""; }
 
 
-      string orderId = xe.Attributes["orderId"].InnerText;
+      string orderId = xe.GetAttribute("orderId");
       if (orderId == null) { orderId = ""; }
 
       string btTitle = payerName;
