@@ -164,6 +164,37 @@ namespace dorvaRel.Tests.Importers
         }
 
         [Fact]
+        public void XML_INGCamt053_DebitKeepsTheCreditorAsPartner()
+        {
+            const string camt =
+                "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+                "<Document xmlns=\"urn:iso:std:iso:20022:tech:xsd:camt.053.001.02\"><BkToCstmrStmt><Stmt>" +
+                "<Ntry><Amt Ccy=\"PLN\">150.25</Amt><CdtDbtInd>DBIT</CdtDbtInd>" +
+                "<BookgDt><Dt>2023-01-05</Dt></BookgDt><ValDt><Dt>2023-01-04</Dt></ValDt>" +
+                "<NtryDtls><TxDtls><Refs><TxId>TX1</TxId></Refs><RltdPties>" +
+                "<Dbtr><Nm>MOJA FIRMA SP. Z O.O.</Nm></Dbtr><DbtrAcct><Id><IBAN>PL27114020040000300201355387</IBAN></Id></DbtrAcct>" +
+                "<Cdtr><Nm>JAN KOWALSKI</Nm></Cdtr><CdtrAcct><Id><IBAN>PL61109010140000071219812874</IBAN></Id></CdtrAcct>" +
+                "</RltdPties><RmtInf><Ustrd>Faktura FV/1/2023</Ustrd></RmtInf></TxDtls></NtryDtls></Ntry>" +
+                "<Ntry><Amt Ccy=\"PLN\">80.00</Amt><CdtDbtInd>CRDT</CdtDbtInd>" +
+                "<BookgDt><Dt>2023-01-06</Dt></BookgDt><ValDt><Dt>2023-01-06</Dt></ValDt>" +
+                "<NtryDtls><TxDtls><Refs><TxId>TX2</TxId></Refs><RltdPties>" +
+                "<Dbtr><Nm>ANNA NOWAK</Nm></Dbtr><DbtrAcct><Id><IBAN>PL10105000997603123456789123</IBAN></Id></DbtrAcct>" +
+                "<Cdtr><Nm>MOJA FIRMA SP. Z O.O.</Nm></Cdtr><CdtrAcct><Id><IBAN>PL27114020040000300201355387</IBAN></Id></CdtrAcct>" +
+                "</RltdPties></TxDtls></NtryDtls></Ntry>" +
+                "</Stmt></BkToCstmrStmt></Document>";
+            var importer = new ImportXMLINGBUSINESS();
+            importer.Prepare(camt, null);
+            var list = ReadAll(importer);
+
+            // The other party: the creditor of the payment out, the debtor of the payment in.
+            Assert.Equal(2, list.Count);
+            Assert.Equal("JAN KOWALSKI", list[0].TransactionPartnerName);
+            Assert.Equal("PL61109010140000071219812874", list[0].TransactionPartnerAccountNo);
+            Assert.Equal("ANNA NOWAK", list[1].TransactionPartnerName);
+            Assert.Equal("PL10105000997603123456789123", list[1].TransactionPartnerAccountNo);
+        }
+
+        [Fact]
         public void XLSX_InPost_ReadsCashOnDelivery()
         {
             string file = Path.Combine(Path.GetTempPath(), "inpost_" + Guid.NewGuid().ToString("N") + ".xlsx");

@@ -178,8 +178,8 @@ namespace dorvaRel.Imports.Banks
             string tytul = "";
             string nrTransB = "";
             // When both the Cdtr and Dbtr blocks exist, the Dbtr block runs later and overwrites
-            // odbiorca and nrTransB. The description, however, gets both parties appended in
-            // order.
+            // odbiorca and nrTransB only for credit entries, so a debit keeps the creditor. The
+            // description, however, gets both parties appended in order.
             if (node.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Cdtr") != null)
             {
                 tempNode = node.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Cdtr/Nm");
@@ -256,8 +256,12 @@ namespace dorvaRel.Imports.Banks
                     sKwota = tempNode.InnerText;
                     if (!string.IsNullOrEmpty(sKwota))
                     {
-                        odbiorca = System.Text.RegularExpressions.Regex.Replace(sKwota, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
-                        opis += odbiorca + Environment.NewLine;
+                        string dbtrNazwa = System.Text.RegularExpressions.Regex.Replace(sKwota, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
+                        if (kwota >= 0 || string.IsNullOrEmpty(odbiorca))
+                        {
+                            odbiorca = dbtrNazwa;
+                        }
+                        opis += dbtrNazwa + Environment.NewLine;
                     }
                 }
 
@@ -294,8 +298,11 @@ namespace dorvaRel.Imports.Banks
                     sKwota = tempNode.InnerText;
                     if (!string.IsNullOrEmpty(sKwota))
                     {
-                        nrTransB = sKwota;
-                        opis += nrTransB + Environment.NewLine;
+                        if (kwota >= 0 || string.IsNullOrEmpty(nrTransB))
+                        {
+                            nrTransB = sKwota;
+                        }
+                        opis += sKwota + Environment.NewLine;
                     }
                 }
             }

@@ -162,15 +162,17 @@ namespace dorvaRel.Imports.Banks
             }
 
             // When both Cdtr and Dbtr exist, the debtor's name and account override the
-            // creditor's, while both are kept in the description text.
+            // creditor's only for credit entries, so a debit keeps the creditor, while both are
+            // kept in the description text.
             if (tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Dbtr") != null)
             {
                 n = tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Dbtr/Nm");
                 pom = n != null ? n.InnerText : null;
                 if (!string.IsNullOrEmpty(pom))
                 {
-                    kontrahent_sname = System.Text.RegularExpressions.Regex.Replace(pom, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
-                    invoice += kontrahent_sname + Environment.NewLine;
+                    pom = System.Text.RegularExpressions.Regex.Replace(pom, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
+                    if (amount >= 0 || string.IsNullOrEmpty(kontrahent_sname)) kontrahent_sname = pom;
+                    invoice += pom + Environment.NewLine;
                 }
 
                 n = tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Dbtr/PstlAdr");
@@ -201,8 +203,8 @@ namespace dorvaRel.Imports.Banks
                     pom = n.InnerText;
                     if (!string.IsNullOrEmpty(pom))
                     {
-                        partnerAccount = pom;
-                        invoice += partnerAccount + Environment.NewLine;
+                        if (amount >= 0 || string.IsNullOrEmpty(partnerAccount)) partnerAccount = pom;
+                        invoice += pom + Environment.NewLine;
                     }
                 }
             }
