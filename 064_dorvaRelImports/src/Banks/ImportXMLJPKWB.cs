@@ -66,10 +66,9 @@ namespace dorvaRel.Imports.Banks
             string odbiorca;
             string tytul;
 
-            // InnerText is never null, so the "??" has no effect. A missing element throws before
-            // it is reached.
-            odbiorca = node.SelectSingleNode("*[local-name()='NazwaPodmiotu']").InnerText ?? "";
-            tytul = node.SelectSingleNode("*[local-name()='OpisOperacji']").InnerText ?? "";
+            // A missing element leaves the text empty.
+            odbiorca = node.SelectSingleNode("*[local-name()='NazwaPodmiotu']")?.InnerText ?? "";
+            tytul = node.SelectSingleNode("*[local-name()='OpisOperacji']")?.InnerText ?? "";
 
             string opis = "";
             if (!string.IsNullOrEmpty(odbiorca))

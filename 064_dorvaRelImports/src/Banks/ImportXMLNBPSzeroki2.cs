@@ -34,7 +34,7 @@ namespace dorvaRel.Imports.Banks
         {
             XmlElement node = this.GetNextNode();
             string transactionID = "";
-            transactionID = node.SelectSingleNode("*[local-name()='IdOpe']").InnerText ?? "";
+            transactionID = node.SelectSingleNode("*[local-name()='IdOpe']")?.InnerText ?? "";
 
             System.DateTime dataOperacji;
             System.DateTime dataKsiegowania;
@@ -61,13 +61,13 @@ namespace dorvaRel.Imports.Banks
             string rawTypOperacji = "";
             // The "???" sequences are removed from the text fields. Line breaks are removed from
             // the counterparty text so that it stays a single line.
-            string opis = (node.SelectSingleNode("*[local-name()='Str']").InnerText ?? "").Replace("???", "");
+            string opis = (node.SelectSingleNode("*[local-name()='Str']")?.InnerText ?? "").Replace("???", "");
             opis = opis.Replace("\r", "");
             opis = opis.Replace("\n", "");
 
-            string tytul = (node.SelectSingleNode("*[local-name()='Ref']").InnerText ?? "").Replace("???", "");
+            string tytul = (node.SelectSingleNode("*[local-name()='Ref']")?.InnerText ?? "").Replace("???", "");
 
-            string nrTransB = (node.SelectSingleNode("*[local-name()='StrNrRach']").InnerText ?? "").Replace("???", "");
+            string nrTransB = (node.SelectSingleNode("*[local-name()='StrNrRach']")?.InnerText ?? "").Replace("???", "");
 
             string opisRozszerzony = "";
             if (!string.IsNullOrEmpty(opis))

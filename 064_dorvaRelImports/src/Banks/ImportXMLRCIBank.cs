@@ -37,8 +37,9 @@ namespace dorvaRel.Imports.Banks
     }
 
     /// <summary>
-    /// Every listed child element is required, because a missing one throws a
-    /// NullReferenceException. The transaction id is always empty.
+    /// The date, amount and balance elements are required, because a missing one throws a
+    /// NullReferenceException; a missing text element leaves its text empty. The transaction id
+    /// is always empty.
     /// </summary>
     public override ITransaction.ITransaction GetNextTransactionImplementation()
     {
@@ -64,12 +65,12 @@ namespace dorvaRel.Imports.Banks
       tempString = node.SelectSingleNode("*[local-name()='balanceAfterTransaction']").InnerText;
       saldo = DecimalParse(tempString);
 
-      string type = (node.SelectSingleNode("*[local-name()='transactionType']").InnerText ?? "").Trim();
-      string accountName = (node.SelectSingleNode("*[local-name()='beneficiaryName']").InnerText ?? "").Trim();
-      string description = (node.SelectSingleNode("*[local-name()='transactionTitle']").InnerText ?? "").Trim();
+      string type = (node.SelectSingleNode("*[local-name()='transactionType']")?.InnerText ?? "").Trim();
+      string accountName = (node.SelectSingleNode("*[local-name()='beneficiaryName']")?.InnerText ?? "").Trim();
+      string description = (node.SelectSingleNode("*[local-name()='transactionTitle']")?.InnerText ?? "").Trim();
       // Spaces inside the account number are removed, so a grouped number is stored as one run of
       // digits.
-      string accountNo = (node.SelectSingleNode("*[local-name()='beneficiaryAccount']").InnerText ?? "").RemoveSpaces().Trim();
+      string accountNo = (node.SelectSingleNode("*[local-name()='beneficiaryAccount']")?.InnerText ?? "").RemoveSpaces().Trim();
 
       string details = "";
 
