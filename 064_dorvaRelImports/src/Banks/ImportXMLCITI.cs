@@ -83,7 +83,7 @@ namespace dorvaRel.Imports.Banks
             }
 
             // Opis
-            string opis = statement["description"].InnerText ?? string.Empty;
+            string opis = statement["description"]?.InnerText ?? string.Empty;
             opis = opis.Trim();
 
             // Nazwa odbiorcy

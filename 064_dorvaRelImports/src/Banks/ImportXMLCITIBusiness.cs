@@ -46,7 +46,7 @@ namespace dorvaRel.Imports.Banks
         {
             XmlElement statement = GetNextNode();
 
-            string refInstAdr = statement["referenceIdNumber"].InnerText ?? "";
+            string refInstAdr = statement["referenceIdNumber"]?.InnerText ?? "";
             string str = "";
 
             // Data izsięgnięcie/zarejestrowania
@@ -66,10 +66,10 @@ namespace dorvaRel.Imports.Banks
 
 
             // rodzaj operacji
-            string typOperacji = statement["transactionCode"].InnerText ?? "";
+            string typOperacji = statement["transactionCode"]?.InnerText ?? "";
 
             // Opis
-            string opis = statement["transactionDescription"].InnerText ?? "";
+            string opis = statement["transactionDescription"]?.InnerText ?? "";
             opis = opis.Trim();
 
             // Nazwa odbiorcy

@@ -82,7 +82,7 @@ namespace dorvaRel.Imports.Banks
             string typOperacji = statement.Attributes["type"].InnerText.Trim();
 
             // Opis
-            string opis = statement.Attributes["description"].InnerText ?? string.Empty;
+            string opis = statement.Attributes["description"]?.InnerText ?? string.Empty;
             opis = opis.Trim();
 
             // Nazwa odbiorcy

@@ -97,7 +97,7 @@ namespace dorvaRel.Imports.Banks
             }
 
             if (!is_tax)
-                s = tn["description"].InnerText ?? string.Empty;
+                s = tn["description"]?.InnerText ?? string.Empty;
 
             s = s.Trim();
 

@@ -52,9 +52,9 @@ namespace dorvaRel.Imports.Banks
             string desc = "";
             decimal amount = base.DecimalParse(tn["value"].InnerText);
             decimal balance = base.DecimalParse(tn["acc-value"].InnerText);
-            string desc1 = (tn["desc-opt"].InnerText ?? "").Trim();
+            string desc1 = (tn["desc-opt"] != null ? tn["desc-opt"].InnerText : "").Trim();
             string additional = "";
-            string src_id = (tn["desc-base"].InnerText ?? "").Trim();
+            string src_id = (tn["desc-base"]?.InnerText ?? "").Trim();
 
             string invoice = "";
 
