@@ -195,6 +195,28 @@ namespace dorvaRel.Tests.Importers
         }
 
         [Fact]
+        public void XML_VWBank_ReadsTheOtherPartysAccount()
+        {
+            const string xml =
+                "<?xml version=\"1.0\" encoding=\"UTF-8\"?><operacje>" +
+                "<operacja><data_waluty>2023-01-05</data_waluty><strona>WN</strona><kwota>150.25</kwota><nazwa1>JAN KOWALSKI</nazwa1>" +
+                "<rachunek_n>27114020040000300201355387</rachunek_n><rachunek_o>61109010140000071219812874</rachunek_o><tresc1>Faktura FV/1/2023</tresc1></operacja>" +
+                "<operacja><data_waluty>2023-01-06</data_waluty><strona>MA</strona><kwota>80.00</kwota><nazwa1>ANNA NOWAK</nazwa1>" +
+                "<rachunek_n>10105000997603123456789123</rachunek_n><rachunek_o>27114020040000300201355387</rachunek_o><tresc1>Zwrot</tresc1></operacja>" +
+                "</operacje>";
+            var importer = new ImportXMLVWBank();
+            importer.Prepare(xml, Encoding.UTF8);
+            var list = ReadAll(importer);
+
+            // The receiver's account for money out (WN), the sender's for money in (MA); never the own one.
+            Assert.Equal(2, list.Count);
+            Assert.Equal(-150.25m, list[0].TransactionAmount);
+            Assert.Equal("61109010140000071219812874", list[0].TransactionPartnerAccountNo);
+            Assert.Equal(80.00m, list[1].TransactionAmount);
+            Assert.Equal("10105000997603123456789123", list[1].TransactionPartnerAccountNo);
+        }
+
+        [Fact]
         public void XLSX_InPost_ReadsCashOnDelivery()
         {
             string file = Path.Combine(Path.GetTempPath(), "inpost_" + Guid.NewGuid().ToString("N") + ".xlsx");

@@ -147,8 +147,8 @@ namespace dorvaRel.Imports.Banks
       //RECEIVERACCNR = ReceiverAccountNumber
       //PARTYACCOUNT
       string receiverAccountNumber = "";
-      // Both sides read the same "rachunek_o" element; for WN it is the receiver, for MA the
-      // sender.
+      // The counterparty account is chosen by side: the receiver's ("rachunek_o") for WN, the
+      // sender's ("rachunek_n") for MA.
       if (btop == "WN")  //wyjscie z naszego konta, zatem odbiorca
       {
         if (xe["rachunek_o"] != null)
@@ -158,9 +158,9 @@ namespace dorvaRel.Imports.Banks
       }
       if (btop == "MA")  //wejscie na nasze konto, zatem nadawca
       {
-        if (xe["rachunek_o"] != null)
+        if (xe["rachunek_n"] != null)
         {
-          receiverAccountNumber = xe["rachunek_o"].InnerText;
+          receiverAccountNumber = xe["rachunek_n"].InnerText;
         }
       }
 

@@ -75,15 +75,15 @@ namespace dorvaRel.Imports.Banks
 
             // nip/account no
             string nip_sp = "";
-            // The account is chosen by side: the sender's for WN, the receiver's for MA, the
-            // reverse of the SGB operation-list importer.
-            if (tr_type == "WN" && tn["rachunek_n"] != null)
-            {
-                nip_sp = tn["rachunek_n"].InnerText;
-            }
-            else if (tr_type == "MA" && tn["rachunek_o"] != null)
+            // The counterparty account is chosen by side: the receiver's for WN, the sender's
+            // for MA.
+            if (tr_type == "WN" && tn["rachunek_o"] != null)
             {
                 nip_sp = tn["rachunek_o"].InnerText;
+            }
+            else if (tr_type == "MA" && tn["rachunek_n"] != null)
+            {
+                nip_sp = tn["rachunek_n"].InnerText;
             }
 
             // invoice
