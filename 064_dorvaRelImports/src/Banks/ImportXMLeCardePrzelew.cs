@@ -55,16 +55,17 @@ namespace dorvaRel.Imports.Banks
 
       string payerName;
       xnDate = xe.SelectSingleNode("*[local-name()='accountname']");
-      payerName = xnDate.InnerText;
+      payerName = xnDate != null ? xnDate.InnerText : null;
       if (payerName == null) { payerName = ""; }
 
       string payerAccountNo;
       xnDate = xe.SelectSingleNode("*[local-name()='accountno']");
-      payerAccountNo = xnDate.InnerText;
+      payerAccountNo = xnDate != null ? xnDate.InnerText : null;
       if (payerAccountNo == null) { payerAccountNo = ""; }
 
       // The order number serves as the title and is the last line of the note.
-      string btTitle = xe.SelectSingleNode("*[local-name()='order-number']").InnerText;
+      xnDate = xe.SelectSingleNode("*[local-name()='order-number']");
+      string btTitle = xnDate != null ? xnDate.InnerText : null;
       if (btTitle == null) { btTitle = ""; }
 
       string btNote = "";
