@@ -140,9 +140,11 @@ namespace dorvaRel
             _notifyOpenCart.NotifySettings.ToleranceBelow = this.numericUpDownToleranceBelow.Value;
             _notifyOpenCart.NotifySettings.ToleranceAbove = this.numericUpDownToleranceAbove.Value;
             // The combo box is a drop-down list filled only with whole numbers, so a loaded value
-            // outside that list leaves Text empty and int.Parse throws here if the user saves
-            // without picking one.
-            _notifyOpenCart.NotifySettings.BookingPeriodInDays = int.Parse(this.comboBoxBookingPeriodInDays.Text);
+            // outside that list leaves Text empty and the stored value is then kept if the user
+            // saves without picking one.
+            int bookingPeriodInDays;
+            if (int.TryParse(this.comboBoxBookingPeriodInDays.Text, out bookingPeriodInDays))
+                _notifyOpenCart.NotifySettings.BookingPeriodInDays = bookingPeriodInDays;
             _notifyOpenCart.NotifySettings.BookPayOnDeliveryOrders = this.checkBoxPaidOnDelivery.Checked;
             _notifyOpenCart.NotifySettings.IgnoreToleranceWhenPaidOnDelivery = this.checkBoxIgnoreToleranceWhenPaidOnDelivery.Checked;
 
