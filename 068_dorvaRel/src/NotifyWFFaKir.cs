@@ -844,6 +844,7 @@ AND
                         if (reader1.Read())
                         {
                             kontrahentId = null;
+                            kontrahentKod = null;
                         }
                     }
                 }
@@ -897,6 +898,7 @@ AND
                         if (reader1.Read())
                         {
                             kontrahentId = null;
+                            kontrahentKod = null;
                         }
                     }
                 }
@@ -957,6 +959,7 @@ AND
                                 if (kontrahentId != Convert.ToInt32(reader1["ID_KONTRAHENTA"]))
                                 {
                                     kontrahentId = null;
+                                    kontrahentKod = null;
                                     break;
                                 }
                             }
@@ -1028,6 +1031,7 @@ AND
                         if (reader1.Read())
                         {
                             kontrahentId = null;
+                            kontrahentKod = null;
                         }
                     }
                 }
@@ -1086,6 +1090,7 @@ AND
                                 if (kontrahentId != Convert.ToInt32(reader1["ID_KONTRAHENTA"]))
                                 {
                                     kontrahentId = null;
+                                    kontrahentKod = null;
                                     break;
                                 }
                             }
@@ -1157,6 +1162,7 @@ AND
                         if (reader1.Read())
                         {
                             kontrahentId = null;
+                            kontrahentKod = null;
                         }
                     }
                 }
@@ -1277,6 +1283,7 @@ AND
                             if (kontrahentId != Convert.ToInt32(reader1["ID_KONTRAHENTA"]))
                             {
                                 kontrahentId = null;
+                                kontrahentKod = null;
 								
 								var errMsg = new PostToastNotificationEventArgs("", "", null);
                                 errMsg.Title = GateName;
@@ -1809,7 +1816,8 @@ VALUES
             if (_a.AccountCurrency.ToUpper() != "PLN")
             {
                 // For a foreign-currency account the statement amount is the currency amount, and
-                // the PLN amount is that times the rate, e.g. 100 * 4.30 = 430. Without a rate
+                // the PLN amount is that times the rate divided by the multiplier, e.g.
+                // 100 * 4.30 / 1 = 430. Without a rate
                 // type both stay equal.
                 kwotaWal = kwotaPLN;
 
@@ -1834,7 +1842,7 @@ VALUES
                     if (!kurs.HasValue)
                         throw new Exception("WFFakir: Brak definicji kursu waluty " + _a.AccountCurrency.ToUpper() + " na dzień " + dataWaluty.Date.ToString("dd-MM-yyyy"));
 
-                    kwotaPLN = kwotaWal * kurs.Value;
+                    kwotaPLN = kwotaWal * kurs.Value / przelicznik;
                 }
                 else
                     kwotaPLN = kwotaWal;
@@ -2236,7 +2244,7 @@ VALUES
                     if (!kurs.HasValue)
                         throw new Exception("WFFakir: Brak definicji kursu waluty " + _a.AccountCurrency.ToUpper() + " na dzień " + dataWaluty.Date.ToString("dd-MM-yyyy"));
 
-                    kwotaPLN = kwotaWal * kurs.Value;
+                    kwotaPLN = kwotaWal * kurs.Value / przelicznik;
                 }
                 else
                     kwotaPLN = kwotaWal;

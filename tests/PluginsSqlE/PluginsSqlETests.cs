@@ -157,6 +157,54 @@ INSERT INTO [PACZKA] VALUES (4, 2023, 'WB', 1), (5, 2024, 'WB', 1);
             Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
         }
 
+        [Fact]
+        public void WFFaKir_InvoiceNumberOfTwoContractors_PostsToTheTechnicalAccount()
+        {
+            const string database = "dorvaRelPluginsSqlE_WFFaKir2";
+            // Two contractors hold a settlement with the same invoice number that the transfer names.
+            var server = CreateDatabase(database, WFFaKirSchema + @"
+INSERT INTO [KONTRAHENT] VALUES (11, 1, 43);
+CREATE TABLE [rozrachunek_mag_v] ([ID_ROZRACHUNKU] NUMERIC(18,0), [ID_FIRMY] NUMERIC(18,0), [ID_KONTRAHENTA] NUMERIC(18,0), [TYP_KARTOTEKI] VARCHAR(1), [SYMBOL] VARCHAR(10),
+    [NR_DOK] VARCHAR(30), [KWOTA] DECIMAL(16,2), [POZOSTALO] DECIMAL(16,2), [SYM_WALUTY] VARCHAR(3), [STRONA] VARCHAR(2), [RODZAJ] VARCHAR(1), [DATA_DOK] INT);
+INSERT INTO [rozrachunek_mag_v] VALUES (1, 1, 10, 'k', 'FV', 'F/12/2024', 150.25, 150.25, 'PLN', 'WN', 'N', @DZIS), (2, 1, 11, 'k', 'FV', 'F/12/2024', 99.00, 99.00, 'PLN', 'WN', 'N', @DZIS);
+".Replace("@DZIS", (DateTime.Today - new DateTime(1800, 12, 28)).Days.ToString(CultureInfo.InvariantCulture)));
+
+            var plugin = new NotifyWFFaKir();
+            ConnectTo(plugin.NotifySettings, server);
+            plugin.NotifySettings.IdentifyByDokumentFinansowy = true;
+            Export(plugin, new TestAccount(), Tr(73, 150.25m, "Zapłata za fakturę F/12/2024"));
+
+            // Neither contractor is named by the invoice number alone, so the receipt goes to the technical account.
+            Assert.Equal(new[] { "211|131-1|150.25" }, Rows(database, "SELECT [KONTO_MA], [KONTO_WN], [KWOTA_MA] FROM [MK_POZ_DOK]"));
+        }
+
+        /// <summary>The program's forint account.</summary>
+        class HufAccount : IAccount.AccountBase
+        {
+            public HufAccount() : base(IAccount.BankInstitutions.biUnknown, PluginTestKit.AccountNumber, "Firmowe HUF", 0m, 0m, "HUF") { }
+            public override void UpdateTransaction(ITransaction.ITransaction t) { }
+        }
+
+        [Fact]
+        public void WFFaKir_ForeignCurrencyLine_ConvertsToPlnByTheRateForItsMultiplier()
+        {
+            const string database = "dorvaRelPluginsSqlE_WFFaKir4";
+            // The forint account and NBP's average rate of the statement day (2024-05-06 = 81579), quoted for 100 HUF.
+            var server = CreateDatabase(database, WFFaKirSchema + @"
+INSERT INTO [RACHUNEK_FIRMY] VALUES (4, 1, 'HUF', '61', '1090 1014 0000 0712 1981 2874', 1, '131-2');
+CREATE TABLE [KURSY_WALUT_VIEW] ([SYM_WALUTY] VARCHAR(3), [NAZWA_BANKU] VARCHAR(50), [DATA_NOT] INT, [KURS_SPRZEDAZY] DECIMAL(18,6), [KURS_ZAKUPU] DECIMAL(18,6), [KURS_SREDNI] DECIMAL(18,6), [PRZELICZNIK] INT);
+INSERT INTO [KURSY_WALUT_VIEW] VALUES ('HUF', 'NBP', 81579, 1.12, 1.10, 1.11, 100);
+");
+
+            var plugin = new NotifyWFFaKir();
+            ConnectTo(plugin.NotifySettings, server);
+            plugin.NotifySettings.KursWaluty = "{NBP}";
+            Export(plugin, new HufAccount(), Tr(74, -5000m, "Opłata za abonament 05/2024"));
+
+            // 5000 HUF at 1.11 PLN per 100 HUF is 55.50 PLN.
+            Assert.Equal(new[] { "131-2|55.50|5000.00" }, Rows(database, "SELECT [KONTO_MA], [KWOTA_WN], [KWOTA_WN_W] FROM [MK_POZ_DOK]"));
+        }
+
         /// <summary>The program's account whose first saving of a transaction's status fails.</summary>
         class AccountFailingOnce : TestAccount
         {
