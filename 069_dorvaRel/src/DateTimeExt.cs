@@ -11,11 +11,11 @@ namespace dorvaRel
         private static readonly DateTime TIME_BASE = new DateTime(1990, 1, 1);
 
         /// <summary>
-        /// Whole days since 28 December 1800, rounded to nearest; a time past noon rounds up a day.
+        /// Whole days since 28 December 1800; the time of day is ignored.
         /// </summary>
         public static int ToERPXLDate(this DateTime dt)
         {
-            return Convert.ToInt32(dt.Subtract(DATE_BASE).TotalDays);
+            return Convert.ToInt32(dt.Date.Subtract(DATE_BASE).TotalDays);
         }
 
         public static int ToERPXLTime(this DateTime dt)
