@@ -96,6 +96,11 @@ namespace dorvaRel.UI.ERP.WykazSrodkowTrwalych
         else
           dxErrorProvider1.SetError(dateEditDataDo, string.Empty);
 
+        if (lookUpEditCelZlozenia.EditValue == null)
+          dxErrorProvider1.SetError(lookUpEditCelZlozenia, $"Wybierz cel złożenia.");
+        else
+          dxErrorProvider1.SetError(lookUpEditCelZlozenia, string.Empty);
+
         var dataValid = xtraUserControlPodmiot1.ValidateData();
 
         // Each field's error is set or cleared above on every call, so HasErrors reflects only the
@@ -151,7 +156,7 @@ namespace dorvaRel.UI.ERP.WykazSrodkowTrwalych
       {
         _jpkST.Naglowek.DataOd = dateEditDataOd.DateTime;
         _jpkST.Naglowek.DataDo = dateEditDataDo.DateTime;
-        // EditValue is null if no purpose is chosen, and ValidateData does not check this field.
+        // EditValue is null if no purpose is chosen, and ValidateData rejects that case.
         _jpkST.Naglowek.CelZlozenia = int.Parse(lookUpEditCelZlozenia.EditValue.ToString());
         // The cast assumes the radio items carry int values, which are 1 and 2 in the designer.
         _jpkST.Naglowek.ZnacznikST = (int)radioGroupZnacznikST.EditValue;

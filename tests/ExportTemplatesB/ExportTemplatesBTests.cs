@@ -500,5 +500,26 @@ namespace dorvaRel.Tests.ExportTemplatesB
             Assert.Equal(wiersze.Sum(w => (decimal)w.Element(x + "WartoscPoczatkowa")), (decimal)ctrl.Element(x + "SumaWartosciPoczatkowej"));
         }
 
+        [Fact]
+        public void SrodkiTrwale_BezCeluZlozeniaEksportWstrzymany()
+        {
+            string plik = Plik();
+            using (var form = new XtraFormWykazSrodkowTrwalychExport())
+            {
+                var ekran = form.XtraUserControlWykazSrodkowTrwalychExport;
+                var st = new ST();
+                st.Naglowek.CelZlozenia = 1;
+                ekran.LoadData(st, Firma());
+                form.Show();
+                Pump();
+                // "Cel złożenia" cleared
+                var cel = Field<LookUpEdit>(ekran, "lookUpEditCelZlozenia");
+                cel.EditValue = null;
+                Eksportuj(ekran, "JPK_ST (1)", plik);
+
+                Assert.Equal("Wybierz cel złożenia.", Field<DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider>(ekran, "dxErrorProvider1").GetError(cel));
+                Assert.False(File.Exists(plik));
+            }
+        }
     }
 }
