@@ -278,7 +278,7 @@ namespace dorvaRel
         /// with two decimals and a dot separator, and the date is the booking date. Success is
         /// judged only by whether the reply text contains "kwota_oplacona".
         /// </summary>
-        private Boolean XAddInvoicePayment(IOrder order, ITransaction.ITransaction transaction)
+        private Boolean XAddInvoicePayment(IOrder order, ITransaction.ITransaction transaction, decimal amount)
         {
             XDocument x = XDocument.Parse(@"
 <dokument>
@@ -294,7 +294,7 @@ namespace dorvaRel
 </dokument> ");
             x.Root.Element("api_token").SetValue(_APIKey);
             x.Root.Element("dokument_id").SetValue(order.Id);
-            x.Root.Element("dodaj_wplate").Element("kwota_oplacona").SetValue(transaction.TransactionAmount.ToString("0.00", CultureInfo.InvariantCulture));
+            x.Root.Element("dodaj_wplate").Element("kwota_oplacona").SetValue(amount.ToString("0.00", CultureInfo.InvariantCulture));
             x.Root.Element("dodaj_wplate").Element("rodzaj_platnosci").SetValue("Przelew");
             x.Root.Element("dodaj_wplate").Element("data_oplacenia").SetValue(transaction.TransactionBookingDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             string xB = x.ToString(SaveOptions.DisableFormatting);
@@ -324,7 +324,7 @@ namespace dorvaRel
                 return false;
             }
 
-            return XAddInvoicePayment(order, transaction);
+            return XAddInvoicePayment(order, transaction, amount);
         }
 
         public override void UpdateDeliveryCostOverPayment(IOrder order, ITransaction.ITransaction transaction)
