@@ -321,7 +321,8 @@ INSERT INTO BUF_RAPORTKBI
 ODB_OPIS, ODB_KODBANKU, ZREALIZOWANO, POPRAWNY)
 VALUES 
 	(gen_id(GEN_BUF_RAPORTKBI, 1), @ID_DEFKBI, NULL, @ODB_DATAOD, @ODB_DATADO, @ODB_NRWYCIAGU, @ODB_NRDODATKOWY, 
-'', @ODB_KODBANKU, 0, 0);
+'', @ODB_KODBANKU, 0, 0)
+RETURNING ID_BUF_RAPORTKBI;
 ";
 				string nrDodatkowy = numerWyciagu;
 				if (uzywaInkremetujNumerWyciagu)
@@ -333,14 +334,7 @@ VALUES
 				command.Parameters.AddWithValue("@ODB_NRWYCIAGU", numerSeryjny);
 				command.Parameters.AddWithValue("@ODB_NRDODATKOWY", nrDodatkowy);
 				command.Parameters.AddWithValue("@ODB_KODBANKU", IsNRBAccountFormat(_a.AccountNumber) ? _a.AccountNumber.Substring(2, 8) : "");
-				command.ExecuteNonQuery();
-				command = conn.CreateCommand();
-				command.Transaction = trans;
-				command.CommandType = System.Data.CommandType.Text;
-				command.CommandText = @"
-select gen_id(GEN_BUF_RAPORTKBI, 0)
-from rdb$database;
-";
+				// The insert returns the id given to the new statement.
 				bufId = Convert.ToInt32(command.ExecuteScalar());
 			}
 			return bufId.Value;

@@ -552,7 +552,8 @@ INSERT INTO
     VALUES 
         (gen_id(KB_BANK_STATEMENTS_ID_GEN, 1), @BANK_ACCOUNT_ID, @STATEMENT_NUMBER, @STATEMENT_DATE, NULL, 0, 0, 
         NULL, 0, @OPERATOR, @OPERATOR, CURRENT_TIME, CURRENT_TIME, 0, @EXCHANGE_RATE_TABLE_ID, 
-        @TEMPLATE_ID, @SERIAL_NUMBER, uuid_to_char(gen_uuid()), @BANK_STATEMENT_NUMBER)";
+        @TEMPLATE_ID, @SERIAL_NUMBER, uuid_to_char(gen_uuid()), @BANK_STATEMENT_NUMBER)
+    RETURNING ID";
                 cmd.Parameters.AddWithValue("@BANK_ACCOUNT_ID", bankAccountId);
                 cmd.Parameters.AddWithValue("@STATEMENT_NUMBER", numerWyciagu);
                 cmd.Parameters.AddWithValue("@STATEMENT_DATE", wyciagOkresTo);
@@ -562,19 +563,7 @@ INSERT INTO
                 cmd.Parameters.AddWithValue("@EXCHANGE_RATE_TABLE_ID", DBNull.Value);
                 cmd.Parameters.AddWithValue("@BANK_STATEMENT_NUMBER", DBNull.Value);
 
-                cmd.ExecuteNonQuery();
-
-                // Reading the generator with an increment of 0 returns the id of the statement
-                // just inserted.
-                cmd = conn.CreateCommand();
-                cmd.Transaction = trans;
-                cmd.CommandType = CommandType.Text;
-                cmd.CommandText =
-@"
-select gen_id(KB_BANK_STATEMENTS_ID_GEN, 0)
-from rdb$database;
-";
-
+                // The insert returns the id given to the new statement.
                 statementId = Convert.ToInt32(cmd.ExecuteScalar());
             }
 
@@ -637,7 +626,8 @@ NULL, NULL, @IMPORTED, @EDIT_TIME,
 NULL, NULL, NULL, NULL, @SOURCE_M_DATE, NULL, 0, 
 NULL, @DOCUMENT_OP_DATE, 0, 
 NULL, NULL, NULL
-)";
+)
+RETURNING ID";
                 cmd.Parameters.AddWithValue("@DOC_KIND_ID", WB_DOC_KIND_ID);
                 cmd.Parameters.AddWithValue("@DOC_ID", statementId.Value);
                 cmd.Parameters.AddWithValue("@DOCUMENT_NUMBER", numerWyciagu);
@@ -647,20 +637,7 @@ NULL, NULL, NULL
                 cmd.Parameters.AddWithValue("@SOURCE_M_DATE", DBNull.Value);
                 cmd.Parameters.AddWithValue("@EDIT_TIME", 0);
                 cmd.Parameters.AddWithValue("@OPERATOR", NotifySettings.OperatorNazwa);
-                cmd.ExecuteNonQuery();
-
-                // Reads the id of the account document just inserted, in the same way.
-                cmd = conn.CreateCommand();
-                cmd.Transaction = trans;
-                cmd.CommandType = CommandType.Text;
-                cmd.CommandText =
-@"
-SELECT 
-    gen_id(R3_ACCOUNT_DOCUMENTS_ID_GEN, 0) 
-FROM 
-    rdb$database;
-";
-
+                // The insert returns the id of the new account document.
                 accountDocId = Convert.ToInt32(cmd.ExecuteScalar());
             }
             return statementId.Value;
@@ -837,7 +814,8 @@ INSERT INTO
     R3_DESCRIPTIONS 
         (ID, CONTENT)
     VALUES 
-        (gen_id(R3_DESCRIPTIONS_ID_GEN, 1), @CONTENT);
+        (gen_id(R3_DESCRIPTIONS_ID_GEN, 1), @CONTENT)
+    RETURNING ID;
 ";
 
             string partnerName = transaction.TransactionPartnerName;
@@ -857,18 +835,7 @@ INSERT INTO
             }
 
             cmd.Parameters.AddWithValue("@CONTENT", opis.Length <= 250 ? opis : opis.Substring(0, 250));
-            cmd.ExecuteNonQuery();
-
-            cmd = conn.CreateCommand();
-            cmd.Transaction = trans;
-            cmd.CommandType = CommandType.Text;
-            cmd.CommandText =
-@"
-select gen_id(R3_DESCRIPTIONS_ID_GEN, 0)
-from rdb$database;
-";
-            // Reading a generator with an increment of 0 returns its current value, which is taken
-            // as the id of the row just inserted.
+            // The insert returns the id of the row it wrote.
             int descriptionId = Convert.ToInt32(cmd.ExecuteScalar());
 
             // The same uppercase GUID is written to the transaction row and used as GUID_PODPIECIA
@@ -889,7 +856,8 @@ INSERT INTO
     VALUES 
         (gen_id(KB_BANK_STAT_TRANSACT_ID_GEN, 1), NULL, @STATEMENT_ID, @DESCRIPTION_ID, @AMOUNT, @BOOK_KEEPING_DATE, @CONTACT_ID, @AMOUNT_PLN, 
         @SETTLEMENT_ID, @OPERATOR, @OPERATOR, CURRENT_TIME, CURRENT_TIME, @OPERATION_DATE, @CURRENCY_CODE, NULL, @GUID, 
-        @EXCHANGE_TABLE_ID, @HAS_SETTLEMENT);
+        @EXCHANGE_TABLE_ID, @HAS_SETTLEMENT)
+    RETURNING ID;
 ";
 
             decimal kwota = transaction.TransactionAmount;
@@ -964,16 +932,6 @@ INSERT INTO
             cmd.Parameters.AddWithValue("@HAS_SETTLEMENT", 0);
             cmd.Parameters.AddWithValue("@OPERATOR", NotifySettings.OperatorNazwa);
             cmd.Parameters.AddWithValue("@OPERATION_DATE", transaction.TransactionOperationDate.Date);
-            cmd.ExecuteNonQuery();
-
-            cmd = conn.CreateCommand();
-            cmd.Transaction = trans;
-            cmd.CommandType = CommandType.Text;
-            cmd.CommandText =
-@"
-select gen_id(KB_BANK_STAT_TRANSACT_ID_GEN, 0)
-from rdb$database;
-";
             transactionId = Convert.ToInt32(cmd.ExecuteScalar());
 
             // Wstawienie kategorii
@@ -1051,7 +1009,8 @@ GEN_ID(R3_SETTLEMENT_ID_GEN,1), @ACCOUNT_DOC_ID, @CONTACT_ID, @SETTLE_TYPE, @PAY
 0, 0, 0, NULL, 0, NULL,
 @SYSTEMOWY, 0, 0, 0, 
 NULL, NULL, @MECHANIZM_PODZIELONEJ_PLATNOSCI
-);
+)
+RETURNING ID;
 ";
                 cmd.Parameters.AddWithValue("@ACCOUNT_DOC_ID", accountDocId.Value);
                 cmd.Parameters.AddWithValue("@CONTACT_ID", podmiotId.Value);
@@ -1071,16 +1030,6 @@ NULL, NULL, @MECHANIZM_PODZIELONEJ_PLATNOSCI
                 cmd.Parameters.AddWithValue("@OPERATION_DATE", transaction.TransactionOperationDate.Date);
                 cmd.Parameters.AddWithValue("@OPERATOR", NotifySettings.OperatorNazwa);
                 cmd.Parameters.AddWithValue("@MECHANIZM_PODZIELONEJ_PLATNOSCI", 0);
-                cmd.ExecuteNonQuery();
-
-                cmd = conn.CreateCommand();
-                cmd.Transaction = trans;
-                cmd.CommandType = CommandType.Text;
-                cmd.CommandText =
-@"
-select gen_id(R3_SETTLEMENT_ID_GEN, 0)
-from rdb$database;
-";
                 int settlelemntId = Convert.ToInt32(cmd.ExecuteScalar());
 
                 // Przypisanie rozrachunku do operacji na rachunku

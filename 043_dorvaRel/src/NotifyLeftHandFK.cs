@@ -309,7 +309,8 @@ VERSION, VERSION_USER)
 VALUES 
 	(@ID, @ID_LH_STATEMENT_ACCOUNTS, @STATEMENT_DATE_FROM, @STATEMENT_DATE_TO, @STATEMENT_TITLE, 
 0, 0, 0, @ID_LH_NEW_BANK, 
-@VERSION, @VERSION_USER);
+@VERSION, @VERSION_USER)
+RETURNING ID;
 ";
 
                 cmd.Parameters.AddWithValue("@ID", NEW_ID_TRIGGER_VALUE);
@@ -320,18 +321,7 @@ VALUES
                 cmd.Parameters.AddWithValue("@ID_LH_NEW_BANK", DBNull.Value);
                 cmd.Parameters.AddWithValue("@VERSION", 0.0M);
                 cmd.Parameters.AddWithValue("@VERSION_USER", _userId);
-                cmd.ExecuteNonQuery();
-
-                cmd = conn.CreateCommand();
-                cmd.Transaction = trans;
-                cmd.CommandType = System.Data.CommandType.Text;
-                cmd.CommandText = @"
-select gen_id(LH_STATEMENTS_GEN, 0)
-from rdb$database;
-";
-                // gen_id with step 0 reads the generator without advancing it. It runs in the same
-                // transaction, right after the insert, to pick up the ID given to the new
-                // statement.
+                // The insert returns the ID given to the new statement.
                 statementId = Convert.ToInt32(cmd.ExecuteScalar());
             }
 
@@ -456,7 +446,8 @@ CAST(@OPERATION_DESCRIPTION as varchar(600) character set UTF8),
 ID, 
 @CURR_SYMBOL,
 @VERSION, @VERSION_USER
-FROM LH_CURRENCY WHERE SYMBOL = @CURR_SYMBOL;
+FROM LH_CURRENCY WHERE SYMBOL = @CURR_SYMBOL
+RETURNING ID;
 ";
             // A zero amount counts as a credit, the same as in AddTransaction.
             bool isCredit = transaction.TransactionAmount >= 0;
@@ -533,16 +524,7 @@ FROM LH_CURRENCY WHERE SYMBOL = @CURR_SYMBOL;
             cmd.Parameters.Add("@VERSION", FbDbType.Numeric).Value = 0.00M;
             cmd.Parameters.Add("@VERSION_USER", FbDbType.Integer).Value = _userId;
 
-            cmd.ExecuteNonQuery();
-
-            cmd = conn.CreateCommand();
-            cmd.Transaction = trans;
-            cmd.CommandType = System.Data.CommandType.Text;
-            cmd.CommandText = @"
-select gen_id(LH_STATEMENT_OPERATIONS_GEN, 0)
-from rdb$database;
-";
-            // This reads the ID of the operation just inserted, the same way as for statements.
+            // The insert returns the ID of the new operation, the same way as for statements.
             // Identification below links to this ID.
             int operationId = Convert.ToInt32(cmd.ExecuteScalar());
 

@@ -892,6 +892,7 @@ ORDER BY
 
         private int GetStatementAccount()
         {
+            _statementAccountId = null;
             using (Firebird.FbConnection conn = new Firebird.FbConnection(GetConnectionString()))
             {
                 conn.Open();
@@ -1002,6 +1003,7 @@ VALUES
 0,
 @IDNAGLOWEK
 )
+RETURNING IDWYCIAG
 ";
                 // IDWYCIAG is sent as NULL so the database assigns the key.
                 command.Parameters.AddWithValue("@IDWYCIAG", DBNull.Value);
@@ -1010,18 +1012,7 @@ VALUES
                 command.Parameters.AddWithValue("@IDKONTO", statementAccountId);
                 command.Parameters.AddWithValue("@DATA", dataDo);
                 command.Parameters.AddWithValue("@IDNAGLOWEK", DBNull.Value);
-                command.ExecuteNonQuery();
-
-                // gen_id(..., 0) reads the generator's current value without advancing it; this is
-                // taken as the new row's id, which holds only if nothing else advanced that
-                // generator in between.
-                command = conn.CreateCommand();
-                command.Transaction = trans;
-                command.CommandType = System.Data.CommandType.Text;
-                command.CommandText = @"
-select gen_id(""@WYCIAGI_WY_IDWYCIAG_GEN"", 0)
-from rdb$database;
-";
+                // The id assigned to the new row is returned by the insert itself.
                 retVal = Convert.ToInt32(command.ExecuteScalar());
             }
 
@@ -1362,13 +1353,14 @@ from rdb$database;
                         wyciagId = GetWyciagId(conn, trans, _statementAccountId.Value, dataWyciagu, numerWyciagu);
                         InsertWyciagPozycjaWyciagu(conn, trans, wyciagId.Value, dataWyciagu, transaction);
                         trans.Commit();
-                        base.UpdateTransactionGroupAndStatusAndNote(transaction, this.NotifySettings.AssignStatusNameAfterImport, this.NotifySettings.AssignGroupNameAfterImport, null);
+                        trans = null;
                         queue.Dequeue();
                         transactionsInserted++;
+                        base.UpdateTransactionGroupAndStatusAndNote(transaction, this.NotifySettings.AssignStatusNameAfterImport, this.NotifySettings.AssignGroupNameAfterImport, null);
                     }
                     catch (Exception)
                     {
-                        // trans is null only if the exception came from BeginTransaction.
+                        // trans is null if the exception came from BeginTransaction or after the commit.
                         trans?.Rollback();
                         throw;
                     }
