@@ -2,6 +2,7 @@ using INotify;
 using Npgsql;
 using System;
 using System.Data.Common;
+using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ComboBox = System.Windows.Forms.ComboBox;
@@ -154,9 +155,9 @@ namespace dorvaRel
             {
                 if (o.ShowDialog() == DialogResult.OK)
                 {
-                    // Puts the full file path into the database field. That text is later quoted
-                    // as an identifier in the GRANT and REVOKE statements.
-                    textBoxDatabase.Text = o.FileName;
+                    // Puts the file name without folder or extension into the database field. That
+                    // text is later quoted as an identifier in the GRANT and REVOKE statements.
+                    textBoxDatabase.Text = Path.GetFileNameWithoutExtension(o.FileName);
                 }
             }
         }
