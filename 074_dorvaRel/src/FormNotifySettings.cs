@@ -139,6 +139,11 @@ namespace dorvaRel
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
+            if (!IsAPILatencyValid())
+            {
+                return;
+            }
+
             SaveNotifySettings();
 
             // Setting DialogResult lets a ShowDialog caller tell OK apart from closing the window,
@@ -150,8 +155,8 @@ namespace dorvaRel
         private void SaveNotifySettings()
         {
             _notifySymfoniaEBiuro.NotifySettings.ApiSettings.APIUrl = textBoxAPIUrl.Text.Trim();
-            // The field is free text and must parse as an int, or a FormatException is thrown. The
-            // URL has already been written by then, while the remaining fields stay unsaved.
+            // The field is free text; both click handlers check that it parses as an int before
+            // calling this method.
             _notifySymfoniaEBiuro.NotifySettings.ApiSettings.APILatency = int.Parse(textBoxAPILatency.Text);
             _notifySymfoniaEBiuro.NotifySettings.Auth.Login = textBoxAuthLogin.Text.Trim();
             // Login and password are trimmed, so leading or trailing spaces typed in the password
@@ -183,8 +188,25 @@ namespace dorvaRel
             _notifySymfoniaEBiuro.NotifySettings.LogDebug = checkBoxLogDebug.Checked;
         }
 
+        private bool IsAPILatencyValid()
+        {
+            int latency;
+            if (int.TryParse(textBoxAPILatency.Text, out latency))
+            {
+                return true;
+            }
+
+            MessageBox.Show(this, "Opóźnienie (ms) musi być liczbą całkowitą.", base.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return false;
+        }
+
         private void buttonConnectionTest_Click(object sender, EventArgs e)
         {
+            if (!IsAPILatencyValid())
+            {
+                return;
+            }
+
             // Saving first makes TestConnectivity use the values currently typed in. The settings
             // object is therefore changed even if the dialog is later closed without pressing OK.
             SaveNotifySettings();
