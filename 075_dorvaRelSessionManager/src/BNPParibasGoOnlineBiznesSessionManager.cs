@@ -536,7 +536,7 @@ namespace dorvaRel.SessionManager
                             //tylko firmy, tylko aktywne
                             if (com["holding"].Value<bool>()
                                 || com["isBlocked"].Value<bool>()
-                                || ((com["eqNumber"] != null) && (com["eqNumber"].Type == JTokenType.Null)))
+                                || ((com["eqNumber"] == null) || (com["eqNumber"].Type == JTokenType.Null)))
                             {
                                 continue;
                             }

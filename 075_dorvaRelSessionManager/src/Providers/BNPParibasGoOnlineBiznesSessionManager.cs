@@ -718,11 +718,11 @@ namespace dorvaRel.SessionManager.Providers
                 {
                     try
                     {
-                        // Holding entries, blocked companies and entries whose eqNumber is JSON
-                        // null are never chosen.
+                        // Holding entries, blocked companies and entries whose eqNumber is missing
+                        // or JSON null are never chosen.
                         if (cObj["holding"].Value<bool>()) { continue; }
                         if (cObj["isBlocked"].Value<bool>()) { continue; }
-                        if (cObj["eqNumber"] != null && cObj["eqNumber"].Type == JTokenType.Null) { continue; }
+                        if (cObj["eqNumber"] == null || cObj["eqNumber"].Type == JTokenType.Null) { continue; }
 
                         var cObj_eqNumber = cObj["eqNumber"].Value<string>().ToUpper();
                         var cObj_name = cObj["name"].Value<string>().ToUpper();
