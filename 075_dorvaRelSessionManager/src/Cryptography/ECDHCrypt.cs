@@ -29,9 +29,8 @@ namespace dorvaRel.SessionManager.Cryptography
             ECDHBasicAgreement aKA = new ECDHBasicAgreement();
             aKA.Init(akpPrivate);
             BigInteger sharedValue = aKA.CalculateAgreement(akpPublic);
-            // The unsigned form drops leading zero bytes, so a P-256 secret is 32 bytes or, now
-            // and then, fewer.
-            return sharedValue.ToByteArrayUnsigned();
+            // The secret is padded to the field size, so a P-256 secret is always 32 bytes.
+            return toFixedLengthBytes(sharedValue, aKA.GetFieldSize());
         }
         private static byte[] toFixedLengthBytes(BigInteger value, int fieldSize)
         {
