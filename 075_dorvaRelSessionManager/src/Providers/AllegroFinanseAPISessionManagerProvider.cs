@@ -200,8 +200,8 @@ namespace dorvaRel.SessionManager.Providers
               else
               {
                 // REST selections are matched with a leading "=", so "=payu" is not found inside
-                // "=af_payu". However, "=af" is found inside "=af_p24" and "=af_payu", so those
-                // selections also add the AF wallet balance. An empty selection queries all five
+                // "=af_payu". The "=af" check ignores "=af_" occurrences, so "=af_p24" and
+                // "=af_payu" do not add the AF wallet balance. An empty selection queries all five
                 // operators and adds them together.
                 if (importDataSelection=="" || importDataSelection.ToLower().Contains("=payu"))
                 {
@@ -235,7 +235,7 @@ namespace dorvaRel.SessionManager.Providers
                   }
                 }
 
-                if (importDataSelection=="" || importDataSelection.ToLower().Contains("=af"))
+                if (importDataSelection=="" || importDataSelection.ToLower().Replace("=af_","").Contains("=af"))
                 {
                   string funcUrl="https://api.allegro.pl/payments/payment-operations?currency="+currency+"&limit=1&offset=0&occurredAt.gte="+(DateTime.Today.AddDays(-365).Date).ToUniversalTime().ToString("o")+"&occurredAt.lte="+(DateTime.Today.Date.AddDays(1).AddSeconds(-1)).ToUniversalTime().ToString("o")+"&wallet.type=AVAILABLE&wallet.paymentOperator=AF";
               
@@ -295,10 +295,10 @@ namespace dorvaRel.SessionManager.Providers
                 }
               }
 
-              // The edge branch uses plain Contains without "=". A selection such as "af_p24"
-              // therefore also enters the p24 and af blocks, and each matching block adds its own
-              // latest balance to the total.
-              if (importDataSelection=="" || importDataSelection.ToLower().Contains("payu"))
+              // The edge branch uses plain Contains without "=", so the af_ variants are removed
+              // before the payu, p24 and af checks. Each matching block adds its own latest
+              // balance to the total.
+              if (importDataSelection=="" || importDataSelection.ToLower().Replace("af_payu","").Contains("payu"))
               {
                 string funcUrl="https://edge.allegro.pl/payments-operation-history/search?currency="+currency+"&limit=1&offset=0&occurredAt.gte="+(DateTime.Today.AddDays(-365).Date).ToUniversalTime().ToString("o")+"&occurredAt.lte="+(DateTime.Today.Date.AddDays(1).AddSeconds(-1)).ToUniversalTime().ToString("o")+"&paymentOperator=payu";
               
@@ -322,7 +322,7 @@ namespace dorvaRel.SessionManager.Providers
                 }
               }
 
-              if (importDataSelection=="" || importDataSelection.ToLower().Contains("p24"))
+              if (importDataSelection=="" || importDataSelection.ToLower().Replace("af_p24","").Contains("p24"))
               {
                 string funcUrl="https://edge.allegro.pl/payments-operation-history/search?currency="+currency+"&limit=1&offset=0&occurredAt.gte="+(DateTime.Today.AddDays(-365).Date).ToUniversalTime().ToString("o")+"&occurredAt.lte="+(DateTime.Today.Date.AddDays(1).AddSeconds(-1)).ToUniversalTime().ToString("o")+"&paymentOperator=p24";
               
@@ -342,7 +342,7 @@ namespace dorvaRel.SessionManager.Providers
                 }
               }
 
-              if (importDataSelection=="" || importDataSelection.ToLower().Contains("af"))
+              if (importDataSelection=="" || importDataSelection.ToLower().Replace("af_","").Contains("af"))
               {
                 string funcUrl="https://edge.allegro.pl/payments-operation-history/search?currency="+currency+"&limit=1&offset=0&occurredAt.gte="+(DateTime.Today.AddDays(-365).Date).ToUniversalTime().ToString("o")+"&occurredAt.lte="+(DateTime.Today.Date.AddDays(1).AddSeconds(-1)).ToUniversalTime().ToString("o")+"&paymentOperator=af";
               
