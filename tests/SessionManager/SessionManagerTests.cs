@@ -67,11 +67,11 @@ namespace dorvaRel.Tests.SessionManager
             return sm;
         }
 
-        void Configure(string protocol, string uri, bool deleteAfterImport = false)
+        void Configure(string protocol, string uri, bool deleteAfterImport = false, bool moveAfterImport = false, bool multiFileImport = false)
         {
             string path = ImportPlikowyKonfiguracja.GetConfigFileFullPath(_accountNo);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            ImportPlikowyKonfiguracja.CreateConfiguration(path, protocol, uri, IMPORTER, "utf-8", false, "", deleteAfterImport);
+            ImportPlikowyKonfiguracja.CreateConfiguration(path, protocol, uri, IMPORTER, "utf-8", false, "", deleteAfterImport, moveAfterImport, multiFileImport);
         }
 
         [Fact]
@@ -102,6 +102,25 @@ namespace dorvaRel.Tests.SessionManager
             Assert.Equal(new[] { -150.00m, 2500.50m }, new[] { _transactions[0].TransactionAmount, _transactions[1].TransactionAmount });
             Assert.Equal(new DateTime(2023, 1, 6), _transactions[1].TransactionBookingDate);
             Assert.False(File.Exists(file));
+        }
+
+        [Fact]
+        public void FileImport_MultiFileFolderWithBackupOnlyImportsOnceAndEnds()
+        {
+            // "Importuj wiele plików" with "Utwórz kopię pliku" but without "Usuń plik": the file stays, so one pass.
+            string file = Path.Combine(_folder, "wyciag.csv");
+            File.WriteAllText(file, MBANK_HEADER + ROW1 + ROW2, Encoding.UTF8);
+            Configure("FOLDER", _folder, moveAfterImport: true, multiFileImport: true);
+
+            var sm = Provider(900);
+            var run = new Thread(() => sm.GetAccountHistory(Account, new DateTime(2023, 1, 1), new DateTime(2023, 1, 31))) { IsBackground = true };
+            run.Start();
+            Assert.True(run.Join(20000), "Import wielu plików z folderu nie zakończył się.");
+
+            Assert.Empty(_errors);
+            Assert.Equal(new[] { "Begin", "Transaction", "Transaction", "Completed", "End" }, _events);
+            Assert.True(File.Exists(file));
+            Assert.True(File.Exists(file + ".imported"));
         }
 
         [Fact]

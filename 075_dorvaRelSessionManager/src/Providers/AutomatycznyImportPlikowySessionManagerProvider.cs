@@ -299,8 +299,7 @@ namespace dorvaRel.SessionManager.Providers
                         if (moveAfterImport)
                         {
                             // The file is copied, not moved. Without deleteAfterImport the
-                            // original stays, gets picked again by the folder scan and, in
-                            // multi-file mode, loops forever.
+                            // original stays, so the multi-file loop below stops after it.
                             File.Copy(importFile, importFile + ".imported", true);
                         }
                         if (deleteAfterImport)
@@ -309,7 +308,7 @@ namespace dorvaRel.SessionManager.Providers
                         }
                     }
                 }
-            } while ((transferProtocol == "FOLDER") && importMultipleFilesFromGivenFolder && !string.IsNullOrEmpty(importFile));
+            } while ((transferProtocol == "FOLDER") && importMultipleFilesFromGivenFolder && deleteAfterImport && !string.IsNullOrEmpty(importFile));
 
             // Stores the direction the importer actually used, including any configuration
             // override, so it can be read after the import.
