@@ -127,6 +127,9 @@ namespace dorvaRel.SessionManager.Providers
                                 "&sms_code%5B_token%5D=" + UrlEncodeExt(sms_code_token) +
                                 "&sms_code%5Buuid%5D=" + UrlEncodeExt(sms_code_uuid);
                 responseString = DoPOST(GetBASEURL() + "/admin/sms/authorize", requestString, out finalUrl);
+
+                if (finalUrl.Contains("/admin/sms/"))
+                    ThrowAuthorizedHasFailed();
             }
 
             if (finalUrl.Contains("/admin/transaction/"))
