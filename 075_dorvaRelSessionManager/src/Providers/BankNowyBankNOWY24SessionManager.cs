@@ -214,12 +214,16 @@ namespace dorvaRel.SessionManager.Providers
             }
             else
             {
-                // Do hasła trafiają tylko znaki z pozycji oznaczonych w masce podkreśleniem
+                // Do hasła trafiają znaki z pozycji oznaczonych w masce podkreśleniem, pozostałe pozycje wypełniamy podkreśleniem
                 for (int i = 0; i < mask.Length; i++)
                 {
                     if (i < Password.Length && mask[i] == '_')
                     {
                         password += Password[i];
+                    }
+                    else
+                    {
+                        password += '_';
                     }
                 }
             }
