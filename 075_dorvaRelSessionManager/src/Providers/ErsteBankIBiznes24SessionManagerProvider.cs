@@ -93,7 +93,7 @@ namespace dorvaRel.SessionManager.Providers
 			JArray accsPage = new JArray();
 			int accPageNumber = 0;
 			// Pages through accounts with limit 100 and stops on the first empty page. The offset
-			// grows by one per page, not by 100, so page n asks for offset n.
+			// grows by 100 per page, so page n asks for offset n * 100.
 			do
 			{
 				// accounts page
@@ -103,7 +103,7 @@ namespace dorvaRel.SessionManager.Providers
 					String.Format(
 						"{{\"liveGridFilter\":{{\"accountFilter\":{{\"showForWidget\":true,\"ignoreWidgetExcludedAccounts\":true}}}},\"loadConfig\":{{\"limit\":{0},\"offset\":{1},\"sortInfo\":{{\"sortField\":\"iban\",\"sortDir\":\"ASC\",\"priviligedIds\":null}}}}}}",
 						100,
-						accPageNumber));
+						accPageNumber * 100));
 				_xToken = _lastResponseHeaders["x-token"];
 
 				// account parse
