@@ -202,7 +202,7 @@ namespace dorvaRel.SessionManager.Providers
             }
             if (!accountFound && a != null)
             {
-                ThrowException($"Nie odnaleziono rachunku użytkownika '{UserContext}': {a.AccountNumber}.\r\nDane:\r\n{data}\r\nDane kontekstu:\r\n{(_contextChanged ? "zmieniony" : "brak zmiany")}\r\n{_contextHTMLCode}\r\n{UserContext}\r\n{_accessToken}");
+                ThrowException($"Nie odnaleziono rachunku użytkownika '{UserContext}': {a.AccountNumber}.\r\nDane kontekstu:\r\n{(_contextChanged ? "zmieniony" : "brak zmiany")}\r\n{_contextHTMLCode}\r\n{UserContext}");
             }
             if (!anyAccountFound)
             {
