@@ -665,8 +665,9 @@ namespace dorvaRel.SessionManager.Providers
 			tokenBase64 = tokenBase64.Substring(tokenBase64.IndexOf(".") + 1);
 
 			// The Base64 is padded to a multiple of 4. For example, a length of 10 gets "==" to
-			// reach 12. Base64url characters ('-', '_') are not translated, so a payload
-			// containing them fails to decode here.
+			// reach 12. Base64url characters ('-', '_') are translated to the standard
+			// alphabet ('+', '/') first.
+			tokenBase64 = tokenBase64.Replace('-', '+').Replace('_', '/');
 			if (tokenBase64.Length % 4 != 0)
 			{
 				tokenBase64 = tokenBase64.PadRight(tokenBase64.Length + 4 - tokenBase64.Length % 4, '=');
