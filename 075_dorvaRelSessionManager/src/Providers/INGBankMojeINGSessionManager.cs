@@ -238,7 +238,7 @@ namespace dorvaRel.SessionManager.Providers
                 }
             }
 
-            factor = jObj["data"]["factor"].Value<string>();
+            factor = jObj["data"]["factor"]?.Value<string>();
             var finished = jObj["data"]["finished"].Value<bool>();
 
 
