@@ -271,8 +271,8 @@ namespace dorvaRel.SessionManager.Providers
 
 				hasMore = jResponse["more"].Value<bool>();
 				// The loop keeps going while the received count is below the server total, even if
-				// "more" is false. If the totals never match, it keeps requesting further pages.
-				if (!hasMore && serverListSize != totalListSize) { hasMore = true; }
+				// "more" is false, and stops once a page comes back empty.
+				if (!hasMore && serverListSize < totalListSize && jResponse["resultList"].Value<JArray>().Count > 0) { hasMore = true; }
 			}
 			while (hasMore);
 		}
