@@ -111,7 +111,7 @@ namespace dorvaRel.SessionManager.Providers
 			// it already has a query.
 			if (!url.StartsWith("http"))
 			{
-				responseString = DoGET(GetBASEURL().Replace("ecom.", "backend.") + @"v1/auth/token" + new Uri(url).Query);
+				responseString = DoGET(GetBASEURL().Replace("ecom.", "backend.") + @"v1/auth/token" + new Uri(new Uri(GetBASEURL()), url).Query);
 			}
 			else
 			{
