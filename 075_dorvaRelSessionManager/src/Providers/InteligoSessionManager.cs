@@ -216,7 +216,7 @@ namespace dorvaRel.SessionManager.Providers
 			if (tmp.Contains("auth/trusted_device_add_1/submit"))
 			{
 				payload =
-					@"&__ie__bug__workaround__=&ias_post_into=" + UrlEncodeExt(@"auth/trusted_device_add_1/submit") +
+					@"&__ie__bug__workaround__=&ias_post_into=" + UrlEncodeExt(@"/auth/trusted_device_add_1/submit") +
 					@"&menu=" + GetPayloadHiddenFields(tmp);
 
 				m = Regex.Match(tmp, "value=\"(?<value>OK)\" name=\"(?<name>dynsub_ex_[a-z0-9]+)\"", RegexOptions.Singleline);
