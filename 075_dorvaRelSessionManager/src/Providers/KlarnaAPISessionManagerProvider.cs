@@ -239,17 +239,16 @@ namespace dorvaRel.SessionManager.Providers
                 }
 
                 string merchantReference1 = "";
-                // The presence check is made on the order, but the value is read from the
-                // transaction.
+                // The presence check and the value are both taken from the order.
                 if (jOOrder["merchant_reference1"] != null)
                 {
-                    merchantReference1 = jOTransaction["merchant_reference1"].Value<string>() ?? "";
+                    merchantReference1 = jOOrder["merchant_reference1"].Value<string>() ?? "";
                 }
 
                 string merchantReference2 = "";
                 if (jOOrder["merchant_reference2"] != null)
                 {
-                    merchantReference2 = jOTransaction["merchant_reference2"].Value<string>() ?? "";
+                    merchantReference2 = jOOrder["merchant_reference2"].Value<string>() ?? "";
                 }
 
                 string merchantData = "";
