@@ -211,7 +211,7 @@ namespace dorvaRel.SessionManager.Providers
             {
                 //Logon as a new device or browser
                 jO = JObject.Parse("{\"moduleId\":\"IB20\",\"moduleData\":{\"browserName\":\"Chrome\",\"browserVersion\":\"140\",\"osName\":\"Windows\",\"authorizationAction\":1,\"deviceName\":\"Komputer Windows Chrome\",\"dfp\":\"\"}}");
-                jO["dfp"] = fp;
+                jO["moduleData"]["dfp"] = fp;
                 jsonRequest = jO.ToString(Formatting.None);
                 req = CreateJsonPOST("https://online.kompaktfinanse.pl/signin/connect/api/mediator/initialize");
                 resp = DoPOST(req, jsonRequest, out loginContextUrl, ResponseEncoding, Encoding.UTF8);
