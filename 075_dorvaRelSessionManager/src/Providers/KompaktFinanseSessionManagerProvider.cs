@@ -1586,15 +1586,15 @@ namespace dorvaRel.SessionManager.Providers
                 description = HttpUtility.HtmlDecode(description);
                 description = Regex.Replace(description, "[ ]{2,}", " ").Trim();
                 // A length of 8 means a year and month with a trailing separator only
-                // ("yyyy-MM-"). The current day of the month is appended so that ParseExact
+                // ("yyyy-MM-"). The first day of the month is appended so that ParseExact
                 // accepts it.
                 if (operationDate.Length == 8)
                 {
-                    operationDate = operationDate + DateTime.Now.ToString("dd");
+                    operationDate = operationDate + "01";
                 }
                 if (bookingDate.Length == 8)
                 {
-                    bookingDate = bookingDate + DateTime.Now.ToString("dd");
+                    bookingDate = bookingDate + "01";
                 }
 
 

@@ -859,10 +859,10 @@ namespace dorvaRel.SessionManager.Providers
 				extendedDescription = HttpUtility.HtmlDecode(extendedDescription);
 				extendedDescription = Regex.Replace(extendedDescription, "[ ]{2,}", " ").Trim();
 
-				// An eight-character date such as "yyyy-MM-" is completed with today's day of the
+				// An eight-character date such as "yyyy-MM-" is completed with the first day of the
 				// month so ParseExact can read it.
-				if(dt.Length == 8) dt = dt + DateTime.Now.ToString("dd");
-				if(bd.Length == 8) bd = bd + DateTime.Now.ToString("dd");
+				if(dt.Length == 8) dt = dt + "01";
+				if(bd.Length == 8) bd = bd + "01";
 
 				return new TransactionBase(id, DateTime.ParseExact(dt, @"yyyy-MM-dd", CultureInfo.InvariantCulture), DateTime.ParseExact(bd, @"yyyy-MM-dd", CultureInfo.InvariantCulture),
 					accountAmt, accountBal, opType, extendedDescription, extTitle, txtDescription, partnerAccount);
