@@ -267,7 +267,7 @@ namespace dorvaRel.SessionManager.Providers
                         // and parsing with nfPL. Null or empty values leave 0.
                         if (jOA["currentBalance"] != null && jOA["currentBalance"].Type != JTokenType.Null)
                         {
-                            if (jOA["currentBalance"].Type == JTokenType.Float)
+                            if (jOA["currentBalance"].Type == JTokenType.Float || jOA["currentBalance"].Type == JTokenType.Integer)
                                 accountBalance = jOA["currentBalance"].Value<decimal?>() ?? 0.0m;
                             else if (jOA["currentBalance"].Type == JTokenType.String && !string.IsNullOrEmpty(jOA["currentBalance"].Value<string>()))
                                 accountBalance = decimal.Parse(jOA["currentBalance"].Value<string>().RemoveSpaces(), nfPL);
@@ -276,7 +276,7 @@ namespace dorvaRel.SessionManager.Providers
                         // list.
                         if (jOAA["currentBalance"] != null && jOAA["currentBalance"].Type != JTokenType.Null)
                         {
-                            if (jOAA["currentBalance"].Type == JTokenType.Float)
+                            if (jOAA["currentBalance"].Type == JTokenType.Float || jOAA["currentBalance"].Type == JTokenType.Integer)
                                 accountBalance = jOAA["currentBalance"].Value<decimal?>() ?? 0.0m;
                             else if (jOAA["currentBalance"].Type == JTokenType.String && !string.IsNullOrEmpty(jOAA["currentBalance"].Value<string>()))
                                 accountBalance = decimal.Parse(jOAA["currentBalance"].Value<string>().RemoveSpaces(), nfPL);
@@ -284,7 +284,7 @@ namespace dorvaRel.SessionManager.Providers
                         decimal accountAvailFunds = 0.0m;
                         if (jOA["availableFunds"] != null && jOA["availableFunds"].Type != JTokenType.Null)
                         {
-                            if (jOA["availableFunds"].Type == JTokenType.Float)
+                            if (jOA["availableFunds"].Type == JTokenType.Float || jOA["availableFunds"].Type == JTokenType.Integer)
                                 accountAvailFunds = jOA["availableFunds"].Value<decimal?>() ?? 0.0m;
                             else if (jOA["availableFunds"].Type == JTokenType.String && !string.IsNullOrEmpty(jOA["availableFunds"].Value<string>()))
                                 accountAvailFunds = decimal.Parse(jOA["availableFunds"].Value<string>().RemoveSpaces(), nfPL);
@@ -297,7 +297,7 @@ namespace dorvaRel.SessionManager.Providers
                         }
                         if (jOAA["availableFunds"] != null && jOAA["availableFunds"].Type != JTokenType.Null)
                         {
-                            if (jOAA["availableFunds"].Type == JTokenType.Float)
+                            if (jOAA["availableFunds"].Type == JTokenType.Float || jOAA["availableFunds"].Type == JTokenType.Integer)
                                 accountAvailFunds = jOAA["availableFunds"].Value<decimal?>() ?? 0.0m;
                             else if (jOAA["availableFunds"].Type == JTokenType.String && !string.IsNullOrEmpty(jOAA["availableFunds"].Value<string>()))
                                 accountAvailFunds = decimal.Parse(jOAA["availableFunds"].Value<string>().RemoveSpaces(), nfPL);
