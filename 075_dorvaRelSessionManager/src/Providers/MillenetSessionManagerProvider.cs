@@ -297,16 +297,16 @@ namespace dorvaRel.SessionManager.Providers
             }
 
             // The details page has to be opened first. It sets the server-side context and holds
-            // the verification token for the search POST. Up to two redirects are followed; both
-            // are taken as host-relative.
+            // the verification token for the search POST. Up to two redirects are followed; relative
+            // ones are resolved against the bank host.
             wr = CreateGET("https://online.bankmillennium.pl/osobiste2/"+md+"/Params/"+ pars[1] + endpoint);
             result = DoGET(wr, out redirect);
 
             if (!string.IsNullOrEmpty(redirect))
-                result = DoGET("https://online.bankmillennium.pl" + redirect, out redirect);
+                result = DoGET(redirect.StartsWith("http") ? redirect : "https://online.bankmillennium.pl" + redirect, out redirect);
 
             if (!string.IsNullOrEmpty(redirect))
-                result = DoGET("https://online.bankmillennium.pl" + redirect, out redirect);
+                result = DoGET(redirect.StartsWith("http") ? redirect : "https://online.bankmillennium.pl" + redirect, out redirect);
 
             // For cards the token is read from the card history fragment, loaded as an AJAX
             // request, not from the details page.
