@@ -471,7 +471,8 @@ namespace dorvaRel.SessionManager.Providers
 
           if (codeRequest.Cancel)
           {
-            // A cancel here returns with cancellation still false, unlike every other cancel path.
+            // A cancel here is reported as a cancellation, like every other cancel path.
+            cancellation = true;
             return;
           }
           SlowDown(3000);
@@ -874,7 +875,8 @@ namespace dorvaRel.SessionManager.Providers
 
                 if (codeRequest.Cancel)
                 {
-                  // This cancel also returns with cancellation left false.
+                  // This cancel is also reported as a cancellation.
+                  cancellation = true;
                   return;
                 }
                 otpCode = codeRequest.AuthCode;
