@@ -179,6 +179,33 @@ namespace dorvaRel.Tests.SessionManager
             Assert.Equal(2500.50m, Assert.Single(_transactions).TransactionAmount);
         }
 
+        /// <summary>One row of the PKO BP Biznes (iPKO biznes) history, as ParseTransaction reads it.</summary>
+        static ITransaction.TransactionBase PkoBiznesRow(string details)
+        {
+            var sm = SessionManagerFactory.GetSessionManagerForAccountProvider(69);
+            var row = Newtonsoft.Json.Linq.JObject.Parse("{\"cells\":[{\"value\":{\"order_date\":\"2024-03-04\",\"exec_date\":\"2024-03-05\"}}," +
+                "{\"value\":{\"operation_id\":\"OP1\"," + details + "}},{\"value\":{\"code\":\"X\"}}," +
+                "{\"value\":{\"money\":{\"amount\":-150.25},\"ending_balance\":{\"amount\":1000.00}}}]}");
+            return (ITransaction.TransactionBase)dorvaRel.Tests.ScreenKit.Call(sm, "ParseTransaction", row);
+        }
+
+        [Fact]
+        public void PkoBiznes_SplitPaymentVatKeepsItsDecimalsInPolishCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pl-PL");
+            try
+            {
+                var t = PkoBiznesRow("\"title\":\"Zaplata\",\"beneficiary_id\":\"5260250274\",\"invoice_number\":\"FV/1\",\"vat_money\":{\"amount\":23.5,\"currency\":\"PLN\"}");
+
+                Assert.Equal("/VAT/23,5/IDC/5260250274/INV/FV/1/TXT/ZAPLATA", t.TransactionPaymentDetails);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         [Fact]
         public void Factory_RefusesUnknownProviderId()
         {

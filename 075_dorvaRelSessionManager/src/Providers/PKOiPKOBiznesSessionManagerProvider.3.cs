@@ -99,7 +99,7 @@ namespace dorvaRel.SessionManager.Providers
                 {
                     // The VAT amount is parsed with US number format because the JSON uses a dot
                     // as the decimal separator. It is written out later with nfPL.
-                    vatRate = decimal.Parse(jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["vat_money"]["amount"].ToString(), SessionManagerBase.nfUS);
+                    vatRate = decimal.Parse(((JValue)jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["vat_money"]["amount"]).ToString(SessionManagerBase.nfUS), SessionManagerBase.nfUS);
                 }
 
                 // An invoice number switches the description to the tagged
