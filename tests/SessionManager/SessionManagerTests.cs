@@ -207,6 +207,15 @@ namespace dorvaRel.Tests.SessionManager
         }
 
         [Fact]
+        public void PkoBiznes_RowWithNullBeneficiaryIsRead()
+        {
+            var t = PkoBiznesRow("\"beneficiary_address\":null,\"beneficiary_account_number\":null,\"title\":\"Karta 1234\",\"beneficiary_id\":null,\"invoice_number\":null");
+
+            Assert.Equal(-150.25m, t.TransactionAmount);
+            Assert.Equal("KARTA 1234", t.TransactionPaymentDetails);
+        }
+
+        [Fact]
         public void Factory_RefusesUnknownProviderId()
         {
             var ex = Assert.Throws<Exception>(() => SessionManagerFactory.GetSessionManagerForAccountProvider(12345));

@@ -40,16 +40,16 @@ namespace dorvaRel.SessionManager.Providers
                 string hNT = "";
                 if (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_address"] != null)
                 {
-                    hNT = jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_address"].Value<string>().Trim();
+                    hNT = (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_address"].Value<string>() ?? "").Trim();
                 }
                 // The counterparty address must be a single line, so carriage returns are dropped
                 // and line feeds become spaces.
                 hNT = hNT.Replace("\r", "").Replace("\n", " ");
 
                 string RN = "";
-                if (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_account_number"] != null)
+                if (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_account_number"] != null && jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_account_number"].Type != JTokenType.Null)
                 {
-                    RN = jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_account_number"]["number"].Value<string>().Trim();
+                    RN = (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_account_number"]["number"].Value<string>() ?? "").Trim();
                 }
 
                 string remitterAddress = "";
@@ -79,7 +79,7 @@ namespace dorvaRel.SessionManager.Providers
                 string hN2 = "";
                 if (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_id"] != null)
                 {
-                    hN2 = jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_id"].Value<string>().Trim();
+                    hN2 = (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_id"].Value<string>() ?? "").Trim();
                     // An empty beneficiary_id is always contained in the text, so it adds nothing.
                     if (!remitterAddress.Contains(hN2))
                     {
@@ -90,7 +90,7 @@ namespace dorvaRel.SessionManager.Providers
                 string hN4 = "";
                 if (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["invoice_number"] != null)
                 {
-                    hN4 = jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["invoice_number"].Value<string>().Trim();
+                    hN4 = (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["invoice_number"].Value<string>() ?? "").Trim();
                 }
 
                 decimal vatRate = 0.0m;

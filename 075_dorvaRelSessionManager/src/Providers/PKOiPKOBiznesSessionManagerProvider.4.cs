@@ -29,14 +29,14 @@ namespace dorvaRel.SessionManager.Providers
                 string senderReceiverName = "";
                 if (jOT["cells"][1]["value"]["beneficiary_address"] != null)
                 {
-                    senderReceiverName = jOT["cells"][1]["value"]["beneficiary_address"].Value<string>().Trim();
+                    senderReceiverName = (jOT["cells"][1]["value"]["beneficiary_address"].Value<string>() ?? "").Trim();
                 }
                 // This runs even when no address was present, and turns a multi-line address into
                 // one line.
                 senderReceiverName = senderReceiverName.Replace("\r", "").Replace("\n", " ");
-                if (jOT["cells"][1]["value"]["beneficiary_account_number"] != null)
+                if (jOT["cells"][1]["value"]["beneficiary_account_number"] != null && jOT["cells"][1]["value"]["beneficiary_account_number"].Type != JTokenType.Null)
                 {
-                    accountNumber = jOT["cells"][1]["value"]["beneficiary_account_number"]["number"].Value<string>().Trim();
+                    accountNumber = (jOT["cells"][1]["value"]["beneficiary_account_number"]["number"].Value<string>() ?? "").Trim();
                 }
                 string transactionTitle = "";
                 if ( jOT["cells"][1]["value"]["title"] != null )
@@ -59,7 +59,7 @@ namespace dorvaRel.SessionManager.Providers
                 }
                 if (jOT["cells"][1]["value"]["invoice_number"] != null)
                 {
-                    string strReference = jOT["cells"][1]["value"]["invoice_number"].Value<string>().Trim();
+                    string strReference = (jOT["cells"][1]["value"]["invoice_number"].Value<string>() ?? "").Trim();
                     // This avoids appending a reference the title already contains. An empty
                     // reference is never appended, because Contains("") is always true.
                     if (!transactionTitle.Contains(strReference))
@@ -78,7 +78,7 @@ namespace dorvaRel.SessionManager.Providers
                 }
                 if (jOT["cells"][1]["value"]["beneficiary_id"] != null)
                 {
-                    string strReference = jOT["cells"][1]["value"]["beneficiary_id"].Value<string>().Trim();
+                    string strReference = (jOT["cells"][1]["value"]["beneficiary_id"].Value<string>() ?? "").Trim();
                     if (!transactionTitle.Contains(strReference))
                     {
                         transactionTitle += " " + strReference;
