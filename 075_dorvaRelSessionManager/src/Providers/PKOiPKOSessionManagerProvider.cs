@@ -736,12 +736,11 @@ namespace dorvaRel.SessionManager.Providers
                     DateTime firstCheckTime = DateTime.Now;
                     do
                     {
-                        // Polling gives up silently (return, not throw) after about 1.8 minutes or
-                        // on a terminal error status. As a result, the "!= READY" check after the
-                        // loop never fires.
+                        // Polling stops after about 1.8 minutes or on a terminal error status, and
+                        // the "!= READY" check after the loop reports it.
                         if ((DateTime.Now - firstCheckTime).TotalMinutes > 1.8 || authorizationStatus == "LP_ERROR" || authorizationStatus == "OBJECT_NOT_FOUND" || authorizationStatus == "INTERNAL_SERVER_ERROR")
                         {
-                            return;
+                            break;
                         }
 
                         // Sprawdzanie statusu uwierzytelnienia co 5 sekund
@@ -1010,7 +1009,7 @@ namespace dorvaRel.SessionManager.Providers
                     {
                         if ((DateTime.Now - firstCheckTime).TotalMinutes > 1.8 || authorizationStatus == "LP_ERROR" || authorizationStatus == "OBJECT_NOT_FOUND" || authorizationStatus == "INTERNAL_SERVER_ERROR")
                         {
-                            return;
+                            break;
                         }
 
                         // Sprawdzanie statusu uwierzytelnienia co 5 sekund
