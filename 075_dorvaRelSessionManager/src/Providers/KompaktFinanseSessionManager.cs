@@ -83,7 +83,7 @@ namespace dorvaRel.SessionManager.Providers
                 req.Headers.Add("x-request-verification-token", _antiForgeryToken);
             }
             req.Headers[HttpRequestHeader.AcceptEncoding] = "gzip, deflate";
-            req.AutomaticDecompression = System.Net.DecompressionMethods.GZip;
+            req.AutomaticDecompression = System.Net.DecompressionMethods.GZip | System.Net.DecompressionMethods.Deflate;
         }
         protected override void PerformLogonImplementation(out bool cancellation)
         {

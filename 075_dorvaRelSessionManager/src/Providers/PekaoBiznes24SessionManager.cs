@@ -249,8 +249,8 @@ namespace dorvaRel.SessionManager.Providers
             //
             // Return response in gzip format
             //
-            req.Headers[System.Net.HttpRequestHeader.AcceptEncoding] = "gzip, deflate, br, zstd";
-            req.AutomaticDecompression = System.Net.DecompressionMethods.GZip;
+            req.Headers[System.Net.HttpRequestHeader.AcceptEncoding] = "gzip, deflate";
+            req.AutomaticDecompression = System.Net.DecompressionMethods.GZip | System.Net.DecompressionMethods.Deflate;
         }
 
         protected override void PerformLogonImplementation(out bool cancellation)
