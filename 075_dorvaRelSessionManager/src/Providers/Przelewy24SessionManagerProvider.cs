@@ -262,10 +262,11 @@ namespace dorvaRel.SessionManager.Providers
 
                             try
                             {
-                                // Tries Polish number format first, then US. If both fail,
-                                // TryParse leaves balance at 0 and no exception is raised.
-                                if (!decimal.TryParse(ballance, NumberStyles.AllowDecimalPoint | NumberStyles.AllowCurrencySymbol, nfPL, out balance))
-                                    decimal.TryParse(ballance, NumberStyles.AllowDecimalPoint | NumberStyles.AllowCurrencySymbol, nfUS, out balance);
+                                // Tries Polish number format first, then US. If both fail, the
+                                // balance is reported as a read error.
+                                if (!decimal.TryParse(ballance, NumberStyles.Currency, nfPL, out balance))
+                                    if (!decimal.TryParse(ballance, NumberStyles.Currency, nfUS, out balance))
+                                        throw new FormatException("Nieprawidłowy format salda.");
                             }
                             catch (Exception e)
                             {
@@ -301,8 +302,9 @@ namespace dorvaRel.SessionManager.Providers
 
                     try
                     {
-                        if (!decimal.TryParse(ballance, NumberStyles.AllowDecimalPoint | NumberStyles.AllowCurrencySymbol, nfPL, out balance))
-                            decimal.TryParse(ballance, NumberStyles.AllowDecimalPoint | NumberStyles.AllowCurrencySymbol, nfUS, out balance);
+                        if (!decimal.TryParse(ballance, NumberStyles.Currency, nfPL, out balance))
+                            if (!decimal.TryParse(ballance, NumberStyles.Currency, nfUS, out balance))
+                                throw new FormatException("Nieprawidłowy format salda.");
                     }
                     catch (Exception e)
                     {
@@ -388,9 +390,9 @@ namespace dorvaRel.SessionManager.Providers
                         string dostepnyDecimal = mbalance.Groups["dostepne"].Value;
                         // Uses Polish number format only. An amount written with a dot decimal
                         // separator or with spaces the format does not accept throws here.
-                        IAccount.AccountBase account = new IAccount.AccountBase(this.BankInstitution, a?.AccountNumber ?? idProduct, a?.AccountName ?? idProduct, decimal.Parse(dostepnyDecimal, nfPL), decimal.Parse(dostepnyDecimal, nfPL));
+                        IAccount.AccountBase account = new IAccount.AccountBase(this.BankInstitution, idProduct, a?.AccountName ?? idProduct, decimal.Parse(dostepnyDecimal, nfPL), decimal.Parse(dostepnyDecimal, nfPL));
 
-                        // The account number defaults to the product id, so without a requested
+                        // The account number is the product id, so without a requested
                         // account every product is reported.
                         if ((a == null) || (account.AccountNumber == a.AccountNumber))
                             base.OnAccountProcessed(new AccountProcessedEA(account));
