@@ -257,7 +257,7 @@ namespace dorvaRel.SessionManager.Providers {
                     }
                     //
                     ITransaction.TransactionBase transactionExtra = ParseTransaction(jObjectTransaction, "FeeAmount", leg);
-                    if (transactionExtra != null) {
+                    if (transactionExtra != null && transactionAmountImportKind != "NetAmount") {
                         if (transactionExtra.TransactionAmount != decimal.Zero) {
                             // Emitted before the main transaction so that the main one is always
                             // the last one reported.
