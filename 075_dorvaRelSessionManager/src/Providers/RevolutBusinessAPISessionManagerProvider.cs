@@ -8,6 +8,7 @@ namespace dorvaRel.SessionManager.Providers {
     using dorvaRel.SessionManager.Interfaces;
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Linq;
     using System.Net;
     using System.Xml.Serialization;
@@ -223,14 +224,32 @@ namespace dorvaRel.SessionManager.Providers {
             }
             //
             HttpWebRequest req = null;
-            // At most 1000 transactions per call; anything beyond that in the date range is not
-            // fetched.
-            req = CreateGET($"{GetBASEURL()}/transactions?account={_accountsTags[account.AccountNumber]}&from={dateSince.ToString("yyyy-MM-dd")}&to={dateTo.ToString("yyyy-MM-dd")}&count={1000}");
-            AddBearerAuthorization(req, _access_token);
-            string res = DoGET(req);
-            JArray jArrayTransactions = JArray.Parse(res);
-            if (jArrayTransactions.Count > 0) {
+            // At most 1000 transactions per call. A full page is followed by the next one, which
+            // ends at the oldest transaction read; transactions read already are skipped.
+            string to = dateTo.ToString("yyyy-MM-dd");
+            var seenTransactionIds = new HashSet<string>();
+            JArray jArrayTransactions = null;
+            DateTime? pageOldest = null;
+            int newInPage = 0;
+            while (jArrayTransactions == null || (jArrayTransactions.Count >= 1000 && newInPage > 0 && pageOldest.HasValue)) {
+                if (pageOldest.HasValue) {
+                    to = pageOldest.Value.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss.ffffff'Z'", CultureInfo.InvariantCulture);
+                }
+                req = CreateGET($"{GetBASEURL()}/transactions?account={_accountsTags[account.AccountNumber]}&from={dateSince.ToString("yyyy-MM-dd")}&to={to}&count={1000}");
+                AddBearerAuthorization(req, _access_token);
+                string res = DoGET(req);
+                jArrayTransactions = JArray.Parse(res);
+                pageOldest = null;
+                newInPage = 0;
                 foreach (JObject jObjectTransaction in jArrayTransactions) {
+                    var created = jObjectTransaction["created_at"]?.Value<DateTime?>();
+                    if (created.HasValue && (pageOldest == null || created < pageOldest)) {
+                        pageOldest = created;
+                    }
+                    if (!seenTransactionIds.Add(jObjectTransaction["id"].Value<string>())) {
+                        continue;
+                    }
+                    newInPage++;
                     // Pending, declined and other non-completed transactions are never imported.
                     if (jObjectTransaction["state"].Value<string>().ToUpper() != "COMPLETED") {
                         continue;

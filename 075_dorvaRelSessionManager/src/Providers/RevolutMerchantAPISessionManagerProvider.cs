@@ -9,6 +9,8 @@ namespace dorvaRel.SessionManager.Providers {
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using System;
+    using System.Collections.Generic;
+    using System.Globalization;
     using System.Net;
     using System.Xml.Serialization;
 
@@ -106,39 +108,60 @@ namespace dorvaRel.SessionManager.Providers {
         protected override void PerformGetAccountHistoryImplementation(IAccount.IAccount account, DateTime dateSince, DateTime dateTo, ITransaction.ITransaction latestTransaction) {
             HttpWebRequest req = null;
             //
-            req = CreateJsonGET($"{GetBASEURL()}/orders?from_created_date={dateSince.ToString("yyyy-MM-dd")}T00:00:00.000000Z&to_created_date={dateTo.ToString("yyyy-MM-dd")}T23:59:59.999999Z&limit={100}");
-            JArray jArrayTransactions = JArray.Parse(DoGET(req));
-            if (jArrayTransactions.Count > 0) {
-                foreach (JObject jObjectTransaction in jArrayTransactions) {
-                    try {
-                        if (jObjectTransaction["state"].Value<string>().ToUpper() != "COMPLETED") {
-                            // Only completed orders are imported.
-                            continue; //dont check their staus, just pick this statuses up, which CAN be used to accomodate our needs!
+            var seenOrderIds = new HashSet<string>();
+            var toCreatedDate = $"{dateTo.ToString("yyyy-MM-dd")}T23:59:59.999999Z";
+            JArray jArrayTransactions;
+            DateTime? pageOldest;
+            int newInPage;
+            do {
+                pageOldest = null;
+                newInPage = 0;
+                req = CreateJsonGET($"{GetBASEURL()}/orders?from_created_date={dateSince.ToString("yyyy-MM-dd")}T00:00:00.000000Z&to_created_date={toCreatedDate}&limit={100}");
+                jArrayTransactions = JArray.Parse(DoGET(req));
+                if (jArrayTransactions.Count > 0) {
+                    foreach (JObject jObjectTransaction in jArrayTransactions) {
+                        try {
+                            var orderCreated = jObjectTransaction["created_at"]?.Value<DateTime?>();
+                            if (orderCreated.HasValue && (pageOldest == null || orderCreated < pageOldest)) {
+                                pageOldest = orderCreated;
+                            }
+                            var orderId = jObjectTransaction["id"]?.Value<string>();
+                            if (orderId != null && !seenOrderIds.Add(orderId)) {
+                                continue;
+                            }
+                            newInPage++;
+                            if (jObjectTransaction["state"].Value<string>().ToUpper() != "COMPLETED") {
+                                // Only completed orders are imported.
+                                continue; //dont check their staus, just pick this statuses up, which CAN be used to accomodate our needs!
+                            }
+                            //
+                            //Specjalna logika, poniewaz revolut potrafi a co więcej, robi operację na rachunkach w innych kapitałach, ale ostateczne rozliczenie określa tzw. settlement_currency element.
+                            //Co więzcej - jeżeli revolbt robi 'perfect rebalancing', to pojawia się tylko order_amount - unormowania nie ma.
+                            var currency = jObjectTransaction["order_amount"]["currency"].Value<string>().ToUpper();
+                            // The settlement currency, when present and not null, overrides the order
+                            // currency; orders in other currencies are skipped for this account.
+                            if (jObjectTransaction["settlement_currency"] != null && (jObjectTransaction["settlement_currency"].Type != JTokenType.Null)) {
+                                currency = jObjectTransaction["settlement_currency"].Value<string>().ToUpper();
+                            }
+                            if (account.AccountCurrency != currency) {
+                                continue;
+                            }
+                            ITransaction.TransactionBase transaction = ParseTransaction(jObjectTransaction);
+                            if (transaction != null) {
+                                OnTransactionProccesed(new TransactionProcessedEA(account, transaction), null);
+                            }
                         }
-                        //
-                        //Specjalna logika, poniewaz revolut potrafi a co więcej, robi operację na rachunkach w innych kapitałach, ale ostateczne rozliczenie określa tzw. settlement_currency element.
-                        //Co więzcej - jeżeli revolbt robi 'perfect rebalancing', to pojawia się tylko order_amount - unormowania nie ma.
-                        var currency = jObjectTransaction["order_amount"]["currency"].Value<string>().ToUpper();
-                        // The settlement currency, when present and not null, overrides the order
-                        // currency; orders in other currencies are skipped for this account.
-                        if (jObjectTransaction["settlement_currency"] != null && (jObjectTransaction["settlement_currency"].Type != JTokenType.Null)) {
-                            currency = jObjectTransaction["settlement_currency"].Value<string>().ToUpper();
+                        catch(Exception ex) {
+                            // One bad order stops the whole history read and reports that order's
+                            // JSON.
+                            ThrowException("Błąd podczas odczytu jednej z operacji: " + ex.Message + ".\r\nDane:\r\n" + jObjectTransaction.ToString(Formatting.None));
                         }
-                        if (account.AccountCurrency != currency) {
-                            continue;
-                        }
-                        ITransaction.TransactionBase transaction = ParseTransaction(jObjectTransaction);
-                        if (transaction != null) {
-                            OnTransactionProccesed(new TransactionProcessedEA(account, transaction), null);
-                        }
-                    }
-                    catch(Exception ex) {
-                        // One bad order stops the whole history read and reports that order's
-                        // JSON.
-                        ThrowException("Błąd podczas odczytu jednej z operacji: " + ex.Message + ".\r\nDane:\r\n" + jObjectTransaction.ToString(Formatting.None));
                     }
                 }
-            }
+                if (pageOldest.HasValue) {
+                    toCreatedDate = pageOldest.Value.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss.ffffff'Z'", CultureInfo.InvariantCulture);
+                }
+            } while (jArrayTransactions.Count >= 100 && newInPage > 0 && pageOldest.HasValue);
         }
 
         private ITransaction.TransactionBase ParseTransaction(JObject jO) {
