@@ -145,7 +145,7 @@ namespace dorvaRel.SessionManager.Providers
             response = DoGET(req);
 
             // 2)      Wykonanie logowania, odczyt tokenu sesji
-            data = "login=" + UrlEncodeExt(Login) + "&password=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(Password));
+            data = "login=" + UrlEncodeExt(Login) + "&password=" + UrlEncodeExt(Convert.ToBase64String(Encoding.UTF8.GetBytes(Password)));
             req = CreatePOST(GetBaseURL() + "/api/authentication");
             req.ContentType = "application/x-www-form-urlencoded;charset=UTF-8";
             CreateXMLHttpRequest(req, null, true);
@@ -351,12 +351,12 @@ namespace dorvaRel.SessionManager.Providers
 
         protected override void PerformLogoutImplementation()
         {
-            // Tokens are cleared before the logout POST, so it is sent without them.
-            _x_xsrf_token = "";
-            _authorizationToken = "";
+            // Tokens are cleared after the logout POST, so it is sent with them.
             HttpWebRequest bankSessionReq = CreateJsonPOST(GetBaseURL() + "/api/logout");
             string data = "{}";
             DoPOST(bankSessionReq, data);
+            _x_xsrf_token = "";
+            _authorizationToken = "";
         }
     }
 }
