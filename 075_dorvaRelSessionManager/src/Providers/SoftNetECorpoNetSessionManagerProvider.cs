@@ -40,6 +40,7 @@ namespace dorvaRel.SessionManager.Providers
             // re-established; a 401 is turned into the "Unauthorized" marker it can recognise.
             do
             {
+                response = "";
                 if (!OpenNewSessionIfNeeded())
                 {
                     return;
@@ -129,10 +130,9 @@ namespace dorvaRel.SessionManager.Providers
                             string tagInfo = jOAccount["accountId"].ToString();
                             lock (_accountsTags)
                             {
-                                // Add throws on a duplicate account number, for example the same
-                                // account under two groups, and the catch below reports it as a
-                                // read error.
-                                _accountsTags.Add(accountNumber, tagInfo);
+                                // A duplicate account number, for example the same account under
+                                // two groups, overwrites the earlier entry.
+                                _accountsTags[accountNumber] = tagInfo;
                             }
                             continue;
                         }
