@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using dorvaRel.Base.Classes;
@@ -213,6 +214,26 @@ namespace dorvaRel.Tests.SessionManager
 
             Assert.Equal(-150.25m, t.TransactionAmount);
             Assert.Equal("KARTA 1234", t.TransactionPaymentDetails);
+        }
+
+        /// <summary>What a provider's refresh hands on: the service's answer read into accounts.</summary>
+        static void ReadAccounts(object sm, IAccount.IAccount account, string response)
+        {
+            sm.GetType().GetMethod("PerformGetAccountDetails", BindingFlags.NonPublic | BindingFlags.Instance, null,
+                new[] { typeof(IAccount.IAccount), typeof(string), typeof(bool) }, null).Invoke(sm, new object[] { account, response, false });
+        }
+
+        [Fact]
+        public void Stripe_PendingBalanceIsTakenInTheAccountsCurrency()
+        {
+            var sm = Provider(83);
+            ReadAccounts(sm, new AccountBase(BankInstitutions.biStripe, "acct_1", "Stripe EUR", 0m, 0m, "EUR"),
+                "{\"available\":[{\"amount\":10000,\"currency\":\"pln\"},{\"amount\":2500,\"currency\":\"eur\"}]," +
+                "\"pending\":[{\"amount\":700,\"currency\":\"eur\"},{\"amount\":300,\"currency\":\"pln\"}]}");
+
+            Assert.Empty(_errors);
+            Assert.Equal(25.00m, Assert.Single(_accounts).AccountBalance);
+            Assert.Equal(7.00m, _accounts[0].AccountAvailableFunds);
         }
 
         [Fact]

@@ -71,8 +71,7 @@ namespace dorvaRel.SessionManager.Providers
             try
             {
                 JObject parsedJson = JObject.Parse(jsonString);
-                // "available" and "pending" are read as parallel arrays: index i in one is taken
-                // to be the same currency as index i in the other.
+                // "available" is walked by index; "pending" entries are matched to it by currency.
                 JArray balancesAvailable = (JArray)parsedJson["available"];
                 JArray balancesPending = (JArray)parsedJson["pending"];
 
@@ -96,9 +95,9 @@ namespace dorvaRel.SessionManager.Providers
                         decimal aktBalanceAvailable =
                             balancesAvailable[i]["amount"].Value<decimal>() / 100;
                         // The pending amount is used as the second balance, so it is taken from
-                        // the same index as the available one.
+                        // the pending entries of the same currency.
                         decimal aktBalance =
-                            balancesPending[i]["amount"].Value<decimal>() / 100;
+                            balancesPending.Where(p => p["currency"].Value<string>().ToUpper() == aktAccountCurrency).Sum(p => p["amount"].Value<decimal>()) / 100;
 
                         // With a null account the number and name are blank, so the published
                         // record carries only balances and currency.
@@ -121,8 +120,8 @@ namespace dorvaRel.SessionManager.Providers
             }
             catch (Exception e)
             {
-                // Any parse failure, including a missing array or a pending array shorter than the
-                // available one, ends up here with the raw JSON attached.
+                // Any parse failure, including a missing array, ends up here with the raw JSON
+                // attached.
                 ThrowException("Błąd odczytu informacji o kontach: " + e.Message + ".\r\nDane:" + "\r\n" + jsonString);
             }
 
