@@ -237,6 +237,19 @@ namespace dorvaRel.Tests.SessionManager
         }
 
         [Fact]
+        public void TPay_AvailableFundsLeaveOutTheBlockedAmount()
+        {
+            var sm = Provider(48);
+            ReadAccounts(sm, new AccountBase(BankInstitutions.biTPay, "12345", "TPay", 0m, 0m, "PLN"),
+                "{\"html\":\"<div class=nazwa>Stan konta<\\/div><div class=kwota>1234,56 PLN<\\/div>" +
+                "<div class=nazwa>Kwota zablokowana<\\/div><div class=kwota>200,00 PLN<\\/div><div>Ostatnie logowanie<\\/div>\"}");
+
+            Assert.Empty(_errors);
+            Assert.Equal(1234.56m, Assert.Single(_accounts).AccountBalance);
+            Assert.Equal(1034.56m, _accounts[0].AccountAvailableFunds);
+        }
+
+        [Fact]
         public void Factory_RefusesUnknownProviderId()
         {
             var ex = Assert.Throws<Exception>(() => SessionManagerFactory.GetSessionManagerForAccountProvider(12345));

@@ -98,9 +98,9 @@ namespace dorvaRel.SessionManager.Providers {
                 string stan = m.Groups["stan"].Value;
                 string zablokowane = m.Groups["zablokowane"].Value;
 
-                // Both balance arguments use the "stan" value; the "zablokowane" value is captured
-                // but never passed on.
-                AccountBase account = new AccountBase(BankInstitution, a?.AccountNumber ?? "", a?.AccountName ?? "", decimal.Parse(stan, nfPL), decimal.Parse(stan, nfPL));
+                // The balance is the "stan" value; the available balance is the "stan" value less
+                // the "zablokowane" value.
+                AccountBase account = new AccountBase(BankInstitution, a?.AccountNumber ?? "", a?.AccountName ?? "", decimal.Parse(stan, nfPL), decimal.Parse(stan, nfPL) - decimal.Parse(zablokowane, nfPL));
                 // With no account given, whatever is found is reported; with an account given, a
                 // result is reported only when its number matches.
                 if (a == null || account.AccountNumber == a.AccountNumber)
