@@ -499,6 +499,7 @@ namespace dorvaRel.SessionManager.Providers {
 
                 // Positive amounts are incoming, so the counterparty is the sender. Zero and
                 // negative amounts use the recipient.
+                if(jOTDetails["payload"] is JObject)
                 if(amount > 0.0M) {
 
                     if(jOTDetails["payload"]["senderFullName"] != null)
