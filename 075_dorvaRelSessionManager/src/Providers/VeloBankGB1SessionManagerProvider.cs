@@ -253,7 +253,8 @@ namespace dorvaRel.SessionManager.Providers
                         // The "A-" or "C-" prefix records whether strID names a product or a card,
                         // and the text after the dash is sent as the filter id.
                         strID = "A-" + strProductID;
-                        jAccounts = transakcjaToken["cards"].Value<JArray>();
+                        if ((transakcjaToken["cards"] != null) && (transakcjaToken["cards"].Type != JTokenType.Null))
+                            jAccounts = transakcjaToken["cards"].Value<JArray>();
                         // This leaves only the inner card loop, so later products are still
                         // examined and may replace strID.
                         break;
