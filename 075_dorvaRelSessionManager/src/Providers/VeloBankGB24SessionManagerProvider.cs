@@ -155,11 +155,12 @@ namespace dorvaRel.SessionManager.Providers
                     else 
                     { 
                         string saldo = m.Groups["saldo"].Value.Trim();
+                        string dostepne = m.Groups["dostepne"].Value.Trim();
                         string cur = m.Groups["accountCurrency"].Value.Trim().ToUpper();
 
-                        // The balance is parsed with Polish number format, e.g. "1 234,56" becomes
-                        // 1234.56; the same value is passed for both balance arguments.
-                        var acc = new AccountBase(BankInstitution, number, "", decimal.Parse(saldo, nfPL), decimal.Parse(saldo, nfPL), cur);
+                        // The balances are parsed with Polish number format, e.g. "1 234,56" becomes
+                        // 1234.56; the ledger and available balances are passed as the two balance arguments.
+                        var acc = new AccountBase(BankInstitution, number, "", decimal.Parse(saldo, nfPL), decimal.Parse(dostepne, nfPL), cur);
 
                         if (account == null || acc.AccountNumber == account.AccountNumber)
                         { 
