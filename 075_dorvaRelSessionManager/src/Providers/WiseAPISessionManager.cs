@@ -176,6 +176,7 @@ namespace dorvaRel.SessionManager.Providers
 
         protected override void ChangeUserProfile()
         {
+            _currentContextId = null;
             foreach (JObject jocontext in _jAUserContexts)
             {
                 if (string.IsNullOrEmpty(UserContext))
