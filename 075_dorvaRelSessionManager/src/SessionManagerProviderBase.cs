@@ -549,9 +549,9 @@ namespace dorvaRel.SessionManager
             if (dateSince == DateTime.MinValue)
             {
                 // The default start is the first day of the previous month. For example, on 15
-                // March, going back one month gives 15 February, and then back 14 days gives 1
+                // March, going back 14 days gives 1 March, and then back one month gives 1
                 // February.
-                dateSince = today.AddMonths(-1).AddDays(-1 * (today.Day - 1));
+                dateSince = today.AddDays(-1 * (today.Day - 1)).AddMonths(-1);
             }
 
             #region import date modifiers
