@@ -39,9 +39,8 @@ namespace dorvaRel
             {
                 SqlCommand comm = conn.CreateCommand();
                 comm.Transaction = trans;
-                // Spaces in stored numbers are stripped before comparing, but the parameter is
-                // passed as given, so a caller must remove spaces from numerRachunku for a spaced
-                // number to match. Rows with status 'U' are ignored, so such a number gets a new
+                // Spaces are stripped from both the stored numbers and the parameter before
+                // comparing. Rows with status 'U' are ignored, so such a number gets a new
                 // row.
                 comm.CommandText = @"
 SELECT 
@@ -58,7 +57,7 @@ WHERE
                 // upper-cases it; a lower-case currency code may therefore miss an existing row on
                 // a case-sensitive collation and add a second one.
                 comm.Parameters.AddWithValue("@rb_IdWaluty", _a.AccountCurrency);
-                comm.Parameters.AddWithValue("@rb_Numer", numerRachunku);
+                comm.Parameters.AddWithValue("@rb_Numer", numerRachunku.Replace(" ", ""));
                 comm.Parameters.AddWithValue("@rb_TypObiektu", typObiektu);
 
                 // ExecuteScalar returns null when no row matches; "as int?" turns that, or a
@@ -232,10 +231,8 @@ FROM
 WHERE 
     (rk_IdKasy=@rk_IdKasy) AND (rk_Data=@rk_Data) AND (rk_Nr=@rk_Nr)";
             cmd.Parameters.AddWithValue("@rk_IdKasy", kasaId);
-            // The lookup passes the full date and time, while the insert stores only the date. A
-            // dtWyciagu that carries a time of day may therefore not find the report it created
-            // earlier and add another one.
-            cmd.Parameters.AddWithValue("@rk_Data", dtWyciagu);
+            // The lookup passes only the date, matching what the insert stores.
+            cmd.Parameters.AddWithValue("@rk_Data", dtWyciagu.Date);
             cmd.Parameters.AddWithValue("@rk_Nr", nrWyciagu);
 
             int? result = cmd.ExecuteScalar() as int?;
@@ -396,9 +393,8 @@ VALUES
             SqlCommand cmd = conn.CreateCommand();
             cmd.Transaction = trans;
             cmd.CommandType = CommandType.Text;
-            // Statements are matched by account, date and number. As with cash reports, passing
-            // the full timestamp here while storing only the date can create duplicates when
-            // dtWyciagu has a time part.
+            // Statements are matched by account, date and number. As with cash reports, only
+            // the date part of dtWyciagu is compared, matching what the insert stores.
             cmd.CommandText = @"
 SELECT 
     wb_Id 
@@ -407,7 +403,7 @@ FROM
 WHERE 
     (wb_IdRachunku=@wb_IdRachunku) AND (wb_Data=@wb_Data) AND (wb_Nr=@wb_Nr)";
             cmd.Parameters.AddWithValue("@wb_IdRachunku", rb_Id);
-            cmd.Parameters.AddWithValue("@wb_Data", dtWyciagu);
+            cmd.Parameters.AddWithValue("@wb_Data", dtWyciagu.Date);
             cmd.Parameters.AddWithValue("@wb_Nr", nrWyciagu);
 
             int? result = cmd.ExecuteScalar() as int?;
@@ -546,7 +542,7 @@ FROM [nz_WyciagBankowy]
 WHERE (wb_IdRachunku=@wb_IdRachunku) AND (wb_Data=@wb_Data) AND (wb_Nr=@wb_Nr)";
             cmd.CommandType = CommandType.Text;
             cmd.Parameters.AddWithValue("@wb_IdRachunku", rb_Id);
-            cmd.Parameters.AddWithValue("@wb_Data", dtWyciagu);
+            cmd.Parameters.AddWithValue("@wb_Data", dtWyciagu.Date);
             cmd.Parameters.AddWithValue("@wb_Nr", nrWyciagu);
 
             int? result = cmd.ExecuteScalar() as int?;
