@@ -235,7 +235,7 @@ namespace dorvaRel
                                     TopMarginBounds += 25;
                                     // Only Environment.NewLine separates lines; other line endings
                                     // leave the text as one line.
-                                    string[] Description = t.TransactionDescription.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                                    string[] Description = (t.TransactionDescription ?? "").Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
                                     for (int i = 0; i < Description.Length; i++)
                                     {
                                         // Width is measured with the regular font, but the line is

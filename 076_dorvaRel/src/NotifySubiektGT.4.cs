@@ -114,7 +114,7 @@ namespace dorvaRel {
                     // The first field that matches wins.
                     Match m = Regex.Match(transaction.TransactionRefNumber, NotifySettings.CustomAccountNumberFormat, RegexOptions.Singleline | RegexOptions.IgnoreCase);
                     if (!m.Success) {
-                        m = Regex.Match(transaction.TransactionDescription, NotifySettings.CustomAccountNumberFormat, RegexOptions.Singleline | RegexOptions.IgnoreCase);
+                        m = Regex.Match(transaction.TransactionDescription ?? "", NotifySettings.CustomAccountNumberFormat, RegexOptions.Singleline | RegexOptions.IgnoreCase);
                     }
 
                     if (!m.Success) {
@@ -460,7 +460,7 @@ WHERE
 
             string tytul = "";
 
-            string[] desc = transaction.TransactionDescription.Split(new string[] { Environment.NewLine }, int.MaxValue, StringSplitOptions.None);
+            string[] desc = (transaction.TransactionDescription ?? "").Split(new string[] { Environment.NewLine }, int.MaxValue, StringSplitOptions.None);
             if (desc.Length > 0) {
                 tytul = desc[0];
             }
@@ -500,7 +500,7 @@ WHERE
             // Split payment is recognised only for PLN. It is also skipped when the description
             // contains the own VAT account number, so a transfer involving that account is not
             // itself treated as a split payment.
-            if ((NotifySettings.IdentyfikacjaPlatnosciPodzielonej) && (nzf_IdWaluty == "PLN") && (!transaction.TransactionDescription.Contains(_rachVATNumerRachunku)) && IsSplitPayment(transaction, out splitpaymentvat, out splitPaymentNumerRachunku, out splitPaymentNrFaktury)) {
+            if ((NotifySettings.IdentyfikacjaPlatnosciPodzielonej) && (nzf_IdWaluty == "PLN") && (!(transaction.TransactionDescription ?? "").Contains(_rachVATNumerRachunku)) && IsSplitPayment(transaction, out splitpaymentvat, out splitPaymentNumerRachunku, out splitPaymentNrFaktury)) {
                 nzf_VATPierwotny = splitpaymentvat;
                 nzf_VATPozostalo = splitpaymentvat;
                 // The invoice number is cut to 35 characters.

@@ -107,7 +107,7 @@ namespace dorvaRel
             {
                 var m = Regex.Match(transaction.TransactionRefNumber, this.NotifySettings.CustomAccountNumberFormat, RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 if (!m.Success)
-                    m = Regex.Match(transaction.TransactionDescription, this.NotifySettings.CustomAccountNumberFormat, RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                    m = Regex.Match(transaction.TransactionDescription ?? "", this.NotifySettings.CustomAccountNumberFormat, RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 if (!m.Success)
                     m = Regex.Match(transaction.TransactionNote, this.NotifySettings.CustomAccountNumberFormat, RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 if (m.Success)
@@ -382,7 +382,7 @@ SELECT Max([adrh_Id])
 
             // Only the first line of the description is kept. An empty description gives an empty
             // string here, not null.
-            String[] operationDescriptionSplitted = transaction.TransactionDescription.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+            String[] operationDescriptionSplitted = (transaction.TransactionDescription ?? "").Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
             if (operationDescriptionSplitted.Length > 0)
                 shortDescription = operationDescriptionSplitted[0];
 
