@@ -135,8 +135,12 @@ namespace dorvaRel.ORM.Imports
                     if (m.Success)
                         {
                         // The quantity pattern allows several dots, so a value such as "1.2.3"
-                        // matches but makes decimal.Parse throw.
-                        decimal ilosc = decimal.Parse(m.Groups["ilosc"].Value, CultureInfo.InvariantCulture);
+                        // matches but is not a valid number; such a part is skipped.
+                        decimal ilosc;
+                        if (!decimal.TryParse(m.Groups["ilosc"].Value, NumberStyles.Number, CultureInfo.InvariantCulture, out ilosc))
+                            {
+                            continue;
+                            }
                         string symbol = m.Groups["symbol"].Value;
                         //szuka asortymentu
                         var asortyment = dorvaRelRepository.Instance.Asortyment.GetAsortymentBySymbol(symbol);
