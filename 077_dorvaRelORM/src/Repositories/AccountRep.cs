@@ -416,10 +416,10 @@ namespace dorvaRel.ORM.Repositories
             using (var context = CreateDbContext())
             {
                 var entity = context.Account.Where(w => w.accountId == account.AccountId).Single();
-                entity.accountAvailableFunds = account.AccountAvailableFunds;
-                entity.accountBalance = account.AccountBalance;
                 entity.accountPrevAvailableFunds = entity.accountAvailableFunds;
                 entity.accountPrevBalance = entity.accountBalance;
+                entity.accountAvailableFunds = account.AccountAvailableFunds;
+                entity.accountBalance = account.AccountBalance;
                 entity.modifiedOn = DateTime.Now;
                 context.SaveChanges();
             }
@@ -445,7 +445,7 @@ namespace dorvaRel.ORM.Repositories
         }
 
         /// <summary>
-        /// Links a user to an account and reads the link back from the database after saving.
+        /// Links a user to an account and returns the saved link with its generated id.
         /// </summary>
         public SecurityUserAccount AddSecurityUserAccount(SecurityUserAccount securityUserAccount)
         {
@@ -459,7 +459,12 @@ namespace dorvaRel.ORM.Repositories
                 context.SaveChanges();
             }
 
-            return GetSecurityUserAccountById(securityUserAcc.securityUserAccountId);
+            return new SecurityUserAccount
+            {
+                AccountId = securityUserAcc.accountId,
+                SecurityUserAccountId = securityUserAcc.securityUserAccountId,
+                SecurityUserId = securityUserAcc.securityUserId
+            };
         }
 
         /// <summary>
