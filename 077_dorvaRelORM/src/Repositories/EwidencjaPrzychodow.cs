@@ -178,16 +178,16 @@ namespace dorvaRel.ORM.Repositories
                     zapisKsiegowy.Lp = this.GetNextLp(zk);
                     zapisKsiegowy.DataZapisu = zk.DataZapisu;
                     zapisKsiegowy.DataZdarzenia = zk.DataZdarzenia;
-                    zapisKsiegowy.NumerDowoduKsiegowego = zk.NumerDowoduKsiegowego;
+                    zapisKsiegowy.NumerDowoduKsiegowego = zk.NumerDowoduKsiegowego ?? String.Empty;
                     zapisKsiegowy.NumerKSeF = zk.NumerKSeF;
                     zapisKsiegowy.DokumentPowiazanyId = zk.DokumentPowiazanyId;
-                    zapisKsiegowy.KontrahentNazwa = zk.KontrahentNazwa;
+                    zapisKsiegowy.KontrahentNazwa = zk.KontrahentNazwa ?? String.Empty;
                     zapisKsiegowy.KontrahentNIP = zk.KontrahentNIP;
                     zapisKsiegowy.KontrahentNIPEU = zk.KontrahentNIPEU;
                     zapisKsiegowy.KontrahentId = zk.KontrahentId;
-                    zapisKsiegowy.Opis = zk.Opis;
+                    zapisKsiegowy.Opis = zk.Opis ?? String.Empty;
                     zapisKsiegowy.RodzajOperacjiGospodarczejId = zk.RodzajOperacjiGospodarczejId;
-                    zapisKsiegowy.Uwagi = zk.Uwagi;
+                    zapisKsiegowy.Uwagi = zk.Uwagi ?? String.Empty;
 
                     // An entry with no address does not get one here. Only an existing address is
                     // updated.

@@ -210,12 +210,10 @@ namespace dorvaRel.ORM.Repositories
                     // well, so re-saving inside the same range still moves it up by one.
                     zapKs.DataZapisu = zk.DataZapisu;
                     zapKs.DataZdarzenia = zk.DataZdarzenia;
-                    // Unlike the add path, null text fields are stored here as null rather than as
-                    // empty strings.
-                    zapKs.NumerDowoduKsiegowego = zk.NumerDowoduKsiegowego;
+                    zapKs.NumerDowoduKsiegowego = zk.NumerDowoduKsiegowego ?? String.Empty;
                     zapKs.NumerKSeF = zk.NumerKSeF;
                     zapKs.DokumentPowiazanyId = zk.DokumentPowiazanyId;
-                    zapKs.KontrahentNazwa = zk.KontrahentNazwa;
+                    zapKs.KontrahentNazwa = zk.KontrahentNazwa ?? String.Empty;
                     zapKs.KontrahentNIP = zk.KontrahentNIP;
                     zapKs.KontrahentNIPEU = zk.KontrahentNIPEU;
                     zapKs.KontrahentId = zk.KontrahentId;
@@ -242,11 +240,11 @@ namespace dorvaRel.ORM.Repositories
                     }
 
                     // == operacje
-                    zapKs.Opis = zk.Opis;
+                    zapKs.Opis = zk.Opis ?? String.Empty;
 
                     // == operacje specjalne
                     zapKs.RodzajOperacjiGospodarczejId = zk.RodzajOperacjiGospodarczejId;
-                    zapKs.Uwagi = zk.Uwagi;
+                    zapKs.Uwagi = zk.Uwagi ?? String.Empty;
                 }
 
                 // SingleOrDefault throws if one entry has more than one KPiR row.
