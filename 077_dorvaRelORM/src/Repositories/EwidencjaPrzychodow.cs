@@ -25,16 +25,17 @@ namespace dorvaRel.ORM.Repositories
             {
                 if (zkd.Lp.Contains("@AUTO_R@"))
                 {
-                    // The year marker spans 1 January to 31 December of the entry date's year.
+                    // The year marker spans the whole year of the entry date; the upper bound,
+                    // 1 January of the next year, is excluded.
                     dataOd = new DateTime(dt.Year, 1, 1);
-                    dataDo = new DateTime(dt.Year, 12, 31);
+                    dataDo = dataOd.Value.AddYears(1);
                 }
                 else if (zkd.Lp.Contains("@AUTO_M@"))
                 {
-                    // For an entry dated 14 February 2024 this spans 1 to 29 February, since
-                    // DaysInMonth allows for leap years.
+                    // For an entry dated 14 February 2024 this spans 1 February up to, but not
+                    // including, 1 March, so any time of day on the last day falls inside.
                     dataOd = new DateTime(dt.Year, dt.Month, 1);
-                    dataDo = new DateTime(dt.Year, dt.Month, DateTime.DaysInMonth(dt.Year, dt.Month));
+                    dataDo = dataOd.Value.AddMonths(1);
                 }
             }
             using (var ctx = CreateDbContext())
@@ -43,7 +44,7 @@ namespace dorvaRel.ORM.Repositories
                 // not use up numbers. With entries 1 to 7 in the range the result is 8. For an
                 // empty range DefaultIfEmpty gives 0, so numbering starts at 1.
                 return ctx.ZapisKsiegowy
-                    .Where(w => w.ZapisKsiegowyEwPrzychodow.Any() && ((dataOd.HasValue && dataDo.HasValue && w.DataZapisu >= dataOd && w.DataZapisu <= dataDo) || (!dataOd.HasValue && !dataDo.HasValue)))
+                    .Where(w => w.ZapisKsiegowyEwPrzychodow.Any() && ((dataOd.HasValue && dataDo.HasValue && w.DataZapisu >= dataOd && w.DataZapisu < dataDo) || (!dataOd.HasValue && !dataDo.HasValue)))
                     .Select(s => s.Lp)
                     .DefaultIfEmpty(0)
                     .Max() + 1;

@@ -36,16 +36,15 @@ namespace dorvaRel.ORM.Repositories
                 if (zkd.Lp.Contains("@AUTO_R@"))
                 {
                     dataOd = new DateTime(dtZapisu.Year, 1, 1);
-                    dataDo = new DateTime(dtZapisu.Year, 12, 31);
+                    dataDo = new DateTime(dtZapisu.Year, 1, 1).AddYears(1);
                 }
                 else
                 if (zkd.Lp.Contains("@AUTO_M@"))
                 {
                     dataOd = new DateTime(dtZapisu.Year, dtZapisu.Month, 1);
-                    // DaysInMonth gives the last day, so February in a leap year ends on the 29th.
-                    // Since DataZapisu can carry a time of day, an entry later than midnight on
-                    // the last day falls outside the range.
-                    dataDo = new DateTime(dtZapisu.Year, dtZapisu.Month, DateTime.DaysInMonth(dtZapisu.Year, dtZapisu.Month));
+                    // The upper bound is the first day of the next month and is excluded, so any
+                    // time of day on the last day of the month falls inside the range.
+                    dataDo = dataOd.Value.AddMonths(1);
                 }
             }
 
@@ -58,7 +57,7 @@ namespace dorvaRel.ORM.Repositories
                 // across the whole ledger. An empty range gives 0 from DefaultIfEmpty, so the
                 // first number is 1; for example, if the highest Lp in March is 7, the result is
                 // 8.
-                return (from s in db.ZapisKsiegowy.Where(w => w.ZapisKsiegowyKPiR.Any() && (dataOd != null && dataDo != null && (w.DataZapisu >= dataOd && w.DataZapisu <= dataDo) || (dataOd == null && dataDo == null))) select s.Lp).DefaultIfEmpty(0).Max() + 1;
+                return (from s in db.ZapisKsiegowy.Where(w => w.ZapisKsiegowyKPiR.Any() && (dataOd != null && dataDo != null && (w.DataZapisu >= dataOd && w.DataZapisu < dataDo) || (dataOd == null && dataDo == null))) select s.Lp).DefaultIfEmpty(0).Max() + 1;
             }
         }
 

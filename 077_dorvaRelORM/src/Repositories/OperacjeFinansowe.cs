@@ -189,7 +189,8 @@ namespace dorvaRel.ORM.Repositories
                 {
                     // @AUTO_R@ restarts numbering each calendar year, @AUTO_M@ each month and
                     // @AUTO_D@ each day, based on DataKsiegowania. For example, a booking date of
-                    // 2024-02-10 with @AUTO_M@ gives a range of 2024-02-01 to 2024-02-29. If there
+                    // 2024-02-10 with @AUTO_M@ gives a range of 2024-02-01 up to, but not including,
+                    // 2024-03-01, so any time of day on the last day counts. If there
                     // is no marker or the value is null, both bounds stay null and the whole
                     // register is counted.
                     if (ok.NumerWewnetrznyNumer.Contains("@AUTO_R@"))
@@ -207,14 +208,15 @@ namespace dorvaRel.ORM.Repositories
                         dataOd = new DateTime(dataOperacjiGospodarczej.Year, dataOperacjiGospodarczej.Month, dataOperacjiGospodarczej.Day);
                         dataDo = new DateTime(dataOperacjiGospodarczej.Year, dataOperacjiGospodarczej.Month, dataOperacjiGospodarczej.Day);
                     }
+                    if (dataDo.HasValue) dataDo = dataDo.Value.AddDays(1);
                 }
 
                 using (var dc = CreateDbContext())
                 {
-                    // The range test is inclusive on both ends against DataKsiegowania.
+                    // The range test includes the lower bound and excludes the upper one.
                     // DefaultIfEmpty(0) makes the first entry in an empty period get number 1.
                     return dc.OperacjaFinansowa
-                        .Where(w => w.OperacjaFinansowaKasowa.Any() && w.RejestrFinansowyId == ok.RejestrFinansowyId && (dataOd.HasValue && dataDo.HasValue && w.DataKsiegowania >= dataOd && w.DataKsiegowania <= dataDo || !dataOd.HasValue && !dataDo.HasValue))
+                        .Where(w => w.OperacjaFinansowaKasowa.Any() && w.RejestrFinansowyId == ok.RejestrFinansowyId && (dataOd.HasValue && dataDo.HasValue && w.DataKsiegowania >= dataOd && w.DataKsiegowania < dataDo || !dataOd.HasValue && !dataDo.HasValue))
                         .Select(s => s.NumerWewnetrznyNumer)
                         .DefaultIfEmpty(0)
                         .Max() + 1;
@@ -257,12 +259,13 @@ namespace dorvaRel.ORM.Repositories
                         dataOd = new DateTime(dataOperacjiGospodarczej.Year, dataOperacjiGospodarczej.Month, dataOperacjiGospodarczej.Day);
                         dataDo = new DateTime(dataOperacjiGospodarczej.Year, dataOperacjiGospodarczej.Month, dataOperacjiGospodarczej.Day);
                     }
+                    if (dataDo.HasValue) dataDo = dataDo.Value.AddDays(1);
                 }
 
                 using (var dc = CreateDbContext())
                 {
                     return dc.OperacjaFinansowa
-                        .Where(w => w.OperacjaFinansowaBankowa.Any() && w.RejestrFinansowyId == ok.RejestrFinansowyId && (dataOd.HasValue && dataDo.HasValue && w.DataKsiegowania >= dataOd && w.DataKsiegowania <= dataDo || !dataOd.HasValue && !dataDo.HasValue))
+                        .Where(w => w.OperacjaFinansowaBankowa.Any() && w.RejestrFinansowyId == ok.RejestrFinansowyId && (dataOd.HasValue && dataDo.HasValue && w.DataKsiegowania >= dataOd && w.DataKsiegowania < dataDo || !dataOd.HasValue && !dataDo.HasValue))
                         .Select(s => s.NumerWewnetrznyNumer)
                         .DefaultIfEmpty(0)
                         .Max() + 1;

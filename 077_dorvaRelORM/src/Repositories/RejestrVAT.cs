@@ -34,14 +34,14 @@ namespace dorvaRel.ORM.Repositories
                 if (rejVAT.Lp.Contains(@"@AUTO_R@"))
                 {
                     dataOd = new DateTime(dataZapisuVAT.Year, 1, 1);
-                    dataDo = new DateTime(dataZapisuVAT.Year, 12, 31);
+                    dataDo = dataOd.Value.AddYears(1);
                 }
                 else if(rejVAT.Lp.Contains(@"@AUTO_M@"))
                 {
                     dataOd = new DateTime(dataZapisuVAT.Year, dataZapisuVAT.Month, 1);
-                    // DaysInMonth gives the true last day, e.g. 29 for February of a leap year and
-                    // 30 for April.
-                    dataDo = new DateTime(dataZapisuVAT.Year, dataZapisuVAT.Month, DateTime.DaysInMonth(dataZapisuVAT.Year, dataZapisuVAT.Month));
+                    // The upper bound is the first day of the next month and is excluded, so any
+                    // time of day on the last day of the month falls inside the range.
+                    dataDo = dataOd.Value.AddMonths(1);
                 }
             }
 
@@ -55,7 +55,7 @@ namespace dorvaRel.ORM.Repositories
                         w.TypRejestru == rejVAT.TypRejestru
                         &&
                         (
-                            (dataOd.HasValue && dataDo.HasValue && w.DataZapisu >= dataOd && w.DataZapisu <= dataDo) 
+                            (dataOd.HasValue && dataDo.HasValue && w.DataZapisu >= dataOd && w.DataZapisu < dataDo) 
                             || 
                             ((!dataOd.HasValue && !dataDo.HasValue))
                         )
