@@ -78,5 +78,24 @@ namespace dorvaRel.Tests.ErpFinance
 
             Assert.Equal(623m, _program.Repo.OperacjeFinansowe.GetRejestrFinansowyById(kasa.Id).Saldo);
         }
+
+        [Fact]
+        public void KasaKP_PrzeniesionaDoInnejKasyZmieniaSaldaObuKas()
+        {
+            var kasaA = new RejestrFinansowyDetails { TypRejestru = "K", Kod = "KA" + Unique(), Nazwa = "Kasa A", Saldo = 500m };
+            var kasaB = new RejestrFinansowyDetails { TypRejestru = "K", Kod = "KB" + Unique(), Nazwa = "Kasa B", Saldo = 0m };
+            _program.Repo.OperacjeFinansowe.AddRejestrFinansowy(kasaA);
+            _program.Repo.OperacjeFinansowe.AddRejestrFinansowy(kasaB);
+            var kp = new OperacjaFinansowaKasowaDetails { RejestrFinansowyId = kasaA.Id, RodzajOperacji = "KP", NumerWewnetrznyNumer = "@AUTO@", DataOperacji = DateTime.Today, DataKsiegowania = DateTime.Today, Kwota = 100m, KwotaVAT = 23m, Tytulem = "Wpłata" };
+            _program.Repo.OperacjeFinansowe.AddOperacjaFinansowaKasowa(kp, true);
+
+            // the entry is saved again with the other register chosen and a new amount
+            kp.RejestrFinansowyId = kasaB.Id;
+            kp.Kwota = 150m;
+            _program.Repo.OperacjeFinansowe.UpdateOperacjaFinansowaKasowa(kp, true);
+
+            Assert.Equal(500m, _program.Repo.OperacjeFinansowe.GetRejestrFinansowyById(kasaA.Id).Saldo);
+            Assert.Equal(173m, _program.Repo.OperacjeFinansowe.GetRejestrFinansowyById(kasaB.Id).Saldo);
+        }
     }
 }

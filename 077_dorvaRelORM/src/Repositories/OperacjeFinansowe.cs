@@ -493,7 +493,8 @@ namespace dorvaRel.ORM.Repositories
         /// <summary>
         /// The old amounts are captured before they are overwritten, so the balance moves only by
         /// the difference. For example, an old value of 100 + 23 and a new value of 150 + 23 adds
-        /// 50. The balance change is applied to the register the entry now belongs to. The number
+        /// 50. When the register changes, the old value leaves the old register and the new value
+        /// goes to the register the entry now belongs to. The number
         /// is recomputed on every update, so a value that does not parse as an integer gets a fresh
         /// number.
         /// </summary>
@@ -506,6 +507,7 @@ namespace dorvaRel.ORM.Repositories
                 {
                     decimal kwotaStara = entityOperacjaFinansowa.Kwota;
                     decimal kwotaVATStara = entityOperacjaFinansowa.KwotaVAT;
+                    var rejestrStaryId = entityOperacjaFinansowa.RejestrFinansowyId;
 
                     // The entry itself is still in the database while its number is computed, so
                     // it counts toward the maximum for its period.
@@ -529,9 +531,11 @@ namespace dorvaRel.ORM.Repositories
 
                     if (withRejestrSaldoUpdate)
                     {
+                        var pStary = dc.RejestrFinansowy.Where(w => w.Id == rejestrStaryId).Single();
+                        if (pStary != null) pStary.Saldo -= kwotaStara + kwotaVATStara;
                         var p = dc.RejestrFinansowy.Where(w => w.Id == entityOperacjaFinansowa.RejestrFinansowyId).Single();
-                        // The delta is new gross minus old gross.
-                        if (p != null) p.Saldo += entityOperacjaFinansowa.Kwota + entityOperacjaFinansowa.KwotaVAT + (-1m) * (kwotaStara + kwotaVATStara);
+                        // The old gross leaves the old register and the new gross goes to the current one.
+                        if (p != null) p.Saldo += entityOperacjaFinansowa.Kwota + entityOperacjaFinansowa.KwotaVAT;
                     }
                 }
 
@@ -568,6 +572,7 @@ namespace dorvaRel.ORM.Repositories
                 {
                     decimal kwotaStara = entityOperacjaFinansowa.Kwota;
                     decimal kwotaVATStara = entityOperacjaFinansowa.KwotaVAT;
+                    var rejestrStaryId = entityOperacjaFinansowa.RejestrFinansowyId;
 
                     entityOperacjaFinansowa.NumerWewnetrznyNumer = GetOperacjaFinansowaBankowaNumerWewnetrznyAutoNumer(ob);
                     entityOperacjaFinansowa.NumerWewnetrznyPrefix = ob.NumerWewnetrznyPrefix ?? string.Empty;
@@ -595,8 +600,10 @@ namespace dorvaRel.ORM.Repositories
 
                     if (withRejestrSaldoUpdate)
                     {
+                        var pStary = dc.RejestrFinansowy.Where(w => w.Id == rejestrStaryId).Single();
+                        if (pStary != null) pStary.Saldo -= kwotaStara + kwotaVATStara;
                         var p = dc.RejestrFinansowy.Where(w => w.Id == entityOperacjaFinansowa.RejestrFinansowyId).Single();
-                        if (p != null) p.Saldo += entityOperacjaFinansowa.Kwota + entityOperacjaFinansowa.KwotaVAT + (-1m) * (kwotaStara + kwotaVATStara);
+                        if (p != null) p.Saldo += entityOperacjaFinansowa.Kwota + entityOperacjaFinansowa.KwotaVAT;
                     }
                 }
 
