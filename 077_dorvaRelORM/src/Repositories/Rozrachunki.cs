@@ -548,8 +548,8 @@ namespace dorvaRel.ORM.Repositories
                     rozr.KwotaPozostala = rozr.Kwota - rozr.KwotaRozliczona;
                     rozr.KwotaVATPozostala = rozr.KwotaVAT - rozr.KwotaVATRozliczona;
 
-                    rozl.KwotaRozliczona += rozl.Kwota;
-                    rozl.KwotaVATRozliczona += rozl.KwotaVAT;
+                    rozl.KwotaRozliczona = rozl.Kwota;
+                    rozl.KwotaVATRozliczona = rozl.KwotaVAT;
                     rozl.KwotaPozostala = rozl.Kwota - rozl.KwotaRozliczona;
                     rozl.KwotaVATPozostala = rozl.KwotaVAT - rozl.KwotaVATRozliczona;
 
