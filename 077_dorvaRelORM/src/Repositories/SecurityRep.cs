@@ -11,7 +11,7 @@ namespace dorvaRel.ORM.Repositories
         #region Private classes
         /// <summary>
         /// Holds the flags filled by ReadSecurityPriviliges. The setter is private, so one instance
-        /// lives for the repository's lifetime and repeated reads toggle the same object.
+        /// lives for the repository's lifetime and repeated reads reset and refill the same object.
         /// </summary>
         public SecurityAttributes CurrentLoggedSecurityUserSecurityAttributes { get;  private set; }=new SecurityAttributes();
 
@@ -309,6 +309,7 @@ namespace dorvaRel.ORM.Repositories
                     // The return value means "was missing and has just been inserted", not
                     // "already existed". Because of the negation in RegisterSecurityPrivilige, a
                     // true here means the row was only now created.
+                    fi.SetValue(CurrentLoggedSecurityUserSecurityAttributes, false);
                     var registered = RegisterSecurityPrivilige(a as SecurityEntityAttribute);
                     // A privilege that already existed is granted from the user's rows, or from
                     // admin mode. A newly inserted privilege is granted only in admin mode,
@@ -316,13 +317,13 @@ namespace dorvaRel.ORM.Repositories
                     if (!registered)
                         ReadSecurityPrivilige(fi, (SecurityEntityAttribute)a, securityUserId, isAdminMode, CurrentLoggedSecurityUserSecurityAttributes);
                     else if (isAdminMode)
-                        fi.SetValue(CurrentLoggedSecurityUserSecurityAttributes, !Convert.ToBoolean(fi.GetValue(CurrentLoggedSecurityUserSecurityAttributes)));
+                        fi.SetValue(CurrentLoggedSecurityUserSecurityAttributes, true);
                 }
             }
         }
 
         /// <summary>
-        /// In admin mode the field is flipped without querying. Otherwise it is flipped only when a
+        /// In admin mode the field is set to true without querying. Otherwise it is set to true only when a
         /// SecurityUserPrivilege row links this user to the attribute's Guid. Each call opens its
         /// own context.
         /// </summary>
@@ -331,10 +332,10 @@ namespace dorvaRel.ORM.Repositories
             if (!isAdminMode)
             {
                 if (HasSecurityUserOwnPrivilege(securityUserId, attr.Id))
-                    fi.SetValue(securityAttributes, !Convert.ToBoolean(fi.GetValue(securityAttributes)));
+                    fi.SetValue(securityAttributes, true);
             }
             else
-                fi.SetValue(securityAttributes, !Convert.ToBoolean(fi.GetValue(securityAttributes)));
+                fi.SetValue(securityAttributes, true);
         }
 
         /// <summary>
