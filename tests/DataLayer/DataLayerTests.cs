@@ -166,6 +166,24 @@ namespace dorvaRel.Tests.DataLayer
         }
 
         [Fact]
+        public void Transaction_ComputedBalanceTakesTheEarlierDayWhenFirstOnItsDay()
+        {
+            var konto = new ORM.Models.MojeRachunki.Account { AccountName = "DL-Saldo " + Guid.NewGuid().ToString("N").Substring(0, 6), AccountNumber = "DL" + Guid.NewGuid().ToString("N").Substring(0, 8), AccountProviderId = 1, AccountCurrency = "PLN" };
+            _db.Repo.AccountRep.AddAccount(konto);
+            Func<DateTime, decimal, decimal, ORM.Models.HistoriaOperacji.Transaction> dodaj = (data, kwota, saldo) => _db.Repo.TransactionRep.AddTransaction(new ORM.Models.HistoriaOperacji.Transaction
+            {
+                TransactionAccountId = konto.AccountId, TransactionBookingDate = data, TransactionOperationDate = data, TransactionAmount = kwota, TransactionBalance = saldo,
+                TransactionType = "PRZELEW", TransactionDescription = "Operacja", TransactionRefNumber = "", TransactionHash = Guid.NewGuid().ToString("N")
+            });
+            dodaj(new DateTime(2024, 3, 1), 100m, 100m);
+            var pierwsza = dodaj(new DateTime(2024, 3, 4), -30m, 0m);
+            dodaj(new DateTime(2024, 3, 4), 10m, 0m);
+
+            // the first operation of 4 March, edited with "compute the balance" ticked: 100 from 1 March less 30
+            Assert.Equal(70m, _db.Repo.TransactionRep.ComputeBalanceForTransaction(konto.AccountId, pierwsza.TransactionId, pierwsza.TransactionBookingDate, pierwsza.TransactionSortOrder, -30m));
+        }
+
+        [Fact]
         public void Settings_SavedAndLoadedThroughConfigurationManager()
         {
             var cm = ConfigurationManager.Instance;

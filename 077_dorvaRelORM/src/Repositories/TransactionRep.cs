@@ -920,6 +920,24 @@ namespace dorvaRel.ORM.Repositories
                             .Select(s => s.transactionSortOrder)
                             .Cast<int?>()
                             .Max();
+                        if (maxLowerSortOrder == null)
+                        {
+                            dtMaxLowerBookingDate = dc.Transaction
+                                .Where(w => w.transactionAccountId == accountId &&
+                                            w.transactionId != transactionId &&
+                                            w.transactionBookingDate < dtBookingDate)
+                                .Select(s => s.transactionBookingDate)
+                                .Cast<DateTime?>()
+                                .Max();
+                            if (dtMaxLowerBookingDate != null)
+                                maxLowerSortOrder = dc.Transaction
+                                    .Where(w => w.transactionAccountId == accountId &&
+                                                w.transactionId != transactionId &&
+                                                w.transactionBookingDate == dtMaxLowerBookingDate)
+                                    .Select(s => s.transactionSortOrder)
+                                    .Cast<int?>()
+                                    .Max();
+                        }
                     }
                     if (maxLowerSortOrder != null)
                     {
