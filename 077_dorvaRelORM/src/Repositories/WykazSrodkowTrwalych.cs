@@ -71,7 +71,7 @@ namespace dorvaRel.ORM.Repositories
         /// <summary>
         /// The type filter and the text filter must both match. Because of the
         /// byNazwa/byNrInwentarzowy clause, an entry only appears if at least one of those flags is
-        /// true and its text matches, so with both flags false the list is always empty.
+        /// true and its text matches; with both flags false no text filter is applied.
         /// </summary>
         public System.Collections.Generic.List<WykazSrodkowTrwalychList> GetWykazSrodkowTrwalychListByParams(bool includeWykazST, bool includeWykazWyposazenia, bool byNazwa = false, string nazwa = null, bool byNrInwentarzowy = false, string nrInwentarzowy = null)
         {
@@ -100,7 +100,7 @@ namespace dorvaRel.ORM.Repositories
                     PrzyczynaLikwidacji = s.PrzyczynaLikwidacji,
                     PrzyczynaWykreslenia = s.PrzyczynaWykreslenia,
                     Reklasyfikacja = s.Reklasyfikacja
-                }).Where(w => (((!(w.Typ == "WYP")) && includeWykazST) || ((w.Typ == "WYP") && includeWykazWyposazenia)) && ((byNazwa && w.Nazwa.Contains(nazwa)) || (byNrInwentarzowy && w.NrInwentarzowy.Contains(nrInwentarzowy)))).OrderBy(o => o.Lp).ToList();
+                }).Where(w => (((!(w.Typ == "WYP")) && includeWykazST) || ((w.Typ == "WYP") && includeWykazWyposazenia)) && ((!byNazwa && !byNrInwentarzowy) || (byNazwa && w.Nazwa.Contains(nazwa)) || (byNrInwentarzowy && w.NrInwentarzowy.Contains(nrInwentarzowy)))).OrderBy(o => o.Lp).ToList();
             }
         }
 
