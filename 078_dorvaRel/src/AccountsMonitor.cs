@@ -154,10 +154,13 @@ namespace dorvaRel
             if (this._taskQueue.Count > 0 && this._taskCounter == 0)
             {
                 dorvaRel.Classes.AccountManaged am = this._taskQueue.Dequeue();
-                // Unlike CanCheckAccount, this cast is unchecked, so a queued account must have a
-                // session manager that implements ISessionManagerAccounts.
-                ISessionManagerAccounts smAccounts = ((ISessionManagerAccounts)(am.SessionManager));
-                smAccounts.GetAccountDetailsAsync(am);
+                // A queued account whose session manager does not implement
+                // ISessionManagerAccounts is skipped and the next queued task is tried.
+                ISessionManagerAccounts smAccounts = am.SessionManager as ISessionManagerAccounts;
+                if (smAccounts != null)
+                    smAccounts.GetAccountDetailsAsync(am);
+                else
+                    this.PerformQueuedTasks();
             }
         }
         /// <summary>
