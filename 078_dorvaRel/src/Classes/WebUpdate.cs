@@ -23,12 +23,10 @@ namespace dorvaRel.Classes
             Match m = Regex.Match(htmlResponse, @"var currentAppVersion = '(?<currentAppVersion>[\d\.]+)'");
             if (m.Success)
             {
-                // Versions are compared as numbers made by dropping the dots, e.g. "1.2.10"
-                // becomes 1210 and "1.3.0" becomes 130, so only versions with matching part widths
-                // compare correctly.
-                long sv = long.Parse(m.Groups["currentAppVersion"].Value.Replace(".", ""));
-                long iv = long.Parse(dorvaRelApp.APP_VER.Replace(".", ""));
-                if (sv > iv)
+                // Versions are compared part by part as numbers, e.g. "1.3.0" is newer than
+                // "1.2.10"; missing parts count as zero.
+                int cmp = CompareVersions(m.Groups["currentAppVersion"].Value, dorvaRelApp.APP_VER);
+                if (cmp > 0)
                 {
                     int licenseValidTo = dorvaRel.Configuration.ConfigurationManager.Instance.LicenseSettings.LicenseValidToDaysLeft;
                     // A positive day count means free updates are still covered, and only then is
@@ -46,6 +44,19 @@ namespace dorvaRel.Classes
                 }
                 else { if (notifyIfActual) ErrorSink.Instance.ShowAlert("Posiadasz aktualną wersję aplikacji.", "Aktualizacja programu", ssStartOption: true); }
             }
+        }
+
+        private static int CompareVersions(string a, string b)
+        {
+            string[] pa = a.Split('.');
+            string[] pb = b.Split('.');
+            for (int i = 0; i < Math.Max(pa.Length, pb.Length); i++)
+            {
+                long x = i < pa.Length && pa[i].Length > 0 ? long.Parse(pa[i]) : 0;
+                long y = i < pb.Length && pb[i].Length > 0 ? long.Parse(pb[i]) : 0;
+                if (x != y) return x.CompareTo(y);
+            }
+            return 0;
         }
     }
 }
