@@ -181,7 +181,7 @@ namespace dorvaRel.Base.Classes
                     throw new System.Exception("Plik transformaty XSLT nie został odnaleziony:\r\n" + transformingXslt);
                 }
 
-                xslTransformator.Load(transformingXslt, XsltSettings.TrustedXslt, new XmlUrlResolver());
+                xslTransformator.Load(transformingXslt, XsltSettings.Default, new XmlUrlResolver());
                 writerSettings = xslTransformator.OutputSettings;
             }
             writerSettings = new XmlWriterSettings();

@@ -179,7 +179,7 @@ namespace dorvaRel
                         using (XmlWriter xw = XmlWriter.Create(sb, xws))
                         {
                             XslCompiledTransform t = new XslCompiledTransform();
-                            t.Load(NotifySettings.TransformataXSLT, XsltSettings.TrustedXslt, new XmlUrlResolver());
+                            t.Load(NotifySettings.TransformataXSLT, XsltSettings.Default, new XmlUrlResolver());
                             t.Transform(xd_transformed, xw);
                         }
 

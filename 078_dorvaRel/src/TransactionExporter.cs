@@ -166,9 +166,9 @@ namespace dorvaRel
                         // Create and load a new XSLT transform.
                         XslCompiledTransform XslTransform = new XslCompiledTransform();
 
-                        // TrustedXslt turns on the document() function and scripts in templates,
-                        // so any template file used here can run code.
-                        XslTransform.Load(this._transformingXslt, XsltSettings.TrustedXslt, new XmlUrlResolver());
+                        // Default settings keep the document() function and scripts in templates
+                        // turned off; the resolver is only used for xsl:include and xsl:import.
+                        XslTransform.Load(this._transformingXslt, XsltSettings.Default, new XmlUrlResolver());
                         // Transform the XML data using the loaded XSLT transform.
                         XslTransform.Transform(this._xmlDoc, xmlWriter);
                     }
