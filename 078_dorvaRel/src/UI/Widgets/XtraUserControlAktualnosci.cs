@@ -70,7 +70,6 @@ namespace dorvaRel.UI.Widgets
             // Deferred with BeginInvoke so the work runs after the current formatting pass has
             // finished, not inside it.
             BeginInvoke((MethodInvoker)delegate {
-                this.richEditControlAktualnosci.Document.EndUpdate();
                 // Puts the reader back where they were before the longer document replaced the
                 // shorter one.
                 this.richEditControlAktualnosci.VerticalScrollValue = this._vScrollPos;
@@ -106,8 +105,7 @@ namespace dorvaRel.UI.Widgets
 
         /// <summary>
         /// Replaces the shown document with the downloaded current news and adds a note that more
-        /// will follow. Because the method is async void, a rethrown WebException goes to the
-        /// synchronization context, not to the caller.
+        /// will follow. When the download fails, the document shown so far stays.
         /// </summary>
         public async void PobierzAktualnosci()
         {
@@ -123,7 +121,6 @@ namespace dorvaRel.UI.Widgets
             }
             catch (WebException)
             {
-                throw;
             }
         }
 
@@ -163,7 +160,8 @@ namespace dorvaRel.UI.Widgets
             }
             catch (WebException)
             {
-                throw;
+                this.richEditControlAktualnosci.DocumentLayout.DocumentFormatted -= DocumentLayout_DocumentFormatted;
+                this._moreLoaded = false;
             }
         }
 

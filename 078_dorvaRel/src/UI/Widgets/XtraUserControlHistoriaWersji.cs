@@ -31,7 +31,8 @@ namespace dorvaRel.UI.Widgets
 
 		/// <summary>
 		/// Replaces whatever the Load handler showed with the copy downloaded from the service; the
-		/// whole file is read into memory first.
+		/// whole file is read into memory first. When the download fails, the document shown so far
+		/// stays.
 		/// </summary>
 		public async void PobierzHistorieWersji()
 		{
@@ -50,7 +51,6 @@ namespace dorvaRel.UI.Widgets
 			}
 			catch (WebException)
 			{
-				throw;
 			}
 		}
 
