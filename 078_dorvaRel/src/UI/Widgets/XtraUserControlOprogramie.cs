@@ -71,9 +71,9 @@ namespace dorvaRel.UI.Widgets
                     WebUpdate.CheckActualVersion(_text, true);
                 }
             }
-            catch (WebException)
+            catch (WebException e)
             {
-                throw;
+                ErrorSink.Instance.CatchAndDisplayError(e);
             }
         }
 
@@ -124,10 +124,10 @@ namespace dorvaRel.UI.Widgets
                     if (((HttpWebResponse)e.Response).StatusCode == HttpStatusCode.NotFound)
                         ErrorSink.Instance.ShowAlert("Brak pakietu aktualizacji Hot Fix.");
                     else
-                        throw;
+                        ErrorSink.Instance.CatchAndDisplayError(e);
                 }
                 else
-                    throw;
+                    ErrorSink.Instance.CatchAndDisplayError(e);
             }
             catch (Exception e)
             {
