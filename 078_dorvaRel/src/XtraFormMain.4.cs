@@ -163,6 +163,11 @@ namespace dorvaRel
                 encoding = form.XtraUserControlTransactionExportFile.Encoding;
                 filename = form.XtraUserControlTransactionExportFile.FileName;
 
+                if (string.IsNullOrEmpty(filename))
+                {
+                    return;
+                }
+
                 //nowa lista eksporterów
                 if (defaultFileExporter == null)
                 {
@@ -186,7 +191,7 @@ namespace dorvaRel
                 }
 
                 DefaultFileExportersSettings settings = ConfigurationManager.Instance.DefaultFileExportersSettings;
-                // The settings are saved after every export dialog. This persists both a newly
+                // The settings are saved after every export dialog that chose a file. This persists both a newly
                 // added entry and changes to an existing one.
                 ConfigurationManager.Instance.SaveSettings(DefaultFileExportersSettings.SettingsName, settings);
             }
