@@ -1058,9 +1058,10 @@ namespace dorvaRel
                     default:
                     {
                         layoutControlItemAccountNumber.Text = "Numer rachunku";
-                        // Spaces are stripped. The mask is left as the previous provider case set
-                        // it.
+                        // Spaces are stripped and any mask from the previous provider is cleared.
                         textEditAccountNumber.Text = textEditAccountNumber.Text.Replace(" ", string.Empty);
+                        textEditAccountNumber.Properties.Mask.EditMask = string.Empty;
+                        textEditAccountNumber.Properties.Mask.MaskType = MaskType.None;
                         break;
                     }
                 }
