@@ -382,7 +382,7 @@ namespace dorvaRel
                 Account account = GetSelectedAccount();
                 // The bank's website is only opened for provider ids greater than 1, and only when
                 // the provider returns a non-empty address.
-                if (account.AccountProviderId != null && account.AccountProviderId > 1)
+                if (account != null && account.AccountProviderId != null && account.AccountProviderId > 1)
                 {
                     string website = SessionManagerFactory.GetBankWebsite(account.AccountProviderId.Value);
                     if (!string.IsNullOrEmpty(website))
