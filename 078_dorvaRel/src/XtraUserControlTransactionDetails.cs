@@ -143,11 +143,12 @@ namespace dorvaRel
                 // The transaction is reloaded from the repository so that its TimeStamp is the
                 // current one used by ValidateData.
                 _transaction = dorvaRelRepository.Instance.TransactionRep.GetTransactionById(t.TransactionId);
+                t = _transaction;
             }
 
 
-            // The editors are filled from the t argument, not the reloaded _transaction, so values
-            // changed in storage since t was read are not shown.
+            // The editors are filled from the reloaded transaction, so they show the values that
+            // match its TimeStamp.
             if (!IsNew)
             {
                 textEditRefNumber.EditValue = t.TransactionRefNumber;
@@ -199,10 +200,12 @@ namespace dorvaRel
             }
             else dxErrorProvider1.SetError(dateEditBookingDate, "");
 
-            // A bad amount or balance marks the field but leaves valid unchanged, so saving
-            // continues; the dates and lookups are the only checks that block it.
+            // A bad amount or balance marks the field and blocks saving.
             if (!decimal.TryParse(spinEditAmount.Text.ToString(), out pompom))
+            {
                 dxErrorProvider1.SetError(spinEditAmount, "Podaj kwotę operacji");
+                valid = false;
+            }
             else dxErrorProvider1.SetError(spinEditAmount, "");
 
             // With automatic balance computation on, the balance editor is disabled and filled by
@@ -210,7 +213,10 @@ namespace dorvaRel
             if (!checkEditComputeBalance.Checked)
             {
                 if (!decimal.TryParse(spinEditBalance.Text.ToString(), out pompom))
+                {
                     dxErrorProvider1.SetError(spinEditBalance, "Podaj saldo po operacji");
+                    valid = false;
+                }
                 else dxErrorProvider1.SetError(spinEditBalance, "");
             }
 

@@ -264,6 +264,27 @@ namespace dorvaRel.Tests.Program
         }
 
         [Fact]
+        public void TransactionDetails_ShowsTheStoredValuesOfARowChangedMeanwhile()
+        {
+            var account = AddAccount(1, "12109010140000071219812874");
+            var transactions = dorvaRelRepository.Instance.TransactionRep;
+            var stored = transactions.AddTransaction(new ORM.Models.HistoriaOperacji.Transaction { TransactionAccountId = account.AccountId, TransactionBookingDate = new DateTime(2026, 12, 7),
+                TransactionOperationDate = new DateTime(2026, 12, 7), TransactionAmount = -40m, TransactionBalance = 960m, TransactionType = "PRZELEW", TransactionDescription = "Opłata",
+                TransactionRefNumber = "", TransactionNote = "stara notatka", TransactionHash = Guid.NewGuid().ToString("N") });
+            // the row as the grid read it, then another user's edit of its note
+            var row = transactions.GetTransactionById(stored.TransactionId);
+            var changed = transactions.GetTransactionById(stored.TransactionId);
+            changed.TransactionNote = "nowa notatka";
+            transactions.UpdateTransaction(changed);
+
+            using (var form = new XtraFormTransactionDetails())
+            {
+                form.LoadData(account, row);
+                Assert.Equal("nowa notatka", Field<DevExpress.XtraEditors.MemoEdit>(form.XtraUserControlTransactionDetails, "memoEditNote").EditValue);
+            }
+        }
+
+        [Fact]
         public void InitExternalServicePoints_LetsAnImporterRun()
         {
             ImporterTools.MyServicePoint = null;
