@@ -375,7 +375,7 @@ namespace dorvaRel
                     // current culture.
                     if ( cellObjectAsString[cellObjectAsString.Length - 1 - 2] == ',' )
                     {
-                        if (Decimal.TryParse(cellObjectAsString, NumberStyles.Any, CultureInfo.GetCultureInfo("pl-PL").NumberFormat, out result))
+                        if (Decimal.TryParse(cellObjectAsString.Replace(".", ""), NumberStyles.Any, CultureInfo.GetCultureInfo("pl-PL").NumberFormat, out result))
                             return result;
                     }
                     else if ( cellObjectAsString[cellObjectAsString.Length - 1 - 2] == '.' )
