@@ -616,9 +616,9 @@ namespace dorvaRel
                         }
                         else if (e.Column == coltransactionNote)
                         {
-                            // A null note value would throw here. Unlike the type branch, there is
-                            // no fallback to an empty string.
-                            transaction.TransactionNote = ((string)e.Value).Trim();
+                            // As in the type branch, a null note value falls back to an empty
+                            // string.
+                            transaction.TransactionNote = ((string)e.Value ?? "").Trim();
                             item.TransactionNote = transaction.TransactionNote;
                         }
 
