@@ -22,7 +22,8 @@ namespace dorvaRel
             TransactionListDataTableAdvFilter af = new TransactionListDataTableAdvFilter();
             // The advanced filter control is only created in the filter panel's Load; the property
             // returns null until that has run.
-            xtraUserControlTransactionListFilter1.XtraUserControlTransactionListFilterAdv.SetFilterControlSourceControl(af);
+            if (xtraUserControlTransactionListFilter1.XtraUserControlTransactionListFilterAdv != null)
+                xtraUserControlTransactionListFilter1.XtraUserControlTransactionListFilterAdv.SetFilterControlSourceControl(af);
         }
 
         private void ApplySecurity()
@@ -134,7 +135,7 @@ namespace dorvaRel
         #region AccountFilterChangedEH
         private void dc_AccountFilterChanged(object sender, AccountFilterChangedEA e)
         {
-            this.AccountFilterChanged(sender, e);
+            this.OnAccountFilterChanged(sender, e);
         }
         public event AccountFilterChangedEH AccountFilterChanged;
         /// <summary>
