@@ -1064,7 +1064,7 @@ SELECT SCOPE_IDENTITY();
             if (podmiotId.HasValue)
             {
                 cmd.Parameters.AddWithValue("@IdPodmiotu", podmiotId.Value);
-                cmd.Parameters.AddWithValue("@IdTypuPodmiotu", DBNull.Value);
+                cmd.Parameters.AddWithValue("@IdTypuPodmiotu", (int)podmiotTyp);
             }
             else
             {

@@ -67,6 +67,8 @@ INSERT INTO [finRachunekBankowy] ([IdRachunku], [IdPodmiotu], [NumerKonta]) VALU
                 "WB20240506|1|150.25|PRZELEW|2024-05-06|Zapłata za fakturę FV/1/2024|Jan Kowalski|PL12 1020 3040 0000 1111 2222 3333|15|REF51|61109010140000071219812874",
                 "WB20240506|0|80.00|PRZELEW|2024-05-06|Opłata za abonament 05/2024|Telekom SA||NULL|REF52|61109010140000071219812874",
             }, Rows(database, "SELECT [NumerWyciagu], [Kierunek], [Wartosc], [RodzajOperacji], [DataKsiegowania], [Tytulem], [PodmiotNazwa], [PodmiotRachunekBankowy], [IdPodmiotu], [NumerOperacjiBanku], [WyciagRachunekBankowy] FROM [ediDokumentFinansowy] ORDER BY [IdDokumentu]"));
+            // The found partner is stored with its subject type (1, a contractor); no partner leaves both empty.
+            Assert.Equal(new[] { "15|1", "NULL|NULL" }, Rows(database, "SELECT [IdPodmiotu], [IdTypuPodmiotu] FROM [ediDokumentFinansowy] ORDER BY [IdDokumentu]"));
         }
 
         [Fact]
