@@ -38,6 +38,17 @@ namespace dorvaRel.Tests
             public override void UpdateTransaction(ITransaction.ITransaction t) { Updated.Add(t); }
         }
 
+        /// <summary>The program's account whose first saving of a transaction's status fails.</summary>
+        public class AccountFailingOnce : TestAccount
+        {
+            bool failed;
+            public override void UpdateTransaction(ITransaction.ITransaction t)
+            {
+                if (!failed) { failed = true; throw new InvalidOperationException("Nie zapisano statusu operacji."); }
+                base.UpdateTransaction(t);
+            }
+        }
+
         public static SmtpClient Smtp()
         {
             return new SmtpClient("127.0.0.1") { Credentials = new NetworkCredential("user", "pass", "biuro@example.com") };

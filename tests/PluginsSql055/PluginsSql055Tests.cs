@@ -90,17 +90,6 @@ END
             Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
         }
 
-        /// <summary>The program's account whose first saving of a transaction's status fails.</summary>
-        class AccountFailingOnce : TestAccount
-        {
-            bool failed;
-            public override void UpdateTransaction(ITransaction.ITransaction t)
-            {
-                if (!failed) { failed = true; throw new InvalidOperationException("Nie zapisano statusu operacji."); }
-                base.UpdateTransaction(t);
-            }
-        }
-
         [Fact]
         public void SymfoniaHandel_StatusNotSaved_ReportsThatError_AndTheSavedDocumentLeavesTheQueue()
         {

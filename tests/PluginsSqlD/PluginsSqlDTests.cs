@@ -114,11 +114,8 @@ END");
             Assert.Equal(new[] { "1|6", "2|5" }, Rows(db, "SELECT dok_Id, dok_KatId FROM dok__Dokument ORDER BY dok_Id"));
         }
 
-        [Fact]
-        public void SubiektNexoOrders_FlagsTheCustomerOrderItsPaymentPays()
-        {
-            const string db = "dorvaRelPluginsSqlD052";
-            CreateDatabase(db, @"
+        /// <summary>The tables of the sales program's database that the orders plug-in reads and writes.</summary>
+        const string SubiektNexoOrdersSchema = @"
 CREATE TABLE [ModelDanychContainer].[Uzytkownicy] ([Id] UNIQUEIDENTIFIER NOT NULL, [Sygnatura] NVARCHAR(20), [Login] NVARCHAR(50), [LoginWindows] NVARCHAR(50), [Nazwa] NVARCHAR(100), [Osoba_Id] INT NULL);
 CREATE TABLE [ModelDanychContainer].[FlagiWlasne] ([Id] INT NOT NULL PRIMARY KEY, [Nazwa] NVARCHAR(50), [Domena] INT);
 CREATE TABLE [ModelDanychContainer].[FlagHeaders] ([Id] INT IDENTITY(1,1) PRIMARY KEY, [Added] DATETIME, [AddedBy] UNIQUEIDENTIFIER, [AddedByName] NVARCHAR(100), [Description] NVARCHAR(512));
@@ -129,7 +126,13 @@ CREATE TABLE [ModelDanychContainer].[StatusyDokumentow] ([Id] INT NOT NULL PRIMA
 CREATE TABLE [ModelDanychContainer].[Dokumenty] ([Id] INT NOT NULL PRIMARY KEY, [__MdmDiscriminator__] NVARCHAR(50), [KategoriaDokumentuId] INT, [Symbol] NVARCHAR(10),
     [NumerWewnetrzny_PelnaSygnatura] NVARCHAR(50), [NumerZewnetrzny] NVARCHAR(50), [DataWprowadzenia] DATETIME, [PodmiotId] INT, [PodmiotWybranyId] INT, [AdresKontrahentaId] INT,
     [Wartosc_BruttoPrzedRabatem] DECIMAL(18,2), [Wartosc_BruttoPoRabacie] DECIMAL(18,2), [KwotaDoZaplaty] DECIMAL(18,2), [Tytul] NVARCHAR(100), [Podtytul] NVARCHAR(100),
-    [Uwagi] NVARCHAR(4000), [StatusDokumentuId] INT, [Dokument_FlagaWlasna_Id] INT NULL, [Dokument_FlagHeader_Id] INT NULL);
+    [Uwagi] NVARCHAR(4000), [StatusDokumentuId] INT, [Dokument_FlagaWlasna_Id] INT NULL, [Dokument_FlagHeader_Id] INT NULL);";
+
+        [Fact]
+        public void SubiektNexoOrders_FlagsTheCustomerOrderItsPaymentPays()
+        {
+            const string db = "dorvaRelPluginsSqlD052";
+            CreateDatabase(db, SubiektNexoOrdersSchema + @"
 INSERT INTO [ModelDanychContainer].[Uzytkownicy] VALUES ('0f1d5a64-2f55-4d1c-9e8b-000000000003', 'SZEF', 'szef', '', 'Szef firmy', NULL);
 INSERT INTO [ModelDanychContainer].[FlagiWlasne] VALUES (40, 'Opłacone', 62), (41, 'Opłacone', 61);
 INSERT INTO [ModelDanychContainer].[Podmioty] VALUES (20, 'Jan Kowalski', 'KOWALSKI'), (21, 'Ewa Nowak', 'NOWAK');
@@ -161,18 +164,7 @@ INSERT INTO [ModelDanychContainer].[Dokumenty] VALUES (1, 'DokumentZK', 1, 'ZK',
         public void SubiektNexoOrders_WritesPaidNoteIntoOrderWithoutRemarks()
         {
             const string db = "dorvaRelPluginsSqlD052b";
-            CreateDatabase(db, @"
-CREATE TABLE [ModelDanychContainer].[Uzytkownicy] ([Id] UNIQUEIDENTIFIER NOT NULL, [Sygnatura] NVARCHAR(20), [Login] NVARCHAR(50), [LoginWindows] NVARCHAR(50), [Nazwa] NVARCHAR(100), [Osoba_Id] INT NULL);
-CREATE TABLE [ModelDanychContainer].[FlagiWlasne] ([Id] INT NOT NULL PRIMARY KEY, [Nazwa] NVARCHAR(50), [Domena] INT);
-CREATE TABLE [ModelDanychContainer].[FlagHeaders] ([Id] INT IDENTITY(1,1) PRIMARY KEY, [Added] DATETIME, [AddedBy] UNIQUEIDENTIFIER, [AddedByName] NVARCHAR(100), [Description] NVARCHAR(512));
-CREATE TABLE [ModelDanychContainer].[Podmioty] ([Id] INT NOT NULL PRIMARY KEY, [NazwaSkrocona] NVARCHAR(100), [Sygnatura_PelnaSygnatura] NVARCHAR(50));
-CREATE TABLE [ModelDanychContainer].[RodzajeKontaktu] ([Id] INT NOT NULL PRIMARY KEY, [Nazwa] NVARCHAR(50));
-CREATE TABLE [ModelDanychContainer].[Kontakty] ([Id] INT NOT NULL PRIMARY KEY, [Podmiot_Id] INT, [Podstawowy] BIT, [Rodzaj_Id] INT, [Wartosc] NVARCHAR(100));
-CREATE TABLE [ModelDanychContainer].[StatusyDokumentow] ([Id] INT NOT NULL PRIMARY KEY, [TypyDokumentow] INT, [Nazwa] NVARCHAR(50));
-CREATE TABLE [ModelDanychContainer].[Dokumenty] ([Id] INT NOT NULL PRIMARY KEY, [__MdmDiscriminator__] NVARCHAR(50), [KategoriaDokumentuId] INT, [Symbol] NVARCHAR(10),
-    [NumerWewnetrzny_PelnaSygnatura] NVARCHAR(50), [NumerZewnetrzny] NVARCHAR(50), [DataWprowadzenia] DATETIME, [PodmiotId] INT, [PodmiotWybranyId] INT, [AdresKontrahentaId] INT,
-    [Wartosc_BruttoPrzedRabatem] DECIMAL(18,2), [Wartosc_BruttoPoRabacie] DECIMAL(18,2), [KwotaDoZaplaty] DECIMAL(18,2), [Tytul] NVARCHAR(100), [Podtytul] NVARCHAR(100),
-    [Uwagi] NVARCHAR(4000), [StatusDokumentuId] INT, [Dokument_FlagaWlasna_Id] INT NULL, [Dokument_FlagHeader_Id] INT NULL);
+            CreateDatabase(db, SubiektNexoOrdersSchema + @"
 INSERT INTO [ModelDanychContainer].[Uzytkownicy] VALUES ('0f1d5a64-2f55-4d1c-9e8b-000000000003', 'SZEF', 'szef', '', 'Szef firmy', NULL);
 INSERT INTO [ModelDanychContainer].[Podmioty] VALUES (20, 'Jan Kowalski', 'KOWALSKI');
 INSERT INTO [ModelDanychContainer].[StatusyDokumentow] VALUES (3, 1, 'Bez rezerwacji');

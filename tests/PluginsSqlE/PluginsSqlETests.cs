@@ -205,17 +205,6 @@ INSERT INTO [KURSY_WALUT_VIEW] VALUES ('HUF', 'NBP', 81579, 1.12, 1.10, 1.11, 10
             Assert.Equal(new[] { "131-2|55.50|5000.00" }, Rows(database, "SELECT [KONTO_MA], [KWOTA_WN], [KWOTA_WN_W] FROM [MK_POZ_DOK]"));
         }
 
-        /// <summary>The program's account whose first saving of a transaction's status fails.</summary>
-        class AccountFailingOnce : TestAccount
-        {
-            bool failed;
-            public override void UpdateTransaction(ITransaction.ITransaction t)
-            {
-                if (!failed) { failed = true; throw new InvalidOperationException("Nie zapisano statusu operacji."); }
-                base.UpdateTransaction(t);
-            }
-        }
-
         [Fact]
         public void WFFaKir_StatusNotSaved_ReportsThatError_AndTheExportedLineLeavesTheQueue()
         {
