@@ -105,6 +105,20 @@ namespace dorvaRel.Tests.ExportTemplatesB
             return ekran;
         }
 
+        /// <summary>The income register's export screen for the period, the declaration filed for the first time.</summary>
+        private XtraUserControlEwPrzychodowExport EkranEwidencjiPrzychodow(XtraFormEwPrzychodowExport form, DateTime od, DateTime @do, Podmiot firma)
+        {
+            var ewp = new EWP();
+            ewp.Naglowek.DataOd = od;
+            ewp.Naglowek.DataDo = @do;
+            ewp.Naglowek.CelZlozenia = 1;
+            var ekran = form.XtraUserControlEwPrzychodowExport;
+            ekran.LoadData(ewp, firma);
+            form.Show();
+            Pump();
+            return ekran;
+        }
+
         #endregion
 
         [Theory]
@@ -193,14 +207,7 @@ namespace dorvaRel.Tests.ExportTemplatesB
 
             using (var form = new XtraFormEwPrzychodowExport())
             {
-                var ewp = new EWP();
-                ewp.Naglowek.DataOd = od;
-                ewp.Naglowek.DataDo = @do;
-                ewp.Naglowek.CelZlozenia = 1;
-                var ekran = form.XtraUserControlEwPrzychodowExport;
-                ekran.LoadData(ewp, Firma());
-                form.Show();
-                Pump();
+                var ekran = EkranEwidencjiPrzychodow(form, od, @do, Firma());
                 Field<CheckEdit>(ekran, "checkEditDolaczWykazST").Checked = true;
                 Eksportuj(ekran, format, plik);
                 Assert.Equal("Eksport zakończony.", Status(ekran));
@@ -228,14 +235,7 @@ namespace dorvaRel.Tests.ExportTemplatesB
             string plik = Plik();
             using (var form = new XtraFormEwPrzychodowExport())
             {
-                var ewp = new EWP();
-                ewp.Naglowek.DataOd = Okres(2018);
-                ewp.Naglowek.DataDo = ewp.Naglowek.DataOd.AddMonths(1).AddDays(-1);
-                ewp.Naglowek.CelZlozenia = 1;
-                var ekran = form.XtraUserControlEwPrzychodowExport;
-                ekran.LoadData(ewp, Firma(nip: "NIP-526"));
-                form.Show();
-                Pump();
+                var ekran = EkranEwidencjiPrzychodow(form, Okres(2018), Okres(2018).AddMonths(1).AddDays(-1), Firma(nip: "NIP-526"));
                 Eksportuj(ekran, "JPK_EWP (4)", plik);
 
                 Assert.Equal("Eksport anulowany - wystąpiły błędy walidacji.", Status(ekran));
@@ -250,14 +250,7 @@ namespace dorvaRel.Tests.ExportTemplatesB
             string plik = Plik();
             using (var form = new XtraFormEwPrzychodowExport())
             {
-                var ewp = new EWP();
-                ewp.Naglowek.DataOd = Okres(2018);
-                ewp.Naglowek.DataDo = ewp.Naglowek.DataOd.AddMonths(1).AddDays(-1);
-                ewp.Naglowek.CelZlozenia = 1;
-                var ekran = form.XtraUserControlEwPrzychodowExport;
-                ekran.LoadData(ewp, Firma());
-                form.Show();
-                Pump();
+                var ekran = EkranEwidencjiPrzychodow(form, Okres(2018), Okres(2018).AddMonths(1).AddDays(-1), Firma());
                 // "Kod waluty" cleared
                 var waluta = Field<TextEdit>(ekran, "textEditDomyslnyKodWaluty");
                 waluta.EditValue = "";

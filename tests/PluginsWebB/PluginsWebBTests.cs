@@ -236,26 +236,33 @@ namespace dorvaRel.Tests.PluginsWebB
                    "\"payment_method_title\":\"Przelew bankowy\",\"total\":\"89.90\",\"meta_data\":[],\"billing\":{\"first_name\":\"" + firstName + "\",\"last_name\":\"" + lastName + "\",\"email\":\"k@example.com\",\"company\":\"\"}}";
         }
 
+        /// <summary>The shop's SOAP reply to an operation. Its part comes in the service's namespace, as Mono's WCF client reads an RPC reply.</summary>
+        static string AtomStoreReply(string operation, string inner)
+        {
+            return "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><ns1:" + operation + "Response xmlns:ns1=\"http://schema.example.com\"><ns1:return>" +
+                System.Security.SecurityElement.Escape(inner) + "</ns1:return></ns1:" + operation + "Response></s:Body></s:Envelope>";
+        }
+
+        /// <summary>An unpaid new order of 210.00 by the customer named.</summary>
+        static string AtomStoreOrder(int id, string first, string last)
+        {
+            return "<order><id>" + id + "</id><number>AS/" + id + "</number><paid>0.00</paid><statusID>1</statusID><created>2024-05-01 10:00:00</created><paymentMethod>Przelew</paymentMethod>" +
+                "<trackingNumber></trackingNumber><source>sklep</source><order_sum>210.00</order_sum><client><paymentFirstName>" + first + "</paymentFirstName><paymentLastName>" + last +
+                "</paymentLastName><email>k@example.com</email><paymentCompany></paymentCompany></client></order>";
+        }
+
         [Fact]
         public void AtomStore_PaysTheOrderItsSoapApiLists_ForTheCustomerNamed_AndSetsTheMappedStatus()
         {
-            // The reply's part comes in the service's namespace, as Mono's WCF client reads an RPC reply.
-            Func<string, string, string> soap = (operation, inner) =>
-                "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><ns1:" + operation + "Response xmlns:ns1=\"http://schema.example.com\"><ns1:return>" +
-                System.Security.SecurityElement.Escape(inner) + "</ns1:return></ns1:" + operation + "Response></s:Body></s:Envelope>";
-            Func<int, string, string, string> order = (id, first, last) =>
-                "<order><id>" + id + "</id><number>AS/" + id + "</number><paid>0.00</paid><statusID>1</statusID><created>2024-05-01 10:00:00</created><paymentMethod>Przelew</paymentMethod>" +
-                "<trackingNumber></trackingNumber><source>sklep</source><order_sum>210.00</order_sum><client><paymentFirstName>" + first + "</paymentFirstName><paymentLastName>" + last +
-                "</paymentLastName><email>k@example.com</email><paymentCompany></paymentCompany></client></order>";
             using (var api = new LocalApi(c =>
             {
                 var body = XDocument.Parse(c.Body).Root.Elements().Last().Elements().First();
                 string operation = body.Name.LocalName;
                 if (operation == "GetOrdersStatuses")
-                    return soap(operation, "<orderStatuses><orderStatus><id>1</id><name>Nowe</name></orderStatus><orderStatus><id>2</id><name>Opłacone</name></orderStatus></orderStatuses>");
+                    return AtomStoreReply(operation, "<orderStatuses><orderStatus><id>1</id><name>Nowe</name></orderStatus><orderStatus><id>2</id><name>Opłacone</name></orderStatus></orderStatuses>");
                 if (operation == "GetOrdersSpecified" && body.Element("orderStatusId").Value == "1")
-                    return soap(operation, "<orders>" + order(55, "Jan", "Kowalski") + order(56, "Anna", "Nowak") + "</orders>");
-                return soap(operation, "OK");
+                    return AtomStoreReply(operation, "<orders>" + AtomStoreOrder(55, "Jan", "Kowalski") + AtomStoreOrder(56, "Anna", "Nowak") + "</orders>");
+                return AtomStoreReply(operation, "OK");
             }, "text/xml; charset=utf-8"))
             {
                 var plugin = new NotifyAtomStore();
@@ -279,23 +286,18 @@ namespace dorvaRel.Tests.PluginsWebB
         [Fact]
         public void AtomStore_StatusWithNoOrders_LeavesTheOrdersOfTheOtherStatusBooked()
         {
-            Func<string, string, string> soap = (operation, inner) =>
-                "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><ns1:" + operation + "Response xmlns:ns1=\"http://schema.example.com\"><ns1:return>" +
-                System.Security.SecurityElement.Escape(inner) + "</ns1:return></ns1:" + operation + "Response></s:Body></s:Envelope>";
             using (var api = new LocalApi(c =>
             {
                 var body = XDocument.Parse(c.Body).Root.Elements().Last().Elements().First();
                 string operation = body.Name.LocalName;
                 if (operation == "GetOrdersStatuses")
-                    return soap(operation, "<orderStatuses><orderStatus><id>1</id><name>Nowe</name></orderStatus><orderStatus><id>2</id><name>Opłacone</name></orderStatus><orderStatus><id>3</id><name>Oczekujące</name></orderStatus></orderStatuses>");
+                    return AtomStoreReply(operation, "<orderStatuses><orderStatus><id>1</id><name>Nowe</name></orderStatus><orderStatus><id>2</id><name>Opłacone</name></orderStatus><orderStatus><id>3</id><name>Oczekujące</name></orderStatus></orderStatuses>");
                 // Status 3 holds no orders: the service answers with an empty list.
                 if (operation == "GetOrdersSpecified" && body.Element("orderStatusId").Value == "3")
-                    return soap(operation, "");
+                    return AtomStoreReply(operation, "");
                 if (operation == "GetOrdersSpecified" && body.Element("orderStatusId").Value == "1")
-                    return soap(operation, "<orders><order><id>56</id><number>AS/56</number><paid>0.00</paid><statusID>1</statusID><created>2024-05-01 10:00:00</created><paymentMethod>Przelew</paymentMethod>" +
-                        "<trackingNumber></trackingNumber><source>sklep</source><order_sum>210.00</order_sum><client><paymentFirstName>Anna</paymentFirstName><paymentLastName>Nowak</paymentLastName>" +
-                        "<email>k@example.com</email><paymentCompany></paymentCompany></client></order></orders>");
-                return soap(operation, "OK");
+                    return AtomStoreReply(operation, "<orders>" + AtomStoreOrder(56, "Anna", "Nowak") + "</orders>");
+                return AtomStoreReply(operation, "OK");
             }, "text/xml; charset=utf-8"))
             {
                 var plugin = new NotifyAtomStore();

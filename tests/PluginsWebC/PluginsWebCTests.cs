@@ -244,17 +244,22 @@ namespace dorvaRel.Tests.PluginsWebC
             }
         }
 
-        [Fact]
-        public void IdoSell_AddsThePaymentToTheOrderItsRestApiLists_AndSetsTheMappedStatus()
+        /// <summary>The shop's REST API: one new order of 80 + 12.50 shipping, its payment forms, and the given answer to the payment.</summary>
+        static string IdoSellAnswer(Call c, int order, string paymentAnswer)
         {
-            using (var api = new LocalApi(c =>
-                c.Path == "/api/admin/v8/orders/orders/search" ? "{\"resultsNumberPage\":1,\"Results\":[{\"orderSerialNumber\":555,\"orderDetails\":{\"orderAddDate\":\"" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\",\"orderStatus\":\"new\","
+            return c.Path == "/api/admin/v8/orders/orders/search" ? "{\"resultsNumberPage\":1,\"Results\":[{\"orderSerialNumber\":" + order + ",\"orderDetails\":{\"orderAddDate\":\"" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\",\"orderStatus\":\"new\","
                     + "\"clientNoteToOrder\":\"\",\"prepaids\":[],\"dispatch\":{\"deliveryPackageId\":\"\"},\"payments\":{\"orderPaymentType\":\"transfer\",\"orderBaseCurrency\":{\"billingCurrency\":\"PLN\","
                     + "\"orderProductsCost\":80.00,\"orderDeliveryCost\":12.50,\"orderPayformCost\":0,\"orderInsuranceCost\":0}}},"
                     + "\"clientResult\":{\"clientBillingAddress\":{\"clientFirstName\":\"Jan\",\"clientLastName\":\"Kowalski\",\"clientFirm\":\"\"},\"clientAccount\":{\"clientEmail\":\"jan@example.com\",\"clientLogin\":\"jank\"}}}]}"
                 : c.Path == "/api/admin/v8/payments/forms" ? "{\"result\":{\"payment_forms\":[{\"id\":2,\"name\":\"Pobranie\"},{\"id\":3,\"name\":\"Przelew\"}]}}"
-                : c.Path == "/api/admin/v8/payments/payments" ? "{\"result\":{\"paymentId\":\"555-1\"}}"
-                : c.Path == "/api/admin/v8/orders/orders" ? "{\"results\":{\"ordersResults\":[{\"faultCode\":0}]}}" : "{}", null))
+                : c.Path == "/api/admin/v8/payments/payments" ? paymentAnswer
+                : c.Path == "/api/admin/v8/orders/orders" ? "{\"results\":{\"ordersResults\":[{\"faultCode\":0}]}}" : "{}";
+        }
+
+        [Fact]
+        public void IdoSell_AddsThePaymentToTheOrderItsRestApiLists_AndSetsTheMappedStatus()
+        {
+            using (var api = new LocalApi(c => IdoSellAnswer(c, 555, "{\"result\":{\"paymentId\":\"555-1\"}}"), null))
             {
                 var plugin = new NotifyIAIShop();
                 plugin.NotifySettings.ApiSettings.APIUrl = api.Url;
@@ -280,14 +285,7 @@ namespace dorvaRel.Tests.PluginsWebC
         [Fact]
         public void IdoSell_PaymentTheApiRefuses_IsNotConfirmedAndLeavesTheOrderStatus()
         {
-            using (var api = new LocalApi(c =>
-                c.Path == "/api/admin/v8/orders/orders/search" ? "{\"resultsNumberPage\":1,\"Results\":[{\"orderSerialNumber\":556,\"orderDetails\":{\"orderAddDate\":\"" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\",\"orderStatus\":\"new\","
-                    + "\"clientNoteToOrder\":\"\",\"prepaids\":[],\"dispatch\":{\"deliveryPackageId\":\"\"},\"payments\":{\"orderPaymentType\":\"transfer\",\"orderBaseCurrency\":{\"billingCurrency\":\"PLN\","
-                    + "\"orderProductsCost\":80.00,\"orderDeliveryCost\":12.50,\"orderPayformCost\":0,\"orderInsuranceCost\":0}}},"
-                    + "\"clientResult\":{\"clientBillingAddress\":{\"clientFirstName\":\"Jan\",\"clientLastName\":\"Kowalski\",\"clientFirm\":\"\"},\"clientAccount\":{\"clientEmail\":\"jan@example.com\",\"clientLogin\":\"jank\"}}}]}"
-                : c.Path == "/api/admin/v8/payments/forms" ? "{\"result\":{\"payment_forms\":[{\"id\":2,\"name\":\"Pobranie\"},{\"id\":3,\"name\":\"Przelew\"}]}}"
-                : c.Path == "/api/admin/v8/payments/payments" ? "{\"errors\":{\"faultCode\":2,\"faultString\":\"Płatność odrzucona\"}}"
-                : c.Path == "/api/admin/v8/orders/orders" ? "{\"results\":{\"ordersResults\":[{\"faultCode\":0}]}}" : "{}", null))
+            using (var api = new LocalApi(c => IdoSellAnswer(c, 556, "{\"errors\":{\"faultCode\":2,\"faultString\":\"Płatność odrzucona\"}}"), null))
             {
                 var plugin = new NotifyIAIShop();
                 plugin.NotifySettings.ApiSettings.APIUrl = api.Url;
