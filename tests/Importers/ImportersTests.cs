@@ -30,7 +30,7 @@ namespace dorvaRel.Tests.Importers
             ImporterTools.MyServicePoint = ServicePoint.ABCD_1234 + new string(ServicePoint.SERVICE_POINT_DATA);
         }
 
-        static List<ITransaction.ITransaction> ReadAll(IFileImporter importer)
+        internal static List<ITransaction.ITransaction> ReadAll(IFileImporter importer)
         {
             var ret = new List<ITransaction.ITransaction>();
             for (var t = importer.GetNextTransaction(); t != null; t = importer.GetNextTransaction())
