@@ -1785,8 +1785,8 @@ SYMBOL,
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
                 cmd.CommandText = "AP_CzyRozliczycRozrachunki";
                 cmd.Parameters.AddWithValue("@iduzyt", _idUzytkownika);
-                cmd.Parameters.AddWithValue("@sym_wal", "").Direction = ParameterDirection.Output;
-                cmd.Parameters.AddWithValue("@err", "").Direction = ParameterDirection.Output;
+                cmd.Parameters.Add("@sym_wal", SqlDbType.NVarChar, -1).Direction = ParameterDirection.Output;
+                cmd.Parameters.Add("@err", SqlDbType.NVarChar, -1).Direction = ParameterDirection.Output;
                 cmd.Parameters.AddWithValue("@id_plat", idPodmiotu);
                 cmd.Parameters.AddWithValue("@typ_plat", TypPlatnikaToString(podmiotTyp));
                 cmd.Parameters.AddWithValue("@r", DBNull.Value).Direction = ParameterDirection.ReturnValue;
