@@ -78,7 +78,7 @@ namespace dorvaRel.UI.ERP.JPK
 
             // Matched by local-name because the namespace manager is built only after the form
             // code is known, and _ns is still null here.
-            XmlNode nKodFormularza = this.GetXMLNode("/*[local-name()='JPK']/*[local-name()='Naglowek']/*[local-name()='KodFormularza']");           
+            XmlNode nKodFormularza = this.GetXMLNode("/*[local-name()='JPK']/*[local-name()='Naglowek']/*[local-name()='KodFormularza']", false);           
             if (nKodFormularza != null)
             {
                 this._kodSystemowyJPK = nKodFormularza.Attributes["kodSystemowy"].InnerText;
@@ -344,10 +344,10 @@ namespace dorvaRel.UI.ERP.JPK
             else
             {
                 // delete fields which are empty or == 0 - some examiners do not accept such fields empty even if it's element is optional
-                this.DeleteEmptyWybor1Field("P_540");
+                this.DeleteEmptyWybor1FieldIfExists("P_540");
                 this.DeleteEmptyWybor1Field("P_55");
                 this.DeleteEmptyWybor1Field("P_56");
-                this.DeleteEmptyWybor1Field("P_560");
+                this.DeleteEmptyWybor1FieldIfExists("P_560");
                 this.DeleteEmptyWybor1FieldIfExists("P_57");
                 this.DeleteEmptyWybor1Field("P_58");
                 // fields dependend by wybor1 P_59

@@ -337,6 +337,20 @@ namespace dorvaRel.Tests.ExportTemplatesB
             Assert.Null(zapisany.Element(x + "PozycjeSzczegolowe").Element(x + "P_ORDZU"));
         }
 
+        /// <summary>
+        /// A file without a JPK header picked in the declaration editor: the editor says it doesn't know the format.
+        /// </summary>
+        [Fact]
+        public void EdytorDeklaracji_PlikBezNaglowkaJPKNieZnanyFormat()
+        {
+            string plik = Plik();
+            File.WriteAllText(plik, "<Faktura><Numer>FV/1</Numer></Faktura>");
+            var komunikat = AnswerNextMessageBox();
+            Assert.False(new JPKXMLFile().Create(plik));
+            File.Delete(plik);
+            Assert.Contains("Nieznany format pliku", MessageText(Assert.Single(komunikat)));
+        }
+
         [Fact]
         public void RejestrVAT_WpisBezNumeruKSeFNieWchodziDoJPKV7M3()
         {
