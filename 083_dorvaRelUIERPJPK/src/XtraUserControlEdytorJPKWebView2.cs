@@ -7,6 +7,7 @@ using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 using System;
 using System.ComponentModel;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace dorvaRel.UI.ERP.JPK
@@ -18,6 +19,7 @@ namespace dorvaRel.UI.ERP.JPK
   public class XtraUserControlEdytorJPKWebView2 : MyXtraUserControl
   {
     protected CoreWebView2Environment _env;
+    private Task<CoreWebView2Environment> _envTask;
     protected bool _readOnlyMode = false;
     private string _xmlFile;
     private JPKXMLFile _JPKXMLFile = new JPKXMLFile();
@@ -48,7 +50,8 @@ namespace dorvaRel.UI.ERP.JPK
       string appDataFilePath = AppConfiguration.Instance.GetUserAppDataPath();
       // A null browser folder uses the installed WebView2 runtime. The user data folder is the
       // application's per-user data path.
-      this._env = await CoreWebView2Environment.CreateAsync((string) null, appDataFilePath);
+      this._envTask = CoreWebView2Environment.CreateAsync((string) null, appDataFilePath);
+      this._env = await this._envTask;
       await this.webView.EnsureCoreWebView2Async(this._env);
     }
 
@@ -100,7 +103,7 @@ namespace dorvaRel.UI.ERP.JPK
       string htmlOutput = this._JPKXMLFile.GetHTMLContent();
       // Waits for the browser core, because NavigateToString and ExecuteScriptAsync need
       // CoreWebView2 to exist.
-      await this.webView.EnsureCoreWebView2Async(_env);
+      await this.webView.EnsureCoreWebView2Async(this._envTask != null ? await this._envTask : _env);
       this.webView.NavigateToString(htmlOutput);
       // A file that cannot be saved forces read-only mode and disables the save button for good,
       // unless SetReadOnly(false) is called.
