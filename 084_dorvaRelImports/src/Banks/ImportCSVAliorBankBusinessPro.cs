@@ -99,7 +99,7 @@ namespace dorvaRel.Imports.Banks
             }
 
             return new TransactionBase(
-                    string.Empty, DateParse(date), DateParse(date),
+                    string.Empty, DateParse(date2), DateParse(date),
                     amount, mpktg, docNo, fullRecipient, sender, description, account
                 );
         }

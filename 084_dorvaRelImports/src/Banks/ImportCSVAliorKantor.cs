@@ -67,7 +67,7 @@ namespace dorvaRel.Imports.Banks
             // Only the description carries data. The name, account and document fields are passed
             // empty.
             return new TransactionBase(
-                    "", date, date,
+                    "", date2, date,
                     amount, mpktg, docNo, desc, "", "", ""
                 );
         }

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using dorvaRel.Imports;
+using dorvaRel.Imports.Banks;
+using Xunit;
+
+namespace dorvaRel.Tests.Importers
+{
+    /// <summary>
+    /// Bank statement importers of 084 (Alior to Commerzbank), started the way the program starts them.
+    /// </summary>
+    public class ImportersBanksATests
+    {
+        public ImportersBanksATests()
+        {
+            ImportersTests.InitExternalServicePoints();
+        }
+
+        static List<ITransaction.ITransaction> Import(IFileImporter importer, string content)
+        {
+            importer.Prepare(content, Encoding.UTF8);
+            return ImportersTests.ReadAll(importer);
+        }
+
+        [Fact]
+        public void CSV_Alior_EffectiveDateIsTheOperationDate()
+        {
+            var list = Import(new ImportCSVAliorBankBusinessPro(),
+                "Data księgowania;Data efektywna;Nazwa kontrahenta;Nazwa właściciela rachunku;Tytuł płatności (linia 1);Tytuł płatności (linia 2);Tytuł płatności (linia 3);Tytuł płatności (linia 4);Typ operacji;Kwota;Waluta\r\n" +
+                "20240131;20240130;JAN KOWALSKI;FIRMA;Faktura 1;;;;PRZELEW;-10,00;PLN\r\n");
+            Assert.Equal(new DateTime(2024, 1, 30), list[0].TransactionOperationDate);
+            Assert.Equal(new DateTime(2024, 1, 31), list[0].TransactionBookingDate);
+
+            list = Import(new ImportCSVAliorKantor(),
+                "Data księgowania;Data efektywna;Nazwa transakcji i opis;Kwota;Waluta;Saldo po operacji\r\n" +
+                "31-01-2024;30-01-2024;Wymiana;-10.00;PLN;90.00\r\n");
+            Assert.Equal(new DateTime(2024, 1, 30), list[0].TransactionOperationDate);
+            Assert.Equal(new DateTime(2024, 1, 31), list[0].TransactionBookingDate);
+        }
+    }
+}
