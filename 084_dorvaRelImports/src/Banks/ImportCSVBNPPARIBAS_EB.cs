@@ -219,8 +219,8 @@ namespace dorvaRel.Imports.Banks
             // definicja rekordu z transakcją (pusty)
             TransactionBase transaction = new TransactionBase(
                 typ: Typ,
-                dKsiog: dataOp,
-                dOp: dataKsieg,
+                dKsiog: dataKsieg,
+                dOp: dataOp,
                 kwota: Kwota,
                 Saldo: 0.0m,
                 Kategoria: Typ1,
