@@ -38,5 +38,14 @@ namespace dorvaRel.Tests.Importers
             Assert.Equal(new DateTime(2024, 1, 30), list[0].TransactionOperationDate);
             Assert.Equal(new DateTime(2024, 1, 31), list[0].TransactionBookingDate);
         }
+        [Fact]
+        public void CSV_BRE_ReadsDatesAndAmountFromTheirColumns()
+        {
+            var t = Import(new ImportCSVBRE(),
+                "|BIEŻĄCE|1010100045|\"PLN\"||\"PRZELEW;Faktura 1\"|\"PLN\"|\"11/12/2014\"|\"12/12/2014\"|\"Przelew wychodzący\"|-250.00|250.00|0.00|0.00\r\n")[0];
+            Assert.Equal(-250.00m, t.TransactionAmount);
+            Assert.Equal(new DateTime(2014, 12, 11), t.TransactionOperationDate);
+            Assert.Equal(new DateTime(2014, 12, 12), t.TransactionBookingDate);
+        }
     }
 }

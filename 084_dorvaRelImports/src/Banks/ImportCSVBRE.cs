@@ -72,10 +72,10 @@ namespace dorvaRel.Imports.Banks
 
             // definicja rekordu z transakcją (pusty)
             string Typ = oneLineContent[9];
-            string DataOperacji = oneLineContent[1];
+            string DataOperacji = oneLineContent[7];
             string DataKsięgowania = oneLineContent[8];
-            // Column 3 is taken as the amount; it must hold a number, or DecimalParse gets text.
-            string Kwota = oneLineContent[3];
+            // Column 10 is the amount.
+            string Kwota = oneLineContent[10];
             string Opis = oneLineContent[5];
             
             string Opisy = string.Empty;
@@ -107,8 +107,8 @@ namespace dorvaRel.Imports.Banks
             // definicja rekordu z transakcją (pusty)
             TransactionBase transaction = new TransactionBase(
                 typ: Typ, 
-                dKsiog: DateParse(DataOperacji),
-                dOp: DateParse(DataKsięgowania),
+                dKsiog: DateParse(DataKsięgowania),
+                dOp: DateParse(DataOperacji),
                 kwota: DecimalParse(Kwota),
                 Saldo: 0.0m,
                 Kategoria: Opis,
