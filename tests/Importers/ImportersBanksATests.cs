@@ -47,5 +47,16 @@ namespace dorvaRel.Tests.Importers
             Assert.Equal(new DateTime(2014, 12, 11), t.TransactionOperationDate);
             Assert.Equal(new DateTime(2014, 12, 12), t.TransactionBookingDate);
         }
+
+        [Fact]
+        public void CSV_BSBialobrzeg_KeepsEmptyEdgeColumns()
+        {
+            var t = Import(new ImportCSVBSBialobrzeg(),
+                "Naglowek\r\n" +
+                "1\tJAN\tKOWALSKI\t\t\t11109010140000071219812874\t\t\t\t\t\t22109010140000071219812874\t\tFaktura 1\t\t2023-01-05 10:00\t100,50\t\t1000,50\t\t\t\r\n")[0];
+            Assert.Equal(new DateTime(2023, 1, 5), t.TransactionOperationDate);
+            Assert.Equal(100.50m, t.TransactionAmount);
+            Assert.Equal(1000.50m, t.TransactionBalance);
+        }
     }
 }

@@ -49,7 +49,7 @@ namespace dorvaRel.Imports.Banks
             if (line.StartsWith(";"))
                 return null; //End of file
 
-            line = line.Trim();
+            line = line.Trim(' ', '\r', '\n');
             string[] element = GetLineDataFromCSV(line, Separator[0], "\"");
 
             string NrRachunku = element[0];
