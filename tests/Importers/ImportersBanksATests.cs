@@ -58,5 +58,16 @@ namespace dorvaRel.Tests.Importers
             Assert.Equal(100.50m, t.TransactionAmount);
             Assert.Equal(1000.50m, t.TransactionBalance);
         }
+
+        [Fact]
+        public void CSV_BSIBComma_SummaryRowEndsTheData()
+        {
+            var list = Import(new ImportCSVBSLubenia(),
+                "Naglowek\r\n" +
+                "1,JAN,,,,111,,,,,222,ANNA,,Faktura 1,,2023-01-05 10:00,\"100,50\",\"1000,50\"\r\n" +
+                ",,,,,,,,,,,,,,,Suma,\"100,50\",\"1000,50\"\r\n");
+            Assert.Single(list);
+            Assert.Equal(100.50m, list[0].TransactionAmount);
+        }
     }
 }

@@ -52,7 +52,7 @@ namespace dorvaRel.Imports.Banks
             }
 
             // linia podsumowująca
-            if (line.StartsWith(";"))
+            if (line.StartsWith(Separator))
             {
                 return null;
             }
