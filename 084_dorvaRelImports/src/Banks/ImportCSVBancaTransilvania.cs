@@ -83,7 +83,7 @@ namespace dorvaRel.Imports.Banks
                 amount = DecimalParse(lines[5].Replace("+", "").Replace(",", ""));
             }
 
-            var mpktg = DecimalParse(lines[6]);
+            var mpktg = DecimalParse(lines[6].Replace(",", ""));
             string bankAccount = "";
             string recipient = "";
             string recipientBank = "";
