@@ -69,5 +69,14 @@ namespace dorvaRel.Tests.Importers
             Assert.Single(list);
             Assert.Equal(100.50m, list[0].TransactionAmount);
         }
+
+        [Fact]
+        public void CSV_CitiDirect_AmountIsOneColumn()
+        {
+            var t = Import(new ImportCSVCitiDirect(),
+                "Data Fiskalna,Data Waluty,Opis klienta,Opis banku,Szczegoly transakcji,Kwota w walucie transakcji,,\r\n" +
+                "2014-12-31,2014-12-31,,Naliczenie odsetek kapitalizowanych PLN,,12.50,PLN,,\r\n")[0];
+            Assert.Equal(12.50m, t.TransactionAmount);
+        }
     }
 }

@@ -84,9 +84,9 @@ namespace dorvaRel.Imports.Banks
             string Opis = oneLineContent[4];
 
             Opis = Regex.Replace(Opis, @"[ ]{2,}", " ");
-            // The amount spans the third- and second-to-last columns, integer and fraction, joined
-            // with a dot: "12" and "50" give "12.50". Rows whose amount is one field shift this.
-            string Kwota = oneLineContent[oneLineContent.Length - 1 - 2] + "." + oneLineContent[oneLineContent.Length- 1 - 1]; // String Kwota [bez waluty]
+            // The amount is the sixth column ("Kwota w walucie transakcji"), followed by the
+            // currency and trailing empty fields: "0.0" gives 0.0.
+            string Kwota = oneLineContent[5]; // String Kwota [bez waluty]
 
             decimal Kwota2 = DecimalParse(Kwota);
             decimal Saldo = 0.0m;
