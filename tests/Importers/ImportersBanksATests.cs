@@ -78,5 +78,15 @@ namespace dorvaRel.Tests.Importers
                 "2014-12-31,2014-12-31,,Naliczenie odsetek kapitalizowanych PLN,,12.50,PLN,,\r\n")[0];
             Assert.Equal(12.50m, t.TransactionAmount);
         }
+
+        [Fact]
+        public void CSV_CitiDirectPRGST_ShortRowsAreRead()
+        {
+            var list = Import(new ImportCSVCitiDirectPRGST(),
+                "01,NAGLOWEK\r\n" +
+                "02,,KAT,,NR,,TYP,100.00,,,,,05/01/23,,01,Opis,A\r\n" +
+                "02,,KAT,,NR,,TYP,20.00,,,,,06/01/23,,02,Opis,A,B,C,D\r\n");
+            Assert.Equal(new[] { -100.00m, 20.00m }, list.ConvertAll(t => t.TransactionAmount));
+        }
     }
 }

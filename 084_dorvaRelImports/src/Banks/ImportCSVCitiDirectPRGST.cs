@@ -102,11 +102,11 @@ namespace dorvaRel.Imports.Banks
             string opis2 = "";
             string opis1 = "";
 
-            // A length above 16 does not guarantee columns 18 and 23 exist; shorter rows throw
-            // here.
+            // A length above 16 does not guarantee columns 18 and 23 exist; each is read only
+            // when present.
             if (oneLineContent.Length > 16)
             {
-                for (int i = 15; i <= 18; i++)
+                for (int i = 15; i <= 18 && i < oneLineContent.Length; i++)
                 {
                     string x = oneLineContent[i].RemoveQuotes();
                     if (!string.IsNullOrEmpty(x))
@@ -116,7 +116,8 @@ namespace dorvaRel.Imports.Banks
                 opis1 = opis1.Trim();
 
 
-                opis2 = oneLineContent[23].RemoveQuotes();
+                if (oneLineContent.Length > 23)
+                    opis2 = oneLineContent[23].RemoveQuotes();
             
             }           
               
