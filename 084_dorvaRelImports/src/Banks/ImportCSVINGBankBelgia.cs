@@ -55,8 +55,8 @@ namespace dorvaRel.Imports.Banks
             // the "Rekeningnummer" text wins, and for the name the "Opdrachtgever:" text wins.
             e1 = description.IndexOf("Begunstigde rek.");
             // Uses LastIndexOf for the end marker; if that marker comes before the start, the
-            // length is negative and Substring throws.
-            if (e1 != -1) { e1 = e1 + "Begunstigde rek.".Length; e2 = description.LastIndexOf("Begunstigde"); partnerData = description.Substring(e1, e2 != -1 ? e2 - e1 : description.Length - e1); partnerData = partnerData.Trim(); }
+            // rest of the text is taken.
+            if (e1 != -1) { e1 = e1 + "Begunstigde rek.".Length; e2 = description.LastIndexOf("Begunstigde"); if (e2 < e1) e2 = -1; partnerData = description.Substring(e1, e2 != -1 ? e2 - e1 : description.Length - e1); partnerData = partnerData.Trim(); }
 
             e1 = description.IndexOf("Rekeningnummer"); 
             if (e1 != -1) { e1 = e1 + "Rekeningnummer".Length; e2 = description.LastIndexOf("Opdrachtgever"); partnerData = description.Substring(e1, e2 != -1 ? e2 - e1 : description.Length - e1); partnerData = partnerData.Trim(); }

@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using dorvaRel.Imports;
+using dorvaRel.Imports.Banks;
+using Xunit;
+
+namespace dorvaRel.Tests.Importers
+{
+    /// <summary>
+    /// Bank CSV importers of 084: ING Belgium, Pekao, Santander, Volkswagen Bank, mBank.
+    /// </summary>
+    public class ImportersBanksBTests
+    {
+        public ImportersBanksBTests()
+        {
+            ImportersTests.InitExternalServicePoints();
+        }
+
+        static List<ITransaction.ITransaction> Import(ImportCSVBase importer, string content)
+        {
+            importer.Prepare(content, Encoding.UTF8);
+            return ImportersTests.ReadAll(importer);
+        }
+
+        [Fact]
+        public void CSV_INGBelgia_AccountMarkerWithoutNameMarker_IsRead()
+        {
+            var list = Import(new ImportCSVINGBankBelgia(), "h\r\n;;;;05/01/2023;06/01/2023;-10,50;;;Begunstigde rek. BE68539007547034\r\n");
+            Assert.Equal("BE68539007547034", Assert.Single(list).TransactionDescription);
+        }
+    }
+}
