@@ -29,5 +29,12 @@ namespace dorvaRel.Tests.Importers
             var list = Import(new ImportCSVINGBankBelgia(), "h\r\n;;;;05/01/2023;06/01/2023;-10,50;;;Begunstigde rek. BE68539007547034\r\n");
             Assert.Equal("BE68539007547034", Assert.Single(list).TransactionDescription);
         }
+
+        [Fact]
+        public void CSV_PekaoBiznes_HeaderWithTrailingSpace_PicksItsLayout()
+        {
+            var list = Import(new ImportCSVPekaoBiznes(), "Rachunek kontrahenta,Nazwa kontrahenta,Data księgowania,Kwota,Tytuł operacji,Sygnatura \r\nPL61109010140000071219812874,JAN KOWALSKI,2023-01-05,100,FV 1,S1\r\n");
+            Assert.Equal(100m, Assert.Single(list).TransactionAmount);
+        }
     }
 }

@@ -95,8 +95,8 @@ namespace dorvaRel.Imports.Banks
         private void PrepareVerify()
         {
             // Surrounding quotes are stripped, and the trimmed header must match one of the four
-            // layouts. The untrimmed _header then picks the row reader.
-            this._header = this._sr.ReadLine().Trim('"');
+            // layouts. The trimmed _header then picks the row reader.
+            this._header = this._sr.ReadLine().Trim('"').Trim();
             this.ValidateHeaders(new string[] {
                 HEADER_COL_35.Trim(),
                 HEADER_COL_48.Trim(),
