@@ -92,8 +92,8 @@ namespace dorvaRel.Imports.Banks
                 // trim quotes in ..."""
                 if (line.StartsWith("\"") && line.EndsWith("\"\"\""))
                 {
-                    line.TrimStart('"');
-                    line.TrimEnd('"');
+                    line = line.TrimStart('"');
+                    line = line.TrimEnd('"');
                     line = line + "\"\"";
                 }
 
