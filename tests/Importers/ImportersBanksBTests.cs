@@ -36,5 +36,12 @@ namespace dorvaRel.Tests.Importers
             var list = Import(new ImportCSVPekaoBiznes(), "Rachunek kontrahenta,Nazwa kontrahenta,Data księgowania,Kwota,Tytuł operacji,Sygnatura \r\nPL61109010140000071219812874,JAN KOWALSKI,2023-01-05,100,FV 1,S1\r\n");
             Assert.Equal(100m, Assert.Single(list).TransactionAmount);
         }
+
+        [Fact]
+        public void CSV_SantanderEWyciag_SkippedRowLast_EndsImport()
+        {
+            const string rows = "1|05-01-2023|06-01-2023|T|O2|O3|||Z||10,00||90,00|T\r\n2|05-01-2023|06-01-2023|T|O2|O3|||Z||10,00||90,00|N\r\n";
+            Assert.Equal(-10.00m, Assert.Single(Import(new ImportCSVSantanderBankeWyciagPipe(), "h\r\nh\r\n" + rows)).TransactionAmount);
+        }
     }
 }
