@@ -73,6 +73,10 @@ namespace dorvaRel.Imports.Banks
             while (lineData[lineData.Length - 1] == "N")
             {
                 line = this.GetNextLine(false);
+                if (String.IsNullOrEmpty(line))
+                {
+                    return null;
+                }
                 line = line.Trim().TrimEnd(';').Trim('"');
                 lineData = GetLineDataFromCSV(line, this.Separator[0], "\"");
             }
