@@ -42,6 +42,7 @@ namespace dorvaRel.Tests.Importers
         {
             const string rows = "1|05-01-2023|06-01-2023|T|O2|O3|||Z||10,00||90,00|T\r\n2|05-01-2023|06-01-2023|T|O2|O3|||Z||10,00||90,00|N\r\n";
             Assert.Equal(-10.00m, Assert.Single(Import(new ImportCSVSantanderBankeWyciagPipe(), "h\r\nh\r\n" + rows)).TransactionAmount);
+            Assert.Single(Import(new ImportCSVSantanderBankeWyciagTab(), "h\r\nh\r\n" + rows.Replace('|', '\t') + "\r\n"));
         }
     }
 }

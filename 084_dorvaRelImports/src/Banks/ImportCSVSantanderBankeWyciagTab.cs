@@ -83,7 +83,7 @@ namespace dorvaRel.Imports.Banks
             while (lineData[lineData.Length - 1] == "N")
             {
                 line = GetNextLine();
-                if (line == null)
+                if (string.IsNullOrEmpty(line))
                     return null;
                 line = line.Trim().TrimEnd(new char[] { ';' }).Trim(new char[] { '"' });
                 lineData = GetLineDataFromCSV(line, this.Separator[0], "\"");
