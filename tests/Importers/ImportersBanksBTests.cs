@@ -44,5 +44,12 @@ namespace dorvaRel.Tests.Importers
             Assert.Equal(-10.00m, Assert.Single(Import(new ImportCSVSantanderBankeWyciagPipe(), "h\r\nh\r\n" + rows)).TransactionAmount);
             Assert.Single(Import(new ImportCSVSantanderBankeWyciagTab(), "h\r\nh\r\n" + rows.Replace('|', '\t') + "\r\n"));
         }
+
+        [Fact]
+        public void CSV_VolkswagenBank_LastRowWithoutLineEnd_IsRead()
+        {
+            var list = Import(new ImportCSVVolkswagenBank(), "\"Data operacji\";\"Data księgowania\";\"Rodzaj operacji\";\"Rachunek\";\"Opis\";\"Kwota\";\"Waluta\";\"Saldo po operacji\"\r\n2023.01.05;2023.01.06;\"Przelew\";\"\";\"FV 1\";-10,00;\"PLN\";90,00");
+            Assert.Equal(-10.00m, Assert.Single(list).TransactionAmount);
+        }
     }
 }

@@ -90,9 +90,13 @@ namespace dorvaRel.Imports.Banks
                 i = _sr.Read();
                 if (i == 0)
                     break;
-                // End of stream mid-record returns null, dropping any partial record.
+                // End of stream returns null only when no record text was read; a partial record is kept.
                 if (i == -1)
-                    return null;
+                {
+                    if (sb.Length == 0)
+                        return null;
+                    break;
+                }
                 sb.Append((Char)i);
             }
             while (i != 13 || _sr.Peek() != 10);
