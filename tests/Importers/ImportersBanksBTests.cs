@@ -51,5 +51,13 @@ namespace dorvaRel.Tests.Importers
             var list = Import(new ImportCSVVolkswagenBank(), "\"Data operacji\";\"Data księgowania\";\"Rodzaj operacji\";\"Rachunek\";\"Opis\";\"Kwota\";\"Waluta\";\"Saldo po operacji\"\r\n2023.01.05;2023.01.06;\"Przelew\";\"\";\"FV 1\";-10,00;\"PLN\";90,00");
             Assert.Equal(-10.00m, Assert.Single(list).TransactionAmount);
         }
+
+        [Fact]
+        public void CSV_mBankCompanyNet_EnglishHeader_ReadsTransactionId()
+        {
+            const string header = "ERP transaction code;mBank transaction code;Account number;mBank CompanyNet customer name;Amount;Currency;Trade side;Accounting date;Value date;Contractor's account;Contractor;Transaction description;Full transaction description;Bank reference;Transaction ID;Applicants reference number;Country;Street;Number;Suite no.;Postal code;City;Department;Division;Building name;Floor;P.O. box;Quarter;County/Powiat;Province/Voivodeship\r\n";
+            var list = Import(new ImportCSVmBankCompanyNet(), header + ";;;;-10,00;PLN;;05/01/2023;05/01/2023;;JAN;FV 1;XX PRZELEW;BANKREF;TRID1" + new string(';', 15) + "\r\n");
+            Assert.Equal("TRID1", Assert.Single(list).TransactionRefNumber);
+        }
     }
 }

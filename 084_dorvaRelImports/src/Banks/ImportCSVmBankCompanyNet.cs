@@ -220,8 +220,8 @@ namespace dorvaRel.Imports.Banks
 
 
         /// <summary>
-        /// HEADER, HEADER_NEW and HEADER_COL_30 have their own layouts; every other accepted
-        /// header, including the English 30-column one, goes to the generic column parser.
+        /// HEADER, HEADER_NEW and HEADER_COL_30 (with its English variant) have their own layouts;
+        /// every other accepted header goes to the generic column parser.
         /// </summary>
         public override ITransaction.ITransaction GetNextTransactionImplementation()
         {
@@ -233,7 +233,8 @@ namespace dorvaRel.Imports.Banks
             {
                 return this.GetNextTransactionImplementationHEADER_NEW();
             }
-            else if (this._header.TrimEnd(';') == HEADER_COL_30.TrimEnd(';'))
+            else if (this._header.TrimEnd(';') == HEADER_COL_30.TrimEnd(';')
+                || this._header.TrimEnd(';') == HEADER_COL_30_ENG.TrimEnd(';'))
             {
                 return this.GetNextTransactionImplementationHEADER_COLS_30();
             }
