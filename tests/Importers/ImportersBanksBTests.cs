@@ -59,5 +59,12 @@ namespace dorvaRel.Tests.Importers
             var list = Import(new ImportCSVmBankCompanyNet(), header + ";;;;-10,00;PLN;;05/01/2023;05/01/2023;;JAN;FV 1;XX PRZELEW;BANKREF;TRID1" + new string(';', 15) + "\r\n");
             Assert.Equal("TRID1", Assert.Single(list).TransactionRefNumber);
         }
+
+        [Fact]
+        public void CSV_mBankZestawienie_HeaderWithoutTrailingSemicolon_KeepsDates()
+        {
+            var list = Import(new ImportCSVmBankZestawienieOperacji(), "#Data operacji;#Data księgowania;#Opis operacji;#Tytuł;#Nadawca/Odbiorca;#Numer konta;#Kwota;#Saldo po operacji\r\n2023-01-05;2023-01-07;PRZELEW;FV 1;JAN;'123';-10,00;90,00;\r\n");
+            Assert.Equal(new DateTime(2023, 1, 5), Assert.Single(list).TransactionOperationDate);
+        }
     }
 }

@@ -53,8 +53,8 @@ namespace dorvaRel.Imports.Banks
                 if (l1 == null) throw new Exception("Błędny format pliku importu.");
             } while (!l1.Contains("#Opis operacji;"));
 
-            // The raw header line is kept, because dispatch compares it, trailing semicolon
-            // included, with the constants.
+            // The raw header line is kept; dispatch compares it with the constants, trailing
+            // semicolons ignored.
             _header = l1;
 
             ValidateHeaders(new[] { HEADER_DATAOPERACJI_DATAKSIEGOWANIA.TrimEnd(';') ,
@@ -66,11 +66,11 @@ namespace dorvaRel.Imports.Banks
 
         public override ITransaction.ITransaction GetNextTransactionImplementation()
         {
-            // Any header that is not one of the first two exact strings, including one that passed
-            // validation without a trailing semicolon, is read with the booking-date-first layout.
-            if (_header == HEADER_DATAOPERACJI_DATAKSIEGOWANIA)
+            // Headers are compared without trailing semicolons; any header that is not one of the
+            // first two is read with the booking-date-first layout.
+            if (_header.TrimEnd(';') == HEADER_DATAOPERACJI_DATAKSIEGOWANIA.TrimEnd(';'))
                 return GetNextTransactionImplementation_HEADER_DATAOPERACJI_DATAKSIEGOWANIA();
-            else if (_header == HEADER_DATAOPERACJI_DATAKSIEGOWANIA_WYCIAG)
+            else if (_header.TrimEnd(';') == HEADER_DATAOPERACJI_DATAKSIEGOWANIA_WYCIAG.TrimEnd(';'))
                 return GetNextTransactionImplementation_HEADER_DATAOPERACJI_DATAKSIEGOWANIA_WYCIAG();
             else
                 return GetNextTransactionImplementation_HEADER_DATAKSIEGOWANIA_DATAOPERACJI();
