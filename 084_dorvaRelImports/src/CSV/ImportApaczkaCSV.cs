@@ -82,7 +82,7 @@ namespace dorvaRel.Imports.CSV
             DateTime transferDate = this.DateParse(strDate);
 
 
-            string nr_konta = items[2].Trim();
+            string nr_konta = items[1].Trim();
             string nr_listu = items[5].Trim();
             string ref1 = items[6].Trim();
             // A 15-column row puts the sender in column 10 and the COD amount in column 12; any
