@@ -86,8 +86,7 @@ namespace dorvaRel.Imports.CSV
             }
 
             var id = record[0];
-            // HUF and Ft are not stripped here, unlike the other Allegro importers.
-            var wartosc = record[2].Replace("zł", "").Replace("Kč", "").Replace("€", "").Trim();
+            var wartosc = record[2].Replace("zł", "").Replace("Kč", "").Replace("€", "").Replace("HUF", "").Replace("Ft", "").Trim();
             var saldoPoOperacji = "0,00";
             var data = record[3].Substring(0, 10);
             // The booking date comes from column 3 and the value date from column 4; both are cut

@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using dorvaRel.Imports;
+using dorvaRel.Imports.CSV;
+using Xunit;
+
+namespace dorvaRel.Tests.Importers
+{
+    /// <summary>
+    /// CSV importers of 084: Allegro Finanse, Blue Media, Ceneo, Empik, Erli, Etsy, ING iMoje, Temu.
+    /// </summary>
+    public class ImportersCsvATests
+    {
+        public ImportersCsvATests()
+        {
+            ImportersTests.InitExternalServicePoints();
+        }
+
+        static decimal[] Amounts(IFileImporter importer, string content, string importParams = "", string currency = "PLN")
+        {
+            importer.ImportParams = importParams;
+            importer.AccountCurrency = currency;
+            importer.Prepare(content, Encoding.UTF8);
+            return ImportersTests.ReadAll(importer).Select(t => t.TransactionAmount).ToArray();
+        }
+
+        /// <summary>The importer's own header constant.</summary>
+        static string Header<T>(string name) => (string)typeof(T).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
+        /// <summary>A row of count empty fields but the given ones.</summary>
+        static string Row(char sep, int count, params (int i, string v)[] cells)
+        {
+            var f = Enumerable.Repeat("", count).ToArray();
+            foreach (var c in cells)
+                f[c.i] = c.v;
+            return string.Join(sep.ToString(), f);
+        }
+
+        [Fact]
+        public void AllegroFinanseOutgoing_ForintAmount_IsRead()
+        {
+            Assert.Equal(new[] { -5000.00m }, Amounts(new ImportCSVAllegroFinanseOutgoing(), "header\nW1;Zakończona;-5 000,00 Ft;2024-01-05 10:00;2024-01-06 10:00;;P1\n"));
+        }
+    }
+}
