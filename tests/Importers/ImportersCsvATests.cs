@@ -44,5 +44,11 @@ namespace dorvaRel.Tests.Importers
         {
             Assert.Equal(new[] { -5000.00m }, Amounts(new ImportCSVAllegroFinanseOutgoing(), "header\nW1;Zakończona;-5 000,00 Ft;2024-01-05 10:00;2024-01-06 10:00;;P1\n"));
         }
+
+        [Fact]
+        public void BlueMedia_RowWithoutBankId_IsRead()
+        {
+            Assert.Equal(new[] { 100.00m }, Amounts(new ImportCSVBlueMedia(), "header\n2024-01-05,P,Wpłata,K1,100.00,100.00,1.20,x\n"));
+        }
     }
 }

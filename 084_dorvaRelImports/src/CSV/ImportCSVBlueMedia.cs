@@ -67,8 +67,8 @@ namespace dorvaRel.Imports.CSV
 
             var record = GetLineDataFromCSV(line, Separator[0]);
 
-            // Rows with fewer than 7 fields end the import. Column 8 is read below, so a row with
-            // exactly 7 or 8 fields throws.
+            // Rows with fewer than 7 fields end the import. Columns from 8 onwards are optional
+            // and read as empty when missing.
             if (record.Length < 7) return null;
 
             decimal wartosc = 0;
@@ -107,7 +107,7 @@ namespace dorvaRel.Imports.CSV
                 wartosc = grossValue;
             }
 
-            var bankid = record[8];
+            var bankid = record.Length > 8 ? record[8] : "";
             var itemid = record.Length > 9 ? record[9] : "";
             var bankcontract = record.Length > 10 ? record[10] : "";
 
