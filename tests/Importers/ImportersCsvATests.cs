@@ -50,5 +50,12 @@ namespace dorvaRel.Tests.Importers
         {
             Assert.Equal(new[] { 100.00m }, Amounts(new ImportCSVBlueMedia(), "header\n2024-01-05,P,Wpłata,K1,100.00,100.00,1.20,x\n"));
         }
+
+        [Fact]
+        public void Ceneo_EightColumns_AmountIsTheGrossColumn()
+        {
+            string file = Header<ImportCSVCeneo>("HEADER_08") + "\nW1;2024-01-05;Payments;Sprzedaż;Z1;;100,00;250,00\n";
+            Assert.Equal(new[] { 100.00m }, Amounts(new ImportCSVCeneo(), file));
+        }
     }
 }

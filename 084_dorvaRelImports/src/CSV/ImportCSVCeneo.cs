@@ -89,7 +89,7 @@ namespace dorvaRel.Imports.CSV
 			string nr_zamowienia = rec[4].Trim();
 			// Index 5 is the gross amount only in the seven-column layout; in the eight-column
 			// layout it is the payout column.
-			decimal wartosc = DecimalParse(rec[5]);
+			decimal wartosc = DecimalParse(rec.Length == 8 ? rec[6] : rec[5]);
 			decimal saldo = 0.0m;
 			// The seven-column export has the balance at index 6; the eight-column one inserts a
 			// payout column so it moves to 7. Any other length leaves the balance at zero.
