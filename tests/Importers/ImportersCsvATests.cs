@@ -57,5 +57,13 @@ namespace dorvaRel.Tests.Importers
             string file = Header<ImportCSVCeneo>("HEADER_08") + "\nW1;2024-01-05;Payments;Sprzedaż;Z1;;100,00;250,00\n";
             Assert.Equal(new[] { 100.00m }, Amounts(new ImportCSVCeneo(), file));
         }
+
+        [Fact]
+        public void Empik_AggregationLeavesAnUnpaidRowOut()
+        {
+            string Empik(string status, string amount) => Row(';', 18, (0, "05.01.2024"), (6, "T1"), (12, status), (13, amount), (16, "0.00"), (17, "PLN"));
+            string file = Header<ImportCSVEmpik>("HEADER_COL_00_17") + "\n" + Empik("Zapłacono", "100.00") + "\n" + Empik("Oczekuje", "20.00") + "\n";
+            Assert.Equal(new[] { 100.00m }, Amounts(new ImportCSVEmpik(), file, "-AgregujKwoty"));
+        }
     }
 }

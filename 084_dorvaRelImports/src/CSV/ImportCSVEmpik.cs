@@ -224,7 +224,7 @@ namespace dorvaRel.Imports.CSV
 					
 					// Aggregation pairs rows by transaction number here, not by order number as in
 					// the newer layout.
-					if (numer_transakcji == orderID2)
+					if (numer_transakcji == orderID2 && recNext[12].ToUpper() == "ZAPŁACONO" && recNext[17].ToUpper() == AccountCurrency)
 					{
 						decimal amount_2          = DecimalParse(recNext[13]);
 						if (Math.Sign(obciazenie) == Math.Sign(amount_2))//sprawdzamy czy kolejna pasuje
