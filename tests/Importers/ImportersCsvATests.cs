@@ -65,5 +65,18 @@ namespace dorvaRel.Tests.Importers
             string file = Header<ImportCSVEmpik>("HEADER_COL_00_17") + "\n" + Empik("Zapłacono", "100.00") + "\n" + Empik("Oczekuje", "20.00") + "\n";
             Assert.Equal(new[] { 100.00m }, Amounts(new ImportCSVEmpik(), file, "-AgregujKwoty"));
         }
+
+        [Fact]
+        public void Erli_BruttoIsTheAmount_NettoLessTheCommission_InEveryLayout()
+        {
+            string col25 = Header<ImportCSVErli>("HEADER_COL_00_25") + "\n" + Row(',', 26, (1, "2024-01-05"), (2, "2024-01-04"), (16, "\"100,00\""), (18, "\"-5,00\""));
+            // Column 6 of the 18-column layout is the operation type.
+            string col17 = Header<ImportCSVErli>("HEADER_COL_00_17") + "\n" + Row(',', 18, (1, "2024-01-05"), (2, "2024-01-04"), (4, "\"100,00\""), (5, "\"-5,00\""), (6, "Sprzedaż"));
+            foreach (var file in new[] { col25, col17 })
+            {
+                Assert.Equal(new[] { 100.00m }, Amounts(new ImportCSVErli(), file, "-Brutto"));
+                Assert.Equal(new[] { 95.00m }, Amounts(new ImportCSVErli(), file, "-Netto"));
+            }
+        }
     }
 }

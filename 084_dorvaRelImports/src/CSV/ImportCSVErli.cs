@@ -182,18 +182,18 @@ namespace dorvaRel.Imports.CSV
                 fCost = DecimalParse(val[18]);
             }
 
-            // fSum is Kwota plus Prowizja, so net gives back Kwota alone. For Kwota 100,00 and
-            // Prowizja -5,00, gross gives 95,00 and net gives 100,00.
+            // Gross is Kwota alone and net is fSum, Kwota plus Prowizja: for Kwota 100,00 and
+            // Prowizja -5,00, gross gives 100,00 and net gives 95,00.
             decimal fSum = fAmount + fCost;
 
             decimal result = 0.0M;
             if (ImportParams.ToLower().Contains("-brutto"))
             {
-                result = fSum;
+                result = fAmount;
             }
             else if (ImportParams.ToLower().Contains("-netto"))
             {
-                result = fSum - fCost;
+                result = fSum;
             }
             else
             {
@@ -231,8 +231,8 @@ namespace dorvaRel.Imports.CSV
         }
 
         /// <summary>
-        /// Handles the 00_17, 00_17_2 and 00_17_3 layouts. fSum is read from index 6, which in the
-        /// 00_17_3 layout is "Kwota sumaryczna".
+        /// Handles the 00_17, 00_17_2 and 00_17_3 layouts. fSum is read from index 6 only in the
+        /// 00_17_3 layout, where it is "Kwota sumaryczna"; otherwise it is Kwota plus Prowizja.
         /// </summary>
         private ITransaction.ITransaction GetNextTransactionImplementation_COL_00_17()
         {
@@ -262,7 +262,11 @@ namespace dorvaRel.Imports.CSV
                 fCost = DecimalParse(val[5]);
             }
             decimal fSum = 0.0M;
-            if (!String.IsNullOrEmpty(val[6]))
+            if (_header != HEADER_COL_00_17_3)
+            {
+                fSum = fAmount + fCost;
+            }
+            else if (!String.IsNullOrEmpty(val[6]))
             {
                 fSum = DecimalParse(val[6]);
             }
@@ -273,11 +277,11 @@ namespace dorvaRel.Imports.CSV
             decimal result = 0.0M;
             if (ImportParams.ToLower().Contains("-brutto"))
             {
-                result = fSum;
+                result = fAmount;
             }
             else if (ImportParams.ToLower().Contains("-netto"))
             {
-                result = fSum - fCost;
+                result = fSum;
             }
             else
             {

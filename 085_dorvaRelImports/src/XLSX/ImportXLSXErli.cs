@@ -137,20 +137,19 @@ namespace dorvaRel.Imports.XLSX
             {
                 f = row.GetCellAsDecimal(18);
             }
-            // Gross is amount plus commission, e.g. 100.00 + (-3.50) = 96.50.
+            // Net is amount plus commission, e.g. 100.00 + (-3.50) = 96.50.
             decimal g = e + f;
 
             decimal quantity = 0.0M;
             // "-brutto" is checked first, so it wins when both flags are present; with no flag the
-            // gross value is used.
+            // net value is used.
             if (ImportParams.ToLower().Contains("-brutto"))
             {
-                quantity = g;
+                quantity = e;
             }
             else if (ImportParams.ToLower().Contains("-netto"))
             {
-                // g - f equals e, the amount before commission: 96.50 - (-3.50) = 100.00.
-                quantity = g - f;
+                quantity = g;
             }
             else
             {
