@@ -78,5 +78,15 @@ namespace dorvaRel.Tests.Importers
                 Assert.Equal(new[] { 95.00m }, Amounts(new ImportCSVErli(), file, "-Netto"));
             }
         }
+
+        [Fact]
+        public void Etsy_Temu_SkipRowsInAnotherCurrency()
+        {
+            const string etsy = "Date,Type,Title,Info,Currency,Amount,Fees & Taxes,Net,Tax Details\n" +
+                "\"March 5, 2024\",Sale,Payment,Order #1,EUR,€10.00,--,€9.00,--\n" +
+                "\"March 6, 2024\",Sale,Payment,Order #2,USD,$20.00,--,$18.00,--\n";
+            Assert.Equal(new[] { 18.00m }, Amounts(new ImportCSVEtsy(), etsy, currency: "USD"));
+
+        }
     }
 }

@@ -76,13 +76,13 @@ namespace dorvaRel.Imports.CSV
 		{
 			string[] rec = null;
 			
-			string str = GetNextLine(false);
-			if (string.IsNullOrEmpty(str)) return null;
-			rec = GetLineDataFromCSV(str, Separator[0], "\"");
-
-			string waluta = rec[4].ToUpper();
-			// The currency mismatch flag is not used, so rows in every currency are imported.
-			bool skipCurrency = waluta != AccountCurrency;
+			// Rows in a currency other than the account currency are skipped.
+			do
+			{
+				string str = GetNextLine(false);
+				if (string.IsNullOrEmpty(str)) return null;
+				rec = GetLineDataFromCSV(str, Separator[0], "\"");
+			} while (rec[4].ToUpper() != AccountCurrency);
 
 			// Dates like "March 5, 2024" are parsed with US culture to match the full month name
 			// format.
