@@ -88,5 +88,13 @@ namespace dorvaRel.Tests.Importers
             Assert.Equal(new[] { 18.00m }, Amounts(new ImportCSVEtsy(), etsy, currency: "USD"));
 
         }
+
+        [Fact]
+        public void INGiMoje_Quoted38ColumnHeader_UsesThe38ColumnLayout()
+        {
+            string file = "\"" + Header<ImportCSVINGiMoje>("HEADER_COL38").Replace(";", "\";\"") + "\"\n" +
+                Row(';', 39, (0, "T1"), (1, "Płatność"), (2, "100,00"), (10, "2024-01-05"), (11, "2024-01-05"), (12, "2024-01-05"), (13, "PLN"), (32, "1,00"), (33, "99,00"), (34, "99,00"));
+            Assert.Equal(new[] { 100.00m }, Amounts(new ImportCSVINGiMoje(), file));
+        }
     }
 }

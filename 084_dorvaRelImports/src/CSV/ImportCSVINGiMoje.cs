@@ -66,9 +66,9 @@ namespace dorvaRel.Imports.CSV
 
         public override ITransaction.ITransaction GetNextTransactionImplementation()
         {
-            // The raw _header must equal HEADER_COL38 exactly to use the 38-column parser. Every
-            // other accepted header goes to the 24/25 parser.
-            if (_header == HEADER_COL38)
+            // _header must equal HEADER_COL38, with quotes removed on both sides, to use the
+            // 38-column parser. Every other accepted header goes to the 24/25 parser.
+            if (_header.RemoveQuotes() == HEADER_COL38.RemoveQuotes())
                 return GetNextTransactionImplementation_COL38();
             else
                 return GetNextTransactionImplementation_COL24_25();
