@@ -323,7 +323,7 @@ namespace dorvaRel.Imports.CSV
                     fullComment, imie, comment);
             }
             else if (s.Length == GetHeaderLength(HEADER_19_BEZ_SALDA)
-                || _header == HEADER_20_BEZ_SALDA)
+                || _header.Contains(HEADER_20_BEZ_SALDA))
             {
                 string transactionID = s[3];
                 string dateField = s[1];
