@@ -43,17 +43,20 @@ namespace dorvaRel.Imports.CSV
         public override void Prepare(string content, Encoding enc)
         {
             base.Prepare(content, enc);
+            // Peeking runs VerifyIfHeader on the first line, so _header is set before the first row is dispatched.
+            PeekNextLine(false);
         }
 
         public override void Prepare(string fileName)
         {
             base.Prepare(fileName);
+            PeekNextLine(false);
         }
 
 
         /// <summary>
         /// The match uses Contains, so a header line with extra leading or trailing text is still
-        /// accepted. _header keeps the whole trimmed line, which must equal the constant exactly
+        /// accepted. _header keeps the whole trimmed line, which must contain the constant
         /// for the 9-column parser to be chosen.
         /// </summary>
         protected override bool VerifyIfHeader(string line)
@@ -79,8 +82,8 @@ namespace dorvaRel.Imports.CSV
 
         public override ITransaction.ITransaction GetNextTransactionImplementation()
         {
-            // Any header other than an exact HEADER_09 match is parsed as the 15-column layout.
-            if (_header == HEADER_09)
+            // Any header that does not contain HEADER_09 is parsed as the 15-column layout.
+            if (_header.Contains(HEADER_09))
                 return GetNextTransactionImplementation_HEADER_09();
             else //HEADER_15
                 return GetNextTransactionImplementation_HEADER_15();

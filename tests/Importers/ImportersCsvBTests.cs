@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using dorvaRel.Imports;
+using dorvaRel.Imports.CSV;
+using Xunit;
+
+namespace dorvaRel.Tests.Importers
+{
+    /// <summary>
+    /// Internet payment CSV importers of 084 (PayU, Paymentwall, Przelewy24, Revolut Business, TPay).
+    /// </summary>
+    public class ImportersCsvBTests
+    {
+        public ImportersCsvBTests()
+        {
+            ImportersTests.InitExternalServicePoints();
+        }
+
+        static List<ITransaction.ITransaction> Import(ImportCSVBase importer, string content, string currency = "PLN")
+        {
+            importer.AccountCurrency = currency;
+            importer.Prepare(content, Encoding.UTF8);
+            return ImportersTests.ReadAll(importer);
+        }
+
+        [Fact]
+        public void PayU_HeaderWithTrailingSeparator_KeepsItsLayout()
+        {
+            var payu = Import(new ImportCSVPayUBiz(),
+                "Typ operacji;Data;Czas;Trans ID;Kwota;Order ID;Opis;Typ płatności;Miasto;Kod;Telefon;E-mail;Adres;Imię i nazwisko;Prowizja;Płatność podzielona;Publiczny identyfikator wypłaty;Zewnętrzny identyfikator wypłaty;Kwota operacji;Waluta operacji;\r\n" +
+                "Wpłata;05-01-2023;10:00:00;TR1;100.00;ORD1;Zamówienie;Karta;Kraków;30-001;500;jan@example.pl;Polna 1;Jan Kowalski;-1.50;NIE;;;100.00;PLN\r\n");
+            Assert.Single(payu);
+            Assert.Equal("TR1", payu[0].TransactionRefNumber);
+            Assert.Equal(100.00m, payu[0].TransactionAmount);
+
+            var marketplace = Import(new ImportCSVPayUBizMarketplace(),
+                "Czas,\"Kwota\",\"Prowizja\",Typ operacji,\"Nazwa operacji\",Status,\"Kupujący\",ID płatności,ID Zamówień,\r\n" +
+                "2023-01-05 10:00:00,\"100,00\",\"-1,50\",Wpłata,\"Płatność\",COMPLETED,\"Jan Kowalski\",PAY1,ORD1\r\n");
+            Assert.Single(marketplace);
+            Assert.Equal("PAY1", marketplace[0].TransactionRefNumber);
+            Assert.Equal(100.00m, marketplace[0].TransactionAmount);
+        }
+    }
+}
