@@ -37,14 +37,14 @@ namespace dorvaRel.Imports.CSV {
 
 			var txref = cols[0];
 			// Only the first 10 characters are parsed, matching the MM/dd/yyyy format.
-			var data = cols[3].Substring(0, 10);
+			var data = cols[1].Substring(0, 10);
 			var kwota = cols[6];
 			var prow = "0.00";
 			// Two columns are joined with " - " to form the text passed as the description.
 			var nadawca = cols[4] + " - " + cols[5];
 			var nadawcaEmail = cols[13];
 			var numerTransakcji = cols[9].Trim();
-			var nadawcaWiadomosc = cols[1];
+			var nadawcaWiadomosc = cols[3];
 			if (!string.IsNullOrEmpty(numerTransakcji)) nadawcaWiadomosc += Environment.NewLine + numerTransakcji;
 			nadawcaWiadomosc = nadawcaWiadomosc.Trim();
 			var tr = new TransactionBase(txref, DateParse(data), DateParse(data), DecimalParse(kwota), DecimalParse(prow), nadawca, nadawcaWiadomosc, "", numerTransakcji, "");
