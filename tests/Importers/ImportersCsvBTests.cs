@@ -41,5 +41,21 @@ namespace dorvaRel.Tests.Importers
             Assert.Equal("PAY1", marketplace[0].TransactionRefNumber);
             Assert.Equal(100.00m, marketplace[0].TransactionAmount);
         }
+
+        [Fact]
+        public void PaymentwallAndPrzelewy24_DatesComeFromTheirDateColumns()
+        {
+            var paymentwall = Import(new ImportCSVPaymentwall(),
+                "\"id\",\"date\",\"type\",\"order_id\",\"description\",\"currency\",\"amount\",\"stream\",\"merchant_country\",\"customer_country\",\"affiliate_fee\",\"has_errors\",\"processed_by\",\"issuer_name\"\r\n" +
+                "\"T1\",\"01/05/2023 10:00:00\",\"payment\",\"ORD-77\",\"Item\",\"USD\",\"10.00\",\"\",\"PL\",\"PL\",\"0\",\"0\",\"\",\"Bank\"\r\n");
+            Assert.Equal(new DateTime(2023, 1, 5), paymentwall[0].TransactionOperationDate);
+            Assert.StartsWith("ORD-77", paymentwall[0].TransactionDescription);
+
+            var p24 = Import(new ImportCSVPrzelewy24Wplaty2(),
+                "Sprzedawca,\"ID transakcji\",Przyjęcie,Wpłata,Kwota,Waluta,Opis,\"Metoda płatności\",Status,Zwroty,\"ID sesji\",\"Numer wypłaty\"\r\n" +
+                "Sklep,\"123\",2023-01-05 10:00:00,2023-01-07 12:00:00,1250,PLN,Opis,\"BLIK\",Zapłacono,0,\"S1\",\"W1\"\r\n");
+            Assert.Equal(new DateTime(2023, 1, 5), p24[0].TransactionOperationDate);
+            Assert.Equal(new DateTime(2023, 1, 7), p24[0].TransactionBookingDate);
+        }
     }
 }

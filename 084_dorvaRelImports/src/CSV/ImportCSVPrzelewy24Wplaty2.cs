@@ -164,7 +164,7 @@ namespace dorvaRel.Imports.CSV
 
             return new ITransaction.TransactionBase(transactionId,
                                                     DateParse(operationDate),
-                                                    DateParse(operationDate),
+                                                    DateParse(settlementDate),
                                                     DecimalParse(amountStr) / 100, //kwoty w groszach, trzeba przeliczyć
                                                     OperationExchangePriceMultiplier,
                                                     metodaPlatnosci,
