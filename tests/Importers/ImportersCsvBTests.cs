@@ -57,5 +57,16 @@ namespace dorvaRel.Tests.Importers
             Assert.Equal(new DateTime(2023, 1, 5), p24[0].TransactionOperationDate);
             Assert.Equal(new DateTime(2023, 1, 7), p24[0].TransactionBookingDate);
         }
+
+        [Fact]
+        public void Przelewy24Refunds_IdsComeFromPaymentAndSessionColumns()
+        {
+            var list = Import(new ImportCSVPrzelewy24Zwroty(),
+                "Zwroty\r\n\r\n\r\nLP\tDATA TRANSAKCJI\tTYTUŁEM\tKWOTA BRUTTO\tKWOTA PROWIZJI\tID PŁATNOŚCI - P24\tSESJA/ ID ZAMÓWIENIA\tNUMER REFERENCYJNY - P24\tKANAL ATRYBUTOWANIA\tOPIS PRODUKTU\tKLIENT\t\r\n" +
+                "1\t2023-01-05 10:00:00\tJan Kowalski\t1250\t30\t123456789\tORD-1\tREF9\tWWW\tOpis\tKlient\t\r\n");
+            Assert.Equal(-12.50m, list[0].TransactionAmount);
+            Assert.Equal("123456789", list[0].TransactionPartnerName);
+            Assert.Equal("ORD-1", list[0].TransactionPaymentDetails);
+        }
     }
 }

@@ -78,16 +78,16 @@ namespace dorvaRel.Imports.CSV
             string scoringReason = "0.00";
             string p24SystemTransactionId = "";
             // A payment-ID cell holding a quoted dash means no ID, and it stays empty.
-            if (!splitted[4].StartsWith(@"""-"""))
+            if (!splitted[5].StartsWith(@"""-"""))
             {
-                p24SystemTransactionId = splitted[4];
+                p24SystemTransactionId = splitted[5];
             }
 
 
 
             string p24Session_OrderId = "";
-            // Takes column 8 as the session/order id.
-            p24Session_OrderId = splitted[8];
+            // Takes column 6 as the session/order id.
+            p24Session_OrderId = splitted[6];
 
             string title = "";
             if (!string.IsNullOrEmpty(p24SystemTransactionId))
