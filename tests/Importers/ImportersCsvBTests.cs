@@ -68,5 +68,21 @@ namespace dorvaRel.Tests.Importers
             Assert.Equal("123456789", list[0].TransactionPartnerName);
             Assert.Equal("ORD-1", list[0].TransactionPaymentDetails);
         }
+
+        [Fact]
+        public void RevolutBusiness_ImportsCompletedRowsOnly()
+        {
+            const string row25 = "2023-01-0{0},2023-01-0{0},id{0},CARD_PAYMENT,{1},Card Payment to Shop,,,,,PLN,-10.00,PLN,-10.00,,0.00,PLN,990.00,Main,,,,,5411,\r\n";
+            var list = Import(new ImportCSVRevolutBusiness(),
+                "Date started (UTC),Date completed (UTC),ID,Type,State,Description,Reference,Payer,Card number,Card label,Orig currency,Orig amount,Payment currency,Amount,Exchange rate,Fee,Fee currency,Balance,Account,Beneficiary account number,Beneficiary sort code or routing number,Beneficiary IBAN,Beneficiary BIC,MCC,Related transaction id\r\n" +
+                string.Format(row25, 5, "COMPLETED") + string.Format(row25, 6, "DECLINED"));
+            Assert.Equal(new[] { "ID5" }, list.ConvertAll(t => t.TransactionRefNumber));
+
+            const string row30 = "2023-01-0{0},2023-01-0{0},2023-01-0{0},2023-01-0{0},id{0},CARD_PAYMENT,{1},Card Payment to Shop,,,,,,PLN,-10.00,PLN,-10.00,-10.00,,0.00,PLN,990.00,Main,,,,,5411,,\r\n";
+            list = Import(new ImportCSVRevolutBusiness(),
+                "Date started (UTC),Date completed (UTC),Date started (Europe/Warsaw),Date completed (Europe/Warsaw),ID,Type,State,Description,Reference,Payer,Card number,Card label,Card state,Orig currency,Orig amount,Payment currency,Amount,Total amount,Exchange rate,Fee,Fee currency,Balance,Account,Beneficiary account number,Beneficiary sort code or routing number,Beneficiary IBAN,Beneficiary BIC,MCC,Related transaction id,Spend program\r\n" +
+                string.Format(row30, 6, "PENDING") + string.Format(row30, 5, "COMPLETED"));
+            Assert.Equal(new[] { "ID5" }, list.ConvertAll(t => t.TransactionRefNumber));
+        }
     }
 }

@@ -229,6 +229,7 @@ namespace dorvaRel.Imports.CSV
             //BIC
 
             string[] elements = null;
+            string state = "";
             string currency = "";
             do
             {
@@ -241,7 +242,7 @@ namespace dorvaRel.Imports.CSV
                 elements = GetLineDataFromCSV(line, Separator[0], "\"");
                 // Rows with a State column shift currency to the right: 25 columns use column 12,
                 // and 28, 29 or 33 columns use column 13. Layouts of 19 to 21 columns use column
-                // 10. State itself is not checked here.
+                // 10. Rows with a State column (index 4) must be COMPLETED.
                 if (elements.Length == 25)
                     currency = elements[12].ToUpper();
                 else if (elements.Length == 28 || elements.Length == 29)
@@ -250,7 +251,8 @@ namespace dorvaRel.Imports.CSV
                     currency = elements[13].ToUpper();
                 else
                     currency = elements[10].ToUpper();
-            } while (AccountCurrency != currency);
+                state = elements.Length >= 25 ? elements[4].ToUpper() : "COMPLETED";
+            } while (state != "COMPLETED" || AccountCurrency != currency);
 
             DateTime dtStarted = DateParse(elements[0]);
             DateTime dtCompleted = DateParse(elements[1]);
@@ -519,6 +521,7 @@ namespace dorvaRel.Imports.CSV
             //    Spend program"
 
             string[] elements = null;
+            string state = "";
             string currency = "";
             do
             {
@@ -531,7 +534,8 @@ namespace dorvaRel.Imports.CSV
                 elements = GetLineDataFromCSV(line, Separator[0], "\"");
                 // Column 15 is Payment currency in the 30- and 35-column layouts.
                 currency = elements[15].ToUpper();
-            } while (AccountCurrency != currency);
+                state = elements[6].ToUpper();
+            } while (state != "COMPLETED" || AccountCurrency != currency);
 
             DateTime dtStarted = DateParse(elements[2]);
             DateTime dtCompleted = DateParse(elements[3]);
