@@ -84,5 +84,16 @@ namespace dorvaRel.Tests.Importers
                 string.Format(row30, 6, "PENDING") + string.Format(row30, 5, "COMPLETED"));
             Assert.Equal(new[] { "ID5" }, list.ConvertAll(t => t.TransactionRefNumber));
         }
+
+        [Fact]
+        public void TPay_RowOfThirteenCellsIsImported()
+        {
+            var list = Import(new ImportCSVTPay(),
+                "Raport\r\n\r\nLp;ID;Tytuł\r\n" +
+                "1;TR-1;ORD1;100,00;;;;;;Jan Kowalski;2023-01-05 10:00:00;;Zamówienie 1\r\n");
+            Assert.Single(list);
+            Assert.Equal(100.00m, list[0].TransactionAmount);
+            Assert.Equal(new DateTime(2023, 1, 5), list[0].TransactionOperationDate);
+        }
     }
 }

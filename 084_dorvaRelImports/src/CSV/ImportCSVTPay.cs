@@ -119,8 +119,8 @@ namespace dorvaRel.Imports.CSV
                     amount = DecimalParse(debitName);
                 }
             }
-            // Reads cell 13, which exists only in rows of at least 14 cells.
-            string Addrese = cells[13];
+            // Reads cell 13, which exists only in rows of at least 14 cells; shorter rows leave it empty.
+            string Addrese = cells.Length > 13 ? cells[13] : "";
             string beneficiaryPayer = cells[9];
             string title = cells[12];
             string title2 = "";
