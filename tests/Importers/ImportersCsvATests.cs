@@ -87,6 +87,10 @@ namespace dorvaRel.Tests.Importers
                 "\"March 6, 2024\",Sale,Payment,Order #2,USD,$20.00,--,$18.00,--\n";
             Assert.Equal(new[] { 18.00m }, Amounts(new ImportCSVEtsy(), etsy, currency: "USD"));
 
+            string temu = Header<ImportCSVTemu>("HEADER") + "\n" +
+                Row(',', 23, (0, "2024-03-05 10:00"), (21, "\"10,00\""), (22, "EUR")) + "\n" +
+                Row(',', 23, (0, "2024-03-06 10:00"), (21, "\"20,00\""), (22, "PLN")) + "\n";
+            Assert.Equal(new[] { 20.00m }, Amounts(new ImportCSVTemu(), temu));
         }
 
         [Fact]

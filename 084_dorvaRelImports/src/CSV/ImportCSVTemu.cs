@@ -78,14 +78,13 @@ namespace dorvaRel.Imports.CSV
 		{
 			string[] rec = null;
 			
-			string str = GetNextLine(false);
-			if (string.IsNullOrEmpty(str)) return null;
-			rec = GetLineDataFromCSV(str, Separator[0], "\"");
-
-			// Currency is read from the last column; the mismatch flag is computed but rows in
-			// other currencies are still returned.
-			string waluta = rec[22].ToUpper();
-			bool skipCurrency = waluta != AccountCurrency;
+			// Currency is read from the last column; rows in other currencies are skipped.
+			do
+			{
+				string str = GetNextLine(false);
+				if (string.IsNullOrEmpty(str)) return null;
+				rec = GetLineDataFromCSV(str, Separator[0], "\"");
+			} while (rec[22].ToUpper() != AccountCurrency);
 
 			// Only the date part of the date/time column is parsed.
 			DateTime data_operacji = DateParse(rec[0].Substring(0, 10));
