@@ -64,7 +64,7 @@ namespace dorvaRel.Imports.XLS
             }
             NPOI.SS.UserModel.ICell cella = row.GetCell(0);
 
-            if (cella == null)
+            if (cella == null || String.IsNullOrWhiteSpace(cella.ToString()))
             {
                 return null;
             }

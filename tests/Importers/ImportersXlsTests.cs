@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using dorvaRel.Imports;
+using dorvaRel.Imports.XLS;
+using dorvaRel.Imports.XLSX;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using Xunit;
+
+namespace dorvaRel.Tests.Importers
+{
+    /// <summary>
+    /// XLS/XLSX importers (085) on sheets where a cell is absent, blank or zero.
+    /// </summary>
+    public class ImportersXlsTests
+    {
+        public ImportersXlsTests()
+        {
+            ImportersTests.InitExternalServicePoints();
+        }
+
+        /// <summary>
+        /// Each row is given as pairs of column index and value (string or double); other cells stay absent.
+        /// </summary>
+        static List<ITransaction.ITransaction> Import(IFileImporter importer, IWorkbook wb, params object[][] rows)
+        {
+            var sheet = wb.CreateSheet("S");
+            for (int r = 0; r < rows.Length; r++)
+            {
+                var row = sheet.CreateRow(r);
+                for (int i = 0; i < rows[r].Length; i += 2)
+                    if (rows[r][i + 1] is double d) row.CreateCell((int)rows[r][i]).SetCellValue(d);
+                    else row.CreateCell((int)rows[r][i]).SetCellValue((string)rows[r][i + 1]);
+            }
+            string file = Path.Combine(Path.GetTempPath(), "xls_" + Guid.NewGuid().ToString("N") + (wb is HSSFWorkbook ? ".xls" : ".xlsx"));
+            using (var fs = File.Create(file))
+                wb.Write(fs);
+            try
+            {
+                importer.Prepare(file);
+                return ImportersTests.ReadAll(importer);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void PocztaPolskaExt_BlankRowEndsTheImport()
+        {
+            var list = Import(new ImportPPExtXLS(), new HSSFWorkbook(), new object[] { 23, "Tytuł pobrania" },
+                new object[] { 0, "1", 22, 10.0, 23, "T1" }, new object[] { 0, "", 22, 10.0 });
+            Assert.Equal(10m, Assert.Single(list).TransactionAmount);
+        }
+    }
+}
