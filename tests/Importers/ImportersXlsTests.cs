@@ -55,5 +55,14 @@ namespace dorvaRel.Tests.Importers
                 new object[] { 0, "1", 22, 10.0, 23, "T1" }, new object[] { 0, "", 22, 10.0 });
             Assert.Equal(10m, Assert.Single(list).TransactionAmount);
         }
+
+        [Fact]
+        public void MissingCell_DoesNotAbortTheImport()
+        {
+            // Poczta Polska: the total row has no date in column 5.
+            var pp = Import(new ImportPPXLS(), new HSSFWorkbook(), new object[] { 6, "Tytuł przelewu zbiorczego" },
+                new object[] { 0, "1", 2, 10.0, 5, "05-01-2023" }, new object[] { 0, "Razem", 2, 10.0 });
+            Assert.Equal(10m, Assert.Single(pp).TransactionAmount);
+        }
     }
 }

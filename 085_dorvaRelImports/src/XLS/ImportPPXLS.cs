@@ -68,9 +68,9 @@ namespace dorvaRel.Imports.XLS
             }
 
             // Column 5 holds the date as text in dd-MM-yyyy format, so it goes through DateParse
-            // instead of a typed date read. If the cell is missing, GetCell returns null and this
-            // line throws.
-            string textData = row.GetCell(5).ToString();
+            // instead of a typed date read. If the cell is missing, GetCell returns null and the
+            // text is treated as empty.
+            string textData = row.GetCell(5) == null ? "" : row.GetCell(5).ToString();
             if (String.IsNullOrEmpty(textData))
             {
                 return null;
