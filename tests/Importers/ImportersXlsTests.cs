@@ -63,6 +63,14 @@ namespace dorvaRel.Tests.Importers
             var pp = Import(new ImportPPXLS(), new HSSFWorkbook(), new object[] { 6, "Tytuł przelewu zbiorczego" },
                 new object[] { 0, "1", 2, 10.0, 5, "05-01-2023" }, new object[] { 0, "Razem", 2, 10.0 });
             Assert.Equal(10m, Assert.Single(pp).TransactionAmount);
+
+            // BZ WBK: a credit row has no debit cell in column 10.
+            var rows = new object[14][];
+            for (int r = 0; r < 12; r++)
+                rows[r] = new object[0];
+            rows[12] = new object[] { 0, "Numer wyciągu" };
+            rows[13] = new object[] { 0, "1", 1, "05-01-2023", 2, "05-01-2023", 11, 50.0 };
+            Assert.Equal(50m, Assert.Single(Import(new ImportXLSBZWBK24(), new HSSFWorkbook(), rows)).TransactionAmount);
         }
     }
 }

@@ -87,7 +87,7 @@ namespace dorvaRel.Imports.XLS
             cell = row.GetCell(10);
             // Column 10 holds debits and column 11 credits; when column 10 is blank the amount is
             // taken from column 11 and kept positive, otherwise it is negated.
-            if (cell.CellType == CellType.Blank)
+            if (cell == null || cell.CellType == CellType.Blank)
             {
                 cell = row.GetCell(11);
                 signA = true;
