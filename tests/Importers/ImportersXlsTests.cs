@@ -71,6 +71,10 @@ namespace dorvaRel.Tests.Importers
             rows[12] = new object[] { 0, "Numer wyciągu" };
             rows[13] = new object[] { 0, "1", 1, "05-01-2023", 2, "05-01-2023", 11, 50.0 };
             Assert.Equal(50m, Assert.Single(Import(new ImportXLSBZWBK24(), new HSSFWorkbook(), rows)).TransactionAmount);
+
+            // Profitravel: the amount is in column 6 and column 5 is absent.
+            var pt = Import(new ImportXLSXProfitravel(), new XSSFWorkbook(), new object[] { 0, "Date" }, new object[] { 0, "05/01/2023", 6, -20.0 });
+            Assert.Equal(-20m, Assert.Single(pt).TransactionAmount);
         }
     }
 }

@@ -66,14 +66,14 @@ namespace dorvaRel.Imports.XLSX
             DateTime Date = DateParse(DataTransakcji);
             string NrTransakcji = (dataRow.GetCellAsString(3, false) ?? "").Trim();
             decimal Expenses = 0;
-            // Column 5 is tried first and column 6 only when 5 is not numeric; both cells must
-            // exist or GetCell returns null and this throws. The value taken keeps the sign it has
+            // Column 5 is tried first and column 6 only when 5 is not numeric; a missing cell
+            // counts as not numeric. The value taken keeps the sign it has
             // in the sheet.
-            if (dataRow.GetCell(5).CellType == CellType.Numeric)
+            if (dataRow.GetCell(5) != null && dataRow.GetCell(5).CellType == CellType.Numeric)
             {
                 Expenses = DecimalParse(dataRow.GetCell(5).NumericCellValue.ToString());
             } else
-            if (dataRow.GetCell(6).CellType == CellType.Numeric)
+            if (dataRow.GetCell(6) != null && dataRow.GetCell(6).CellType == CellType.Numeric)
             {
                 Expenses = DecimalParse(dataRow.GetCell(6).NumericCellValue.ToString());
             }
