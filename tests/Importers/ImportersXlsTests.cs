@@ -76,5 +76,12 @@ namespace dorvaRel.Tests.Importers
             var pt = Import(new ImportXLSXProfitravel(), new XSSFWorkbook(), new object[] { 0, "Date" }, new object[] { 0, "05/01/2023", 6, -20.0 });
             Assert.Equal(-20m, Assert.Single(pt).TransactionAmount);
         }
+
+        [Fact]
+        public void CashReport_OutflowIsReadWhenInflowIsAbsentOrZero()
+        {
+            var rk = Import(new ImportXLSXRaportKasowy1(), new XSSFWorkbook(), new object[] { 0, "Lp" }, new object[] { 0, "1", 7, 30.0 });
+            Assert.Equal(-30m, Assert.Single(rk).TransactionAmount);
+        }
     }
 }

@@ -90,7 +90,7 @@ namespace dorvaRel.Imports.XLSX
             {
                 amount = Convert.ToDecimal(cell.NumericCellValue);
             }
-            if (amount == 0M)
+            if (cell == null || amount == 0M)
             {
                 cell = row.GetCell(7);
                 if (cell != null)
