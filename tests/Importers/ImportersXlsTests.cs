@@ -82,6 +82,9 @@ namespace dorvaRel.Tests.Importers
         {
             var rk = Import(new ImportXLSXRaportKasowy1(), new XSSFWorkbook(), new object[] { 0, "Lp" }, new object[] { 0, "1", 7, 30.0 });
             Assert.Equal(-30m, Assert.Single(rk).TransactionAmount);
+
+            var tr = Import(new ImportXLSXTalretro(), new XSSFWorkbook(), new object[] { 1, "Lp" }, new object[] { 1, "1", 6, 30.0, 7, 0.0 });
+            Assert.Equal(-30m, Assert.Single(tr).TransactionAmount);
         }
     }
 }

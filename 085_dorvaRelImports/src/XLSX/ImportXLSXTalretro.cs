@@ -79,12 +79,11 @@ namespace dorvaRel.Imports.XLSX
 
             string opis = "";
 
-            // Column 7 is the inflow; only when that cell is missing is column 6 read as an
-            // outflow and negated. An existing but zero column 7 gives amount 0 and column 6 is
-            // not consulted.
+            // Column 7 is the inflow; when that cell is missing, empty or zero, column 6 is read
+            // as an outflow and negated.
             decimal amount = 0.1M;
             cell = row.GetCell(7);
-            if (cell != null)
+            if (cell != null && (cell.NumericCellValue != 0 || row.GetCell(6) == null))
             {
                 amount = Convert.ToDecimal(cell.NumericCellValue);
             }
