@@ -429,11 +429,11 @@ namespace dorvaRel
             return false;
         }
 
-		Boolean JAddPaymentInfo(IOrder o, ITransaction.ITransaction t)
+		Boolean JAddPaymentInfo(IOrder o, ITransaction.ITransaction t, decimal amount)
 		{
             var O = new JObject();
 
-            O["amount"] = t.TransactionAmount;
+            O["amount"] = amount;
             // Only the booking date is sent, with time fixed at midnight UTC.
             O["paymentDate"] = t.TransactionBookingDate.ToString("yyyy-MM-dd") + "T00:00:00Z";
             // Relies on GetPaymentMethods having filled the map and validated the name; otherwise
@@ -488,7 +488,7 @@ namespace dorvaRel
 				throw new Exception(String.Format("Brak informacji o zmapowanych sekcjach w {0}.", BookingSystem));
 			}
 
-            ret = JAddPaymentInfo(order, transaction);
+            ret = JAddPaymentInfo(order, transaction, amount);
 
             // The status is changed only after the payment was recorded, and not when the mapping
             // keeps the same status; the result of the status change does not affect the return
