@@ -20,12 +20,7 @@ namespace dorvaRel.Tests.Importers
         }
 
         static decimal[] Amounts(IFileImporter importer, string content, string importParams = "", string currency = "PLN")
-        {
-            importer.ImportParams = importParams;
-            importer.AccountCurrency = currency;
-            importer.Prepare(content, Encoding.UTF8);
-            return ImportersTests.ReadAll(importer).Select(t => t.TransactionAmount).ToArray();
-        }
+            => ImportersTests.Import(importer, content, importParams, currency).Select(t => t.TransactionAmount).ToArray();
 
         /// <summary>The importer's own header constant.</summary>
         static string Header<T>(string name) => (string)typeof(T).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);

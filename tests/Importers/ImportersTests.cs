@@ -38,6 +38,15 @@ namespace dorvaRel.Tests.Importers
             return ret;
         }
 
+        /// <summary>Reads a file's text whole, with the parameters and account currency the import dialog hands on.</summary>
+        internal static List<ITransaction.ITransaction> Import(IFileImporter importer, string content, string importParams = "", string currency = "PLN")
+        {
+            importer.ImportParams = importParams;
+            importer.AccountCurrency = currency;
+            importer.Prepare(content, Encoding.UTF8);
+            return ReadAll(importer);
+        }
+
         const string MBANK_CSV =
             "mBank S.A. Bankowość Detaliczna;\r\n" +
             "#Data operacji;#Opis operacji;#Rachunek;#Kategoria;#Kwota;#Saldo po operacji;\r\n" +
