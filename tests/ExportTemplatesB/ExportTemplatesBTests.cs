@@ -119,6 +119,17 @@ namespace dorvaRel.Tests.ExportTemplatesB
             return ekran;
         }
 
+        private XtraUserControlWykazSrodkowTrwalychExport EkranWykazuSrodkowTrwalych(XtraFormWykazSrodkowTrwalychExport form)
+        {
+            var st = new ST();
+            st.Naglowek.CelZlozenia = 1;
+            var ekran = form.XtraUserControlWykazSrodkowTrwalychExport;
+            ekran.LoadData(st, Firma());
+            form.Show();
+            Pump();
+            return ekran;
+        }
+
         #endregion
 
         [Theory]
@@ -483,12 +494,7 @@ namespace dorvaRel.Tests.ExportTemplatesB
 
             using (var form = new XtraFormWykazSrodkowTrwalychExport())
             {
-                var ekran = form.XtraUserControlWykazSrodkowTrwalychExport;
-                var st = new ST();
-                st.Naglowek.CelZlozenia = 1;
-                ekran.LoadData(st, Firma());
-                form.Show();
-                Pump();
+                var ekran = EkranWykazuSrodkowTrwalych(form);
                 Eksportuj(ekran, "JPK_ST (1)", plik);
                 Assert.Equal("Eksport zakończony.", Status(ekran));
             }
@@ -513,12 +519,7 @@ namespace dorvaRel.Tests.ExportTemplatesB
             string plik = Plik();
             using (var form = new XtraFormWykazSrodkowTrwalychExport())
             {
-                var ekran = form.XtraUserControlWykazSrodkowTrwalychExport;
-                var st = new ST();
-                st.Naglowek.CelZlozenia = 1;
-                ekran.LoadData(st, Firma());
-                form.Show();
-                Pump();
+                var ekran = EkranWykazuSrodkowTrwalych(form);
                 // "Cel złożenia" cleared
                 var cel = Field<LookUpEdit>(ekran, "lookUpEditCelZlozenia");
                 cel.EditValue = null;

@@ -243,6 +243,18 @@ namespace dorvaRel.Tests.PluginsWebB
                 System.Security.SecurityElement.Escape(inner) + "</ns1:return></ns1:" + operation + "Response></s:Body></s:Envelope>";
         }
 
+        /// <summary>The plug-in signed in to the shop's API at api, booking orders of the statuses given into status 2.</summary>
+        static NotifyAtomStore AtomStore(LocalApi api, params string[] statuses)
+        {
+            var plugin = new NotifyAtomStore();
+            plugin.NotifySettings.ApiSettings.APIUrl = api.Url;
+            plugin.NotifySettings.ApiSettings.Login = "sklep";
+            plugin.NotifySettings.ApiSettings.Password = "haslo";
+            foreach (string status in statuses)
+                plugin.NotifySettings.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = status, SectionAfterBooking = "2" });
+            return plugin;
+        }
+
         /// <summary>An unpaid new order of 210.00 by the customer named.</summary>
         static string AtomStoreOrder(int id, string first, string last)
         {
@@ -265,11 +277,7 @@ namespace dorvaRel.Tests.PluginsWebB
                 return AtomStoreReply(operation, "OK");
             }, "text/xml; charset=utf-8"))
             {
-                var plugin = new NotifyAtomStore();
-                plugin.NotifySettings.ApiSettings.APIUrl = api.Url;
-                plugin.NotifySettings.ApiSettings.Login = "sklep";
-                plugin.NotifySettings.ApiSettings.Password = "haslo";
-                plugin.NotifySettings.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "1", SectionAfterBooking = "2" });
+                var plugin = AtomStore(api, "1");
 
                 string log = Run(plugin, Tr(210m, "Anna Nowak\r\nZapłata za zakupy"));
 
@@ -300,12 +308,7 @@ namespace dorvaRel.Tests.PluginsWebB
                 return AtomStoreReply(operation, "OK");
             }, "text/xml; charset=utf-8"))
             {
-                var plugin = new NotifyAtomStore();
-                plugin.NotifySettings.ApiSettings.APIUrl = api.Url;
-                plugin.NotifySettings.ApiSettings.Login = "sklep";
-                plugin.NotifySettings.ApiSettings.Password = "haslo";
-                plugin.NotifySettings.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "3", SectionAfterBooking = "2" });
-                plugin.NotifySettings.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "1", SectionAfterBooking = "2" });
+                var plugin = AtomStore(api, "3", "1");
 
                 string log = Run(plugin, Tr(210m, "Anna Nowak\r\nZapłata za zakupy"));
 

@@ -898,6 +898,26 @@ namespace dorvaRel.ORM.Repositories
                 if (dtMaxLowerBookingDate != null)
                 {
                     int? maxLowerSortOrder = null;
+                    if (dtMaxLowerBookingDate == dtBookingDate)
+                    {
+                        maxLowerSortOrder = dc.Transaction
+                            .Where(w => w.transactionAccountId == accountId &&
+                                        w.transactionId != transactionId &&
+                                        w.transactionBookingDate == dtMaxLowerBookingDate &&
+                                        w.transactionSortOrder < sortOrder)
+                            .Select(s => s.transactionSortOrder)
+                            .Cast<int?>()
+                            .Max();
+                        // First on its day: the predecessor is on the latest earlier day.
+                        if (maxLowerSortOrder == null)
+                            dtMaxLowerBookingDate = dc.Transaction
+                                .Where(w => w.transactionAccountId == accountId &&
+                                            w.transactionId != transactionId &&
+                                            w.transactionBookingDate < dtBookingDate)
+                                .Select(s => s.transactionBookingDate)
+                                .Cast<DateTime?>()
+                                .Max();
+                    }
                     // When the latest earlier date is strictly before the booking date, the last
                     // entry of that day is the predecessor, whatever its sort order.
                     if (dtMaxLowerBookingDate < dtBookingDate)
@@ -909,35 +929,6 @@ namespace dorvaRel.ORM.Repositories
                             .Select(s => s.transactionSortOrder)
                             .Cast<int?>()
                             .Max();
-                    }
-                    else if (dtMaxLowerBookingDate == dtBookingDate)
-                    {
-                        maxLowerSortOrder = dc.Transaction
-                            .Where(w => w.transactionAccountId == accountId &&
-                                        w.transactionId != transactionId &&
-                                        w.transactionBookingDate == dtMaxLowerBookingDate &&
-                                        w.transactionSortOrder < sortOrder)
-                            .Select(s => s.transactionSortOrder)
-                            .Cast<int?>()
-                            .Max();
-                        if (maxLowerSortOrder == null)
-                        {
-                            dtMaxLowerBookingDate = dc.Transaction
-                                .Where(w => w.transactionAccountId == accountId &&
-                                            w.transactionId != transactionId &&
-                                            w.transactionBookingDate < dtBookingDate)
-                                .Select(s => s.transactionBookingDate)
-                                .Cast<DateTime?>()
-                                .Max();
-                            if (dtMaxLowerBookingDate != null)
-                                maxLowerSortOrder = dc.Transaction
-                                    .Where(w => w.transactionAccountId == accountId &&
-                                                w.transactionId != transactionId &&
-                                                w.transactionBookingDate == dtMaxLowerBookingDate)
-                                    .Select(s => s.transactionSortOrder)
-                                    .Cast<int?>()
-                                    .Max();
-                        }
                     }
                     if (maxLowerSortOrder != null)
                     {
