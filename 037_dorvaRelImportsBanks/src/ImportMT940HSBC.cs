@@ -37,10 +37,10 @@ namespace dorvaRel.Imports.Banks
             get
             {
                 var pref = new Separator("");
-                var teri = new Separator("-");
+                var trailer = new Separator("-");
                 var post = new Separator("");
                 // The fourth argument is "\n", where the other banks here pass "*" or nothing.
-                return new GenericFormat(pref, teri, post, "\n");
+                return new GenericFormat(pref, trailer, post, "\n");
             }
             set
             {

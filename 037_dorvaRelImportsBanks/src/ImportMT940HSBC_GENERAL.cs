@@ -36,9 +36,9 @@ namespace dorvaRel.Imports.Banks
             get
             {
                 var pref = new Separator("");
-                var teri = new Separator("-");
+                var trailer = new Separator("-");
                 var post = new Separator("");
-                return new GenericFormat(pref, teri, post, "\n");
+                return new GenericFormat(pref, trailer, post, "\n");
             }
             set
             {
