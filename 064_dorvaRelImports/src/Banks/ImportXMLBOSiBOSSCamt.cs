@@ -133,8 +133,8 @@ namespace dorvaRel.Imports.Banks
 
       // The amount is unsigned in camt, and any "+" or spaces are removed first. For example, "1
       // 234.50" becomes 1234.50.
-      string tempDecimal = node.SelectSingleNode("Amt").InnerText.Replace("+", string.Empty).RemoveSpaces().Trim();
-      value = decimal.Parse(tempDecimal, ImportBase.US);
+      string nodeText = node.SelectSingleNode("Amt").InnerText.Replace("+", string.Empty).RemoveSpaces().Trim();
+      value = decimal.Parse(nodeText, ImportBase.US);
       // Only the exact text "DBIT" makes the amount negative. Any other indicator, including
       // "CRDT", leaves it positive.
       if (node.SelectSingleNode("CdtDbtInd").InnerText == "DBIT")
@@ -181,13 +181,13 @@ namespace dorvaRel.Imports.Banks
 
         if (child != null)
         {
-          tempDecimal = child.InnerText;
-          if (!string.IsNullOrEmpty(tempDecimal))
+          nodeText = child.InnerText;
+          if (!string.IsNullOrEmpty(nodeText))
           {
             // Pipe characters separate name lines. A run of pipes collapses to one, and each pipe
             // becomes a new line. For example, "ABC||Sp. z o.o." becomes "ABC", then a new line,
             // then "Sp. z o.o.".
-            accountName = System.Text.RegularExpressions.Regex.Replace(tempDecimal, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
+            accountName = System.Text.RegularExpressions.Regex.Replace(nodeText, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
             details += accountName + Environment.NewLine;
           }
         }
@@ -197,17 +197,17 @@ namespace dorvaRel.Imports.Banks
         if (child != null)
         {
           child = node.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Cdtr/PstlAdr/AdrLine[1]");
-          tempDecimal = child != null ? child.InnerText : "";
-          if (!string.IsNullOrEmpty(tempDecimal))
+          nodeText = child != null ? child.InnerText : "";
+          if (!string.IsNullOrEmpty(nodeText))
           {
-            details += tempDecimal + Environment.NewLine;
+            details += nodeText + Environment.NewLine;
           }
 
           child = node.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Cdtr/PstlAdr/AdrLine[2]");
-          tempDecimal = child != null ? child.InnerText : "";
-          if (!string.IsNullOrEmpty(tempDecimal))
+          nodeText = child != null ? child.InnerText : "";
+          if (!string.IsNullOrEmpty(nodeText))
           {
-            details += tempDecimal + Environment.NewLine;
+            details += nodeText + Environment.NewLine;
           }
         }
 
@@ -223,10 +223,10 @@ namespace dorvaRel.Imports.Banks
         }
         if (child != null)
         {
-          tempDecimal = child.InnerText;
-          if (!string.IsNullOrEmpty(tempDecimal))
+          nodeText = child.InnerText;
+          if (!string.IsNullOrEmpty(nodeText))
           {
-            accountNo = tempDecimal;
+            accountNo = nodeText;
             details += accountNo + Environment.NewLine;
           }
         }
@@ -242,12 +242,12 @@ namespace dorvaRel.Imports.Banks
 
         if (child != null)
         {
-          tempDecimal = child.InnerText;
-          if (!string.IsNullOrEmpty(tempDecimal))
+          nodeText = child.InnerText;
+          if (!string.IsNullOrEmpty(nodeText))
           {
-            tempDecimal = System.Text.RegularExpressions.Regex.Replace(tempDecimal, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
-            if (value >= 0 || string.IsNullOrEmpty(accountName)) accountName = tempDecimal;
-            details += tempDecimal + Environment.NewLine;
+            nodeText = System.Text.RegularExpressions.Regex.Replace(nodeText, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
+            if (value >= 0 || string.IsNullOrEmpty(accountName)) accountName = nodeText;
+            details += nodeText + Environment.NewLine;
           }
         }
 
@@ -255,17 +255,17 @@ namespace dorvaRel.Imports.Banks
         if (child != null)
         {
           child = node.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Dbtr/PstlAdr/AdrLine[1]");
-          tempDecimal = child != null ? child.InnerText : "";
-          if (!string.IsNullOrEmpty(tempDecimal))
+          nodeText = child != null ? child.InnerText : "";
+          if (!string.IsNullOrEmpty(nodeText))
           {
-            details += tempDecimal + Environment.NewLine;
+            details += nodeText + Environment.NewLine;
           }
 
           child = node.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Dbtr/PstlAdr/AdrLine[2]");
-          tempDecimal = child != null ? child.InnerText : "";
-          if (!string.IsNullOrEmpty(tempDecimal))
+          nodeText = child != null ? child.InnerText : "";
+          if (!string.IsNullOrEmpty(nodeText))
           {
-            details += tempDecimal + Environment.NewLine;
+            details += nodeText + Environment.NewLine;
           }
         }
 
@@ -280,11 +280,11 @@ namespace dorvaRel.Imports.Banks
         }
         if (child != null)
         {
-          tempDecimal = child.InnerText;
-          if (!string.IsNullOrEmpty(tempDecimal))
+          nodeText = child.InnerText;
+          if (!string.IsNullOrEmpty(nodeText))
           {
-            if (value >= 0 || string.IsNullOrEmpty(accountNo)) accountNo = tempDecimal;
-            details += tempDecimal + Environment.NewLine;
+            if (value >= 0 || string.IsNullOrEmpty(accountNo)) accountNo = nodeText;
+            details += nodeText + Environment.NewLine;
           }
         }
       }
@@ -293,10 +293,10 @@ namespace dorvaRel.Imports.Banks
       child = node.SelectSingleNode("NtryDtls/TxDtls/RmtInf/Ustrd");
       if (child != null)
       {
-        tempDecimal = child.InnerText;
-        if (!string.IsNullOrEmpty(tempDecimal))
+        nodeText = child.InnerText;
+        if (!string.IsNullOrEmpty(nodeText))
         {
-          description = tempDecimal.Trim();
+          description = nodeText.Trim();
           details += description + Environment.NewLine;
         }
       }

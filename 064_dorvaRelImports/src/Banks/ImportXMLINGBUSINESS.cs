@@ -143,8 +143,8 @@ namespace dorvaRel.Imports.Banks
 
             // Amt and CdtDbtInd are required. A missing node throws NullReferenceException. A
             // leading "+" and any spaces are stripped before parsing with the US culture.
-            string sKwota = dorvaRel.Base.Helpers.FormatExt.RemoveSpaces(node.SelectSingleNode("Amt").InnerText.Replace("+", string.Empty)).Trim();
-            kwota = decimal.Parse(sKwota, US);
+            string nodeText = dorvaRel.Base.Helpers.FormatExt.RemoveSpaces(node.SelectSingleNode("Amt").InnerText.Replace("+", string.Empty)).Trim();
+            kwota = decimal.Parse(nodeText, US);
             // camt amounts are always unsigned, and the sign comes only from the indicator. For
             // example Amt 12.50 with DBIT gives -12.50, and any value other than "DBIT" stays
             // positive.
@@ -190,12 +190,12 @@ namespace dorvaRel.Imports.Banks
 
                 if (tempNode != null)
                 {
-                    sKwota = tempNode.InnerText;
-                    if (!string.IsNullOrEmpty(sKwota))
+                    nodeText = tempNode.InnerText;
+                    if (!string.IsNullOrEmpty(nodeText))
                     {
                         // A run of pipes collapses to one, and each pipe becomes a line break. For
                         // example "A||B|C" gives "A", "B" and "C" on separate lines.
-                        odbiorca = System.Text.RegularExpressions.Regex.Replace(sKwota, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
+                        odbiorca = System.Text.RegularExpressions.Regex.Replace(nodeText, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
                         opis += odbiorca + Environment.NewLine;
                     }
                 }
@@ -206,17 +206,17 @@ namespace dorvaRel.Imports.Banks
                     // Only the first two address lines are added to the description. Any further
                     // lines are dropped.
                     tempNode = node.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Cdtr/PstlAdr/AdrLine[1]");
-                    sKwota = tempNode?.InnerText ?? "";
-                    if (!string.IsNullOrEmpty(sKwota))
+                    nodeText = tempNode?.InnerText ?? "";
+                    if (!string.IsNullOrEmpty(nodeText))
                     {
-                        opis += sKwota + Environment.NewLine;
+                        opis += nodeText + Environment.NewLine;
                     }
 
                     tempNode = node.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Cdtr/PstlAdr/AdrLine[2]");
-                    sKwota = tempNode?.InnerText ?? "";
-                    if (!string.IsNullOrEmpty(sKwota))
+                    nodeText = tempNode?.InnerText ?? "";
+                    if (!string.IsNullOrEmpty(nodeText))
                     {
-                        opis += sKwota + Environment.NewLine;
+                        opis += nodeText + Environment.NewLine;
                     }
                 }
 
@@ -234,10 +234,10 @@ namespace dorvaRel.Imports.Banks
 
                 if (tempNode != null)
                 {
-                    sKwota = tempNode.InnerText;
-                    if (!string.IsNullOrEmpty(sKwota))
+                    nodeText = tempNode.InnerText;
+                    if (!string.IsNullOrEmpty(nodeText))
                     {
-                        nrTransB = sKwota;
+                        nrTransB = nodeText;
                         opis += nrTransB + Environment.NewLine;
                     }
                 }
@@ -253,10 +253,10 @@ namespace dorvaRel.Imports.Banks
 
                 if (tempNode != null)
                 {
-                    sKwota = tempNode.InnerText;
-                    if (!string.IsNullOrEmpty(sKwota))
+                    nodeText = tempNode.InnerText;
+                    if (!string.IsNullOrEmpty(nodeText))
                     {
-                        string dbtrNazwa = System.Text.RegularExpressions.Regex.Replace(sKwota, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
+                        string dbtrNazwa = System.Text.RegularExpressions.Regex.Replace(nodeText, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
                         if (kwota >= 0 || string.IsNullOrEmpty(odbiorca))
                         {
                             odbiorca = dbtrNazwa;
@@ -269,17 +269,17 @@ namespace dorvaRel.Imports.Banks
                 if (tempNode != null)
                 {
                     tempNode = node.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Dbtr/PstlAdr/AdrLine[1]");
-                    sKwota = tempNode?.InnerText ?? "";
-                    if (!string.IsNullOrEmpty(sKwota))
+                    nodeText = tempNode?.InnerText ?? "";
+                    if (!string.IsNullOrEmpty(nodeText))
                     {
-                        opis += sKwota + Environment.NewLine;
+                        opis += nodeText + Environment.NewLine;
                     }
 
                     tempNode = node.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Dbtr/PstlAdr/AdrLine[2]");
-                    sKwota = tempNode?.InnerText ?? "";
-                    if (!string.IsNullOrEmpty(sKwota))
+                    nodeText = tempNode?.InnerText ?? "";
+                    if (!string.IsNullOrEmpty(nodeText))
                     {
-                        opis += sKwota + Environment.NewLine;
+                        opis += nodeText + Environment.NewLine;
                     }
                 }
 
@@ -295,14 +295,14 @@ namespace dorvaRel.Imports.Banks
 
                 if (tempNode != null)
                 {
-                    sKwota = tempNode.InnerText;
-                    if (!string.IsNullOrEmpty(sKwota))
+                    nodeText = tempNode.InnerText;
+                    if (!string.IsNullOrEmpty(nodeText))
                     {
                         if (kwota >= 0 || string.IsNullOrEmpty(nrTransB))
                         {
-                            nrTransB = sKwota;
+                            nrTransB = nodeText;
                         }
-                        opis += sKwota + Environment.NewLine;
+                        opis += nodeText + Environment.NewLine;
                     }
                 }
             }
@@ -313,10 +313,10 @@ namespace dorvaRel.Imports.Banks
             tempNode = node.SelectSingleNode("NtryDtls/TxDtls/RmtInf/Ustrd");
             if (tempNode != null)
             {
-                sKwota = tempNode.InnerText;
-                if (!string.IsNullOrEmpty(sKwota))
+                nodeText = tempNode.InnerText;
+                if (!string.IsNullOrEmpty(nodeText))
                 {
-                    tytul = sKwota.Trim();
+                    tytul = nodeText.Trim();
                     opis += tytul + Environment.NewLine;
                 }
             }

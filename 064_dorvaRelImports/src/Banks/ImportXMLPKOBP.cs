@@ -220,7 +220,7 @@ namespace dorvaRel.Imports.Banks
         private string ReformatTransactionDescription(string transactionDescription, bool forInteligo, out string partnerName, out string paymentDetails)
         {
             partnerName = "";
-            string xxxnip = "";
+            string vatAndIdentifierLines = "";
             paymentDetails = "";
             string partner_id = "";
             string partner_no = "";
@@ -331,7 +331,7 @@ namespace dorvaRel.Imports.Banks
                     {
                         // Matched VAT and identifier lines go to a separate block appended after
                         // the account, not into the remainder.
-                        xxxnip = xxxnip + Environment.NewLine + rs;
+                        vatAndIdentifierLines = vatAndIdentifierLines + Environment.NewLine + rs;
                         partner_data = rs.Substring(p + l);
 
                         paymentDetails = paymentDetails + " " + partner_data;
@@ -344,7 +344,7 @@ namespace dorvaRel.Imports.Banks
                     p = rs.ToUpper().IndexOf("KWOTA VAT: "); l = "KWOTA VAT: ".Length;
                     if (p != -1)
                     {
-                        xxxnip = xxxnip + Environment.NewLine + rs;
+                        vatAndIdentifierLines = vatAndIdentifierLines + Environment.NewLine + rs;
                         string vat_s = rs.Substring(p + l).Replace("PLN", "").Trim();
 
                         continue;
@@ -356,7 +356,7 @@ namespace dorvaRel.Imports.Banks
                     p = rs.ToUpper().IndexOf("IDENTYFIKATOR ODBIORCY: "); l = "IDENTYFIKATOR ODBIORCY: ".Length;
                     if (p != -1)
                     {
-                        xxxnip = xxxnip + Environment.NewLine + rs;
+                        vatAndIdentifierLines = vatAndIdentifierLines + Environment.NewLine + rs;
                         partner_id = rs.Substring(p + l);
 
                         paymentDetails = paymentDetails + " " + partner_id;
@@ -369,7 +369,7 @@ namespace dorvaRel.Imports.Banks
                     p = rs.ToUpper().IndexOf("IDENTYFIKATOR NADAWCY: "); l = "IDENTYFIKATOR NADAWCY: ".Length;
                     if (p != -1)
                     {
-                        xxxnip = xxxnip + Environment.NewLine + rs;
+                        vatAndIdentifierLines = vatAndIdentifierLines + Environment.NewLine + rs;
                         partner_id = rs.Substring(p + l);
 
                         paymentDetails = paymentDetails + " " + partner_id;
@@ -385,15 +385,15 @@ namespace dorvaRel.Imports.Banks
                 others = others + rs + Environment.NewLine;
             }
 
-            xxxnip = xxxnip.Trim();
+            vatAndIdentifierLines = vatAndIdentifierLines.Trim();
             paymentDetails = paymentDetails.Trim();
 
             // Partner account is appended without a separator, directly after the last remainder
             // line's newline.
             others += partner_no;
-            if (!string.IsNullOrEmpty(xxxnip))
+            if (!string.IsNullOrEmpty(vatAndIdentifierLines))
             {
-                others += Environment.NewLine + xxxnip;
+                others += Environment.NewLine + vatAndIdentifierLines;
             }
 
             return others;

@@ -32,8 +32,8 @@ namespace dorvaRel.Imports.Banks
 
         public override void Prepare(string fileName)
         {
-            var xxx = System.IO.File.ReadAllText(fileName, Encoding);
-            Prepare(xxx, Encoding);
+            var content = System.IO.File.ReadAllText(fileName, Encoding);
+            Prepare(content, Encoding);
         }
 
         public override void Prepare(string content, Encoding enc)
