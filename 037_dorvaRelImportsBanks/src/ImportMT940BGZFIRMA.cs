@@ -88,9 +88,7 @@ namespace dorvaRel.Imports.Banks
 
 			// Bank name, balance, partner name, partner account and payment details are left
 			// empty; only date, amount, type and description come from the file.
-			TransactionBase result = new TransactionBase(result_TransactionBankName, result_TransactionBookingDate, result_TransactionPostingDate, result_TransactionAmount, result_TransactionBalance, result_TransactionType, result_TransactionDescription, result_TransactionPartnerName, result_TransactionPartnerAccountNo, result_TransactionPaymentDetails); 
-			
-			return result;
+			return new TransactionBase(result_TransactionBankName, result_TransactionBookingDate, result_TransactionPostingDate, result_TransactionAmount, result_TransactionBalance, result_TransactionType, result_TransactionDescription, result_TransactionPartnerName, result_TransactionPartnerAccountNo, result_TransactionPaymentDetails); 
 		}
 	}
 }

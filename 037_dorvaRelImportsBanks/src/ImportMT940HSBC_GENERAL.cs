@@ -49,9 +49,7 @@ namespace dorvaRel.Imports.Banks
         {
             get
             {
-                MT940Params mt940Params = new MT940Params();
-
-                return mt940Params;
+                return new MT940Params();
             }
             set
             {

@@ -59,9 +59,7 @@ namespace dorvaRel.Imports.Banks
         }
         protected override TransactionBase TranslateTransaction(CustomerStatementMessage csm, Transaction t)
         {
-            var tb = base.TranslateTransaction(csm, t);
-
-            return tb;
+            return base.TranslateTransaction(csm, t);
         }
     }
 }
