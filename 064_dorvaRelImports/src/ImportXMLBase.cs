@@ -133,8 +133,7 @@ namespace dorvaRel.Imports
             {
                 ((XmlDeclaration)_xmlDoc.FirstChild).Encoding = enc.HeaderName;
                 // Reloading from InnerXml makes the document reflect the edited declaration.
-                string cont = _xmlDoc.InnerXml;
-                _xmlDoc.LoadXml(cont);
+                _xmlDoc.LoadXml(_xmlDoc.InnerXml);
             }
         }
 
