@@ -217,7 +217,7 @@ namespace dorvaRel.Imports.Banks
 
 
             // definicja rekordu z transakcją (pusty)
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                 typ: Typ,
                 dKsiog: dataKsieg,
                 dOp: dataOp,
@@ -230,9 +230,6 @@ namespace dorvaRel.Imports.Banks
                 NrDocelowy: Nr
 
             );
-
-
-            return transaction;
         }
 
     }

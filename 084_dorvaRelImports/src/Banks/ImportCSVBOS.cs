@@ -138,7 +138,7 @@ namespace dorvaRel.Imports.Banks
             }
 
             // definicja rekordu z transakcją (pusty)
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                 typ: Typ, 
                 dKsiog: mdataKsieg,
                 dOp: mdataOp,
@@ -151,9 +151,6 @@ namespace dorvaRel.Imports.Banks
                 NrDocelowy: strDWaluta
                 
             );
-
-
-            return transaction;
 
             #endregion
         }

@@ -124,7 +124,7 @@ namespace dorvaRel.Imports.Banks
             strNrWlasny = strNrWlasny.Trim(); // usunięcie zbędnego spacji
 
             // definicja rekordu z transakcją (pusty)
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                 typ: Typ, 
                 dKsiog: mdataOp, 
                 dOp: mdataKsieg,
@@ -137,9 +137,6 @@ namespace dorvaRel.Imports.Banks
                 NrDocelowy: Opis
                 
             );
-
-
-            return transaction;
 
             #endregion
 

@@ -105,7 +105,7 @@ namespace dorvaRel.Imports.Banks
 
 
             // definicja rekordu z transakcją (pusty)
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                 typ: Typ, 
                 dKsiog: DateParse(DataKsięgowania),
                 dOp: DateParse(DataOperacji),
@@ -118,9 +118,6 @@ namespace dorvaRel.Imports.Banks
                 NrDocelowy: ""
                 
             );
-
-
-            return transaction;
 
             #endregion
 

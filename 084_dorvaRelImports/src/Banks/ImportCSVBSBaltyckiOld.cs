@@ -111,7 +111,7 @@ namespace dorvaRel.Imports.Banks
             // Collapses the doubled spaces left by the trailing space after each appended part.
             Tytulem = Regex.Replace(Tytulem, "[ ]{2,}", " ");
 
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                             "",
                             DateParse(DataKsiegowania),
                             DateParse(DataOperacji),
@@ -123,7 +123,6 @@ namespace dorvaRel.Imports.Banks
                             RachunekProtekcji,
                             rachunek_kredytowany
                             );
-            return transaction;
         }
 
 

@@ -139,7 +139,7 @@ namespace dorvaRel.Imports.Banks
 
             tytulem_temp = tytulem_temp.Trim();
 
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                             "",
                             DataOperacji,
                             DataKsiegowania,
@@ -151,9 +151,6 @@ namespace dorvaRel.Imports.Banks
                             NazwaKontrahenta,
                             rachunek_wlasny
                             );
-
-
-            return transaction;
         }
     }
 }

@@ -90,7 +90,7 @@ namespace dorvaRel.Imports.Banks
             // Runs of spaces are collapsed to one.
             Tytulem = Regex.Replace(Tytulem, "[ ]{2,}", " ");
 
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                             "",
                             DataOperacji,
                             DataOperacji,
@@ -102,7 +102,6 @@ namespace dorvaRel.Imports.Banks
                             NazwaKontrahenta,
                             rachunek_wlasny
                             );
-            return transaction;
         }
 
 

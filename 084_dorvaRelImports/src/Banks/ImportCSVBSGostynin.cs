@@ -92,7 +92,7 @@ namespace dorvaRel.Imports.Banks
             // Collapses doubled spaces left by the trailing space after each part.
             Tytulem = Regex.Replace(Tytulem, "[ ]{2,}", " ");
 
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                             "",
                             DateParse(DataKsiegowania),
                             DateParse(DataOperacji),
@@ -104,7 +104,6 @@ namespace dorvaRel.Imports.Banks
                             RachunekProtekcji,
                             rachunek_kredytowany
                             );
-            return transaction;
         }
 
 

@@ -98,7 +98,7 @@ namespace dorvaRel.Imports.Banks
             string Tytulem = sb.ToString().Trim();
             Tytulem = Regex.Replace(Tytulem, "[ ]{2,}", " ");
 
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                             "",
                             DateParse(DataOperacji),
                             DateParse(DataKsiegowania),
@@ -110,7 +110,6 @@ namespace dorvaRel.Imports.Banks
                             RachunekProtekcji,
                             rachunek_kredytowany
                             );
-            return transaction;
         }
 
 

@@ -86,7 +86,7 @@ namespace dorvaRel.Imports.Banks
             string Tytulem = sb.ToString().Trim();
             Tytulem = Regex.Replace(Tytulem, "[ ]{2,}", " ");
 
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                             "",
                             DataOperacji,
                             DataOperacji,
@@ -98,7 +98,6 @@ namespace dorvaRel.Imports.Banks
                             NazwaKontrahenta,
                             rachunek_wlasny
                             );
-            return transaction;
         }
 
 

@@ -93,7 +93,7 @@ namespace dorvaRel.Imports.Banks
             Tytulem = Regex.Replace(Tytulem, "[ ]{2,}", " ");
 
             // Booking date is passed before operation date in this call.
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                             "",
                             DataKsiegowania,
                             DataOperacji,
@@ -105,7 +105,6 @@ namespace dorvaRel.Imports.Banks
                             rachunek_wlasny,
                             rachunek
                             );
-            return transaction;
         }
 
 

@@ -125,7 +125,7 @@ namespace dorvaRel.Imports.Banks
 
             // Operation date comes before booking date in this constructor call, while the columns
             // list booking first.
-            TransactionBase transaction = new TransactionBase("",
+            return new TransactionBase("",
                             DateParse(DataOperacji),
                             DateParse(DataKsiegowania),
                             DecimalParse(Kwota),
@@ -136,9 +136,6 @@ namespace dorvaRel.Imports.Banks
                             RachunekProtekcji,
                             NazwaKontaKontrahenta
                             );
-
-
-            return transaction;
         }
 
 

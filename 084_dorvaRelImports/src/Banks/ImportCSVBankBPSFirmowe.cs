@@ -96,7 +96,7 @@ namespace dorvaRel.Imports.Banks
             string Opis = sb.ToString();
             // Here the booking date is passed before the operation date, the reverse of the other
             // importers; both hold the same value.
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                             NrRachunku,
                             DateParse(DataKsiegowania),
                             DateParse(DataOperacji),
@@ -108,9 +108,6 @@ namespace dorvaRel.Imports.Banks
                             RachunekProtekcji,
                             NazwaKontrahenta
                             );
-
-
-            return transaction;
         }
 
 

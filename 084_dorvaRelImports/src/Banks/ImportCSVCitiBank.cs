@@ -99,7 +99,7 @@ namespace dorvaRel.Imports.Banks
 
 
             // definicja rekordu z transakcją (pusty)
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                 typ: Typ, 
                 dKsiog: DataSystemowa,
                 dOp: DataOperacji,
@@ -112,9 +112,6 @@ namespace dorvaRel.Imports.Banks
                 NrDocelowy: Kategoria
                 
             );
-
-
-            return transaction;            
 
             #endregion
         }
@@ -195,7 +192,7 @@ namespace dorvaRel.Imports.Banks
 
 
             // definicja rekordu z transakcją (pusty)
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                 typ: Typ, 
                 dKsiog: DataSystemowa,
                 dOp: DataOperacji,
@@ -208,9 +205,6 @@ namespace dorvaRel.Imports.Banks
                 NrDocelowy: Kategoria
                 
             );
-
-
-            return transaction;            
 
             #endregion
         }

@@ -104,7 +104,7 @@ namespace dorvaRel.Imports.Banks
                 Opisy = Opisy + System.Environment.NewLine + Opis;
             
             // definicja rekordu z transakcją (pusty)
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                 typ: Typ, 
                 dKsiog: DateParse(DataOperacji),
                 dOp: DateParse(DataKsięgowania),
@@ -117,9 +117,6 @@ namespace dorvaRel.Imports.Banks
                 NrDocelowy: OpisBanku
                 
             );
-
-
-            return transaction;
 
             #endregion
 

@@ -132,7 +132,7 @@ namespace dorvaRel.Imports.Banks
                 opisy = opisy + System.Environment.NewLine + opis1;
 
             // definicja rekordu z transakcją (pusty)
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                 typ: typ,
                 dKsiog: DateParse(dataKsiegowania),
                 dOp: DateParse(dataOperacji),
@@ -145,9 +145,6 @@ namespace dorvaRel.Imports.Banks
                 NrDocelowy: nrDocelowy
 
             );
-
-
-            return transaction;
 
             #endregion
         }

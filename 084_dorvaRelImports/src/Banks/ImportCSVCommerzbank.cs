@@ -118,7 +118,7 @@ namespace dorvaRel.Imports.Banks
             string Info = oneLineContent[8];
 
             // definicja rekordu z transakcją (pusty)
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                 typ: typ, 
                 dKsiog: DataKsięgowania, 
                 dOp: DataOperacji,
@@ -131,9 +131,6 @@ namespace dorvaRel.Imports.Banks
                 NrDocelowy: Info
                 
             );
-
-
-            return transaction;
 
             #endregion
 

@@ -163,7 +163,7 @@ namespace dorvaRel.Imports.Banks
 
                      
             // definicja rekordu z transakcją (pusty)
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                 typ: string.Empty,  
                 dKsiog: DateParse(DataWartości),
                 dOp: DateParse(DataKsięgowania),
@@ -176,9 +176,6 @@ namespace dorvaRel.Imports.Banks
                 NrDocelowy: Kategoria
                 
             );
-
-
-            return transaction;
 
             #endregion
 

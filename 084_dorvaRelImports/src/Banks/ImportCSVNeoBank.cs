@@ -77,7 +77,7 @@ namespace dorvaRel.Imports.Banks
             // one.
             string opis_operacji = element[2].Replace("|", " ").Trim().Trim(new char[]{'"'}).Trim();
             opis_operacji = Regex.Replace(opis_operacji, "[ ]{2,}", " ");
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                             "",
                             DateParse(DataOperacji),
                             DateParse(DataKsiegowania),
@@ -89,10 +89,6 @@ namespace dorvaRel.Imports.Banks
                             rachunek_protekcji,
                             nazwa_przeciwnika
                             );
-
-
-
-            return transaction;
         }
 
 

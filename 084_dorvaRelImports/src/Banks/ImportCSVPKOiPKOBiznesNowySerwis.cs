@@ -210,7 +210,7 @@ namespace dorvaRel.Imports.Banks
 
             // Booking date goes in before the operation date, the opposite of the
             // multi-description layouts in the history importer.
-            ITransaction.ITransaction t = new ITransaction.TransactionBase(
+            return new ITransaction.TransactionBase(
                 idTransakcji,
                 DateParse(dataKsiegowania),
                 DateParse(dataTransakcji),
@@ -221,8 +221,6 @@ namespace dorvaRel.Imports.Banks
                 kontrahentNazwa,
                 opisTransakcji,
                 kontrahentNrRachunku);
-
-            return t;
         }
     }
 }

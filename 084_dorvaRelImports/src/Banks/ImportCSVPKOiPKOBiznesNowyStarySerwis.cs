@@ -192,7 +192,7 @@ namespace dorvaRel.Imports.Banks
 
             opisTransakcji = Regex.Replace(opisTransakcji, @"[ ]{2,}", " ");
 
-            ITransaction.ITransaction t = new ITransaction.TransactionBase(
+            return new ITransaction.TransactionBase(
                 idTransakcji,
                 DateParse(dataTransakcji),
                 DateParse(dataKsiegowania),
@@ -203,8 +203,6 @@ namespace dorvaRel.Imports.Banks
                 kontrahentNazwa,
                 opisTransakcji,
                 kontrahentNrRachunku);
-
-            return t;
         }
 
         private ITransaction.ITransaction GetNextTransactionImplementationMultiOpisBezSalda()
@@ -300,7 +298,7 @@ namespace dorvaRel.Imports.Banks
 
             opisTransakcji = Regex.Replace(opisTransakcji, @"[ ]{2,}", " ");
 
-            ITransaction.ITransaction t = new ITransaction.TransactionBase(
+            return new ITransaction.TransactionBase(
                 idTransakcji,
                 DateParse(dataTransakcji),
                 DateParse(dataKsiegowania),
@@ -311,8 +309,6 @@ namespace dorvaRel.Imports.Banks
                 kontrahentNazwa,
                 opisTransakcji,
                 kontrahentNrRachunku);
-
-            return t;
         }
 
         private ITransaction.ITransaction GetNextTransactionImplementationStaryNowy()
@@ -394,7 +390,7 @@ namespace dorvaRel.Imports.Banks
 
             opisTransakcji = Regex.Replace(opisTransakcji, @"[ ]{2,}", " ");
 
-            ITransaction.ITransaction t = new ITransaction.TransactionBase(
+            return new ITransaction.TransactionBase(
                 idTransakcji,
                 DateParse(dataKsiegowania),
                 DateParse(dataTransakcji),
@@ -405,8 +401,6 @@ namespace dorvaRel.Imports.Banks
                 kontrahentNazwa,
                 opisTransakcji,
                 kontrahentNrRachunku);
-
-            return t;
         }
     }
 }

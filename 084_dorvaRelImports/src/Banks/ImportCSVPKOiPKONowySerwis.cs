@@ -203,7 +203,7 @@ namespace dorvaRel.Imports.Banks
 
             opisTransakcji = Regex.Replace(opisTransakcji, @"[ ]{2,}", " ");
 
-            ITransaction.ITransaction t = new ITransaction.TransactionBase(
+            return new ITransaction.TransactionBase(
                 idTransakcji,
                 DateParse(dataTransakcji),
                 DateParse(dataKsiegowania),
@@ -214,8 +214,6 @@ namespace dorvaRel.Imports.Banks
                 kontrahentNazwa,
                 opisTransakcji,
                 kontrahentNrRachunku);
-
-            return t;
         }
     }
 }

@@ -110,10 +110,9 @@ namespace dorvaRel.Imports.Banks
             string dateIndex = lineData[1];
             string setleDate = lineData[0];
 
-            var t = new TransactionBase(string.Empty,
+            return new TransactionBase(string.Empty,
                 DateParse(dateIndex), DateParse(setleDate), DecimalParse(amount2),
                 inflow, string.Empty, title, contorantAccount, contorantName, contorantAccountNo);
-            return t;
         }
     }
 }

@@ -174,10 +174,9 @@ namespace dorvaRel.Imports.Banks
                 transactionAmount = DecimalParse(amount2);
             decimal saldo = DecimalParse(lineData[12]);
 
-            var t = new TransactionBase("",
+            return new TransactionBase("",
                 DateParse(bookingDate), DateParse(contoranDate), transactionAmount,
                 saldo, inflow, title, contorantName, contorantAccountNo, partner);
-            return t;
         }
     }
 }

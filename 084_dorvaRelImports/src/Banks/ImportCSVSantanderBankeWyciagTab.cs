@@ -113,10 +113,9 @@ namespace dorvaRel.Imports.Banks
                 amount1 = "-" + lineData[10].Trim();
             string saldo = lineData[12].Trim();
 
-            var t = new TransactionBase(string.Empty,
+            return new TransactionBase(string.Empty,
                 DateParse(bookingDate), DateParse(contoranDate), DecimalParse(amount1),
                 DecimalParse(saldo),inflow,  title, contorantName, contorantAccountNo, partner);
-            return t;
         }
     }
 }

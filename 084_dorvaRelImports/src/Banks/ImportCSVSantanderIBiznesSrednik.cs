@@ -93,10 +93,9 @@ namespace dorvaRel.Imports.Banks
             title = title.Trim();
 
             // Column 7 is passed as the amount and column 9 as the next text argument.
-            var t = new TransactionBase(accountNumber,
+            return new TransactionBase(accountNumber,
                 DateParse(setleDate), DateParse(dateIndex), DecimalParse(title2),
                 DecimalParse(amount2), inflow, title, contorantName, contoranAccount, partner);
-            return t;
         }
 
     }

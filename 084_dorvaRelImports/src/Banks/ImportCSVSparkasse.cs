@@ -92,10 +92,9 @@ namespace dorvaRel.Imports.Banks
             // Trim removes the trailing newline that every appended part leaves.
             title = title.Trim();
 
-            var t = new TransactionBase(accountNumber,
+            return new TransactionBase(accountNumber,
                 DateParse(setleDate), DateParse(dateIndex), DecimalParse(partner),
                 DecimalParse(amount2), inflow, title, bookingData, contorantName, details);
-            return t;
         }
 
     }

@@ -141,10 +141,9 @@ namespace dorvaRel.Imports.Banks
                 t = t + Environment.NewLine + contorantName;
             t = t.Trim();
 
-            var trnass = new TransactionBase(accountNumber,
+            return new TransactionBase(accountNumber,
                 date, date, amount,
                 -1, contorantAccountNo, t, title, contorantName, partner);
-            return trnass;
         }
     }
 }

@@ -105,10 +105,9 @@ namespace dorvaRel.Imports.Banks
             string t = tit.ToString().Trim();
 
 
-            var trnass = new TransactionBase(string.Empty,
+            return new TransactionBase(string.Empty,
                 DateParse(dateSetle), DateParse(dateIndex), DecimalParse(inflow),
                 DecimalParse(outflow), partner2, t, string.Empty, title, ca);
-            return trnass;
         }
     }
 }

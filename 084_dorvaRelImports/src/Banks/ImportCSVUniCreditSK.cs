@@ -134,10 +134,9 @@ namespace dorvaRel.Imports.Banks
             t = t.Trim();
 
 
-            var trnass = new TransactionBase(accountNumber,
+            return new TransactionBase(accountNumber,
                 dateSetle, dateIndex, amount,
                 -1, contorantAccountNo, t, contorantName, contorantAccount, title);
-            return trnass;
         }
     }
 }

@@ -168,10 +168,9 @@ namespace dorvaRel.Imports.Banks
             string dateSetle = lineData[1];
 
 
-            var trnass = new TransactionBase(string.Empty,
+            return new TransactionBase(string.Empty,
                 DateParse(dateIndex), DateParse(dateSetle), DecimalParse(feeAmount),
                 DecimalParse(amount), type, title, string.Empty, partner, contorantAccountNo);
-            return trnass;
         }
     }
 }

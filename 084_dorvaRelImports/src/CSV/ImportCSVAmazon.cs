@@ -165,7 +165,7 @@ namespace dorvaRel.Imports.CSV
 			if (!string.IsNullOrEmpty(nazwa_odbiorcy)) szczegoly += Environment.NewLine + nazwa_odbiorcy;
 			szczegoly = szczegoly.Trim();
 			
-			TransactionNS.ITransaction t = new TransactionNS.TransactionBase("",
+			return new TransactionNS.TransactionBase("",
 				data_operacji,
 				data_operacji,
 				kwota,
@@ -176,7 +176,6 @@ namespace dorvaRel.Imports.CSV
 				nazwa_odbiorcy,
 				""
 				);
-			return t;
 		}
 
 		private TransactionNS.ITransaction GetNextTransactionImplementationOld()
@@ -229,7 +228,7 @@ namespace dorvaRel.Imports.CSV
 			if (!string.IsNullOrEmpty(nazwa_odbiorcy)) szczegoly += Environment.NewLine + nazwa_odbiorcy;
 			szczegoly = szczegoly.Trim();
 			
-			TransactionNS.ITransaction t = new TransactionNS.TransactionBase("",
+			return new TransactionNS.TransactionBase("",
 				data_operacji,
 				data_operacji,
 				kwota,
@@ -240,7 +239,6 @@ namespace dorvaRel.Imports.CSV
 				nazwa_odbiorcy,
 				""
 				);
-			return t;
 		}
 		#endregion
 	}

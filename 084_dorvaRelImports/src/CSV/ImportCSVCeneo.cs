@@ -108,7 +108,7 @@ namespace dorvaRel.Imports.CSV
 			if (!string.IsNullOrEmpty(nazwa_odbiorcy)) szczegoly += Environment.NewLine + nazwa_odbiorcy;
 			szczegoly = szczegoly.Trim();
 			
-			TransactionNS.ITransaction t = new TransactionNS.TransactionBase("",
+			return new TransactionNS.TransactionBase("",
 				data_operacji,
 				data_operacji,
 				wartosc,
@@ -119,7 +119,6 @@ namespace dorvaRel.Imports.CSV
 				nazwa_odbiorcy,
 				""
 				);
-			return t;
 		}
 		#endregion
 	}

@@ -163,7 +163,7 @@ namespace dorvaRel.Imports.CSV
 			if (!string.IsNullOrEmpty(nazwa_odbiorcy)) szczegoly += Environment.NewLine + nazwa_odbiorcy;
 			szczegoly = szczegoly.Trim();
 			
-			TransactionNS.ITransaction t = new TransactionNS.TransactionBase("",
+			return new TransactionNS.TransactionBase("",
 				data_operacji,
 				data_ksiegowania,
 				kwota,
@@ -174,7 +174,6 @@ namespace dorvaRel.Imports.CSV
 				nazwa_odbiorcy,
 				""
 				);
-			return t;
 		}
 	
 		private TransactionNS.ITransaction GetNextTransactionImplementation_COL_00_20()
@@ -248,7 +247,7 @@ namespace dorvaRel.Imports.CSV
 			if (!string.IsNullOrEmpty(nazwa_odbiorcy)) szczegoly += Environment.NewLine + nazwa_odbiorcy;
 			szczegoly = szczegoly.Trim();
 			
-			TransactionNS.ITransaction t = new TransactionNS.TransactionBase("",
+			return new TransactionNS.TransactionBase("",
 				data_operacji,
 				data_ksiegowania,
 				obciazenie,
@@ -259,7 +258,6 @@ namespace dorvaRel.Imports.CSV
 				nazwa_odbiorcy,
 				""
 				);
-			return t;
 		}
 		#endregion
 	}

@@ -102,7 +102,7 @@ namespace dorvaRel.Imports.CSV
 			if (!string.IsNullOrEmpty(numer_zamowienia)) szczegoly += Environment.NewLine + numer_zamowienia;
 			szczegoly = szczegoly.Trim();
 			
-			TransactionNS.ITransaction t = new TransactionNS.TransactionBase("",
+			return new TransactionNS.TransactionBase("",
 				data_operacji,
 				data_operacji,
 				Netto,
@@ -113,7 +113,6 @@ namespace dorvaRel.Imports.CSV
 				numer_zamowienia,
 				""
 				);
-			return t;
 		}
 		#endregion
 	}

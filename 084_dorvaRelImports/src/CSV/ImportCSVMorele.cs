@@ -141,7 +141,7 @@ namespace dorvaRel.Imports.CSV
 			if (!string.IsNullOrEmpty(numery)) szczegoly += Environment.NewLine + numery;
 			szczegoly = szczegoly.Trim();
 			
-			TransactionNS.ITransaction t = new TransactionNS.TransactionBase("",
+			return new TransactionNS.TransactionBase("",
 				data_operacji,
 				data_operacji,
 				total_price_gross,
@@ -152,7 +152,6 @@ namespace dorvaRel.Imports.CSV
 				numery,
 				""
 				);
-			return t;
 		}
 		#endregion
 	}

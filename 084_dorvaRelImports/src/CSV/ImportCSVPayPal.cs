@@ -79,8 +79,7 @@ namespace dorvaRel.Imports.CSV {
 					   (string.IsNullOrEmpty(nadawcaEmail) ? "" : nadawcaEmail + Environment.NewLine) +
 					   netto + "|" + brutto + "|" + prow + Environment.NewLine;
 			nadawcaWiadomosc = nadawcaWiadomosc.Trim();
-			var tr = new TransactionBase(nadawca, DateParse(data), DateParse(data), kwota, prowizja, opis, nadawcaWiadomosc, string.Empty, "", "");
-			return tr;
+			return new TransactionBase(nadawca, DateParse(data), DateParse(data), kwota, prowizja, opis, nadawcaWiadomosc, string.Empty, "", "");
 		}
 	}
 }

@@ -61,8 +61,7 @@ namespace dorvaRel.Imports.CSV {
 			wiadomosc = cols[4] + Environment.NewLine + cols[1] + Environment.NewLine + kwota + "|" + prowizja + "|" + numerTransakcji;
 			wiadomosc = wiadomosc.Trim();
 			// The fee is always zero; the fee column appears only in the message text.
-			var tr = new TransactionBase(txref, DateParse(nadawcaWiadomosc), DateParse(nadawcaDataPotwierdzenia), DecimalParse(kwota), DecimalParse("0,00"), nadawca, wiadomosc, "", "", "");
-			return tr;
+			return new TransactionBase(txref, DateParse(nadawcaWiadomosc), DateParse(nadawcaDataPotwierdzenia), DecimalParse(kwota), DecimalParse("0,00"), nadawca, wiadomosc, "", "", "");
 		}
 	}
 }

@@ -47,8 +47,7 @@ namespace dorvaRel.Imports.CSV {
 			var nadawcaWiadomosc = cols[3];
 			if (!string.IsNullOrEmpty(numerTransakcji)) nadawcaWiadomosc += Environment.NewLine + numerTransakcji;
 			nadawcaWiadomosc = nadawcaWiadomosc.Trim();
-			var tr = new TransactionBase(txref, DateParse(data), DateParse(data), DecimalParse(kwota), DecimalParse(prow), nadawca, nadawcaWiadomosc, "", numerTransakcji, "");
-			return tr;
+			return new TransactionBase(txref, DateParse(data), DateParse(data), DecimalParse(kwota), DecimalParse(prow), nadawca, nadawcaWiadomosc, "", numerTransakcji, "");
 		}
 	}
 }

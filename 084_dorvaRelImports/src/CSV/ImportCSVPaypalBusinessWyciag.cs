@@ -94,8 +94,7 @@ namespace dorvaRel.Imports.CSV {
 			nadawcaWiadomosc = nadawcaWiadomosc.Trim();
 			// The second text field repeats the email, invoice and description on one line by
 			// turning line breaks into spaces.
-			var tr = new TransactionBase(numerTransakcji, DateParse(data), DateParse(data), kwota, prow2, opis, nadawcaWiadomosc, nadawca, wiadomosc2.Replace(Environment.NewLine, " "), "");
-			return tr;
+			return new TransactionBase(numerTransakcji, DateParse(data), DateParse(data), kwota, prow2, opis, nadawcaWiadomosc, nadawca, wiadomosc2.Replace(Environment.NewLine, " "), "");
 		}
 	}
 }

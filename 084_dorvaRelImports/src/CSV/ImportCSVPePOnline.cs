@@ -60,8 +60,7 @@ namespace dorvaRel.Imports.CSV {
 			if (!string.IsNullOrEmpty(nadawcaEmail)) nadawcaWiadomosc += Environment.NewLine + nadawcaEmail;
 			if (!string.IsNullOrEmpty(numerTransakcji)) nadawcaWiadomosc += Environment.NewLine + numerTransakcji;
 			nadawcaWiadomosc = nadawcaWiadomosc.Trim();
-			var tr = new TransactionBase(txref, DateParse(data), DateParse(data), DecimalParse(kwota), DecimalParse(prow), opis, nadawcaWiadomosc, nadawca, numerTransakcji, "");
-			return tr;
+			return new TransactionBase(txref, DateParse(data), DateParse(data), DecimalParse(kwota), DecimalParse(prow), opis, nadawcaWiadomosc, nadawca, numerTransakcji, "");
 		}
 	}
 }

@@ -98,8 +98,7 @@ namespace dorvaRel.Imports.CSV {
 			wiadomosc = wiadomosc + Environment.NewLine + brutto + "|" + prow + "|" + netto;
 			wiadomosc = wiadomosc.Trim();
 			// The fee argument is always zero; gross|fee|net appear only in the message text.
-			var tr = new TransactionBase(txref, date1, date2, kwota, 0.0m, nadawca, wiadomosc, "", "", "");
-			return tr;
+			return new TransactionBase(txref, date1, date2, kwota, 0.0m, nadawca, wiadomosc, "", "", "");
 		}
 
 		private ITransaction.ITransaction GetNextTransactionImplementation_HEADER_11_COL() {
@@ -132,8 +131,7 @@ namespace dorvaRel.Imports.CSV {
 			var wiadomosc = cols[10].Trim();
 			wiadomosc = wiadomosc + Environment.NewLine + brutto + "|" + prow + "|" + netto;
 			wiadomosc = wiadomosc.Trim();
-			var tr = new TransactionBase(txref, date1, date2, kwota, 0.0m, nadawca, wiadomosc, "", "", "");
-			return tr;
+			return new TransactionBase(txref, date1, date2, kwota, 0.0m, nadawca, wiadomosc, "", "", "");
 		}
 
 		private ITransaction.ITransaction GetNextTransactionImplementation_HEADER_42_COL() {
@@ -179,8 +177,7 @@ namespace dorvaRel.Imports.CSV {
 			if (!string.IsNullOrEmpty(invoice2)) wiadomosc2 = wiadomosc2 + Environment.NewLine + invoice2;
 			wiadomosc2 = wiadomosc2 + Environment.NewLine + brutto + "|" + prow + "|" + netto;
 			wiadomosc2 = wiadomosc2.Trim();
-			var tr = new TransactionBase(txref, date1, date2, kwota, 0.0m, nadawca, wiadomosc2, guest, (wiadomosc + " " + invoice2).Trim(), "");
-			return tr;
+			return new TransactionBase(txref, date1, date2, kwota, 0.0m, nadawca, wiadomosc2, guest, (wiadomosc + " " + invoice2).Trim(), "");
 		}
 
 		private ITransaction.ITransaction GetNextTransactionImplementation_HEADER_9_COL_OLD_HEADER_11_COL_OLD() {
@@ -214,8 +211,7 @@ namespace dorvaRel.Imports.CSV {
 			var wiadomosc = "";
 			wiadomosc = wiadomosc + Environment.NewLine + brutto + "|" + prow + "|" + netto;
 			wiadomosc = wiadomosc.Trim();
-			var tr = new TransactionBase(txref, date1, date2, kwota, 0.0m, nadawca, wiadomosc, "", "", "");
-			return tr;
+			return new TransactionBase(txref, date1, date2, kwota, 0.0m, nadawca, wiadomosc, "", "", "");
 		}
 
 		private ITransaction.ITransaction GetNextTransactionImplementation_HEADER_16_COL_OLD() {
@@ -250,8 +246,7 @@ namespace dorvaRel.Imports.CSV {
 			var wiadomosc = cols[10].Trim();
 			wiadomosc = wiadomosc + Environment.NewLine + brutto + "|" + prow + "|" + netto;
 			wiadomosc = wiadomosc.Trim();
-			var tr = new TransactionBase(txref, date1, date2, kwota, 0.0m, nadawca, wiadomosc, "", "", "");
-			return tr;
+			return new TransactionBase(txref, date1, date2, kwota, 0.0m, nadawca, wiadomosc, "", "", "");
 		}
 	}
 }

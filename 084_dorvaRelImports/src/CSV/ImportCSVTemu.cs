@@ -99,7 +99,7 @@ namespace dorvaRel.Imports.CSV
 			if (!string.IsNullOrEmpty(numer_zamowienia)) szczegoly += Environment.NewLine + "ZAM:" + numer_zamowienia;
 			szczegoly = szczegoly.Trim();
 			
-			TransactionNS.ITransaction t = new TransactionNS.TransactionBase("",
+			return new TransactionNS.TransactionBase("",
 				data_operacji,
 				data_operacji,
 				Suma,
@@ -110,7 +110,6 @@ namespace dorvaRel.Imports.CSV
 				numer_zamowienia,
 				""
 				);
-			return t;
 		}
 		#endregion
 	}

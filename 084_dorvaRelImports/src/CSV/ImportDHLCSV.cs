@@ -148,11 +148,9 @@ namespace dorvaRel.Imports.CSV
 			if (!string.IsNullOrEmpty(replaceRef)) description += Environment.NewLine + replaceRef;
 			description = description.Trim();
 
-			TransactionBase transaction = new TransactionBase(
+			return new TransactionBase(
 				transactionType, dateOrder, dateTransaction, amount, 0.0m, string.Empty,
 				description, replaceDescription, replaceRef, "");
-
-			return transaction;
 		}
 
 		private ITransaction.ITransaction GetNextTransactionImplementation_COL07()
@@ -207,11 +205,9 @@ namespace dorvaRel.Imports.CSV
 			if (!string.IsNullOrEmpty(replaceRef)) description += Environment.NewLine + replaceRef;
 			description = description.Trim();
 
-			TransactionBase transaction = new TransactionBase(
+			return new TransactionBase(
 				transactionType, dateOrder, dateTransaction, amount, 0.0m, string.Empty,
 				description, replaceDescription, replaceRef, "");
-
-			return transaction;
 		}
 
 		private ITransaction.ITransaction GetNextTransactionImplementation_COL14()
@@ -274,11 +270,9 @@ namespace dorvaRel.Imports.CSV
 			if (!string.IsNullOrEmpty(replaceRef)) description += Environment.NewLine + replaceRef;
 			description = description.Trim();
 
-			TransactionBase transaction = new TransactionBase(
+			return new TransactionBase(
 				transactionType, dateOrder, dateTransaction, amount, 0.0m, string.Empty,
 				description, replaceDescription, replaceRef, "");
-
-			return transaction;
 		}
 
 		private ITransaction.ITransaction GetNextTransactionImplementation_COL15()
@@ -344,11 +338,9 @@ namespace dorvaRel.Imports.CSV
 			if (!string.IsNullOrEmpty(replaceRef)) description += Environment.NewLine + replaceRef;
 			description = description.Trim();
 
-			TransactionBase transaction = new TransactionBase(
+			return new TransactionBase(
 				transactionType, dateOrder, dateTransaction, amount, 0.0m, string.Empty,
 				description, replaceDescription, replaceRef, "");
-
-			return transaction;
 		}
 	}
 }

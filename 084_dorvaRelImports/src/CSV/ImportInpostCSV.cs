@@ -114,11 +114,9 @@ Index Kolumna
             if (!string.IsNullOrEmpty(payerRef2)) description += Environment.NewLine + payerRef2;
             description = description.Trim();
 
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                 "", date, date, amount, 0.0m, "", 
                 description, payer, payerRef2, "");
-
-            return transaction;
         }
 
         private ITransaction.ITransaction GetNextTransactionImplementation_HEADER2()
@@ -185,11 +183,9 @@ Index Kolumna
             if (!string.IsNullOrEmpty(payerRef2)) description += Environment.NewLine + payerRef2;
             description = description.Trim();
 
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                 "", date, date, amount, 0.0m, "",
                 description, payer, payerRef2, "");
-
-            return transaction;
         }
     }
 }

@@ -105,11 +105,9 @@ Index Kolumna
             // parcel's own currency.
             decimal amount = DecimalParse(data[27]);
 
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                 "", dateOrder, dateTransaction, amount, 0.0m, "",  
                 description, payer, payerRef, "");
-
-            return transaction;
         }
     }
 }

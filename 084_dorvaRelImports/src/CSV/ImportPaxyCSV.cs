@@ -112,11 +112,9 @@ namespace dorvaRel.Imports.CSV
             if (!string.IsNullOrEmpty(payerInfo)) description += Environment.NewLine + payerInfo;
             description = description.Trim();
 
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                 "", transferDate, transferDate, amount, 0.0m, string.Empty,
                 description, payer, payerInfo, "");
-
-            return transaction;
         }
 
         private ITransaction.ITransaction GetNextTransactionImplementation_HEADER()
@@ -165,11 +163,9 @@ namespace dorvaRel.Imports.CSV
             if (!string.IsNullOrEmpty(payerInfo)) description += Environment.NewLine + payerInfo;
             description = description.Trim();
 
-            TransactionBase transaction = new TransactionBase(
+            return new TransactionBase(
                 "", transferDate, transferDate, amount, 0.0m, string.Empty,
                 description, payer, payerInfo, "");
-
-            return transaction;
         }
     }
 }

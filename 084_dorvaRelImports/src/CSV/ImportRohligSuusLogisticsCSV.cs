@@ -90,11 +90,9 @@ namespace dorvaRel.Imports.CSV
 			if (!string.IsNullOrEmpty(payerInfo)) description += Environment.NewLine + payerInfo;
 			description = description.Trim();
 
-			TransactionBase transaction = new TransactionBase(
+			return new TransactionBase(
 				"", dateDelivery, dateDelivery, amount, 0.0m, string.Empty,
 				description, payer, payerInfo, "");
-
-			return transaction;
 		}
 	}
 }
