@@ -100,7 +100,7 @@ namespace dorvaRel.Imports.XLSX
             if (!string.IsNullOrEmpty(note2))
                 o += Environment.NewLine + note2;
             o = o.Trim();
-            var x = new ITransaction.TransactionBase(
+            return new ITransaction.TransactionBase(
                 zlecId,
                 naDzien,
                 naDzien,
@@ -111,8 +111,6 @@ namespace dorvaRel.Imports.XLSX
                 adresat,
                 note2,
                 "");
-
-            return x;
         }
 
     }

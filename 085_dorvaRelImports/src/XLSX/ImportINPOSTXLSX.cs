@@ -76,7 +76,7 @@ namespace dorvaRel.Imports.XLSX
             o = o.Trim();
 
             // The first date is column 4 and the second is the settlement date from column 7.
-            var x = new ITransaction.TransactionBase(
+            return new ITransaction.TransactionBase(
                 "",
                 naDzien,
                 pobranie,
@@ -87,7 +87,6 @@ namespace dorvaRel.Imports.XLSX
                 zlecId,
                 c2,
                 "");
-            return x;
         }
 
     }

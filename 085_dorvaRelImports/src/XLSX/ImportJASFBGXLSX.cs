@@ -87,7 +87,7 @@ namespace dorvaRel.Imports.XLSX
             op = op.Trim();
 
 
-            var x = new ITransaction.TransactionBase(
+            return new ITransaction.TransactionBase(
                 "",
                 dataPrzelewu,
                 dataPrzelewu,
@@ -98,7 +98,6 @@ namespace dorvaRel.Imports.XLSX
                 adresat,
                 op,
                 "");
-            return x;
         }
 
     }

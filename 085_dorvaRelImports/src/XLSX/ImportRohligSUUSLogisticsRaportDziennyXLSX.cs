@@ -86,7 +86,7 @@ namespace dorvaRel.Imports.XLSX
             o = o.Trim();
 
             // The booking date is the report date and the second date is the delivery date.
-            var x = new ITransaction.TransactionBase(
+            return new ITransaction.TransactionBase(
                 "",
                 naDzien,
                 dostawaId,
@@ -97,7 +97,6 @@ namespace dorvaRel.Imports.XLSX
                 adresat,
                 c2,
                 "");
-            return x;
         }
 
     }

@@ -79,7 +79,7 @@ namespace dorvaRel.Imports.XLSX
             o = o.Trim();
 
             // The booking date is column 6 and the second date is column 7.
-            var x = new ITransaction.TransactionBase(
+            return new ITransaction.TransactionBase(
                 "",
                 naDzien,
                 rozId,
@@ -90,7 +90,6 @@ namespace dorvaRel.Imports.XLSX
                 zlecId3,
                 c2,
                 "");
-            return x;
         }
 
     }

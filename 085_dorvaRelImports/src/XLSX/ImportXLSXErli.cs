@@ -93,7 +93,7 @@ namespace dorvaRel.Imports.XLSX
             // Each note line starts with a newline, so Trim drops the first leading newline.
             note2 = note2.Trim();
 
-            var x = new ITransaction.TransactionBase(
+            return new ITransaction.TransactionBase(
                 "",
                 orderedAt,
                 orderedAt,
@@ -105,7 +105,6 @@ namespace dorvaRel.Imports.XLSX
                 "",
                 ""
                 );
-            return x;
         }
 
         private ITransaction.ITransaction GetNextTransactionImplementation_HEADER_COL_00_32()
@@ -176,7 +175,7 @@ namespace dorvaRel.Imports.XLSX
                 note2 += Environment.NewLine + note;
             note2 = note2.Trim();
 
-            var x = new ITransaction.TransactionBase(
+            return new ITransaction.TransactionBase(
                 "",
                 orderedAt,
                 orderedAt,
@@ -188,7 +187,6 @@ namespace dorvaRel.Imports.XLSX
                 note,
                 ""
                 );
-            return x;
         }
 
     }

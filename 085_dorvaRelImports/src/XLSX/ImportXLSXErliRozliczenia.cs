@@ -86,7 +86,7 @@ namespace dorvaRel.Imports.XLSX
                 note2 += Environment.NewLine + "ID FAKTURY:" + invoiceID;
             note2 = note2.Trim();
 
-            var x = new ITransaction.TransactionBase(
+            return new ITransaction.TransactionBase(
                 "",
                 orderedAt,
                 orderedAt,
@@ -98,8 +98,6 @@ namespace dorvaRel.Imports.XLSX
                 "",
                 ""
                 );
-
-            return x;
         }
 
     }
