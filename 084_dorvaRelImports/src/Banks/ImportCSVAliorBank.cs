@@ -61,7 +61,7 @@ namespace dorvaRel.Imports.Banks
             var date2 = lines[1];
             // Column 7 holds the amount in the account currency, not the operation currency.
             var amount = DecimalParse(lines[7]);
-            var mpktg = 0.00M;
+            var balance = 0.00M;
             var docNo = "";
 
 
@@ -91,7 +91,7 @@ namespace dorvaRel.Imports.Banks
 
             return new TransactionBase(
                     string.Empty, DateParse(date), DateParse(date2),
-                    amount, mpktg, docNo, recipientFull, sender, description, recipient
+                    amount, balance, docNo, recipientFull, sender, description, recipient
                 );
         }
     }

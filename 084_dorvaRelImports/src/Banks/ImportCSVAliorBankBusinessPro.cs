@@ -55,11 +55,11 @@ namespace dorvaRel.Imports.Banks
             string date = lines[0];
             string date2 = lines[1];
             decimal amount = DecimalParse(lines[9].RemoveSpaces());
-            decimal mpktg = 0.00M;
+            decimal balance = 0.00M;
             // Column 11 is present only in some files, so the balance stays 0 when it is missing.
             if (lines.Length > 11)
             {
-                mpktg = DecimalParse(lines[11].RemoveSpaces());
+                balance = DecimalParse(lines[11].RemoveSpaces());
             }
             // The operation type (column 8) is passed as the document number.
             string docNo = lines[8];
@@ -100,7 +100,7 @@ namespace dorvaRel.Imports.Banks
 
             return new TransactionBase(
                     string.Empty, DateParse(date2), DateParse(date),
-                    amount, mpktg, docNo, fullRecipient, sender, description, account
+                    amount, balance, docNo, fullRecipient, sender, description, account
                 );
         }
     }

@@ -168,23 +168,23 @@ namespace dorvaRel.Imports.Banks
 
             // The type of operation (column 18), without this prefix, is passed as the document
             // type.
-            string mpktg = lines[18].Replace("AHS_CATEGORY||", "");
+            string operationType = lines[18].Replace("AHS_CATEGORY||", "");
 
             string amount2 = lines[8].RemoveSpaces();
-            string mpktg2 = lines[16].RemoveSpaces();
+            string balanceText = lines[16].RemoveSpaces();
             // An empty balance (column 16) is parsed as zero.
-            mpktg2 = string.IsNullOrEmpty(mpktg2) ? "0,00" : mpktg2;
+            balanceText = string.IsNullOrEmpty(balanceText) ? "0,00" : balanceText;
 
             var fulldate = DateParse(date);
             var fulldate2 = DateParse(date2);
-            // Despite the names, mpktgValue holds the amount (column 8) and amountValue holds the
+            // amountValue holds the amount (column 8) and balanceValue holds the
             // balance. The constructor receives them in that order.
-            var mpktgValue = DecimalParse(amount2);
-            var amountValue = DecimalParse(mpktg2);
+            var amountValue = DecimalParse(amount2);
+            var balanceValue = DecimalParse(balanceText);
 
             return new TransactionBase(docNo,
                 fulldate, fulldate2,
-                mpktgValue, amountValue, mpktg,
+                amountValue, balanceValue, operationType,
                 notes2, sender, description, recipient
                 );
         }

@@ -59,7 +59,7 @@ namespace dorvaRel.Imports.Banks
             var docNo = ""; //nie ma
             // Column 3 is the amount and column 5 the balance after the operation.
             var amount = DecimalParse(lines[3]);
-            var mpktg = DecimalParse(lines[5]);
+            var balance = DecimalParse(lines[5]);
             var desc = lines[2];
 
             desc = desc.Trim();
@@ -68,7 +68,7 @@ namespace dorvaRel.Imports.Banks
             // empty.
             return new TransactionBase(
                     "", date2, date,
-                    amount, mpktg, docNo, desc, "", "", ""
+                    amount, balance, docNo, desc, "", "", ""
                 );
         }
     }

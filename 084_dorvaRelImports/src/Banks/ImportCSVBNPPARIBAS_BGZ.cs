@@ -123,17 +123,17 @@ namespace dorvaRel.Imports.Banks
             var amountText = lines[2].Trim();
             var amount = DecimalParse(amountText);
 
-            decimal mpktg = 0.0M;
+            decimal balance = 0.0M;
             // An empty balance column leaves the balance at 0.
-            var mpktgText = lines[3].Trim();
-            if (!string.IsNullOrEmpty(mpktgText))
+            var balanceText = lines[3].Trim();
+            if (!string.IsNullOrEmpty(balanceText))
             {
-                mpktg = DecimalParse(mpktgText);
+                balance = DecimalParse(balanceText);
             }
 
             return new TransactionBase(
                     "", DateParse(date), DateParse(date2),
-                    amount, mpktg, operationType, desc, "", details, accountNo
+                    amount, balance, operationType, desc, "", details, accountNo
                 );
         }
     }

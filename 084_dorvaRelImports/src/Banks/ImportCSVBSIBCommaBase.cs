@@ -66,10 +66,10 @@ namespace dorvaRel.Imports.Banks
 
             var kwota0 = DecimalParse(dataCells[16]);
 
-            var dowClientBalance = DecimalParse(dataCells[17]);
+            var clientBalance = DecimalParse(dataCells[17]);
 
             var kwota = kwota0;
-            var balance = dowClientBalance;
+            var balance = clientBalance;
 
 			// A zero amount counts as a credit.
 			var isCredit = kwota >= 0.00M;

@@ -84,7 +84,7 @@ namespace dorvaRel.Imports.Banks
             var kwota = DecimalParse(dataWyciag[4]);
 
             // W tym pliku saldo nie jest podawane.
-            var dowClientBalance = 0.0M;
+            var clientBalance = 0.0M;
 
             var contractor0Name = dataWyciag[3].Trim();
             var description = dataWyciag[1].Trim();
@@ -101,12 +101,12 @@ namespace dorvaRel.Imports.Banks
                 operDescription.Append(Environment.NewLine + description);
 
             // The leading break is trimmed off and runs of spaces are collapsed.
-            var tmptruncvar = operDescription.ToString().Trim();
+            var trimmedDescription = operDescription.ToString().Trim();
 
-            tmptruncvar = Regex.Replace(tmptruncvar, "[ ]{2,}", " ");
-            var operationDescription = tmptruncvar;
+            trimmedDescription = Regex.Replace(trimmedDescription, "[ ]{2,}", " ");
+            var operationDescription = trimmedDescription;
 
-            return new TransactionBase("", dataOperacji0, dataOperacji0, kwota, dowClientBalance,
+            return new TransactionBase("", dataOperacji0, dataOperacji0, kwota, clientBalance,
                 "", operationDescription, contractor0Name, description, contractor0Account);
         }
         #endregion

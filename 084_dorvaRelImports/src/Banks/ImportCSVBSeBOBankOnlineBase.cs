@@ -100,7 +100,7 @@ namespace dorvaRel.Imports.Banks
             // The last 3 characters are cut off the amount, for example "-12,50 PLN" becomes
             // "-12,50". A cell shorter than 3 characters throws.
             var kwota = DecimalParse(dataCells[4].Substring(0, dataCells[4].Length - 3).Trim());
-            var dowClientBalance = DecimalParse(dataCells[5].Substring(0, dataCells[5].Length - 3).Trim());
+            var clientBalance = DecimalParse(dataCells[5].Substring(0, dataCells[5].Length - 3).Trim());
             // Literal "\n" sequences in the cell become real line breaks. The double form is
             // replaced first, so it collapses into a single break.
             var contrName0 = dataCells[2].Replace("\\n\\n", Environment.NewLine).Replace("\\n", Environment.NewLine);
@@ -130,7 +130,7 @@ namespace dorvaRel.Imports.Banks
 
             descriptionValue = descriptionValue.Trim();
 
-            return new TransactionBase("", dataOperacji0, dataKsiegowania0, kwota, dowClientBalance,
+            return new TransactionBase("", dataOperacji0, dataKsiegowania0, kwota, clientBalance,
                 operType0, descriptionValue, contractorName0Value, operVal, contractor0Account);
         }
 
@@ -154,7 +154,7 @@ namespace dorvaRel.Imports.Banks
             // The last 3 characters are cut off the amount and the balance, as in the first
             // layout.
             var kwota = DecimalParse(dataCells[6].Substring(0, dataCells[6].Length - 3).Trim());
-            var dowClientBalance = DecimalParse(dataCells[5].Substring(0, dataCells[5].Length - 3).Trim());
+            var clientBalance = DecimalParse(dataCells[5].Substring(0, dataCells[5].Length - 3).Trim());
             var contrName0 = dataCells[3].Replace("\\n\\n", Environment.NewLine).Replace("\\n", Environment.NewLine);
 
             var accountMa0 = dataCells[8].Replace(" ", "").Trim();
@@ -179,7 +179,7 @@ namespace dorvaRel.Imports.Banks
 
             descriptionValue = descriptionValue.Trim();
 
-            return new TransactionBase("", dataOperacji0, dataKsiegowania0, kwota, dowClientBalance,
+            return new TransactionBase("", dataOperacji0, dataKsiegowania0, kwota, clientBalance,
                 operType0, descriptionValue, contractorName0Value, operVal, contractor0Account);
         }
 		#endregion

@@ -83,7 +83,7 @@ namespace dorvaRel.Imports.Banks
                 amount = DecimalParse(lines[5].Replace("+", "").Replace(",", ""));
             }
 
-            var mpktg = DecimalParse(lines[6].Replace(",", ""));
+            var balance = DecimalParse(lines[6].Replace(",", ""));
             string bankAccount = "";
             string recipient = "";
             string recipientBank = "";
@@ -132,7 +132,7 @@ namespace dorvaRel.Imports.Banks
             // The booking date is passed first and the transaction date second.
             return new TransactionBase(
                     docNo, date2, date,
-                    amount, mpktg, bankAccount, recipientCote, recipient, recipientIBAN, recipientBank
+                    amount, balance, bankAccount, recipientCote, recipient, recipientIBAN, recipientBank
                 );
         }
     }

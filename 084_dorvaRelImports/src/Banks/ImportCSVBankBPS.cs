@@ -66,23 +66,23 @@ namespace dorvaRel.Imports.Banks
 
             // Column 8 holds pipe-joined parts: the first two form the counterparty name, the rest
             // are title lines.
-            string[] paramCTEMP	= element[8].Split(new string[]{"|"} , StringSplitOptions.None);
+            string[] czesciTytulu	= element[8].Split(new string[]{"|"} , StringSplitOptions.None);
 
             StringBuilder Tytulem  = new StringBuilder();
             string NazwaKontrahenta = "";
 
             if (string.IsNullOrEmpty(TytulemRaw) == false)
             {
-                if (string.IsNullOrEmpty(paramCTEMP[0]) == false)
+                if (string.IsNullOrEmpty(czesciTytulu[0]) == false)
                 {
-                    NazwaKontrahenta += paramCTEMP[0];
+                    NazwaKontrahenta += czesciTytulu[0];
                 }
                
                 // The second part is used only when the split produced one, so a title without a
                 // pipe still works.
-                if (paramCTEMP.Length>1 && string.IsNullOrEmpty(paramCTEMP[1])==false)
+                if (czesciTytulu.Length>1 && string.IsNullOrEmpty(czesciTytulu[1])==false)
                 {
-                    NazwaKontrahenta = NazwaKontrahenta + " " + paramCTEMP[1];
+                    NazwaKontrahenta = NazwaKontrahenta + " " + czesciTytulu[1];
                 }
              }
 
@@ -104,11 +104,11 @@ namespace dorvaRel.Imports.Banks
 
             // Title lines start after the two name parts and skip empty pieces; each goes on its
             // own line after the name.
-            for (int i = 2; i < paramCTEMP.Length; i++)
+            for (int i = 2; i < czesciTytulu.Length; i++)
             {
-                if (string.IsNullOrEmpty(paramCTEMP[i]) == false)
+                if (string.IsNullOrEmpty(czesciTytulu[i]) == false)
                 {
-                    sb.Append(Environment.NewLine + paramCTEMP[i].Trim());
+                    sb.Append(Environment.NewLine + czesciTytulu[i].Trim());
                 }
             }
             if (string.IsNullOrEmpty(NazwaKontaKontrahenta) == false)

@@ -93,14 +93,14 @@ namespace dorvaRel.Imports.Banks
                 }
             }
 
-            var mpktg = lines[lines.Length - 1];
+            var balanceText = lines[lines.Length - 1];
 
             var amount2 = DecimalParse(amount);
-            var mpktg2 = DecimalParse(mpktg);
+            var balance = DecimalParse(balanceText);
 
             return new TransactionBase(
                     docNo, DateParse(date), DateParse(date2),
-                    amount2, mpktg2, bankAccount, desc, desc2, bankAccount2, docNo2
+                    amount2, balance, bankAccount, desc, desc2, bankAccount2, docNo2
                 );
         }
     }

@@ -61,7 +61,7 @@ namespace dorvaRel.Imports.Banks
             var date = DateParse(lines[15]);
             var date2 = DateParse(lines[15]);
             var amount = DecimalParse(lines[16]);
-            var mpktg = DecimalParse(lines[17]);
+            var balance = DecimalParse(lines[17]);
 
             // A zero amount counts as income, so it takes the credit-side columns below.
             bool isIncome = amount >= 0;
@@ -145,7 +145,7 @@ namespace dorvaRel.Imports.Banks
             description = description.Trim();
             return new TransactionBase("",
                 date, date2,
-                amount, mpktg,
+                amount, balance,
                 isIncome ? "Uznanie" : "Obciążenie",
                 description,
                 address,

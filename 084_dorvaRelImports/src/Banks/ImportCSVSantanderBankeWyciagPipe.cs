@@ -77,8 +77,8 @@ namespace dorvaRel.Imports.Banks
 
             //KSIEGOWANIE|
             //WALUTOWANIE|
-            var kwiatW = lineData[1];
-            var kwiatO = lineData[2];
+            var dataKsiegowania = lineData[1];
+            var dataWalutowania = lineData[2];
 
             //OPIS OPERACCJI - TYTUł|
             var opis1 = lineData[3].Trim();
@@ -113,7 +113,7 @@ namespace dorvaRel.Imports.Banks
             var obcia = lineData[12].Trim();
             //SALDO PO OPERACJI|LP|REFERENCJE|TYTUł|NAZWA PŁATNIKA|NAZWA ODBIORCY|ADRES PŁATNIKA|ADRES ODBIORCY|NUMER RACHUNKU PŁATNIKA|NUMER RACHUNKU ODBIORCY|KWOTA DEBETU|KWOTA KREDYTU|OPŁATY|ORYGINALNA KWOTA OPERACJI
 
-            return new TransactionBase(string.Empty, DateParse(kwiatO), DateParse(kwiatW),
+            return new TransactionBase(string.Empty, DateParse(dataWalutowania), DateParse(dataKsiegowania),
                 DecimalParse(uznania), DecimalParse(obcia), zlecen, opis, opis2, opis1, opis3);
         }
     }

@@ -111,13 +111,13 @@ namespace dorvaRel.Imports.CSV
             decimal balance = DecimalParse(val[6]);
             string info = val[7];
 
-            string ppp = "";
+            string description = "";
             // The description joins the operation type, offer id, offer name and details with
             // spaces; the trim drops the spaces left by empty cells at the ends.
-            ppp = (description1 + " " + itemId + " " + itemName + " " + info).Trim();
-            ppp = ppp.Trim();
+            description = (description1 + " " + itemId + " " + itemName + " " + info).Trim();
+            description = description.Trim();
 
-            return new TransactionBase("", tDate, tDate, amount, balance, description1, ppp, "", "", "");
+            return new TransactionBase("", tDate, tDate, amount, balance, description1, description, "", "", "");
         }
 
     }

@@ -88,7 +88,7 @@ namespace dorvaRel.Imports.CSV
             13  Delivered
             */
 
-            string replsi = data[2].Trim();
+            string trackingNumber = data[2].Trim();
             string payer = data[3].Trim();
             string address = data[4].Trim();
             string postalCode = data[6].Trim();
@@ -101,7 +101,7 @@ namespace dorvaRel.Imports.CSV
             // layout.
             DateTime transferDate = DateParse(data[13]);
 
-            string payerInfo = (replsi + " " + info).Trim();
+            string payerInfo = (trackingNumber + " " + info).Trim();
 
             string description = "";
             if (!string.IsNullOrEmpty(payer)) description += Environment.NewLine + payer;
@@ -145,7 +145,7 @@ namespace dorvaRel.Imports.CSV
             12  Delivered
             */
 
-            string replsi = data[2].Trim();
+            string trackingNumber = data[2].Trim();
             string payer = data[3].Trim();
             string address = data[4].Trim();
             string postalCode = data[6].Trim();
@@ -154,7 +154,7 @@ namespace dorvaRel.Imports.CSV
             decimal amount = DecimalParse(data[9]);
             DateTime transferDate = DateParse(data[12]);
 
-            string payerInfo = (replsi + " " + info).Trim();
+            string payerInfo = (trackingNumber + " " + info).Trim();
 
             string description = "";
             if (!string.IsNullOrEmpty(payer)) description += Environment.NewLine + payer;
