@@ -29,10 +29,10 @@ namespace dorvaRel.Imports.XLS
 
         protected override void VerifyFile()
         {
-            NPOI.SS.UserModel.ISheet sheetf = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
+            NPOI.SS.UserModel.ISheet sheet = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
             // A file is accepted only when cell L1 (column 11 of row 0) reads exactly "MPK"; any
             // other text or case is rejected.
-            NPOI.SS.UserModel.ICell header = sheetf.GetRow(0).GetCell(11);
+            NPOI.SS.UserModel.ICell header = sheet.GetRow(0).GetCell(11);
 
             if (header == null)
             {
@@ -55,8 +55,8 @@ namespace dorvaRel.Imports.XLS
 
         public override ITransaction.ITransaction GetNextTransactionImplementation()
         {
-            NPOI.SS.UserModel.ISheet sheetf = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
-            NPOI.SS.UserModel.IRow row = sheetf.GetRow(_pos++);
+            NPOI.SS.UserModel.ISheet sheet = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
+            NPOI.SS.UserModel.IRow row = sheet.GetRow(_pos++);
             if (row == null)
             {
                 return null;

@@ -33,8 +33,8 @@ namespace dorvaRel.Imports.XLS
         {
             // Only the first sheet is checked; a missing row 0 or row 9 throws a null reference
             // instead of the format message.
-            NPOI.SS.UserModel.ISheet sheetf = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
-            NPOI.SS.UserModel.ICell header = sheetf.GetRow(0).GetCell(0);
+            NPOI.SS.UserModel.ISheet sheet = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
+            NPOI.SS.UserModel.ICell header = sheet.GetRow(0).GetCell(0);
 
             if (header == null)
             {
@@ -47,7 +47,7 @@ namespace dorvaRel.Imports.XLS
             }
 
             // Row 9 holds the column headers, so data rows start at index 10 in ResetToPos.
-            NPOI.SS.UserModel.ICell header2 = sheetf.GetRow(9).GetCell(0);
+            NPOI.SS.UserModel.ICell header2 = sheet.GetRow(9).GetCell(0);
             if (!header2.StringCellValue.Contains("Data przekazania do banku"))
             {
                 throw new Exception("Plik FedEx xls ma niezidentyfikowany format (3).");
@@ -63,8 +63,8 @@ namespace dorvaRel.Imports.XLS
 
         public override ITransaction.ITransaction GetNextTransactionImplementation()
         {
-            NPOI.SS.UserModel.ISheet sheetf = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
-            NPOI.SS.UserModel.IRow row = sheetf.GetRow(_pos++);
+            NPOI.SS.UserModel.ISheet sheet = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
+            NPOI.SS.UserModel.IRow row = sheet.GetRow(_pos++);
             if (row == null)
             {
                 return null;

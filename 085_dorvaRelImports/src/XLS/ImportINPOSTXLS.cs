@@ -30,10 +30,10 @@ namespace dorvaRel.Imports.XLS
 
         protected override void VerifyFile()
         {
-            NPOI.SS.UserModel.ISheet sheetf = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
+            NPOI.SS.UserModel.ISheet sheet = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
             // The file is recognised only when column 11 of row 0 reads exactly "MPK", so an Ambro
             // Express file passes this check as well.
-            NPOI.SS.UserModel.ICell header = sheetf.GetRow(0).GetCell(11);
+            NPOI.SS.UserModel.ICell header = sheet.GetRow(0).GetCell(11);
 
             if (header == null)
             {
@@ -56,8 +56,8 @@ namespace dorvaRel.Imports.XLS
 
         public override ITransaction.ITransaction GetNextTransactionImplementation()
         {
-            NPOI.SS.UserModel.ISheet sheetf = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
-            NPOI.SS.UserModel.IRow row = sheetf.GetRow(_pos++);
+            NPOI.SS.UserModel.ISheet sheet = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
+            NPOI.SS.UserModel.IRow row = sheet.GetRow(_pos++);
             if (row == null)
             {
                 return null;

@@ -29,8 +29,8 @@ namespace dorvaRel.Imports.XLS
 
         protected override void VerifyFile()
         {
-            NPOI.SS.UserModel.ISheet sheetf = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
-            NPOI.SS.UserModel.ICell header = sheetf.GetRow(0).GetCell(22);
+            NPOI.SS.UserModel.ISheet sheet = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
+            NPOI.SS.UserModel.ICell header = sheet.GetRow(0).GetCell(22);
 
             if (header == null)
             {
@@ -44,7 +44,7 @@ namespace dorvaRel.Imports.XLS
 
             // At least one data row is required, so a file with only a header is rejected here
             // rather than importing nothing.
-            if (sheetf.GetRow(1) == null)
+            if (sheet.GetRow(1) == null)
             {
                 throw new Exception("Brak wierszy danych w pliku K-EX xls.");
             }
@@ -59,8 +59,8 @@ namespace dorvaRel.Imports.XLS
 
         public override ITransaction.ITransaction GetNextTransactionImplementation()
         {
-            NPOI.SS.UserModel.ISheet sheetf = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
-            NPOI.SS.UserModel.IRow row = sheetf.GetRow(_pos++);
+            NPOI.SS.UserModel.ISheet sheet = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
+            NPOI.SS.UserModel.IRow row = sheet.GetRow(_pos++);
             if (row == null)
             {
                 return null;

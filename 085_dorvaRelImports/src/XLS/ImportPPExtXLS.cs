@@ -30,8 +30,8 @@ namespace dorvaRel.Imports.XLS
 
         protected override void VerifyFile()
         {
-            NPOI.SS.UserModel.ISheet sheetf = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
-            NPOI.SS.UserModel.ICell header = sheetf.GetRow(0).GetCell(23);
+            NPOI.SS.UserModel.ISheet sheet = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
+            NPOI.SS.UserModel.ICell header = sheet.GetRow(0).GetCell(23);
 
             if (header == null)
             {
@@ -56,8 +56,8 @@ namespace dorvaRel.Imports.XLS
 
         public override ITransaction.ITransaction GetNextTransactionImplementation()
         {
-            NPOI.SS.UserModel.ISheet sheetf = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
-            NPOI.SS.UserModel.IRow row = sheetf.GetRow(_pos++);
+            NPOI.SS.UserModel.ISheet sheet = _hssfwb.GetSheetAt(0);  // zero based index of you want to access
+            NPOI.SS.UserModel.IRow row = sheet.GetRow(_pos++);
             if (row == null)
             {
                 return null;

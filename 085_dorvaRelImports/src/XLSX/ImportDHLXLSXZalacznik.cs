@@ -35,10 +35,10 @@ namespace dorvaRel.Imports.XLSX
 
         protected override void VerifyFile()
         {
-            NPOI.SS.UserModel.ISheet sheetf = _xssfwb.GetSheetAt(0);  // zero based index of you want to access
+            NPOI.SS.UserModel.ISheet sheet = _xssfwb.GetSheetAt(0);  // zero based index of you want to access
             // Row 11 is the table header and rows 0-10 are the document header, so data starts at
             // row 12.
-            NPOI.SS.UserModel.ICell header = sheetf.GetRow(11).GetCell(0);
+            NPOI.SS.UserModel.ICell header = sheet.GetRow(11).GetCell(0);
 
             if (header == null)
             {
@@ -52,7 +52,7 @@ namespace dorvaRel.Imports.XLSX
 
             // A "Nr JJD" header in column 4 marks layout 2. If the cell is missing, this line
             // throws instead of falling back to layout 1.
-            if (sheetf.GetRow(11).GetCell(4).StringCellValue == "Nr JJD")
+            if (sheet.GetRow(11).GetCell(4).StringCellValue == "Nr JJD")
             {
                 _version = 2;
             }
@@ -80,9 +80,9 @@ namespace dorvaRel.Imports.XLSX
 
         private ITransaction.ITransaction GetNextTransactionImplementationV1()
         {
-            NPOI.SS.UserModel.ISheet sheetf = _xssfwb.GetSheetAt(0);  // zero based index of you want to access
+            NPOI.SS.UserModel.ISheet sheet = _xssfwb.GetSheetAt(0);  // zero based index of you want to access
 
-            NPOI.SS.UserModel.IRow row = sheetf.GetRow(_pos++);
+            NPOI.SS.UserModel.IRow row = sheet.GetRow(_pos++);
             if (row == null)
             {
                 return null;
@@ -97,7 +97,7 @@ namespace dorvaRel.Imports.XLSX
             // The processing date is the last 10 characters of cell C5 after " r." is removed,
             // e.g. "z dnia 05.03.2024 r." gives "05.03.2024", read as dd.MM.yyyy. Text shorter
             // than 10 characters makes Substring throw.
-            string dataPrzetwarzaniaStr = sheetf.GetRow(4).GetCellAsString(2, false).Replace(" r.","");
+            string dataPrzetwarzaniaStr = sheet.GetRow(4).GetCellAsString(2, false).Replace(" r.","");
             dataPrzetwarzaniaStr = dataPrzetwarzaniaStr.Substring(dataPrzetwarzaniaStr.Length - 10);
             DateTime dataPrzelewu = DateParse(dataPrzetwarzaniaStr);
 
@@ -152,9 +152,9 @@ namespace dorvaRel.Imports.XLSX
         /// </summary>
         private ITransaction.ITransaction GetNextTransactionImplementationV2()
         {
-            NPOI.SS.UserModel.ISheet sheetf = _xssfwb.GetSheetAt(0);  // zero based index of you want to access
+            NPOI.SS.UserModel.ISheet sheet = _xssfwb.GetSheetAt(0);  // zero based index of you want to access
 
-            NPOI.SS.UserModel.IRow row = sheetf.GetRow(_pos++);
+            NPOI.SS.UserModel.IRow row = sheet.GetRow(_pos++);
             if (row == null)
             {
                 return null;
@@ -166,7 +166,7 @@ namespace dorvaRel.Imports.XLSX
                 return null;
             }
 
-            string dataPrzetwarzaniaStr = sheetf.GetRow(4).GetCellAsString(2, false).Replace(" r.", "");
+            string dataPrzetwarzaniaStr = sheet.GetRow(4).GetCellAsString(2, false).Replace(" r.", "");
             dataPrzetwarzaniaStr = dataPrzetwarzaniaStr.Substring(dataPrzetwarzaniaStr.Length - 10);
             DateTime dataPrzelewu = DateParse(dataPrzetwarzaniaStr);
 

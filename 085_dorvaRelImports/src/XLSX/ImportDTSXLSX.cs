@@ -29,8 +29,8 @@ namespace dorvaRel.Imports.XLSX
 
         protected override void VerifyFile()
         {
-            NPOI.SS.UserModel.ISheet sheetf = _xssfwb.GetSheetAt(0);  // zero based index of you want to access
-            NPOI.SS.UserModel.ICell header = sheetf.GetRow(0).GetCell(0);
+            NPOI.SS.UserModel.ISheet sheet = _xssfwb.GetSheetAt(0);  // zero based index of you want to access
+            NPOI.SS.UserModel.ICell header = sheet.GetRow(0).GetCell(0);
 
             if (header == null)
             {
@@ -54,9 +54,9 @@ namespace dorvaRel.Imports.XLSX
 
         public override ITransaction.ITransaction GetNextTransactionImplementation()
         {
-            NPOI.SS.UserModel.ISheet sheetf = _xssfwb.GetSheetAt(0);  // zero based index of you want to access
+            NPOI.SS.UserModel.ISheet sheet = _xssfwb.GetSheetAt(0);  // zero based index of you want to access
 
-            NPOI.SS.UserModel.IRow row = sheetf.GetRow(_pos++);
+            NPOI.SS.UserModel.IRow row = sheet.GetRow(_pos++);
             if (row == null)
             {
                 return null;

@@ -57,7 +57,7 @@ namespace dorvaRel.Imports.XLSX
             var zlecId2 = row.GetCellAsString(2);
             var naDzien = row.GetCellAsDateTime(3);
             var rozId = row.GetCellAsDateTime(4);
-            var dostawaId = row.GetCellAsDateTime(5);
+            var dataDostawy = row.GetCellAsDateTime(5);
             var cod = row.GetCellAsDecimal(6);
             var opl = row.GetCellAsDecimal(7);
             // Decodes quote entities written with or without the trailing semicolon; the longer
@@ -89,7 +89,7 @@ namespace dorvaRel.Imports.XLSX
             return new ITransaction.TransactionBase(
                 "",
                 naDzien,
-                dostawaId,
+                dataDostawy,
                 cod,
                 0.0M,
                 "",

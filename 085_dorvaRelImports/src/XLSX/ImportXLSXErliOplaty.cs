@@ -67,8 +67,8 @@ namespace dorvaRel.Imports.XLSX
 
             DateTime DataTransakcji = DateParse(dataRow.GetCellAsString(1, false) ?? "");
             string RodzajOperacji = (dataRow.GetCellAsString(4, false) ?? "").Trim();
-            string ZamowiionoOPL = (dataRow.GetCellAsString(6, false) ?? "").Trim();
-            string Produkt = (dataRow.GetCellAsString(7, false) ?? "").Trim();
+            string DoZamowienia = (dataRow.GetCellAsString(6, false) ?? "").Trim();
+            string ZZamowienia = (dataRow.GetCellAsString(7, false) ?? "").Trim();
 
             // Requires cell 12 to exist and be numeric. The double is formatted with the current
             // culture, then parsed with DecimalSeparator ","; a culture with a dot separator would
@@ -78,15 +78,15 @@ namespace dorvaRel.Imports.XLSX
             string NrFakturyRozliczanej = (dataRow.GetCellAsString(16, false) ?? "").Trim();
 
             string Opis = "";
-            if (!string.IsNullOrEmpty(ZamowiionoOPL))
+            if (!string.IsNullOrEmpty(DoZamowienia))
             {
                 // Labels are prefixed so the parts stay apart in one description; the leading
                 // newline is removed by the Trim below.
-                Opis += System.Environment.NewLine + "DO ZAM.:" + ZamowiionoOPL;
+                Opis += System.Environment.NewLine + "DO ZAM.:" + DoZamowienia;
             }
-            if (!string.IsNullOrEmpty(Produkt))
+            if (!string.IsNullOrEmpty(ZZamowienia))
             {
-                Opis += System.Environment.NewLine + "Z ZAM.:" + Produkt;
+                Opis += System.Environment.NewLine + "Z ZAM.:" + ZZamowienia;
             }
 
             if (!string.IsNullOrEmpty(NrFakturyRozliczanej))
