@@ -132,7 +132,7 @@ namespace dorvaRel.Imports
             {
                 // When the text contains a dot, dots are treated as the separator, so "31.12.2023"
                 // and "31-12-2023" both match the dash patterns.
-                string retS = (cell.StringCellValue ?? "").ToString().Trim();
+                string retS = (cell.StringCellValue ?? "").Trim();
                 string defSeparator = "-";
                 if (retS.Contains("."))
                     defSeparator = ".";

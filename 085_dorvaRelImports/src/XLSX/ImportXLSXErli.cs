@@ -97,7 +97,7 @@ namespace dorvaRel.Imports.XLSX
                 "",
                 orderedAt,
                 orderedAt,
-                Convert.ToDecimal(quantity),
+                quantity,
                 0.0M,
                 Op,
                 note2,

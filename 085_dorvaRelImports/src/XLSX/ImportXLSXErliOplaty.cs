@@ -94,7 +94,7 @@ namespace dorvaRel.Imports.XLSX
                 Opis += System.Environment.NewLine + "NR FAKTURY ROZ. O.:" + NrFakturyRozliczanej;
             }
             Opis = Opis.Trim();
-            return new TransactionBase("", DataTransakcji, DataTransakcji, Convert.ToDecimal(Kwota), new decimal(0.0), RodzajOperacji, Opis, "", "", "");
+            return new TransactionBase("", DataTransakcji, DataTransakcji, Kwota, new decimal(0.0), RodzajOperacji, Opis, "", "", "");
         }
 
     }

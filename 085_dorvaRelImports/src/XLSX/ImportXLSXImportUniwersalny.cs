@@ -211,7 +211,7 @@ namespace dorvaRel.Imports.XLSX
             }
             // The account number is passed before Tytulem here, the reverse of the header order;
             // the two nulls fill slots this format does not supply.
-            return new TransactionBase(NumerReferencyjny, DataOperacji, DataKsiegowania, Convert.ToDecimal(KwotaOperacji), Convert.ToDecimal(SaldoPoOperacji), TypOperacji, OpisOperacji, NazwaKontrahenta, Tytulem, NumerRachunkuKontrahenta,null, GrupaOperacji, null, StatusOperacji, Notatka);
+            return new TransactionBase(NumerReferencyjny, DataOperacji, DataKsiegowania, KwotaOperacji, SaldoPoOperacji, TypOperacji, OpisOperacji, NazwaKontrahenta, Tytulem, NumerRachunkuKontrahenta,null, GrupaOperacji, null, StatusOperacji, Notatka);
         }
 
     }

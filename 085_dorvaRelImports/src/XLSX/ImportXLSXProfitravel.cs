@@ -98,7 +98,7 @@ namespace dorvaRel.Imports.XLSX
             }
             Opis = Opis.Trim();
             // The balance argument is always zero here, because OtherExpenses is never changed.
-            return new TransactionBase(DataDokumentu, Date, Date, Convert.ToDecimal(Expenses), Convert.ToDecimal(OtherExpenses), NrTransakcji, Opis, InvoiceNr, Counterparty, "");
+            return new TransactionBase(DataDokumentu, Date, Date, Expenses, OtherExpenses, NrTransakcji, Opis, InvoiceNr, Counterparty, "");
 
         }
 

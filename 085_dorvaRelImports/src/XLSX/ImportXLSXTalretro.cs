@@ -109,7 +109,7 @@ namespace dorvaRel.Imports.XLSX
                 title = title + Environment.NewLine + nrp;
             }
             title = title.Trim();
-            return new TransactionBase(id, date, date, Convert.ToDecimal(amount), Convert.ToDecimal(balance), opis, title, odbiorca, nrp);
+            return new TransactionBase(id, date, date, amount, balance, opis, title, odbiorca, nrp);
 
         }
     }

@@ -88,7 +88,7 @@ namespace dorvaRel.Imports.XLSX
                 Opis = Opis + Environment.NewLine + Counterparty;
             }
             Opis = Opis.Trim();
-            return new TransactionBase(DataNr, DataDokumentu, DataDokumentu, Convert.ToDecimal(KwotaWplywu), Convert.ToDecimal(Outgoing), Rodzaj, Opis, NazwaKontrahenta, Counterparty, "");
+            return new TransactionBase(DataNr, DataDokumentu, DataDokumentu, KwotaWplywu, Outgoing, Rodzaj, Opis, NazwaKontrahenta, Counterparty, "");
 
         }
 
