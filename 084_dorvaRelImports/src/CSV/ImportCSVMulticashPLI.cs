@@ -47,7 +47,7 @@ namespace dorvaRel.Imports.CSV
             var data = DateParse(dane[1]);
             // Amounts are whole grosze, divided by 100. Example: "12345" becomes 123.45. The
             // int.Parse call throws on values above Int32.MaxValue or on decimal text.
-            decimal kwota = Convert.ToDecimal(((decimal)int.Parse(dane[2]) / 100));
+            decimal kwota = (decimal)int.Parse(dane[2]) / 100;
             decimal saldo = 0.00M;
             var kontrahent = dane[6].RemoveQuotes();
             // The "|" characters, which split sub-lines in this format, are removed, so the
