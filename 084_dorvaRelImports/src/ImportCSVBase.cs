@@ -93,9 +93,7 @@ namespace dorvaRel.Imports
 
 		protected virtual string[] GetLineDataFromCSV(string line, char separator = ',', string quote = "\"")
         {
-            var SP = SplitCSV(line, separator, quote);
-            string[] ret = SP.ToArray<string>();
-            return ret;
+            return SplitCSV(line, separator, quote).ToArray<string>();
         }
 
         /// <summary>
