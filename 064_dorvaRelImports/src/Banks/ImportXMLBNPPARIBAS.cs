@@ -154,14 +154,14 @@ namespace dorvaRel.Imports.Banks
             str = str.RemoveSpaces().Trim();
             kwotaOperacji = decimal.Parse(str, US);
 
-            // Despite its name, iszero stays true for credits and any entry without a DBIT
+            // notDebit stays true for credits and any entry without a DBIT
             // indicator; it is false only for debits.
-            bool iszero = true;
+            bool notDebit = true;
             node = statement.SelectSingleNode("CdtDbtInd");
             if (node != null && node.InnerText == "DBIT")
             {
                 // jeżeli pobieranie to zmień znak
-                iszero = false;
+                notDebit = false;
                 // Debits become negative, e.g. Amt 12.50 with DBIT gives -12.50.
                 kwotaOperacji *= -1.0m;
             }
@@ -180,7 +180,7 @@ namespace dorvaRel.Imports.Banks
             {
                 if (statement.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Cdtr/Pty") != null)
                 {
-                    if (!iszero)
+                    if (!notDebit)
                     {
                         // Nm is optional under Pty; a missing one leaves the name empty.
                         node = statement.SelectSingleNode(@"NtryDtls/TxDtls/RltdPties/Cdtr/Pty/Nm");
@@ -267,7 +267,7 @@ namespace dorvaRel.Imports.Banks
                 if (statement.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Dbtr/Pty") != null) // firma z BPlanet
                 {
                     // In the Pty layout the debtor is the counterparty only for non-debit entries.
-                    if (iszero)
+                    if (notDebit)
                     {
                         node = statement.SelectSingleNode(@"NtryDtls/TxDtls/RltdPties/Dbtr/Pty/Nm");
                         str = node != null ? node.InnerText : null;
