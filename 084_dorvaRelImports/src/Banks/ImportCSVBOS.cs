@@ -98,11 +98,11 @@ namespace dorvaRel.Imports.Banks
 
 
 
-            // Second-to-last column is the operation amount, despite the variable name.
-            string Saldo = oneLineContent[oneLineContent.Length - 1 - 1].RemoveSpaces(); // String Kwota [bez waluty]
+            // Second-to-last column is the operation amount.
+            string Kwota = oneLineContent[oneLineContent.Length - 1 - 1].RemoveSpaces(); // String Kwota [bez waluty]
 
             // Third-to-last column is parsed as the balance.
-            string Attach = oneLineContent[oneLineContent.Length - 1 - 2].RemoveSpaces();
+            string Saldo = oneLineContent[oneLineContent.Length - 1 - 2].RemoveSpaces();
 
 
 
@@ -113,8 +113,8 @@ namespace dorvaRel.Imports.Banks
 
             string strDWaluta = "";
 
-            mkwotaOp = DecimalParse(Saldo);
-            msaldo = DecimalParse(Attach);
+            mkwotaOp = DecimalParse(Kwota);
+            msaldo = DecimalParse(Saldo);
 
             // Credits take the counterparty from column 2 and debits from column 4.
             if (mkwotaOp >= 0)

@@ -97,9 +97,9 @@ namespace dorvaRel.Imports.Banks
             
             string t3 = _cols[11].RemoveSpaces();
             string t4 = _cols[6].RemoveSpaces();
-            // Despite the name, for a debit this holds the recipient account from column 11; only
+            // For a debit this holds the recipient account from column 11; only
             // credits take the sender account from column 6.
-            string sender = amount < 0.0M 
+            string counterpartyAccount = amount < 0.0M 
                 ? t3
                 : t4;
 
@@ -109,8 +109,8 @@ namespace dorvaRel.Imports.Banks
 
             if (!string.IsNullOrEmpty(description))
                 longDescription = description;
-            if (!string.IsNullOrEmpty(sender))
-                longDescription += Environment.NewLine + sender;
+            if (!string.IsNullOrEmpty(counterpartyAccount))
+                longDescription += Environment.NewLine + counterpartyAccount;
             if (!string.IsNullOrEmpty(copyInfo))
                 longDescription += Environment.NewLine + copyInfo;
 
@@ -127,7 +127,7 @@ namespace dorvaRel.Imports.Banks
                                       longDescription,
                                       description,
                                       copyInfo,
-                                      sender);
+                                      counterpartyAccount);
         }
     }
 }

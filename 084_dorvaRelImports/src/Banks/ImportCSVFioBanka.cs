@@ -37,9 +37,9 @@ namespace dorvaRel.Imports.Banks
             string line = GetNextLine(false); if (String.IsNullOrEmpty(line)) return null;
             string[] data = GetLineDataFromCSV(line, this.Separator[0], "\"");
             DateTime transactionDate = DateParse(data[0]);
-            // Despite its name, this value is the row's amount, passed in the amount slot; the
+            // The row's amount, passed in the amount slot; the
             // stored balance is zero.
-            decimal saldo = DecimalParse(data[1]);
+            decimal kwota = DecimalParse(data[1]);
             string partnerIBAN = data[7];
             // Column 9 is used only when the row has at least ten fields, so shorter rows leave it
             // empty.
@@ -50,7 +50,7 @@ namespace dorvaRel.Imports.Banks
             if (!String.IsNullOrEmpty(n2)) info = info + Environment.NewLine + n2;
             info = info.Trim();
             // Column 7 goes to the record's type slot, and the counterparty account is left empty.
-            return new TransactionBase("", transactionDate, transactionDate, saldo, new decimal(0.00), partnerIBAN, info, n1, n2, "");
+            return new TransactionBase("", transactionDate, transactionDate, kwota, new decimal(0.00), partnerIBAN, info, n1, n2, "");
         }
     }
 }

@@ -73,9 +73,9 @@ namespace dorvaRel.Imports.Banks
         /// <returns></returns>
         public override ITransaction.ITransaction GetNextTransactionImplementation()
         {
-            // Despite its name, this holds the currency column (index 6). The loop below compares
+            // The currency column (index 6). The loop below compares
             // it with AccountCurrency.
-            var nrKonta = "PLN";
+            var waluta = "PLN";
 
             string[] lineData = null;
             // Rows in another currency are skipped until a matching one appears. An empty or
@@ -100,8 +100,8 @@ namespace dorvaRel.Imports.Banks
                 // Rozdzielenie poszczególnych danych z linii pliku CSV
                 lineData = GetLineDataFromCSV(line, this.Separator[0], "\"\"");
                 // weź walutę
-                nrKonta = lineData[6];
-            } while (this.AccountCurrency != nrKonta);
+                waluta = lineData[6];
+            } while (this.AccountCurrency != waluta);
 
             //Numer karty,
             var nrKarty = lineData[0];

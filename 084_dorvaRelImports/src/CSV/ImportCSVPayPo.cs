@@ -87,9 +87,9 @@ namespace dorvaRel.Imports.CSV
 
             var record = GetLineDataFromCSV(line, Separator[0]);
 
-            // Despite its name, this is the PayPo ID from column 0, used as the transaction id.
-            var idpayu = record[0];
-            var iozamowienia = record[2];
+            // The PayPo ID from column 0, used as the transaction id.
+            var idpaypo = record[0];
+            var idzamowienia = record[2];
             var dataop = DateParse(record[3].Substring(0, 10));
             // Column 4 is taken as signed; no sign change is applied.
             var kwotaop = DecimalParse(record[4]);
@@ -99,16 +99,16 @@ namespace dorvaRel.Imports.CSV
 
             string desc = "";
 
-            if (!String.IsNullOrEmpty(idpayu))
-                desc += Environment.NewLine + "ID PAYPO: " + idpayu;
+            if (!String.IsNullOrEmpty(idpaypo))
+                desc += Environment.NewLine + "ID PAYPO: " + idpaypo;
 
-            if (!String.IsNullOrEmpty(iozamowienia))
-                desc += Environment.NewLine + "NR ZAM.: " + iozamowienia;
+            if (!String.IsNullOrEmpty(idzamowienia))
+                desc += Environment.NewLine + "NR ZAM.: " + idzamowienia;
 
             desc = desc.Trim();
 
             return new TransactionBase(
-                idpayu,
+                idpaypo,
                 dataop,
                 dataop,
                 kwotaop,

@@ -50,9 +50,9 @@ namespace dorvaRel.Imports.CSV {
 
 			var txref = cols[0];
 			var nadawca = cols[5];
-			// Despite its name this holds the transaction date, cut to yyyy-MM-dd; the next line
+			// The transaction date, cut to yyyy-MM-dd; the next line
 			// holds the account credit date.
-			var nadawcaWiadomosc = cols[2].Substring(0, 10);
+			var dataTransakcji = cols[2].Substring(0, 10);
 			var nadawcaDataPotwierdzenia = cols[3].Substring(0, 10);
 			var kwota = cols[6];
 			var prowizja = cols[9];
@@ -61,7 +61,7 @@ namespace dorvaRel.Imports.CSV {
 			wiadomosc = cols[4] + Environment.NewLine + cols[1] + Environment.NewLine + kwota + "|" + prowizja + "|" + numerTransakcji;
 			wiadomosc = wiadomosc.Trim();
 			// The fee is always zero; the fee column appears only in the message text.
-			return new TransactionBase(txref, DateParse(nadawcaWiadomosc), DateParse(nadawcaDataPotwierdzenia), DecimalParse(kwota), DecimalParse("0,00"), nadawca, wiadomosc, "", "", "");
+			return new TransactionBase(txref, DateParse(dataTransakcji), DateParse(nadawcaDataPotwierdzenia), DecimalParse(kwota), DecimalParse("0,00"), nadawca, wiadomosc, "", "", "");
 		}
 	}
 }

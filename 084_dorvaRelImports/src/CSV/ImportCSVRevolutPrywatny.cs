@@ -45,25 +45,24 @@ namespace dorvaRel.Imports.CSV
                 return null;
             string[] cells = GetLineDataFromCSV(row, Separator[0], "\"");
             string P24 = "";
-            string dataBench = cells[0].Trim();
+            string dateText = cells[0].Trim();
             string beneficiaryPayer = cells[1].Trim();
-            string title = cells[3].Trim();
+            string amountText = cells[3].Trim();
             // When column 3 is empty, column 2 is negated and used as the amount, so the empty
             // cell marks an outgoing payment.
-            if (string.IsNullOrEmpty(title))
-                title = "-" + cells[2].Trim();
-            // Despite its name, title holds the amount text.
-            Decimal amount_local = DecimalParse(title);
+            if (string.IsNullOrEmpty(amountText))
+                amountText = "-" + cells[2].Trim();
+            Decimal amount_local = DecimalParse(amountText);
             string debitCreditIndicator = cells[5].Trim(); ;
             if (string.IsNullOrEmpty(debitCreditIndicator))
                 debitCreditIndicator = cells[4].Trim();
-            string dateexecutionStr = cells[6].Trim();
+            string usedAmountText = cells[6].Trim();
             // Column 6 is parsed as the second decimal value passed on as the fee argument.
-            Decimal usedAmount = DecimalParse(dateexecutionStr);//paid amount
+            Decimal usedAmount = DecimalParse(usedAmountText);//paid amount
             string cardNumber = cells[8].Trim(); //payment card number
 
             // Parses the date using the PL culture, so month names must be in Polish.
-            DateTime dt = DateParse(dataBench, ImportBase.PL);
+            DateTime dt = DateParse(dateText, ImportBase.PL);
 
 
             string title2 = "";
