@@ -152,29 +152,29 @@ namespace dorvaRel.Imports.Banks
             var operationDate = DateParse(arr[0].Substring(0, 10));
             var pubDate = DateParse(arr[1]);
             decimal transactionValue = this.DecimalParse(arr[2]);
-            var sourceAccountNumber = arr[4];
-            var transactionTitle = arr[5].Trim();
-            transactionTitle = Regex.Replace(transactionTitle, @"[ ]{2,}", " ");
-            transactionTitle = transactionTitle.Trim();
+            var operationCodeDescription = arr[4];
+            var partnerName = arr[5].Trim();
+            partnerName = Regex.Replace(partnerName, @"[ ]{2,}", " ");
+            partnerName = partnerName.Trim();
             var targetAccountNumber = arr[6].Trim();
             // Only the last space-separated token of the accounts field is kept, so "A 111 222"
             // gives "222".
             targetAccountNumber = targetAccountNumber.Split(' ')[targetAccountNumber.Split(' ').Length - 1];
 
-            var partnerName = arr[7].Trim();
-            partnerName = Regex.Replace(partnerName, @"[ ]{2,}", " ");
-            partnerName = partnerName.Trim();
+            var transactionTitle = arr[7].Trim();
+            transactionTitle = Regex.Replace(transactionTitle, @"[ ]{2,}", " ");
+            transactionTitle = transactionTitle.Trim();
 
-            var transactionCode = arr[9];
+            var referenceNumber = arr[9];
 
             string partnerDescription = "";
 
-            if (!String.IsNullOrEmpty(transactionTitle))
-                partnerDescription += transactionTitle;
+            if (!String.IsNullOrEmpty(partnerName))
+                partnerDescription += partnerName;
             if (!String.IsNullOrEmpty(targetAccountNumber))
                 partnerDescription += Environment.NewLine + targetAccountNumber;
-            if (!String.IsNullOrEmpty(partnerName))
-                partnerDescription += Environment.NewLine + partnerName;
+            if (!String.IsNullOrEmpty(transactionTitle))
+                partnerDescription += Environment.NewLine + transactionTitle;
 
             partnerDescription = partnerDescription.Trim();
 
@@ -187,8 +187,8 @@ namespace dorvaRel.Imports.Banks
                 0.0m,
                 "",
                 partnerDescription,
-                transactionTitle,
                 partnerName,
+                transactionTitle,
                 targetAccountNumber
             );
         }
@@ -201,13 +201,12 @@ namespace dorvaRel.Imports.Banks
 
             String[] arr = this.GetLineDataFromCSV(line, Separator[0]);
 
-            // Field 1 holds the counterparty name, although the variable is called
-            // targetAccountNumber. Field 0 holds the counterparty account.
-            var targetAccountNumber = arr[1].Trim();
-            targetAccountNumber = Regex.Replace(targetAccountNumber, @"[ ]{2,}", " ");
-            targetAccountNumber = targetAccountNumber.Trim();
+            // Field 1 holds the counterparty name and field 0 the counterparty account.
+            var partnerName = arr[1].Trim();
+            partnerName = Regex.Replace(partnerName, @"[ ]{2,}", " ");
+            partnerName = partnerName.Trim();
 
-            var transactionCode = arr[0].Trim();
+            var partnerAccountNumber = arr[0].Trim();
 
             var transactionTitle = arr[4].Trim();
             transactionTitle = Regex.Replace(transactionTitle, @"[ ]{2,}", " ");
@@ -217,12 +216,12 @@ namespace dorvaRel.Imports.Banks
             var operationDate = this.DateParse(arr[2]);
             decimal transactionValue = this.DecimalParse(arr[3]);
 
-            var sourceAccountNumber = arr[5];
+            var signature = arr[5];
 
             string partnerDescription = "";
 
-            if (!String.IsNullOrEmpty(targetAccountNumber)) partnerDescription += targetAccountNumber;
-            if (!String.IsNullOrEmpty(transactionCode)) partnerDescription += Environment.NewLine + transactionCode;
+            if (!String.IsNullOrEmpty(partnerName)) partnerDescription += partnerName;
+            if (!String.IsNullOrEmpty(partnerAccountNumber)) partnerDescription += Environment.NewLine + partnerAccountNumber;
             if (!String.IsNullOrEmpty(transactionTitle)) partnerDescription += Environment.NewLine + transactionTitle;
 
             partnerDescription = partnerDescription.Trim();
@@ -235,9 +234,9 @@ namespace dorvaRel.Imports.Banks
                 0.0m,
                 "",
                 partnerDescription,
-                targetAccountNumber,
+                partnerName,
                 transactionTitle,
-                transactionCode
+                partnerAccountNumber
             );
         }
 
@@ -261,31 +260,31 @@ namespace dorvaRel.Imports.Banks
             var operationDate = arr[3];
             var pubDate = arr[5];
 
-            var transactionCode = arr[10];
-            var transactionValue = arr[28];
+            var transactionValue = arr[10];
+            var balanceValue = arr[28];
 
-            var targetAccountNumber = arr[12].Trim();
+            var partnerName = arr[12].Trim();
             // The address is appended directly to the name with no separator.
-            if (!String.IsNullOrEmpty(arr[0])) targetAccountNumber += arr[0];
-            targetAccountNumber = Regex.Replace(targetAccountNumber, @"[ ]{2,}", " ");
-            targetAccountNumber = targetAccountNumber.Trim();
+            if (!String.IsNullOrEmpty(arr[0])) partnerName += arr[0];
+            partnerName = Regex.Replace(partnerName, @"[ ]{2,}", " ");
+            partnerName = partnerName.Trim();
 
-            var transactionTitle = arr[22];
+            var partnerAccountNumber = arr[22];
 
-            var sourceAccountNumber = "";
-            sourceAccountNumber = arr[34].Trim();
-            sourceAccountNumber = Regex.Replace(sourceAccountNumber, @"[ ]{2,}", " ");
-            sourceAccountNumber = sourceAccountNumber.Trim();
+            var transactionTitle = "";
+            transactionTitle = arr[34].Trim();
+            transactionTitle = Regex.Replace(transactionTitle, @"[ ]{2,}", " ");
+            transactionTitle = transactionTitle.Trim();
 
             string partnerDescription = "";
 
-            if (!String.IsNullOrEmpty(targetAccountNumber)) partnerDescription += targetAccountNumber;
+            if (!String.IsNullOrEmpty(partnerName)) partnerDescription += partnerName;
+            if (!String.IsNullOrEmpty(partnerAccountNumber)) partnerDescription += Environment.NewLine + partnerAccountNumber;
             if (!String.IsNullOrEmpty(transactionTitle)) partnerDescription += Environment.NewLine + transactionTitle;
-            if (!String.IsNullOrEmpty(sourceAccountNumber)) partnerDescription += Environment.NewLine + sourceAccountNumber;
 
             partnerDescription = partnerDescription.Trim();
 
-            var bank = arr[19];
+            var operationCodeDescription = arr[19];
 
             // datetimeformat ..
             if (operationDate.Contains("."))
@@ -297,13 +296,13 @@ namespace dorvaRel.Imports.Banks
                 transactionNumber,
                 DateParse(operationDate),
                 DateParse(operationDate),
-                DecimalParse(transactionCode),
                 DecimalParse(transactionValue),
-                bank,
+                DecimalParse(balanceValue),
+                operationCodeDescription,
                 partnerDescription,
-                targetAccountNumber,
-                sourceAccountNumber,
-                transactionTitle
+                partnerName,
+                transactionTitle,
+                partnerAccountNumber
             );
         }
 
@@ -326,39 +325,39 @@ namespace dorvaRel.Imports.Banks
             var operationDate = arr[4];
             var pubDate = arr[5];
 
-            var transactionCode = arr[8];
-            var transactionValue = arr[19];
+            var transactionValue = arr[8];
+            var balanceValue = arr[19];
 
-            var targetAccountNumber = arr[9].Trim();
-            if (!String.IsNullOrEmpty(arr[0])) targetAccountNumber += arr[0];
-            targetAccountNumber = Regex.Replace(targetAccountNumber, @"[ ]{2,}", " ");
-            targetAccountNumber = targetAccountNumber.Trim();
+            var partnerName = arr[9].Trim();
+            if (!String.IsNullOrEmpty(arr[0])) partnerName += arr[0];
+            partnerName = Regex.Replace(partnerName, @"[ ]{2,}", " ");
+            partnerName = partnerName.Trim();
 
             string partnerDescription = "";
 
-            if (!String.IsNullOrEmpty(targetAccountNumber)) partnerDescription += targetAccountNumber;
+            if (!String.IsNullOrEmpty(partnerName)) partnerDescription += partnerName;
 
-            var partnerOriginalAccountNo = "";
-            // The original IBAN is added as its own line only when it is present.
+            var partnerAccountNumber = "";
+            // The counterparty account is added as its own line only when it is present.
             if (!String.IsNullOrEmpty(arr[14]))
             {
-                partnerOriginalAccountNo = arr[14];
-                partnerDescription += Environment.NewLine + partnerOriginalAccountNo;
+                partnerAccountNumber = arr[14];
+                partnerDescription += Environment.NewLine + partnerAccountNumber;
             }
 
-            var sourceAccountNumber = "";
+            var transactionTitle = "";
             if (!String.IsNullOrEmpty(arr[22]))
             {
-                sourceAccountNumber = arr[22].Trim();
-                sourceAccountNumber = Regex.Replace(sourceAccountNumber, @"[ ]{2,}", " ");
-                sourceAccountNumber = sourceAccountNumber.Trim();
+                transactionTitle = arr[22].Trim();
+                transactionTitle = Regex.Replace(transactionTitle, @"[ ]{2,}", " ");
+                transactionTitle = transactionTitle.Trim();
 
-                partnerDescription += Environment.NewLine + sourceAccountNumber;
+                partnerDescription += Environment.NewLine + transactionTitle;
             }
 
             partnerDescription = partnerDescription.Trim();
 
-            var bank = arr[13];
+            var operationCodeDescription = arr[13];
 
             // datetimeformat ..
             if (operationDate.Contains("."))
@@ -368,13 +367,13 @@ namespace dorvaRel.Imports.Banks
                 transactionNumer,
                 DateParse(operationDate),
                 DateParse(operationDate),
-                DecimalParse(transactionCode),
                 DecimalParse(transactionValue),
-                bank,
+                DecimalParse(balanceValue),
+                operationCodeDescription,
                 partnerDescription,
-                targetAccountNumber,
-                sourceAccountNumber,
-                partnerOriginalAccountNo
+                partnerName,
+                transactionTitle,
+                partnerAccountNumber
             );
         }
 
@@ -395,33 +394,33 @@ namespace dorvaRel.Imports.Banks
             var operationDate = arr[4];
             var pubDate = arr[4];
 
-            var transactionCode = arr[8];
-            var transactionValue = arr[19];
+            var transactionValue = arr[8];
+            var balanceValue = arr[19];
 
-            var targetAccountNumber = arr[9].Trim();
-            if (!String.IsNullOrEmpty(arr[0])) targetAccountNumber += arr[0];
-            targetAccountNumber = Regex.Replace(targetAccountNumber, @"[ ]{2,}", " ");
-            targetAccountNumber = targetAccountNumber.Trim();
+            var partnerName = arr[9].Trim();
+            if (!String.IsNullOrEmpty(arr[0])) partnerName += arr[0];
+            partnerName = Regex.Replace(partnerName, @"[ ]{2,}", " ");
+            partnerName = partnerName.Trim();
 
             string partnerDescription = "";
 
-            if (!String.IsNullOrEmpty(targetAccountNumber)) partnerDescription += targetAccountNumber;
+            if (!String.IsNullOrEmpty(partnerName)) partnerDescription += partnerName;
 
-            var partnerOriginalAccountNo = "";
+            var partnerAccountNumber = "";
             if (!String.IsNullOrEmpty(arr[14]))
             {
-                partnerOriginalAccountNo = arr[14];
-                partnerDescription += Environment.NewLine + partnerOriginalAccountNo;
+                partnerAccountNumber = arr[14];
+                partnerDescription += Environment.NewLine + partnerAccountNumber;
             }
 
-            var sourceAccountNumber = "";
+            var transactionTitle = "";
             if (!String.IsNullOrEmpty(arr[22]))
             {
-                sourceAccountNumber = arr[22].Trim();
-                partnerDescription += Environment.NewLine + sourceAccountNumber;
+                transactionTitle = arr[22].Trim();
+                partnerDescription += Environment.NewLine + transactionTitle;
             }
 
-            var bank = arr[13];
+            var operationCodeDescription = arr[13];
 
             // datetimeformat ..
             if (operationDate.Contains("."))
@@ -431,13 +430,13 @@ namespace dorvaRel.Imports.Banks
                 transactionNumer,
                 DateParse(pubDate),
                 DateParse(operationDate),
-                DecimalParse(transactionCode),
                 DecimalParse(transactionValue),
-                bank,
+                DecimalParse(balanceValue),
+                operationCodeDescription,
                 partnerDescription,
-                targetAccountNumber,
-                sourceAccountNumber,
-                partnerOriginalAccountNo
+                partnerName,
+                transactionTitle,
+                partnerAccountNumber
             );
         }
 
