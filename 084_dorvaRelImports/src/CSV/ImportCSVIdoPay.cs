@@ -104,12 +104,12 @@ namespace dorvaRel.Imports.CSV
             string[] record = null;
             
             string status = "";
-            string currency = "";
-            string currencyOper = "";
+            string walutaOperacji = "";
+            string walutaRozliczeniowa = "";
 
             // pomiń transakcje o innej walucie niż waluta rachunku
             // pomiń transakcje niezaksięgowane
-            while (status != "ZAKSIĘGOWANA" || AccountCurrency != currencyOper)
+            while (status != "ZAKSIĘGOWANA" || AccountCurrency != walutaRozliczeniowa)
             {
                 var line = GetNextLine();
 
@@ -118,18 +118,18 @@ namespace dorvaRel.Imports.CSV
                 record = GetLineDataFromCSV(line, Separator[0]);
 
                 status = record[11].ToUpper();
-                currency = record[2].ToUpper();
-                currencyOper = record[4].ToUpper();
+                walutaOperacji = record[2].ToUpper();
+                walutaRozliczeniowa = record[4].ToUpper();
             }
 
             var orderno = record[0];
             var wartoscOper = 0.0M;
-            var wartoscSettlment = 0.0M;
-            // Column 1 is the operation amount and column 3 the settlement amount; the variable
-            // names cross over, and only the column-3 value can be imported.
-            if(!String.IsNullOrEmpty(record[1])) wartoscSettlment = DecimalParse(record[1]);
-            var wartoscTrn = 0.0M;
-            if (!String.IsNullOrEmpty(record[3])) wartoscTrn = DecimalParse(record[3]);
+            var kwotaOperacji = 0.0M;
+            // Column 1 is the operation amount and column 3 the settlement amount; only the
+            // column-3 value can be imported.
+            if(!String.IsNullOrEmpty(record[1])) kwotaOperacji = DecimalParse(record[1]);
+            var wartoscRozliczeniowa = 0.0M;
+            if (!String.IsNullOrEmpty(record[3])) wartoscRozliczeniowa = DecimalParse(record[3]);
             var typ = record[5];
             var wartoscProwizja = 0.0M;
             // The commission is stored with its sign flipped, so 0,50 becomes -0,50.
@@ -139,13 +139,13 @@ namespace dorvaRel.Imports.CSV
             {
                 // This currency check always passes, since the loop only returns rows where it
                 // already holds.
-                if (currencyOper == AccountCurrency)
+                if (walutaRozliczeniowa == AccountCurrency)
                     wartoscOper = wartoscProwizja;
             }
             else
             {
-                if( currencyOper == AccountCurrency )
-                    wartoscOper = wartoscTrn;
+                if( walutaRozliczeniowa == AccountCurrency )
+                    wartoscOper = wartoscRozliczeniowa;
 
                 // A charge type "OBCIĄŻENIE" flips the sign of the amount; commission amounts are
                 // never flipped.
@@ -156,7 +156,7 @@ namespace dorvaRel.Imports.CSV
             var dzienklienta = DateParse(record[6].Substring(0, 10));
             var rozlicz = DateParse(record[7].Substring(0, 10));
 
-            var com = record[10];
+            var kanalSprzedazy = record[10];
             var pid = record[12];
             var sklep = record[9];
 
@@ -168,9 +168,9 @@ namespace dorvaRel.Imports.CSV
             // For example "100,00PLN|-0,50|98,00PLN": operation amount and currency, commission,
             // settlement amount and currency.
             desc = desc + System.Environment.NewLine +
-                (wartoscSettlment + currency).Trim() + "|" +
+                (kwotaOperacji + walutaOperacji).Trim() + "|" +
                 wartoscProwizja.ToString().Trim() + "|" +
-                (wartoscTrn + currencyOper).Trim();
+                (wartoscRozliczeniowa + walutaRozliczeniowa).Trim();
 
             if (!String.IsNullOrEmpty(pid))
                 desc += Environment.NewLine + "PID:" + pid;
@@ -183,7 +183,7 @@ namespace dorvaRel.Imports.CSV
                 rozlicz,
                 wartoscOper,
                 0.0M,
-                com,
+                kanalSprzedazy,
                 desc,
                 "",
                 orderno,

@@ -67,13 +67,12 @@ namespace dorvaRel.Imports.CSV
 			*/
 
 			string number = data[1].Trim();
-			string unknownData = data[2].Trim();
-			string loadingDate = data[3];
-			DateParse(loadingDate);
-			string deliveryDate = data[5];
-			// Column 5 (DataPrzelewu) supplies both dates, even though the variable is named for
-			// delivery.
-			DateTime dateDelivery = DateParse(deliveryDate);
+			string externalNumber = data[2].Trim();
+			string orderDate = data[3];
+			DateParse(orderDate);
+			string transferDateText = data[5];
+			// Column 5 (DataPrzelewu) supplies both dates.
+			DateTime transferDate = DateParse(transferDateText);
 			DecimalParse(data[6]);
 			// KwotaPrzelewu (column 7) is the amount imported; KwotaCOD is parsed only as a check.
 			decimal amount = DecimalParse(data[7]);
@@ -81,7 +80,7 @@ namespace dorvaRel.Imports.CSV
 			string payerAddress = data[9].Trim();
 			string payerPostalCode = data[10].Trim();
 			string payerCity = data[11].Trim();
-			string payerInfo = (unknownData + " " + number).Trim();
+			string payerInfo = (externalNumber + " " + number).Trim();
 
 			string description = "";
 			if (!string.IsNullOrEmpty(payer)) description += Environment.NewLine + payer;
@@ -91,7 +90,7 @@ namespace dorvaRel.Imports.CSV
 			description = description.Trim();
 
 			return new TransactionBase(
-				"", dateDelivery, dateDelivery, amount, 0.0m, string.Empty,
+				"", transferDate, transferDate, amount, 0.0m, string.Empty,
 				description, payer, payerInfo, "");
 		}
 	}
