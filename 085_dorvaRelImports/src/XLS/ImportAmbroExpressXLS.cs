@@ -84,7 +84,7 @@ namespace dorvaRel.Imports.XLS
             decimal dKwota = row.GetCellAsDecimal(7, ""); // pobranie
 
             string sUlica = row.GetCellAsString(8, false);
-            string sKod = row.GetCellAsString(9, false);
+            string sRef = row.GetCellAsString(9, false);
 
             string sMpk = row.GetCellAsString(11, false);
 
@@ -95,11 +95,10 @@ namespace dorvaRel.Imports.XLS
             {
                 adresTytul = adresTytul + " MPK: " + sMpk;
             }
-            // The value from column 9 is labelled "REF" here, even though the variable is named
-            // for a postal code.
-            if (!String.IsNullOrEmpty(sKod) )
+            // The value from column 9 is labelled "REF".
+            if (!String.IsNullOrEmpty(sRef) )
             {
-                adresTytul = adresTytul + " REF: " + sKod;
+                adresTytul = adresTytul + " REF: " + sRef;
             }
             if( !String.IsNullOrEmpty( sAdres ) ) {
                 adresTytul = adresTytul + " " + sAdres;

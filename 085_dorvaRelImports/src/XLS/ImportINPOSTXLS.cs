@@ -85,7 +85,7 @@ namespace dorvaRel.Imports.XLS
             decimal dKwota = row.GetCellAsDecimal(7, ""); // pobranie
 
             string sUlica = row.GetCellAsString(8, false);
-            string sKod = row.GetCellAsString(9, false);
+            string sRef = row.GetCellAsString(9, false);
 
             string sMpk = row.GetCellAsString(11, false);
 
@@ -97,9 +97,9 @@ namespace dorvaRel.Imports.XLS
             {
                 adresTytul = adresTytul + " MPK: " + sMpk;
             }
-            if (!String.IsNullOrEmpty(sKod))
+            if (!String.IsNullOrEmpty(sRef))
             {
-                adresTytul = adresTytul + " REF: " + sKod;
+                adresTytul = adresTytul + " REF: " + sRef;
             }
             if (!String.IsNullOrEmpty(sAdres))
             {
