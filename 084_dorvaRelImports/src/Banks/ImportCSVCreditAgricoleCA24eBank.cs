@@ -155,28 +155,28 @@ namespace dorvaRel.Imports.Banks
 				return null;
 			}
 
-			var temp = this.GetLineDataFromCSV(line, Separator[0]);
+			var lineData = this.GetLineDataFromCSV(line, Separator[0]);
 
-			string accountNo = temp[17];
-			string type = temp[18];
+			string accountNo = lineData[17];
+			string type = lineData[18];
 
 			// Only the first 10 characters are parsed, matching "dd.MM.yyyy" and dropping any time
 			// part. A value shorter than 10 characters throws.
-			DateTime dateOperation = DateParse(temp[68].Substring(0, 10));
-			DateTime dateTransaction = DateParse(temp[69].Substring(0, 10));
+			DateTime dateOperation = DateParse(lineData[68].Substring(0, 10));
+			DateTime dateTransaction = DateParse(lineData[69].Substring(0, 10));
 
 			decimal amount = 0.0M;
 			// Drops the last three characters, the currency code, and then trims the separating
 			// space. Example: "-1 234,56 PLN" becomes "-1 234,56". An empty or shorter than 3
 			// character field throws.
-			string txtAmount = temp[78].Remove(temp[78].Length - 3).Trim();
+			string txtAmount = lineData[78].Remove(lineData[78].Length - 3).Trim();
 
 			amount = DecimalParse(txtAmount);
 
 			decimal saldo = 0.0M;
 
 			{
-				string txtSaldo = temp[81].Remove(temp[81].Length - 3).Trim();
+				string txtSaldo = lineData[81].Remove(lineData[81].Length - 3).Trim();
 				saldo = DecimalParse(txtSaldo);
 			}
 
@@ -192,12 +192,12 @@ namespace dorvaRel.Imports.Banks
 					// name and the payee address.
 					if (i == 10 || i == 11) continue;
 
-					if (!string.IsNullOrEmpty(temp[i]))
+					if (!string.IsNullOrEmpty(lineData[i]))
 					{
 						// Each part gets a leading space, so person starts with a space. The final
 						// title is trimmed, but the person value passed to TransactionBase keeps
 						// that space.
-						person += " " + temp[i];
+						person += " " + lineData[i];
 					}
 				}
 			}
@@ -205,15 +205,15 @@ namespace dorvaRel.Imports.Banks
 			{
 				for (int i = 4; i < 7; i++)
 				{
-					if (!string.IsNullOrEmpty(temp[i]))
+					if (!string.IsNullOrEmpty(lineData[i]))
 					{
-						person += " " + temp[i];
+						person += " " + lineData[i];
 					}
 				}
 			}
 
-			string oppositeAcc = temp[14].RemoveSpaces();
-			string recAccount = temp[7].RemoveSpaces();
+			string oppositeAcc = lineData[14].RemoveSpaces();
+			string recAccount = lineData[7].RemoveSpaces();
 			// The counter-account follows the same direction rule as person: the payee account for
 			// debits and the sender account for credits.
 			string account = amount < 0.0M ? oppositeAcc : recAccount;
@@ -224,9 +224,9 @@ namespace dorvaRel.Imports.Banks
 			// nothing, so rows without these values leave blik empty.
 			for (int i = 30; i < 38; ++i)
 			{
-				if (!string.IsNullOrEmpty(temp[i]))
+				if (!string.IsNullOrEmpty(lineData[i]))
 				{
-					blik += temp[i];
+					blik += lineData[i];
 				}
 			}
 
@@ -236,19 +236,19 @@ namespace dorvaRel.Imports.Banks
 
 			// The invoice number column controls the whole block. When it is empty, the VAT, IDC
 			// and TXT fields are ignored even if they are filled.
-			if (!string.IsNullOrEmpty(temp[94]))
+			if (!string.IsNullOrEmpty(lineData[94]))
 			{
 				// The VAT amount loses its spaces and the PLN suffix. Example: VAT "1 234,56 PLN",
 				// IDC "123", INV "FV/1", TXT "x" gives "/VAT/1234,56/IDC/123/INV/FV/1/TXT/x".
-				autoTitle = "/VAT/" + temp[97].RemoveSpaces().Replace("PLN", "").Trim() + "/IDC/" + temp[95] + "/INV/" + temp[94] + "/TXT/" + temp[96];
+				autoTitle = "/VAT/" + lineData[97].RemoveSpaces().Replace("PLN", "").Trim() + "/IDC/" + lineData[95] + "/INV/" + lineData[94] + "/TXT/" + lineData[96];
 			}
 
-			string myTitle = temp[16].Trim();
+			string myTitle = lineData[16].Trim();
 
 			// When the title column is empty, the description column takes its place.
 			if (string.IsNullOrEmpty(myTitle))
 			{
-				myTitle = temp[82].Trim();
+				myTitle = lineData[82].Trim();
 			}
 
 			if (!string.IsNullOrEmpty(blik))
@@ -303,16 +303,16 @@ namespace dorvaRel.Imports.Banks
 				return null;
 			}
 
-			var temp = this.GetLineDataFromCSV(line, Separator[0]);
+			var lineData = this.GetLineDataFromCSV(line, Separator[0]);
 
-			string accountNo = temp[17];
-			string type = temp[18];
+			string accountNo = lineData[17];
+			string type = lineData[18];
 
-			DateTime dateOperation = DateParse(temp[68].Substring(0, 10));
-			DateTime dateTransaction = DateParse(temp[69].Substring(0, 10));
+			DateTime dateOperation = DateParse(lineData[68].Substring(0, 10));
+			DateTime dateTransaction = DateParse(lineData[69].Substring(0, 10));
 
 			decimal amount = 0.0M;
-			string txtAmount = temp[78].Remove(temp[78].Length - 3).Trim();
+			string txtAmount = lineData[78].Remove(lineData[78].Length - 3).Trim();
 
 			amount = DecimalParse(txtAmount);
 
@@ -327,9 +327,9 @@ namespace dorvaRel.Imports.Banks
 				{
 					if (i == 10 || i == 11) continue;
 
-					if (!string.IsNullOrEmpty(temp[i]))
+					if (!string.IsNullOrEmpty(lineData[i]))
 					{
-						person += " " + temp[i];
+						person += " " + lineData[i];
 					}
 				}
 			}
@@ -337,24 +337,24 @@ namespace dorvaRel.Imports.Banks
 			{
 				for (int i = 4; i < 7; i++)
 				{
-					if (!string.IsNullOrEmpty(temp[i]))
+					if (!string.IsNullOrEmpty(lineData[i]))
 					{
-						person += " " + temp[i];
+						person += " " + lineData[i];
 					}
 				}
 			}
 
-			string oppositeAcc = temp[14].RemoveSpaces();
-			string recAccount = temp[7].RemoveSpaces();
+			string oppositeAcc = lineData[14].RemoveSpaces();
+			string recAccount = lineData[7].RemoveSpaces();
 			string account = amount < 0.0M ? oppositeAcc : recAccount;
 
 			string blik = "";
 
 			for (int i = 30; i < 38; ++i)
 			{
-				if (!string.IsNullOrEmpty(temp[i]))
+				if (!string.IsNullOrEmpty(lineData[i]))
 				{
-					blik += temp[i];
+					blik += lineData[i];
 				}
 			}
 
@@ -364,16 +364,16 @@ namespace dorvaRel.Imports.Banks
 
 			// The invoice index is one lower than in the _97 parser (93 instead of 94) because
 			// there is no balance column.
-			if (!string.IsNullOrEmpty(temp[93]))
+			if (!string.IsNullOrEmpty(lineData[93]))
 			{
-				autoTitle = "/VAT/" + temp[96].RemoveSpaces().Replace("PLN", "").Trim() + "/IDC/" + temp[94] + "/INV/" + temp[93] + "/TXT/" + temp[95];
+				autoTitle = "/VAT/" + lineData[96].RemoveSpaces().Replace("PLN", "").Trim() + "/IDC/" + lineData[94] + "/INV/" + lineData[93] + "/TXT/" + lineData[95];
 			}
 
-			string myTitle = temp[16].Trim();
+			string myTitle = lineData[16].Trim();
 
 			if (string.IsNullOrEmpty(myTitle))
 			{
-				myTitle = temp[81].Trim();
+				myTitle = lineData[81].Trim();
 			}
 
 			if (!string.IsNullOrEmpty(blik))
@@ -421,22 +421,22 @@ namespace dorvaRel.Imports.Banks
 				return null;
 			}
 
-			var temp = this.GetLineDataFromCSV(line, Separator[0]);
+			var lineData = this.GetLineDataFromCSV(line, Separator[0]);
 
-			string accountNo = temp[1];
+			string accountNo = lineData[1];
 
-			DateTime dateOperation = DateParse(temp[70].Substring(0, 10));
+			DateTime dateOperation = DateParse(lineData[70].Substring(0, 10));
 			// Falls back to the same date when column 69 is empty. The Substring call is then
 			// never reached on an empty value.
 			DateTime dateTransaction = dateOperation;
 
-			if (!string.IsNullOrEmpty(temp[69]))
+			if (!string.IsNullOrEmpty(lineData[69]))
 			{
-				dateTransaction = DateParse(temp[69].Substring(0, 10));
+				dateTransaction = DateParse(lineData[69].Substring(0, 10));
 			}
 
 			decimal amount = 0.0M;
-			string txtAmount = temp[81].Remove(temp[81].Length - 3).Trim();
+			string txtAmount = lineData[81].Remove(lineData[81].Length - 3).Trim();
 
 			amount = DecimalParse(txtAmount);
 
@@ -447,7 +447,7 @@ namespace dorvaRel.Imports.Banks
 			if (_header != HEADER_101_Na_OpisSzczegolowy_BezSalda
 				&& _header != HEADER_101_Z_OpisSzczegolowy_BezSalda)
 			{
-				string txtSaldo = temp[84].Remove(temp[84].Length - 3).Trim();
+				string txtSaldo = lineData[84].Remove(lineData[84].Length - 3).Trim();
 				saldo = DecimalParse(txtSaldo);
 			}
 
@@ -461,9 +461,9 @@ namespace dorvaRel.Imports.Banks
 					// this layout.
 					if (i == 11 || i == 12) continue;
 
-					if (!string.IsNullOrEmpty(temp[i]))
+					if (!string.IsNullOrEmpty(lineData[i]))
 					{
-						person += " " + temp[i];
+						person += " " + lineData[i];
 					}
 				}
 			}
@@ -471,15 +471,15 @@ namespace dorvaRel.Imports.Banks
 			{
 				for (int i = 5; i < 8; i++)
 				{
-					if (!string.IsNullOrEmpty(temp[i]))
+					if (!string.IsNullOrEmpty(lineData[i]))
 					{
-						person += " " + temp[i];
+						person += " " + lineData[i];
 					}
 				}
 			}
 
-			string oppositeAcc = temp[15].RemoveSpaces();
-			string recAccount = temp[8].RemoveSpaces();
+			string oppositeAcc = lineData[15].RemoveSpaces();
+			string recAccount = lineData[8].RemoveSpaces();
 
 			string account = amount < 0.0M ? oppositeAcc : recAccount;
 
@@ -487,9 +487,9 @@ namespace dorvaRel.Imports.Banks
 
 			for (int i = 30; i < 38; ++i)
 			{
-				if (!string.IsNullOrEmpty(temp[i]))
+				if (!string.IsNullOrEmpty(lineData[i]))
 				{
-					blik += temp[i];
+					blik += lineData[i];
 				}
 			}
 
@@ -503,23 +503,23 @@ namespace dorvaRel.Imports.Banks
 				|| _header == HEADER_101_Na_OpisSzczegolowy_BezSalda
 				|| _header == HEADER_101_Z_OpisSzczegolowy_BezSalda)
 			{
-				if (!string.IsNullOrEmpty(temp[96]))
+				if (!string.IsNullOrEmpty(lineData[96]))
 				{
-					autoTitle = "/VAT/" + temp[99].RemoveSpaces().Replace("PLN", "").Trim() + "/IDC/" + temp[97] + "/INV/" + temp[96] + "/TXT/" + temp[98];
+					autoTitle = "/VAT/" + lineData[99].RemoveSpaces().Replace("PLN", "").Trim() + "/IDC/" + lineData[97] + "/INV/" + lineData[96] + "/TXT/" + lineData[98];
 				}
 			}
 			else if (_header == HEADER_101_Na_OpisSzczegolowy
 				|| _header == HEADER_101_Z_OpisSzczegolowy)
 			{
-				if (!string.IsNullOrEmpty(temp[97]))
+				if (!string.IsNullOrEmpty(lineData[97]))
 				{
-					autoTitle = "/VAT/" + temp[100].RemoveSpaces().Replace("PLN", "").Trim() + "/IDC/" + temp[98] + "/INV/" + temp[97] + "/TXT/" + temp[99];
+					autoTitle = "/VAT/" + lineData[100].RemoveSpaces().Replace("PLN", "").Trim() + "/IDC/" + lineData[98] + "/INV/" + lineData[97] + "/TXT/" + lineData[99];
 				}
 			}
 
 			// Unlike the 2022 parsers, there is no fallback to the description when the title
 			// column is empty.
-			string myTitle = temp[17].Trim();
+			string myTitle = lineData[17].Trim();
 
 			if (!string.IsNullOrEmpty(blik))
 			{
@@ -568,22 +568,22 @@ namespace dorvaRel.Imports.Banks
 				return null;
 			}
 
-			var temp = this.GetLineDataFromCSV(line, Separator[0]);
+			var lineData = this.GetLineDataFromCSV(line, Separator[0]);
 
-			string accountNo = temp[0];
+			string accountNo = lineData[0];
 			// Dates are parsed whole, without cutting to 10 characters. A value with a time part
 			// must therefore be accepted by DateParse as it stands.
-			DateTime dateOperation = DateParse(temp[64]);
-			DateTime dateTransaction = DateParse(temp[65]);
+			DateTime dateOperation = DateParse(lineData[64]);
+			DateTime dateTransaction = DateParse(lineData[65]);
 			decimal amount = 0.0M;
-			string txtAmount = temp[76].Remove(temp[76].Length - 3).Trim();
+			string txtAmount = lineData[76].Remove(lineData[76].Length - 3).Trim();
 
 			amount = DecimalParse(txtAmount);
 
 			decimal saldo = 0.0M;
 			// The old layouts always carry a balance, so a row with an empty balance field throws
 			// here.
-			string txtSaldo = temp[79].Remove(temp[79].Length - 3).Trim();
+			string txtSaldo = lineData[79].Remove(lineData[79].Length - 3).Trim();
 
 			saldo = DecimalParse(txtSaldo);
 
@@ -593,11 +593,11 @@ namespace dorvaRel.Imports.Banks
 			{
 				for (int i = 8; i < 11; ++i)
 				{
-					if (!string.IsNullOrEmpty(temp[i]))
+					if (!string.IsNullOrEmpty(lineData[i]))
 					{
 						// Unlike the newer parsers, parts are joined with no space, so the name,
 						// address and country run together.
-						person += temp[i];
+						person += lineData[i];
 					}
 				}
 			}
@@ -605,18 +605,18 @@ namespace dorvaRel.Imports.Banks
 			{
 				for (int i = 3; i < 6; i++)
 				{
-					if (!string.IsNullOrEmpty(temp[i]))
+					if (!string.IsNullOrEmpty(lineData[i]))
 					{
-						person += temp[i];
+						person += lineData[i];
 					}
 				}
 			}
 
-			string oppositeAcc = temp[11].RemoveSpaces();
-			string recAccount = temp[6].RemoveSpaces();
+			string oppositeAcc = lineData[11].RemoveSpaces();
+			string recAccount = lineData[6].RemoveSpaces();
 			string account = amount < 0.0M ? oppositeAcc : recAccount;
 
-			string type = temp[13];
+			string type = lineData[13];
 			string title = "";
 
 			if (!string.IsNullOrEmpty(person)) { title = person; }
