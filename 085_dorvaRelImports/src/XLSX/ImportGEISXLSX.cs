@@ -137,22 +137,22 @@ namespace dorvaRel.Imports.XLSX
             var referencja = row.GetCellAsString(11);
             var referencja_2 = row.GetCellAsString(14);
 
-            var tmp = "";
+            var paymentDetails = "";
             // With empty opis and nr_lp this trims to an empty string, so no blank line is added
             // to the title.
-            tmp = (opis + " " + nr_lp).Trim();
+            paymentDetails = (opis + " " + nr_lp).Trim();
             string title = odbiorca;
             if (!string.IsNullOrEmpty(adres))
             {
                 title = title + Environment.NewLine + adres;
             }
-            if (!string.IsNullOrEmpty(tmp))
+            if (!string.IsNullOrEmpty(paymentDetails))
             {
-                title = title + Environment.NewLine + tmp;
+                title = title + Environment.NewLine + paymentDetails;
             }
 
             title = title.Trim();
-            return new TransactionBase("", date, date, amount, 0.1M, "", title, odbiorca, tmp);
+            return new TransactionBase("", date, date, amount, 0.1M, "", title, odbiorca, paymentDetails);
         }
 
         ITransaction.ITransaction GetNextTransactionImplementation_HEADER_NEW()
@@ -182,20 +182,20 @@ namespace dorvaRel.Imports.XLSX
             var date_dos = row.GetCellAsDateTime(8);
             var odbiorca = row.GetCellAsString(10);
 
-            var tmp = "";
+            var paymentDetails = "";
             // Never empty because of the fixed labels, so the reference line is always appended;
             // e.g. nrp "123", empty referencja gives "NR NAD:123 REF:".
-            tmp = ("NR NAD:" + nrp + " REF:" + referencja).Trim();
+            paymentDetails = ("NR NAD:" + nrp + " REF:" + referencja).Trim();
             string title = odbiorca;
-            if (!string.IsNullOrEmpty(tmp))
+            if (!string.IsNullOrEmpty(paymentDetails))
             {
-                title = title + Environment.NewLine + tmp;
+                title = title + Environment.NewLine + paymentDetails;
             }
 
             title = title.Trim();
             // The delivery date is used as the transaction date; the send date in column 1 is read
             // but not used.
-            return new TransactionBase("", date_dos, date_dos, amount, 0.1M, "", title, odbiorca, tmp);
+            return new TransactionBase("", date_dos, date_dos, amount, 0.1M, "", title, odbiorca, paymentDetails);
         }
     }
 }
