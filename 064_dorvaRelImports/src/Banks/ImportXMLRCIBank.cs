@@ -46,24 +46,24 @@ namespace dorvaRel.Imports.Banks
       var node = GetNextNode();
 
       DateTime valDate, transDate;
-      string tempString = "";
+      string nodeText = "";
 
       //data księgowania
-      tempString = node.SelectSingleNode("*[local-name()='effectiveDate']").InnerText.Substring(0, 10);
+      nodeText = node.SelectSingleNode("*[local-name()='effectiveDate']").InnerText.Substring(0, 10);
       // Only the first 10 characters of each date are parsed, in the form yyyy-MM-dd.
-      valDate = DateParse(tempString);
+      valDate = DateParse(nodeText);
 
       //data wykonania
-      tempString = node.SelectSingleNode("*[local-name()='bookingDate']").InnerText.Substring(0, 10);
-      transDate = DateParse(tempString);
+      nodeText = node.SelectSingleNode("*[local-name()='bookingDate']").InnerText.Substring(0, 10);
+      transDate = DateParse(nodeText);
 
       decimal value = 0.0m;
-      tempString = node.SelectSingleNode("*[local-name()='transactionAmount']").InnerText;
-      value = DecimalParse(tempString);
+      nodeText = node.SelectSingleNode("*[local-name()='transactionAmount']").InnerText;
+      value = DecimalParse(nodeText);
 
       decimal saldo = 0.0m;
-      tempString = node.SelectSingleNode("*[local-name()='balanceAfterTransaction']").InnerText;
-      saldo = DecimalParse(tempString);
+      nodeText = node.SelectSingleNode("*[local-name()='balanceAfterTransaction']").InnerText;
+      saldo = DecimalParse(nodeText);
 
       string type = (node.SelectSingleNode("*[local-name()='transactionType']")?.InnerText ?? "").Trim();
       string accountName = (node.SelectSingleNode("*[local-name()='beneficiaryName']")?.InnerText ?? "").Trim();

@@ -110,18 +110,18 @@ namespace dorvaRel.Imports.Banks
 
             string kontrahent_sname = "";
 
-            string pom = "";
+            string nodeText = "";
             if (tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Cdtr") != null)
             {
                 // Nm is optional under Cdtr; a missing one leaves the name empty.
                 n = tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Cdtr/Nm");
-                pom = n != null ? n.InnerText : null;
+                nodeText = n != null ? n.InnerText : null;
 
-                if (!string.IsNullOrEmpty(pom))
+                if (!string.IsNullOrEmpty(nodeText))
                 {
                     // Runs of "|" separators collapse to one, and each becomes a line break, e.g.
                     // "A||B" gives "A" and "B" on separate lines.
-                    kontrahent_sname = System.Text.RegularExpressions.Regex.Replace(pom, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
+                    kontrahent_sname = System.Text.RegularExpressions.Regex.Replace(nodeText, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
                     invoice += kontrahent_sname + Environment.NewLine;
                 }
                 
@@ -129,19 +129,19 @@ namespace dorvaRel.Imports.Banks
                 if (n != null)
                 {
                     n = tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Cdtr/PstlAdr/AdrLine[1]");
-                    pom = n != null ? n.InnerText : null;
-                    if (pom == null) pom = "";
-                    if (!string.IsNullOrEmpty(pom))
+                    nodeText = n != null ? n.InnerText : null;
+                    if (nodeText == null) nodeText = "";
+                    if (!string.IsNullOrEmpty(nodeText))
                     {
-                        invoice += pom + Environment.NewLine;
+                        invoice += nodeText + Environment.NewLine;
                     }
 
                     n = tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Cdtr/PstlAdr/AdrLine[2]");
-                    pom = n != null ? n.InnerText : null;
-                    if (pom == null) pom = "";
-                    if (!string.IsNullOrEmpty(pom))
+                    nodeText = n != null ? n.InnerText : null;
+                    if (nodeText == null) nodeText = "";
+                    if (!string.IsNullOrEmpty(nodeText))
                     {
-                        invoice += pom + Environment.NewLine;
+                        invoice += nodeText + Environment.NewLine;
                     }
                 }
 
@@ -152,10 +152,10 @@ namespace dorvaRel.Imports.Banks
                 if (n == null) n = tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/CdtrAcct/Id/Other/Id");
                 if (n != null)
                 {
-                    pom = n.InnerText;
-                    if (!string.IsNullOrEmpty(pom))
+                    nodeText = n.InnerText;
+                    if (!string.IsNullOrEmpty(nodeText))
                     {
-                        partnerAccount = pom;
+                        partnerAccount = nodeText;
                         invoice += partnerAccount + Environment.NewLine;
                     }
                 }
@@ -167,31 +167,31 @@ namespace dorvaRel.Imports.Banks
             if (tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Dbtr") != null)
             {
                 n = tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Dbtr/Nm");
-                pom = n != null ? n.InnerText : null;
-                if (!string.IsNullOrEmpty(pom))
+                nodeText = n != null ? n.InnerText : null;
+                if (!string.IsNullOrEmpty(nodeText))
                 {
-                    pom = System.Text.RegularExpressions.Regex.Replace(pom, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
-                    if (amount >= 0 || string.IsNullOrEmpty(kontrahent_sname)) kontrahent_sname = pom;
-                    invoice += pom + Environment.NewLine;
+                    nodeText = System.Text.RegularExpressions.Regex.Replace(nodeText, @"\|{2,}", "|").Replace("|", Environment.NewLine).Trim();
+                    if (amount >= 0 || string.IsNullOrEmpty(kontrahent_sname)) kontrahent_sname = nodeText;
+                    invoice += nodeText + Environment.NewLine;
                 }
 
                 n = tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Dbtr/PstlAdr");
                 if (n != null)
                 {
                     n = tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Dbtr/PstlAdr/AdrLine[1]");
-                    pom = n != null ? n.InnerText : null;
-                    if (pom == null) pom = "";
-                    if (!string.IsNullOrEmpty(pom))
+                    nodeText = n != null ? n.InnerText : null;
+                    if (nodeText == null) nodeText = "";
+                    if (!string.IsNullOrEmpty(nodeText))
                     {
-                        invoice += pom + Environment.NewLine;
+                        invoice += nodeText + Environment.NewLine;
                     }
 
                     n = tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/Dbtr/PstlAdr/AdrLine[2]");
-                    pom = n != null ? n.InnerText : null;
-                    if (pom == null) pom = "";
-                    if (!string.IsNullOrEmpty(pom))
+                    nodeText = n != null ? n.InnerText : null;
+                    if (nodeText == null) nodeText = "";
+                    if (!string.IsNullOrEmpty(nodeText))
                     {
-                        invoice += pom + Environment.NewLine;
+                        invoice += nodeText + Environment.NewLine;
                     }
                 }
 
@@ -200,11 +200,11 @@ namespace dorvaRel.Imports.Banks
                 if (n == null) n = tn.SelectSingleNode("NtryDtls/TxDtls/RltdPties/DbtrAcct/Id/Other/Id");
                 if (n != null)
                 {
-                    pom = n.InnerText;
-                    if (!string.IsNullOrEmpty(pom))
+                    nodeText = n.InnerText;
+                    if (!string.IsNullOrEmpty(nodeText))
                     {
-                        if (amount >= 0 || string.IsNullOrEmpty(partnerAccount)) partnerAccount = pom;
-                        invoice += pom + Environment.NewLine;
+                        if (amount >= 0 || string.IsNullOrEmpty(partnerAccount)) partnerAccount = nodeText;
+                        invoice += nodeText + Environment.NewLine;
                     }
                 }
             }
@@ -213,10 +213,10 @@ namespace dorvaRel.Imports.Banks
             n = tn.SelectSingleNode("NtryDtls/TxDtls/RmtInf/Ustrd");
             if (n != null)
             {
-                pom = n.InnerText;
-                if (!string.IsNullOrEmpty(pom))
+                nodeText = n.InnerText;
+                if (!string.IsNullOrEmpty(nodeText))
                 {
-                    desc = pom.Trim();
+                    desc = nodeText.Trim();
                     invoice += desc + Environment.NewLine;
                 }
             }
