@@ -89,7 +89,7 @@ namespace dorvaRel.Imports.CSV {
 			} while (AccountCurrency != waluta || kwota == decimal.Zero);
 
 			var txref = cols[0];
-			var nadawca = cols[7];
+			var category = cols[7];
 			// Created and available dates are cut to their first 10 characters, so the yyyy-MM-dd
 			// part is used and any time is dropped.
 			var date1 = DateParse(cols[1].Substring(0, 10));
@@ -98,7 +98,7 @@ namespace dorvaRel.Imports.CSV {
 			wiadomosc = wiadomosc + Environment.NewLine + brutto + "|" + prow + "|" + netto;
 			wiadomosc = wiadomosc.Trim();
 			// The fee argument is always zero; gross|fee|net appear only in the message text.
-			return new TransactionBase(txref, date1, date2, kwota, 0.0m, nadawca, wiadomosc, "", "", "");
+			return new TransactionBase(txref, date1, date2, kwota, 0.0m, category, wiadomosc, "", "", "");
 		}
 
 		private ITransaction.ITransaction GetNextTransactionImplementation_HEADER_11_COL() {
@@ -125,13 +125,13 @@ namespace dorvaRel.Imports.CSV {
 			// In this layout two account columns come first, so every index is shifted by two
 			// compared with the 9-column layout.
 			var txref = cols[2];
-			var nadawca = cols[9];
+			var category = cols[9];
 			var date1 = DateParse(cols[3].Substring(0, 10));
 			var date2 = DateParse(cols[4].Substring(0, 10));
 			var wiadomosc = cols[10].Trim();
 			wiadomosc = wiadomosc + Environment.NewLine + brutto + "|" + prow + "|" + netto;
 			wiadomosc = wiadomosc.Trim();
-			return new TransactionBase(txref, date1, date2, kwota, 0.0m, nadawca, wiadomosc, "", "", "");
+			return new TransactionBase(txref, date1, date2, kwota, 0.0m, category, wiadomosc, "", "", "");
 		}
 
 		private ITransaction.ITransaction GetNextTransactionImplementation_HEADER_42_COL() {
@@ -156,28 +156,28 @@ namespace dorvaRel.Imports.CSV {
 			} while (AccountCurrency != waluta || kwota == decimal.Zero);
 
 			var txref = cols[0];
-			var nadawca = cols[9];
-			var tmp = cols[10];
+			var category = cols[9];
+			var sourceId = cols[10];
 			// Uses the local "created" and "available_on" columns, not their _utc counterparts.
 			var date1 = DateParse(cols[2].Substring(0, 10));
 			var date2 = DateParse(cols[4].Substring(0, 10));
 			var wiadomosc = cols[11].Trim();
-			var email = cols[17].Trim();
-			var tel = cols[18].Trim();
-			var guest = cols[19].Trim();
+			var customerId = cols[17].Trim();
+			var customerEmail = cols[18].Trim();
+			var customerName = cols[19].Trim();
 			var invoice = cols[31].Trim();
 			var wiadomosc2 = "";
 			// Parts are added with a leading line break each, and the final Trim removes the first
 			// one.
-			if (!string.IsNullOrEmpty(guest)) wiadomosc2 = wiadomosc2 + Environment.NewLine + guest;
-			if (!string.IsNullOrEmpty(email)) wiadomosc2 = wiadomosc2 + Environment.NewLine + email;
-			if (!string.IsNullOrEmpty(tel)) wiadomosc2 = wiadomosc2 + Environment.NewLine + tel;
+			if (!string.IsNullOrEmpty(customerName)) wiadomosc2 = wiadomosc2 + Environment.NewLine + customerName;
+			if (!string.IsNullOrEmpty(customerId)) wiadomosc2 = wiadomosc2 + Environment.NewLine + customerId;
+			if (!string.IsNullOrEmpty(customerEmail)) wiadomosc2 = wiadomosc2 + Environment.NewLine + customerEmail;
 			if (!string.IsNullOrEmpty(wiadomosc)) wiadomosc2 = wiadomosc2 + Environment.NewLine + wiadomosc;
-			var invoice2 = cols[37].Trim();
-			if (!string.IsNullOrEmpty(invoice2)) wiadomosc2 = wiadomosc2 + Environment.NewLine + invoice2;
+			var statementDescriptor = cols[37].Trim();
+			if (!string.IsNullOrEmpty(statementDescriptor)) wiadomosc2 = wiadomosc2 + Environment.NewLine + statementDescriptor;
 			wiadomosc2 = wiadomosc2 + Environment.NewLine + brutto + "|" + prow + "|" + netto;
 			wiadomosc2 = wiadomosc2.Trim();
-			return new TransactionBase(txref, date1, date2, kwota, 0.0m, nadawca, wiadomosc2, guest, (wiadomosc + " " + invoice2).Trim(), "");
+			return new TransactionBase(txref, date1, date2, kwota, 0.0m, category, wiadomosc2, customerName, (wiadomosc + " " + statementDescriptor).Trim(), "");
 		}
 
 		private ITransaction.ITransaction GetNextTransactionImplementation_HEADER_9_COL_OLD_HEADER_11_COL_OLD() {
@@ -204,14 +204,14 @@ namespace dorvaRel.Imports.CSV {
 			} while (AccountCurrency != waluta || kwota == decimal.Zero);
 
 			var txref = cols[0];
-			var nadawca = cols[1];
+			var category = cols[1];
 			var nadawca2 = cols[2];
 			var date1 = DateParse(cols[7].Substring(0, 10));
 			var date2 = DateParse(cols[8].Substring(0, 10));
 			var wiadomosc = "";
 			wiadomosc = wiadomosc + Environment.NewLine + brutto + "|" + prow + "|" + netto;
 			wiadomosc = wiadomosc.Trim();
-			return new TransactionBase(txref, date1, date2, kwota, 0.0m, nadawca, wiadomosc, "", "", "");
+			return new TransactionBase(txref, date1, date2, kwota, 0.0m, category, wiadomosc, "", "", "");
 		}
 
 		private ITransaction.ITransaction GetNextTransactionImplementation_HEADER_16_COL_OLD() {
@@ -238,7 +238,7 @@ namespace dorvaRel.Imports.CSV {
 			} while (AccountCurrency != waluta || kwota == decimal.Zero);
 
 			var txref = cols[0];
-			var nadawca = cols[1];
+			var category = cols[1];
 			var nadawca2 = cols[2];
 			//"id,Type,Source,Amount,Fee,Destination Platform Fee,Net,Currency,Created (UTC),Available On (UTC),Description
 			var date1 = DateParse(cols[8].Substring(0, 10));
@@ -246,7 +246,7 @@ namespace dorvaRel.Imports.CSV {
 			var wiadomosc = cols[10].Trim();
 			wiadomosc = wiadomosc + Environment.NewLine + brutto + "|" + prow + "|" + netto;
 			wiadomosc = wiadomosc.Trim();
-			return new TransactionBase(txref, date1, date2, kwota, 0.0m, nadawca, wiadomosc, "", "", "");
+			return new TransactionBase(txref, date1, date2, kwota, 0.0m, category, wiadomosc, "", "", "");
 		}
 	}
 }
