@@ -235,13 +235,13 @@ where @@ROWCOUNT > 0 and [Id] = scope_identity()
             // The local wall-clock time is given UTC kind, so it is stored with a zero offset. For
             // example, 14:30 local is stored as 14:30 +00:00, not converted. This is how Nexo
             // itself stores the user's machine time.
-            DateTimeOffset maraSynchronizacji = DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Utc); // Nexo zapisuje datę maszyny użytkownika
-            cmd.Parameters.AddWithValue("@0", maraSynchronizacji);
+            DateTimeOffset dataSynchronizacji = DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Utc); // Nexo zapisuje datę maszyny użytkownika
+            cmd.Parameters.AddWithValue("@0", dataSynchronizacji);
             cmd.Parameters.AddWithValue("@1", Wlasciciel_Id);
             cmd.Parameters.AddWithValue("@2", nazwaOperatora);
             cmd.Parameters.AddWithValue("@3", Wlasciciel_Id);
             cmd.Parameters.AddWithValue("@4", nazwaOperatora);
-            cmd.Parameters.AddWithValue("@5", maraSynchronizacji);
+            cmd.Parameters.AddWithValue("@5", dataSynchronizacji);
             cmd.Parameters.AddWithValue("@6", Wlasciciel_Id);
             cmd.Parameters.AddWithValue("@7", nazwaOperatora);
             // The cast to int assumes the insert returned an identity. A null result would throw
@@ -386,8 +386,8 @@ where @@ROWCOUNT > 0 and [Nr] = scope_identity()
             // Nieaktualny is 1 exactly when the accounting mode is Brak, and 0 for every other
             // mode.
             cmd.Parameters.AddWithValue("@Nieaktualny", (trybObslugiKsiegowej == TrybObslugiKsiegowej.Brak) ? 1 : 0);
-            cmd.Parameters.AddWithValue("@DataUtworzenia", maraSynchronizacji);
-            cmd.Parameters.AddWithValue("@DataAktualizacjiTresci", maraSynchronizacji);
+            cmd.Parameters.AddWithValue("@DataUtworzenia", dataSynchronizacji);
+            cmd.Parameters.AddWithValue("@DataAktualizacjiTresci", dataSynchronizacji);
             cmd.Parameters.AddWithValue("@ImportNiezgodnyZeZrodlem", 0);
             cmd.Parameters.AddWithValue("@Niedostepny", 0);
             cmd.Parameters.AddWithValue("@TypWynikowegoDokumentuKsiegowego", 0);
@@ -580,13 +580,13 @@ where @@ROWCOUNT > 0 and [Id] = scope_identity()
 ";
             // A new timestamp is taken for the flow header, so it may differ slightly from the
             // document's creation time.
-            maraSynchronizacji = DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Utc);
-            cmd.Parameters.AddWithValue("@0", maraSynchronizacji);
+            dataSynchronizacji = DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Utc);
+            cmd.Parameters.AddWithValue("@0", dataSynchronizacji);
             cmd.Parameters.AddWithValue("@1", Wlasciciel_Id);
             cmd.Parameters.AddWithValue("@2", nazwaOperatora);
             cmd.Parameters.AddWithValue("@3", Wlasciciel_Id);
             cmd.Parameters.AddWithValue("@4", nazwaOperatora);
-            cmd.Parameters.AddWithValue("@5", maraSynchronizacji);
+            cmd.Parameters.AddWithValue("@5", dataSynchronizacji);
             cmd.Parameters.AddWithValue("@6", Wlasciciel_Id);
             cmd.Parameters.AddWithValue("@7", nazwaOperatora);
             int? Naglowek_Id_PrzeplyFinansowy = (int)cmd.ExecuteScalar();
@@ -745,7 +745,7 @@ where @@ROWCOUNT > 0 and [Id] = scope_identity()
                 kategoriaId = GetKategoriaId(conn, trans, NotifySettings.KategoriaOperacji);
             }
 
-            int? OpiskKsiegowyId = null;
+            int? OpisKsiegowyId = null;
             // A description row is created only in full accounting mode, and it needs a fresh
             // custom-field values row first. In every other mode OpisKsiegowy_Id stays NULL.
             if (trybObslugiKsiegowej == TrybObslugiKsiegowej.Pelny)     // tu Nexo domyślnie ma tworzony opis księgowy 
@@ -792,7 +792,7 @@ where @@ROWCOUNT > 0 and [Id] = scope_identity()
                 cmd.Parameters.AddWithValue("@5", 0);
                 cmd.Parameters.AddWithValue("@6", Id);
 
-                OpiskKsiegowyId = (int?)cmd.ExecuteScalar();
+                OpisKsiegowyId = (int?)cmd.ExecuteScalar();
             }
 
             cmd = conn.CreateCommand();
@@ -864,8 +864,8 @@ where @@ROWCOUNT > 0 and [Id] = scope_identity()
 
             cmd.Parameters.AddWithValue("@Rachunek_Id", rachunekId);
             cmd.Parameters.AddWithValue("@DokumentDoKsiegowania_Nr", Id);
-            if (OpiskKsiegowyId != null)
-                cmd.Parameters.AddWithValue("@OpisKsiegowy_Id", OpiskKsiegowyId);
+            if (OpisKsiegowyId != null)
+                cmd.Parameters.AddWithValue("@OpisKsiegowy_Id", OpisKsiegowyId);
             else
                 cmd.Parameters.AddWithValue("@OpisKsiegowy_Id", DBNull.Value);
 
@@ -1108,13 +1108,13 @@ select [Id]
 from [ModelDanychContainer].[NaglowkiEncji]
 where @@ROWCOUNT > 0 and [Id] = scope_identity()
 ";
-                maraSynchronizacji = DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Utc);
-                cmd.Parameters.AddWithValue("@0", maraSynchronizacji);
+                dataSynchronizacji = DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Utc);
+                cmd.Parameters.AddWithValue("@0", dataSynchronizacji);
                 cmd.Parameters.AddWithValue("@1", Wlasciciel_Id);
                 cmd.Parameters.AddWithValue("@2", nazwaOperatora);
                 cmd.Parameters.AddWithValue("@3", Wlasciciel_Id);
                 cmd.Parameters.AddWithValue("@4", nazwaOperatora);
-                cmd.Parameters.AddWithValue("@5", maraSynchronizacji);
+                cmd.Parameters.AddWithValue("@5", dataSynchronizacji);
                 cmd.Parameters.AddWithValue("@6", Wlasciciel_Id);
                 cmd.Parameters.AddWithValue("@7", nazwaOperatora);
                 int? Naglowek_Id_Rozrachunki = (int)cmd.ExecuteScalar();

@@ -462,8 +462,8 @@ WHERE
             // Each used card, meaning the currency, the bank account, the operation kind and the
             // settlement subtype, gets one shared usage row per instance. That row is looked up
             // first and created only if it is missing, and then it is linked to the document.
-            int? iwdW = (int?)cmd.ExecuteScalar();
-            if (iwdW == null)
+            int? uzyciaKartotekIdWaluta = (int?)cmd.ExecuteScalar();
+            if (uzyciaKartotekIdWaluta == null)
             {
                 cmd = conn.CreateCommand();
                 cmd.Transaction = trans;
@@ -482,7 +482,7 @@ where @@ROWCOUNT > 0 and [Id] = scope_identity()
                 cmd.Parameters.AddWithValue("@2", _instancjaId);
                 // A Guid-keyed usage row stores the currency id both as the instance id and as the
                 // Waluta_Id foreign key.
-                iwdW = (int?)cmd.ExecuteScalar();
+                uzyciaKartotekIdWaluta = (int?)cmd.ExecuteScalar();
             }       
 
             // DokumentDoKsiegowania_UzycieWDokumencieDoKsiegowania
@@ -501,7 +501,7 @@ INSERT INTO [ModelDanychContainer].[DokumentDoKsiegowaniaUzycieWDokumencieDoKsie
 ";
 
             cmd.Parameters.AddWithValue("@DokumentyDoKsiegowania_Nr", dokumentDoKsiegowaniaNr);
-            cmd.Parameters.AddWithValue("@UzyciaKartotek_Id", iwdW);
+            cmd.Parameters.AddWithValue("@UzyciaKartotek_Id", uzyciaKartotekIdWaluta);
             cmd.ExecuteNonQuery();            
             
             // RachunekBankowy
@@ -523,9 +523,9 @@ WHERE
             // The bank account usage row is keyed by the int account id instead of a Guid. The
             // lookup matches on RachunekBankowy_Id being set and IdWInstancjiInt32 equal to
             // rachunekId.
-            int? iwdR = (int?)cmd.ExecuteScalar();
+            int? uzyciaKartotekIdRachunek = (int?)cmd.ExecuteScalar();
 
-            if (iwdR == null)
+            if (uzyciaKartotekIdRachunek == null)
             {
                 cmd = conn.CreateCommand();
                 cmd.Transaction = trans;
@@ -544,7 +544,7 @@ where @@ROWCOUNT > 0 and [Id] = scope_identity()
                 cmd.Parameters.AddWithValue("@2", rachunekId);
                 try
                 {
-                    iwdR = (int?)cmd.ExecuteScalar();
+                    uzyciaKartotekIdRachunek = (int?)cmd.ExecuteScalar();
                 }
                 catch (SqlException)
                 {
@@ -571,7 +571,7 @@ INSERT INTO [ModelDanychContainer].[DokumentDoKsiegowaniaUzycieWDokumencieDoKsie
 ";
 
             cmd.Parameters.AddWithValue("@DokumentyDoKsiegowania_Nr", dokumentDoKsiegowaniaNr);
-            cmd.Parameters.AddWithValue("@UzyciaKartotek_Id", iwdR);
+            cmd.Parameters.AddWithValue("@UzyciaKartotek_Id", uzyciaKartotekIdRachunek);
             cmd.ExecuteNonQuery();
             
             cmd = conn.CreateCommand();
@@ -867,9 +867,9 @@ FROM [ModelDanychContainer].[PozycjeWyciagu]
 WHERE (Wyciag_Id=@Wyciag_Id)
 ";
             cmd.Parameters.AddWithValue("@Wyciag_Id", wyciagId);
-            object wolp = cmd.ExecuteScalar();
-            if (wolp != null && wolp != DBNull.Value)
-                liczbaPorzadkowa = Convert.ToInt32(wolp);
+            object maxLiczbaPorzadkowa = cmd.ExecuteScalar();
+            if (maxLiczbaPorzadkowa != null && maxLiczbaPorzadkowa != DBNull.Value)
+                liczbaPorzadkowa = Convert.ToInt32(maxLiczbaPorzadkowa);
 
             cmd = conn.CreateCommand();
             cmd.Transaction = trans;
@@ -919,9 +919,9 @@ WHERE
             cmd.Parameters.AddWithValue("@p__linq__0", _instancjaId);
             // The operation kind enum is used as the int instance id of its usage row.
             cmd.Parameters.AddWithValue("@p__linq__1", rodzajOperacji);
-            int? iwdRo = (int?)cmd.ExecuteScalar();
+            int? uzyciaKartotekIdRodzajOperacjiBankowej = (int?)cmd.ExecuteScalar();
 
-            if (iwdRo == null)
+            if (uzyciaKartotekIdRodzajOperacjiBankowej == null)
             {
                 cmd = conn.CreateCommand();
                 cmd.Transaction = trans;
@@ -938,7 +938,7 @@ where @@ROWCOUNT > 0 and [Id] = scope_identity()
                 cmd.Parameters.AddWithValue("@0", rodzajOperacji);
                 cmd.Parameters.AddWithValue("@1", _instancjaId);
                 cmd.Parameters.AddWithValue("@2", rodzajOperacji);
-                iwdRo = (int?)cmd.ExecuteScalar();
+                uzyciaKartotekIdRodzajOperacjiBankowej = (int?)cmd.ExecuteScalar();
             }
 
             // DokumentDoKsiegowania_UzycieWDokumencieDoKsiegowania
@@ -957,7 +957,7 @@ INSERT INTO [ModelDanychContainer].[DokumentDoKsiegowaniaUzycieWDokumencieDoKsie
 ";
 
             cmd.Parameters.AddWithValue("@DokumentyDoKsiegowania_Nr", dokumentDoKsiegowaniaNr);
-            cmd.Parameters.AddWithValue("@UzyciaKartotek_Id", iwdRo);
+            cmd.Parameters.AddWithValue("@UzyciaKartotek_Id", uzyciaKartotekIdRodzajOperacjiBankowej);
             cmd.ExecuteNonQuery();
             
             // A settlement is created only when the flag for this operation kind is set. It is a
@@ -1019,8 +1019,8 @@ WHERE
                 cmd.CommandType = System.Data.CommandType.Text;
                 cmd.Parameters.AddWithValue("@p__linq__0", _instancjaId);
                 cmd.Parameters.AddWithValue("@p__linq__1", podtypRozrachunkowId);
-                int? iwdFP = (int?)cmd.ExecuteScalar();
-                if (iwdFP == null)
+                int? uzyciaKartotekIdPodtypRozrachunku = (int?)cmd.ExecuteScalar();
+                if (uzyciaKartotekIdPodtypRozrachunku == null)
                 {
                     cmd = conn.CreateCommand();
                     cmd.Transaction = trans;
@@ -1044,7 +1044,7 @@ where @@ROWCOUNT > 0 and [Id] = scope_identity()
                     cmd.Parameters.AddWithValue("@0", podtypRozrachunkowId);
                     cmd.Parameters.AddWithValue("@1", podtypRozrachunkowId);
                     cmd.Parameters.AddWithValue("@2", _instancjaId);
-                    iwdFP = (int?)cmd.ExecuteScalar();
+                    uzyciaKartotekIdPodtypRozrachunku = (int?)cmd.ExecuteScalar();
                 }
                 
                 // DokumentDoKsiegowania_UzycieWDokumencieDoKsiegowania
@@ -1061,7 +1061,7 @@ INSERT INTO [ModelDanychContainer].[DokumentDoKsiegowaniaUzycieWDokumencieDoKsie
 ";
 
                 cmd.Parameters.AddWithValue("@DokumentyDoKsiegowania_Nr", dokumentDoKsiegowaniaNr);
-                cmd.Parameters.AddWithValue("@UzyciaKartotek_Id", iwdFP);
+                cmd.Parameters.AddWithValue("@UzyciaKartotek_Id", uzyciaKartotekIdPodtypRozrachunku);
                 cmd.ExecuteNonQuery();
 
                 cmd = conn.CreateCommand();

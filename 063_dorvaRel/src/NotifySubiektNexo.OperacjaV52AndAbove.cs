@@ -32,21 +32,21 @@ namespace dorvaRel
             int? podmiotHistoriaId = null;
             int? adresHistoriaId = null;
 
-            string numerRachunkuKonrahenta;
-            numerRachunkuKonrahenta = transaction.TransactionPartnerAccountNo ?? "";
+            string numerRachunkuKontrahenta;
+            numerRachunkuKontrahenta = transaction.TransactionPartnerAccountNo ?? "";
 
             // When there is no real partner account, the virtual one is used for lookup, for the
             // imported text and for NumerRachunkuKontrahenta.
-            if (string.IsNullOrEmpty(numerRachunkuKonrahenta))
+            if (string.IsNullOrEmpty(numerRachunkuKontrahenta))
             {
-                numerRachunkuKonrahenta = transaction.TransactionPartnerAccountNoVirtual ?? "";
+                numerRachunkuKontrahenta = transaction.TransactionPartnerAccountNoVirtual ?? "";
             }
 
 
             string paymentDetails = transaction.GetPaymentDetails();
 
             //3. osoba "X" - wykluczona
-            bool xKoontrahent = false;
+            bool xKontrahent = false;
             //4. osoba "E" - ręcznie dostosujemy
             bool mbrKontrahent = false;
             string typPodmiotu = "";
@@ -65,7 +65,7 @@ namespace dorvaRel
 
                 // An "X" type or tag1 skips every further identification step below, and later
                 // forces RodzajOperacji.Pozostale even when an account number is present.
-                xKoontrahent = (typPodmiotu == "X" || tag1 == "X");
+                xKontrahent = (typPodmiotu == "X" || tag1 == "X");
 
     
 
@@ -86,12 +86,12 @@ namespace dorvaRel
             // The identification steps run in a fixed priority order. Each one runs only while
             // podmiotId is still empty, so the first step that finds a match wins, and reordering
             // the blocks changes which counterparty is chosen.
-            if (!xKoontrahent)
+            if (!xKontrahent)
             {
                 //2. numer rachunku
                 if ((!podmiotId.HasValue) && NotifySettings.IdentifyByAccountNumber)
                 {
-                    podmiotIdByNumerRachunku = GetPodmiotIdByAccountNumber(conn, trans, numerRachunkuKonrahenta, new int[] { 7, 1, 0, 3, 4, 5, 6, 8, 9, 10, 12 }, out podmiotId);
+                    podmiotIdByNumerRachunku = GetPodmiotIdByAccountNumber(conn, trans, numerRachunkuKontrahenta, new int[] { 7, 1, 0, 3, 4, 5, 6, 8, 9, 10, 12 }, out podmiotId);
                 }
 
                 //5. dokument handlowy
@@ -700,9 +700,9 @@ where @@ROWCOUNT > 0 and [Id] = scope_identity()
                 tekstUzupelniajacy1 += "Tytuł operacji: " + transaction.GetSingleLineDescription() + System.Environment.NewLine;
             }
 
-            if (!string.IsNullOrEmpty(numerRachunkuKonrahenta))
+            if (!string.IsNullOrEmpty(numerRachunkuKontrahenta))
             {
-                tekstUzupelniajacy1 += "Rachunek kontrahenta: " + numerRachunkuKonrahenta + System.Environment.NewLine;
+                tekstUzupelniajacy1 += "Rachunek kontrahenta: " + numerRachunkuKontrahenta + System.Environment.NewLine;
             }
 
             var nazwaAdres = transaction.GetSingleLineDescription();
@@ -734,7 +734,7 @@ where @@ROWCOUNT > 0 and [Id] = scope_identity()
             tekstUzupelniajacy1 = tekstUzupelniajacy1.Trim();
 
             RodzajOperacji rodzajOperacji = RodzajOperacji.Pozostale;
-            if ((!string.IsNullOrEmpty(numerRachunkuKonrahenta)) && (!xKoontrahent))
+            if ((!string.IsNullOrEmpty(numerRachunkuKontrahenta)) && (!xKontrahent))
             {
                 rodzajOperacji = RodzajOperacji.Przelew;
             }
@@ -934,7 +934,7 @@ where @@ROWCOUNT > 0 and [Id] = scope_identity()
             // The imported text is truncated to 512 characters, and the account number to 64.
             cmd.Parameters.AddWithValue("@TrescZaimportowana", tekstUzupelniajacy1.Length <= 512 ? tekstUzupelniajacy1 : tekstUzupelniajacy1.Substring(0, 512));
             cmd.Parameters.AddWithValue("@TNR", "");
-            cmd.Parameters.AddWithValue("@NumerRachunkuKontrahenta", numerRachunkuKonrahenta.Length <= 64 ? numerRachunkuKonrahenta : numerRachunkuKonrahenta.Substring(0, 64));
+            cmd.Parameters.AddWithValue("@NumerRachunkuKontrahenta", numerRachunkuKontrahenta.Length <= 64 ? numerRachunkuKontrahenta : numerRachunkuKontrahenta.Substring(0, 64));
             cmd.Parameters.AddWithValue("@RodzajOperacji_Id", (int)rodzajOperacji);
             // A partner account link is stored only for transfers, so "X" and other Pozostale
             // operations never get one.
