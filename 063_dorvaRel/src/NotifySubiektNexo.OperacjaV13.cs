@@ -409,7 +409,7 @@ where @@ROWCOUNT > 0 and [Nr] = scope_identity()
                 cmd.Parameters.AddWithValue("@PodmiotHistoria_Id", podmiotIdTransakcji);
             else
                 cmd.Parameters.AddWithValue("@PodmiotHistoria_Id", DBNull.Value);
-            cmd.Parameters.AddWithValue("@Obslugujacy_Id", (int)1);
+            cmd.Parameters.AddWithValue("@Obslugujacy_Id", 1);
 
             cmd.Parameters.AddWithValue("@DokumentDoKsiegowaniaGlowny_Nr", DBNull.Value);
 

@@ -392,12 +392,12 @@ where @@ROWCOUNT > 0 and [Nr] = scope_identity()
 		command.Parameters.AddWithValue("@StatusWysylki", 0);
 		command.Parameters.AddWithValue("@StatusKsiegowy", GetStatusKsiegowyNotifySetting(NotifySettings.StatusKsiegowyOperacji));
 		command.Parameters.AddWithValue("@NumerDokumentu", string.Empty);
-		command.Parameters.AddWithValue("@Wersja", (int)1);
+		command.Parameters.AddWithValue("@Wersja", 1);
 		command.Parameters.AddWithValue("@StatusWysylkiStatusuKsiegowego", 0);
 		command.Parameters.AddWithValue("@WyslanoDoBiuraRachunkowego", 0);
 		command.Parameters.AddWithValue("@UsunietoDokumentZrodlowy", 0);
-		command.Parameters.AddWithValue("@WersjaDlaKtorejStatusKsiegowy", (int)0);
-		command.Parameters.AddWithValue("@WersjaOpisuKsiegowego", (int)1);
+		command.Parameters.AddWithValue("@WersjaDlaKtorejStatusKsiegowy", 0);
+		command.Parameters.AddWithValue("@WersjaOpisuKsiegowego", 1);
 		TrybObslugiKsiegowej trybObslugiKsiegowejNotifySetting = GetTrybObslugiKsiegowejNotifySetting();
 		command.Parameters.AddWithValue("@TrybObslugiKsiegowej", trybObslugiKsiegowejNotifySetting);
 		// Nieaktualny is 1 only when the accounting mode is Brak.
@@ -407,7 +407,7 @@ where @@ROWCOUNT > 0 and [Nr] = scope_identity()
 		command.Parameters.AddWithValue("@ImportNiezgodnyZeZrodlem", 0);
 		command.Parameters.AddWithValue("@Niedostepny", 0);
 		command.Parameters.AddWithValue("@TypWynikowegoDokumentuKsiegowego", 0);
-		command.Parameters.AddWithValue("@OczekujaceAkcjeNaprawcze", (int)0);
+		command.Parameters.AddWithValue("@OczekujaceAkcjeNaprawcze", 0);
 		command.Parameters.AddWithValue("@NumerDokumentuSortowalny", "");
 		// ProgramZrodlowy is stored one higher than the configured setting, and the same +1 is
 		// used for the cash flow and the settlement.
