@@ -680,8 +680,8 @@ VALUES
 
             command.Parameters.AddWithValue("@nzf_IdWystawil", uzt_Id);
             command.Parameters.AddWithValue("@nzf_Wystawil", this.NotifySettings.OperatorNazwa);
-            command.Parameters.AddWithValue("@nzf_Przeniesiony", (int)0);
-            command.Parameters.AddWithValue("@nzf_Nota", (int)0);
+            command.Parameters.AddWithValue("@nzf_Przeniesiony", 0);
+            command.Parameters.AddWithValue("@nzf_Nota", 0);
             command.Parameters.AddWithValue("@nzf_Zrodlo", transaction.TransactionAmount > 0 ? (int)ZrodloOperacji.WplataBankowa : (int)ZrodloOperacji.WyplataBankowa);
 
             {
@@ -694,8 +694,8 @@ VALUES
             }
 
 
-            command.Parameters.AddWithValue("@nzf_Powiazanie", (int)0);
-            command.Parameters.AddWithValue("@nzf_Korekta", (int)0);
+            command.Parameters.AddWithValue("@nzf_Powiazanie", 0);
+            command.Parameters.AddWithValue("@nzf_Korekta", 0);
 
             command.Parameters.AddWithValue("@nzf_NumerPelny", transaction.TransactionAmount > 0 ? "wpłata bankowa" : "wypłata bankowa");
             command.Parameters.AddWithValue("@nzf_Import", (int)(wb_Id.HasValue ? 5 : 0));
@@ -712,10 +712,10 @@ VALUES
             else
                 command.Parameters.AddWithValue("@nzf_NumerWyciagu", DBNull.Value);
 
-            command.Parameters.AddWithValue("@nzf_WyslanaHB", (int)0);
-            command.Parameters.AddWithValue("@nzf_Wydrukowana", (int)0);
-            command.Parameters.AddWithValue("@nzf_ObslugaRachunku", (int)0);
-            command.Parameters.AddWithValue("@nzf_Gotowkowa", (int)0);
+            command.Parameters.AddWithValue("@nzf_WyslanaHB", 0);
+            command.Parameters.AddWithValue("@nzf_Wydrukowana", 0);
+            command.Parameters.AddWithValue("@nzf_ObslugaRachunku", 0);
+            command.Parameters.AddWithValue("@nzf_Gotowkowa", 0);
             if (indeks.HasValue)
                 command.Parameters.AddWithValue("@nzf_IdRachObiekt", indeks.Value);
             else
@@ -748,9 +748,9 @@ VALUES
                 command.Parameters.AddWithValue("@nzf_IdBanku", DBNull.Value);
             command.Parameters.AddWithValue("@nzf_LiczbaJednostek", liczbaJednostek);
 
-            command.Parameters.AddWithValue("@nzf_MetodaKasowa", (int)0);
-            command.Parameters.AddWithValue("@nzf_IdTransakcjiVat", (int)0);
-            command.Parameters.AddWithValue("@nzf_IzbaCelna", (int)0);
+            command.Parameters.AddWithValue("@nzf_MetodaKasowa", 0);
+            command.Parameters.AddWithValue("@nzf_IdTransakcjiVat", 0);
+            command.Parameters.AddWithValue("@nzf_IzbaCelna", 0);
 
             command.ExecuteNonQuery();
 
