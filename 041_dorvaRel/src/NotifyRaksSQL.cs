@@ -803,7 +803,7 @@ AND
             }
 
             // Cut to the first 250 characters. This is used as the settlement description.
-            string desklen = (transaction.TransactionDescription.Length <= 250 ? transaction.TransactionDescription : transaction.TransactionDescription.Substring(0, 250));
+            string settlementDescription = (transaction.TransactionDescription.Length <= 250 ? transaction.TransactionDescription : transaction.TransactionDescription.Substring(0, 250));
 
             FbCommand cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.Text;
@@ -893,8 +893,8 @@ INSERT INTO
                     // {NBP} becomes the GetWorkingDays count from 1 January to the date,
                     // left-padded to three digits. For example, 7 becomes "007" and 123 stays
                     // "123".
-                    int idkNb = GetWorkingDays(new DateTime(dtTransaction.Year, 1, 1), dtTransaction);
-                    numerTabeli = numerTabeli.Replace("{NBP}", idkNb.ToString().PadLeft(3, '0'));
+                    int liczbaDniRoboczychOdBiezacegoRoku = GetWorkingDays(new DateTime(dtTransaction.Year, 1, 1), dtTransaction);
+                    numerTabeli = numerTabeli.Replace("{NBP}", liczbaDniRoboczychOdBiezacegoRoku.ToString().PadLeft(3, '0'));
 
                     kurs = PobierzKursWaluty(numerTabeli, waluta, dtTransaction, out idTabeliKursowej);
 
@@ -1019,7 +1019,7 @@ RETURNING ID;
                 // flag.
                 cmd.Parameters.AddWithValue("@SETTLE_TYPE", (kwota >= 0) ? "Z" : "N");
                 cmd.Parameters.AddWithValue("@PAYMENT_DATE", DBNull.Value);
-                cmd.Parameters.AddWithValue("@DESCRIPTION", desklen);
+                cmd.Parameters.AddWithValue("@DESCRIPTION", settlementDescription);
                 cmd.Parameters.AddWithValue("@AMOUNT_PLN", Math.Abs(kwotaPLN));
                 // AMOUNT_CURR is 0 for PLN accounts and holds the absolute foreign amount
                 // otherwise.
@@ -1030,7 +1030,7 @@ RETURNING ID;
                 cmd.Parameters.AddWithValue("@OPERATION_DATE", transaction.TransactionOperationDate.Date);
                 cmd.Parameters.AddWithValue("@OPERATOR", NotifySettings.OperatorNazwa);
                 cmd.Parameters.AddWithValue("@MECHANIZM_PODZIELONEJ_PLATNOSCI", 0);
-                int settlelemntId = Convert.ToInt32(cmd.ExecuteScalar());
+                int settlementId = Convert.ToInt32(cmd.ExecuteScalar());
 
                 // Przypisanie rozrachunku do operacji na rachunku
                 cmd = conn.CreateCommand();
@@ -1048,7 +1048,7 @@ SET
 WHERE
     ID = @ID
 ";
-                cmd.Parameters.AddWithValue("@SETTLEMENT_ID", settlelemntId);
+                cmd.Parameters.AddWithValue("@SETTLEMENT_ID", settlementId);
                 cmd.Parameters.AddWithValue("@HAS_SETTLEMENT", 1);
                 cmd.Parameters.AddWithValue("@ID", transactionId);
                 cmd.ExecuteNonQuery();
