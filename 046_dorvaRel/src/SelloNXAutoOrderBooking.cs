@@ -271,7 +271,7 @@ where @@ROWCOUNT > 0 and [Id] = scope_identity()
                     insertHeadersCommand.Parameters.AddWithValue("@7", _operatorName);
 
                     // The cast assumes an int identity column.
-                    int nastekGUID = (int)insertHeadersCommand.ExecuteScalar();
+                    int naglowekId = (int)insertHeadersCommand.ExecuteScalar();
                     var command = connection.CreateCommand();
                     command.Transaction = sqlTransaction;
                     command.CommandText = @"
@@ -311,7 +311,7 @@ NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NU
                     command.Parameters.AddWithValue("@NazwaPowiazanego", order.OrderItem);
                     command.Parameters.AddWithValue("@TypPowiazanego", "Zamówienie wysyłkowe");
                     command.Parameters.AddWithValue("@CzyPrywatny", 0);
-                    command.Parameters.AddWithValue("@Naglowek_Id", nastekGUID);
+                    command.Parameters.AddWithValue("@Naglowek_Id", naglowekId);
                     command.Parameters.AddWithValue("@ZamowienieWysylkowe_Id", int.Parse(order.Id));
                     command.ExecuteNonQuery();
                     sqlTransaction.Commit();
