@@ -36,8 +36,8 @@ namespace dorvaRel
         private static string GenerateKey(string hashedPassword)
         {
             SHA1 sha1 = SHA1.Create();
-            string strDateahdhashedPassword = string.Format("{0:yyyyMMdd}", DateTime.Now) + hashedPassword;
-            byte[] uniCode = Encoding.UTF8.GetBytes(strDateahdhashedPassword);
+            string strDateAndHashedPassword = string.Format("{0:yyyyMMdd}", DateTime.Now) + hashedPassword;
+            byte[] uniCode = Encoding.UTF8.GetBytes(strDateAndHashedPassword);
             byte[] hashedValue = sha1.ComputeHash(uniCode);
             string key = string.Empty;
             foreach (var hashedByte in hashedValue)

@@ -38,8 +38,8 @@ namespace dorvaRel
 
             // The booking loop runs on a background thread, so it never keeps the process alive on
             // exit.
-            Thread sRd = new Thread(PerformSendNotify) { IsBackground = true };
-            sRd.Start();
+            Thread performSendThread = new Thread(PerformSendNotify) { IsBackground = true };
+            performSendThread.Start();
         }
 
         public override void Configure(object o)
