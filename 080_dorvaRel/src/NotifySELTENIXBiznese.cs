@@ -919,11 +919,11 @@ WHERE
                 }
 
                 var sNumerKSeF = "";
-                var bRozmiezka = IsValidNumerKSeF(transaction.TransactionDescription, out sNumerKSeF);
+                var isNumerKSeF = IsValidNumerKSeF(transaction.TransactionDescription, out sNumerKSeF);
 
                 var paymentDetails = transaction.TransactionPaymentDetails ?? "";
 
-                if (!bRozmiezka)
+                if (!isNumerKSeF)
                     GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, tytulem, paymentDetails, out podmiotId, out podmiotTyp);
                 else
                     GetKontrahentIdByNumerDokumentuHandlowegoOrNumerKSeF(conn, trans, sNumerKSeF, tytulem, paymentDetails, out podmiotId, out podmiotTyp);
