@@ -161,7 +161,7 @@ namespace INotify
       //opis, księgowania z wybranej płatności
       if (ucOrderTransactionListBooked.SelectedOrders.Count > 0 && ucOrderTransactionListBooked.SelectedTransactions.Count > 0)
       {
-        string s = ucOrderTransactionListBooked.GetDataMachCollectorLog();
+        string s = ucOrderTransactionListBooked.GetMatchDataCollectorLog();
         MessageBox.Show(this, s, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
       }
       else

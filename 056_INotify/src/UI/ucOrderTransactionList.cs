@@ -121,7 +121,7 @@ namespace INotify.UI
             get { return dataGridViewOrders.SelectedRows; }
         }
 
-        public string GetDataMachCollectorLog()
+        public string GetMatchDataCollectorLog()
         {
             if(dataGridViewTransactions.SelectedRows.Count > 0 && dataGridViewOrders.SelectedRows.Count > 0)
             {
