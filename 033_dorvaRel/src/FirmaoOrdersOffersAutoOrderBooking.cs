@@ -148,8 +148,7 @@ namespace dorvaRel
         {
             // Filtr - operatory: https://system.firmao.pl/vue-frontend/docs/browser/#/filters
             var data = DoGET($"{_APIUrl.TrimEnd('/')}" + $"/svc/v1/offers?id(eq)={id}");
-            JObject result = JObject.Parse(data);
-            return result;
+            return JObject.Parse(data);
         }
 
         private JArray JGetOrdersOffers(string statusId, int start, out int totalSize)
