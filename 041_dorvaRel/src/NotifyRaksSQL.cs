@@ -84,8 +84,7 @@ FROM
 ORDER BY 
     VERSION_NUMBER DESC
 ";
-            string sver = (cmd.ExecuteScalar() as string ?? "");
-            return sver;
+            return cmd.ExecuteScalar() as string ?? "";
         }
 
         private string GetConnectionString(bool configDatabase = false)
