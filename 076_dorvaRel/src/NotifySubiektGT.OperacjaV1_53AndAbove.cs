@@ -33,7 +33,7 @@ namespace dorvaRel {
 
             NotifySubiektGT.TypObiektu _typobiektInformacjaDoDokumentu = TypObiektu.Podmiot;
             NotifySubiektGT.TypAdresu _typAdresuInformacjaDoDokumentu = TypAdresu.NULL;
-            int? _idtypudokumentu2 = null;
+            int? dokIdZidentyfikowany = null;
 
             string rachunekKontrahenta = transaction.TransactionPartnerAccountNo ?? "";
             if (string.IsNullOrEmpty(rachunekKontrahenta)) {
@@ -176,9 +176,9 @@ namespace dorvaRel {
                 if (!kh_Id2.HasValue && NotifySettings.IdentifyByDokumentFinansowy) {
                     string FVKwotaDokumentuWaluta = "";
                     string FVKwotaRozliczonaWaluta = "";
-                    // This also sets _idtypudokumentu2, which later lets the cession search look
+                    // This also sets dokIdZidentyfikowany, which later lets the cession search look
                     // for a specific document type.
-                    GetKontrahentIdByNumerDokumentuHandlowego(conn, transImport, PaymentDetails, transaction, out kh_Id2, out FVKwotaDokumentuWaluta, out FVKwotaRozliczonaWaluta, out _idtypudokumentu2);
+                    GetKontrahentIdByNumerDokumentuHandlowego(conn, transImport, PaymentDetails, transaction, out kh_Id2, out FVKwotaDokumentuWaluta, out FVKwotaRozliczonaWaluta, out dokIdZidentyfikowany);
                     if (kh_Id2.HasValue) {
                         _typobiektInformacjaDoDokumentu = TypObiektu.Kontrahent;
                         _typAdresuInformacjaDoDokumentu = TypAdresu.KontrahentGlowny;
@@ -190,14 +190,14 @@ namespace dorvaRel {
                 if (!kh_Id2.HasValue && NotifySettings.IdentifyByNumerZamowienia) {
                     string ZMWartoscZamWaluta = "";
                     string ZMWartoscWRealWaluta = "";
-                    GetKontrahentIdByNumerZamowienia(conn, transImport, PaymentDetails, transaction, out kh_Id2, out ZMWartoscZamWaluta, out ZMWartoscWRealWaluta, out _idtypudokumentu2);
+                    GetKontrahentIdByNumerZamowienia(conn, transImport, PaymentDetails, transaction, out kh_Id2, out ZMWartoscZamWaluta, out ZMWartoscWRealWaluta, out dokIdZidentyfikowany);
                     if (kh_Id2.HasValue) {
                         _typobiektInformacjaDoDokumentu = TypObiektu.Kontrahent;
                         _typAdresuInformacjaDoDokumentu = TypAdresu.KontrahentGlowny;
                     }
                     // An order match must not drive the cession search by document type, so the
                     // type returned by the order lookup is discarded.
-                    _idtypudokumentu2 = null;
+                    dokIdZidentyfikowany = null;
                     LogMsg(string.Format("Identyfikacja po numerze zamówienia = '{0}'", kh_Id2.HasValue));
                 }
 
@@ -332,11 +332,11 @@ WHERE
                 TypObiektu cn_obiekt_typ = _typobiektInformacjaDoDokumentu;
 
                 //wyszukiwanie rozliczenia cesji
-                if ((NotifySettings.RozliczajByDokumentFinansowyCesja) && (nzf_IdRozliczenia == null) && _idtypudokumentu2.HasValue) {
+                if ((NotifySettings.RozliczajByDokumentFinansowyCesja) && (nzf_IdRozliczenia == null) && dokIdZidentyfikowany.HasValue) {
                     // Both cession searches take the object type and id by ref and may replace
                     // them with another payer. The search by document type runs first, and only
                     // when a document type was found during identification.
-                    nzf_IdRozliczenia = GetFinanseRozNierozliczoneCesja(conn, transImport, ref cn_obiekt_typ, ref cn_obiekt_id, transaction.TransactionAmount, _idtypudokumentu2.Value, out rozliczenieSposob, out rozliczenieKwota);
+                    nzf_IdRozliczenia = GetFinanseRozNierozliczoneCesja(conn, transImport, ref cn_obiekt_typ, ref cn_obiekt_id, transaction.TransactionAmount, dokIdZidentyfikowany.Value, out rozliczenieSposob, out rozliczenieKwota);
                 }
 
                 //wyszukiwanie rozliczenia z uwzględnieniem cesji
@@ -1577,8 +1577,8 @@ INSERT INTO
                         int? kh_Id3 = null;
 
                         // The document number is looked up again inside the new transaction. This
-                        // overwrites _idtypudokumentu2, which is no longer read after this point.
-                        GetKontrahentIdByNumerDokumentuHandlowego(conn, transImport2, PaymentDetails, transaction, out kh_Id3, out FVKwotaDokumentuWaluta_2, out FVKwotaRozliczonaWaluta_2, out _idtypudokumentu2);
+                        // overwrites dokIdZidentyfikowany, which is no longer read after this point.
+                        GetKontrahentIdByNumerDokumentuHandlowego(conn, transImport2, PaymentDetails, transaction, out kh_Id3, out FVKwotaDokumentuWaluta_2, out FVKwotaRozliczonaWaluta_2, out dokIdZidentyfikowany);
 
                         if (kh_Id3 != null) {
                             // The document settles directly when its payer is the identified
