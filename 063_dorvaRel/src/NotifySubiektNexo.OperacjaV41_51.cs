@@ -1224,15 +1224,15 @@ null,
 				{
 					string dokumentDoRozliczeniaWplata = "";
 					string dokumentDoRozliczeniaWyplata = "";
-					int? wplata_kontrachent_id = null;
+					int? wplata_kontrahent_id = null;
 					var doc_types_finansowe = new[]
 					{
 						"FS", "KFS", "FZ", "KFZ", "FM", "KFM", "PA", "PI", "FD", "FU", "FL", "RR"
 					};
-					GetKontrahentIdByNumerDokumentu(conn, trans, doc_types_finansowe, paymentDetails, ITransaction.Extensions.Helper.GetPaymentDetails(transaction) ?? "", out wplata_kontrachent_id, out dokumentDoRozliczeniaWplata, out dokumentDoRozliczeniaWyplata);
+					GetKontrahentIdByNumerDokumentu(conn, trans, doc_types_finansowe, paymentDetails, ITransaction.Extensions.Helper.GetPaymentDetails(transaction) ?? "", out wplata_kontrahent_id, out dokumentDoRozliczeniaWplata, out dokumentDoRozliczeniaWyplata);
 					// The document found must belong to the contractor already identified, or no
 					// match is attempted.
-					if (wplata_kontrachent_id != null && wplata_kontrachent_id.Value == kontrahentId.Value)
+					if (wplata_kontrahent_id != null && wplata_kontrahent_id.Value == kontrahentId.Value)
 					{
 						// A zero amount never matches by document, because both branches need a
 						// nonzero sign.
