@@ -299,7 +299,7 @@ WHERE
 
         private int? GetRejestrOperacjiId()
         {
-            int? rejestId = null;
+            int? rejestrId = null;
             using (SqlConnection conn = new SqlConnection(GetConnectionString()))
             {
                 conn.Open();
@@ -320,9 +320,9 @@ ORDER BY
                 cmdGetData.Parameters.AddWithValue("@kod", NotifySettings.RejestrOperacjiKod);
                 cmdGetData.Parameters.AddWithValue("@typ", HM_KH_TYP_REJESTR_PIENIEZNY);
 
-                rejestId = cmdGetData.ExecuteScalar() as int?;
+                rejestrId = cmdGetData.ExecuteScalar() as int?;
             }
-            return rejestId;
+            return rejestrId;
         }
 
         private int? GetKontrahentIdByAccountNumber(
