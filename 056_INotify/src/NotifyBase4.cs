@@ -101,17 +101,17 @@ namespace INotify
 
         protected void WaitForPluginAwaiters()
         {
-            ManualResetEvent[] tmp = null;
+            ManualResetEvent[] awaiters = null;
             lock (_waitForPluginAwaiters)
             {
                 if (_waitForPluginAwaiters.Count > 0)
                 {
-                    tmp = _waitForPluginAwaiters.ToArray();
+                    awaiters = _waitForPluginAwaiters.ToArray();
                     _waitForPluginAwaiters.Clear();
                 }
             }
-            if (tmp != null)
-                WaitHandle.WaitAll(tmp);
+            if (awaiters != null)
+                WaitHandle.WaitAll(awaiters);
         }
 
         protected void SetOwnAwaitersReady()
@@ -120,9 +120,9 @@ namespace INotify
             {
                 if (_ownAwaiters.Count > 0)
                 {
-                    var tmp = _ownAwaiters.Dequeue();
-                    if (tmp != null)
-                        tmp.Set();
+                    var awaiter = _ownAwaiters.Dequeue();
+                    if (awaiter != null)
+                        awaiter.Set();
                 }
             }
         }
