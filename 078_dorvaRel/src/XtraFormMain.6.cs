@@ -1,6 +1,0 @@
-namespace dorvaRel
-{
-    public partial class XtraFormMain : dorvaRel.UI.MyXtraForm
-    {
-    }
-}
