@@ -38,7 +38,7 @@ namespace dorvaRel
             // database user are touched.
             using (var startup = new XtraFormSystemStartup())
             {
-                DialogResult result = startup.ShowDialog((IWin32Window)null);
+                DialogResult result = startup.ShowDialog(null);
                 if (result == DialogResult.Abort || result == DialogResult.Cancel)
                 {
                     Application.Exit();

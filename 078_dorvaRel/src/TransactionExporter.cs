@@ -68,7 +68,7 @@ namespace dorvaRel
             this._transformingXslt = transformingXslt;
             this._outputEncoding = outputEncoding;
 
-            XMLTransactionListExporter.PrepareTransactionsData(this._xmlDoc, data.GetType(), (object)data);
+            XMLTransactionListExporter.PrepareTransactionsData(this._xmlDoc, data.GetType(), data);
             XMLTransactionListExporter.SetDocumentRoot(this._xmlDoc, decimalSeparator);
 
             //account has to be passed as parameter (if sender is AccountsMonitor the monitor has to be paused before export - in other words we need to use locking mechanism instead)

@@ -42,7 +42,7 @@ namespace dorvaRel.Classes
             // INotify3; otherwise the load order is kept.
             if(appliedNotifies.All(n => n is INotify.INotify3))
             {
-                appliedNotifies = appliedNotifies.OrderByDescending(n => (int)((INotify.INotify3)n).Priority).ToList();
+                appliedNotifies = appliedNotifies.OrderByDescending(n => ((INotify.INotify3)n).Priority).ToList();
             }
 
             System.Threading.ManualResetEvent mre = null;
