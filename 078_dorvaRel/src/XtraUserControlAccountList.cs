@@ -618,9 +618,7 @@ namespace dorvaRel
                 // cells above them.
                 RectangleF footerFullCellRectangle = new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, optimalFooterHeight);
                 StringFormat format = new StringFormat() { Alignment = StringAlignment.Far };
-                Font fontToDraw = font;
-                
-                e.Graphics.DrawString(text, fontToDraw, Brushes.Black, footerFullCellRectangle, format);
+                e.Graphics.DrawString(text, font, Brushes.Black, footerFullCellRectangle, format);
                 e.Handled = true;
             }
         }

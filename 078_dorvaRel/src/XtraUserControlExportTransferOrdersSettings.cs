@@ -168,8 +168,7 @@ namespace dorvaRel
         private void _smOrdersImport_PerformConnectionStatusChanged(object sender, ConnectionStatusChangedEventArgs e)
         {
 
-            string s = SessionManagerStateInfo.ConnectionStatusToString(e.ConnectionStatus);
-            this.labelConnectionStatus.Text = s;
+            this.labelConnectionStatus.Text = SessionManagerStateInfo.ConnectionStatusToString(e.ConnectionStatus);
         }
 
 

@@ -36,10 +36,7 @@ namespace dorvaRel.Classes.TrustedDevice
 
         static void SetCookieEvent(object sender, SetCookieEA e)
         {
-            string Name = e.Name;
-            string Value = e.Value;
-            
-            SetTrustedDeviceCookieForProvider(Name, Value);
+            SetTrustedDeviceCookieForProvider(e.Name, e.Value);
         }
 
         static void DOMContentLoadedEvent(object sender, DOMContentLoadedEA e)
