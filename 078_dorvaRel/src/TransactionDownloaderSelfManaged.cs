@@ -31,9 +31,9 @@ namespace dorvaRel
             this._smAccounts.TransactionProcessed += new TransactionProcessedEH(_sm_TransactionProcessed);
             this._smAccounts.TransactionListCompleted += new TransactionListCompletedEH(_sm_TransactionListCompleted);
 
-            // A configured order of -1 means the importer runs in the background.
-            bool intImportInBackground = SessionManagerConfigurationService.GetTransactionsImportOrderOnline((int)sm.BankInstitution, am.AccountId) == -1;
-            this._transactionImporter = new TransactionImporter(_am, intImportInBackground);
+            // A configured order of -1 means the transactions are imported in reverse order.
+            bool reverseOrder = SessionManagerConfigurationService.GetTransactionsImportOrderOnline((int)sm.BankInstitution, am.AccountId) == -1;
+            this._transactionImporter = new TransactionImporter(_am, reverseOrder);
 
             this._transactionImporter.TransactionImported += new TransactionImporter.TransactionImportedEH(importerSelfManaged_TransactionImported);
             this._transactionImporter.ImportCompleted += new TransactionImporter.ImportCompletedEH(importerSelfManaged_ImportCompleted);

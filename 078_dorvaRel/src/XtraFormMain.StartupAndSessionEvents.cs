@@ -608,9 +608,9 @@ namespace dorvaRel
         }
 
         private void smr_AccountProcessed(object sender, AccountProcessedEA e)
-        { BeginInvoke(new AccountProcessedEH(smr_PerfomAccountRefreshed), new[] { sender, e }); }
+        { BeginInvoke(new AccountProcessedEH(smr_PerformAccountProcessed), new[] { sender, e }); }
 
-        private void smr_PerfomAccountRefreshed(object sender, AccountProcessedEA e)
+        private void smr_PerformAccountProcessed(object sender, AccountProcessedEA e)
         {
             Classes.Account mrAccount = dorvaRelApp.AccountsManager.GetAccountByNumberAndProvider(e.Account);
             // Results for accounts not in the local list are ignored.

@@ -184,7 +184,7 @@ namespace dorvaRel
 
             bool valid = true;
             DateTime pom;
-            decimal pompom;
+            decimal parsedDecimal;
 
             if (!DateTime.TryParse(dateEditOperationDate.Text.ToString(), out pom))
             {
@@ -201,7 +201,7 @@ namespace dorvaRel
             else dxErrorProvider1.SetError(dateEditBookingDate, "");
 
             // A bad amount or balance marks the field and blocks saving.
-            if (!decimal.TryParse(spinEditAmount.Text.ToString(), out pompom))
+            if (!decimal.TryParse(spinEditAmount.Text.ToString(), out parsedDecimal))
             {
                 dxErrorProvider1.SetError(spinEditAmount, "Podaj kwotę operacji");
                 valid = false;
@@ -212,7 +212,7 @@ namespace dorvaRel
             // checkEditComputeBalance_CheckedChanged, so it is not checked here.
             if (!checkEditComputeBalance.Checked)
             {
-                if (!decimal.TryParse(spinEditBalance.Text.ToString(), out pompom))
+                if (!decimal.TryParse(spinEditBalance.Text.ToString(), out parsedDecimal))
                 {
                     dxErrorProvider1.SetError(spinEditBalance, "Podaj saldo po operacji");
                     valid = false;
