@@ -697,7 +697,7 @@ namespace dorvaRel
                     {
                         // The confirmation is skipped when the new provider id is 1. Answering No
                         // keeps the old provider.
-                        if (newAccountProviderId != 1 && XtraMessageBox.Show(this, "Czy na pewno chcesz zmienić skojarzony bank?" + Environment.NewLine + "Zmiana bankowości internetowej może powodować wystąpienie duplikatów już pobranych operacji." + Environment.NewLine + "Aby zmiana odniosła skutek wymagany jest restart aplikacji.", "emSzmal 3", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                        if (newAccountProviderId != (int)AccountSettings.AccountProviders.BrakInternetowychBankowosciowychRachunkow && XtraMessageBox.Show(this, "Czy na pewno chcesz zmienić skojarzony bank?" + Environment.NewLine + "Zmiana bankowości internetowej może powodować wystąpienie duplikatów już pobranych operacji." + Environment.NewLine + "Aby zmiana odniosła skutek wymagany jest restart aplikacji.", "emSzmal 3", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.No)
                         {
                             newAccountProviderId = (int) _account.AccountProviderId;
                             // Writing EditValue raises EditValueChanged, which re-runs

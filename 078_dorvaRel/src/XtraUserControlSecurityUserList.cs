@@ -157,7 +157,7 @@ namespace dorvaRel
       if (id != -1)
       {
         // The check uses only the id and runs before the confirmation prompt.
-        if (id != 1) // sprawdza czy nie usuwamy użytkoniwka Administratora
+        if (id != SecurityUser.SECURITY_USER_ADMIN_ID) // sprawdza czy nie usuwamy użytkoniwka Administratora
         {
           if (XtraMessageBox.Show(this, "Czy na pewno chcesz usunąć konto użytkownika?",
                                  "emSzmal 3", MessageBoxButtons.YesNo,
