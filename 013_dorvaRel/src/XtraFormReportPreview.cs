@@ -12,7 +12,7 @@ namespace dorvaRel
 {
     public class XtraFormReportPreview : MyXtraForm
     {
-        private IReport.IReport _r;
+        private IReport.IReport _report;
         private System.ComponentModel.IContainer components;
         private XtraUserControlReportPreview xtraUserControlReportPreview;
         private DevExpress.XtraBars.Ribbon.RibbonControl ribbonControlMain;
@@ -29,7 +29,7 @@ namespace dorvaRel
 
         public XtraFormReportPreview(IReport.IReport r) : this()
         {
-            _r = r;
+            _report = r;
         }
 
         private void XtraFormReportPreview_Load(object sender, EventArgs e)
@@ -42,8 +42,8 @@ namespace dorvaRel
             }
 
             // Hides the whole ribbon, including the template button, for reports in the "Moja
-            // firma" group; a null _r skips this check.
-            if (_r != null && _r.ReportGroupName == "Moja firma")
+            // firma" group; a null _report skips this check.
+            if (_report != null && _report.ReportGroupName == "Moja firma")
             {
                 ribbonControlMain.Visible = false;
             }
@@ -81,12 +81,12 @@ namespace dorvaRel
 
         public void ShowReportDesigner()
         {
-            if (_r != null)
+            if (_report != null)
             {
                 // Must be set before the designer opens, because
                 // DesignMdiController_DesignPanelLoaded reads this value to build the save path.
-                _r.Report.XtraReport.XtraReportLayoutFile = _r.ReportLayoutFile;
-                using (ReportDesignTool rdt = new ReportDesignTool(_r.Report.XtraReport))
+                _report.Report.XtraReport.XtraReportLayoutFile = _report.ReportLayoutFile;
+                using (ReportDesignTool rdt = new ReportDesignTool(_report.Report.XtraReport))
                 {
                     // Subscribe before showing the dialog; the panel loads while the modal
                     // designer is open, so a later subscription would miss it.
@@ -103,7 +103,7 @@ namespace dorvaRel
             }
             else
             {
-                // _r is null when the form was built with the parameterless constructor; without a
+                // _report is null when the form was built with the parameterless constructor; without a
                 // report there is nothing to design.
                 ErrorSink.Instance.ShowInformation("Wygeneruj wybrany raport, aby móc zmienić jego wygląd.");
             }

@@ -168,8 +168,8 @@ namespace dorvaRel.UI
             else
                 if (c is MyXtraGridControl)
             {
-                var gv = c as MyXtraGridControl;
-                var bv = gv.DefaultView;
+                var gridControl = c as MyXtraGridControl;
+                var bv = gridControl.DefaultView;
                 var gridView = bv as GridView;
                 if (bv != null)
                 {
@@ -177,17 +177,17 @@ namespace dorvaRel.UI
                     {
                         // When KeepLookChanges is false, as it is after a list reset, this grid is
                         // neither loaded nor saved.
-                        if (gv.KeepLookChanges)
+                        if (gridControl.KeepLookChanges)
                             LoadLayout(bv);
                         if (!_allowCustomization)
                         {
-                            gv.AllowCustomization = false;
+                            gridControl.AllowCustomization = false;
                         }
                     }
                     else // save mode
                     {
                         if (dorvaRelUI.KeepLookChanges && !c.IsDisposed && c.Visible)
-                            if (gv.KeepLookChanges)
+                            if (gridControl.KeepLookChanges)
                                 SaveLayout(bv);
                     }
                 }

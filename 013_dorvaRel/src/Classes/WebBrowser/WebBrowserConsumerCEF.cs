@@ -196,8 +196,8 @@ namespace dorvaRel.Classes.WebBrowser
 
             // The page is sent as a data URI holding the Base64 of its UTF-8 bytes, so "<b>"
             // becomes "PGI+".
-            var md5 = System.Convert.ToBase64String(Encoding.UTF8.GetBytes(htmlContent));
-            _cef.Load("data:text/html;charset=utf-8;base64," + md5);
+            var base64Html = System.Convert.ToBase64String(Encoding.UTF8.GetBytes(htmlContent));
+            _cef.Load("data:text/html;charset=utf-8;base64," + base64Html);
         }
 
         private async void InstallScript(string script)
