@@ -684,9 +684,9 @@ namespace dorvaRel
             if (form.DialogResult == DialogResult.OK)
             {
                 var documentId = form.XtraUserControlDokumentDetails.Item.Id;
-                var todo = form.GetDokumentActions();
+                var dokumentActions = form.GetDokumentActions();
 
-                PerformDokumentActions(documentId, todo);
+                PerformDokumentActions(documentId, dokumentActions);
             }
         }
 
@@ -697,9 +697,9 @@ namespace dorvaRel
             if (form.DialogResult == DialogResult.OK)
             {
                 var documentId = form.XtraUserControlDokumentDetails.Item.Id;
-                var todo = form.GetDokumentActions();
+                var dokumentActions = form.GetDokumentActions();
 
-                PerformDokumentActions(documentId, todo);
+                PerformDokumentActions(documentId, dokumentActions);
             }
         }
     }

@@ -468,14 +468,14 @@ namespace dorvaRel
                 }
                 else
                 {
-                    using (XtraFormCaptchaCEF frmCaptchaCEF2 = new XtraFormCaptchaCEF())
+                    using (XtraFormCaptchaCEF frmCaptchaCEF = new XtraFormCaptchaCEF())
                     {
-                        frmCaptchaCEF2.InfoMsg = account.AccountFullName;
-                        frmCaptchaCEF2.SetAutoCancellation(300000);
-                        frmCaptchaCEF2.TopMost = true;
-                        frmCaptchaCEF2.InitAndLaunch(e);
+                        frmCaptchaCEF.InfoMsg = account.AccountFullName;
+                        frmCaptchaCEF.SetAutoCancellation(300000);
+                        frmCaptchaCEF.TopMost = true;
+                        frmCaptchaCEF.InitAndLaunch(e);
 
-                        if (frmCaptchaCEF2.ShowDialog(this) == DialogResult.OK)
+                        if (frmCaptchaCEF.ShowDialog(this) == DialogResult.OK)
                         {
                             return;
                         }
