@@ -601,9 +601,9 @@ namespace dorvaRel
                     // example, "3" or "abc" becomes 5, while "12" is kept as 12.
                     int interval = 0;
                     int.TryParse(this.barEditItemAccountMonitoringInterval.EditValue.ToString(), out interval);
-                    if (interval < 5)
+                    if (interval < Configuration.Settings.MonitorSettings.MONITOR_MIN_INTERVAL_IN_MIN)
                     {
-                        ConfigurationManager.Instance.MonitorSettings.MonitorInterval = 5;
+                        ConfigurationManager.Instance.MonitorSettings.MonitorInterval = Configuration.Settings.MonitorSettings.MONITOR_MIN_INTERVAL_IN_MIN;
                     }
                     else
                     {

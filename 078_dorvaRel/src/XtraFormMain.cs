@@ -270,7 +270,7 @@ namespace dorvaRel
 
             // The interval spin editor will not take values below 5. A stored value under 5 is
             // still written to EditValue above, because that happens before this floor is set.
-            repositoryItemSpinEditInterval.MinValue = 5;
+            repositoryItemSpinEditInterval.MinValue = MonitorSettings.MONITOR_MIN_INTERVAL_IN_MIN;
 
             CreateTransactionsReportsMenu();
 
