@@ -530,13 +530,13 @@ namespace dorvaRel
                         // After the third consecutive timeout (3 × 300 s with nobody at the
                         // keyboard) the monitor is turned off, so it stops asking for codes no one
                         // answers.
-                        if (sessionManager.AuthCodeReqAutoCancelledCounter >= 3)
+                        if (sessionManager.AuthCodeReqAutoCancelledCounter >= SessionManagerBase.MAX_CANCELED_AUTH_ATTEMPTS)
                         {
                             dorvaRelApp.AccountsMonitor.ForcedTurnOff();
 
                             string msg = string.Format("Monitor rachunków został automatycznie dezaktywowany." +
                                                        "\r\nMaksymalna liczba prób silnego uwierzytelniania ({0}) została przekroczona." +
-                                                       "\r\nOstatnia próba dla rachunku:{1}", 3, account.AccountFullName);
+                                                       "\r\nOstatnia próba dla rachunku:{1}", SessionManagerBase.MAX_CANCELED_AUTH_ATTEMPTS, account.AccountFullName);
                             // The exception leaves through Invoke to the session manager's thread,
                             // which reports it.
                             throw new Exception(msg);

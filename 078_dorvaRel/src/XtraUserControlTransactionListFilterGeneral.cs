@@ -68,11 +68,11 @@ namespace dorvaRel
 
             // Both amount bounds allow negative values, because debits are stored as negative
             // amounts.
-            spinEditAmountFrom.Properties.MinValue = -100000000.00m;
-            spinEditAmountFrom.Properties.MaxValue = 100000000.00m;
+            spinEditAmountFrom.Properties.MinValue = AppConfiguration.MIN_DECIMAL;
+            spinEditAmountFrom.Properties.MaxValue = AppConfiguration.MAX_DECIMAL;
 
-            spinEditAmountTo.Properties.MinValue = -100000000.00m;
-            spinEditAmountTo.Properties.MaxValue = 100000000.00m;
+            spinEditAmountTo.Properties.MinValue = AppConfiguration.MIN_DECIMAL;
+            spinEditAmountTo.Properties.MaxValue = AppConfiguration.MAX_DECIMAL;
 
             // Search text cannot be longer than the column it is matched against.
             buttonEditDescription.Properties.MaxLength = ORM.Transaction.Columns.TransactionDescriptionMaxLength;
