@@ -337,10 +337,10 @@ namespace dorvaRel
                     AccountManaged am = a as AccountManaged;
                     if ((am.AccountSettings.AccountSettingsMonitored))
                     {
-                        var md = dorvaRelApp.AccountsManager.GetStateInfoByAccountId(am.AccountId);
+                        var stateInfo = dorvaRelApp.AccountsManager.GetStateInfoByAccountId(am.AccountId);
                         // One monitored account with no completed transaction list makes the whole
                         // result false. Accounts that are not monitored are ignored.
-                        if (!(md.LastTransactionListCompleted.HasValue))
+                        if (!(stateInfo.LastTransactionListCompleted.HasValue))
                             return false;
                     }
                 }

@@ -190,9 +190,9 @@ namespace dorvaRel.Classes
                     ///// zapis tokena w bazie - poszczególne profile na tym samym koncie w bazie
 
                     //odczyt danych z bazy dla aktualnego profilu
-                    int? sui = null;
-                    if (ConfigurationManager.Instance.GlobalSettings.EnableIndividualAccountsSettings) sui = ORM.dorvaRelRepository.Instance.CurrentLoggedSecurityUserId;
-                    ORM.Models.MojeRachunki.AccountSettings accSett = dorvaRelRepository.Instance.AccountRep.GetAccountSettingsByAccountId(e.Account.AccountId, sui);
+                    int? currentLoggedSecurityUserId = null;
+                    if (ConfigurationManager.Instance.GlobalSettings.EnableIndividualAccountsSettings) currentLoggedSecurityUserId = ORM.dorvaRelRepository.Instance.CurrentLoggedSecurityUserId;
+                    ORM.Models.MojeRachunki.AccountSettings accSett = dorvaRelRepository.Instance.AccountRep.GetAccountSettingsByAccountId(e.Account.AccountId, currentLoggedSecurityUserId);
 
                     if (null != accSett)
                     {
@@ -207,7 +207,7 @@ namespace dorvaRel.Classes
                             // All accounts of the same provider and login that share the old token
                             // get the new encrypted one, so other accounts on that login keep
                             // working.
-                            foreach (ORM.Account dbAcc in dorvaRelRepository.Instance.AccountRep.UpdateTokenForAllRelatedAccounts(e.Account.AccountProviderId.Value, sui, accSett.AccountSettingsLogin, accSett.AccountSettingsToken, dorvaRelApp.Encrypter.Encrypt(NewToken)))
+                            foreach (ORM.Account dbAcc in dorvaRelRepository.Instance.AccountRep.UpdateTokenForAllRelatedAccounts(e.Account.AccountProviderId.Value, currentLoggedSecurityUserId, accSett.AccountSettingsLogin, accSett.AccountSettingsToken, dorvaRelApp.Encrypter.Encrypt(NewToken)))
                             {
                                 ErrorSink.Instance.ShowAlert(dbAcc.accountName + ": zapis tokena w bazie.", "", ssStartOption: true);
                             }
