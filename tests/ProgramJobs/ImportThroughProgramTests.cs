@@ -62,7 +62,7 @@ namespace dorvaRel.Tests.ProgramJobs
     }
 
     /// <summary>
-    /// "Importuj z pliku" (issue 7) as the main window runs it: the settings dialog lists each format's importers, the
+    /// "Importuj z pliku" as the main window runs it: the settings dialog lists each format's importers, the
     /// import window reads the chosen file and TransactionImporter saves its rows into the account.
     /// </summary>
     public class ImportThroughProgramTests : IClassFixture<ProgramStarted>

@@ -10,7 +10,7 @@ using static dorvaRel.Tests.ScreenKit;
 namespace dorvaRel.Tests.ProgramJobs
 {
     /// <summary>
-    /// The plug-ins (issues 10 and 11) as the program joins them: "Konfiguracja pluginów" offers every INotify.INotify of
+    /// The plug-ins as the program joins them: "Konfiguracja pluginów" offers every INotify.INotify of
     /// the Notify*.dll beside the program, and an account's plug-in kept as XML under its assembly-qualified name loads back.
     /// </summary>
     public class PluginsThroughProgramTests : IClassFixture<ProgramStarted>

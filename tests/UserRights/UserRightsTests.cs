@@ -9,7 +9,7 @@ using static dorvaRel.Tests.ProgramJobs.ProgramStarted;
 namespace dorvaRel.Tests.UserRights
 {
     /// <summary>
-    /// "Użytkownicy i uprawnienia" (issue 15): the rights ticked for a user in the list's grid are saved, and at his next
+    /// "Użytkownicy i uprawnienia": the rights ticked for a user in the list's grid are saved, and at his next
     /// logon the main window's ribbon shows what they allow, over the test database (DORVAREL_TEST_CONNECTION).
     /// </summary>
     public class UserRightsTests
