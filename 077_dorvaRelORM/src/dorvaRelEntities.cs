@@ -205,10 +205,10 @@ namespace dorvaRel.ORM
         {
             bool handled = false;
 
-            var berf = ex.InnerException as System.Data.Entity.Core.UpdateException;
-            if (berf != null)
+            var updateException = ex.InnerException as System.Data.Entity.Core.UpdateException;
+            if (updateException != null)
             {
-                var serr = berf.InnerException as System.Data.SqlClient.SqlException;
+                var serr = updateException.InnerException as System.Data.SqlClient.SqlException;
                 if (serr != null)
                 {
                     switch (serr.Number)

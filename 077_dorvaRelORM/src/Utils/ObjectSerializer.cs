@@ -98,9 +98,9 @@ namespace dorvaRel.ORM.Utils
                             // before deserialization is attempted.
                             XmlConvert.VerifyXmlChars(str_obj_data);
                         }
-                        catch (XmlException ex11)
+                        catch (XmlException ex)
                         {
-                            throw new Exception("Wystąpił problem z odczytem obiektu (VerifyXmlChars): " + objectType + ".\r\n" + ex11.Message + "\r\nDane:\r\n" + str_obj_data);
+                            throw new Exception("Wystąpił problem z odczytem obiektu (VerifyXmlChars): " + objectType + ".\r\n" + ex.Message + "\r\nDane:\r\n" + str_obj_data);
                         }
 
                         // Reading the text moved the stream to its end; the serializer needs it at
@@ -117,9 +117,9 @@ namespace dorvaRel.ORM.Utils
                             // Truncate first so no bytes from the longer original text remain
                             // after the rewritten text.
                             objData.SetLength(0);
-                            StreamWriter sw11 = new StreamWriter(objData);
-                            sw11.Write(str_obj_data);
-                            sw11.Flush();
+                            StreamWriter writer = new StreamWriter(objData);
+                            writer.Write(str_obj_data);
+                            writer.Flush();
                             objData.Position = 0;
                         }
 
@@ -129,9 +129,9 @@ namespace dorvaRel.ORM.Utils
                             str_obj_data = str_obj_data.Replace("</NotifyFaKir>", "</NotifyWFFaKir>");
 
                             objData.SetLength(0);
-                            StreamWriter sw12 = new StreamWriter(objData);
-                            sw12.Write(str_obj_data);
-                            sw12.Flush();
+                            StreamWriter writer = new StreamWriter(objData);
+                            writer.Write(str_obj_data);
+                            writer.Flush();
                             objData.Position = 0;
                         }
 
@@ -140,9 +140,9 @@ namespace dorvaRel.ORM.Utils
                         {
                             str_obj_data = str_obj_data.Replace("&#x1F;","");
                             objData.SetLength(0);
-                            StreamWriter sw21 = new StreamWriter(objData);
-                            sw21.Write(str_obj_data);
-                            sw21.Flush();
+                            StreamWriter writer = new StreamWriter(objData);
+                            writer.Write(str_obj_data);
+                            writer.Flush();
                             objData.Position = 0;
 
                         }
@@ -152,11 +152,11 @@ namespace dorvaRel.ORM.Utils
                         {
                             o = xs.Deserialize(objData);
                         }
-                        catch (Exception ex2)
+                        catch (Exception ex)
                         {
                             // The message includes the type name and the full XML text to help
                             // diagnose stored data that cannot be read.
-                            throw new Exception("Wystąpił problem z odczytem obiektu (Deserialize): " + objectType + ".\r\n" + ex2.Message + "\r\nDane:\r\n" + str_obj_data);
+                            throw new Exception("Wystąpił problem z odczytem obiektu (Deserialize): " + objectType + ".\r\n" + ex.Message + "\r\nDane:\r\n" + str_obj_data);
                         }
 
                         return o;
