@@ -193,7 +193,7 @@ namespace dorvaRel.ORM.Repositories
                 entities.Rozrachunek.Add(newRozrachunek);
                 entities.SaveChanges();
                 // The Id exists only after SaveChanges has run.
-                rozrach.Id = (int)newRozrachunek.Id;
+                rozrach.Id = newRozrachunek.Id;
             }
         }
 
@@ -243,7 +243,7 @@ namespace dorvaRel.ORM.Repositories
                 }
 
                 entities.SaveChanges();
-                rozlicz.Id = (int)newRozliczenie.Id;
+                rozlicz.Id = newRozliczenie.Id;
             }
         }
 
@@ -511,7 +511,7 @@ namespace dorvaRel.ORM.Repositories
                         entities.Rozliczenie.Add(rozlNowa);
                         entities.SaveChanges();
 
-                        result = (int)rozlNowa.Id;
+                        result = rozlNowa.Id;
                     }
                 }
             }
