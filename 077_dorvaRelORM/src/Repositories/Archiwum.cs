@@ -17,8 +17,7 @@ namespace dorvaRel.ORM.Repositories
         {
             using (var db = CreateDbContext())
             {
-                var lista = db.Archiwum.Select(s => s.Folder).Distinct().ToList();
-                return lista;
+                return db.Archiwum.Select(s => s.Folder).Distinct().ToList();
             }
         }
 
