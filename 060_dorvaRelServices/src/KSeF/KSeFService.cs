@@ -731,8 +731,7 @@ namespace dorvaRel.Services.KSeF
         private static string CalcFAHASH(byte[] faBytes)
         {
             var hasher = new SHA256Managed();
-            string hash = Convert.ToBase64String(hasher.ComputeHash(faBytes));
-            return hash;
+            return Convert.ToBase64String(hasher.ComputeHash(faBytes));
         }
 
         public static string ReadFABytesAsString(byte[] data)
@@ -749,8 +748,7 @@ namespace dorvaRel.Services.KSeF
 
         private DateTime GetKSeFTokenExp(JObject jOJWTPayload)
         {
-            DateTime result = DateTimeExt.UnixTimeStampToDateTime(jOJWTPayload["exp"].Value<int>());
-            return result;
+            return DateTimeExt.UnixTimeStampToDateTime(jOJWTPayload["exp"].Value<int>());
         }
 
         //Certyfikaty
@@ -772,8 +770,7 @@ namespace dorvaRel.Services.KSeF
             // converted to base64url so it can sit in a URL path.
             string issueDateStr = issueDate.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture);
             string invoiceHashUrlSafe = TextExt.Base64UrlEncode(Convert.FromBase64String(invoiceHash));
-            string link = $"{GetBaseQRURI(env)}/invoice/{sellerNIP}/{issueDateStr}/{invoiceHashUrlSafe}";
-            return link;
+            return $"{GetBaseQRURI(env)}/invoice/{sellerNIP}/{issueDateStr}/{invoiceHashUrlSafe}";
         }
 
         public static string LoadCertificateAndPrivateKeyFromFileToPEM(string certFile, string privKeyFile, string password)
@@ -830,8 +827,7 @@ namespace dorvaRel.Services.KSeF
 
             string certSerial = mergedCert.SerialNumber;
             string invoiceHashUrlSafe = TextExt.Base64UrlEncode(Convert.FromBase64String(invoiceHash)); // FA
-            string invoiceHashUrlSafe2 = invoiceHashUrlSafe;
-            string urlCntXtoSign = $"{GetBaseQRURI(env)}/certificate/{ContextIdentifierType}/{ContextIdentifier}/{sellerNIP}/{certSerial}/{invoiceHashUrlSafe2}";
+            string urlCntXtoSign = $"{GetBaseQRURI(env)}/certificate/{ContextIdentifierType}/{ContextIdentifier}/{sellerNIP}/{certSerial}/{invoiceHashUrlSafe}";
             // The signed text is the link path without the scheme, and the signature is appended
             // to the full https link, so both strings must use the same segments in the same
             // order.
@@ -839,8 +835,7 @@ namespace dorvaRel.Services.KSeF
             byte[] urlCntXtoSignSha256 = HashLib.SHA256Bytes(Encoding.UTF8.GetBytes(urlCntXtoSign));
             string signature = SignHash(mergedCert, keyPem, urlCntXtoSignSha256);
 
-            string link = $"{GetBaseQRURI(env)}/certificate/{ContextIdentifierType}/{ContextIdentifier}/{sellerNIP}/{certSerial}/{invoiceHashUrlSafe2}/{signature}";
-            return link;
+            return $"{GetBaseQRURI(env)}/certificate/{ContextIdentifierType}/{ContextIdentifier}/{sellerNIP}/{certSerial}/{invoiceHashUrlSafe}/{signature}";
         }
 
         private static string SignHash(X509Certificate2 cert, string keyPem, byte[] sha)
