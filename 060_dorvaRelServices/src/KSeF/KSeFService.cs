@@ -820,9 +820,9 @@ namespace dorvaRel.Services.KSeF
             string ContextIdentifierType = "Nip";
             string ContextIdentifier = sellerNIP;
             //Wyliczenie podpisu
-            string[] xx = KSeFService.Instance.CertType2.Split(new string[] { "||" }, StringSplitOptions.None);
-            string certB64 = xx[0];
-            string keyPem = xx[1];
+            string[] certParts = KSeFService.Instance.CertType2.Split(new string[] { "||" }, StringSplitOptions.None);
+            string certB64 = certParts[0];
+            string keyPem = certParts[1];
             X509Certificate2 mergedCert = KeyTools.CreateMergedCertificate(certB64, keyPem);
 
             string certSerial = mergedCert.SerialNumber;
@@ -1003,9 +1003,9 @@ namespace dorvaRel.Services.KSeF
                         + "  </ContextIdentifier>\r\n"
                         + "  <SubjectIdentifierType>certificateSubject</SubjectIdentifierType>\r\n"
                         + "</AuthTokenRequest>\r\n";
-            string[] xx = CertType1.Split(new string[] { "||" }, StringSplitOptions.None);
-            string certB64 = xx[0];
-            string keyPem = xx[1];
+            string[] certParts = CertType1.Split(new string[] { "||" }, StringSplitOptions.None);
+            string certB64 = certParts[0];
+            string keyPem = certParts[1];
             X509Certificate2 mergedCert = KeyTools.CreateMergedCertificate(certB64, keyPem);
             signedXml = SignatureService.Sign(xml, mergedCert);
 
