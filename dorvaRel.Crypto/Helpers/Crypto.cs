@@ -59,7 +59,7 @@ namespace dorvaRel.Crypto.Helpers
         /// <summary>
         /// HMAC-SHA384.
         /// </summary>
-        public static byte[] HmacSHA386(byte[] key, byte[] data)
+        public static byte[] HmacSHA384(byte[] key, byte[] data)
         {
             using (HMACSHA384 hmac = new HMACSHA384(key))
             {

@@ -67,7 +67,7 @@ namespace dorvaRel.SessionManager.Providers {
 					// this point.
 					byte[] sentHeaderH1Bytes = Encoding.UTF8.GetBytes(payload + sentHeaderH2 + sentHeaderH1);
 					// Output is lowercase hex with the dashes BitConverter inserts removed.
-					sentHeaderH3 = BitConverter.ToString(dorvaRel.Crypto.Helpers.Crypto.HmacSHA386(_ecdhSharedSecret, sentHeaderH1Bytes)).Replace("-", "").ToLower();
+					sentHeaderH3 = BitConverter.ToString(dorvaRel.Crypto.Helpers.Crypto.HmacSHA384(_ecdhSharedSecret, sentHeaderH1Bytes)).Replace("-", "").ToLower();
 					req.Headers.Add("X-CA-Integrity-Key1", sentHeaderH3);
 					req.Headers.Add("X-CA-Integrity-Key2", sentHeaderH2);
 					req.Headers.Add("X-CA-Integrity-Key3", sentHeaderH1);
