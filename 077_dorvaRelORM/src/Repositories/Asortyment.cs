@@ -164,24 +164,24 @@ namespace dorvaRel.ORM.Repositories
         {
             using (var db = CreateDbContext())
             {
-                var dor = new dorvaRel.ORM.Asortyment();
+                var entity = new dorvaRel.ORM.Asortyment();
 
                 // On insert, null text fields are stored as empty strings.
-                dor.Nazwa = ad.Nazwa ?? String.Empty;
-                dor.Opis = ad.Opis ?? String.Empty;
-                dor.PKWiU = ad.PKWiU ?? String.Empty;
-                dor.Symbol = ad.Symbol ?? String.Empty;
-                dor.RodzajId = ad.RodzajId;
-                dor.GrupaId = ad.GrupaId;
-                dor.StawkaVatKupnoId = ad.StawkaVatKupnoId;
-                dor.StawkaVatSprzedazId = ad.StawkaVatSprzedazId;
-                dor.JednostkaMiaryId = ad.JednostkaMiaryId;
-                dor.Niemagazynowany = ad.Niemagazynowany;
-                dor.Nielimitowany = ad.Nielimitowany;
+                entity.Nazwa = ad.Nazwa ?? String.Empty;
+                entity.Opis = ad.Opis ?? String.Empty;
+                entity.PKWiU = ad.PKWiU ?? String.Empty;
+                entity.Symbol = ad.Symbol ?? String.Empty;
+                entity.RodzajId = ad.RodzajId;
+                entity.GrupaId = ad.GrupaId;
+                entity.StawkaVatKupnoId = ad.StawkaVatKupnoId;
+                entity.StawkaVatSprzedazId = ad.StawkaVatSprzedazId;
+                entity.JednostkaMiaryId = ad.JednostkaMiaryId;
+                entity.Niemagazynowany = ad.Niemagazynowany;
+                entity.Nielimitowany = ad.Nielimitowany;
 
-                db.Asortyment.Add(dor);
+                db.Asortyment.Add(entity);
                 db.SaveChanges();
-                ad.Id = dor.Id;
+                ad.Id = entity.Id;
             }
         }
 
@@ -189,23 +189,23 @@ namespace dorvaRel.ORM.Repositories
         {
             using (var db = CreateDbContext())
             {
-                var dor = db.Asortyment.Where(a => a.Id == ad.Id).Single();
-                if (dor != null)
+                var entity = db.Asortyment.Where(a => a.Id == ad.Id).Single();
+                if (entity != null)
                 {
-                    dor.Id = ad.Id;
+                    entity.Id = ad.Id;
 
                     // Unlike the insert, these values are written as given, including nulls.
-                    dor.Nazwa = ad.Nazwa;
-                    dor.Opis = ad.Opis;
-                    dor.PKWiU = ad.PKWiU;
-                    dor.Symbol = ad.Symbol;
-                    dor.JednostkaMiaryId = ad.JednostkaMiaryId;
-                    dor.RodzajId = ad.RodzajId;
-                    dor.GrupaId = ad.GrupaId;
-                    dor.StawkaVatKupnoId = ad.StawkaVatKupnoId;
-                    dor.StawkaVatSprzedazId = ad.StawkaVatSprzedazId;
-                    dor.Niemagazynowany = ad.Niemagazynowany;
-                    dor.Nielimitowany = ad.Nielimitowany;
+                    entity.Nazwa = ad.Nazwa;
+                    entity.Opis = ad.Opis;
+                    entity.PKWiU = ad.PKWiU;
+                    entity.Symbol = ad.Symbol;
+                    entity.JednostkaMiaryId = ad.JednostkaMiaryId;
+                    entity.RodzajId = ad.RodzajId;
+                    entity.GrupaId = ad.GrupaId;
+                    entity.StawkaVatKupnoId = ad.StawkaVatKupnoId;
+                    entity.StawkaVatSprzedazId = ad.StawkaVatSprzedazId;
+                    entity.Niemagazynowany = ad.Niemagazynowany;
+                    entity.Nielimitowany = ad.Nielimitowany;
 
                     db.SaveChanges();
                 }

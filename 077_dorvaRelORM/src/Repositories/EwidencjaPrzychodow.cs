@@ -261,7 +261,7 @@ namespace dorvaRel.ORM.Repositories
             {
                 // Rows are loaded first and summed in memory, so the Sum runs over a list rather
                 // than in the database.
-                var sss = (from zk in ctx.ZapisKsiegowy
+                var zapisy = (from zk in ctx.ZapisKsiegowy
                            join zkewp in ctx.ZapisKsiegowyEwPrzychodow on zk.Id equals zkewp.ZapisKsiegowyId
                            where zk.DataZapisu >= dtSince && zk.DataZapisu <= dtTo
                            select new
@@ -278,7 +278,7 @@ namespace dorvaRel.ORM.Repositories
                                PrzychodStawka3_00 = zkewp.PrzychodStawka3_00,
                            }).ToList();
 
-                przychodRazem = sss.Sum(s => s.PrzychodStawka20_00 +
+                przychodRazem = zapisy.Sum(s => s.PrzychodStawka20_00 +
                     s.PrzychodStawka17_00 + s.PrzychodStawka15_00 +
                     s.PrzychodStawka14_00 + s.PrzychodStawka12_50 +
                     s.PrzychodStawka12_00 + s.PrzychodStawka10_00 +
