@@ -526,7 +526,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
                         importer.ImportDokumentFromClipboard(text);
 
                         xtraUserControlDokumentDetails.ResumeBinding();
-                        xtraUserControlDokumentDetails.LoadData(importer.D);
+                        xtraUserControlDokumentDetails.LoadData(importer.Dokument);
                         xtraUserControlDokumentDetails.BindData(true);
                     }
                     finally
@@ -581,24 +581,24 @@ namespace dorvaRel.UI.ERP.Dokumenty
                         // refusal in err. When it returns false, the document is left as it was.
                         if (importer.CanImport(ConfigurationManager.Instance.MojaFirmaSettings.NIP, out err))
                         {
-                            importer.D.ImportKSeF = true;
-                            importer.D.ObrazXMLKSeF = xmlStr;
+                            importer.Dokument.ImportKSeF = true;
+                            importer.Dokument.ObrazXMLKSeF = xmlStr;
                             // The XML text and its hash are stored together, so the hash must be
                             // computed from exactly this string.
-                            importer.D.HashObrazuXMLKSeF = KSeFService.WyliczHashObrazuXML(xmlStr);
+                            importer.Dokument.HashObrazuXMLKSeF = KSeFService.WyliczHashObrazuXML(xmlStr);
 
                             string numerKSeF = null;
                             // The KSeF number is taken from the file path. When no valid number is
                             // found there, NumerKSeF is left unchanged.
                             if (KSeFService.IsValidNumerKSeF(path, ref numerKSeF, false))
                             {
-                                importer.D.NumerKSeF = numerKSeF;
+                                importer.Dokument.NumerKSeF = numerKSeF;
                             }
 
                             importer.ImportFromObrazXML();
 
                             xtraUserControlDokumentDetails.ResumeBinding();
-                            xtraUserControlDokumentDetails.LoadData(importer.D);
+                            xtraUserControlDokumentDetails.LoadData(importer.Dokument);
                             xtraUserControlDokumentDetails.BindData(false);
                             
                             // The preview button is shown only after a successful import in this
@@ -660,17 +660,17 @@ namespace dorvaRel.UI.ERP.Dokumenty
                     string err = "";
                     if (importer.CanImport(ConfigurationManager.Instance.MojaFirmaSettings.NIP, out err))
                     {
-                        importer.D.ImportKSeF = true;
-                        importer.D.ObrazXMLKSeF = xmlStr;
-                        importer.D.HashObrazuXMLKSeF = KSeFService.WyliczHashObrazuXML(xmlStr);
+                        importer.Dokument.ImportKSeF = true;
+                        importer.Dokument.ObrazXMLKSeF = xmlStr;
+                        importer.Dokument.HashObrazuXMLKSeF = KSeFService.WyliczHashObrazuXML(xmlStr);
                         // Unlike the file import, the number the user typed and validated is
                         // always stored.
-                        importer.D.NumerKSeF = numerKsef;
+                        importer.Dokument.NumerKSeF = numerKsef;
 
                         importer.ImportFromObrazXML();
 
                         xtraUserControlDokumentDetails.ResumeBinding();
-                        xtraUserControlDokumentDetails.LoadData(importer.D);
+                        xtraUserControlDokumentDetails.LoadData(importer.Dokument);
                         xtraUserControlDokumentDetails.BindData(false);
 
                         layoutControlItemWizualizacjaEFaktury.Visibility = LayoutVisibility.Always;

@@ -2,29 +2,29 @@ namespace dorvaRel.ORM.Imports
 {
     public class DokumentImport : BaseEntityImport
     {
-        private ORM.Models.Dokumenty.DokumentDetails _d;
+        private ORM.Models.Dokumenty.DokumentDetails _dokument;
         public DokumentImport(ORM.Models.Dokumenty.DokumentDetails d, int typDokumentuId, string typDokumentuKod)
         {
             // A null document is replaced by a new empty one. Otherwise the given instance itself
             // is used and changed.
             if (d == null)
             {
-                _d = new Models.Dokumenty.DokumentDetails();
+                _dokument = new Models.Dokumenty.DokumentDetails();
             }
             else
             {
-                _d = d;
+                _dokument = d;
             }
 
             // These always overwrite whatever type the passed document carried.
-            _d.TypDokumentuId = typDokumentuId;
-            _d.TypDokumentuKod = typDokumentuKod;
+            _dokument.TypDokumentuId = typDokumentuId;
+            _dokument.TypDokumentuKod = typDokumentuKod;
         }
 
         /// <summary>
         /// Returns the same instance the constructor stored, not a copy.
         /// </summary>
-        public ORM.Models.Dokumenty.DokumentDetails D { get { return _d; } }
+        public ORM.Models.Dokumenty.DokumentDetails Dokument { get { return _dokument; } }
 
 
         /// <summary>

@@ -31,11 +31,11 @@ namespace dorvaRel.ORM.Imports
             // then expects an empty NIP and the import never reads a counterparty.
             if (typDokumentuKod == "FVZ" || typDokumentuKod == "FVZK")
                 {
-                D.KontrahentRola = "S";
+                Dokument.KontrahentRola = "S";
                 }
             else if (typDokumentuKod == "FVS" || typDokumentuKod == "FVSK")
                 {
-                D.KontrahentRola = "N";
+                Dokument.KontrahentRola = "N";
                 }
             // Parsing happens in the constructor, so malformed XML throws here, before any
             // validation message can be produced.
@@ -68,11 +68,11 @@ namespace dorvaRel.ORM.Imports
             // The own company's NIP sits on the opposite side from the counterparty. For a
             // purchase (role "S") the company is Podmiot2, and for a sale (role "N") it is
             // Podmiot1.
-            if (D.KontrahentRola == "S")
+            if (Dokument.KontrahentRola == "S")
                 {
                 nip = podmiot2?.Element(_ns + "DaneIdentyfikacyjne")?.Element(_ns + "NIP")?.Value ?? "";
                 }
-            else if (D.KontrahentRola == "N")
+            else if (Dokument.KontrahentRola == "N")
                 {
                 nip = podmiot1?.Element(_ns + "DaneIdentyfikacyjne")?.Element(_ns + "NIP")?.Value ?? "";
                 }
@@ -102,23 +102,23 @@ namespace dorvaRel.ORM.Imports
 
             if (rodzajFaktury == "VAT")
                 {
-                if (D.TypDokumentuKod != "FVS" && D.TypDokumentuKod != "FVZ")
+                if (Dokument.TypDokumentuKod != "FVS" && Dokument.TypDokumentuKod != "FVZ")
                     {
-                    validationMessage = $"Niepasujący typ e-faktury: '{rodzajFaktury}' dla dokumentu o typie: '{D.TypDokumentuKod}'.";
+                    validationMessage = $"Niepasujący typ e-faktury: '{rodzajFaktury}' dla dokumentu o typie: '{Dokument.TypDokumentuKod}'.";
                     return false;
                     }
                 }
             else if (rodzajFaktury == "KOR")
                 {
-                if (D.TypDokumentuKod != "FVSK" && D.TypDokumentuKod != "FVZK")
+                if (Dokument.TypDokumentuKod != "FVSK" && Dokument.TypDokumentuKod != "FVZK")
                     {
-                    validationMessage = $"Niepasujący typ e-faktury: '{rodzajFaktury}' dla dokumentu o typie: '{D.TypDokumentuKod}'.";
+                    validationMessage = $"Niepasujący typ e-faktury: '{rodzajFaktury}' dla dokumentu o typie: '{Dokument.TypDokumentuKod}'.";
                     return false;
                     }
 
                 // A correction can be imported only when the caller has already linked the
-                // corrected document, so this checks D rather than the XML.
-                if (D.DokumentKorygowanyId == null)
+                // corrected document, so this checks Dokument rather than the XML.
+                if (Dokument.DokumentKorygowanyId == null)
                     {
                     validationMessage = "Brak informacji o id dokumentu korygowanego (pierwotnego).";
                     return false;
@@ -151,32 +151,32 @@ namespace dorvaRel.ORM.Imports
                 czyKorekta = rodzajFaktury;
 
                 //Data wystawienia
-                D.DataWystawieniaDokumentu = null;
+                Dokument.DataWystawieniaDokumentu = null;
                 wartoscTxt = _xFa.Element(_ns + "P_1")?.Value;
                 if (!String.IsNullOrEmpty(wartoscTxt))
                     {
-                    D.DataWystawieniaDokumentu = DateTime.ParseExact(wartoscTxt, "yyyy-MM-dd", CultureInfo.InvariantCulture);
+                    Dokument.DataWystawieniaDokumentu = DateTime.ParseExact(wartoscTxt, "yyyy-MM-dd", CultureInfo.InvariantCulture);
                     }
                 //Miejsce wystawienia
-                D.MiejsceWystawieniaDokumentu = _xFa.Element(_ns + "P_1M")?.Value ?? "";
+                Dokument.MiejsceWystawieniaDokumentu = _xFa.Element(_ns + "P_1M")?.Value ?? "";
 
                 //Data dostawy usługi
-                D.DataOperacjiGospodarczej = null;
+                Dokument.DataOperacjiGospodarczej = null;
                 wartoscTxt = _xFa.Element(_ns + "P_6")?.Value;
                 if (!String.IsNullOrEmpty(wartoscTxt))
                     {
-                    D.DataOperacjiGospodarczej = DateTime.ParseExact(wartoscTxt, "yyyy-MM-dd", CultureInfo.InvariantCulture);
+                    Dokument.DataOperacjiGospodarczej = DateTime.ParseExact(wartoscTxt, "yyyy-MM-dd", CultureInfo.InvariantCulture);
                     }
 
                 //Dane kontrahenta
                 _xPodmiot = null;
                 // Reads the counterparty, which is the opposite of the NIP checked in CanImport:
                 // Podmiot1 (seller) for purchases and Podmiot2 (buyer) for sales.
-                if (D.KontrahentRola == "S")
+                if (Dokument.KontrahentRola == "S")
                     {
                     _xPodmiot = _xDoc.Root.Element(_ns + "Podmiot1");
                     }
-                else if (D.KontrahentRola == "N")
+                else if (Dokument.KontrahentRola == "N")
                     {
                     _xPodmiot = _xDoc.Root.Element(_ns + "Podmiot2");
                     }
@@ -189,10 +189,10 @@ namespace dorvaRel.ORM.Imports
                         var podmiotNip = xSekcja.Element(_ns + "NIP")?.Value ?? "";
                         var podmiotNazwa = xSekcja.Element(_ns + "Nazwa")?.Value ?? "";
 
-                        D.KontrahentNazwa = podmiotNazwa;
-                        D.KontrahentNipEU = podmiotPrefiksPodatnika;
-                        D.KontrahentNip = podmiotNip;
-                        D.KontrahentNipTyp = "N";
+                        Dokument.KontrahentNazwa = podmiotNazwa;
+                        Dokument.KontrahentNipEU = podmiotPrefiksPodatnika;
+                        Dokument.KontrahentNip = podmiotNip;
+                        Dokument.KontrahentNipTyp = "N";
 
                         List<KontrahentList> rList = dorvaRelRepository.Instance.Kontrahenci.GetKontrahentListByParams(
                             false, null,
@@ -209,7 +209,7 @@ namespace dorvaRel.ORM.Imports
                         if (rList.Count == 1)
                             {
                             //Importujemy dane kontrahenta TYLKO wtedy, kiedy identyfikacja kontrahenta jest pewna, tzn. jest tylko jeden rekord dopasowany po Nip.
-                            D.KontrahentId = rList[0].Id;
+                            Dokument.KontrahentId = rList[0].Id;
                             }
                         }
 
@@ -223,33 +223,33 @@ namespace dorvaRel.ORM.Imports
 
                         var panstwaSlownik = dorvaRelRepository.Instance.Slowniki.GetSlownikCached("PANSTWA");
 
-                        D.KontrahentAdres = new Models.Adresy.Adres();
-                        D.KontrahentAdres.PanstwoId = panstwaSlownik.Where(w => w.Kod == podmiotAdresKodKraju)?.SingleOrDefault()?.Id;
+                        Dokument.KontrahentAdres = new Models.Adresy.Adres();
+                        Dokument.KontrahentAdres.PanstwoId = panstwaSlownik.Where(w => w.Kod == podmiotAdresKodKraju)?.SingleOrDefault()?.Id;
 
-                        D.KontrahentAdres.Uproszczony = true;
-                        D.KontrahentAdres.AdresUprLinia1 = xSekcja.Element(_ns + "AdresL1")?.Value ?? "";
-                        D.KontrahentAdres.AdresUprLinia2 = xSekcja.Element(_ns + "AdresL2")?.Value ?? "";
+                        Dokument.KontrahentAdres.Uproszczony = true;
+                        Dokument.KontrahentAdres.AdresUprLinia1 = xSekcja.Element(_ns + "AdresL1")?.Value ?? "";
+                        Dokument.KontrahentAdres.AdresUprLinia2 = xSekcja.Element(_ns + "AdresL2")?.Value ?? "";
                         }
                     }
 
                 //Metoda kasowa (stosowana za zgodą)
-                D.MetodaKasowa = false;
+                Dokument.MetodaKasowa = false;
 
                 //Samofakturowanie
-                D.Samofakturowanie = false;
+                Dokument.Samofakturowanie = false;
 
                 //Odwrotne obciązenie
-                D.OdwrotneObciazenie = false;
+                Dokument.OdwrotneObciazenie = false;
 
                 //Mechanizm podzielonej płatności
-                D.MPP = false;
+                Dokument.MPP = false;
 
                 //Zwolnienie z VAT
-                D.ZwolnienieVAT = false;
-                D.AdnotacjaPrawna = null;
-                D.ProceduraMarzy = null;
+                Dokument.ZwolnienieVAT = false;
+                Dokument.AdnotacjaPrawna = null;
+                Dokument.ProceduraMarzy = null;
 
-                D.OznaczenieFakturyId = null;
+                Dokument.OznaczenieFakturyId = null;
 
                 // All flags were reset to false or null above, so a file without Adnotacje, or
                 // with a flag other than "1", leaves them off.
@@ -258,30 +258,30 @@ namespace dorvaRel.ORM.Imports
                     {
                     if ((_xPodmiot.Element(_ns + "P_16")?.Value ?? "0") == "1")
                         {
-                        D.MetodaKasowa = true;
+                        Dokument.MetodaKasowa = true;
                         }
                     if ((_xPodmiot.Element(_ns + "P_17")?.Value ?? "0") == "1")
                         {
-                        D.Samofakturowanie = true;
+                        Dokument.Samofakturowanie = true;
                         }
                     if ((_xPodmiot.Element(_ns + "P_18")?.Value ?? "0") == "1")
                         {
-                        D.OdwrotneObciazenie = true;
+                        Dokument.OdwrotneObciazenie = true;
                         }
                     if ((_xPodmiot.Element(_ns + "P_18A")?.Value ?? "0") == "1")
                         {
-                        D.MPP = true;
+                        Dokument.MPP = true;
                         }
                     xSekcja = _xPodmiot.Element(_ns + "Zwolnienie");
                     if (xSekcja != null)
                         {
                         if ((xSekcja.Element(_ns + "P_19")?.Value ?? "0") == "1")
                             {
-                            D.ZwolnienieVAT = true;
+                            Dokument.ZwolnienieVAT = true;
                             // Joins whichever of the legal-basis fields P_19A, P_19B and P_19C are
                             // present. Missing ones add only spaces, which Trim removes at the
                             // ends.
-                            D.AdnotacjaPrawna = (xSekcja.Element(_ns + "P_19A")?.Value + " " + xSekcja.Element(_ns + "P_19B")?.Value + " " + xSekcja.Element(_ns + "P_19C")?.Value).Trim();
+                            Dokument.AdnotacjaPrawna = (xSekcja.Element(_ns + "P_19A")?.Value + " " + xSekcja.Element(_ns + "P_19B")?.Value + " " + xSekcja.Element(_ns + "P_19C")?.Value).Trim();
                             }
                         }
                     xSekcja = _xPodmiot.Element(_ns + "PMarzy");
@@ -293,42 +293,42 @@ namespace dorvaRel.ORM.Imports
                             // in the order MT, MU, MS, MA.
                             if ((xSekcja.Element(_ns + "P_PMarzy_2")?.Value ?? "0") == "1")
                                 {
-                                D.ProceduraMarzy = "MT";
+                                Dokument.ProceduraMarzy = "MT";
                                 }
                             if ((xSekcja.Element(_ns + "P_PMarzy_3_1")?.Value ?? "0") == "1")
                                 {
-                                D.ProceduraMarzy = "MU";
+                                Dokument.ProceduraMarzy = "MU";
                                 }
                             if ((xSekcja.Element(_ns + "P_PMarzy_3_2")?.Value ?? "0") == "1")
                                 {
-                                D.ProceduraMarzy = "MS";
+                                Dokument.ProceduraMarzy = "MS";
                                 }
                             if ((xSekcja.Element(_ns + "P_PMarzy_3_3")?.Value ?? "0") == "1")
                                 {
-                                D.ProceduraMarzy = "MA";
+                                Dokument.ProceduraMarzy = "MA";
                                 }
                             }
                         }
                     }
 
                 //Dane płatności
-                D.Zaplacono = false;
-                D.DataZaplaty = null;
-                D.TerminPlatnosci = null;
-                D.FormaPlatnosciId = null;
+                Dokument.Zaplacono = false;
+                Dokument.DataZaplaty = null;
+                Dokument.TerminPlatnosci = null;
+                Dokument.FormaPlatnosciId = null;
 
                 _xPodmiot = _xFa.Element(_ns + "Platnosc");
                 if (_xPodmiot != null)
                     {
-                    D.Zaplacono = (_xPodmiot.Element(_ns + "Zaplacono")?.Value ?? "0") == "1";
-                    if (D.Zaplacono)
+                    Dokument.Zaplacono = (_xPodmiot.Element(_ns + "Zaplacono")?.Value ?? "0") == "1";
+                    if (Dokument.Zaplacono)
                         {
                         DateTime dataZaplaty = DateTime.Today;
                         // If DataZaplaty is missing or unparsable, DataZaplaty stays null even
                         // though Zaplacono is true.
                         if (DateTime.TryParseExact(_xPodmiot.Element(_ns + "DataZaplaty")?.Value ?? "", "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out dataZaplaty))
                             {
-                            D.DataZaplaty = dataZaplaty;
+                            Dokument.DataZaplaty = dataZaplaty;
                             }
                         }
                     foreach (var tPlatnosc in _xPodmiot.Elements(_ns + "TerminPlatnosci"))
@@ -336,15 +336,15 @@ namespace dorvaRel.ORM.Imports
                         // Only a single payment term is kept. As soon as a second term follows one
                         // that parsed, the term is cleared and the loop stops, so several terms
                         // give no due date.
-                        if (D.TerminPlatnosci != null)
+                        if (Dokument.TerminPlatnosci != null)
                             {
-                            D.TerminPlatnosci = null;
+                            Dokument.TerminPlatnosci = null;
                             break;
                             }
                         var terminPlatnosci = DateTime.Today;
                         if (DateTime.TryParseExact(tPlatnosc.Element(_ns + "Termin")?.Value ?? "", "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out terminPlatnosci))
                             {
-                            D.TerminPlatnosci = terminPlatnosci;
+                            Dokument.TerminPlatnosci = terminPlatnosci;
                             }
                         }
 
@@ -369,16 +369,16 @@ namespace dorvaRel.ORM.Imports
                             var formyPlatnosciSlownik = dorvaRelRepository.Instance.Slowniki.GetSlownikCached("FORMY_PLATNOSCI");
                             // SingleOrDefault on the selected Id gives null when the code is
                             // absent from the dictionary, because FormaPlatnosciId is nullable.
-                            D.FormaPlatnosciId = formyPlatnosciSlownik.Where(w => w.Kod == formaPlatnosciKod).Select(s => s.Id).SingleOrDefault();
+                            Dokument.FormaPlatnosciId = formyPlatnosciSlownik.Where(w => w.Kod == formaPlatnosciKod).Select(s => s.Id).SingleOrDefault();
                             }
                         }
                     }
 
-                D.Wystawil = "";
+                Dokument.Wystawil = "";
 
-                D.Odebral = "";
+                Dokument.Odebral = "";
 
-                D.Uwagi = "";
+                Dokument.Uwagi = "";
                 foreach (var xUwagi in _xFa.Elements(_ns + "DodatkowyOpis"))
                     {
                     string klucz = xUwagi.Element(_ns + "Klucz")?.Value ?? "";
@@ -388,10 +388,10 @@ namespace dorvaRel.ORM.Imports
                     // leading one.
                     if (klucz.ToUpper() == "UWAGI")
                         {
-                        D.Uwagi += Environment.NewLine + wartosc;
+                        Dokument.Uwagi += Environment.NewLine + wartosc;
                         }
                     }
-                D.Uwagi = D.Uwagi.Trim();
+                Dokument.Uwagi = Dokument.Uwagi.Trim();
 
                 var jm = dorvaRelRepository.Instance.Slowniki.GetSlownikCached("JEDNOSTKI_MIARY");
                 var sv = dorvaRelRepository.Instance.Slowniki.GetSlownikCached("STAWKI_VAT");
@@ -403,12 +403,12 @@ namespace dorvaRel.ORM.Imports
                 // czyLiczonyOdBrutto below currently never runs and each row becomes a new
                 // position.
                 czyLiczonyOdBrutto = false;
-                D.Pozycje.Clear();
+                Dokument.Pozycje.Clear();
                 // For a correction, the corrected ("before") positions are rebuilt from the file
                 // as well.
                 if (czyKorekta == "KOR" && !czyLiczonyOdBrutto)
                     {
-                    D.PozycjeKorygowane.Clear();
+                    Dokument.PozycjeKorygowane.Clear();
                     }
 
                 foreach (XElement xFAWiersz in _xFa.Elements(_ns + "FaWiersz"))
@@ -434,14 +434,14 @@ namespace dorvaRel.ORM.Imports
                     if (czyLiczonyOdBrutto)
                         {
                         //jeśli czyLiczonyOdBrutto, indeksy "która to z kolei pozycja" stosujemy pozycjeKorygowane jeśli pozycja_korygowana, pozycje jeśli !pozycja_korygowana
-                        czyPozycjaIstnieje = nrWierszaFa <= (czyPozycjaKorygowana ? D.PozycjeKorygowane.Count : D.Pozycje.Count);
+                        czyPozycjaIstnieje = nrWierszaFa <= (czyPozycjaKorygowana ? Dokument.PozycjeKorygowane.Count : Dokument.Pozycje.Count);
                         }
 
                     DokumentPozycja dokPozycja = null;
                     if (czyLiczonyOdBrutto)
                         {
                         //jeśli czyLiczonyOdBrutto i istnieje prefabrykat, to prefabrykat jeśli czyPozycjaKorygowana to z PozycjeKorygowane jeśli !czyPozycjaKorygowana to Pozycje, jeśli nie istnieje prefabrykat, to nowa pozycja lub jeśli !czyLiczonyOdBrutto to nowa pozycja
-                        dokPozycja = czyPozycjaKorygowana ? D.PozycjeKorygowane.ElementAtOrDefault(nrWierszaFa - 1) : D.Pozycje.ElementAtOrDefault(nrWierszaFa - 1);
+                        dokPozycja = czyPozycjaKorygowana ? Dokument.PozycjeKorygowane.ElementAtOrDefault(nrWierszaFa - 1) : Dokument.Pozycje.ElementAtOrDefault(nrWierszaFa - 1);
                         if (dokPozycja == null)
                             {
                             dokPozycja = new DokumentPozycja();
@@ -488,13 +488,13 @@ namespace dorvaRel.ORM.Imports
                         dokPozycja.CalcVatOdCenyNetto();
                         }
 
-                    //jeśli !czyPozycjaIstnieje to dodaj do D.Pozycje
+                    //jeśli !czyPozycjaIstnieje to dodaj do Dokument.Pozycje
                     if (!czyPozycjaIstnieje)
                         {
                         //jeśli !czyPozycjaKorygowana lub (czyPozycjaKorygowana i czy !czyLiczonyOdBrutto) to wpisujemy do mastera
                         if (!czyPozycjaKorygowana || !czyLiczonyOdBrutto)
                             {
-                            D.Pozycje.Add(dokPozycja);
+                            Dokument.Pozycje.Add(dokPozycja);
                             }
                         else
                             {
@@ -502,11 +502,11 @@ namespace dorvaRel.ORM.Imports
                                 {
                                 dokPozycja.DokumentPozycjaKorygowanaId = -1;
                                 }
-                            D.PozycjeKorygowane.Add(dokPozycja);
+                            Dokument.PozycjeKorygowane.Add(dokPozycja);
                             }
                         }
                     }
-                D.LiczOdCenBrutto = czyFakturaRozliczeniowa;
+                Dokument.LiczOdCenBrutto = czyFakturaRozliczeniowa;
 
                 // P_2 is read without "?.", so an invoice with no number throws here. The "??
                 // \"\"" never applies.
@@ -514,39 +514,39 @@ namespace dorvaRel.ORM.Imports
                 //NumerWewnętrzny.Numer zgodnie z metodą pobierania numeracji
                 //NumerWewnętrzny.Prefix zależy od rejestru
                 //NumerWewnętrzny.Suffix zależy od rejestru
-                dorvaRelRepository.Instance.Dokumenty.GetSetDokumentNumerWewnetrznyFormat(D);
-                dorvaRelRepository.Instance.Dokumenty.GetDokumentNumerWewnetrznyAutoNumer(D, false);
+                dorvaRelRepository.Instance.Dokumenty.GetSetDokumentNumerWewnetrznyFormat(Dokument);
+                dorvaRelRepository.Instance.Dokumenty.GetDokumentNumerWewnetrznyAutoNumer(Dokument, false);
                 try
                     {
-                    if (D.TypDokumentuKod == "FVZ" || D.TypDokumentuKod == "FVZK")
+                    if (Dokument.TypDokumentuKod == "FVZ" || Dokument.TypDokumentuKod == "FVZK")
                         {
-                        D.NumerZewnetrzny = nrDokumentu;
+                        Dokument.NumerZewnetrzny = nrDokumentu;
                         }
-                    else if (D.TypDokumentuKod == "FVS" || D.TypDokumentuKod == "FVSK")
+                    else if (Dokument.TypDokumentuKod == "FVS" || Dokument.TypDokumentuKod == "FVSK")
                         {
                         // For sales documents the file number is split using the register's prefix
                         // and suffix lengths. For example, "FV/123/25" with a 3-character prefix
                         // and 3-character suffix gives prefix "FV/", suffix "/25" and number
                         // "123". The text is not checked against the register's own prefix.
-                        if (nrDokumentu.Length >= D.NumerWewnetrznyPrefix.Length)
+                        if (nrDokumentu.Length >= Dokument.NumerWewnetrznyPrefix.Length)
                             {
-                            D.NumerWewnetrznyPrefix = nrDokumentu.Substring(0, D.NumerWewnetrznyPrefix.Length);
+                            Dokument.NumerWewnetrznyPrefix = nrDokumentu.Substring(0, Dokument.NumerWewnetrznyPrefix.Length);
                             }
-                        if (nrDokumentu.Length >= D.NumerWewnetrznySuffix.Length)
+                        if (nrDokumentu.Length >= Dokument.NumerWewnetrznySuffix.Length)
                             {
-                            D.NumerWewnetrznySuffix = nrDokumentu.Substring(nrDokumentu.Length - D.NumerWewnetrznySuffix.Length);
+                            Dokument.NumerWewnetrznySuffix = nrDokumentu.Substring(nrDokumentu.Length - Dokument.NumerWewnetrznySuffix.Length);
                             }
                         // If the prefix and suffix together cover the whole file number, the
                         // numeric part is left empty.
-                        if ((nrDokumentu.Length - D.NumerWewnetrznyPrefix.Length - D.NumerWewnetrznySuffix.Length) > 0)
+                        if ((nrDokumentu.Length - Dokument.NumerWewnetrznyPrefix.Length - Dokument.NumerWewnetrznySuffix.Length) > 0)
                             {
-                            D.NumerWewnetrznyNumer = nrDokumentu.Substring(D.NumerWewnetrznyPrefix.Length, nrDokumentu.Length - D.NumerWewnetrznyPrefix.Length - D.NumerWewnetrznySuffix.Length);
+                            Dokument.NumerWewnetrznyNumer = nrDokumentu.Substring(Dokument.NumerWewnetrznyPrefix.Length, nrDokumentu.Length - Dokument.NumerWewnetrznyPrefix.Length - Dokument.NumerWewnetrznySuffix.Length);
                             }
                         else
                             {
-                            D.NumerWewnetrznyNumer = "";
+                            Dokument.NumerWewnetrznyNumer = "";
                             }
-                        D.NumerZewnetrzny = nrDokumentu;
+                        Dokument.NumerZewnetrzny = nrDokumentu;
                         }
                     }
                 catch (Exception ex)
@@ -561,7 +561,7 @@ namespace dorvaRel.ORM.Imports
                     wartoscTxt = _xFa.Element(_ns + "PrzyczynaKorekty")?.Value;
                     if (!String.IsNullOrEmpty(wartoscTxt))
                         {
-                        D.PrzyczynaKorekty = wartoscTxt.Trim();
+                        Dokument.PrzyczynaKorekty = wartoscTxt.Trim();
                         }
 
                     // CanImport has already rejected more than one DaneFaKorygowanej, so
@@ -572,19 +572,19 @@ namespace dorvaRel.ORM.Imports
                         wartoscTxt = daneFaKorygowanej.Element(_ns + "DataWystFaKorygowanej")?.Value;
                         if (!String.IsNullOrEmpty(wartoscTxt))
                             {
-                            D.DokumentKorygowanyDataWystawienia = DateTime.ParseExact(wartoscTxt, "yyyy-MM-dd", CultureInfo.InvariantCulture);
+                            Dokument.DokumentKorygowanyDataWystawienia = DateTime.ParseExact(wartoscTxt, "yyyy-MM-dd", CultureInfo.InvariantCulture);
                             }
 
                         wartoscTxt = daneFaKorygowanej.Element(_ns + "NrFaKorygowanej")?.Value;
                         if (!String.IsNullOrEmpty(wartoscTxt))
                             {
-                            D.DokumentKorygowanyNumer = wartoscTxt.Trim();
+                            Dokument.DokumentKorygowanyNumer = wartoscTxt.Trim();
                             }
 
                         wartoscTxt = daneFaKorygowanej.Element(_ns + "NrKSeFFaKorygowanej")?.Value;
                         if (!String.IsNullOrEmpty(wartoscTxt))
                             {
-                            D.DokumentKorygowanyNumerKSeF = wartoscTxt.Trim();
+                            Dokument.DokumentKorygowanyNumerKSeF = wartoscTxt.Trim();
                             }
                         }
                     }

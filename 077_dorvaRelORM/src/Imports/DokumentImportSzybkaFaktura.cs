@@ -24,7 +24,7 @@ namespace dorvaRel.ORM.Imports
         public DokumentImportSzybkaFaktura(DokumentDetails d, int typDokumentuId, string typDokumentuKod) : base(d, typDokumentuId, typDokumentuKod)
             {
             //zaimportowany dokument jest zawsze dokumentem sprzedażowym
-            D.KontrahentRola = "N";
+            Dokument.KontrahentRola = "N";
             }
 
         /// <summary>
@@ -60,8 +60,8 @@ namespace dorvaRel.ORM.Imports
                 SetUwagi(ss[3]); //$
                 }
 
-            D.MetodaKasowa = MetodaKasowa;
-            D.OznaczenieFakturyId = OznaczenieDomyslneId;
+            Dokument.MetodaKasowa = MetodaKasowa;
+            Dokument.OznaczenieFakturyId = OznaczenieDomyslneId;
             }
 
         /// <summary>
@@ -108,14 +108,14 @@ namespace dorvaRel.ORM.Imports
                 if (kontr.Count == 1)
                     {
                     KontrahentList k = kontr[0];
-                    D.KontrahentId = k.Id;
-                    D.KontrahentNazwa = k.Nazwa;
-                    D.KontrahentImie = k.Imie;
-                    D.KontrahentNazwisko = k.Nazwisko;
-                    D.KontrahentNipEU = k.NipEU;
-                    D.KontrahentNip = k.Nip;
-                    D.KontrahentAdres = new Adres();
-                    dorvaRelRepository.Instance.Dokumenty.GetSetKontrahentAdresGlowny(D, k.Id);
+                    Dokument.KontrahentId = k.Id;
+                    Dokument.KontrahentNazwa = k.Nazwa;
+                    Dokument.KontrahentImie = k.Imie;
+                    Dokument.KontrahentNazwisko = k.Nazwisko;
+                    Dokument.KontrahentNipEU = k.NipEU;
+                    Dokument.KontrahentNip = k.Nip;
+                    Dokument.KontrahentAdres = new Adres();
+                    dorvaRelRepository.Instance.Dokumenty.GetSetKontrahentAdresGlowny(Dokument, k.Id);
                     }
                 }
             }
@@ -128,7 +128,7 @@ namespace dorvaRel.ORM.Imports
                 // Items are separated by commas. A part that does not match quantity x symbol, or
                 // whose symbol is unknown, is skipped without warning.
                 var nclst = text.Split(new string[] { "," }, StringSplitOptions.None);
-                D.Pozycje.Clear();
+                Dokument.Pozycje.Clear();
                 foreach (var nclstLine in nclst)
                     {
                     var m = Regex.Match(nclstLine, @"(?<ilosc>[0-9\.]+)(x|X)(?<symbol>\S+)");
@@ -146,7 +146,7 @@ namespace dorvaRel.ORM.Imports
                         var asortyment = dorvaRelRepository.Instance.Asortyment.GetAsortymentBySymbol(symbol);
                         if (asortyment != null)
                             {
-                            var stawkaVat = dorvaRelRepository.Instance.Asortyment.GetAsortymentStawkaVatEntityForDokument(asortyment, D.TypDokumentuKod);
+                            var stawkaVat = dorvaRelRepository.Instance.Asortyment.GetAsortymentStawkaVatEntityForDokument(asortyment, Dokument.TypDokumentuKod);
                             // If no default price list is set, -1 is passed as the price list id.
                             AsortymentCena cena = dorvaRelRepository.Instance.Cenniki.GetAsortymentCena(asortyment.Id, CennikDomyslnyId ?? -1);
                             DokumentPozycja poz = new DokumentPozycja()
@@ -169,7 +169,7 @@ namespace dorvaRel.ORM.Imports
                                 MagazynZrodlowyId = !asortyment.Niemagazynowany ? (int?)MagazynDomyslnyId : null,
                                 };
 
-                            if (D.CzyDokumentLiczonyOdBrutto())
+                            if (Dokument.CzyDokumentLiczonyOdBrutto())
                                 {
                                 poz.CalcVatOdCenyBrutto();
                                 }
@@ -177,7 +177,7 @@ namespace dorvaRel.ORM.Imports
                                 {
                                 poz.CalcVatOdCenyNetto();
                                 }
-                            D.Pozycje.Add(poz);
+                            Dokument.Pozycje.Add(poz);
                             }
                         }
                     }
@@ -187,7 +187,7 @@ namespace dorvaRel.ORM.Imports
         private void SetUwagi(string text)
             {
             text = text.Trim();
-            D.Uwagi = text;
+            Dokument.Uwagi = text;
             }
         }
     }
