@@ -52,7 +52,7 @@ namespace dorvaRel.ORM.Imports
 
             if (ss.Length > 2)
                 {
-                SetAsorytyment(ss[2]); //$
+                SetAsortyment(ss[2]); //$
                 }
 
             if (ss.Length > 3)
@@ -120,18 +120,18 @@ namespace dorvaRel.ORM.Imports
                 }
             }
 
-        private void SetAsorytyment(string text)
+        private void SetAsortyment(string text)
             {
             text = text.Trim();
             if (!String.IsNullOrEmpty(text))
                 {
                 // Items are separated by commas. A part that does not match quantity x symbol, or
                 // whose symbol is unknown, is skipped without warning.
-                var nclst = text.Split(new string[] { "," }, StringSplitOptions.None);
+                var czesci = text.Split(new string[] { "," }, StringSplitOptions.None);
                 Dokument.Pozycje.Clear();
-                foreach (var nclstLine in nclst)
+                foreach (var czesc in czesci)
                     {
-                    var m = Regex.Match(nclstLine, @"(?<ilosc>[0-9\.]+)(x|X)(?<symbol>\S+)");
+                    var m = Regex.Match(czesc, @"(?<ilosc>[0-9\.]+)(x|X)(?<symbol>\S+)");
                     if (m.Success)
                         {
                         // The quantity pattern allows several dots, so a value such as "1.2.3"
