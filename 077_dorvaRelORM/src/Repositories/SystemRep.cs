@@ -152,20 +152,20 @@ namespace dorvaRel.ORM.Repositories
                 };
 
                 var adres = new dorvaRel.ORM.Adres();
-                var tmp = daneFirmy.FirmaAdres ?? new Models.Adresy.Adres();
-                adres.KodPocztowy = tmp.KodPocztowy ?? string.Empty;
-                adres.Miejscowosc = tmp.Miejscowosc ?? string.Empty;
-                adres.NrDomu = tmp.NumerDomu ?? string.Empty;
-                adres.NrLokalu = tmp.NumerLokalu ?? string.Empty;
-                adres.PanstwoId = tmp.PanstwoId;
-                adres.Poczta = tmp.Poczta ?? string.Empty;
-                adres.Ulica = tmp.Ulica ?? string.Empty;
-                adres.Wojewodztwo = tmp.Wojewodztwo ?? string.Empty;
-                adres.Powiat = tmp.Powiat ?? string.Empty;
-                adres.Gmina = tmp.Gmina ?? string.Empty;
-                adres.Uproszczony = tmp.Uproszczony;
-                adres.AdresUprLinia1 = tmp.AdresUprLinia1 ?? string.Empty;
-                adres.AdresUprLinia2 = tmp.AdresUprLinia2 ?? string.Empty;
+                var firmaAdres = daneFirmy.FirmaAdres ?? new Models.Adresy.Adres();
+                adres.KodPocztowy = firmaAdres.KodPocztowy ?? string.Empty;
+                adres.Miejscowosc = firmaAdres.Miejscowosc ?? string.Empty;
+                adres.NrDomu = firmaAdres.NumerDomu ?? string.Empty;
+                adres.NrLokalu = firmaAdres.NumerLokalu ?? string.Empty;
+                adres.PanstwoId = firmaAdres.PanstwoId;
+                adres.Poczta = firmaAdres.Poczta ?? string.Empty;
+                adres.Ulica = firmaAdres.Ulica ?? string.Empty;
+                adres.Wojewodztwo = firmaAdres.Wojewodztwo ?? string.Empty;
+                adres.Powiat = firmaAdres.Powiat ?? string.Empty;
+                adres.Gmina = firmaAdres.Gmina ?? string.Empty;
+                adres.Uproszczony = firmaAdres.Uproszczony;
+                adres.AdresUprLinia1 = firmaAdres.AdresUprLinia1 ?? string.Empty;
+                adres.AdresUprLinia2 = firmaAdres.AdresUprLinia2 ?? string.Empty;
 
 
                 data.FirmaAdres = adres;
@@ -506,10 +506,10 @@ namespace dorvaRel.ORM.Repositories
                 conn.Open();
                 SqlCommand command = conn.CreateCommand();
                 command.CommandText = @"SELECT MAX(systemVersionNumer) FROM SystemVersion";
-                var tmp = command.ExecuteScalar();
-                if (tmp is null) return 0;
-                if (tmp == DBNull.Value) return 0;
-                return Convert.ToInt64(tmp);
+                var maxNumer = command.ExecuteScalar();
+                if (maxNumer is null) return 0;
+                if (maxNumer == DBNull.Value) return 0;
+                return Convert.ToInt64(maxNumer);
             }
         }
 
