@@ -31,7 +31,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
 {
     public partial class XtraUserControlDokumentList : MyXtraUserControl, IMenuStripActions
     {
-#if GRID_VIEW_MAIN // Item and SelectedItems of another version, against a gridViewMain this class does not have; XtraUserControlDokumentList.Designer.cs holds them
+#if GRID_VIEW_MAIN // Item and SelectedItems of another version, against a gridViewMain this class does not have; XtraUserControlDokumentList.KontrolkiIWyszukiwanie.cs holds them
         #region Własności
 
         #region Item

@@ -436,7 +436,7 @@ namespace dorvaRel.UI.ERP.Dokumenty
             PobierzIWizualizujEFakture( tag );
         }
 
-#if DOKUMENT_LIST_MENU_DISPOSE // _DokumentList.Designer.cs, the real designer, holds Dispose
+#if DOKUMENT_LIST_MENU_DISPOSE // XtraUserControlDokumentList.Designer.cs holds Dispose
         protected override void Dispose ( bool disposing )
         {
             // Disposing is true only when called explicitly. Managed designer components are
