@@ -503,11 +503,11 @@ namespace dorvaRel.UI.ERP.Dokumenty
                     // SingleOrDefault gives null when no dictionary entry has the configured code,
                     // and throws when more than one does. The same applies to the price list and
                     // warehouse below.
-                    var oznaczenieDomyslneId = zest.Where(w => w.Kod == ConfigurationManager.Instance.DokumentyKsiegoweDomyslneSettings.OznaczenieKodSprzedaz).Select(s => (int?)s.Id).SingleOrDefault();
+                    var oznaczenieDomyslneId = zest.Where(w => w.Kod == ConfigurationManager.Instance.DokumentyKsiegoweDomyslneSettings.OznaczenieKodSprzedaz).Select(s => s.Id).SingleOrDefault();
                     var ceny = dorvaRelRepository.Instance.Slowniki.GetSlownikCached("CENNIKI");
-                    var cennikDomyslnyId = ceny.Where(w => w.Kod == ConfigurationManager.Instance.DokumentyKsiegoweDomyslneSettings.CennikKodSprzedaz).Select(s => (int?)s.Id).SingleOrDefault();
+                    var cennikDomyslnyId = ceny.Where(w => w.Kod == ConfigurationManager.Instance.DokumentyKsiegoweDomyslneSettings.CennikKodSprzedaz).Select(s => s.Id).SingleOrDefault();
                     var mags = dorvaRelRepository.Instance.Slowniki.GetSlownikCached("MAGAZYNY");
-                    var magazynDomyslnyId = mags.Where(w => w.Kod == ConfigurationManager.Instance.DokumentyKsiegoweDomyslneSettings.MagazynKodSprzedaz).Select(s => (int?)s.Id).SingleOrDefault();
+                    var magazynDomyslnyId = mags.Where(w => w.Kod == ConfigurationManager.Instance.DokumentyKsiegoweDomyslneSettings.MagazynKodSprzedaz).Select(s => s.Id).SingleOrDefault();
 
                     try
                     {

@@ -215,7 +215,7 @@ namespace dorvaRel.UI.ERP.KsiegaPodatkowa
                     // The encoding name comes straight from the combo list, which the
                     // DisableTextEditor style limits to its fixed items. Encoding.GetEncoding
                     // throws for a name it does not recognise.
-                    exporter.OutputEncoding = Encoding.GetEncoding((string)comboBoxEditEncoding.Text);
+                    exporter.OutputEncoding = Encoding.GetEncoding(comboBoxEditEncoding.Text);
 
                     bool czyWalidowac = false;
                     // Any format other than "XML" is treated as a JPK variant. The format text
@@ -316,7 +316,7 @@ namespace dorvaRel.UI.ERP.KsiegaPodatkowa
             // The entity and validation tabs are shown only for the JPK formats. This also matches
             // the export handler, which inserts entity data for every format but validates only
             // JPK output.
-            if ((string)comboBoxEditFormat.Text == "JPK_PKPIR (2)" || (string)comboBoxEditFormat.Text == "JPK_PKPIR (3)")
+            if (comboBoxEditFormat.Text == "JPK_PKPIR (2)" || comboBoxEditFormat.Text == "JPK_PKPIR (3)")
             {
                 layoutControlGroupPodmiotInfo.Visibility = LayoutVisibility.Always;
                 layoutControlGroupWalidacjaXML.Visibility = LayoutVisibility.Always;

@@ -674,7 +674,7 @@ namespace dorvaRel.UI.ERP.KsiegaPodatkowa
             // BackgroundWorker's Result getter throws when the work ended with an error.
             // RunWorkerCompleted therefore checks e.Error before it reads e.Result, and that order
             // must stay.
-            e.Result = (int)cnt;
+            e.Result = cnt;
         }
 
         private void backgroundWorkerFileImport_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)

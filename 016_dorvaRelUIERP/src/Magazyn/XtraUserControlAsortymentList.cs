@@ -240,7 +240,7 @@ namespace dorvaRel.UI.ERP.Magazyn
             // Menu entries are matched back to warehouses by display name; SingleOrDefault throws
             // if two warehouses share a name, and yields null when none matches, so the click does
             // nothing.
-            int? magazynId = this._slownikMagazyn.Where(w => w.Wartosc == magazynNazwa).Select(s => (int?)s.Id).SingleOrDefault();
+            int? magazynId = this._slownikMagazyn.Where(w => w.Wartosc == magazynNazwa).Select(s => s.Id).SingleOrDefault();
 
             if (magazynId.HasValue)
             {
