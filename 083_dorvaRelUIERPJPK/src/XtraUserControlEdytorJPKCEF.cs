@@ -19,7 +19,7 @@ namespace dorvaRel.UI.ERP.JPK
     protected bool _readOnlyMode = false;
     private string _xmlFile;
     private JPKXMLFile _JPKXMLFile = new JPKXMLFile();
-    private IContainer components = (IContainer) null;
+    private IContainer components = null;
     private LayoutControl layoutControlMain;
     private LayoutControlGroup layoutControlGroup1;
     private DevExpress.XtraEditors.PanelControl panelControlBrowser;
@@ -41,11 +41,11 @@ namespace dorvaRel.UI.ERP.JPK
         return;
       // Created in Load rather than the constructor so design mode never starts Chromium. The
       // placeholder page stays until LoadWebBrowserPreview replaces it.
-      this._chromiumWebBrowser = new ChromiumWebBrowser(new HtmlString("<html><body><p>Trwa ładowanie danych... Proszę czekać.</p></body></html>", false, (string) null), (IRequestContext) null);
+      this._chromiumWebBrowser = new ChromiumWebBrowser(new HtmlString("<html><body><p>Trwa ładowanie danych... Proszę czekać.</p></body></html>", false, null), null);
       this._chromiumWebBrowser.JavascriptMessageReceived += new EventHandler<JavascriptMessageReceivedEventArgs>(this.JavascriptMessageReceived);
       // Must follow creation, because LoadWebBrowserPreview loads HTML into this browser.
       this.LoadWebBrowserPreview();
-      this.panelControlBrowser.Controls.Add((Control) this._chromiumWebBrowser);
+      this.panelControlBrowser.Controls.Add(this._chromiumWebBrowser);
     }
 
     public override void SetReadOnly(bool readOnly)
@@ -58,7 +58,7 @@ namespace dorvaRel.UI.ERP.JPK
       if (this._JPKXMLFile.Create(xmlFile))
       {
         this._xmlFile = xmlFile;
-        this.buttonEditPlikJPK.EditValue = (object) xmlFile;
+        this.buttonEditPlikJPK.EditValue = xmlFile;
         return true;
       }
       return false;
@@ -86,7 +86,7 @@ namespace dorvaRel.UI.ERP.JPK
     {
       // Messages arrive off the UI thread, so handling is posted to the main form before any
       // control is touched.
-      dorvaRelUI.MainForm.BeginInvoke((Delegate) new EventHandler<JavascriptMessageReceivedEventArgs>(this.PerformJavascriptMessageReceived), sender, (object) e);
+      dorvaRelUI.MainForm.BeginInvoke(new EventHandler<JavascriptMessageReceivedEventArgs>(this.PerformJavascriptMessageReceived), sender, e);
     }
 
     private void PerformJavascriptMessageReceived(object sender, JavascriptMessageReceivedEventArgs e)
@@ -161,9 +161,9 @@ namespace dorvaRel.UI.ERP.JPK
       this.layoutControlItemJPKFile.BeginInit();
       this.SuspendLayout();
       this.layoutControlMain.AllowCustomization = false;
-      this.layoutControlMain.Controls.Add((Control) this.buttonEditPlikJPK);
-      this.layoutControlMain.Controls.Add((Control) this.simpleButtonSave);
-      this.layoutControlMain.Controls.Add((Control) this.panelControlBrowser);
+      this.layoutControlMain.Controls.Add(this.buttonEditPlikJPK);
+      this.layoutControlMain.Controls.Add(this.simpleButtonSave);
+      this.layoutControlMain.Controls.Add(this.panelControlBrowser);
       this.layoutControlMain.Dock = DockStyle.Fill;
       this.layoutControlMain.Location = new System.Drawing.Point(0, 0);
       this.layoutControlMain.Name = "layoutControlMain";
@@ -179,14 +179,14 @@ namespace dorvaRel.UI.ERP.JPK
       });
       this.buttonEditPlikJPK.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
       this.buttonEditPlikJPK.Size = new System.Drawing.Size(337, 20);
-      this.buttonEditPlikJPK.StyleController = (DevExpress.XtraEditors.IStyleController) this.layoutControlMain;
+      this.buttonEditPlikJPK.StyleController = this.layoutControlMain;
       this.buttonEditPlikJPK.TabIndex = 6;
       this.buttonEditPlikJPK.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.buttonEditPlikJPK_ButtonClick);
       this.simpleButtonSave.Enabled = false;
       this.simpleButtonSave.Location = new System.Drawing.Point(12, 330);
       this.simpleButtonSave.Name = "simpleButtonSave";
       this.simpleButtonSave.Size = new System.Drawing.Size(375, 22);
-      this.simpleButtonSave.StyleController = (DevExpress.XtraEditors.IStyleController) this.layoutControlMain;
+      this.simpleButtonSave.StyleController = this.layoutControlMain;
       this.simpleButtonSave.TabIndex = 5;
       this.simpleButtonSave.Text = "Akceptuję deklarację w podanej treści i zapisuję zmiany do pliku JPK";
       this.simpleButtonSave.Click += new EventHandler(this.simpleButtonSave_Click);
@@ -198,27 +198,27 @@ namespace dorvaRel.UI.ERP.JPK
       this.layoutControlGroup1.GroupBordersVisible = false;
       this.layoutControlGroup1.Items.AddRange(new BaseLayoutItem[3]
       {
-        (BaseLayoutItem) this.layoutControlItem1,
-        (BaseLayoutItem) this.layoutControlItem2,
-        (BaseLayoutItem) this.layoutControlItemJPKFile
+        this.layoutControlItem1,
+        this.layoutControlItem2,
+        this.layoutControlItemJPKFile
       });
       this.layoutControlGroup1.Location = new System.Drawing.Point(0, 0);
       this.layoutControlGroup1.Name = "layoutControlGroup1";
       this.layoutControlGroup1.Size = new System.Drawing.Size(399, 364);
       this.layoutControlGroup1.TextVisible = false;
-      this.layoutControlItem1.Control = (Control) this.panelControlBrowser;
+      this.layoutControlItem1.Control = this.panelControlBrowser;
       this.layoutControlItem1.Location = new System.Drawing.Point(0, 24);
       this.layoutControlItem1.Name = "layoutControlItem1";
       this.layoutControlItem1.Size = new System.Drawing.Size(379, 294);
       this.layoutControlItem1.TextSize = new System.Drawing.Size(0, 0);
       this.layoutControlItem1.TextVisible = false;
-      this.layoutControlItem2.Control = (Control) this.simpleButtonSave;
+      this.layoutControlItem2.Control = this.simpleButtonSave;
       this.layoutControlItem2.Location = new System.Drawing.Point(0, 318);
       this.layoutControlItem2.Name = "layoutControlItem2";
       this.layoutControlItem2.Size = new System.Drawing.Size(379, 26);
       this.layoutControlItem2.TextSize = new System.Drawing.Size(0, 0);
       this.layoutControlItem2.TextVisible = false;
-      this.layoutControlItemJPKFile.Control = (Control) this.buttonEditPlikJPK;
+      this.layoutControlItemJPKFile.Control = this.buttonEditPlikJPK;
       this.layoutControlItemJPKFile.Location = new System.Drawing.Point(0, 0);
       this.layoutControlItemJPKFile.Name = "layoutControlItemJPKFile";
       this.layoutControlItemJPKFile.Size = new System.Drawing.Size(379, 24);
@@ -227,7 +227,7 @@ namespace dorvaRel.UI.ERP.JPK
       this.layoutControlItemJPKFile.TextSize = new System.Drawing.Size(35, 13);
       this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
       this.AutoScaleMode = AutoScaleMode.Font;
-      this.Controls.Add((Control) this.layoutControlMain);
+      this.Controls.Add(this.layoutControlMain);
       this.Name = "XtraUserControlEdytorJPK";
       this.Size = new System.Drawing.Size(399, 364);
       this.Load += new EventHandler(this.XtraUserControlEdytorJPKCEF_Load);

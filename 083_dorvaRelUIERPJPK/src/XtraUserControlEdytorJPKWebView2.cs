@@ -23,7 +23,7 @@ namespace dorvaRel.UI.ERP.JPK
     protected bool _readOnlyMode = false;
     private string _xmlFile;
     private JPKXMLFile _JPKXMLFile = new JPKXMLFile();
-    private IContainer components = (IContainer) null;
+    private IContainer components = null;
     private LayoutControl layoutControlMain;
     private LayoutControlGroup layoutControlGroup1;
     private DevExpress.XtraEditors.ButtonEdit buttonEditPlikJPK;
@@ -50,7 +50,7 @@ namespace dorvaRel.UI.ERP.JPK
       string appDataFilePath = AppConfiguration.Instance.GetUserAppDataPath();
       // A null browser folder uses the installed WebView2 runtime. The user data folder is the
       // application's per-user data path.
-      this._envTask = CoreWebView2Environment.CreateAsync((string) null, appDataFilePath);
+      this._envTask = CoreWebView2Environment.CreateAsync(null, appDataFilePath);
       this._env = await this._envTask;
       await this.webView.EnsureCoreWebView2Async(this._env);
     }
@@ -92,7 +92,7 @@ namespace dorvaRel.UI.ERP.JPK
       if (this._JPKXMLFile.Create(xmlFile))
       {
         this._xmlFile = xmlFile;
-        this.buttonEditPlikJPK.EditValue = (object) xmlFile;
+        this.buttonEditPlikJPK.EditValue = xmlFile;
         return true;
       }
       return false;
@@ -120,7 +120,7 @@ namespace dorvaRel.UI.ERP.JPK
     private void WebView_WebMessageReceived(object sender, CoreWebView2WebMessageReceivedEventArgs e)
     {
       // Posted to the main form so the save button is changed on the UI thread.
-      dorvaRelUI.MainForm.BeginInvoke((Delegate) new EventHandler<CoreWebView2WebMessageReceivedEventArgs>(this.PerformWebMessageReceived), sender, (object) e);
+      dorvaRelUI.MainForm.BeginInvoke(new EventHandler<CoreWebView2WebMessageReceivedEventArgs>(this.PerformWebMessageReceived), sender, e);
     }
 
     private void PerformWebMessageReceived(object sender, CoreWebView2WebMessageReceivedEventArgs e)
@@ -191,9 +191,9 @@ namespace dorvaRel.UI.ERP.JPK
       this.layoutControlItem2.BeginInit();
       this.layoutControlItemJPKFile.BeginInit();
       this.SuspendLayout();
-      this.layoutControlMain.Controls.Add((Control) this.buttonEditPlikJPK);
-      this.layoutControlMain.Controls.Add((Control) this.simpleButtonSave);
-      this.layoutControlMain.Controls.Add((Control) this.webView);
+      this.layoutControlMain.Controls.Add(this.buttonEditPlikJPK);
+      this.layoutControlMain.Controls.Add(this.simpleButtonSave);
+      this.layoutControlMain.Controls.Add(this.webView);
       this.layoutControlMain.Dock = DockStyle.Fill;
       this.layoutControlMain.Location = new System.Drawing.Point(0, 0);
       this.layoutControlMain.Name = "layoutControlMain";
@@ -210,13 +210,13 @@ namespace dorvaRel.UI.ERP.JPK
       this.buttonEditPlikJPK.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
       this.buttonEditPlikJPK.Properties.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.buttonEditPlikJPK_ButtonClick);
       this.buttonEditPlikJPK.Size = new System.Drawing.Size(353, 20);
-      this.buttonEditPlikJPK.StyleController = (DevExpress.XtraEditors.IStyleController) this.layoutControlMain;
+      this.buttonEditPlikJPK.StyleController = this.layoutControlMain;
       this.buttonEditPlikJPK.TabIndex = 6;
       this.simpleButtonSave.Enabled = false;
       this.simpleButtonSave.Location = new System.Drawing.Point(12, 339);
       this.simpleButtonSave.Name = "simpleButtonSave";
       this.simpleButtonSave.Size = new System.Drawing.Size(391, 22);
-      this.simpleButtonSave.StyleController = (DevExpress.XtraEditors.IStyleController) this.layoutControlMain;
+      this.simpleButtonSave.StyleController = this.layoutControlMain;
       this.simpleButtonSave.TabIndex = 5;
       this.simpleButtonSave.Text = "Akceptuję deklarację w podanej treści i zapisuję zmiany do pliku JPK";
       this.simpleButtonSave.Click += new EventHandler(this.simpleButtonSave_Click);
@@ -229,26 +229,26 @@ namespace dorvaRel.UI.ERP.JPK
       this.layoutControlGroup1.GroupBordersVisible = false;
       this.layoutControlGroup1.Items.AddRange(new BaseLayoutItem[3]
       {
-        (BaseLayoutItem) this.layoutControlItem1,
-        (BaseLayoutItem) this.layoutControlItem2,
-        (BaseLayoutItem) this.layoutControlItemJPKFile
+        this.layoutControlItem1,
+        this.layoutControlItem2,
+        this.layoutControlItemJPKFile
       });
       this.layoutControlGroup1.Name = "layoutControlGroup1";
       this.layoutControlGroup1.Size = new System.Drawing.Size(415, 373);
       this.layoutControlGroup1.TextVisible = false;
-      this.layoutControlItem1.Control = (Control) this.webView;
+      this.layoutControlItem1.Control = this.webView;
       this.layoutControlItem1.Location = new System.Drawing.Point(0, 24);
       this.layoutControlItem1.Name = "layoutControlItem1";
       this.layoutControlItem1.Size = new System.Drawing.Size(395, 303);
       this.layoutControlItem1.TextSize = new System.Drawing.Size(0, 0);
       this.layoutControlItem1.TextVisible = false;
-      this.layoutControlItem2.Control = (Control) this.simpleButtonSave;
+      this.layoutControlItem2.Control = this.simpleButtonSave;
       this.layoutControlItem2.Location = new System.Drawing.Point(0, 327);
       this.layoutControlItem2.Name = "layoutControlItem2";
       this.layoutControlItem2.Size = new System.Drawing.Size(395, 26);
       this.layoutControlItem2.TextSize = new System.Drawing.Size(0, 0);
       this.layoutControlItem2.TextVisible = false;
-      this.layoutControlItemJPKFile.Control = (Control) this.buttonEditPlikJPK;
+      this.layoutControlItemJPKFile.Control = this.buttonEditPlikJPK;
       this.layoutControlItemJPKFile.Location = new System.Drawing.Point(0, 0);
       this.layoutControlItemJPKFile.Name = "layoutControlItemJPKFile";
       this.layoutControlItemJPKFile.Size = new System.Drawing.Size(395, 24);
@@ -257,7 +257,7 @@ namespace dorvaRel.UI.ERP.JPK
       this.openFileDialog1.FileName = "openFileDialog1";
       this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
       this.AutoScaleMode = AutoScaleMode.Font;
-      this.Controls.Add((Control) this.layoutControlMain);
+      this.Controls.Add(this.layoutControlMain);
       this.Name = "XtraUserControlEdytorJPK2";
       this.Size = new System.Drawing.Size(415, 373);
       this.Load += new EventHandler(this.XtraUserControlEdytorJPKWebView2_Load);
