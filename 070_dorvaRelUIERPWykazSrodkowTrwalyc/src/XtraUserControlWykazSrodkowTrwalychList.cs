@@ -81,14 +81,14 @@ namespace dorvaRel.UI.ERP.WykazSrodkowTrwalych
         private List<WykazSrodkowTrwalychList> GetDataFromDatabase()
         {
             var searchAny = this.textEditSearchAny.Text;
-            var stantus = this.radioGroupTyp.EditValue as string ?? "";
+            var typ = this.radioGroupTyp.EditValue as string ?? "";
             // "WYP" selects only equipment; any other value, including an empty one when nothing
             // is chosen, selects fixed assets and intangibles. The same search text goes to both
             // the name filter and the inventory-number filter, so a match on either one shows the
             // row.
             return dorvaRelRepository.Instance.WykazSrodkowTrwalych.GetWykazSrodkowTrwalychListByParams(
-                    stantus != "WYP",
-                    stantus == "WYP",
+                    typ != "WYP",
+                    typ == "WYP",
                     true,
                     searchAny,
                     true,
