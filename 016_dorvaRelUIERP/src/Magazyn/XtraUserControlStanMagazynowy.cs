@@ -323,8 +323,8 @@ namespace dorvaRel.UI.ERP.Magazyn
             if (gridViewStanMagazynowyList.IsDataRow(rowHandle) || gridViewStanMagazynowyList.IsNewItemRow(rowHandle))
             {
                 //#1. Stan
-                var num1 = gridViewStanMagazynowyList.GetRowCellValue(rowHandle, colStan);
-                if (num1 == null)
+                var stan = gridViewStanMagazynowyList.GetRowCellValue(rowHandle, colStan);
+                if (stan == null)
                 {
                     gridViewStanMagazynowyList.SetColumnError(colStan, "Stan jest błędny.");
                     return false;
@@ -334,7 +334,7 @@ namespace dorvaRel.UI.ERP.Magazyn
                 // The cell value is parsed from its text form, so a value of any type that does
                 // not read as a decimal is rejected. For example "12,5" parses only where the
                 // current culture uses a comma decimal separator.
-                if (!decimal.TryParse(num1.ToString(), out productQuantity))
+                if (!decimal.TryParse(stan.ToString(), out productQuantity))
                 {
                     gridViewStanMagazynowyList.SetColumnError(colStan, "Stan jest błędny.");
                     return false;
