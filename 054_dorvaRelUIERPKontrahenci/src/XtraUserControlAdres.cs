@@ -74,8 +74,7 @@ namespace dorvaRel.UI.ERP.Kontrahenci
         public override void SetReadOnly(bool readOnly)
         {
             // IsReadOnly on the layout control covers every editor on both tabs at once.
-            var state = readOnly ? DevExpress.Utils.DefaultBoolean.True : DevExpress.Utils.DefaultBoolean.False;
-            this.layoutControlMain.OptionsView.IsReadOnly = state;
+            this.layoutControlMain.OptionsView.IsReadOnly = readOnly ? DevExpress.Utils.DefaultBoolean.True : DevExpress.Utils.DefaultBoolean.False;
         }
 
         private void SetActiveTab(Adres adres)
