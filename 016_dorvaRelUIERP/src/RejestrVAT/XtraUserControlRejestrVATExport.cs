@@ -224,9 +224,8 @@ namespace dorvaRel.UI.ERP.RejestrVAT
             {
                 Cursor.Current = Cursors.WaitCursor;
 
-                List<RejestrVATList> tmp = dorvaRelRepository.Instance.RejestrVAT.GetRejestrVATListByParams(true, true, true, 
+                _jpkVAT.EwidencjaLista = dorvaRelRepository.Instance.RejestrVAT.GetRejestrVATListByParams(true, true, true, 
                     dateEditDataOd.DateTime, dateEditDataDo.DateTime, false, null, false, null).ToList();
-                _jpkVAT.EwidencjaLista = tmp;
             }
             finally
             {
@@ -289,10 +288,9 @@ namespace dorvaRel.UI.ERP.RejestrVAT
                 {
                     Cursor.Current = Cursors.WaitCursor;
 
-                    List<RejestrVATList> tmp = dorvaRelRepository.Instance.RejestrVAT.GetRejestrVATListByParams(true, 
+                    _jpkVAT.DeklaracjaLista = dorvaRelRepository.Instance.RejestrVAT.GetRejestrVATListByParams(true, 
                         true, true, dateFrom, dateTo, false, null, false, null)
                                             .Where(w => w.TypDokumentu != "FP").ToList();
-                    _jpkVAT.DeklaracjaLista = tmp;
                 }
                 finally
                 {
