@@ -111,10 +111,10 @@ namespace dorvaRel.UI.ERP.KsiegaPodatkowa
                     string powiazanie = row.GetPowiazanieWSlowniku("OPISY_DOMYSLNE_KPIR");
                     if (!string.IsNullOrEmpty(powiazanie))
                     {
-                        var x = _listSlownikOpisDomyslnyKPIR.Where(w => (w.Kod.Contains(powiazanie))).FirstOrDefault();
-                        if (x != null)
+                        var opisDomyslny = _listSlownikOpisDomyslnyKPIR.Where(w => (w.Kod.Contains(powiazanie))).FirstOrDefault();
+                        if (opisDomyslny != null)
                         {
-                            comboBoxOpisOperacji.EditValue = Item.Opis = x.Wartosc;
+                            comboBoxOpisOperacji.EditValue = Item.Opis = opisDomyslny.Wartosc;
                         }
                     }
                 }
