@@ -281,7 +281,7 @@ namespace dorvaRel.SessionManager.Providers {
 							ThrowException("Błąd logowania po uwierzytelnianiu SMS.\r\nDane:\r\n" + resp);
 						}
 
-						ja = (JArray)jo["redirectAction"]["executionUrls"].Value<JArray>();
+						ja = jo["redirectAction"]["executionUrls"].Value<JArray>();
 						if (!ja[0].Value<string>().Contains("/auth/verify")) {
 							ThrowException("Błąd logowania po uwierzytelnianiu SMS - brak adresu '/auth/verify'.\r\nDane:\r\n" + resp);
 						}
@@ -340,7 +340,7 @@ namespace dorvaRel.SessionManager.Providers {
 							ThrowException("Błąd logowania po uwierzytelnianiu w aplikacji mobilnej.\r\nDane:\r\n" + resp);
 						}
 
-						ja = (JArray)jo["redirectAction"]["executionUrls"].Value<JArray>();
+						ja = jo["redirectAction"]["executionUrls"].Value<JArray>();
 						if (!ja[0].Value<string>().Contains("/auth/verify")) {
 							ThrowException("Błąd logowania po uwierzytelnianiu w aplikacji mobilnej - brak adresu '/auth/verify'.\r\nDane:\r\n" + resp);
 						}
@@ -355,7 +355,7 @@ namespace dorvaRel.SessionManager.Providers {
 					if (jo["redirectAction"] == null) {
 						ThrowException("Błąd logowania z urządzenia zaufanego.\r\nDane:\r\n"+resp);
 					}
-					ja = (JArray)jo["redirectAction"]["executionUrls"].Value<JArray>();
+					ja = jo["redirectAction"]["executionUrls"].Value<JArray>();
 					if (!ja[0].Value<string>().Contains("/auth/verify")) {
 						ThrowException("Błąd logowania z urządzenia zaufanego - brak adresu '/auth/verify'.\r\nDane:\r\n" + resp);
 					}
@@ -429,7 +429,7 @@ namespace dorvaRel.SessionManager.Providers {
 				resp = DoPOST(req, req_Payload);
 				jo2 = JObject.Parse(resp);
 				jo = JObject.Parse(jo2["data"].Value<string>());
-				long serverTimestamp = (long)jo2["serverTimestamp"].Value<long>();
+				long serverTimestamp = jo2["serverTimestamp"].Value<long>();
 				_timeOffset = serverTimestamp - GetEpochDate();
 
 				string publicKeyXb64 = jo["x"].Value<string>();

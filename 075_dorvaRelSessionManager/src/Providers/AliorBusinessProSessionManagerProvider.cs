@@ -268,7 +268,7 @@ namespace dorvaRel.SessionManager.Providers
                     // Tags are collected only in the onlyTags pass. Every history method looks up
                     // this map and calls ThrowNoAccountTag when the account is missing, so a tag
                     // pass must run before any history download.
-                    string accountTag = ((object)rec["id"])!.ToString()!;
+                    string accountTag = rec["id"]!.ToString()!;
 
                     lock (_accountsTags)
                     {
@@ -281,12 +281,12 @@ namespace dorvaRel.SessionManager.Providers
                 {
                     try
                     {
-                        string name = ((object)rec["name"])!.ToString()!;
+                        string name = rec["name"]!.ToString()!;
 
                         // Spaces, stray "Â" characters and non-breaking spaces are stripped before
                         // parsing with the Polish number format. Example: "1 234,56" becomes
                         // "1234,56", which is 1234.56. An empty value counts as zero.
-                        string textBalancerBalance = (((string)((object)rec["bookBalance"])!.ToString()!)).RemoveSpaces().Replace("Â", "").Replace("\u00A0", "").Trim();
+                        string textBalancerBalance = rec["bookBalance"]!.ToString()!.RemoveSpaces().Replace("Â", "").Replace("\u00A0", "").Trim();
                         if (textBalancerBalance == "")
                             textBalancerBalance = "0,00";
 
@@ -294,7 +294,7 @@ namespace dorvaRel.SessionManager.Providers
                         // raw account list.
                         decimal balance = decimal.Parse(textBalancerBalance, nfPL);
 
-                        string textBalancerUseBalance = (((string)((object)rec["availableBalance"])!.ToString()!)).RemoveSpaces().Replace("Â", "").Replace("\u00A0", "").Trim();
+                        string textBalancerUseBalance = rec["availableBalance"]!.ToString()!.RemoveSpaces().Replace("Â", "").Replace("\u00A0", "").Trim();
                         if (textBalancerUseBalance == "")
                             textBalancerUseBalance = "0,00";
 
@@ -753,7 +753,7 @@ namespace dorvaRel.SessionManager.Providers
 
                 // "amount" is required. Any parse or missing-field error is wrapped together with
                 // the raw row JSON.
-                decimal amount = decimal.Parse(((string)t["amount"]!.Value<string>()!).RemoveSpaces().Trim(), nfPL);
+                decimal amount = decimal.Parse(t["amount"]!.Value<string>()!.RemoveSpaces().Trim(), nfPL);
 
                 decimal balance = 0.0M;
 
@@ -763,7 +763,7 @@ namespace dorvaRel.SessionManager.Providers
                 // user's own accounts.
                 if (t["balance"] is not null)
                 {
-                    balanceAsText = ((string)t["balance"]!.Value<string>()!).RemoveSpaces().Trim(); // as for CUSTOMER-CUSTOMER transfer between user accounts
+                    balanceAsText = t["balance"]!.Value<string>()!.RemoveSpaces().Trim(); // as for CUSTOMER-CUSTOMER transfer between user accounts
                 }
 
                 if (!string.IsNullOrEmpty(balanceAsText))

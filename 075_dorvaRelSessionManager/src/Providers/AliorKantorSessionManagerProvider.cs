@@ -254,10 +254,10 @@ namespace dorvaRel.SessionManager.Providers
                 // Amounts arrive as text formatted with nfPL and may contain spaces, which are
                 // stripped before parsing; a missing or null amount stays 0.
                 if (t["amount1"] != null && t["amount1"].Type != JTokenType.Null)
-                curr1amount = decimal.Parse(((JToken)t["amount1"]).ToString().RemoveSpaces(), nfPL);
+                curr1amount = decimal.Parse(t["amount1"].ToString().RemoveSpaces(), nfPL);
 
                 if (t["amount2"] != null && t["amount2"].Type != JTokenType.Null)
-                curr2amount = decimal.Parse(((JToken)t["amount2"]).ToString().RemoveSpaces(), nfPL);
+                curr2amount = decimal.Parse(t["amount2"].ToString().RemoveSpaces(), nfPL);
 
                 // The amount is taken in the account's currency: amount1 when currency1 matches
                 // (case-insensitive), otherwise amount2. A zero result is rejected, so an entry

@@ -47,7 +47,7 @@ namespace dorvaRel.SessionManager.Providers
         protected virtual string GetBaseURL()
         {
             JObject cfg = GetSessionManagerProviderConfiguration();
-            if (cfg != null && cfg["BaseURL"] != null) return ((JObject)cfg)["BaseURL"].Value<string>();
+            if (cfg != null && cfg["BaseURL"] != null) return cfg["BaseURL"].Value<string>();
             if (_accountForCurrentAction != null)
             {
                 // Needs an account number at least 8 characters long; a shorter one throws from
@@ -217,7 +217,7 @@ namespace dorvaRel.SessionManager.Providers
             JObject cfg = GetSessionManagerProviderConfiguration();
             if (cfg != null && cfg["FingerPrint"] != null)
             {
-                string fp = ((JObject)cfg)["FingerPrint"].Value<string>() ?? "";
+                string fp = cfg["FingerPrint"].Value<string>() ?? "";
                 if (!string.IsNullOrEmpty(fp)) fingerPrint = fp;
             }
             if (this is BankBPSOnlineSessionManagerProvider || this is SGBBankSGB24SessionManagerProvider)

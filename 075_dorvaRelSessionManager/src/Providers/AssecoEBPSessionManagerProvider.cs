@@ -115,7 +115,7 @@ namespace dorvaRel.SessionManager.Providers
                 lock (_accountsTags) { _accountsTags.Clear(); }
             }
 
-            JArray o = ((JObject)JObject.Parse(s))["content"] as JArray;
+            JArray o = JObject.Parse(s)["content"] as JArray;
             for (int i = 0; i < o.Count; i++)
             {
                 accessOK = true;

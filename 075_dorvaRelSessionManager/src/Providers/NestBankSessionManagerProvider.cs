@@ -616,7 +616,7 @@ namespace dorvaRel.SessionManager.Providers
 
                 // Dates are cast straight from JSON tokens, so they are expected in a form
                 // Newtonsoft reads as DateTime rather than in dd.MM.yyyy text.
-                return new TransactionBase(((object)jTransaction["id"]).ToString()
+                return new TransactionBase(jTransaction["id"].ToString()
                 , (DateTime)jTransaction["operationDate"], (DateTime)jTransaction["date"]
                 , amount, balance, paymentTitle, transactionDetails, name, titleDetail, accountNumber);
             }
