@@ -97,26 +97,26 @@ namespace dorvaRel.SessionManager.Providers
 
         protected override void PerformGetAccountDetailsImplementation(IAccount.IAccount a, string refreshString, bool onlyTags)
         {
-            string ala = GetAccountsCall();
+            string accountsJson = GetAccountsCall();
 
             bool foundAnyAccount = false;
             bool foundMyAccount = false;
             // Raw reply kept so the error messages below can include the full service data.
-            string ma = ala;
+            string rawAccountsJson = accountsJson;
             {
-                JObject ja = JObject.Parse(ala);
+                JObject jAccountsReply = JObject.Parse(accountsJson);
 
 
                 // Throws if "globals" or "accounts" is missing from the reply; only "added" may be
                 // absent or empty.
-                var jaxx = ja["globals"]["accounts"]["added"];
+                var addedAccounts = jAccountsReply["globals"]["accounts"]["added"];
 
-                if ((jaxx is JArray ja2) && ja2.HasValues)
+                if ((addedAccounts is JArray addedAccountList) && addedAccountList.HasValues)
                 {
-                    for (int i = 0; i < ja2.Count; i++)
+                    for (int i = 0; i < addedAccountList.Count; i++)
                     {
                         foundAnyAccount = true;
-                        string accountNumber = ja2[i]["number"].Value<string>();
+                        string accountNumber = addedAccountList[i]["number"].Value<string>();
                         // With a null account every account is reported; otherwise only the
                         // matching number counts and is reported.
                         if ((a != null) && (accountNumber == a.AccountNumber)) foundMyAccount = true;
@@ -125,10 +125,10 @@ namespace dorvaRel.SessionManager.Providers
                         // parsed or reported.
                         if (!onlyTags)
                         {
-                            string accountName = ja2[i]["account_name"].Value<string>();
-                            decimal avail = ja2[i]["balance"]["avail"].Value<decimal>();
-                            decimal actual = ja2[i]["balance"]["ledger"].Value<decimal>();
-                            string currencyString = ja2[i]["curr"].Value<string>();
+                            string accountName = addedAccountList[i]["account_name"].Value<string>();
+                            decimal avail = addedAccountList[i]["balance"]["avail"].Value<decimal>();
+                            decimal actual = addedAccountList[i]["balance"]["ledger"].Value<decimal>();
+                            string currencyString = addedAccountList[i]["curr"].Value<string>();
 
                             AccountBase acc = new AccountBase(BankInstitution, accountNumber, accountName, actual, avail, currencyString);
                             if ((a == null) || (acc.AccountNumber == a.AccountNumber))
@@ -143,11 +143,11 @@ namespace dorvaRel.SessionManager.Providers
             // "no accounts" error.
             if (((!foundMyAccount) && (a != null)))
             {
-                ThrowException("Nie odnaleziono rachunku użytkownika '" + UserContext + "': " + a.AccountNumber + ".\r\nDane:\r\n" + ma);
+                ThrowException("Nie odnaleziono rachunku użytkownika '" + UserContext + "': " + a.AccountNumber + ".\r\nDane:\r\n" + rawAccountsJson);
             }
             if (!foundAnyAccount)
             {
-                ThrowException("Nie rozpoznano żadnych rachunków użytkownika.\r\nDane:\r\n" + ma);
+                ThrowException("Nie rozpoznano żadnych rachunków użytkownika.\r\nDane:\r\n" + rawAccountsJson);
             }
         }
 
@@ -160,7 +160,7 @@ namespace dorvaRel.SessionManager.Providers
         {
             HttpWebRequest request = null;
             string jsonString = "";
-            string xxx = "";
+            string responseString = "";
             string testSessionAnswer = "";
 
             request = CreateJsonPOST("https://system.aliorbank.pl/aib/api/account_history");
@@ -171,20 +171,20 @@ namespace dorvaRel.SessionManager.Providers
 ";
             // First page uses action NEWER; later pages are requested with OLDER and the same
             // list_id.
-            xxx = DoPOST(request, jsonString, out testSessionAnswer);
-            if (String.IsNullOrEmpty(xxx))
+            responseString = DoPOST(request, jsonString, out testSessionAnswer);
+            if (String.IsNullOrEmpty(responseString))
             {
                 ThrowException("Serwis nie zwrócił żadnej odpowiedzi.\r\n" + testSessionAnswer);
             }
 
-            JObject jo = JObject.Parse(xxx);
+            JObject jo = JObject.Parse(responseString);
             if (jo["reply"] == null)
             {
-                ThrowException("Serwis nie zwrócił żadnych danych.\r\n" + xxx + "\r\n" + testSessionAnswer);
+                ThrowException("Serwis nie zwrócił żadnych danych.\r\n" + responseString + "\r\n" + testSessionAnswer);
             }
             if (jo["reply"]["list_id"] == null)
             {
-                ThrowException("Serwis nie zwrócił żadnych danych o transakcjach.\r\n" + xxx + "\r\n" + testSessionAnswer);
+                ThrowException("Serwis nie zwrócił żadnych danych o transakcjach.\r\n" + responseString + "\r\n" + testSessionAnswer);
             }
 
             // list_id names the server-side result list; every details and next-page request must
@@ -213,15 +213,15 @@ namespace dorvaRel.SessionManager.Providers
 ""agent"": {" + GetAgentRequestPayload() + @"}
 }
 ";
-                        xxx = DoPOST(request, jsonString, out testSessionAnswer);
-                        if (String.IsNullOrEmpty(xxx))
+                        responseString = DoPOST(request, jsonString, out testSessionAnswer);
+                        if (String.IsNullOrEmpty(responseString))
                         {
                             ThrowException("Serwis nie zwrócił żadnej odpowiedzi (2).\r\n" + testSessionAnswer);
                         }
-                        var joTransactionRaw = JObject.Parse(xxx)["reply"] as JObject;
+                        var joTransactionRaw = JObject.Parse(responseString)["reply"] as JObject;
                         if (joTransactionRaw == null)
                         {
-                            ThrowException("Wystąpił błąd przy pobieraniu szczegółow operacji.\r\nDane:\r\n" + xxx);
+                            ThrowException("Wystąpił błąd przy pobieraniu szczegółow operacji.\r\nDane:\r\n" + responseString);
                         }
 
                         TransactionBase tt = ParseTransaction(t, joTransactionRaw);
@@ -243,7 +243,7 @@ namespace dorvaRel.SessionManager.Providers
 ""agent"": {" + GetAgentRequestPayload() + @"}
 }
 ";
-                            xxx = DoPOST(request, jsonString);
+                            responseString = DoPOST(request, jsonString);
                             lastIterationDate = DateTime.Now;
 
                         }
@@ -257,8 +257,8 @@ namespace dorvaRel.SessionManager.Providers
 }
 ";
                 // Unlike the first request, an empty reply here is not checked before parsing.
-                xxx = DoPOST(request, jsonString);
-                jo = JObject.Parse(xxx);
+                responseString = DoPOST(request, jsonString);
+                jo = JObject.Parse(responseString);
             }
             while (true);
         }
@@ -298,7 +298,7 @@ namespace dorvaRel.SessionManager.Providers
 
                 string contractorName = "";
                 string contractorAccount = "";
-                string t2 = "";
+                string transactionTitle = "";
                 string transactionContractor = "";
                 // If the side object is absent, the plain other_side text is used instead of name
                 // and account.
@@ -327,8 +327,8 @@ namespace dorvaRel.SessionManager.Providers
                 if (t["transaction_title"] != null)
                 {
 
-                    t2 = t["transaction_title"].Value<string>();
-                    transactionContractor += Environment.NewLine + t2;
+                    transactionTitle = t["transaction_title"].Value<string>();
+                    transactionContractor += Environment.NewLine + transactionTitle;
                 }
 
                 // Trim strips the leading newline left when the name or other_side was missing.
@@ -343,7 +343,7 @@ namespace dorvaRel.SessionManager.Providers
                     transactionType,
                     transactionContractor,
                     contractorName,
-                    t2,
+                    transactionTitle,
                     contractorAccount);
             }
             catch (Exception e)
