@@ -146,8 +146,8 @@ namespace dorvaRel.SessionManager.Providers
                     // Set on each row, so it stays false only when the list is empty.
                     success = true;
                     JObject ji = (JObject)(arrResult[i]);
-                    JArray j1 = (JArray)(ji["cells"]);
-                    string accNumber = j1[0]["value"]["account_number"]["number"].Value<string>();
+                    JArray cells = (JArray)(ji["cells"]);
+                    string accNumber = cells[0]["value"]["account_number"]["number"].Value<string>();
                     if (a != null && accNumber == a.AccountNumber)
                     {
                         found = true;
@@ -156,22 +156,22 @@ namespace dorvaRel.SessionManager.Providers
                     if (onlyTags) {
                         string req_id = ji["row_id"].ToString();
                     } else {
-                        string accDescription = j1[0]["value"]["account_name"].ToString();
+                        string accDescription = cells[0]["value"]["account_name"].ToString();
                         // Cell 1 is read as the residue and cell 2 as the reminder and currency. A
                         // missing amount counts as zero and a missing currency as PLN.
-                        decimal accResidue = j1[1]["value"]["amount"].Value<decimal?>() ?? 0.0M,
-                            accRemider = j1[2]["value"]["amount"].Value<decimal?>() ?? 0.0M;
-                        string accCurrency = (j1[2]["value"]["currency"].Value<string>() ?? "PLN").ToUpper();
-                        AccountBase _a = new AccountBase(BankInstitution,
+                        decimal accResidue = cells[1]["value"]["amount"].Value<decimal?>() ?? 0.0M,
+                            accRemider = cells[2]["value"]["amount"].Value<decimal?>() ?? 0.0M;
+                        string accCurrency = (cells[2]["value"]["currency"].Value<string>() ?? "PLN").ToUpper();
+                        AccountBase foundAccount = new AccountBase(BankInstitution,
                             accNumber,
                             accDescription,
                             accRemider,
                             accResidue,
                             accCurrency
                             );
-                        if (a == null || _a.AccountNumber == a.AccountNumber) {
+                        if (a == null || foundAccount.AccountNumber == a.AccountNumber) {
                             // Zwołanie zdarzenia z informacją o znalezionym rachunku
-                            OnAccountProcessed(new AccountProcessedEA(_a));
+                            OnAccountProcessed(new AccountProcessedEA(foundAccount));
                         }
                     }
                 }

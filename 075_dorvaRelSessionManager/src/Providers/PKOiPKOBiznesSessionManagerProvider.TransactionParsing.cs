@@ -33,26 +33,26 @@ namespace dorvaRel.SessionManager.Providers
             try
             {
                 DateTime orderDate = jOT["cells"].Value<JArray>()[0]["value"].Value<JObject>()["order_date"].Value<DateTime>().Date;
-                DateTime hiDat = jOT["cells"].Value<JArray>()[0]["value"].Value<JObject>()["exec_date"].Value<DateTime>().Date;
+                DateTime postingDate = jOT["cells"].Value<JArray>()[0]["value"].Value<JObject>()["exec_date"].Value<DateTime>().Date;
                 // A missing operation_id turns into an empty id rather than an error.
-                string hDS = jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["operation_id"]?.Value<string>() ?? "";
+                string transactionNumber = jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["operation_id"]?.Value<string>() ?? "";
 
-                string hNT = "";
+                string senderReceiverName = "";
                 if (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_address"] != null)
                 {
-                    hNT = (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_address"].Value<string>() ?? "").Trim();
+                    senderReceiverName = (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_address"].Value<string>() ?? "").Trim();
                 }
                 // The counterparty address must be a single line, so carriage returns are dropped
                 // and line feeds become spaces.
-                hNT = hNT.Replace("\r", "").Replace("\n", " ");
+                senderReceiverName = senderReceiverName.Replace("\r", "").Replace("\n", " ");
 
-                string RN = "";
+                string accountNumber = "";
                 if (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_account_number"] != null && jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_account_number"].Type != JTokenType.Null)
                 {
-                    RN = (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_account_number"]["number"].Value<string>() ?? "").Trim();
+                    accountNumber = (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_account_number"]["number"].Value<string>() ?? "").Trim();
                 }
 
-                string remitterAddress = "";
+                string paymentDetails = "";
                 string title = "";
                 if (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["title"] != null)
                 {
@@ -74,50 +74,50 @@ namespace dorvaRel.SessionManager.Providers
                 }
                 // The description starts as the title. Ids are appended only when the text does
                 // not already contain them, so nothing is repeated.
-                remitterAddress = title;
+                paymentDetails = title;
 
-                string hN2 = "";
+                string beneficiaryId = "";
                 if (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_id"] != null)
                 {
-                    hN2 = (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_id"].Value<string>() ?? "").Trim();
+                    beneficiaryId = (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["beneficiary_id"].Value<string>() ?? "").Trim();
                     // An empty beneficiary_id is always contained in the text, so it adds nothing.
-                    if (!remitterAddress.Contains(hN2))
+                    if (!paymentDetails.Contains(beneficiaryId))
                     {
-                        remitterAddress += " " + hN2;
+                        paymentDetails += " " + beneficiaryId;
                     }
                 }
 
-                string hN4 = "";
+                string invoiceNumber = "";
                 if (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["invoice_number"] != null)
                 {
-                    hN4 = (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["invoice_number"].Value<string>() ?? "").Trim();
+                    invoiceNumber = (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["invoice_number"].Value<string>() ?? "").Trim();
                 }
 
-                decimal vatRate = 0.0m;
+                decimal vatAmount = 0.0m;
                 if (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["vat_money"] != null &&
                     jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["vat_money"].Type == JTokenType.Object)
                 {
                     // The VAT amount is parsed with US number format because the JSON uses a dot
                     // as the decimal separator. It is written out later with nfPL.
-                    vatRate = decimal.Parse(((JValue)jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["vat_money"]["amount"]).ToString(SessionManagerBase.nfUS), SessionManagerBase.nfUS);
+                    vatAmount = decimal.Parse(((JValue)jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["vat_money"]["amount"]).ToString(SessionManagerBase.nfUS), SessionManagerBase.nfUS);
                 }
 
                 // An invoice number switches the description to the tagged
                 // /VAT/.../IDC/.../INV/.../TXT/ form and replaces whatever was built before. For
                 // example, VAT 23.00, id 123, invoice F/1 and title "Opłata" give
                 // "/VAT/23,00/IDC/123/INV/F/1/TXT/Opłata" if nfPL uses a comma.
-                if (!string.IsNullOrEmpty(hN4))
+                if (!string.IsNullOrEmpty(invoiceNumber))
                 {
-                    remitterAddress = "/VAT/" + vatRate.ToString(SessionManagerBase.nfPL) + "/IDC/" + hN2 + "/INV/" + hN4 + "/TXT/" + title;
-                    remitterAddress = remitterAddress.Trim();
+                    paymentDetails = "/VAT/" + vatAmount.ToString(SessionManagerBase.nfPL) + "/IDC/" + beneficiaryId + "/INV/" + invoiceNumber + "/TXT/" + title;
+                    paymentDetails = paymentDetails.Trim();
                 }
 
                 if (jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["obligation_id"] != null)
                 {
-                    string hN7 = jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["obligation_id"]?.Value<string>() ?? "";
-                    if (!remitterAddress.Contains(hN7))
+                    string obligationId = jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["obligation_id"]?.Value<string>() ?? "";
+                    if (!paymentDetails.Contains(obligationId))
                     {
-                        remitterAddress = remitterAddress + " " + hN7;
+                        paymentDetails = paymentDetails + " " + obligationId;
                     }
                 }
 
@@ -127,9 +127,9 @@ namespace dorvaRel.SessionManager.Providers
                 {
                     JObject paycard_location = jOT["cells"].Value<JArray>()[1]["value"].Value<JObject>()["paycard_location"].Value<JObject>();
 
-                    if (string.IsNullOrEmpty(hNT) && paycard_location["address"] != null)
+                    if (string.IsNullOrEmpty(senderReceiverName) && paycard_location["address"] != null)
                     {
-                        hNT = paycard_location["address"].Value<string>() ?? "";
+                        senderReceiverName = paycard_location["address"].Value<string>() ?? "";
                     }
                 }
 
@@ -139,41 +139,41 @@ namespace dorvaRel.SessionManager.Providers
 
                     // The masked card number fills the account field only when no beneficiary
                     // account was given.
-                    if (string.IsNullOrEmpty(RN) && !string.IsNullOrEmpty(cardNumberMasked))
+                    if (string.IsNullOrEmpty(accountNumber) && !string.IsNullOrEmpty(cardNumberMasked))
                     {
-                        RN = cardNumberMasked;
+                        accountNumber = cardNumberMasked;
                     }
                 }
 
                 // The title map is applied first and the automatic-title map second. Both match
                 // the whole text exactly, so any id or tag appended earlier stops a match.
-                remitterAddress = DecodeTransactionAutomaticTitle(
+                paymentDetails = DecodeTransactionAutomaticTitle(
                          DecodeTransactionTitle(
-                                remitterAddress.Replace("\r", "").Replace("\n", " ")
+                                paymentDetails.Replace("\r", "").Replace("\n", " ")
                             )
                       );
 
                 string transactionType = DecodeTransactionType(jOT["cells"].Value<JArray>()[2]["value"].Value<JObject>()["code"].Value<string>() ?? "");
 
-                decimal hAY = 0.0m;
+                decimal amount = 0.0m;
                 // The amount comes from either value.money.amount or value.amount, depending on
                 // the row's shape. If neither exists, the amount stays 0.
                 if (jOT["cells"].Value<JArray>()[3]["value"].Value<JObject>()["money"] != null)
                 {
-                    hAY = jOT["cells"].Value<JArray>()[3]["value"].Value<JObject>()["money"].Value<JObject>()["amount"].Value<decimal>();
+                    amount = jOT["cells"].Value<JArray>()[3]["value"].Value<JObject>()["money"].Value<JObject>()["amount"].Value<decimal>();
                 }
                 else if (jOT["cells"].Value<JArray>()[3]["value"] != null)
                 {
-                    hAY = jOT["cells"].Value<JArray>()[3]["value"].Value<JObject>()["amount"].Value<decimal>();
+                    amount = jOT["cells"].Value<JArray>()[3]["value"].Value<JObject>()["amount"].Value<decimal>();
                 }
 
-                decimal hBC = 0.0m;
+                decimal balance = 0.0m;
                 if (jOT["cells"].Value<JArray>()[3]["value"].Value<JObject>()["ending_balance"] != null)
                 {
-                    decimal? tmpbc = jOT["cells"].Value<JArray>()[3]["value"].Value<JObject>()["ending_balance"].Value<JObject>()["amount"].Value<decimal?>();
+                    decimal? endingBalance = jOT["cells"].Value<JArray>()[3]["value"].Value<JObject>()["ending_balance"].Value<JObject>()["amount"].Value<decimal?>();
                     // A null ending balance is stored as 0. It cannot be told apart from a real
                     // zero balance.
-                    hBC = tmpbc != null ? tmpbc.Value : 0.0m;
+                    balance = endingBalance != null ? endingBalance.Value : 0.0m;
                 }
 
                 // The notes are address, account and description, one per line, with empty parts
@@ -181,24 +181,24 @@ namespace dorvaRel.SessionManager.Providers
                 // empty.
                 string notesString = "";
 
-                if (!string.IsNullOrEmpty(hNT))
+                if (!string.IsNullOrEmpty(senderReceiverName))
                 {
-                    notesString += hNT;
+                    notesString += senderReceiverName;
                 }
 
-                if (!string.IsNullOrEmpty(RN))
+                if (!string.IsNullOrEmpty(accountNumber))
                 {
-                    notesString += Environment.NewLine + RN;
+                    notesString += Environment.NewLine + accountNumber;
                 }
 
-                if (!string.IsNullOrEmpty(remitterAddress))
+                if (!string.IsNullOrEmpty(paymentDetails))
                 {
-                    notesString += Environment.NewLine + remitterAddress;
+                    notesString += Environment.NewLine + paymentDetails;
                 }
 
                 notesString = notesString.Trim();
 
-                transaction = new TransactionBase(hDS, orderDate, hiDat, hAY, hBC, transactionType, notesString, hNT, remitterAddress, RN);
+                transaction = new TransactionBase(transactionNumber, orderDate, postingDate, amount, balance, transactionType, notesString, senderReceiverName, paymentDetails, accountNumber);
             }
             catch (Exception e)
             {
