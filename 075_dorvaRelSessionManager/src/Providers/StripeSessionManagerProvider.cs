@@ -66,7 +66,6 @@ namespace dorvaRel.SessionManager.Providers
         {
             bool accountInfoRead = false;
             bool accountFound = false;
-            string tmp2 = jsonString;
 
             try
             {
@@ -134,7 +133,7 @@ namespace dorvaRel.SessionManager.Providers
 
             if (!accountInfoRead)
             {
-                ThrowException("Nie rozpoznano żadnych rachunków użytkownika." + "\r\nDane:" + "\r\n" + tmp2);
+                ThrowException("Nie rozpoznano żadnych rachunków użytkownika." + "\r\nDane:" + "\r\n" + jsonString);
             }
         }
 
