@@ -174,21 +174,21 @@ namespace dorvaRel.SessionManager.Providers
             jO = this.GetSessionManagerProviderConfiguration();
             if (jO != null)
             {
-                string s2;
-                s2 = "";
+                string trustedDeviceCookie;
+                trustedDeviceCookie = "";
                 if (jO["FingerPrint"] != null)
                 {
                     fp = jO["FingerPrint"].Value<string>() ?? "";
                 }
                 if (jO["TrustedDeviceCookie"] != null)
                 {
-                    s2 = jO["TrustedDeviceCookie"].Value<string>() ?? "";
+                    trustedDeviceCookie = jO["TrustedDeviceCookie"].Value<string>() ?? "";
                 }
                 // The trusted-device cookie is added only when both a fingerprint and the cookie
                 // are configured. A cookie without its matching fingerprint is never sent.
-                if (fp != "" && s2 != "")
+                if (fp != "" && trustedDeviceCookie != "")
                 {
-                    cc.Add(new Cookie("mBank8", s2, "/", "online.kompaktfinanse.pl"));
+                    cc.Add(new Cookie("mBank8", trustedDeviceCookie, "/", "online.kompaktfinanse.pl"));
                 }
             }
             SetSessionCookies(cc);
@@ -236,14 +236,14 @@ namespace dorvaRel.SessionManager.Providers
                     //Check status
                     SlowDown(3000);
                     DateTime dt = DateTime.Now;
-                    string s1 = "";
+                    string authorizationStatus = "";
                     HttpStatusCode httpStatusCode = HttpStatusCode.OK;
                     for (; ; )
                     {
                         // Polling stops after 4.8 minutes, or when the status is "AuthCancel" or
                         // "???". Any of these ends logon as a cancellation rather than an error,
                         // so the caller gets no exception for a timed-out approval.
-                        if ((DateTime.Now - dt).TotalMinutes > 4.8 || s1 == "AuthCancel" || s1 == "???")
+                        if ((DateTime.Now - dt).TotalMinutes > 4.8 || authorizationStatus == "AuthCancel" || authorizationStatus == "???")
                         {
                             cancellation = true;
                             return;
@@ -260,8 +260,8 @@ namespace dorvaRel.SessionManager.Providers
                         if (httpStatusCode != HttpStatusCode.NoContent)
                         {
                             jO = JObject.Parse(resp);
-                            s1 = jO["authorizationStatus"].Value<string>();
-                            if (s1 == "Authorized")
+                            authorizationStatus = jO["authorizationStatus"].Value<string>();
+                            if (authorizationStatus == "Authorized")
                             {
                                 break;
                             }
