@@ -71,49 +71,49 @@ namespace dorvaRel.SessionManager
             /// <summary>
             /// Result length is the shorter of the two arrays. Where the mask byte is 255, the
             /// input byte is kept, since x &amp; 255 == x. Any other mask byte is copied through
-            /// unchanged. Example: E = {97, 98}, B = {255, 0} gives {97, 0}.
+            /// unchanged. Example: passwordBytes = {97, 98}, maskBytes = {255, 0} gives {97, 0}.
             /// </summary>
-            private static byte[] ANDArrays(byte[] E, byte[] B)
+            private static byte[] ANDArrays(byte[] passwordBytes, byte[] maskBytes)
             {
-                int a = 0;
+                int length = 0;
 
-                if (E.Length <= B.Length)
+                if (passwordBytes.Length <= maskBytes.Length)
                 {
-                    a = E.Length;
+                    length = passwordBytes.Length;
                 }
                 else
                 {
-                    a = B.Length;
+                    length = maskBytes.Length;
                 }
 
-                byte[] b = new byte[a];
+                byte[] result = new byte[length];
 
-                for (int c = 0; c < a; c++)
+                for (int i = 0; i < length; i++)
                 {
-                    if (B[c] == 255)
+                    if (maskBytes[i] == 255)
                     {
-                        b[c] = (byte)(E[c] & B[c]);
+                        result[i] = (byte)(passwordBytes[i] & maskBytes[i]);
                     }
                     else
                     {
-                        b[c] = B[c];
+                        result[i] = maskBytes[i];
                     }
                 }
-                return b;
+                return result;
             }
             /// <summary>
             /// Each character is cast straight to a byte, so a character above 255 keeps only its
             /// low 8 bits.
             /// </summary>
-            private static byte[] createPassMasked(string B, byte[] A)
+            private static byte[] createPassMasked(string maskedHaslo, byte[] maskBytes)
             {
-                byte[] a = new byte[B.Length];
+                byte[] passwordBytes = new byte[maskedHaslo.Length];
 
-                for (int b = 0; b < B.Length; b++)
+                for (int i = 0; i < maskedHaslo.Length; i++)
                 {
-                    a[b] = (byte)B[b];
+                    passwordBytes[i] = (byte)maskedHaslo[i];
                 }
-                return ANDArrays(a, A);
+                return ANDArrays(passwordBytes, maskBytes);
             }
 
             /// <summary>
@@ -121,29 +121,29 @@ namespace dorvaRel.SessionManager
             /// of "ff" takes the password character at the same index, and any other pair gives
             /// "*". Example: mask "ff00ff" with password "abc" gives "a*c".
             /// </summary>
-            private static string getPassword(string B, string C)
+            private static string getPassword(string loginMask, string haslo)
             {
-                string a = string.Empty;
+                string result = string.Empty;
                 // The mask length must be even, or Substring throws on the last odd character.
-                for (int b = 0; b < B.Length; b += 2)
+                for (int i = 0; i < loginMask.Length; i += 2)
                 {
-                    if (B.Substring(b, 2) == "ff")
+                    if (loginMask.Substring(i, 2) == "ff")
                     {
-                        int c = b / 2;
+                        int position = i / 2;
                         // The password is shorter than the positions the mask asks for, which
                         // usually means the login or password was mistyped.
-                        if (c >= C.Length)
+                        if (position >= haslo.Length)
                         {
                             throw new Exception("Błędna maska dla hasła - sprawdź wpisany login i hasło.");
                         }
-                        a += C[c].ToString();
+                        result += haslo[position].ToString();
                     }
                     else
                     { 
-                        a += "*";
+                        result += "*";
                     }
                 }
-                return a;
+                return result;
             }
             /// <summary>
             /// Two hex digits become one byte. For an odd length, the last Substring throws.
@@ -167,10 +167,10 @@ namespace dorvaRel.SessionManager
             /// </summary>
             private static string CalcPassMaskedHiddenValue(string login, string haslo, string loginMask)
             {
-                string c1 = getPassword(loginMask, haslo);
-                byte[] a = hexString2ArrayOfBytes(loginMask);
-                byte[] b = createPassMasked(c1, a);
-                return login + string.Join("", Array.ConvertAll(b, new Converter<byte, string>(Convert.ToString)));
+                string maskedHaslo = getPassword(loginMask, haslo);
+                byte[] maskBytes = hexString2ArrayOfBytes(loginMask);
+                byte[] maskedBytes = createPassMasked(maskedHaslo, maskBytes);
+                return login + string.Join("", Array.ConvertAll(maskedBytes, new Converter<byte, string>(Convert.ToString)));
             }
             #endregion Maskowanie hasła
 

@@ -67,48 +67,48 @@ namespace dorvaRel.SessionManager.Providers
         }
 
         /// <summary>
-        /// The result length is the shorter of the two arrays. Where B[i] is 255 the byte from E is
-        /// kept; any other mask byte is copied from B as it is. Example: E = {0x61, 0x2A}, B =
+        /// The result length is the shorter of the two arrays. Where maskBytes[i] is 255 the byte from passwordBytes is
+        /// kept; any other mask byte is copied from maskBytes as it is. Example: passwordBytes = {0x61, 0x2A}, maskBytes =
         /// {0xFF, 0x00} gives {0x61, 0x00}.
         /// </summary>
-        private static byte[] ANDArrays(byte[] E, byte[] B)
+        private static byte[] ANDArrays(byte[] passwordBytes, byte[] maskBytes)
         {
             int lenghtRes =0;
-            if (E.Length <= B.Length)
+            if (passwordBytes.Length <= maskBytes.Length)
             {
-                lenghtRes = E.Length;
+                lenghtRes = passwordBytes.Length;
             }
             else
             {
-                lenghtRes = B.Length;
+                lenghtRes = maskBytes.Length;
             }
             byte[] result = new byte[lenghtRes];
             for (int i = 0; i < lenghtRes; i++)
             {
-                if (B[i] == 255)
+                if (maskBytes[i] == 255)
                 {
-                    result[i] = (byte)(E[i] & B[i]);
+                    result[i] = (byte)(passwordBytes[i] & maskBytes[i]);
                 }
                 else
                 {
-                    result[i] = (byte)B[i];
+                    result[i] = (byte)maskBytes[i];
                 }
             }
             return result;
         }
 
         /// <summary>
-        /// Casts each char of B to one byte, so any character above 0xFF keeps only its low byte.
-        /// The cast result is then combined with the mask bytes in A.
+        /// Casts each char of maskedHaslo to one byte, so any character above 0xFF keeps only its low byte.
+        /// The cast result is then combined with the mask bytes in maskBytes.
         /// </summary>
-        private static byte[] createPassMasked(string B, byte[] A)
+        private static byte[] createPassMasked(string maskedHaslo, byte[] maskBytes)
         {
-            byte[] E = new byte[B.Length];
-            for (int i = 0; i < B.Length; i++)
+            byte[] passwordBytes = new byte[maskedHaslo.Length];
+            for (int i = 0; i < maskedHaslo.Length; i++)
             {
-                E[i] = (byte)B[i];
+                passwordBytes[i] = (byte)maskedHaslo[i];
             }
-            return ANDArrays(E, A);
+            return ANDArrays(passwordBytes, maskBytes);
         }
 
         /// <summary>
@@ -116,49 +116,49 @@ namespace dorvaRel.SessionManager.Providers
         /// uppercase hex digits. The caller lowercases it before posting. Login chars are cast to
         /// bytes just as in createPassMasked.
         /// </summary>
-        private static string createPassMaskedBis(string login, string maskedHaslo, byte[] A)
+        private static string createPassMaskedBis(string login, string maskedHaslo, byte[] maskBytes)
         {
-            byte[] B = new byte[login.Length];
+            byte[] loginBytes = new byte[login.Length];
             for (int i = 0; i < login.Length; i++)
             {
-                B[i] = (byte) login[i];
+                loginBytes[i] = (byte) login[i];
             }
 
-            byte[] PM = createPassMasked(maskedHaslo, A);
-            byte[] z = new byte[B.Length + PM.Length];
+            byte[] maskedPasswordBytes = createPassMasked(maskedHaslo, maskBytes);
+            byte[] hashInput = new byte[loginBytes.Length + maskedPasswordBytes.Length];
 
-            System.Buffer.BlockCopy(B,0, z, 0, B.Length);
-            System.Buffer.BlockCopy(PM, 0, z, B.Length, PM.Length);
+            System.Buffer.BlockCopy(loginBytes,0, hashInput, 0, loginBytes.Length);
+            System.Buffer.BlockCopy(maskedPasswordBytes, 0, hashInput, loginBytes.Length, maskedPasswordBytes.Length);
 
-            return (BitConverter.ToString(System.Security.Cryptography.SHA1.Create().ComputeHash(z)).Replace("-", ""));
+            return (BitConverter.ToString(System.Security.Cryptography.SHA1.Create().ComputeHash(hashInput)).Replace("-", ""));
         }
         /// <summary>
-        /// Builds the masked password: B is the hex mask, two characters per position, and "ff"
-        /// means that position's character is taken from C. Every other position becomes '*'.
+        /// Builds the masked password: loginMask is the hex mask, two characters per position, and "ff"
+        /// means that position's character is taken from haslo. Every other position becomes '*'.
         /// Example: mask "ff00ff" with password "abc" gives "a*c". Throws if an "ff" position lies
-        /// beyond the end of C.
+        /// beyond the end of haslo.
         /// </summary>
-        private string getPassword(string B, string C)
+        private string getPassword(string loginMask, string haslo)
         {
-            string str = string.Empty;
-            for (int i = 0; i < B.Length; i = i + 2)
+            string result = string.Empty;
+            for (int i = 0; i < loginMask.Length; i = i + 2)
             {
-                if (B.Substring(i, 2) == "ff")
+                if (loginMask.Substring(i, 2) == "ff")
                 {
-                    int z = i / 2;
-                    if (z >= C.Length)
+                    int position = i / 2;
+                    if (position >= haslo.Length)
                     {
                         ThrowException("Błędna maska dla hasła - sprawdź wpisany login i hasło.");
                     }
-                    str = str + C[z];
+                    result = result + haslo[position];
                 }
                 else
                 {
-                    str = str + "*";
+                    result = result + "*";
                 }
                 
             }
-            return str;
+            return result;
         }
 
         /// <summary>

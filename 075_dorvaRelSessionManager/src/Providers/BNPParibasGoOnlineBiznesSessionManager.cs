@@ -115,98 +115,98 @@ namespace dorvaRel.SessionManager.Providers
 
         /// <summary>
         /// For each position up to the shorter array's length, a mask byte of 0xFF keeps the
-        /// password byte and any other mask byte is copied as is. Example: E = {0x61,0x2A,0x63}
-        /// with B = {0xFF,0x00,0xFF} gives {0x61,0x00,0x63}. Extra bytes in the longer array are
+        /// password byte and any other mask byte is copied as is. Example: passwordBytes = {0x61,0x2A,0x63}
+        /// with maskBytes = {0xFF,0x00,0xFF} gives {0x61,0x00,0x63}. Extra bytes in the longer array are
         /// dropped.
         /// </summary>
-        private static byte[] ANDArrays(byte[] E, byte[] B)
+        private static byte[] ANDArrays(byte[] passwordBytes, byte[] maskBytes)
         {
-            int num = 0;
-            if (E.Length <= B.Length)
+            int length = 0;
+            if (passwordBytes.Length <= maskBytes.Length)
             {
-                num = E.Length;
+                length = passwordBytes.Length;
             }
             else
             {
-                num = B.Length;
+                length = maskBytes.Length;
             }
-            byte[] array = new byte[num];
-            for (int i = 0; i < num; i++)
+            byte[] result = new byte[length];
+            for (int i = 0; i < length; i++)
             {
-                if (B[i] == byte.MaxValue)
+                if (maskBytes[i] == byte.MaxValue)
                 {
-                    array[i] = (byte)(E[i] & B[i]);
+                    result[i] = (byte)(passwordBytes[i] & maskBytes[i]);
                 }
                 else
                 {
-                    array[i] = B[i];
+                    result[i] = maskBytes[i];
                 }
             }
-            return array;
+            return result;
         }
         
         /// <summary>
         /// Each char is cast to byte, which keeps only its low 8 bits. Characters above U+00FF
         /// therefore lose information before masking.
         /// </summary>
-        private static byte[] createPassMasked(string B, byte[] A)
+        private static byte[] createPassMasked(string maskedHaslo, byte[] maskBytes)
         {
-            byte[] array = new byte[B.Length];
-            for (int i = 0; i < B.Length; i++)
+            byte[] passwordBytes = new byte[maskedHaslo.Length];
+            for (int i = 0; i < maskedHaslo.Length; i++)
             {
-                array[i] = (byte)B[i];
+                passwordBytes[i] = (byte)maskedHaslo[i];
             }
-            return ANDArrays(array, A);
+            return ANDArrays(passwordBytes, maskBytes);
         }
 
         /// <summary>
         /// The result is the uppercase hex SHA-1 of the login bytes followed by the masked password
         /// bytes, with 40 characters and no separators.
         /// </summary>
-        private static string createPassMaskedBis(string login, string maskedHaslo, byte[] A)
+        private static string createPassMaskedBis(string login, string maskedHaslo, byte[] maskBytes)
         {
-            byte[] array = new byte[login.Length];
+            byte[] loginBytes = new byte[login.Length];
             for (int i = 0; i < login.Length; i++)
             {
-                array[i] = (byte)login[i];
+                loginBytes[i] = (byte)login[i];
             }
-            byte[] array2 = createPassMasked(maskedHaslo, A);
-            byte[] array3 = new byte[array.Length + array2.Length];
-            Buffer.BlockCopy(array, 0, array3, 0, array.Length);
-            Buffer.BlockCopy(array2, 0, array3, array.Length, array2.Length);
-            SHA1 sHA = SHA1.Create();
-            byte[] array4 = sHA.ComputeHash(array3);
-            return BitConverter.ToString(array4).Replace("-", "");
+            byte[] maskedPasswordBytes = createPassMasked(maskedHaslo, maskBytes);
+            byte[] hashInput = new byte[loginBytes.Length + maskedPasswordBytes.Length];
+            Buffer.BlockCopy(loginBytes, 0, hashInput, 0, loginBytes.Length);
+            Buffer.BlockCopy(maskedPasswordBytes, 0, hashInput, loginBytes.Length, maskedPasswordBytes.Length);
+            SHA1 sha1 = SHA1.Create();
+            byte[] hash = sha1.ComputeHash(hashInput);
+            return BitConverter.ToString(hash).Replace("-", "");
         }
 
         /// <summary>
-        /// B is the mask as hex pairs. The pair "ff" asks for the password character at that
+        /// loginMask is the mask as hex pairs. The pair "ff" asks for the password character at that
         /// position and any other pair yields "*". Example: mask "ff00ff" with password "abc" gives
-        /// "a*c". The loop steps by two, so B must have even length.
+        /// "a*c". The loop steps by two, so loginMask must have even length.
         /// </summary>
-        private string getPassword(string B, string C)
+        private string getPassword(string loginMask, string haslo)
         {
-            string text = string.Empty;
-            for (int i = 0; i < B.Length; i += 2)
+            string result = string.Empty;
+            for (int i = 0; i < loginMask.Length; i += 2)
             {
-                if (B.Substring(i, 2) == "ff")
+                if (loginMask.Substring(i, 2) == "ff")
                 {
-                    int num = i / 2;
+                    int position = i / 2;
                     // A mask that asks for a position past the end of the entered password means
                     // the login or password doesn't match this mask, so the method stops here
                     // instead of indexing out of range.
-                    if (num >= C.Length)
+                    if (position >= haslo.Length)
                     {
                         ThrowException("Błędna maska dla hasła - sprawdź wpisany login i hasło.");
                     }
-                    text += C[num].ToString();
+                    result += haslo[position].ToString();
                 }
                 else
                 {
-                    text += "*";
+                    result += "*";
                 }
             }
-            return text;
+            return result;
         }
 
         /// <summary>
