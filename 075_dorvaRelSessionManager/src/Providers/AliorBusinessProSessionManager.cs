@@ -91,7 +91,7 @@ namespace dorvaRel.SessionManager.Providers
                 }
                 else
                 {
-                    result[i] = (byte)maskBytes[i];
+                    result[i] = maskBytes[i];
                 }
             }
             return result;
