@@ -511,10 +511,10 @@ namespace dorvaRel.SessionManager
 
                 // context/init gives the current company, the user id and the list of companies
                 // that ChangeUserProfile searches.
-                var wa = JObject.Parse(response);
-                _companyId = wa["companyId"].Value<string>();
-                _userId = wa["userContext"]["userData"]["id"].Value<string>();
-                _contextCompanies = wa["companies"].Value<JArray>();
+                var contextInit = JObject.Parse(response);
+                _companyId = contextInit["companyId"].Value<string>();
+                _userId = contextInit["userContext"]["userData"]["id"].Value<string>();
+                _contextCompanies = contextInit["companies"].Value<JArray>();
             }
             protected override void ChangeUserProfile()
             {
@@ -604,12 +604,12 @@ namespace dorvaRel.SessionManager
                         req = CreateJsonPOST("https://goonlinebiznes.bnpparibas.pl/ibapigateway/services/core/v1/context/init");
                         response = DoPOST(req, "{\"lang\":\"pl\"}", out responseUrl, Encoding.UTF8);
 
-                        var wa = JObject.Parse(response);
+                        var contextInit = JObject.Parse(response);
                         try
                         {
-                            _companyId = wa["companyId"].Value<string>();
-                            _userId = wa["userContext"]["userData"]["id"].Value<string>();
-                            _contextCompanies = wa["companies"].Value<JArray>();
+                            _companyId = contextInit["companyId"].Value<string>();
+                            _userId = contextInit["userContext"]["userData"]["id"].Value<string>();
+                            _contextCompanies = contextInit["companies"].Value<JArray>();
                         }
                         catch (Exception ex)
                         {

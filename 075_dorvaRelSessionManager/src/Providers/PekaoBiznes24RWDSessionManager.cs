@@ -92,8 +92,8 @@ namespace dorvaRel.SessionManager.Providers
 
                 Int64 epoch = base.GetEpochDate();
                 // GET requests are signed as if their body were "{}".
-                string ss = GetSignature(req.Method, requrl, epoch, "{}", _sessionId);
-                req.Headers.Add("X-Request-Key", ss);
+                string signature = GetSignature(req.Method, requrl, epoch, "{}", _sessionId);
+                req.Headers.Add("X-Request-Key", signature);
                 req.Headers.Add("X-Time", epoch.ToString());
             }
         }
@@ -109,8 +109,8 @@ namespace dorvaRel.SessionManager.Providers
                 // Parsing makes an invalid JSON body fail before anything is signed or sent.
                 var result = JObject.Parse(payload);
 
-                string ss = GetSignature(req.Method, requrl, epoch, payload, _sessionId);
-                req.Headers.Add("X-Request-Key", ss);
+                string signature = GetSignature(req.Method, requrl, epoch, payload, _sessionId);
+                req.Headers.Add("X-Request-Key", signature);
                 req.Headers.Add("X-Time", epoch.ToString());
             }
         }
