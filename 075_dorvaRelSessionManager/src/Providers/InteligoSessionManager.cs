@@ -93,19 +93,19 @@ namespace dorvaRel.SessionManager.Providers
 			cancellation = false;
 
 			string payload = "";
-			string s = "";
-			string tmp = "";
+			string responseUri = "";
+			string responseString = "";
 
 			try
 			{
-				tmp = DoGET("https://inteligo.pl/secure");
+				responseString = DoGET("https://inteligo.pl/secure");
 			}
 			catch (WebException e)
 			{
 				HttpStatusCode code = HttpStatusCode.OK;
-				tmp = HandleWebException(e, true, out code);
+				responseString = HandleWebException(e, true, out code);
 
-				if (tmp.Contains("prace modernizacyjne"))
+				if (responseString.Contains("prace modernizacyjne"))
 				{
 					ThrowServiceMaintenanceBreak();
 				}
@@ -118,7 +118,7 @@ namespace dorvaRel.SessionManager.Providers
 				throw;
 			}
 
-			if (!tmp.Contains("Identyfikator lub login"))
+			if (!responseString.Contains("Identyfikator lub login"))
 			{
 				ThrowServiceNotAvailable();
 			}
@@ -126,122 +126,122 @@ namespace dorvaRel.SessionManager.Providers
 			payload =
 				"client_id_field=" + _login +
 				@"&__ie__bug__workaround__=&ias_post_into=" + UrlEncodeExt(@"/auth/login/submit") + 
-				@"&menu=" + GetPayloadHiddenFields(tmp);
+				@"&menu=" + GetPayloadHiddenFields(responseString);
 
 
-			Match m = Regex.Match(tmp, "value=\"(?<value>Dalej)\" name=\"(?<name>dynsub_ex_[a-z0-9]+)\"", RegexOptions.Singleline);
+			Match m = Regex.Match(responseString, "value=\"(?<value>Dalej)\" name=\"(?<name>dynsub_ex_[a-z0-9]+)\"", RegexOptions.Singleline);
 			if (!m.Success)
 			{
-				ThrowException("Brak wymaganego parametru dynsub 'Dalej':\r\n" + tmp);
+				ThrowException("Brak wymaganego parametru dynsub 'Dalej':\r\n" + responseString);
 			}
 			payload += "&" + m.Groups["name"].Value + "=" + UrlEncodeExt(m.Groups["value"].Value);
 
 
-			foreach (Match m1 in Regex.Matches(tmp, "class=\"decoy\" value=\"(?<value>[^\"]+)\" name=\"(?<name>(login|password)\\d+)\">", RegexOptions.Singleline))
+			foreach (Match m1 in Regex.Matches(responseString, "class=\"decoy\" value=\"(?<value>[^\"]+)\" name=\"(?<name>(login|password)\\d+)\">", RegexOptions.Singleline))
 			{
 				payload += "&" + m1.Groups["name"].Value + "=" + UrlEncodeExt(m1.Groups["value"].Value);
 			}
 
-			tmp = DoPOST("https://inteligo.pl/secure/igo2", payload);
-			if (tmp.Contains(">Niepoprawny format numeru klienta lub loginu<"))
+			responseString = DoPOST("https://inteligo.pl/secure/igo2", payload);
+			if (responseString.Contains(">Niepoprawny format numeru klienta lub loginu<"))
 			{
 				ThrowException("Niepoprawny format numeru klienta lub loginu");
 			}
-			else if (tmp.Contains("Dodatkowe zabezpieczenie logowania"))
+			else if (responseString.Contains("Dodatkowe zabezpieczenie logowania"))
 			{
 				ThrowException("Brak możliwości zalogowania - wyłącz dodatkowe zabezpieczenie logowania (captcha).");
 			}
-			else if (tmp.Contains("Błąd działania aplikacji"))
+			else if (responseString.Contains("Błąd działania aplikacji"))
 			{
 				ThrowException("Błąd działania aplikacji - serwis internetowy może być niedostępny.");
 			}
 
-			if (!tmp.Contains(">Hasło:"))
+			if (!responseString.Contains(">Hasło:"))
 			{
-				ThrowException("Błąd logowania  - brak pola 'hasło':\r\n" + tmp);
+				ThrowException("Błąd logowania  - brak pola 'hasło':\r\n" + responseString);
 			}
 
 			payload =
 				@"password_field=" + UrlEncodeExt(_password) +
 				@"&__ie__bug__workaround__=&ias_post_into=" + UrlEncodeExt(@"/auth/login_anti_phishing/submit") +
-				@"&menu=" + GetPayloadHiddenFields(tmp);
+				@"&menu=" + GetPayloadHiddenFields(responseString);
 
-			m = Regex.Match(tmp, "value=\"(?<value>Dalej|Zaloguj)\" name=\"(?<name>dynsub_ex_[a-z0-9]+)\"", RegexOptions.Singleline);
+			m = Regex.Match(responseString, "value=\"(?<value>Dalej|Zaloguj)\" name=\"(?<name>dynsub_ex_[a-z0-9]+)\"", RegexOptions.Singleline);
 			if (!m.Success)
 			{
-				ThrowException("Brak wymaganego parametru dynsub 'Dalej' (2):\r\n" + tmp);
+				ThrowException("Brak wymaganego parametru dynsub 'Dalej' (2):\r\n" + responseString);
 			}
 			payload += "&" + m.Groups["name"].Value + "=" + UrlEncodeExt(m.Groups["value"].Value);
 
-			m = Regex.Match(tmp, "value=\"(?<value>Popraw)\" name=\"(?<name>dynsub_ex_[a-z0-9]+)\"", RegexOptions.Singleline);
+			m = Regex.Match(responseString, "value=\"(?<value>Popraw)\" name=\"(?<name>dynsub_ex_[a-z0-9]+)\"", RegexOptions.Singleline);
 			if (!m.Success)
 			{
-				ThrowException("Brak wymaganego parametru dynsub 'Popraw':\r\n" + tmp);
+				ThrowException("Brak wymaganego parametru dynsub 'Popraw':\r\n" + responseString);
 			}
 			payload += "&" + m.Groups["name"].Value + "=" + UrlEncodeExt(m.Groups["value"].Value);
 
 
-			foreach (Match m1 in Regex.Matches(tmp, "class=\"decoy\" value=\"(?<value>[^\"]+)\" name=\"(?<name>(login|password)\\d+)\">", RegexOptions.Singleline))
+			foreach (Match m1 in Regex.Matches(responseString, "class=\"decoy\" value=\"(?<value>[^\"]+)\" name=\"(?<name>(login|password)\\d+)\">", RegexOptions.Singleline))
 			{
 				payload += "&" + m1.Groups["name"].Value + "=" + UrlEncodeExt(m1.Groups["value"].Value);
 			}
 
-			tmp = DoPOST("https://inteligo.pl/secure/igo2", payload);
+			responseString = DoPOST("https://inteligo.pl/secure/igo2", payload);
 
-			if (tmp.Contains(">Niepoprawne logowanie"))
+			if (responseString.Contains(">Niepoprawne logowanie"))
 			{
 				ThrowAuthorizedHasFailed();
 			}
-			else if (tmp.Contains("Błąd działania aplikacji"))
+			else if (responseString.Contains("Błąd działania aplikacji"))
 			{
-				ThrowException("Błąd logowania do bankowości internetowej:\r\nDane:\r\n" + tmp);
+				ThrowException("Błąd logowania do bankowości internetowej:\r\nDane:\r\n" + responseString);
 			}
 
-			if (tmp.Contains("/auth/device_fingerprint_removal/submit"))
+			if (responseString.Contains("/auth/device_fingerprint_removal/submit"))
 			{
 				payload =
 					@"&__ie__bug__workaround__=&ias_post_into=" + UrlEncodeExt(@"/auth/device_fingerprint_removal/submit") +
-					@"&menu=" + GetPayloadHiddenFields(tmp);
+					@"&menu=" + GetPayloadHiddenFields(responseString);
 
-				m = Regex.Match(tmp, "value=\"(?<value>OK)\" name=\"(?<name>dynsub_ex_[a-z0-9]+)\"", RegexOptions.Singleline);
+				m = Regex.Match(responseString, "value=\"(?<value>OK)\" name=\"(?<name>dynsub_ex_[a-z0-9]+)\"", RegexOptions.Singleline);
 				if (!m.Success)
 				{
-					ThrowException("Brak wymaganego parametru dynsub dla 'device_fingerprint_removal':\r\n" + tmp);
+					ThrowException("Brak wymaganego parametru dynsub dla 'device_fingerprint_removal':\r\n" + responseString);
 				}
 				payload += "&" + m.Groups["name"].Value + "=" + UrlEncodeExt(m.Groups["value"].Value);
 
-				tmp = DoPOST("https://inteligo.pl/secure/igo2", payload);
+				responseString = DoPOST("https://inteligo.pl/secure/igo2", payload);
 			}
 
-			if (tmp.Contains("auth/trusted_device_add_1/submit"))
+			if (responseString.Contains("auth/trusted_device_add_1/submit"))
 			{
 				payload =
 					@"&__ie__bug__workaround__=&ias_post_into=" + UrlEncodeExt(@"/auth/trusted_device_add_1/submit") +
-					@"&menu=" + GetPayloadHiddenFields(tmp);
+					@"&menu=" + GetPayloadHiddenFields(responseString);
 
-				m = Regex.Match(tmp, "value=\"(?<value>OK)\" name=\"(?<name>dynsub_ex_[a-z0-9]+)\"", RegexOptions.Singleline);
+				m = Regex.Match(responseString, "value=\"(?<value>OK)\" name=\"(?<name>dynsub_ex_[a-z0-9]+)\"", RegexOptions.Singleline);
 				if (!m.Success)
 				{
-					ThrowException("Brak wymaganego parametru dynsub dla 'trusted_device_add_1':\r\n" + tmp);
+					ThrowException("Brak wymaganego parametru dynsub dla 'trusted_device_add_1':\r\n" + responseString);
 				}
 				payload += "&" + m.Groups["name"].Value + "=" + UrlEncodeExt(m.Groups["value"].Value);
 
-				tmp = DoPOST("https://inteligo.pl/secure/igo2", payload);
+				responseString = DoPOST("https://inteligo.pl/secure/igo2", payload);
 			}
 
-			if (tmp.Contains("mobile_auth_authorize"))
+			if (responseString.Contains("mobile_auth_authorize"))
 			{
-				m = Regex.Match(tmp, "\"lp_id\": \"(?<lp_id>[^\"]+)\"", RegexOptions.IgnoreCase);
+				m = Regex.Match(responseString, "\"lp_id\": \"(?<lp_id>[^\"]+)\"", RegexOptions.IgnoreCase);
 				if (!m.Success)
 				{
-					ThrowException("Brak pola lp_id.\r\nDane:\r\n" + tmp);
+					ThrowException("Brak pola lp_id.\r\nDane:\r\n" + responseString);
 				}
 				string lpId = m.Groups["lp_id"].Value;
 
-				m = Regex.Match(tmp, "\"lp_key\": \"(?<lp_key>[^\"]+)\"", RegexOptions.IgnoreCase);
+				m = Regex.Match(responseString, "\"lp_key\": \"(?<lp_key>[^\"]+)\"", RegexOptions.IgnoreCase);
 				if (!m.Success)
 				{
-					ThrowException("Brak pola lp_key.\r\nDane:\r\n" + tmp);
+					ThrowException("Brak pola lp_key.\r\nDane:\r\n" + responseString);
 				}
 				string lpKey = m.Groups["lp_key"].Value;
 
@@ -284,20 +284,20 @@ namespace dorvaRel.SessionManager.Providers
 
 				payload =
 					@"&__ie__bug__workaround__=&ias_post_into=" + UrlEncodeExt(@"/auth/mobile_auth_authorize/submit") +
-					@"&menu=" + GetPayloadHiddenFields(tmp);
+					@"&menu=" + GetPayloadHiddenFields(responseString);
 
-				tmp = DoPOST("https://inteligo.pl/secure/igo2", payload);
-				if (tmp.Contains(">Logowanie"))
+				responseString = DoPOST("https://inteligo.pl/secure/igo2", payload);
+				if (responseString.Contains(">Logowanie"))
 				{
-					ThrowException("Nieudane logowanie po autoryzacji mobilnej.\r\nDane:" + tmp);
+					ThrowException("Nieudane logowanie po autoryzacji mobilnej.\r\nDane:" + responseString);
 				}
 			}
-			else if (tmp.Contains("login_sca_authentication"))
+			else if (responseString.Contains("login_sca_authentication"))
 			{
-				m = Regex.Match(tmp, ">Podaj kod SMS nr (?<CodeNo>\\d+)<", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+				m = Regex.Match(responseString, ">Podaj kod SMS nr (?<CodeNo>\\d+)<", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 				if (!m.Success)
 				{
-					ThrowException("Brak informacji o kodzie SMS.\r\nDane:\r\n" + tmp);
+					ThrowException("Brak informacji o kodzie SMS.\r\nDane:\r\n" + responseString);
 				}
 
 				AuthenticationCodeRequestedEA e = new AuthenticationCodeRequestedEA(_accountForCurrentAction);
@@ -318,55 +318,55 @@ namespace dorvaRel.SessionManager.Providers
 					payload =
 						@"&__ie__bug__workaround__=&ias_post_into=" + UrlEncodeExt(@"/auth/login_sca_authentication/submit") +
 						@"&tan=" + kod +
-						@"&menu=" + GetPayloadHiddenFields(tmp);
+						@"&menu=" + GetPayloadHiddenFields(responseString);
 
-					m = Regex.Match(tmp, "value=\"(?<value>Dalej|Zaloguj)\" name=\"(?<name>dynsub_ex_[a-z0-9]+)\"", RegexOptions.Singleline);
+					m = Regex.Match(responseString, "value=\"(?<value>Dalej|Zaloguj)\" name=\"(?<name>dynsub_ex_[a-z0-9]+)\"", RegexOptions.Singleline);
 					if (!m.Success)
 					{
-						ThrowException("Brak wymaganego parametru dynsub 'Zaloguj' (SMS):\r\n" + tmp);
+						ThrowException("Brak wymaganego parametru dynsub 'Zaloguj' (SMS):\r\n" + responseString);
 					}
 					payload += "&" + m.Groups["name"].Value + "=" + UrlEncodeExt(m.Groups["value"].Value);
 
 
-					foreach (Match m1 in Regex.Matches(tmp, "class=\"decoy\" value=\"(?<value>[^\"]+)\" name=\"(?<name>(login|password)\\d+)\">", RegexOptions.Singleline))
+					foreach (Match m1 in Regex.Matches(responseString, "class=\"decoy\" value=\"(?<value>[^\"]+)\" name=\"(?<name>(login|password)\\d+)\">", RegexOptions.Singleline))
 					{
 						payload += "&" + m1.Groups["name"].Value + "=" + UrlEncodeExt(m1.Groups["value"].Value);
 					}
 
-					tmp = DoPOST("https://inteligo.pl/secure/igo2", payload);
-					if (tmp.Contains(">Logowanie"))
+					responseString = DoPOST("https://inteligo.pl/secure/igo2", payload);
+					if (responseString.Contains(">Logowanie"))
 					{
-						ThrowException("Nieudane logowanie po autoryzacji SMS.\r\nDane:" + tmp);
+						ThrowException("Nieudane logowanie po autoryzacji SMS.\r\nDane:" + responseString);
 					}
 				}
 			}
 
-			m = Regex.Match(tmp, "type=\"submit\" aria-hidden=\"true\" name=\"(?<value>\\S+)\">\\s*<span>\\s*Rachunki", RegexOptions.IgnoreCase);
+			m = Regex.Match(responseString, "type=\"submit\" aria-hidden=\"true\" name=\"(?<value>\\S+)\">\\s*<span>\\s*Rachunki", RegexOptions.IgnoreCase);
 			if (!m.Success)
 			{
-				ThrowException("Błąd logowania do bankowości internetowej (dynSubRachunki):\r\n" + tmp);
+				ThrowException("Błąd logowania do bankowości internetowej (dynSubRachunki):\r\n" + responseString);
 			}
 
 			_dynSubRachunki = "&" + UrlEncodeExt(m.Groups["value"].Value);
 
-			m = Regex.Match(tmp, "type=\"submit\" aria-hidden=\"true\" name=\"(?<value>\\S+)\">\\s*<span>\\s*Historia", RegexOptions.IgnoreCase);
+			m = Regex.Match(responseString, "type=\"submit\" aria-hidden=\"true\" name=\"(?<value>\\S+)\">\\s*<span>\\s*Historia", RegexOptions.IgnoreCase);
 			if (!m.Success)
 			{
-				ThrowException("Błąd logowania do bankowości internetowej (dynSubHistoria):\r\n" + tmp);
+				ThrowException("Błąd logowania do bankowości internetowej (dynSubHistoria):\r\n" + responseString);
 			}
 			_dynSubHistoria = "&" + UrlEncodeExt(m.Groups["value"].Value);
 
 
 			payload =
 				@"__ie__bug__workaround__=&ias_post_into=/accounts/accounts/submit" +
-				@"&menu=" + GetPayloadHiddenFields(tmp) +
+				@"&menu=" + GetPayloadHiddenFields(responseString) +
 				_dynSubRachunki;
 
-			tmp = DoPOST("https://inteligo.pl/secure/igo2", payload, out s);
+			responseString = DoPOST("https://inteligo.pl/secure/igo2", payload, out responseUri);
 
-			GetPayloadHiddenFields(tmp);
+			GetPayloadHiddenFields(responseString);
 
-			tmp = String.Empty;
+			responseString = String.Empty;
 		}
 
 

@@ -30,8 +30,8 @@ namespace dorvaRel.SessionManager.Providers
 			HttpWebRequest myReq = null;
 
 			string payload = "";
-			string s = "";
-			string tmp = "";
+			string responseUri = "";
+			string responseString = "";
 
 			do
 			{
@@ -48,7 +48,7 @@ namespace dorvaRel.SessionManager.Providers
 
 					myReq = CreatePOST("https://inteligo.pl/secure/igo2/ajax/refresh_session");
 					CreateXMLHttpRequest(myReq, ORIGIN, false);
-					tmp = DoPOST(myReq, payload, out s);
+					responseString = DoPOST(myReq, payload, out responseUri);
 
 					payload =
 						@"&__ie__bug__workaround__=&ias_post_into=/accounts/accounts/submit" +
@@ -56,11 +56,11 @@ namespace dorvaRel.SessionManager.Providers
 						_dynSubRachunki;
 
 					myReq = CreatePOST("https://inteligo.pl/secure/igo2");
-					tmp = DoPOST(myReq, payload, out s);
+					responseString = DoPOST(myReq, payload, out responseUri);
 
-					GetPayloadHiddenFields(tmp);
+					GetPayloadHiddenFields(responseString);
 				}
-			} while (IsSessionBrokenAndNeedReEstablish(tmp, "Stan środków pieniężnych", s));
+			} while (IsSessionBrokenAndNeedReEstablish(responseString, "Stan środków pieniężnych", responseUri));
 			PerformDelegatedAction(args, "");
 		}
 
@@ -70,8 +70,8 @@ namespace dorvaRel.SessionManager.Providers
 			HttpWebRequest myReq = null;
 
 			string payload = "";
-			string tmp = "";
-			string s;
+			string responseString = "";
+			string responseUri;
 
 			payload =
 				@"&__ie__bug__workaround__=&ias_post_into=/accounts/accounts/submit" +
@@ -79,28 +79,28 @@ namespace dorvaRel.SessionManager.Providers
 				_dynSubRachunki; 
 
 			myReq = CreatePOST("https://inteligo.pl/secure/igo2");
-			tmp = DoPOST(myReq, payload, out s);
+			responseString = DoPOST(myReq, payload, out responseUri);
 
-			GetPayloadHiddenFields(tmp);
+			GetPayloadHiddenFields(responseString);
 
-			return tmp;
+			return responseString;
 		}
 
 
 		protected override void PerformGetAccountDetailsImplementation(IAccount.IAccount a, string refreshString, bool onlyTags)
 		{
-			string tmp = GetAccountsCall();
+			string accountsHtml = GetAccountsCall();
 
-			int i = tmp.LastIndexOf("Lista rachunków");
+			int i = accountsHtml.LastIndexOf("Lista rachunków");
 			if (i != -1)
 			{
-				tmp = tmp.Remove(0, i);
+				accountsHtml = accountsHtml.Remove(0, i);
 			}
 
-			i = tmp.LastIndexOf("Wnioski o konto");
+			i = accountsHtml.LastIndexOf("Wnioski o konto");
 			if (i != -1)
 			{
-				tmp = tmp.Substring(0, i);
+				accountsHtml = accountsHtml.Substring(0, i);
 			}
 
 			Regex regex = new Regex(
@@ -114,12 +114,12 @@ namespace dorvaRel.SessionManager.Providers
 				try
 				{
 					Match m;
-					int i1 = tmp.IndexOf(@"<tr class=""row");
+					int i1 = accountsHtml.IndexOf(@"<tr class=""row");
 					if (i1 == -1)
 					{
 						break; // wszystko sie przeszukało ;) 
 					}
-					string s1 = tmp.Substring(i1, tmp.IndexOf(@"<tr class=""row", i1 + 1) == -1 ? (tmp.LastIndexOf(@"Wszystkie rachunki") - i1) : (tmp.IndexOf(@"<tr class=""row", i1 + 1) - i1));
+					string s1 = accountsHtml.Substring(i1, accountsHtml.IndexOf(@"<tr class=""row", i1 + 1) == -1 ? (accountsHtml.LastIndexOf(@"Wszystkie rachunki") - i1) : (accountsHtml.IndexOf(@"<tr class=""row", i1 + 1) - i1));
 					string s2 = s1.Substring(s1.IndexOf(@"<tr class=""row"));
 
 					m = regex.Match(s2);
@@ -149,11 +149,11 @@ namespace dorvaRel.SessionManager.Providers
 					}
 
 
-					tmp = tmp.Remove(i1, s1.Length);
+					accountsHtml = accountsHtml.Remove(i1, s1.Length);
 				}
 				catch (ArgumentOutOfRangeException)
 				{
-					ThrowException("Błąd analizy sald na rachunkach.\r\nDane:\r\n" + tmp);
+					ThrowException("Błąd analizy sald na rachunkach.\r\nDane:\r\n" + accountsHtml);
 				}
 			}
 		}
@@ -168,33 +168,33 @@ namespace dorvaRel.SessionManager.Providers
 			IAccount.IAccount account, DateTime dateSince, DateTime dateTo, ITransaction.ITransaction latestTransaction)
 		{
 			string payload = "";
-			string tmp = "";
+			string responseString = "";
 
 			payload =
 				"&__ie__bug__workaround__=&ias_post_into=%2Faccounts%2Faccounts%2Fsubmit" + 
 				"&menu=" + GetPayloadHiddenFields(null) +
 				_dynSubHistoria;
 
-			tmp = DoPOST("https://inteligo.pl/secure/igo2", payload);
+			responseString = DoPOST("https://inteligo.pl/secure/igo2", payload);
 
 			payload =
 				"&__ie__bug__workaround__=&ias_post_into=%2Faccounts%2Faccounts%2Fsubmit" +
-				"&menu=" + GetPayloadHiddenFields(tmp) +
+				"&menu=" + GetPayloadHiddenFields(responseString) +
 			   _dynSubHistoria;
 
-			tmp = DoPOST("https://inteligo.pl/secure/igo2", payload);
+			responseString = DoPOST("https://inteligo.pl/secure/igo2", payload);
 
-			if (tmp.Contains("Twoja sesja została przerwana"))
+			if (responseString.Contains("Twoja sesja została przerwana"))
 			{
 				ThrowException("Twoja sesja została przerwana.");
 			}
 
 
 			string besc = string.Empty;
-			Match m = Regex.Match(tmp, "value=\"Pokaż\" name=\"(?<value>\\S+)\"", RegexOptions.IgnoreCase);
+			Match m = Regex.Match(responseString, "value=\"Pokaż\" name=\"(?<value>\\S+)\"", RegexOptions.IgnoreCase);
 			if (!m.Success)
 			{
-				ThrowException("Brak opcji filtru danych.\r\nDane:\r\n" + tmp);
+				ThrowException("Brak opcji filtru danych.\r\nDane:\r\n" + responseString);
 			}
 			else
 			{
@@ -216,18 +216,18 @@ namespace dorvaRel.SessionManager.Providers
 
 			payload = cbody +
 				"&__ie__bug__workaround__=&ias_post_into=%2Faccounts%2Fhistory%2Fsubmit&menu=&fax=&email=&content=&subject=" +
-				GetPayloadHiddenFields(tmp) +
+				GetPayloadHiddenFields(responseString) +
 				"&" + besc;
 
-			tmp = DoPOST("https://inteligo.pl/secure/igo2", payload);
-			GetPayloadHiddenFields(tmp);
+			responseString = DoPOST("https://inteligo.pl/secure/igo2", payload);
+			GetPayloadHiddenFields(responseString);
 
-			if (!tmp.Contains("Nie znaleziono transakcji"))
+			if (!responseString.Contains("Nie znaleziono transakcji"))
 			{
-				m = Regex.Match(tmp, "name=\"(?<value>\\S+)\">Pobierz</a>", RegexOptions.IgnoreCase);
+				m = Regex.Match(responseString, "name=\"(?<value>\\S+)\">Pobierz</a>", RegexOptions.IgnoreCase);
 				if (!m.Success)
 				{
-					ThrowException("Brak opcji eksportu danych.\r\nDane:\r\n" + tmp);
+					ThrowException("Brak opcji eksportu danych.\r\nDane:\r\n" + responseString);
 				}
 				besc = m.Groups["value"].Value + "=xml";
 
@@ -236,26 +236,26 @@ namespace dorvaRel.SessionManager.Providers
 					GetPayloadHiddenFields(null) +
 					"&" + besc;
 
-				string s = "";
+				string responseUri = "";
 
 				HttpWebRequest req1 = CreatePOST("https://inteligo.pl/secure/igo2");
-				tmp = DoPOST(req1, payload, out s, Encoding.GetEncoding("iso-8859-2"));
+				responseString = DoPOST(req1, payload, out responseUri, Encoding.GetEncoding("iso-8859-2"));
 
-				if (!tmp.StartsWith("<?xml"))
+				if (!responseString.StartsWith("<?xml"))
 				{
-					GetPayloadHiddenFields(tmp);
+					GetPayloadHiddenFields(responseString);
 
-					if (String.IsNullOrEmpty(tmp))
+					if (String.IsNullOrEmpty(responseString))
 					{
 						ThrowException("Serwis nie zwrócił danych - spróbuj ponownie za chwilę.");
 					}
-					if (tmp.Contains("Twoja sesja zos"))
+					if (responseString.Contains("Twoja sesja zos"))
 					{
 						ThrowException("Twoja sesja została przerwana - spróbuj ponownie za chwilę.");
 					}
-					if (tmp.Contains("<html"))
+					if (responseString.Contains("<html"))
 					{
-						ThrowException("Serwis zwrócił niepoprawne dane - spróbuj ponownie za chwilę.\r\nDane:\r\n" + tmp);
+						ThrowException("Serwis zwrócił niepoprawne dane - spróbuj ponownie za chwilę.\r\nDane:\r\n" + responseString);
 					}
 
 				}
@@ -264,11 +264,11 @@ namespace dorvaRel.SessionManager.Providers
 
 				try
 				{
-					importFile.Prepare(tmp, importFile.Encoding);
+					importFile.Prepare(responseString, importFile.Encoding);
 				}
 				catch (Exception e)
 				{
-					ThrowException(e.Message + "\r\nBłędny format pliku historii:\r\n" + tmp);
+					ThrowException(e.Message + "\r\nBłędny format pliku historii:\r\n" + responseString);
 				}
 
 
