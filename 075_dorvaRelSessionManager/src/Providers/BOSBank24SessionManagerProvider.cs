@@ -50,7 +50,7 @@ namespace dorvaRel.SessionManager.Providers
 
                 string cont = "";
                 string accountOwner = "";
-                string tmp = "";
+                string tytul = "";
 
                 // Card charges get no party block; only the description lines are used.
                 if (!transType.ToLower().Contains("obciążenie kartą"))
@@ -95,7 +95,7 @@ namespace dorvaRel.SessionManager.Providers
                     if (accNoConneced.Length > 0) cont += Environment.NewLine + accNoConneced;
                 }
 
-                tmp = "";
+                tytul = "";
                 string tresc = "";
                 // Null and blank description lines are dropped. If the lines contain "Treść: ",
                 // only the text after its first match is kept as the title.
@@ -115,7 +115,7 @@ namespace dorvaRel.SessionManager.Providers
                 if (tresc.Contains("Treść: ")) tresc = tresc.Substring(tresc.IndexOf("Treść: ") + "Treść: ".Length);
                 if (tresc.Length > 0)
                 {
-                    tmp = tresc;
+                    tytul = tresc;
                     cont += Environment.NewLine + tresc;
                 }
 
@@ -146,7 +146,7 @@ namespace dorvaRel.SessionManager.Providers
                     if (t["amountVat"].Type != JTokenType.Null) amountVAT = t["amountVat"].Value<decimal>();
                 }
 
-                return new ITransaction.TransactionBase(docNumber, dataKsiegowania, dataOperacji, amount, saldoPo, transType, cont, accountOwner, tmp, accNoConneced);
+                return new ITransaction.TransactionBase(docNumber, dataKsiegowania, dataOperacji, amount, saldoPo, transType, cont, accountOwner, tytul, accNoConneced);
             }
             catch (Exception ex)
             {

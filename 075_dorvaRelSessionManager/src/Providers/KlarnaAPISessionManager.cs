@@ -55,7 +55,7 @@ namespace dorvaRel.SessionManager.Providers
                 // Logon only checks the credentials with a payout summary for today; the reply is
                 // parsed but not kept.
                 req = CreateJsonGET(GetBASEURL() + @"/settlements/v1/payouts/summary?start_date=" + DateTime.Today.ToString("yyyy-MM-dd") + @"T00:00:00Z&end_date=" + DateTime.Today.ToString("yyyy-MM-dd") + @"T23:59:59Z");
-                JArray jO = JArray.Parse(DoGET(req, out result));
+                JArray payoutSummary = JArray.Parse(DoGET(req, out result));
             }
             catch (WebException e)
             {

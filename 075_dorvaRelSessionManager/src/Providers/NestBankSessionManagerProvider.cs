@@ -122,11 +122,11 @@ namespace dorvaRel.SessionManager.Providers
             }
             try
             {
-                JArray jo = JArray.Parse(replyStr);
-                for (int iter = 0; iter < jo.Count; iter++)
+                JArray jAccounts = JArray.Parse(replyStr);
+                for (int iter = 0; iter < jAccounts.Count; iter++)
                 {
                     listReceived = true;
-                    JObject jac = (JObject)jo[iter];
+                    JObject jac = (JObject)jAccounts[iter];
                     string accountNumber = ((string)jac["nrb"]);
                     if (account != null && accountNumber == account.AccountNumber)
                     {
@@ -134,9 +134,9 @@ namespace dorvaRel.SessionManager.Providers
                     };
                     if (onlyTags)
                     {
-                        var temp = jac["id"].ToString();
+                        var accountTag = jac["id"].ToString();
                         lock(_accountsTags)
-                            _accountsTags.Add(accountNumber, temp);
+                            _accountsTags.Add(accountNumber, accountTag);
                         continue;
                     };
                     
