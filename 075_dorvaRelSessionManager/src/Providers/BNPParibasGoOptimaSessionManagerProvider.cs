@@ -212,7 +212,7 @@ namespace dorvaRel.SessionManager.Providers
             bool hasNextPage;
 
             // historia starsza niż 90 dni wymaga dodatkowej autoryzacji
-            if ((DateTime.Today - dateSince).TotalDays >= 90)
+            if ((DateTime.Today - dateSince).TotalDays >= PSD2_HISTORY_DAYS)
             {
                 request = CreateJsonPUT("https://gooptima.bnpparibas.pl/gateway/api/auth/role/fullAccountDetails");
                 string authRef;

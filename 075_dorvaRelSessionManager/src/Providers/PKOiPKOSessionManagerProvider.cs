@@ -668,7 +668,7 @@ namespace dorvaRel.SessionManager.Providers
             JObject jSON = null;
 
             // Blok silnego uwierzytelniania
-            if ((DateTime.Today - dateSince).TotalDays >= 90)
+            if ((DateTime.Today - dateSince).TotalDays >= PSD2_HISTORY_DAYS)
             {
                 post = "{\"version\":3,\"seq\":\"<seq>\",\"location\":\"\"}";
                 req = CreateJsonPOST("https://www.ipko.pl/ipko3/accounts/operations/authorize-history");
@@ -945,7 +945,7 @@ namespace dorvaRel.SessionManager.Providers
             JObject jSON = null;
 
             // Blok silnego uwierzytelniania
-            if ((DateTime.Today - dateSince).TotalDays >= 90)
+            if ((DateTime.Today - dateSince).TotalDays >= PSD2_HISTORY_DAYS)
             {
                 post = "{\"version\":3,\"seq\":\"<seq>\",\"location\":\"\"}";
                 req = CreateJsonPOST("https://www.ipko.pl/ipko3/accounts/operations/authorize-history");

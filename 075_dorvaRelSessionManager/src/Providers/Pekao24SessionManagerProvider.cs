@@ -181,7 +181,7 @@ namespace dorvaRel.SessionManager.Providers
             string responseString = "";
 
             //Dla starszych niż 90 dni trzeba uwierzytelnić
-            if ((DateTime.Today - dateSince).TotalDays >= 90)
+            if ((DateTime.Today - dateSince).TotalDays >= PSD2_HISTORY_DAYS)
             {
                 req = CreateJsonPOST($"https://www.pekao24.pl/api/authentication/customer/sca");
 
