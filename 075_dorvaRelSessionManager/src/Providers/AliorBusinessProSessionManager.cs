@@ -182,10 +182,10 @@ namespace dorvaRel.SessionManager.Providers
         private string submitMaskForm(string login, string haslo, string loginMask)
         {
             string PasswordMasked = string.Empty;
-            string PasswordMasked2 = string.Empty;
-            PasswordMasked2 = getPassword(loginMask, haslo);
-            byte[] hexStringA2FBytes = hexString2ArrayOfBytes(loginMask);
-            PasswordMasked = createPassMaskedBis(login, PasswordMasked2, hexStringA2FBytes);
+            string maskedHaslo = string.Empty;
+            maskedHaslo = getPassword(loginMask, haslo);
+            byte[] maskBytes = hexString2ArrayOfBytes(loginMask);
+            PasswordMasked = createPassMaskedBis(login, maskedHaslo, maskBytes);
             return PasswordMasked;
         }
 

@@ -92,48 +92,48 @@ namespace dorvaRel.SessionManager.Providers
         protected string _user_ord_auth_type = "";
 
         /// <summary>
-        /// Combines the typed password bytes E with the mask B, over the shorter of the two
-        /// lengths. Where B is 255 the result is E's byte, because x &amp; 0xFF == x; elsewhere it
-        /// is B's own byte, normally 00. Example: E = {61,2A,63}, B = {FF,00,FF} gives {61,00,63}.
+        /// Combines the typed passwordBytes with maskBytes, over the shorter of the two
+        /// lengths. Where maskBytes is 255 the result is passwordBytes's byte, because x &amp; 0xFF == x; elsewhere it
+        /// is maskBytes's own byte, normally 00. Example: passwordBytes = {61,2A,63}, maskBytes = {FF,00,FF} gives {61,00,63}.
         /// </summary>
-        private static byte[] ANDArrays(byte[] E, byte[] B)
+        private static byte[] ANDArrays(byte[] passwordBytes, byte[] maskBytes)
         {
-            int num = 0;
-            if (E.Length <= B.Length)
+            int length = 0;
+            if (passwordBytes.Length <= maskBytes.Length)
             {
-                num = E.Length;
+                length = passwordBytes.Length;
             }
             else
             {
-                num = B.Length;
+                length = maskBytes.Length;
             }
-            byte[] numArray = new byte[num];
-            for (int i = 0; i < num; i++)
+            byte[] result = new byte[length];
+            for (int i = 0; i < length; i++)
             {
-                if (B[i] == 255)
+                if (maskBytes[i] == 255)
                 {
-                    numArray[i] = (byte)(E[i] & B[i]);
+                    result[i] = (byte)(passwordBytes[i] & maskBytes[i]);
                 }
                 else
                 {
-                    numArray[i] = B[i];
+                    result[i] = maskBytes[i];
                 }
             }
-            return numArray;
+            return result;
         }
 
         /// <summary>
         /// Each char is cast to byte, so only its low 8 bits count. A character outside one byte
         /// hashes differently from its ISO-8859-2 form.
         /// </summary>
-        private static byte[] createPassMasked(string masked, byte[] mask)
+        private static byte[] createPassMasked(string maskedHaslo, byte[] maskBytes)
         {
-            byte[] numArray = new byte[masked.Length];
-            for (int i = 0; i < masked.Length; i++)
+            byte[] passwordBytes = new byte[maskedHaslo.Length];
+            for (int i = 0; i < maskedHaslo.Length; i++)
             {
-                numArray[i] = (byte)masked[i];
+                passwordBytes[i] = (byte)maskedHaslo[i];
             }
-            return ANDArrays(numArray, mask);
+            return ANDArrays(passwordBytes, maskBytes);
         }
 
         /// <summary>
@@ -141,32 +141,32 @@ namespace dorvaRel.SessionManager.Providers
         /// uppercase hex digits. The caller lowercases it, and that value is the only form of the
         /// password the server receives.
         /// </summary>
-        private static string createPassMaskedBis(string login, string maskedHaslo, byte[] A)
+        private static string createPassMaskedBis(string login, string maskedHaslo, byte[] maskBytes)
         {
-            byte[] numArray = new byte[login.Length];
+            byte[] loginBytes = new byte[login.Length];
             for (int i = 0; i < login.Length; i++)
             {
-                numArray[i] = (byte)login[i];
+                loginBytes[i] = (byte)login[i];
             }
-            byte[] destinationArray = createPassMasked(maskedHaslo, A);
-            byte[] dst = new byte[numArray.Length + destinationArray.Length];
-            Buffer.BlockCopy(numArray, 0, dst, 0, numArray.Length);
-            Buffer.BlockCopy(destinationArray, 0, dst, numArray.Length, destinationArray.Length);
-            return BitConverter.ToString(SHA1.Create().ComputeHash(dst)).Replace("-", "");
+            byte[] maskedPasswordBytes = createPassMasked(maskedHaslo, maskBytes);
+            byte[] hashInput = new byte[loginBytes.Length + maskedPasswordBytes.Length];
+            Buffer.BlockCopy(loginBytes, 0, hashInput, 0, loginBytes.Length);
+            Buffer.BlockCopy(maskedPasswordBytes, 0, hashInput, loginBytes.Length, maskedPasswordBytes.Length);
+            return BitConverter.ToString(SHA1.Create().ComputeHash(hashInput)).Replace("-", "");
         }
 
         /// <summary>
-        /// Turns the hex mask F into a string as long as the mask has byte pairs. An "ff" pair at
-        /// pair index k takes password[k], and any other pair gives "*". Example: F = "ff00ff",
+        /// Turns the hex mask loginMask into a string as long as the mask has byte pairs. An "ff" pair at
+        /// pair index k takes password[k], and any other pair gives "*". Example: loginMask = "ff00ff",
         /// password "abc" gives "a*c". Throws when an "ff" pair points past the end of the
         /// password, which usually means a wrong login or password.
         /// </summary>
-        private string getPassword(string F, string password)
+        private string getPassword(string loginMask, string password)
         {
-            string str = string.Empty;
-            for (int i = 0; i < F.Length; i += 2)
+            string result = string.Empty;
+            for (int i = 0; i < loginMask.Length; i += 2)
             {
-                if (F.Substring(i, 2) == "ff")
+                if (loginMask.Substring(i, 2) == "ff")
                 {
                     int index = i / 2;
                     if (index >= password.Length)
@@ -175,15 +175,15 @@ namespace dorvaRel.SessionManager.Providers
                     }
                     if (index < password.Length)
                     {
-                        str = str + password[index];
+                        result = result + password[index];
                     }
                 }
                 else
                 {
-                    str = str + "*";
+                    result = result + "*";
                 }
             }
-            return str;
+            return result;
         }
 
         /// <summary>
@@ -212,9 +212,9 @@ namespace dorvaRel.SessionManager.Providers
         private string submitMaskForm(string login, string haslo, string loginMask)
         {
             string str = string.Empty;
-            string masked = getPassword(loginMask, haslo);
-            byte[] mask = hexString2ArrayOfBytes(loginMask);
-            return (str = createPassMaskedBis(login, masked, mask));
+            string maskedHaslo = getPassword(loginMask, haslo);
+            byte[] maskBytes = hexString2ArrayOfBytes(loginMask);
+            return (str = createPassMaskedBis(login, maskedHaslo, maskBytes));
         }
 
         //
