@@ -181,12 +181,10 @@ namespace dorvaRel.SessionManager.Providers
 
         private string submitMaskForm(string login, string haslo, string loginMask)
         {
-            string PasswordMasked = string.Empty;
             string maskedHaslo = string.Empty;
             maskedHaslo = getPassword(loginMask, haslo);
             byte[] maskBytes = hexString2ArrayOfBytes(loginMask);
-            PasswordMasked = createPassMaskedBis(login, maskedHaslo, maskBytes);
-            return PasswordMasked;
+            return createPassMaskedBis(login, maskedHaslo, maskBytes);
         }
 
 

@@ -211,10 +211,9 @@ namespace dorvaRel.SessionManager.Providers
         /// </summary>
         private string submitMaskForm(string login, string haslo, string loginMask)
         {
-            string str = string.Empty;
             string maskedHaslo = getPassword(loginMask, haslo);
             byte[] maskBytes = hexString2ArrayOfBytes(loginMask);
-            return (str = createPassMaskedBis(login, maskedHaslo, maskBytes));
+            return createPassMaskedBis(login, maskedHaslo, maskBytes);
         }
 
         //
