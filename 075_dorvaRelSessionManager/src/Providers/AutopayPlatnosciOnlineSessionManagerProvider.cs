@@ -97,8 +97,8 @@ namespace dorvaRel.SessionManager.Providers
                 if (index2 == -1) break;
                 // Each fragment runs from one service link to the next, or to the end of the table
                 // body for the last one.
-                string temp = responseString.Substring(index2, responseString.IndexOf("<a id=\"service_show_url\"", index2+1) == -1 ? responseString.IndexOf("</tbody>")-index2 : responseString.IndexOf("<a id=\"service_show_url\"", index2+1)-index2);
-                m = Regex.Match(temp.Substring(temp.IndexOf("<a id=\"service_show_url\"")), "<a [^<>]+/admin/service/(?<serviceID>[0-9]+)[^<>]+>(?<serviceName>[^<>]+)</a>.*<td [^<>]+>(?<balance>[^<>]+)</td>\\s*<td [^<>]+>(?<currency>[A-Z]{3})\\s*</td>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                string serviceHtml = responseString.Substring(index2, responseString.IndexOf("<a id=\"service_show_url\"", index2+1) == -1 ? responseString.IndexOf("</tbody>")-index2 : responseString.IndexOf("<a id=\"service_show_url\"", index2+1)-index2);
+                m = Regex.Match(serviceHtml.Substring(serviceHtml.IndexOf("<a id=\"service_show_url\"")), "<a [^<>]+/admin/service/(?<serviceID>[0-9]+)[^<>]+>(?<serviceName>[^<>]+)</a>.*<td [^<>]+>(?<balance>[^<>]+)</td>\\s*<td [^<>]+>(?<currency>[A-Z]{3})\\s*</td>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
 
                 if (m.Success)
@@ -123,7 +123,7 @@ namespace dorvaRel.SessionManager.Providers
                 }
                 // The processed fragment is removed so the next IndexOf finds the following
                 // service; without it the loop would never end.
-                responseString = responseString.Remove(index2, temp.Length);
+                responseString = responseString.Remove(index2, serviceHtml.Length);
             }
 
 

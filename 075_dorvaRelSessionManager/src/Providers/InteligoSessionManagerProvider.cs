@@ -114,15 +114,15 @@ namespace dorvaRel.SessionManager.Providers
 				try
 				{
 					Match m;
-					int i1 = accountsHtml.IndexOf(@"<tr class=""row");
-					if (i1 == -1)
+					int rowStart = accountsHtml.IndexOf(@"<tr class=""row");
+					if (rowStart == -1)
 					{
 						break; // wszystko sie przeszukało ;) 
 					}
-					string s1 = accountsHtml.Substring(i1, accountsHtml.IndexOf(@"<tr class=""row", i1 + 1) == -1 ? (accountsHtml.LastIndexOf(@"Wszystkie rachunki") - i1) : (accountsHtml.IndexOf(@"<tr class=""row", i1 + 1) - i1));
-					string s2 = s1.Substring(s1.IndexOf(@"<tr class=""row"));
+					string accountRowHtml = accountsHtml.Substring(rowStart, accountsHtml.IndexOf(@"<tr class=""row", rowStart + 1) == -1 ? (accountsHtml.LastIndexOf(@"Wszystkie rachunki") - rowStart) : (accountsHtml.IndexOf(@"<tr class=""row", rowStart + 1) - rowStart));
+					string rowHtml = accountRowHtml.Substring(accountRowHtml.IndexOf(@"<tr class=""row"));
 
-					m = regex.Match(s2);
+					m = regex.Match(rowHtml);
 
 					if (m.Success && (!onlyTags))
 					{
@@ -149,7 +149,7 @@ namespace dorvaRel.SessionManager.Providers
 					}
 
 
-					accountsHtml = accountsHtml.Remove(i1, s1.Length);
+					accountsHtml = accountsHtml.Remove(rowStart, accountRowHtml.Length);
 				}
 				catch (ArgumentOutOfRangeException)
 				{

@@ -87,11 +87,11 @@ namespace dorvaRel.SessionManager.Providers
                 // A box runs to the next box header, or for the last box up to the closing form
                 // tag; this assumes a closing form tag follows the last box, otherwise the length
                 // goes negative and Substring throws.
-                string abc = htmlString.Substring(ind, ind2 == -1 ? htmlString.IndexOf("</form>") - ind : htmlString.IndexOf("<div class=\"shopBoxHeader\">", ind + 1) - ind);                
+                string shopBoxHtml = htmlString.Substring(ind, ind2 == -1 ? htmlString.IndexOf("</form>") - ind : htmlString.IndexOf("<div class=\"shopBoxHeader\">", ind + 1) - ind);                
                 // Singleline lets ".*" run across lines; the balance group accepts only digits,
                 // commas and whitespace followed by a three-letter currency, so a minus sign makes
                 // the box fail to match and it is skipped.
-                Match m2 = Regex.Match(abc.Substring(abc.IndexOf("<div class=\"shopBoxHeader\">")), "<a id=[^<>]+>(?<shopName>[^<>]+)</a>.*Saldo.*<span [^<>]+>\\s*(?<balance>[0-9,\\s]+) [A-Z]{3}\\s*</span>",
+                Match m2 = Regex.Match(shopBoxHtml.Substring(shopBoxHtml.IndexOf("<div class=\"shopBoxHeader\">")), "<a id=[^<>]+>(?<shopName>[^<>]+)</a>.*Saldo.*<span [^<>]+>\\s*(?<balance>[0-9,\\s]+) [A-Z]{3}\\s*</span>",
                     RegexOptions.Singleline);
 
                 if (m2.Success)
@@ -136,7 +136,7 @@ namespace dorvaRel.SessionManager.Providers
                 // Removing the processed box makes the next IndexOf find the following header, so
                 // the loop moves forward; each pass must remove at least one character or the loop
                 // would never end.
-                htmlString = htmlString.Remove(ind, abc.Length);          
+                htmlString = htmlString.Remove(ind, shopBoxHtml.Length);          
             }
 
             // Checked before the general parse check so that a missing account is reported even
