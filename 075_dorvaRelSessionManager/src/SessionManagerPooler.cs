@@ -36,23 +36,23 @@ namespace dorvaRel.SessionManager
         // For example, provider 5 and login "a" with password "p" and context "c" give the key
         // "5-a-p-c", or "5-a-p" with context switching. Because '-' is the separator, values that
         // contain '-' can produce the same key.
-        string URL = String.Format("{0}-{1}-{2}-{3}", accountProviderId, userLogin, userPassword, userContext);
+        string poolKey = String.Format("{0}-{1}-{2}-{3}", accountProviderId, userLogin, userPassword, userContext);
         if (contextSwitching)
-          URL = String.Format("{0}-{1}-{2}", accountProviderId, userLogin, userPassword);
+          poolKey = String.Format("{0}-{1}-{2}", accountProviderId, userLogin, userPassword);
 
         //Jeżeli slownik nie zawiera klucza:
-        if (!_smPool.ContainsKey(URL))
+        if (!_smPool.ContainsKey(poolKey))
         {
           ISessionManagerAccounts smManager = (ISessionManagerAccounts)SessionManagerFactory.GetSessionManagerForAccountProvider(accountProviderId);
           // Neither dictionary is locked, so calls from more than one thread at the same time can
           // corrupt the pool.
-          _smPool.Add(URL, smManager);
+          _smPool.Add(poolKey, smManager);
         }
         //Znaleziono w pool
         else fromPool = true;
 
         //Zwrócenie SessionManagera z puli.
-        return _smPool[URL];
+        return _smPool[poolKey];
       }
       
       return (ISessionManagerAccounts)SessionManagerFactory.GetSessionManagerForAccountProvider(accountProviderId);
