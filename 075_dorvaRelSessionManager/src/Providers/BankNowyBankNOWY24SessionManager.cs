@@ -365,7 +365,7 @@ namespace dorvaRel.SessionManager.Providers
                     userContext = userContext.Trim('"');
                 }
 
-                string uP = "";
+                string portfelId = "";
 
                 foreach (JObject joProfileItem in _jAContextList)
                 {
@@ -377,12 +377,12 @@ namespace dorvaRel.SessionManager.Providers
                         // wallet literally named "I" is unreachable.
                         if (userContext == "I" && nPName.ToUpper() == "Portfel osobisty".ToUpper())
                         {
-                            uP = joProfileItem["id"]["self"].Value<string>();
+                            portfelId = joProfileItem["id"]["self"].Value<string>();
                             break;
                         }
                         else if (userContext == "F" && nPName.ToUpper() == "Portfel firmowy".ToUpper())
                         {
-                            uP = joProfileItem["id"]["self"].Value<string>();
+                            portfelId = joProfileItem["id"]["self"].Value<string>();
                             break;
                         }
 
@@ -391,25 +391,25 @@ namespace dorvaRel.SessionManager.Providers
 
                     if (userContext == nPName)
                     {
-                        uP = joProfileItem["id"]["self"].Value<string>();
+                        portfelId = joProfileItem["id"]["self"].Value<string>();
                         break;
                     }
                     else if (!bExactEquals && nPName.ToUpper().Contains(userContext.ToUpper()))
                     {
-                        uP = joProfileItem["id"]["self"].Value<string>();
+                        portfelId = joProfileItem["id"]["self"].Value<string>();
                         break;
                     }
                 }
 
                 // No match stops with an error listing the available wallets, rather than silently
                 // keeping the default one.
-                if (string.IsNullOrEmpty(uP))
+                if (string.IsNullOrEmpty(portfelId))
                 {
                     ThrowException("Nie odnaleziono kontekstu użytkownika '" + UserContext + "'.\r\nDane:\r\n" + _jAContextList.ToString(Newtonsoft.Json.Formatting.None));
                 }
                 else
                 {
-                    _portfelId = uP;
+                    _portfelId = portfelId;
                 }
             }
         }

@@ -177,8 +177,8 @@ namespace dorvaRel.SessionManager.Providers
             {
                 cardsJSONResponse = GetCreditCardsCall();
                 errorMessage += cardsJSONResponse;
-                Newtonsoft.Json.Linq.JObject o2 = Newtonsoft.Json.Linq.JObject.Parse(cardsJSONResponse);
-                accountsCards = o2["creditCards"] as JArray;
+                Newtonsoft.Json.Linq.JObject jCards = Newtonsoft.Json.Linq.JObject.Parse(cardsJSONResponse);
+                accountsCards = jCards["creditCards"] as JArray;
             }
             JArray allAccounts = new JArray();
             // Merges current, savings, VAT and card lists in that order. A list missing from the
@@ -229,13 +229,13 @@ namespace dorvaRel.SessionManager.Providers
                         available = acc["mAvailableBalance"].Value<decimal>();
                         currency = acc["cCurrency"].ToString().Trim().ToUpper();
                     }
-                    var acc1 = new AccountBase(BankInstitution, accountNumber, accountNumberFormated,
+                    var accountBase = new AccountBase(BankInstitution, accountNumber, accountNumberFormated,
                         balance, available, currency);
                     // With a given account, only that account is reported. Without one, every
                     // account is reported.
-                    if (a == null || acc1.AccountNumber == a.AccountNumber)
+                    if (a == null || accountBase.AccountNumber == a.AccountNumber)
                     {
-                        OnAccountProcessed(new AccountProcessedEA(acc1));
+                        OnAccountProcessed(new AccountProcessedEA(accountBase));
                     }
                 }
             }
