@@ -100,13 +100,13 @@ namespace dorvaRel.SessionManager.Providers
         /// </summary>
         protected override void PerformGetAccountDetailsImplementation(IAccount.IAccount a, string refreshString, bool onlyTags)
         {
-            string s = "";
-            string d;
+            string accountsJson = "";
+            string rawAccountsJson;
             bool accessOK = false;
             bool defaultAccountExists = false;
 
-            s = GetAccountsCall();
-            d = s;
+            accountsJson = GetAccountsCall();
+            rawAccountsJson = accountsJson;
 
             if (onlyTags)
             {
@@ -115,19 +115,19 @@ namespace dorvaRel.SessionManager.Providers
                 lock (_accountsTags) { _accountsTags.Clear(); }
             }
 
-            JArray o = JObject.Parse(s)["content"] as JArray;
-            for (int i = 0; i < o.Count; i++)
+            JArray accounts = JObject.Parse(accountsJson)["content"] as JArray;
+            for (int i = 0; i < accounts.Count; i++)
             {
                 accessOK = true;
 
-                JObject t = (JObject)o[i];
+                JObject t = (JObject)accounts[i];
                 string nr = t["accountNo"].ToString();
                 if (a != null && nr == a.AccountNumber) defaultAccountExists = true;
                 if (onlyTags)
                 {
-                    string tg = t["accountId"].ToString();
+                    string accountTag = t["accountId"].ToString();
                     // Add throws if the list holds the same accountNo twice.
-                    lock (_accountsTags) { _accountsTags.Add(nr, tg); }
+                    lock (_accountsTags) { _accountsTags.Add(nr, accountTag); }
                 }
                 else
                 {
@@ -135,16 +135,16 @@ namespace dorvaRel.SessionManager.Providers
                     decimal saldo = t["currentBalance"].Value<decimal>();
                     decimal dostepne = t["accessibleAssets"].Value<decimal>();
                     string waluta = t["currency"].ToString();
-                    IAccount.AccountBase a2 = new IAccount.AccountBase(BankInstitution, nr, nazwa, saldo, dostepne, waluta);
-                    if (a == null || a2.AccountNumber == a.AccountNumber) OnAccountProcessed(new AccountProcessedEA(a2));
+                    IAccount.AccountBase accountBase = new IAccount.AccountBase(BankInstitution, nr, nazwa, saldo, dostepne, waluta);
+                    if (a == null || accountBase.AccountNumber == a.AccountNumber) OnAccountProcessed(new AccountProcessedEA(accountBase));
                 }
             }
 
             // Checked after the loop so a missing requested account is reported only once the
             // whole list has been scanned; the raw response is attached for diagnosis.
-            if (!defaultAccountExists && a != null) ThrowException("Nie odnaleziono rachunku użytkownika '" + UserContext + "': " + a.AccountNumber + ".\r\nDane:\r\n" + d);
+            if (!defaultAccountExists && a != null) ThrowException("Nie odnaleziono rachunku użytkownika '" + UserContext + "': " + a.AccountNumber + ".\r\nDane:\r\n" + rawAccountsJson);
             // An empty "content" array leaves accessOK false and ends here.
-            if (!accessOK) ThrowException("Nie rozpoznano żadnych rachunków użytkownika.\r\nDane:\r\n" + d);
+            if (!accessOK) ThrowException("Nie rozpoznano żadnych rachunków użytkownika.\r\nDane:\r\n" + rawAccountsJson);
         }
 
         protected override void SetAccountHistoryDefaultDates(ref DateTime dateSince, ref DateTime dateTo)
@@ -168,8 +168,8 @@ namespace dorvaRel.SessionManager.Providers
                     string nr = t["accountNo"].ToString();
                     // The settings id carries a product suffix, e.g. "123@ACCOUNT" becomes "123",
                     // which matches the accountId form.
-                    string tg = t["id"].ToString().Replace("@ACCOUNT", "");
-                    lock (_accountsTags) { _accountsTags.Add(nr, tg); }
+                    string accountTag = t["id"].ToString().Replace("@ACCOUNT", "");
+                    lock (_accountsTags) { _accountsTags.Add(nr, accountTag); }
                 }
             }
 
@@ -193,12 +193,12 @@ namespace dorvaRel.SessionManager.Providers
                         "&isClearing=false" +
                         "&operationTitle=&operationType=" +
                         $"&pageNumber={pageNo}&pageSize={10}&periodCount=30&periodDefinitionType=range&periodUnitType=days");
-                JObject tr = JObject.Parse(DoGET(req));
-                int pagesTotal = tr["totalPages"].ToObject<int>();
+                JObject historyPage = JObject.Parse(DoGET(req));
+                int pagesTotal = historyPage["totalPages"].ToObject<int>();
 
                 // Example: totalPages 3 gives requests for pages 1, 2 and 3.
                 if (pageNo < pagesTotal) nextPage = true;
-                foreach (JObject t in tr["content"] as JArray)
+                foreach (JObject t in historyPage["content"] as JArray)
                 {
                     ITransaction.TransactionBase trans = ParseTransaction(t);
                     OnTransactionProccesed(new TransactionProcessedEA(account, trans));
@@ -237,12 +237,12 @@ namespace dorvaRel.SessionManager.Providers
                     {
                         if (debet)
                         {
-                            JArray nullrk = t["beneficiary"] as JArray;
-                            if (nullrk != null)
+                            JArray daneKontrahenta = t["beneficiary"] as JArray;
+                            if (daneKontrahenta != null)
                             {
-                                for (int i = 0; i <= nullrk.Count - 1; i++)
+                                for (int i = 0; i <= daneKontrahenta.Count - 1; i++)
                                 {
-                                    JToken line = nullrk[i];
+                                    JToken line = daneKontrahenta[i];
                                     if (line.ToString().Trim().Length > 0)
                                     {
                                         // Only a non-empty first line is taken as the counterparty
@@ -257,12 +257,12 @@ namespace dorvaRel.SessionManager.Providers
                         }
                         else
                         {
-                            JArray nullrk = t["remitter"] as JArray;
-                        if (nullrk != null)
+                            JArray daneKontrahenta = t["remitter"] as JArray;
+                        if (daneKontrahenta != null)
                         {
-                            for (int i = 0; i <= nullrk.Count - 1; i++)
+                            for (int i = 0; i <= daneKontrahenta.Count - 1; i++)
                             {
-                                JToken line = nullrk[i];
+                                JToken line = daneKontrahenta[i];
                                 if (line.ToString().Trim().Length > 0)
                                 {
                                     if (i == 0) { nazwaKontrahenta = line.ToString().Trim(); }
@@ -279,7 +279,7 @@ namespace dorvaRel.SessionManager.Providers
                     }
 
                 string tytulPrzelewu = "";
-                string trnic = "";
+                string tresc = "";
                 foreach (JToken description in t["description"])
                 {
                     if (description.Type != JTokenType.Null)
@@ -287,17 +287,17 @@ namespace dorvaRel.SessionManager.Providers
                         string val = description.Value<string>();
                         if (val == null) val = "";
                         if (!string.IsNullOrEmpty(val.Trim()))
-                            trnic += description + "\r\n";
+                            tresc += description + "\r\n";
                     }
                 }
-                trnic = trnic.Trim();
+                tresc = tresc.Trim();
                 // Keeps only the text after the first "Treść: " marker, dropping the labels before
                 // it.
-                if (trnic.Contains("Treść: ")) trnic = trnic.Substring(trnic.IndexOf("Treść: ") + "Treść: ".Length);
-                if (trnic.Length > 0)
+                if (tresc.Contains("Treść: ")) tresc = tresc.Substring(tresc.IndexOf("Treść: ") + "Treść: ".Length);
+                if (tresc.Length > 0)
                 {
-                    tytulPrzelewu = trnic;
-                    tytul = tytul + "\r\n" + trnic;
+                    tytulPrzelewu = tresc;
+                    tytul = tytul + "\r\n" + tresc;
                 }
                 tytul = tytul.Trim();
                 return new TransactionBase(nazwa, dataOperacji, dataKsiegowania, kwota, saldoPo, typOperacji, tytul, nazwaKontrahenta, tytulPrzelewu, numerRachunkuKontrahenta);
