@@ -36,7 +36,7 @@ namespace dorvaRel.SessionManager.Providers
         protected override void PerformRefreshImplementation(DelegateParamsBase args)
         {
             string htmlResponse = "";
-            string params4 = "";
+            string keepAlivePayload = "";
             string responseURI = "";
             string request = "";
 
@@ -77,9 +77,9 @@ namespace dorvaRel.SessionManager.Providers
 
                     // The keep-alive is posted only after TrackHiddenFieldsValues, so it carries
                     // the token from the page just read.
-                    params4 = String.Format(@"undefined&org%2Eapache%2Estruts%2Etaglib%2Ehtml%2ETOKEN={0}",
+                    keepAlivePayload = String.Format(@"undefined&org%2Eapache%2Estruts%2Etaglib%2Ehtml%2ETOKEN={0}",
                         _htmlToken);
-                    DoPOST("https://www.pekaobiznes24.pl/webcorpo/keepAlive", params4, out responseURI);
+                    DoPOST("https://www.pekaobiznes24.pl/webcorpo/keepAlive", keepAlivePayload, out responseURI);
 
                     // A redirect on keep-alive is reported as text so the loop condition can see
                     // it.
@@ -119,23 +119,23 @@ namespace dorvaRel.SessionManager.Providers
             // The list is cut from the current-accounts heading up to an end marker. Which end
             // marker is used depends on whether credit or VAT sections are on the page, so rows
             // from those sections do not reach the account regex.
-            int ipe = htmlResponse.IndexOf("Rachunki bieżące");
-            if (ipe != -1) htmlResponse = htmlResponse.Substring(ipe);
+            int cutIndex = htmlResponse.IndexOf("Rachunki bieżące");
+            if (cutIndex != -1) htmlResponse = htmlResponse.Substring(cutIndex);
 
             if (htmlResponse.Contains("Numer rachunku kredytowego"))
             {
-                ipe = htmlResponse.LastIndexOf("Kwota udzielonego kredytu");
+                cutIndex = htmlResponse.LastIndexOf("Kwota udzielonego kredytu");
             }
             else if (htmlResponse.Contains("<h4>Rachunki VAT</h4>"))
             {
-                ipe = htmlResponse.LastIndexOf("Pełna nazwa właściciela rachunku");
+                cutIndex = htmlResponse.LastIndexOf("Pełna nazwa właściciela rachunku");
             }
             else
             {
-                ipe = htmlResponse.IndexOf("numberOfSelectedChoices");
+                cutIndex = htmlResponse.IndexOf("numberOfSelectedChoices");
             }
 
-            if (ipe != -1) htmlResponse = htmlResponse.Remove(ipe);
+            if (cutIndex != -1) htmlResponse = htmlResponse.Remove(cutIndex);
             return htmlResponse;
         }
 
@@ -223,12 +223,12 @@ namespace dorvaRel.SessionManager.Providers
                             string saldo = dorvaRel.Base.Helpers.FormatExt.RemoveSpaces(m.Groups["saldo"].Value).Trim();
                             string dostepnych = dorvaRel.Base.Helpers.FormatExt.RemoveSpaces(m.Groups["dostepne"].Value).Trim();
                             string waluta = m.Groups["accountCurrency"].Value.Trim().ToUpper();
-                            AccountBase ab = new AccountBase(
+                            AccountBase accountBase = new AccountBase(
                                 this.BankInstitution, accountNumber, "",
                                 decimal.Parse(saldo, nfPL), decimal.Parse(dostepnych, nfPL), waluta);
 
-                            if (a == null || a.AccountNumber == ab.AccountNumber) //jesli jest podany parametr konkretnego rachunku - to tylko dla niego odpalaj OnAccountProcessed
-                                OnAccountProcessed(new AccountProcessedEA(ab));
+                            if (a == null || a.AccountNumber == accountBase.AccountNumber) //jesli jest podany parametr konkretnego rachunku - to tylko dla niego odpalaj OnAccountProcessed
+                                OnAccountProcessed(new AccountProcessedEA(accountBase));
 
                             // For a single requested account the scan stops right after that
                             // account is reported, so accounts listed after it are not parsed.
@@ -331,23 +331,23 @@ namespace dorvaRel.SessionManager.Providers
                         if (!rm.Success) ThrowException("Brak pola p_fds_device_print.\r\nDane:\r\n" + htmlResponse);
                         string p_fds_device_print = rm.Groups["value"].Value;
 
-                        string params5 =
+                        string signAccessPayload =
                             @"p_fds_device_print=" + UrlEncodeExt(p_fds_device_print) +
                             @"&org.apache.struts.taglib.html.TOKEN=" + UrlEncodeExt(_htmlToken) +
                             @"&clearP_text=N&detailedAccountId=&p_text=" + p_text + @"&showInform=0&task=" + action +
                             @"&scrollMemoryX=0&scrollMemoryY=0&p_key_id=&p_signed_text=&originalTask=SIGN&mobileAuthorizationSmsFallback=&p_gsc_no=" + p_gsc_no;
                         // Only the SMS path sends the empty sms code fields with the first
                         // signAccess request.
-                        if (_user_ord_auth_type == "S") params5 += "&p_sms_code=&p_sms_code_no=";
+                        if (_user_ord_auth_type == "S") signAccessPayload += "&p_sms_code=&p_sms_code_no=";
 
                         htmlResponse = DoPOST(@"https://www.pekaobiznes24.pl/webcorpo/do/signAccess",
-                            params5, out responseURI);
+                            signAccessPayload, out responseURI);
 
                         if (_user_ord_auth_type == "S")
                         {
                             allhtml += Environment.NewLine + @"===SIGN SMS I (" + action + ")==="
                                 + Environment.NewLine + responseURI
-                                + Environment.NewLine + params5
+                                + Environment.NewLine + signAccessPayload
                                 + Environment.NewLine + htmlResponse;
 
                             if (!htmlResponse.Contains("Kod SMS numer"))
@@ -399,21 +399,21 @@ namespace dorvaRel.SessionManager.Providers
                             string p_signed_text = BitConverter.ToString(
                                 Crypto.Helpers.SHAUtils.GetBytes(Crypto.Helpers.SHAUtils.core_hmac_sha1(code, p_text))).Replace("-", "").ToLower();
 
-                            params5 =
+                            signAccessPayload =
                                 @"p_fds_device_print=" + UrlEncodeExt(p_fds_device_print) +
                                 @"&org.apache.struts.taglib.html.TOKEN=" + UrlEncodeExt(_htmlToken) +
                                 @"&clearP_text=N&detailedAccountId=&p_text=" + p_text + @"&showInform=0&task=SIGN" +
                                 @"&scrollMemoryX=0&scrollMemoryY=0&p_key_id=&p_signed_text=" + p_signed_text + @"&originalTask=SIGN&mobileAuthorizationSmsFallback=&p_gsc_no=" + p_gsc_no + @"&p_sms_code=" + code + @"&p_sms_code_no=" + p_sms_code_no;
 
                             htmlResponse = DoPOST(@"https://www.pekaobiznes24.pl/webcorpo/do/signAccess",
-                                params5, out responseURI);
+                                signAccessPayload, out responseURI);
                             // A relative redirect is resolved against the /webcorpo/do/ path.
                             if (!String.IsNullOrEmpty(responseURI)) // 302 - Moved
                                 htmlResponse = DoGET((responseURI.StartsWith("http")) ? responseURI : "https://www.pekaobiznes24.pl/webcorpo/do/" + responseURI, out responseURI);
 
                             allhtml += Environment.NewLine + @"===SIGN SMS II (SIGN)==="
                                                         + Environment.NewLine + responseURI
-                                                        + Environment.NewLine + params5
+                                                        + Environment.NewLine + signAccessPayload
                                                         + Environment.NewLine + htmlResponse;
 
                             if (htmlResponse.Contains("Wystapił błąd podpisu."))
@@ -423,7 +423,7 @@ namespace dorvaRel.SessionManager.Providers
                         {
                             allhtml += Environment.NewLine + @"===SIGN PEOPAY I (" + action + ")==="
                                 + Environment.NewLine + responseURI
-                                + Environment.NewLine + params5
+                                + Environment.NewLine + signAccessPayload
                                 + Environment.NewLine + htmlResponse;
 
                             if (!htmlResponse.Contains("Autoryzacja operacji o numerze"))
@@ -443,12 +443,12 @@ namespace dorvaRel.SessionManager.Providers
                             if (!rm.Success) ThrowException("Brak pola p_fds_device_print.\r\nDane:\r\n" + htmlResponse);
                             p_fds_device_print = rm.Groups["value"].Value;
 
-                            HttpWebRequest request1 = null;
-                            request1 = CreatePOST("https://www.pekaobiznes24.pl/webcorpo/setMobileAuthorizationServlet");
+                            HttpWebRequest mobileAuthRequest = null;
+                            mobileAuthRequest = CreatePOST("https://www.pekaobiznes24.pl/webcorpo/setMobileAuthorizationServlet");
                             // The servlet reads the token from a header as well as from the form
                             // body.
-                            request1.Headers["org.apache.struts.taglib.html.TOKEN"] = _htmlToken;
-                            htmlResponse = DoPOST(request1,
+                            mobileAuthRequest.Headers["org.apache.struts.taglib.html.TOKEN"] = _htmlToken;
+                            htmlResponse = DoPOST(mobileAuthRequest,
                                 @"formName=signAccessToScaRequiredDataForm&org%2Eapache%2Estruts%2Etaglib%2Ehtml%2ETOKEN=" + UrlEncodeExt(_htmlToken));
 
                             Newtonsoft.Json.Linq.JObject jObject = Newtonsoft.Json.Linq.JObject.Parse(htmlResponse);
@@ -482,11 +482,11 @@ namespace dorvaRel.SessionManager.Providers
                                 if ((DateTime.Now - start).TotalMinutes > 4.8 || authResult == "CANCEL" || authResult == "???") return;
 
                                 SlowDown(5000);
-                                request1 = CreatePOST("https://www.pekaobiznes24.pl/webcorpo/getMobileAuthorizationServlet");
-                                request1.Headers["org.apache.struts.taglib.html.TOKEN"] = _htmlToken;
+                                mobileAuthRequest = CreatePOST("https://www.pekaobiznes24.pl/webcorpo/getMobileAuthorizationServlet");
+                                mobileAuthRequest.Headers["org.apache.struts.taglib.html.TOKEN"] = _htmlToken;
                                 try
                                 {
-                                    htmlResponse = DoPOST(request1,
+                                    htmlResponse = DoPOST(mobileAuthRequest,
                                         @"formName=signAccessToScaRequiredDataForm&org%2Eapache%2Estruts%2Etaglib%2Ehtml%2ETOKEN=" + UrlEncodeExt(_htmlToken));
                                     jObject = Newtonsoft.Json.Linq.JObject.Parse(htmlResponse);
                                     authResult = jObject["status"].Value<string>();
@@ -511,7 +511,7 @@ namespace dorvaRel.SessionManager.Providers
                                 }
                             }
 
-                            params5 =
+                            signAccessPayload =
                             @"p_fds_device_print=" + UrlEncodeExt(p_fds_device_print) +
                             @"&org.apache.struts.taglib.html.TOKEN=" + UrlEncodeExt(_htmlToken) +
                             @"&clearP_text=N&detailedAccountId=&p_text=" + p_text + @"&showInform=0&task=SIGN" +
@@ -520,13 +520,13 @@ namespace dorvaRel.SessionManager.Providers
                             @"&oneTimePassword=" + oneTimePassword;
 
                             htmlResponse = DoPOST(@"https://www.pekaobiznes24.pl/webcorpo/do/signAccess",
-                                params5, out responseURI);
+                                signAccessPayload, out responseURI);
                             if (!String.IsNullOrEmpty(responseURI)) // 302 - Moved
                                 htmlResponse = DoGET((responseURI.StartsWith("http")) ? responseURI : "https://www.pekaobiznes24.pl/webcorpo/do/" + responseURI, out responseURI);
 
                             allhtml += Environment.NewLine + @"===SIGN PEOPAY II (SIGN)==="
                                                         + Environment.NewLine + responseURI
-                                                        + Environment.NewLine + params5
+                                                        + Environment.NewLine + signAccessPayload
                                                         + Environment.NewLine + htmlResponse;
 
                             if (htmlResponse.Contains("Wystapił błąd podpisu."))
@@ -542,7 +542,7 @@ namespace dorvaRel.SessionManager.Providers
 
                     if (!htmlResponse.Contains("Brak danych."))
                     {
-                        bool przerzucil = false;
+                        bool anyRowMatched = false;
 
                         string allHtml = htmlResponse;
                         htmlResponse = htmlResponse.Substring(p1);
@@ -565,7 +565,7 @@ namespace dorvaRel.SessionManager.Providers
                             // match, the whole page is treated as an error.
                             if (rm.Success)
                             {
-                                przerzucil = true;
+                                anyRowMatched = true;
 
                                 //onclick="showDetails('370', 'false');"
                                 string idpoz = rm.Groups["id"].Value;
@@ -574,15 +574,15 @@ namespace dorvaRel.SessionManager.Providers
                                 // page and account the row came from. Both list task values are
                                 // replaced because page 0 sends LIST_SEARCH and later pages send
                                 // LIST_GO_TO_POS.
-                                string _data1 = htmlrequest.Replace(@"task=LIST_SEARCH", "task=DETAILS").Replace(@"task=LIST_GO_TO_POS", "task=DETAILS");
-                                _data1 = _data1.Replace(@"chosenPosition=-1", "chosenPosition=" + idpoz);
-                                string htmlResponse2 = DoPOST(
-                                    @"https://www.pekaobiznes24.pl/webcorpo/do/operationHistory", _data1);
+                                string operationPayload = htmlrequest.Replace(@"task=LIST_SEARCH", "task=DETAILS").Replace(@"task=LIST_GO_TO_POS", "task=DETAILS");
+                                operationPayload = operationPayload.Replace(@"chosenPosition=-1", "chosenPosition=" + idpoz);
+                                string operationResponse = DoPOST(
+                                    @"https://www.pekaobiznes24.pl/webcorpo/do/operationHistory", operationPayload);
 
                                 // The second argument is false only for the one account number
                                 // written here, so card rows with no title and a NONREF signature
                                 // are skipped for every other account and kept for that one.
-                                t = ParseTransactionDetails(htmlResponse2, account.AccountNumber != "00124000001111000000000000",
+                                t = ParseTransactionDetails(operationResponse, account.AccountNumber != "00124000001111000000000000",
                                     String.Format("PAGE:{0}, POS:{1} z okresu: {2} - {3}",
                                         page, idpoz, dateSince.ToString("yyyy-MM-dd"), dateTo.ToString("yyyy-MM-dd")));
 
@@ -594,10 +594,10 @@ namespace dorvaRel.SessionManager.Providers
                                 // requested, with currPosition matching the list request (-1 for
                                 // page 0, the page number after that), so the next DETAILS request
                                 // starts from the list again.
-                                _data1 = String.Format("LIST_TOKEN=&TOKEN=&ascending=false&chosenPosition={0}&clearP_text=N&currPosition={1}&methodName=getP_book_date&showInform=0&task=CANCEL&scrollMemoryX=0&scrollMemoryY=0&org.apache.struts.taglib.html.TOKEN={2}",
+                                operationPayload = String.Format("LIST_TOKEN=&TOKEN=&ascending=false&chosenPosition={0}&clearP_text=N&currPosition={1}&methodName=getP_book_date&showInform=0&task=CANCEL&scrollMemoryX=0&scrollMemoryY=0&org.apache.struts.taglib.html.TOKEN={2}",
                                     idpoz, (page == 0) ? -1 : page, UrlEncodeExt(_htmlToken));
-                                htmlResponse2 = DoPOST(
-                                    @"https://www.pekaobiznes24.pl/webcorpo/do/operation", _data1);
+                                operationResponse = DoPOST(
+                                    @"https://www.pekaobiznes24.pl/webcorpo/do/operation", operationPayload);
 
                                 SlowDownRandom(800, 1000);
                             }
@@ -608,7 +608,7 @@ namespace dorvaRel.SessionManager.Providers
                             p2 = htmlResponse.IndexOf(@"<tr id", p2 + 1);
                         }
 
-                        if (!przerzucil)
+                        if (!anyRowMatched)
                             ThrowException("Błąd przy imporcie historii operacji - brak pasujących wierszy w tabeli.\r\nDane:\r\n" + allHtml);
                     }
                 }
