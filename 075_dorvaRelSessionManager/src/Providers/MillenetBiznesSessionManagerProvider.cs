@@ -80,17 +80,17 @@ namespace dorvaRel.SessionManager.Providers
 			}
 
 			JObject j = JObject.Parse(response);
-			JArray jb = (JArray)j["d"]["AccountsList"];
+			JArray jAccounts = (JArray)j["d"]["AccountsList"];
 
-			for (int i = 0; i < jb.Count; i++)
+			for (int i = 0; i < jAccounts.Count; i++)
 			{
-				String sAccountNumber = jb[i]["Number"].ToString();
+				String sAccountNumber = jAccounts[i]["Number"].ToString();
 				if (!onlyTags)
 				{
-					String sAccountName = jb[i]["Description"].ToString();
-					decimal balance = jb[i]["CurrentBalance"].Value<decimal>();
-					decimal availableFunds = jb[i]["AvailableFunds"].Value<decimal>();
-					String currency = jb[i]["CurrencyName"].ToString().Trim().ToUpper();
+					String sAccountName = jAccounts[i]["Description"].ToString();
+					decimal balance = jAccounts[i]["CurrentBalance"].Value<decimal>();
+					decimal availableFunds = jAccounts[i]["AvailableFunds"].Value<decimal>();
+					String currency = jAccounts[i]["CurrencyName"].ToString().Trim().ToUpper();
 
 					AccountBase acc = new AccountBase(BankInstitution, sAccountNumber, sAccountName, balance, availableFunds, currency);
 					// A null account reports every account on the page. The request asks for one

@@ -214,16 +214,16 @@ namespace dorvaRel.SessionManager.Providers
 
                     if (jArray[x]["CardNumber"] != null)
                     {
-                        decimal avaC = jArray[x]["AvailableCredit"].Value<decimal>();
-                        decimal usedC = jArray[x]["UsedCredit"].Value<decimal>();
+                        decimal availableCredit = jArray[x]["AvailableCredit"].Value<decimal>();
+                        decimal usedCredit = jArray[x]["UsedCredit"].Value<decimal>();
 
                         description = jArray[x]["CardNumber"].Value<string>();
                         // A card's balance is its whole limit, available plus used credit. For
                         // example, 3000 available and 2000 used give a balance of 5000 with 3000
                         // available. The currency is fixed to PLN because card entries are not
                         // read for one.
-                        balance = avaC + usedC;
-                        available = avaC;
+                        balance = availableCredit + usedCredit;
+                        available = availableCredit;
                         currency = "PLN";
                     }
                     else
@@ -234,12 +234,12 @@ namespace dorvaRel.SessionManager.Providers
                         currency = jArray[x]["CurrencyName"].Value<string>().Trim().ToUpper();
                     }
 
-                    AccountBase aa = new AccountBase(BankInstitution, number, description, balance, available, currency);
+                    AccountBase accountBase = new AccountBase(BankInstitution, number, description, balance, available, currency);
 
                     // With a target account, balances for the other entries are read but not
                     // raised, though the whole list still has to parse.
-                    if (account == null || account.AccountNumber == aa.AccountNumber)
-                        OnAccountProcessed(new AccountProcessedEA(aa));
+                    if (account == null || account.AccountNumber == accountBase.AccountNumber)
+                        OnAccountProcessed(new AccountProcessedEA(accountBase));
                 }
             }
 
@@ -269,7 +269,7 @@ namespace dorvaRel.SessionManager.Providers
             if (!_accountsTags.ContainsKey(account.AccountNumber))
                 ThrowNoAccountTag(account);
 
-            string md = "";
+            string accountPath = "";
             string endpoint = "";
 
             // Tags built by the listing have the form "<type>;<id>", so pars[1] exists for every
@@ -279,19 +279,19 @@ namespace dorvaRel.SessionManager.Providers
             switch (pars[0])
             {
                 case "CC":
-                    md = "Cards/CardDetails";
+                    accountPath = "Cards/CardDetails";
                     endpoint = "%7C%7Ct1";
                     break;
                 case "S":
-                    md = "Accounts/SavingAccountDetails";
+                    accountPath = "Accounts/SavingAccountDetails";
                     endpoint = ";0";
                     break;
                 case "G":
-                    md = "Accounts/GoalAccountDetails";
+                    accountPath = "Accounts/GoalAccountDetails";
                     endpoint = "";
                     break;
                 default:
-                    md = "Accounts/CurrentAccountDetails";
+                    accountPath = "Accounts/CurrentAccountDetails";
                     endpoint = ";0";
                     break;
             }
@@ -299,7 +299,7 @@ namespace dorvaRel.SessionManager.Providers
             // The details page has to be opened first. It sets the server-side context and holds
             // the verification token for the search POST. Up to two redirects are followed; relative
             // ones are resolved against the bank host.
-            wr = CreateGET("https://online.bankmillennium.pl/osobiste2/"+md+"/Params/"+ pars[1] + endpoint);
+            wr = CreateGET("https://online.bankmillennium.pl/osobiste2/"+accountPath+"/Params/"+ pars[1] + endpoint);
             result = DoGET(wr, out redirect);
 
             if (!string.IsNullOrEmpty(redirect))
@@ -322,13 +322,13 @@ namespace dorvaRel.SessionManager.Providers
 
             if (pars[0] != "CC")
             {
-                wr = CreatePOST("https://online.bankmillennium.pl/osobiste2/" + md + "/TransactionsHistorySearchAjax");
+                wr = CreatePOST("https://online.bankmillennium.pl/osobiste2/" + accountPath + "/TransactionsHistorySearchAjax");
 
                 postData = String.Format("filters%5BIsSet%5D=true&filters%5BLastType%5D=OtherDate&filters%5BDateFrom%5D={0}&filters%5BDateTo%5D={1}&filters%5BAmountFrom%5D=0&filters%5BAmountTo%5D=0&filters%5BSenderAccountNumber%5D=&filters%5BSenderName%5D=&filters%5BTransactionTypes%5D%5B%5D=SelectAll&filters%5BTransactionTypes%5D%5B%5D=AllCredits&filters%5BTransactionTypes%5D%5B%5D=AllDebits&filters%5BTransactionTypes%5D%5B%5D=OutgoingTransfers&filters%5BTransactionTypes%5D%5B%5D=IncomingTransfers&filters%5BTransactionTypes%5D%5B%5D=DomesticTransfers&filters%5BTransactionTypes%5D%5B%5D=ForeignTransfers&filters%5BTransactionTypes%5D%5B%5D=USPayments&filters%5BTransactionTypes%5D%5B%5D=ZUSPayments&filters%5BTransactionTypes%5D%5B%5D=ATMBillPayments&filters%5BTransactionTypes%5D%5B%5D=InternetPayments&filters%5BTransactionTypes%5D%5B%5D=MobileTopUps&filters%5BTransactionTypes%5D%5B%5D=CashDeposits&filters%5BTransactionTypes%5D%5B%5D=CashWithdrawals&filters%5BTransactionTypes%5D%5B%5D=OperationsOnTermDeposits&filters%5BTransactionTypes%5D%5B%5D=OperationsOnLoans&filters%5BTransactionTypes%5D%5B%5D=OperationsOnCards&filters%5BTransactionTypes%5D%5B%5D=ATMDebitCardWithdrawals&filters%5BTransactionTypes%5D%5B%5D=DebitCardPayments&filters%5BTransactionTypes%5D%5B%5D=CreditCardsRepayments&filters%5BTransactionTypes%5D%5B%5D=StandingOrders&filters%5BTransactionTypes%5D%5B%5D=DirectDebits&filters%5BTransactionTypes%5D%5B%5D=TransferToAlias&filters%5BTransactionTypes%5D%5B%5D=BlikPayments&filters%5BTransactionTypes%5D%5B%5D=Other&filters%5BNotesAndTags%5D=&filters%5BBeneficiaryName%5D=&filters%5BBeneficiaryAccountNumber%5D=&filters%5BWithAttachment%5D=false",
                         dateSince.DateTimeToString("Y-M-d", true), dateTo.DateTimeToString("Y-M-d", true))+"&__RequestVerificationToken="+tkn;
             }
             else {
-                wr = CreatePOST("https://online.bankmillennium.pl/osobiste2/" + md + "/CardHistoryFilter");
+                wr = CreatePOST("https://online.bankmillennium.pl/osobiste2/" + accountPath + "/CardHistoryFilter");
                 postData = String.Format("filters%5BIsSet%5D=true&filters%5BDateFrom%5D={0}&filters%5BDateTo%5D={1}&filters%5BSelectedBillingCycleFilter%5D=OtherDate&filters%5BSelectedCardOwnerFilter%5D=all&filters%5BAmountFrom%5D=0&filters%5BAmountTo%5D=0&filters%5BSelectedTransactionTypeFilter%5D=AllTransactions&filters%5BNotesAndTags%5D=&filters%5BWithAttachment%5D=false",
                      dateSince.DateTimeToString("Y-M-d", true), dateTo.DateTimeToString("Y-M-d", true))+ "&__RequestVerificationToken=" + tkn;
             }
@@ -378,10 +378,10 @@ namespace dorvaRel.SessionManager.Providers
                     {
                         if (pars[0] != "CC")
                         {
-                            wr = CreatePOST("https://online.bankmillennium.pl/osobiste2/" + md + "/TransactionsHistoryPaginationAjax");
+                            wr = CreatePOST("https://online.bankmillennium.pl/osobiste2/" + accountPath + "/TransactionsHistoryPaginationAjax");
                         }
                         else {
-                            wr = CreatePOST("https://online.bankmillennium.pl/osobiste2/"+ md + "/CardHistorySearch");
+                            wr = CreatePOST("https://online.bankmillennium.pl/osobiste2/"+ accountPath + "/CardHistorySearch");
                         }
 
                         CreateXMLHttpRequest(wr, "");
