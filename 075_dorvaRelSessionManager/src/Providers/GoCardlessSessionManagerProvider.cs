@@ -34,7 +34,7 @@ namespace dorvaRel.SessionManager.Providers
             JObject jO = null;
             var postData = "";
             var result = "";
-            var xready = "";
+            var responseUri = "";
 
             // Repeats while the response shows a broken session that has to be re-established, for
             // example when the refresh call fails and "access" is missing from the result.
@@ -56,7 +56,7 @@ namespace dorvaRel.SessionManager.Providers
                     {
                         req = CreateJsonPOST($"{GetBASEURL()}/token/refresh/");
                         postData = jO.ToString(Formatting.None);
-                        result = DoPOST(req, postData, out xready);
+                        result = DoPOST(req, postData, out responseUri);
                         jO = JObject.Parse(result);
                         _access_token = jO["access"].Value<string>();
                     }
@@ -69,7 +69,7 @@ namespace dorvaRel.SessionManager.Providers
                         result = HandleWebException(we, true, out statusCode);
                     }
                 }
-            } while (IsSessionBrokenAndNeedReEstablish(result, "\"access\"", xready));
+            } while (IsSessionBrokenAndNeedReEstablish(result, "\"access\"", responseUri));
             PerformDelegatedAction(args, "");
         }
 
@@ -84,7 +84,7 @@ namespace dorvaRel.SessionManager.Providers
             var avblBalance = 0.0M;
             var autorBalance = 0.0M;
 
-            IAccount.AccountBase newa;
+            IAccount.AccountBase accountBase;
 
             try
             {
@@ -137,11 +137,11 @@ namespace dorvaRel.SessionManager.Providers
 
             // Number, name and currency come from the passed account when there is one. For a new
             // account they stay empty, because the balances response does not carry them.
-            newa = new IAccount.AccountBase(BankInstitution, a?.AccountNumber ?? accountNumber, a?.AccountName ?? accountName, avblBalance, autorBalance, a?.AccountCurrency ?? currency);
+            accountBase = new IAccount.AccountBase(BankInstitution, a?.AccountNumber ?? accountNumber, a?.AccountName ?? accountName, avblBalance, autorBalance, a?.AccountCurrency ?? currency);
 
             //nowe konto => wyślij info o nim na zewnątrz
-            if (a == null || newa.AccountNumber == a.AccountNumber)
-                OnAccountProcessed(new AccountProcessedEA(newa));
+            if (a == null || accountBase.AccountNumber == a.AccountNumber)
+                OnAccountProcessed(new AccountProcessedEA(accountBase));
         }
 
         protected override void PerformGetAccountHistoryImplementation(IAccount.IAccount account, DateTime dateSince, DateTime dateTo, ITransaction.ITransaction latestTransaction)

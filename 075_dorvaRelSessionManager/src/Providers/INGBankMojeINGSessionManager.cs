@@ -440,15 +440,15 @@ namespace dorvaRel.SessionManager.Providers
         {
             if (!string.IsNullOrEmpty(this.UserContext))
             {
-                var ug = this.UserContext.ToUpper();
+                var contextCode = this.UserContext.ToUpper();
 
                 // Maps the user context to the server's context code: "I" becomes "R" and "F"
                 // becomes "C", case-insensitively. Any other value leaves the profile unchanged.
-                if (ug == "I") ug = "R";
-                else if (ug == "F") ug = "C";
-                else ug = "";
+                if (contextCode == "I") contextCode = "R";
+                else if (contextCode == "F") contextCode = "C";
+                else contextCode = "";
 
-                if (ug != "")
+                if (contextCode != "")
                 {
 
                     string json;
@@ -457,7 +457,7 @@ namespace dorvaRel.SessionManager.Providers
                     HttpWebRequest req;
 
 
-                    json = $@"{{""token"":""{_jsonToken}"",""trace"":"""",""data"":{{""ctx"":""{ug}""}},""locale"":""PL""}}";
+                    json = $@"{{""token"":""{_jsonToken}"",""trace"":"""",""data"":{{""ctx"":""{contextCode}""}},""locale"":""PL""}}";
                     req = CreateJsonPOST("https://login.ingbank.pl/mojeing/rest/rensetuserctx");
                     html = DoPOST(req, json);
 

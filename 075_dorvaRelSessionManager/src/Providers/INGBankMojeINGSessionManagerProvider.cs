@@ -194,23 +194,23 @@ namespace dorvaRel.SessionManager.Providers
                         // Details sit under "curs" for current and savings accounts and under
                         // "vat" when the response has that section; the names and currency are
                         // read from whichever was chosen.
-                        string w = "curs";
+                        string detailsSection = "curs";
                         if (jO2["data"]["vat"] != null)
                         {
-                            w = "vat";
+                            detailsSection = "vat";
                         }
 
-                        string userName = jO2["data"][w]["custName"].Value<string>(); ;
-                        string currency = jO2["data"][w]["curr"].Value<string>();
+                        string userName = jO2["data"][detailsSection]["custName"].Value<string>(); ;
+                        string currency = jO2["data"][detailsSection]["curr"].Value<string>();
 
                         decimal currentBalance = 0.0M;
 
                         // The balance is taken first from the details, then from the list entry's
                         // "curBal", then from its "avbal", and stays 0 when none of them is
                         // present.
-                        if (jO2["data"][w]["curBal"] != null)
+                        if (jO2["data"][detailsSection]["curBal"] != null)
                         {
-                            currentBalance = jO2["data"][w]["curBal"].Value<decimal>();
+                            currentBalance = jO2["data"][detailsSection]["curBal"].Value<decimal>();
                         }
                         else if (accountInfo["curBal"] != null)
                         {
@@ -225,9 +225,9 @@ namespace dorvaRel.SessionManager.Providers
                         // the current balance.
                         decimal availBalance = currentBalance;
 
-                        if (jO2["data"][w]["avBal"] != null)
+                        if (jO2["data"][detailsSection]["avBal"] != null)
                         {
-                            availBalance = jO2["data"][w]["avBal"].Value<decimal>();
+                            availBalance = jO2["data"][detailsSection]["avBal"].Value<decimal>();
                         }
 
                         var accountFinal = new IAccount.AccountBase(BankInstitution, acctNr, userName, currentBalance, availBalance, currency);

@@ -662,8 +662,8 @@ namespace dorvaRel.SessionManager.Providers
         {
             _contextList.Clear();
 
-            JObject json0 = JObject.Parse(responseString);
-            foreach (var company in json0["companies"].Value<JArray>())
+            JObject companiesResponse = JObject.Parse(responseString);
+            foreach (var company in companiesResponse["companies"].Value<JArray>())
                 _contextList.Add(company["name"].Value<String>(), company["id"].Value<String>());
         }
 
@@ -706,38 +706,38 @@ namespace dorvaRel.SessionManager.Providers
             if (!String.IsNullOrEmpty(UserContext))
             {
                 string contextName = UserContext.Trim();
-                bool cit = false;
+                bool isExact = false;
                 // A name in double quotes must match exactly. An unquoted name first tries an
                 // exact match and then a substring match.
                 if (contextName.StartsWith(@"""") && contextName.EndsWith(@""""))
                 {
-                    cit = true;
+                    isExact = true;
                     contextName = contextName.Trim('"');
                 }
 
                 // Szukanie dokładnie wybranego kontektu
-                string nV = "";
+                string newOwnerId = "";
                 // SingleOrDefault throws when more than one entry matches, so an ambiguous
                 // substring fails rather than picking one.
-                nV = _contextList.Where(w => w.Key == contextName).Select(s => s.Value).SingleOrDefault() ?? "";
+                newOwnerId = _contextList.Where(w => w.Key == contextName).Select(s => s.Value).SingleOrDefault() ?? "";
 
-                if (!cit && String.IsNullOrEmpty(nV))
+                if (!isExact && String.IsNullOrEmpty(newOwnerId))
                 {
                     // Szukanie kontekstu zawierającego 
-                    nV = _contextList.Where(w => w.Key.Contains(contextName)).Select(s => s.Value).SingleOrDefault() ?? "";
+                    newOwnerId = _contextList.Where(w => w.Key.Contains(contextName)).Select(s => s.Value).SingleOrDefault() ?? "";
                 }
 
 
-                if (!String.IsNullOrEmpty(nV))
+                if (!String.IsNullOrEmpty(newOwnerId))
                 {
                     string response = "";
                     string responseUrl = "";
 
                     // # 1
-                    response = DoGET("https://www.pekaobiznes24.pl/webcorpo/index_.jsp?SHELL_URL=changeCompanyContext?newOwnerId=" + nV, out responseUrl);
+                    response = DoGET("https://www.pekaobiznes24.pl/webcorpo/index_.jsp?SHELL_URL=changeCompanyContext?newOwnerId=" + newOwnerId, out responseUrl);
                     TrackHiddenFieldsValues(response);
                     // # 2
-                    response = DoGET("https://www.pekaobiznes24.pl/webcorpo/do/changeCompanyContext?newOwnerId=" + nV + "&org.apache.struts.taglib.html.TOKEN=" + UrlEncodeExt(_htmlToken), out responseUrl);
+                    response = DoGET("https://www.pekaobiznes24.pl/webcorpo/do/changeCompanyContext?newOwnerId=" + newOwnerId + "&org.apache.struts.taglib.html.TOKEN=" + UrlEncodeExt(_htmlToken), out responseUrl);
                     TrackHiddenFieldsValues(response);
                     // # 3
                     response = DoGET("https://www.pekaobiznes24.pl/webcorpo/do/signComponent", out responseUrl);
@@ -747,7 +747,7 @@ namespace dorvaRel.SessionManager.Providers
                     TrackHiddenFieldsValues(response);
 
                     // The ChangeContext post uses the token collected in the four steps above.
-                    string requestPara = "org.apache.struts.taglib.html.TOKEN=" + UrlEncodeExt(_htmlToken) + "&task=CIF_CHANGED&p_own_id=" + nV + "&scaLogged=";
+                    string requestPara = "org.apache.struts.taglib.html.TOKEN=" + UrlEncodeExt(_htmlToken) + "&task=CIF_CHANGED&p_own_id=" + newOwnerId + "&scaLogged=";
                     response = DoPOST("https://www.pekaobiznes24.pl/do/ChangeContext", requestPara, out responseUrl);
                     TrackHiddenFieldsValues(response);
 

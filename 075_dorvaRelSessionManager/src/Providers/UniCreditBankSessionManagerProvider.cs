@@ -223,11 +223,11 @@ namespace dorvaRel.SessionManager.Providers {
 
                     string currency = (string)jO["currency"];
 
-                    var ax = new AccountBase(BankInstitution, accountNumber, name, balance, balanceAvailable, currency);
+                    var accountBase = new AccountBase(BankInstitution, accountNumber, name, balance, balanceAvailable, currency);
                     // With a requested account, every account is still parsed but only the
                     // matching one is raised.
-                    if(a == null || ax.AccountNumber == a.AccountNumber)
-                        OnAccountProcessed(new AccountProcessedEA(ax));
+                    if(a == null || accountBase.AccountNumber == a.AccountNumber)
+                        OnAccountProcessed(new AccountProcessedEA(accountBase));
                 }
             }
 
