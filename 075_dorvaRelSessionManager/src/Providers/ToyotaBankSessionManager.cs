@@ -56,7 +56,7 @@ namespace dorvaRel.SessionManager.Providers
 
 				// Throws when the key is missing, because ToString is called on a null token
 				// before ?? is applied.
-				string nra = t["oppositeAccountNo"].ToString() ?? "";
+				string oppositeAccountNo = t["oppositeAccountNo"].ToString() ?? "";
 
 				string osobanadawcy = "";
 
@@ -71,19 +71,19 @@ namespace dorvaRel.SessionManager.Providers
 						{
 							for (int i = 0; i <= jArrayBeneficient.Count - 1; i++)
 							{
-								JToken q = jArrayBeneficient[i];
-								if (q.ToString().Trim().Length > 0)
+								JToken line = jArrayBeneficient[i];
+								if (line.ToString().Trim().Length > 0)
 								{
 									if (i == 0)
 									{
 										// The counterparty name is only taken from the first array
 										// element, and only when that element is not blank.
-										osobanadawcy = q.ToString().Trim();
+										osobanadawcy = line.ToString().Trim();
 									}
 
 									// Handles real newlines as well as a literal "/n" sequence
 									// inside the bank's text.
-									description += q.ToString().Replace("\n", Environment.NewLine).Replace("/n", Environment.NewLine) + Environment.NewLine;
+									description += line.ToString().Replace("\n", Environment.NewLine).Replace("/n", Environment.NewLine) + Environment.NewLine;
 								}
 							}
 						}
@@ -95,25 +95,25 @@ namespace dorvaRel.SessionManager.Providers
 						{
 							for (int i = 0; i <= jArrayRemitter.Count - 1; i++)
 							{
-								JToken q = jArrayRemitter[i];
-								if (q.ToString().Trim().Length > 0)
+								JToken line = jArrayRemitter[i];
+								if (line.ToString().Trim().Length > 0)
 								{
 									// Poniższa operacja: Uwaga: To nie jest tytułu wpłaty. To po prostu odbiorca.
 									if (i == 0)
 									{
-										osobanadawcy = q.ToString().Trim();
+										osobanadawcy = line.ToString().Trim();
 									}
 
-									description += q.ToString().Replace("\n", Environment.NewLine).Replace("/n", Environment.NewLine) + Environment.NewLine;
+									description += line.ToString().Replace("\n", Environment.NewLine).Replace("/n", Environment.NewLine) + Environment.NewLine;
 								}
 							}
 						}
 					}
 					description = description.Trim();
 
-					if (nra.Length > 0)
+					if (oppositeAccountNo.Length > 0)
 					{
-						description += Environment.NewLine + nra;
+						description += Environment.NewLine + oppositeAccountNo;
 					}
 				}
 
@@ -122,17 +122,17 @@ namespace dorvaRel.SessionManager.Providers
 				string tDetails = "";
 
 				// JArray description - tam gdzie done jest potrzebne wiele informacji - tylko tyle są informacje
-				foreach (JToken q in t["description"])
+				foreach (JToken line in t["description"])
 				{
-					// Uwaga: JTokenType with (string)q are not the same.
-					if (q.Type != JTokenType.Null)
+					// Uwaga: JTokenType with (string)line are not the same.
+					if (line.Type != JTokenType.Null)
 					{
 						// The type is checked first, since an explicit JSON null is a token rather
 						// than a null reference.
-						string qText = (q == null ? null : q.Value<string>()) ?? "";
-						if (!string.IsNullOrEmpty(qText.Trim()))
+						string lineText = (line == null ? null : line.Value<string>()) ?? "";
+						if (!string.IsNullOrEmpty(lineText.Trim()))
 						{
-							tDetails += q + Environment.NewLine;
+							tDetails += line + Environment.NewLine;
 						}
 					}
 				}
@@ -153,7 +153,7 @@ namespace dorvaRel.SessionManager.Providers
 
 				description = description.Trim();
 
-				var ret = new ITransaction.TransactionBase(id, transactionDateTime, dateAccept, amount, balanceAfterTransaction, transactionTypeDescription, description, osobanadawcy, buddyName, nra);
+				var ret = new ITransaction.TransactionBase(id, transactionDateTime, dateAccept, amount, balanceAfterTransaction, transactionTypeDescription, description, osobanadawcy, buddyName, oppositeAccountNo);
 				return ret;
 			}
 			catch (Exception ex)
@@ -205,7 +205,7 @@ namespace dorvaRel.SessionManager.Providers
 				long dateAcceptLng = t["bookingDate"].ToObject<long>();
 				DateTime dateAccept = GetEpochDate(dateAcceptLng).AddDays(1).Date;
 
-				string nra = t["oppositeAccountNo"].ToString() ?? "";
+				string oppositeAccountNo = t["oppositeAccountNo"].ToString() ?? "";
 
 				string osobanadawcy = "";
 
@@ -217,15 +217,15 @@ namespace dorvaRel.SessionManager.Providers
 					{
 						for (int i = 0; i <= jArrayBeneficient.Count - 1; i++)
 						{
-							JToken q = jArrayBeneficient[i];
-							if (q.ToString().Trim().Length > 0)
+							JToken line = jArrayBeneficient[i];
+							if (line.ToString().Trim().Length > 0)
 							{
 								if (i == 0)
 								{
-									osobanadawcy = q.ToString().Trim();
+									osobanadawcy = line.ToString().Trim();
 								}
 
-								description += q.ToString().Replace("\n", Environment.NewLine).Replace("/n", Environment.NewLine) + Environment.NewLine;
+								description += line.ToString().Replace("\n", Environment.NewLine).Replace("/n", Environment.NewLine) + Environment.NewLine;
 							}
 						}
 					}
@@ -237,16 +237,16 @@ namespace dorvaRel.SessionManager.Providers
 					{
 						for (int i = 0; i <= jArrayRemitter.Count - 1; i++)
 						{
-							JToken q = jArrayRemitter[i];
-							if (q.ToString().Trim().Length > 0)
+							JToken line = jArrayRemitter[i];
+							if (line.ToString().Trim().Length > 0)
 							{
 								// Poniższa operacja: Uwaga: To nie jest tytułu wpłaty. To po prostu odbiorca.
 								if(i == 0)
 								{
-									osobanadawcy = q.ToString().Trim();
+									osobanadawcy = line.ToString().Trim();
 								}
 
-								description += q.ToString().Replace("\n", Environment.NewLine).Replace("/n", Environment.NewLine) + Environment.NewLine;
+								description += line.ToString().Replace("\n", Environment.NewLine).Replace("/n", Environment.NewLine) + Environment.NewLine;
 							}
 						}
 					}
@@ -254,9 +254,9 @@ namespace dorvaRel.SessionManager.Providers
 
 				description = description.Trim();
 
-				if (nra.Length > 0)
+				if (oppositeAccountNo.Length > 0)
 				{
-					description += Environment.NewLine + nra;
+					description += Environment.NewLine + oppositeAccountNo;
 				}
 
 				string buddyName = "";
@@ -264,15 +264,15 @@ namespace dorvaRel.SessionManager.Providers
 				string tDetails = "";
 
 				// JArray description - tam gdzie done jest potrzebne wiele informacji - tylko tyle są informacje
-				foreach (JToken q in t["description"])
+				foreach (JToken line in t["description"])
 				{
-					// Uwaga: JTokenType with (string)q are not the same.
-					if (q.Type != JTokenType.Null)
+					// Uwaga: JTokenType with (string)line are not the same.
+					if (line.Type != JTokenType.Null)
 					{
-						string qText = (q == null ? null : q.Value<string>()) ?? "";
-						if (!string.IsNullOrEmpty(qText.Trim()))
+						string lineText = (line == null ? null : line.Value<string>()) ?? "";
+						if (!string.IsNullOrEmpty(lineText.Trim()))
 						{
-							tDetails += q + Environment.NewLine;
+							tDetails += line + Environment.NewLine;
 						}
 					}
 				}
@@ -314,7 +314,7 @@ namespace dorvaRel.SessionManager.Providers
 					tVat = t["amountVat"].Value<decimal>();
 				}
 
-				var ret = new ITransaction.TransactionBase(id, transactionDateTime, dateAccept, amount, balanceAfterTransaction, transactionTypeDescription, description, osobanadawcy, buddyName, nra);
+				var ret = new ITransaction.TransactionBase(id, transactionDateTime, dateAccept, amount, balanceAfterTransaction, transactionTypeDescription, description, osobanadawcy, buddyName, oppositeAccountNo);
 				return ret;
 			}
 			catch (Exception ex)
