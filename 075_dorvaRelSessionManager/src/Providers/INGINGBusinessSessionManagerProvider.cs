@@ -110,8 +110,7 @@ namespace dorvaRel.SessionManager.Providers
 			request.Headers.Add("state", "accounts");
 			request.Headers.Add("X-REQUEST-ELEMENT", "ACCOUNTS_LIST");
 
-			string response = DoGET(request, out responseStringPath, Encoding.UTF8);
-			return response;
+			return DoGET(request, out responseStringPath, Encoding.UTF8);
 		}
 
 		/// <summary>

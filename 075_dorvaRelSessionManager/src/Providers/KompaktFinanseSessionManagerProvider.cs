@@ -338,8 +338,7 @@ namespace dorvaRel.SessionManager.Providers
         {
             string phoneFormula = @"(\d{2})(\d{4})(\d{4})(\d{4})(\d{4})(\d{4})(\d{4})";
             string phoneReplacement = "$1 $2 $3 $4 $5 $6 $7";
-            string result = Regex.Replace(accountNumber, phoneFormula, phoneReplacement);
-            return result;
+            return Regex.Replace(accountNumber, phoneFormula, phoneReplacement);
         }
         /// <summary>
         /// Imports history through the JSON API. The account is resolved first in pfmProducts,

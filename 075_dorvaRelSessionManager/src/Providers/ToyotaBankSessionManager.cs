@@ -153,8 +153,7 @@ namespace dorvaRel.SessionManager.Providers
 
 				description = description.Trim();
 
-				var ret = new ITransaction.TransactionBase(id, transactionDateTime, dateAccept, amount, balanceAfterTransaction, transactionTypeDescription, description, osobanadawcy, buddyName, oppositeAccountNo);
-				return ret;
+				return new ITransaction.TransactionBase(id, transactionDateTime, dateAccept, amount, balanceAfterTransaction, transactionTypeDescription, description, osobanadawcy, buddyName, oppositeAccountNo);
 			}
 			catch (Exception ex)
 			{
@@ -314,8 +313,7 @@ namespace dorvaRel.SessionManager.Providers
 					tVat = t["amountVat"].Value<decimal>();
 				}
 
-				var ret = new ITransaction.TransactionBase(id, transactionDateTime, dateAccept, amount, balanceAfterTransaction, transactionTypeDescription, description, osobanadawcy, buddyName, oppositeAccountNo);
-				return ret;
+				return new ITransaction.TransactionBase(id, transactionDateTime, dateAccept, amount, balanceAfterTransaction, transactionTypeDescription, description, osobanadawcy, buddyName, oppositeAccountNo);
 			}
 			catch (Exception ex)
 			{				
