@@ -42,8 +42,7 @@ namespace dorvaRel.SessionManager.Providers
             // refresh.
             do
             {
-                bool res = OpenNewSessionIfNeeded();
-                if (!res) return;
+                if (!OpenNewSessionIfNeeded()) return;
 
                 // After an authorization failure or critical exception no request is sent, so
                 // result keeps its previous value and the loop condition alone decides whether to

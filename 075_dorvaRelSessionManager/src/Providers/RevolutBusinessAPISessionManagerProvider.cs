@@ -237,8 +237,7 @@ namespace dorvaRel.SessionManager.Providers {
                 }
                 req = CreateGET($"{GetBASEURL()}/transactions?account={_accountsTags[account.AccountNumber]}&from={dateSince.ToString("yyyy-MM-dd")}&to={to}&count={1000}");
                 AddBearerAuthorization(req, _access_token);
-                string res = DoGET(req);
-                jArrayTransactions = JArray.Parse(res);
+                jArrayTransactions = JArray.Parse(DoGET(req));
                 pageOldest = null;
                 newInPage = 0;
                 foreach (JObject jObjectTransaction in jArrayTransactions) {

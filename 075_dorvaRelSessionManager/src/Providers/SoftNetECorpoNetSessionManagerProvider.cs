@@ -207,8 +207,7 @@ namespace dorvaRel.SessionManager.Providers
                     foreach (JObject jOTransaction in jAHistory)
                     {
                         ITransaction.TransactionBase processedTransaction = ParseTransaction(jOTransaction);
-                        TransactionProcessedEA ea = new TransactionProcessedEA(account, processedTransaction);
-                        OnTransactionProccesed(ea, null);
+                        OnTransactionProccesed(new TransactionProcessedEA(account, processedTransaction), null);
                     }
                     // Pages are requested from 0 upward until one comes back empty, so the last
                     // request always returns an empty array.

@@ -198,8 +198,7 @@ namespace dorvaRel.SessionManager.Providers
                     // are.
                     if ((a == null) || (a.AccountNumber == aRes.AccountNumber))
                     {
-                        AccountProcessedEA eapp = new AccountProcessedEA(aRes);
-                        OnAccountProcessed(eapp);
+                        OnAccountProcessed(new AccountProcessedEA(aRes));
                     }
                 }
 
