@@ -233,10 +233,10 @@ namespace dorvaRel.SessionManager.Providers
         {
             string ctrlValue = "";
 
-            string text = getPassword(loginMask, haslo);
-            byte[] array = hexString2ArrayOfBytes(loginMask);
+            string maskedHaslo = getPassword(loginMask, haslo);
+            byte[] maskBytes = hexString2ArrayOfBytes(loginMask);
 
-            ctrlValue = createPassMaskedBis(login, text, array);
+            ctrlValue = createPassMaskedBis(login, maskedHaslo, maskBytes);
             return ctrlValue;
         }
 
@@ -248,10 +248,10 @@ namespace dorvaRel.SessionManager.Providers
         /// </summary>
         private string CalcPassMaskedHiddenValue(string login, string haslo, string loginMask)
         {
-            string text = getPassword(loginMask, haslo);
-            byte[] array = hexString2ArrayOfBytes(loginMask);
-            byte[] array2 = createPassMasked(text, array);
-            return login + string.Join("", Array.ConvertAll(array2, Convert.ToString));
+            string maskedHaslo = getPassword(loginMask, haslo);
+            byte[] maskBytes = hexString2ArrayOfBytes(loginMask);
+            byte[] maskedBytes = createPassMasked(maskedHaslo, maskBytes);
+            return login + string.Join("", Array.ConvertAll(maskedBytes, Convert.ToString));
         }
 
         protected override void PerformLogonImplementation(out bool cancellation)
