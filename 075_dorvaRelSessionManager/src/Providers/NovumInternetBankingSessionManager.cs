@@ -241,9 +241,9 @@ namespace dorvaRel.SessionManager.Providers
       dA = dEncoded.Split('#');
       // The key is the lowercase 32-hex-character MD5 of field 0 followed by its own first 16 hex
       // characters. That makes 48 hex characters, or 24 bytes, the size of a three-key 3DES key.
-      string sVl = Crypto.Helpers.Crypto.HashMD5(dA[0]).ToLower();
-      string sSb = sVl.Substring(0, 16);
-      hexKey = sVl + sSb;
+      string seedMd5 = Crypto.Helpers.Crypto.HashMD5(dA[0]).ToLower();
+      string seedMd5Prefix = seedMd5.Substring(0, 16);
+      hexKey = seedMd5 + seedMd5Prefix;
       // The server writes '=' in Base64 padding as 'ą', so it must be turned back before
       // decryption. Each first assignment of a pair is overwritten right away.
       cssLink = dA[1].Replace("ą", "=");
