@@ -54,10 +54,10 @@ namespace dorvaRel.SessionManager.Providers
                     try
                     {
                         //pobranie alllAccounts dla atrybutów sesji
-                        const string t6 = "LIST_SEARCH";
+                        const string listSearchTask = "LIST_SEARCH";
                         request = "do/allAccounts";
                         htmlResponse = DoGET(String.Format(
-                                "https://www.pekaobiznes24.pl/webcorpo/index_.jsp?SHELL_URL=allAccounts&task={0}&p_acc_type=", t6),
+                                "https://www.pekaobiznes24.pl/webcorpo/index_.jsp?SHELL_URL=allAccounts&task={0}&p_acc_type=", listSearchTask),
                                 out responseURI);
                         TrackHiddenFieldsValues(htmlResponse);
                     }
@@ -270,7 +270,7 @@ namespace dorvaRel.SessionManager.Providers
 
             string htmlResponse = "";
             string htmlrequest = "";
-            const string s7 = "LIST_SEARCH";
+            const string listSearchTask = "LIST_SEARCH";
             string responseURI = "";
 
             htmlResponse = DoGET(@"https://www.pekaobiznes24.pl/webcorpo/do/operationHistory?open=true&org.apache.struts.taglib.html.TOKEN=" +
@@ -290,7 +290,7 @@ namespace dorvaRel.SessionManager.Providers
                     "&p_date_toMON=" + FormatExt.DateTimeToString(dateTo, "M", true) +
                     "&p_date_toYEAR=" + FormatExt.DateTimeToString(dateTo, "y", true) +
                     "&minDate=01%2F01%2F1945",
-                    (page == 0) ? s7 : "LIST_GO_TO_POS",
+                    (page == 0) ? listSearchTask : "LIST_GO_TO_POS",
                     (page == 0) ? -1 : page,
                     _accountsTags[account.AccountNumber] + @"&p_acc_no=&selectedAccounts=" + _accountsTags[account.AccountNumber] + "&selectedAllAccounts=false&selectedClosedAccounts=",
                     _htmlToken);
