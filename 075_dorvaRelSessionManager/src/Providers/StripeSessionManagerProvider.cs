@@ -145,7 +145,7 @@ namespace dorvaRel.SessionManager.Providers
         protected override void PerformGetAccountHistoryImplementation(IAccount.IAccount account, DateTime dateSince, DateTime dateTo, ITransaction.ITransaction latestTransaction)
         {
             HttpWebRequest Req = null;
-            string html = "";
+            string jsonResponse = "";
 
             // Będziemy weryfikować czy w sposobie konfiguracji providera ustawiono tryb Debugowania oraz wartość po której poszukiwać linijki dla diagnozy.
             // Tryb debugowania gromadzi w logu wszystkie dane na potrzeby diagnozy. 
@@ -205,7 +205,7 @@ namespace dorvaRel.SessionManager.Providers
                 {
                     // HTTP errors are caught so the server's response body can be put into the
                     // error message.
-                    html = DoGET(Req);
+                    jsonResponse = DoGET(Req);
                 }
                 catch (WebException e)
                 {
@@ -213,13 +213,13 @@ namespace dorvaRel.SessionManager.Providers
                     HttpStatusCode statusCode = HttpStatusCode.OK;
                     // ThrowException is expected not to return; if it did, the error body would be
                     // parsed as history.
-                    html = HandleWebException(e, true, out statusCode);
+                    jsonResponse = HandleWebException(e, true, out statusCode);
                     // W razie potrzeby na poziomie wynikowym odpowiedzi można decydować szczególne parsowania i akcje. 
-                    ThrowException("Wystąpił błąd podczas pobierania historii operacji:\r\n" + e.Message + "\r\nDane:\r\n" + html);
+                    ThrowException("Wystąpił błąd podczas pobierania historii operacji:\r\n" + e.Message + "\r\nDane:\r\n" + jsonResponse);
                 }
 
 
-                JObject accountRep = JObject.Parse(html);
+                JObject accountRep = JObject.Parse(jsonResponse);
                 JArray transactionsRep = accountRep["data"].Value<JArray>();
 
                 if (transactionsRep.Count > 0)
