@@ -135,23 +135,23 @@ namespace dorvaRel.SessionManager.Providers
                 // The details text is the name, card and title, each on its own line, skipping
                 // empty parts. With no name, the result would start with a newline. The Trim below
                 // removes it, so card "1234" and title "X" give "1234\r\nX".
-                string SD = "";
+                string description = "";
                 if (!String.IsNullOrEmpty(senderReceiverName))
                 {
-                    SD += senderReceiverName;
+                    description += senderReceiverName;
                 }
                 if (!String.IsNullOrEmpty(cardNumber))
                 {
-                    SD += Environment.NewLine + cardNumber;
+                    description += Environment.NewLine + cardNumber;
                 }
                 if (!String.IsNullOrEmpty(transactionTitle))
                 {
-                    SD += Environment.NewLine + transactionTitle;
+                    description += Environment.NewLine + transactionTitle;
                 }
-                SD = SD.Trim();
+                description = description.Trim();
                 #endregion
 
-                tb =  new TransactionBase(transactionNumber, dtSettlementDate, dtPostingDate, amount, balance, transactionType, SD, senderReceiverName, transactionTitle, cardNumber);
+                tb =  new TransactionBase(transactionNumber, dtSettlementDate, dtPostingDate, amount, balance, transactionType, description, senderReceiverName, transactionTitle, cardNumber);
             }
             catch (Exception e)
             {
