@@ -145,8 +145,8 @@ namespace dorvaRel.SessionManager.Providers
                 for (int i = 0; i < arrResult.Count; i++) {
                     // Set on each row, so it stays false only when the list is empty.
                     success = true;
-                    JObject ji = (JObject)(arrResult[i]);
-                    JArray cells = (JArray)(ji["cells"]);
+                    JObject accountRow = (JObject)(arrResult[i]);
+                    JArray cells = (JArray)(accountRow["cells"]);
                     string accNumber = cells[0]["value"]["account_number"]["number"].Value<string>();
                     if (a != null && accNumber == a.AccountNumber)
                     {
@@ -154,7 +154,7 @@ namespace dorvaRel.SessionManager.Providers
                     }
                     // With onlyTags no account is built or reported; only the row id is read.
                     if (onlyTags) {
-                        string req_id = ji["row_id"].ToString();
+                        string req_id = accountRow["row_id"].ToString();
                     } else {
                         string accDescription = cells[0]["value"]["account_name"].ToString();
                         // Cell 1 is read as the residue and cell 2 as the reminder and currency. A
