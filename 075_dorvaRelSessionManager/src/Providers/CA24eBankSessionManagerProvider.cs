@@ -30,8 +30,8 @@ namespace dorvaRel.SessionManager.Providers
             var status = "";
             string resp = "";
 
-            string ci = null;
-            ci += "{\"header\":{\"lang\":\"pl\"}}";
+            string registerActivityPayload = null;
+            registerActivityPayload += "{\"header\":{\"lang\":\"pl\"}}";
 
             // If the session turns out to be broken (including a 401 mapped to "Unauthorized"), a
             // new session is opened and registerActivity is retried. Any other web error
@@ -47,7 +47,7 @@ namespace dorvaRel.SessionManager.Providers
 
                     try
                     {
-                        resp = DoPOST("https://ca24.credit-agricole.pl/web-ca24/resources/authentication/registerActivity", ci, out status);
+                        resp = DoPOST("https://ca24.credit-agricole.pl/web-ca24/resources/authentication/registerActivity", registerActivityPayload, out status);
                     }
                     catch (WebException ex)
                     {
@@ -152,11 +152,11 @@ namespace dorvaRel.SessionManager.Providers
                         ledgerBalance = union[i]["balance"]["amount"].Value<decimal>(); //dla accountsFromCards moze byc null
                     string currency = union[i]["currency"].Value<string>();
 
-                    IAccount.AccountBase ba = new IAccount.AccountBase(this.BankInstitution, accountNumber, accountName, ledgerBalance, avaliableBalance, currency);
+                    IAccount.AccountBase accountBase = new IAccount.AccountBase(this.BankInstitution, accountNumber, accountName, ledgerBalance, avaliableBalance, currency);
                     // With a specific account requested, only that account is reported. The loop
                     // still walks all entries so that foundUserAccount can be set.
-                    if (account == null || account.AccountNumber == ba.AccountNumber)
-                        OnAccountProcessed(new AccountProcessedEA(ba));
+                    if (account == null || account.AccountNumber == accountBase.AccountNumber)
+                        OnAccountProcessed(new AccountProcessedEA(accountBase));
                 }
             }
 
@@ -400,9 +400,9 @@ namespace dorvaRel.SessionManager.Providers
                 // before parsing. For example, "1 234,56 PLN" becomes "1 234,56", then "1234,56"
                 // once spaces are removed, and nfPL parses that as 1234.56. A missing field leaves
                 // saldo at 0.
-                string poop = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Saldo po operacji").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
-                if (!string.IsNullOrEmpty(poop))
-                    saldo = decimal.Parse(poop.Remove(poop.Length - 3).Trim().RemoveSpaces(), SessionManagerBase.nfPL);
+                string saldoPoOperacji = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Saldo po operacji").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
+                if (!string.IsNullOrEmpty(saldoPoOperacji))
+                    saldo = decimal.Parse(saldoPoOperacji.Remove(saldoPoOperacji.Length - 3).Trim().RemoveSpaces(), SessionManagerBase.nfPL);
                 // Only the first ten characters (dd.MM.yyyy) are parsed, so any time part is
                 // ignored. A missing "Data księgowania" gives an empty string, Substring throws,
                 // and the catch below reports the whole operation.

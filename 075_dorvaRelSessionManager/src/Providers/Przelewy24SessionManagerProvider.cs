@@ -516,7 +516,7 @@ namespace dorvaRel.SessionManager.Providers
             string userContext = String.IsNullOrEmpty(this.UserContext) ? account.AccountNumber : this.UserContext;
 
             int offset = 0;
-            bool megobite = false;
+            bool hasNextPage = false;
             do
             {
                 // Only statuses 6 and 9 are requested, and the currency is upper-cased to match
@@ -587,7 +587,7 @@ namespace dorvaRel.SessionManager.Providers
                     // The server returns the next offset, and 0 ends the loop. If "pagination" is
                     // missing, this throws.
                     offset = jRequest["pagination"]["offsetNext"].Value<int>();
-                    megobite = offset > 0;
+                    hasNextPage = offset > 0;
                 }
                 else
                 {
@@ -597,7 +597,7 @@ namespace dorvaRel.SessionManager.Providers
                 // Keeps the session alive between pages of a long import.
                 this.PingSession();
 
-            } while (megobite);
+            } while (hasNextPage);
         }
 
         /// <summary>
@@ -757,7 +757,7 @@ namespace dorvaRel.SessionManager.Providers
             string userContext = String.IsNullOrEmpty(this.UserContext) ? account.AccountNumber : this.UserContext;
 
             int offset = 0;
-            bool megobite = false;
+            bool hasNextPage = false;
 
             do
             {
@@ -788,11 +788,11 @@ namespace dorvaRel.SessionManager.Providers
                 // An offsetNext of 0 ends paging.
                 offset = jRequest["pagination"]["offsetNext"].Value<int>();
 
-                megobite = offset > 0;
+                hasNextPage = offset > 0;
 
                 this.PingSession();
 
-            } while (megobite);
+            } while (hasNextPage);
         }
 
         /// <summary>
@@ -950,7 +950,7 @@ namespace dorvaRel.SessionManager.Providers
             string userContext = String.IsNullOrEmpty(this.UserContext) ? account.AccountNumber : this.UserContext;
 
             int offset = 0;
-            bool megobite = false;
+            bool hasNextPage = false;
 
             do
             {
@@ -983,11 +983,11 @@ namespace dorvaRel.SessionManager.Providers
 
                 offset = jRequest["pagination"]["offsetNext"].Value<int>();
 
-                megobite = offset > 0;
+                hasNextPage = offset > 0;
 
                 this.PingSession();
 
-            } while (megobite);
+            } while (hasNextPage);
         }
 
         /// <summary>
