@@ -129,7 +129,7 @@ namespace dorvaRel.SessionManager.Providers
                 String accountId = union[i]["id"].Value<string>();
                 // An entry is tagged "S" if the text ACC_SAVING_LIST appears anywhere in its JSON.
                 // Every other entry is tagged "C".
-                String accountTag = ((JToken)union[i]).ToString().Contains("ACC_SAVING_LIST") ? "S" : "C";
+                String accountTag = union[i].ToString().Contains("ACC_SAVING_LIST") ? "S" : "C";
 
                 if (account != null && accountNumber == account.AccountNumber)
                     foundUserAccount = true;
@@ -400,35 +400,35 @@ namespace dorvaRel.SessionManager.Providers
                 // before parsing. For example, "1 234,56 PLN" becomes "1 234,56", then "1234,56"
                 // once spaces are removed, and nfPL parses that as 1234.56. A missing field leaves
                 // saldo at 0.
-                string saldoPoOperacji = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Saldo po operacji").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
+                string saldoPoOperacji = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Saldo po operacji").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty;
                 if (!string.IsNullOrEmpty(saldoPoOperacji))
                     saldo = decimal.Parse(saldoPoOperacji.Remove(saldoPoOperacji.Length - 3).Trim().RemoveSpaces(), SessionManagerBase.nfPL);
                 // Only the first ten characters (dd.MM.yyyy) are parsed, so any time part is
                 // ignored. A missing "Data księgowania" gives an empty string, Substring throws,
                 // and the catch below reports the whole operation.
-                DateTime dateentr = DateTime.ParseExact((jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Data księgowania").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty).Substring(0, 10), "dd.MM.yyyy", CultureInfo.InvariantCulture);
+                DateTime dateentr = DateTime.ParseExact((jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Data księgowania").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty).Substring(0, 10), "dd.MM.yyyy", CultureInfo.InvariantCulture);
                 DateTime dateop = dateentr;
-                string dtrans = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Data operacji").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
+                string dtrans = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Data operacji").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty;
                 if (!string.IsNullOrEmpty(dtrans))
                     dateop = DateTime.ParseExact(dtrans.Substring(0, 10), "dd.MM.yyyy", CultureInfo.InvariantCulture);
 
-                string ctcaption = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Kategoria transakcji").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
+                string ctcaption = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Kategoria transakcji").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty;
                 // When the details have no category, it is looked up in the Polish
                 // TRANSACTION_CATEGORY dictionary entries by categoryCode. If there is no match,
                 // it falls back to an empty string.
                 if (string.IsNullOrEmpty(ctcaption)) //ctcaption to opcjonalne pole, zdarzają się operacje, które nie mają Kategorii transakcji, uzupełniam więc szczątkowo listę z tableData
                     ctcaption = _jADictEntries.Where(w => ((JToken)w["dictCode"]).ToString() == "TRANSACTION_CATEGORY" && ((JToken)w["language"]).ToString() == "PL" && ((JToken)w["entryCode"]).ToString() == categoryCode).Select(s => ((JToken)s["entryValue"]).ToString()).SingleOrDefault() ?? "";
 
-                string senderName = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Nadawca").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
-                string senderAccountCode = (jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Rachunek nadawcy").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty).RemoveSpaces();
+                string senderName = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Nadawca").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty;
+                string senderAccountCode = (jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Rachunek nadawcy").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty).RemoveSpaces();
                 // Both parties use the same "Adres" label. The first occurrence is taken as the
                 // sender's and the last as the receiver's. If only one address is present, both
                 // get that same value.
-                string senderAdr = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Adres").Select(s => ((JToken)s["value"]).ToString()).FirstOrDefault() ?? string.Empty;
+                string senderAdr = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Adres").Select(s => s["value"].ToString()).FirstOrDefault() ?? string.Empty;
 
-                string receiverName = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Odbiorca").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
-                string receiverAccountCode = (jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Rachunek odbiorcy").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty).RemoveSpaces();
-                string receiverAdr = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Adres").Select(s => ((JToken)s["value"]).ToString()).LastOrDefault() ?? string.Empty;
+                string receiverName = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Odbiorca").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty;
+                string receiverAccountCode = (jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Rachunek odbiorcy").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty).RemoveSpaces();
+                string receiverAdr = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Adres").Select(s => s["value"].ToString()).LastOrDefault() ?? string.Empty;
 
                 // A non-negative amount is treated as incoming, so the sender is the other side. A
                 // negative amount makes the receiver the other side.
@@ -436,12 +436,12 @@ namespace dorvaRel.SessionManager.Providers
                 string otherSideAdr = amount >= decimal.Zero ? senderAdr : receiverAdr;
                 string otherSideAccountCode = amount >= decimal.Zero ? senderAccountCode : receiverAccountCode;
 
-                string originAccountingPurpose = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Tytuł").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
+                string originAccountingPurpose = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Tytuł").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty;
 
-                string VATInvoiceItem = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Numer faktury").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
-                string VATTXT = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Dodatkowy tytuł").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
-                string VATIDB = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "NIP odbiorcy").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
-                string VATAmount = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Kwota VAT").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
+                string VATInvoiceItem = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Numer faktury").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty;
+                string VATTXT = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Dodatkowy tytuł").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty;
+                string VATIDB = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "NIP odbiorcy").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty;
+                string VATAmount = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Kwota VAT").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty;
                 // The VAT fields are added to the title in a split-payment style. For example,
                 // title "Faktura", VAT "23,00 PLN", NIP 123, invoice F1 and extra text X give
                 // "Faktura /VAT/23,00/IDC/123/INV/F1/TXT/X". As with the balance, the last three
@@ -449,25 +449,25 @@ namespace dorvaRel.SessionManager.Providers
                 if (!string.IsNullOrEmpty(VATInvoiceItem))
                     originAccountingPurpose = (originAccountingPurpose + " /VAT/" + VATAmount.Remove(VATAmount.Length - 3).Trim() + "/IDC/" + VATIDB + "/INV/" + VATInvoiceItem + "/TXT/" + VATTXT).Trim();
 
-                String psymbol = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Symbol formularza lub płatności").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
-                string okres = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Okres").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
+                String psymbol = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Symbol formularza lub płatności").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty;
+                string okres = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Okres").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty;
                 // The payment symbol and period are appended only when a symbol exists. An empty
                 // period leaves a trailing space, which Trim removes.
                 if (!string.IsNullOrEmpty(psymbol))
                     originAccountingPurpose = (originAccountingPurpose + " " + psymbol + " " + okres).Trim();
 
-                string mtcaption = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Miejsce transakcji").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
+                string mtcaption = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Miejsce transakcji").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty;
                 // For card operations the place of the transaction replaces the counterparty name,
                 // and the card number is put in front of the title.
                 if (!string.IsNullOrEmpty(mtcaption)) //operacje kartowe
                 {
                     otherSideName = mtcaption;
 
-                    string inrenalTransID = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Numer karty").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
+                    string inrenalTransID = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Numer karty").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty;
                     if (!string.IsNullOrEmpty(inrenalTransID))
                         originAccountingPurpose = (inrenalTransID + " " + originAccountingPurpose).Trim();
 
-                    string desc = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => ((JToken)w["label"]).ToString() == "Opis").Select(s => ((JToken)s["value"]).ToString()).SingleOrDefault() ?? string.Empty;
+                    string desc = jOTransactionDetails["operationDetails"]["fieldValues"].Where(w => w["label"].ToString() == "Opis").Select(s => s["value"].ToString()).SingleOrDefault() ?? string.Empty;
                 }
 
                 string toTheirNote = "";

@@ -283,11 +283,11 @@ namespace dorvaRel.SessionManager.Providers
 
 			// Interpretowanie odpowiedzi
 			jsonReplay = JObject.Parse(response);
-			bool? changePassword = ((JToken)jsonReplay["changePassword"]).Value<bool?>();
-			string trustedKey = ((JToken)jsonReplay["trustedKey"]).Value<string>();
-			string publicKeyExponent = ((JToken)jsonReplay["crypto"]["exponent"]).Value<string>();
-			string publicKeyModulus = ((JToken)jsonReplay["crypto"]["modulus"]).Value<string>();
-			string random = ((JToken)jsonReplay["crypto"]["random"]).Value<string>();
+			bool? changePassword = jsonReplay["changePassword"].Value<bool?>();
+			string trustedKey = jsonReplay["trustedKey"].Value<string>();
+			string publicKeyExponent = jsonReplay["crypto"]["exponent"].Value<string>();
+			string publicKeyModulus = jsonReplay["crypto"]["modulus"].Value<string>();
+			string random = jsonReplay["crypto"]["random"].Value<string>();
 
 
 			//
@@ -299,14 +299,14 @@ namespace dorvaRel.SessionManager.Providers
 
 			if (jsonReplay["passwordMask"] != null && jsonReplay["passwordMask"].Type != JTokenType.Null)
 			{
-				JArray passwordMask = ((JToken)jsonReplay["passwordMask"]).Value<JArray>();
+				JArray passwordMask = jsonReplay["passwordMask"].Value<JArray>();
 
 				// The mask lists 1-based character positions. For example, mask [1,3] with
 				// password "abcd" sends "ac". Positions past the end of the password are skipped,
 				// and a position of 0 wraps the byte to 255, so it is also skipped.
 				for (int i = 0; i < passwordMask.Count; i++)
 				{
-					byte p = ((JToken)passwordMask[i]).Value<byte>();
+					byte p = passwordMask[i].Value<byte>();
 					p--;
 					if (p < Password.Length)
 					{
@@ -371,10 +371,10 @@ namespace dorvaRel.SessionManager.Providers
 			{
 				ThrowException("Błąd logowania do systemu - brak tokena.\r\nDane:\r\n" + response);
 			}
-			_auth_token = ((JToken)jsonReplay["authToken"]).Value<string>();
+			_auth_token = jsonReplay["authToken"].Value<string>();
 
 			// Wymagane uwierzytelnienie
-			if (jsonReplay["is2fa"] != null && ((JToken)jsonReplay["is2fa"]).Value<bool>())
+			if (jsonReplay["is2fa"] != null && jsonReplay["is2fa"].Value<bool>())
 			{
 				// Odpowiedź na żądanie
 				payload = "{\"trusted\":false,\"name\":null}";
@@ -384,14 +384,14 @@ namespace dorvaRel.SessionManager.Providers
 
 				// Interpretowanie odpowiedzi
 				jsonReplay = JObject.Parse(response);
-				_auth_token = ((JToken)jsonReplay["authToken"]).Value<string>();
-				string signType = ((JToken)jsonReplay["signType"]).Value<string>();
+				_auth_token = jsonReplay["authToken"].Value<string>();
+				string signType = jsonReplay["signType"].Value<string>();
 
 				// SMS
 				if (signType == "S")
 				{
-					int signId = ((JToken)jsonReplay["signId"]).Value<int>();
-					int signSmsNumber = ((JToken)jsonReplay["signSmsNumber"]).Value<int>();
+					int signId = jsonReplay["signId"].Value<int>();
+					int signSmsNumber = jsonReplay["signSmsNumber"].Value<int>();
 
 					AuthenticationCodeRequestedEA ea = new AuthenticationCodeRequestedEA(_accountForCurrentAction)
 					{
@@ -441,7 +441,7 @@ namespace dorvaRel.SessionManager.Providers
 					{
 						ThrowException("Błąd silnego uwierzytelnienia.\r\nDane:\r\n" + response);
 					}
-					_auth_token = ((JToken)jsonReplay["authToken"]).Value<string>();
+					_auth_token = jsonReplay["authToken"].Value<string>();
 				}
 
 				// Nieznana metoda
@@ -455,7 +455,7 @@ namespace dorvaRel.SessionManager.Providers
 			else if (jsonReplay["secret"] != null && jsonReplay["secret"].Type != JTokenType.Null)
 			{
 				// Odpowiedź na żądanie
-				payload = "{\"secret\":\"" + ((JToken)jsonReplay["secret"]).Value<string>() + "\"}";
+				payload = "{\"secret\":\"" + jsonReplay["secret"].Value<string>() + "\"}";
 
 				req = CreateJsonPOST(GetBaseURL() + "/restapi/trusted-devices/confirm");
 				response = DoPOST(req, payload);
@@ -473,9 +473,9 @@ namespace dorvaRel.SessionManager.Providers
 
 			// Interpretowanie odpowiedzi
 			jsonReplay = JObject.Parse(response);
-			_auth_token = ((JToken)jsonReplay["authToken"]).Value<string>();
+			_auth_token = jsonReplay["authToken"].Value<string>();
 
-			if (jsonReplay["task"] != null && ((JToken)jsonReplay["task"]).Value<string>() == "2fa")
+			if (jsonReplay["task"] != null && jsonReplay["task"].Value<string>() == "2fa")
 			{
 				// Odpowiedź na żądanie
 				payload = "{\"trusted\":false,\"name\":null}";
@@ -485,10 +485,10 @@ namespace dorvaRel.SessionManager.Providers
 
 				// Interpretowanie odpowiedzi
 				jsonReplay = JObject.Parse(response);
-				int authorizationId = ((JToken)jsonReplay["authorization"]["id"]).Value<int>();
-				int authorizationType = ((JToken)jsonReplay["authorization"]["type"]).Value<int>();
+				int authorizationId = jsonReplay["authorization"]["id"].Value<int>();
+				int authorizationType = jsonReplay["authorization"]["type"].Value<int>();
 
-				if (((JToken)jsonReplay["authorization"]["needAuthorization"]).Value<bool>())
+				if (jsonReplay["authorization"]["needAuthorization"].Value<bool>())
 				{
 					// Odpowiedź na żądanie
 					jsonReplay = JObject.Parse("{\"action\":\"sign\",\"button\":\"signAndRealization\"}");
@@ -499,12 +499,12 @@ namespace dorvaRel.SessionManager.Providers
 
 					// Interpretowanie odpowiedzi
 					jsonReplay = JObject.Parse(response);
-					string signType = ((JToken)jsonReplay["signType"]).Value<string>();
+					string signType = jsonReplay["signType"].Value<string>();
 
 					// SMS
 					if (signType == "S")
 					{
-						int signSmsNumber = ((JToken)jsonReplay["signSmsNumber"]).Value<int>();
+						int signSmsNumber = jsonReplay["signSmsNumber"].Value<int>();
 
 						AuthenticationCodeRequestedEA ea = new AuthenticationCodeRequestedEA(_accountForCurrentAction)
 						{
@@ -552,7 +552,7 @@ namespace dorvaRel.SessionManager.Providers
 
 						if (jsonReplay["authToken"] != null)
 						{
-							_auth_token = ((JToken)jsonReplay["authToken"]).Value<string>();
+							_auth_token = jsonReplay["authToken"].Value<string>();
 						}
 						else
 						{
@@ -599,12 +599,12 @@ namespace dorvaRel.SessionManager.Providers
 							// Interpretowanie odpowiedzi
 							jsonReplay = JObject.Parse(response);
 
-							status = ((JToken)jsonReplay["status"]).Value<bool?>();
+							status = jsonReplay["status"].Value<bool?>();
 						} while (status == null || status == false);
 
 						if (jsonReplay["authToken"] != null)
 						{
-							_auth_token = ((JToken)jsonReplay["authToken"]).Value<string>();
+							_auth_token = jsonReplay["authToken"].Value<string>();
 						}
 						else
 						{
@@ -630,7 +630,7 @@ namespace dorvaRel.SessionManager.Providers
 
 			if (jsonReplay["task"] != null && jsonReplay["task"].Type != JTokenType.Null)
 			{
-				string task = ((JToken)jsonReplay["task"]).Value<string>();
+				string task = jsonReplay["task"].Value<string>();
 
 				if (task == "banknews")
 				{
@@ -640,7 +640,7 @@ namespace dorvaRel.SessionManager.Providers
 				{
 					if (jsonReplay["taskType"] != null && jsonReplay["taskType"].Type != JTokenType.Null)
 					{
-						string taskType = ((JToken)jsonReplay["taskType"]).Value<string>();
+						string taskType = jsonReplay["taskType"].Value<string>();
 						ThrowException("Wymagana okresowa zmiana hasła w serwisie eBO Online.");
 					}
 					else
@@ -654,7 +654,7 @@ namespace dorvaRel.SessionManager.Providers
 				}
 			}
 
-			_auth_token = ((JToken)jsonReplay["authToken"]).Value<string>();
+			_auth_token = jsonReplay["authToken"].Value<string>();
 		}
 
 		private void DecodeJSONWebToken()
@@ -692,10 +692,10 @@ namespace dorvaRel.SessionManager.Providers
 				ThrowException("Brak danych o użytkowniku.\r\nDane:\r\n" + replay);
 			}
 
-			int klient_id = ((JToken)json["klient_id"]).Value<int>();
-			int klient_login_id = ((JToken)json["klient_login_id"]).Value<int>();
-			int uzytkownik_id = ((JToken)json["uzytkownik_id"]).Value<int>();
-			string wybrane_modulo = ((JToken)json["wybrane_modulo"]).Value<string>();
+			int klient_id = json["klient_id"].Value<int>();
+			int klient_login_id = json["klient_login_id"].Value<int>();
+			int uzytkownik_id = json["uzytkownik_id"].Value<int>();
+			string wybrane_modulo = json["wybrane_modulo"].Value<string>();
 
 			// Sygnatura
 			_uniq = string.Format("{0}{1}", klient_id, uzytkownik_id);
