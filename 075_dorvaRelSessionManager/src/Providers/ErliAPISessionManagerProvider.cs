@@ -27,8 +27,8 @@ namespace dorvaRel.SessionManager.Providers
         protected override void PerformRefreshImplementation(DelegateParamsBase args)
         {
             System.Net.HttpWebRequest hr = null;
-            string rs = "";
-            string rss = "";
+            string responseUri = "";
+            string responseString = "";
             do
             {
                 if (!this.OpenNewSessionIfNeeded())
@@ -45,7 +45,7 @@ namespace dorvaRel.SessionManager.Providers
                     hr = CreateJsonGET(GetBASEURL() + "/svc/shop-api/me");
                     try
                     {
-                        rss = DoGET(hr, out rs);
+                        responseString = DoGET(hr, out responseUri);
                     }
                     catch (System.Net.WebException wex)
                     {
@@ -57,8 +57,8 @@ namespace dorvaRel.SessionManager.Providers
                     }
                 }
             }
-            while (IsSessionBrokenAndNeedReEstablish(rss, "name", rs));
-            this.PerformDelegatedAction(args, rss);
+            while (IsSessionBrokenAndNeedReEstablish(responseString, "name", responseUri));
+            this.PerformDelegatedAction(args, responseString);
         }
 
         /// <summary>
