@@ -192,7 +192,7 @@ namespace dorvaRel.SessionManager.Providers
         {
             string responseString = string.Empty;
             string post_data = string.Empty;
-            string security = string.Empty;
+            string responseUri = string.Empty;
 
             cancellation = false;
 
@@ -259,9 +259,9 @@ namespace dorvaRel.SessionManager.Providers
                 p_mask = m.Groups["value"].Value.ToString();
 
             // The public key is posted as a fixed literal, and the response body is not used; only
-            // the out value is kept in security, and the next call overwrites it.
+            // the out value is kept in responseUri, and the next call overwrites it.
             post_data = "publicKey=048d8b2263013d637e28a3e86d54eda92cc19cfdd3da680760f45cc6868bb6ff3593a540572e50d439bb8090e63811605519e60b86c02ae7dfa17ba8cf9a141e32";
-            responseString = DoPOST(@"https://bn.aliorbank.pl/hades/generateEcdhSecureKey", post_data, out security);
+            responseString = DoPOST(@"https://bn.aliorbank.pl/hades/generateEcdhSecureKey", post_data, out responseUri);
 
            
 
@@ -284,7 +284,7 @@ namespace dorvaRel.SessionManager.Providers
                 }
             }
 
-            responseString = DoPOST(@"https://bn.aliorbank.pl/hades/do/MaskLogin", post_data, out security);
+            responseString = DoPOST(@"https://bn.aliorbank.pl/hades/do/MaskLogin", post_data, out responseUri);
             TrackHiddenFieldsValues(responseString);
 
 
@@ -376,13 +376,13 @@ namespace dorvaRel.SessionManager.Providers
             m3 = Regex.Match(responseString, @"'(?<ssoUrl>/corpo/RedirectSSO\?P_RELOAD=Y[^']*)'");
             if (m3.Success == false)
             {
-                this.ThrowException("Błąd logowania: brak odwołania do 'RedirectSSO'.\r\nDane:\r\n" + security + "\r\n" + responseString);
+                this.ThrowException("Błąd logowania: brak odwołania do 'RedirectSSO'.\r\nDane:\r\n" + responseUri + "\r\n" + responseString);
             }
             string redirectSso = m3.Groups["ssoUrl"].Value;
             // The SSO URL may be absolute or root-relative, and the leading slash is trimmed
             // before joining it to the host. A new JSESSIONID cookie from this response is the
             // only proof that login succeeded.
-            responseString = DoGET(redirectSso.StartsWith("http") ? redirectSso : @"https://bn.aliorbank.pl/" + redirectSso.TrimStart(new char[] { '/' }), out security);
+            responseString = DoGET(redirectSso.StartsWith("http") ? redirectSso : @"https://bn.aliorbank.pl/" + redirectSso.TrimStart(new char[] { '/' }), out responseUri);
             if (!(this._lastResponseHeaders[HttpResponseHeader.SetCookie] ?? "").Contains("JSESSIONID"))
             {
                 this.ThrowException("Nie zalogowano użytkownika - brak JSESSIONID po RedirectSSO");
@@ -391,80 +391,80 @@ namespace dorvaRel.SessionManager.Providers
             // The default navigate suffix is used unless the intermediate page supplies its own
             // navigate URL.
             string navigateUrlSuffix = "do/navigate?LOADER=YES";
-            if (security.Contains("/corpo/do/navigate"))
+            if (responseUri.Contains("/corpo/do/navigate"))
             {
-                responseString = DoGET((security.StartsWith("https") ? security : @"https://bn.aliorbank.pl/" + security.TrimStart(new char[] { '/' })), out security);
+                responseString = DoGET((responseUri.StartsWith("https") ? responseUri : @"https://bn.aliorbank.pl/" + responseUri.TrimStart(new char[] { '/' })), out responseUri);
                 m3 = Regex.Match(responseString, @"url:'(?<navUrl>do/navigate?[^']*)'");
                 if (m3.Success == true)
                 {
                     navigateUrlSuffix = m3.Groups["navUrl"].Value;
                 }
             }
-            responseString = DoPOST(@"https://bn.aliorbank.pl/corpo/do/" + navigateUrlSuffix, "", out security);
-            if (security.Contains("https://bn.aliorbank.pl/corpo/do/navigate"))
+            responseString = DoPOST(@"https://bn.aliorbank.pl/corpo/do/" + navigateUrlSuffix, "", out responseUri);
+            if (responseUri.Contains("https://bn.aliorbank.pl/corpo/do/navigate"))
             {
-                responseString = DoGET((security.StartsWith("https") ? security : @"https://bn.aliorbank.pl/" + security.TrimStart(new char[] { '/' })), out security);
+                responseString = DoGET((responseUri.StartsWith("https") ? responseUri : @"https://bn.aliorbank.pl/" + responseUri.TrimStart(new char[] { '/' })), out responseUri);
             }
 
             // If a questionnaire page is still shown after loginMessage, logon stops: the user has
             // to read the messages in a browser first.
             if (responseString.Contains("/corpo/do/questionnaries"))
             {
-                responseString = DoGET(@"https://bn.aliorbank.pl/corpo/do/loginMessage", out security);
+                responseString = DoGET(@"https://bn.aliorbank.pl/corpo/do/loginMessage", out responseUri);
                 if (responseString.Contains("/corpo/do/questionnaries"))
                 {
                     ThrowException("Odczytaj nowe komunikaty w serwsie internetowym, po czym spróbuj ponownie.");
                 }
-                if (security.Contains("/corpo/do/questionnaries"))
+                if (responseUri.Contains("/corpo/do/questionnaries"))
                 {
                     ThrowException("Odczytaj nowe komunikaty w serwsie internetowym, po czym spróbuj ponownie.");
                 }
             }
-            if (security.Contains("/corpo/do/loginMessage"))
+            if (responseUri.Contains("/corpo/do/loginMessage"))
             {
-                responseString = DoGET((security.StartsWith("https") ? security : @"https://bn.aliorbank.pl/" + security.TrimStart(new char[] { '/' })), out security);
+                responseString = DoGET((responseUri.StartsWith("https") ? responseUri : @"https://bn.aliorbank.pl/" + responseUri.TrimStart(new char[] { '/' })), out responseUri);
             }
 
-            if (security.Contains("corpo/do/navigate"))
+            if (responseUri.Contains("corpo/do/navigate"))
             {
-                responseString = DoGET((security.StartsWith("https") ? security : @"https://bn.aliorbank.pl/" + security.TrimStart(new char[] { '/' })), out security);
+                responseString = DoGET((responseUri.StartsWith("https") ? responseUri : @"https://bn.aliorbank.pl/" + responseUri.TrimStart(new char[] { '/' })), out responseUri);
             }
 
-            if (security.Contains("myFinance?open=true"))
+            if (responseUri.Contains("myFinance?open=true"))
             {
-                responseString = DoGET(@"https://bn.aliorbank.pl/corpo/do/myFinance?open=true", out security);
+                responseString = DoGET(@"https://bn.aliorbank.pl/corpo/do/myFinance?open=true", out responseUri);
 
             }
 
 
             // index.jsp has to point to do/navigate or do/entry; navigate is preferred when both
             // appear.
-            responseString = DoGET(@"https://bn.aliorbank.pl/corpo/index.jsp", out security);
+            responseString = DoGET(@"https://bn.aliorbank.pl/corpo/index.jsp", out responseUri);
             
             if (responseString.Contains("do/navigate"))
             {
-                responseString = DoGET(@"https://bn.aliorbank.pl/corpo/do/navigate", out security);
+                responseString = DoGET(@"https://bn.aliorbank.pl/corpo/do/navigate", out responseUri);
             }
             else if (responseString.Contains("do/entry"))
             {
-                responseString = DoGET(@"https://bn.aliorbank.pl/corpo/do/entry", out security);
+                responseString = DoGET(@"https://bn.aliorbank.pl/corpo/do/entry", out responseUri);
             }
             else
             {
                 this.ThrowException("Błąd logowania: brak odwołania do 'do/navigate' lub 'do/entry' lub ''");
             }
 
-            if (security.Contains("/corpo/do/loginMessage"))
+            if (responseUri.Contains("/corpo/do/loginMessage"))
             {
-                responseString = DoGET((security.StartsWith("https") ? security : @"https://bn.aliorbank.pl/" + security.TrimStart(new char[] { '/' })), out security);
+                responseString = DoGET((responseUri.StartsWith("https") ? responseUri : @"https://bn.aliorbank.pl/" + responseUri.TrimStart(new char[] { '/' })), out responseUri);
             }
-            if (security.Contains("corpo/do/entry"))
+            if (responseUri.Contains("corpo/do/entry"))
             {
-                responseString = DoGET((security.StartsWith("https") ? security : @"https://bn.aliorbank.pl/" + security.TrimStart(new char[] { '/' })), out security);
+                responseString = DoGET((responseUri.StartsWith("https") ? responseUri : @"https://bn.aliorbank.pl/" + responseUri.TrimStart(new char[] { '/' })), out responseUri);
             }
-            if (security.Contains("corpo/do/navigate"))
+            if (responseUri.Contains("corpo/do/navigate"))
             {
-                responseString = DoGET((security.StartsWith("https") ? security : @"https://bn.aliorbank.pl/" + security.TrimStart(new char[] { '/' })), out security);
+                responseString = DoGET((responseUri.StartsWith("https") ? responseUri : @"https://bn.aliorbank.pl/" + responseUri.TrimStart(new char[] { '/' })), out responseUri);
             }
             
 
@@ -476,20 +476,20 @@ namespace dorvaRel.SessionManager.Providers
             if (responseString.Contains("addTrustedBrowserForm"))
             {
                 post_data = "org.apache.struts.taglib.html.TOKEN=" + this.UrlEncodeExt(this._htmlToken) + "&task=CANCEL_ADD_DEVICE&resumeTask=&p_signed_text=&p_key_id=&p_text=&secureText=&platform=Windows+10&browserName=Chrome&language=pl-PL&timeZone=Europe%2FWarsaw&timeZoneOffset=-120&browserVersion=95.0.4638.54&flatScreen=false&smsWithoutComponentProcess=false&smsWithoutKey=false&signedTask=&mobileMode=false&componentInstalled=false";
-                responseString = DoPOST(@"https://bn.aliorbank.pl/corpo/do/addTrustedBrowser", post_data, out security);
+                responseString = DoPOST(@"https://bn.aliorbank.pl/corpo/do/addTrustedBrowser", post_data, out responseUri);
                 TrackHiddenFieldsValues(responseString);
-                if (string.IsNullOrEmpty(security) == false)
+                if (string.IsNullOrEmpty(responseUri) == false)
                 {
-                    responseString = DoGET((security.StartsWith("https") ? security : @"https://bn.aliorbank.pl/" + security.TrimStart(new char[] { '/' })), out security);
+                    responseString = DoGET((responseUri.StartsWith("https") ? responseUri : @"https://bn.aliorbank.pl/" + responseUri.TrimStart(new char[] { '/' })), out responseUri);
                 }
-                if (string.IsNullOrEmpty(security) == false)
+                if (string.IsNullOrEmpty(responseUri) == false)
                 {
-                    responseString = DoGET((security.StartsWith("https") ? security : @"https://bn.aliorbank.pl/" + security.TrimStart(new char[] { '/' })), out security);
+                    responseString = DoGET((responseUri.StartsWith("https") ? responseUri : @"https://bn.aliorbank.pl/" + responseUri.TrimStart(new char[] { '/' })), out responseUri);
                 }
 
-                if (string.IsNullOrEmpty(security) == false)
+                if (string.IsNullOrEmpty(responseUri) == false)
                 {
-                    responseString = DoGET((security.StartsWith("https") ? security : @"https://bn.aliorbank.pl/" + security.TrimStart(new char[] { '/' })), out security);
+                    responseString = DoGET((responseUri.StartsWith("https") ? responseUri : @"https://bn.aliorbank.pl/" + responseUri.TrimStart(new char[] { '/' })), out responseUri);
                 }
              }
 
@@ -498,7 +498,7 @@ namespace dorvaRel.SessionManager.Providers
 
 
 
-            responseString = this.DoGET(@"https://bn.aliorbank.pl/corpo/dynamic/forms/SignComponent.jsp", out security);
+            responseString = this.DoGET(@"https://bn.aliorbank.pl/corpo/dynamic/forms/SignComponent.jsp", out responseUri);
 
         }
 
@@ -582,26 +582,26 @@ namespace dorvaRel.SessionManager.Providers
                 if (string.IsNullOrEmpty(rMatch) == false)
                 {
                     string post_data;
-                    string responseString, security;
+                    string responseString, responseUri;
 
                     // zmień profil (kontekst) użytkownika na możliwy do identyfikacji
                     post_data = "org.apache.struts.taglib.html.TOKEN=" + this._contextChangeToken + "&task=CIF_CHANGED&p_own_id=" + rMatch;
-                    responseString = DoPOST(@"https://bn.aliorbank.pl/corpo/do/changeCIF", post_data, out security);
-                    if (security.Contains("/corpo/do/securityLogout"))
+                    responseString = DoPOST(@"https://bn.aliorbank.pl/corpo/do/changeCIF", post_data, out responseUri);
+                    if (responseUri.Contains("/corpo/do/securityLogout"))
                     {
                         ThrowException("Przy zmianie kontekstu nastąpiło wylogowanie z systemu.");
                     }
 
-                    if (string.IsNullOrEmpty(security) == false)
+                    if (string.IsNullOrEmpty(responseUri) == false)
                     {
                         // Relative redirects that lack "corpo/do" get that prefix added before the
                         // host.
-                        responseString = DoGET((security.StartsWith("https") ? security : @"https://bn.aliorbank.pl/" + (security.Contains("corpo/do") ? "" : "corpo/do/") + security.TrimStart(new char[] { '/' })), out security);
+                        responseString = DoGET((responseUri.StartsWith("https") ? responseUri : @"https://bn.aliorbank.pl/" + (responseUri.Contains("corpo/do") ? "" : "corpo/do/") + responseUri.TrimStart(new char[] { '/' })), out responseUri);
                     }
                     
-                    if (string.IsNullOrEmpty(security) == false)
+                    if (string.IsNullOrEmpty(responseUri) == false)
                     {
-                        responseString = DoGET((security.StartsWith("https") ? security : @"https://bn.aliorbank.pl/" + (security.Contains("corpo/do") ? "" : "corpo/do/") + security.TrimStart(new char[] { '/' })), out security);
+                        responseString = DoGET((responseUri.StartsWith("https") ? responseUri : @"https://bn.aliorbank.pl/" + (responseUri.Contains("corpo/do") ? "" : "corpo/do/") + responseUri.TrimStart(new char[] { '/' })), out responseUri);
                     }
 
                     Match m;
@@ -615,7 +615,7 @@ namespace dorvaRel.SessionManager.Providers
                     }
 
                     //na wszelki wypadek Alior Bank mógł gdzieś mi otworzyć stronę do przodu
-                    responseString = DoGET(@"https://bn.aliorbank.pl/corpo/do/myFinance", out security);
+                    responseString = DoGET(@"https://bn.aliorbank.pl/corpo/do/myFinance", out responseUri);
 
                     // wymagane sprawdzenie adresu do jakiego nas przekierowało
                     responseString = DoGET(@"https://bn.aliorbank.pl/corpo/do/myFinance?open=true");
@@ -626,10 +626,10 @@ namespace dorvaRel.SessionManager.Providers
 
                     // aktywuj profil (kontekst) użytkownika
                     post_data = "org.apache.struts.taglib.html.TOKEN=" + this._htmlToken + "&task=NAVIGATE%231%23N&ascending=true&methodName=&currPosition=0&chosenCoDocument=0&chosenAccount=0&chosenDeposit=0&chosenCard=0&chosenTransfer=0&componentInstalled=false&showInform=0";
-                    responseString = DoPOST(@"https://bn.aliorbank.pl/corpo/do/myFinance", post_data, out security);
-                    if (string.IsNullOrEmpty(security) == false)
+                    responseString = DoPOST(@"https://bn.aliorbank.pl/corpo/do/myFinance", post_data, out responseUri);
+                    if (string.IsNullOrEmpty(responseUri) == false)
                     {
-                        responseString = DoGET((security.StartsWith("https") ? security : @"https://bn.aliorbank.pl/" + (security.Contains("corpo/do") ? "" : "corpo/do/") + security.TrimStart(new char[] { '/' })), out security);
+                        responseString = DoGET((responseUri.StartsWith("https") ? responseUri : @"https://bn.aliorbank.pl/" + (responseUri.Contains("corpo/do") ? "" : "corpo/do/") + responseUri.TrimStart(new char[] { '/' })), out responseUri);
                     }
 
                     TrackHiddenFieldsValues(responseString);
