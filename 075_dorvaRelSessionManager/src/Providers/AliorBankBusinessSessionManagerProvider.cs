@@ -177,24 +177,24 @@ namespace dorvaRel.SessionManager.Providers
  private String GetAccountsCall()
  {
  HttpWebRequest httpWebRequest = null;
- string checkSensitiveCall = "";
+ string responseUri = "";
 
  string dataToPost = "";
 
  dataToPost = "{\"lang\":\"pl\"}";
  httpWebRequest = CreateJsonPOST("https://ba.aliorbank.pl/api/shared-data/init");
 
- return DoPOST(httpWebRequest, dataToPost, out checkSensitiveCall);
+ return DoPOST(httpWebRequest, dataToPost, out responseUri);
  }
 
  private String GetAccountBalancesCall()
  {
  HttpWebRequest httpWebRequest = null;
- string checkSensitiveCall = "";
+ string responseUri = "";
 
  httpWebRequest = CreateJsonGET("https://ba.aliorbank.pl/api/accounts/v1/balances/changes");
 
- return DoGET(httpWebRequest, out checkSensitiveCall);
+ return DoGET(httpWebRequest, out responseUri);
  }
 
  protected override void PerformGetAccountDetailsImplementation(IAccount.IAccount accountFilter, string refreshString, Boolean onlyTags)
@@ -302,7 +302,7 @@ namespace dorvaRel.SessionManager.Providers
  HttpWebRequest httpWebRequest = null;
  string dataToPost = "";
  string jsonString = "";
- string checkSensitiveCall = "";
+ string responseUri = "";
 
  JObject firstAndLastPage = null;
 
@@ -319,7 +319,7 @@ namespace dorvaRel.SessionManager.Providers
 
  httpWebRequest = CreateJsonPOST("https://ba.aliorbank.pl/api/alr/accounts/operations/pages");
 
- jsonString = DoPOST(httpWebRequest, dataToPost, out checkSensitiveCall);
+ jsonString = DoPOST(httpWebRequest, dataToPost, out responseUri);
  }
  catch (WebException ex)
  {
@@ -380,7 +380,7 @@ namespace dorvaRel.SessionManager.Providers
  // The page number is incremented before use, so the request asks for the next page and not the
  // one just read.
  httpWebRequest = CreateJsonGET("https://ba.aliorbank.pl/api/alr/accounts/operations/pages" + "?searchToken=" + searchToken + "&page=" + (++page));
- jsonString = DoGET(httpWebRequest, out checkSensitiveCall);
+ jsonString = DoGET(httpWebRequest, out responseUri);
  }
  }
  while (weHaveMore);

@@ -28,7 +28,7 @@ namespace dorvaRel.SessionManager.Providers
         {
             HttpWebRequest httpJsonGet = null;
             string res = "";
-            string errors = "";
+            string responseUri = "";
 
             do
             {
@@ -46,9 +46,9 @@ namespace dorvaRel.SessionManager.Providers
                     try
                     {
                         httpJsonGet = CreateJsonGET("https://systemkantor.aliorbank.pl/refreshSession");
-                        res = DoGET(httpJsonGet, out errors);
+                        res = DoGET(httpJsonGet, out responseUri);
                         httpJsonGet = CreateJsonGET("https://systemkantor.aliorbank.pl/refreshLoginSession");
-                        res = DoGET(httpJsonGet, out errors);
+                        res = DoGET(httpJsonGet, out responseUri);
                        
                         // The response bodies are not inspected; reaching this line without an
                         // exception counts as a successful refresh, and "OK" is what the loop
@@ -74,16 +74,16 @@ namespace dorvaRel.SessionManager.Providers
                     }
                 }
             } //re-establish the session, when there has been invalid session that was detected and corrected by re-open
-            while (IsSessionBrokenAndNeedReEstablish(res, "OK", errors));
+            while (IsSessionBrokenAndNeedReEstablish(res, "OK", responseUri));
 
             PerformDelegatedAction(args, "", true);
         }
 
         private string GetAccountsCall()
         {
-            string errors = "";
+            string responseUri = "";
             var httpJsonGET = CreateJsonGET("https://systemkantor.aliorbank.pl/dashboard/accounts");
-            return DoGET(httpJsonGET, out errors);
+            return DoGET(httpJsonGET, out responseUri);
         }
 
         protected override void PerformGetAccountDetailsImplementation(IAccount.IAccount account, string refreshString, bool onlyTags)
@@ -174,7 +174,7 @@ namespace dorvaRel.SessionManager.Providers
         protected override void PerformGetAccountHistoryImplementation(IAccount.IAccount account, DateTime dateSince, DateTime dateTo, ITransaction.ITransaction latestTransaction)
         {
             string res = "";
-            string errors = "";
+            string responseUri = "";
 
             // The history request needs the accountId stored by a previous tags-only call of
             // PerformGetAccountDetailsImplementation; without it the account cannot be queried.
@@ -200,16 +200,16 @@ namespace dorvaRel.SessionManager.Providers
                                                 GetEpochDate()
                                             ));
 
-                res = DoGET(httpAccountHistoryGET, out errors);
+                res = DoGET(httpAccountHistoryGET, out responseUri);
 
                 if (string.IsNullOrEmpty(res))
                 {
-                    ThrowException("Wystąpił problem z pobraniem danych o transakcjach.\r\nDane:\r\n" + errors + "\r\n" + res);
+                    ThrowException("Wystąpił problem z pobraniem danych o transakcjach.\r\nDane:\r\n" + responseUri + "\r\n" + res);
                 }
 
                 if (res.StartsWith("<html"))
                 {
-                    ThrowException("Wystąpił problem z pobraniem danych o transakcjach.\r\nDane:\r\n" + errors + "\r\n" + res);
+                    ThrowException("Wystąpił problem z pobraniem danych o transakcjach.\r\nDane:\r\n" + responseUri + "\r\n" + res);
                 }
 
                 // Paging stops on a plain text search rather than on the parsed array length; any

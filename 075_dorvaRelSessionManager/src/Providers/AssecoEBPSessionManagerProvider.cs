@@ -79,16 +79,16 @@ namespace dorvaRel.SessionManager.Providers
             System.Net.HttpWebRequest req = null;
             string s;
             string data = "";
-            string dane = "";
+            string responseUri = "";
             req = CreateJsonPOST($"{GetBaseURL()}/frontend-web/api/account");
             if (this is global::dorvaRel.SessionManager.Providers.ToyotaBankSessionManagerProvider
                 || this is global::dorvaRel.SessionManager.Providers.VWBankSessionManagerProvider)
             {
-                data = DoPOST(req, $"{{\"accessProfileId\":\"{_accessProfileId}\",\"customerId\":\"{_customerId}\",\"pageSize\":10000,\"includeLimitedAccess\":true,\"allWithMassPayment\":true}}", out dane);
+                data = DoPOST(req, $"{{\"accessProfileId\":\"{_accessProfileId}\",\"customerId\":\"{_customerId}\",\"pageSize\":10000,\"includeLimitedAccess\":true,\"allWithMassPayment\":true}}", out responseUri);
             }
             else
             {
-                data = DoPOST(req, $"{{\"accessProfileId\":\"{_accessProfileId}\",\"customerId\":\"{_customerId}\",\"pageSize\":10000}}", out dane);
+                data = DoPOST(req, $"{{\"accessProfileId\":\"{_accessProfileId}\",\"customerId\":\"{_customerId}\",\"pageSize\":10000}}", out responseUri);
             }
             s = data;
             return s;

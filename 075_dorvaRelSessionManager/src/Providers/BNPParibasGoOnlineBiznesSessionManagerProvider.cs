@@ -78,18 +78,18 @@ namespace dorvaRel.SessionManager.Providers
         protected override string PingSession ()
         {
             const string json_post = "{}";
-            string enc = "";
+            string responseUri = "";
             var request = CreateJsonPOST ("https://goonlinebiznes.bnpparibas.pl/ibapigateway/services/core/v1/session/ping");
-            return DoPOST (request, json_post, out enc, Encoding.UTF8);
+            return DoPOST (request, json_post, out responseUri, Encoding.UTF8);
         }
 
         private string GetAccountsCall()
         {
             HttpWebRequest request = null;
-            string enc = "";
+            string responseUri = "";
             // Only the first page, of up to 200 accounts, is requested.
             request = CreateJsonGET($"https://goonlinebiznes.bnpparibas.pl/ibapigateway/services/accounts/v1/accounts?lang=pl&userId={_userId}&companyId={_companyId}&pageSize=200&page=1");
-            return DoGET(request, out enc, Encoding.UTF8);
+            return DoGET(request, out responseUri, Encoding.UTF8);
         }
 
         #endregion
@@ -212,14 +212,14 @@ namespace dorvaRel.SessionManager.Providers
             }
 
             HttpWebRequest request = null;
-            string json_post = "", enc = "", result = "";
+            string json_post = "", responseUri = "", result = "";
             JObject jEntry = null;
 
             try
             {
                 json_post = $"{{\"page\":1,\"pageSize\":{50},\"query\":\"\",\"filter\":{{\"accountIds\":[\"{_accountsTags[account.AccountNumber]}\"],\"companyIds\":[\"{_companyId}\"],\"dateFrom\":\"{dateSince.DateTimeToString("y-M-d", true)}\",\"dateTo\":\"{dateTo.DateTimeToString("y-M-d", true)}\"}},\"sorting\":[{{\"name\":\"date\",\"order\":\"asc\"}}],\"lang\":\"pl\",\"userId\":\"{_userId}\"}}";
                 request = CreateJsonPOST("https://goonlinebiznes.bnpparibas.pl/ibapigateway/services/accounts/v1/operations/pages");
-                result = DoPOST(request, json_post, out enc, Encoding.UTF8);
+                result = DoPOST(request, json_post, out responseUri, Encoding.UTF8);
             }
             catch(WebException webEx)
             {
@@ -284,7 +284,7 @@ namespace dorvaRel.SessionManager.Providers
                     // The pre-increment requests the next page. Later pages are addressed by the
                     // searchToken from the first POST, not by repeating the filter body.
                     request = CreateJsonGET(String.Format("https://goonlinebiznes.bnpparibas.pl/ibapigateway/services/accounts/v1/operations/pages?searchToken={0}&page={1}", searchToken, ++page));
-                    result = DoGET(request, out enc, Encoding.UTF8);
+                    result = DoGET(request, out responseUri, Encoding.UTF8);
                 }
             } while (hasNextPage);
         }

@@ -159,14 +159,14 @@ namespace dorvaRel.SessionManager.Providers
 		protected override void PerformLogonImplementation(out Boolean cancellation)
 		{
 			cancellation = false;
-			String buf = "";
+			String responseUri = "";
 			String html = "";
 			String content = "";
 
 			// 1. Ziarno do tokena
 			try
 			{
-				html = DoGET("https://gooptima.bnpparibas.pl/", out buf);
+				html = DoGET("https://gooptima.bnpparibas.pl/", out responseUri);
 			}
 			catch (WebException we)
 			{
@@ -181,7 +181,7 @@ namespace dorvaRel.SessionManager.Providers
 				throw;
 			}
 			// A maintenance page is detected by this marker in the response text.
-			if (buf.Contains("przerwa-techniczna"))
+			if (responseUri.Contains("przerwa-techniczna"))
 			{
 				ThrowServiceMaintenanceBreak();
 			}
@@ -198,7 +198,7 @@ namespace dorvaRel.SessionManager.Providers
 			// 3. Pre Login
 			HttpWebRequest req = CreateJsonPOST("https://gooptima.bnpparibas.pl/gateway/api/auth/v1/public/pre-login");
 			content = "{\"login\":\"" + Login + "\",\"fingerprint\":{\"os\":\"Windows 10\",\"graphics\":\"Google Inc.~ANGLE (Intel(R) HD Graphics Direct3D11 vs_5_0 ps_5_0)\",\"resolution\":\"768x1366\",\"colorDepth\":24,\"browser\":\"Chrome\",\"browserLanguage\":\"pl-PL\",\"timeZone\":\"Europe/Warsaw\",\"extensions\":\"Chrome PDF Plugin,Portable Document Format,application/x-google-chrome-pdf,pdf;Chrome PDF Viewer,,application/pdf,pdf;Native Client,,application/x-nacl,,application/x-pnacl,\",\"platform\":\"Win32\",\"osLanguage\":\"\"}}";
-			html = DoPOST(req, content, out buf);
+			html = DoPOST(req, content, out responseUri);
 			JObject jsonob = JObject.Parse(html);
 			String authMethod = jsonob["params"]["authMethod"].Value<String>();
 			String clientSalt = jsonob["params"]["clientSalt"].Value<String>();
@@ -241,7 +241,7 @@ namespace dorvaRel.SessionManager.Providers
 			try
 			{
 				req = CreatePOST("https://gooptima.bnpparibas.pl/gateway/api/auth/login");
-				html = DoPOST(req, content, out buf);
+				html = DoPOST(req, content, out responseUri);
 			}
 			catch (WebException we)
 			{
@@ -344,7 +344,7 @@ namespace dorvaRel.SessionManager.Providers
 			// XSRF-TOKEN
 
 			req = CreateGET("https://gooptima.bnpparibas.pl/gateway/api/auth/status");
-			html = DoGET(req, out buf);
+			html = DoGET(req, out responseUri);
 
 			// auth/status refreshes XSRF-TOKEN, and later /api/ requests need the new value in the
 			// X-XSRF-TOKEN header.

@@ -45,7 +45,7 @@ namespace dorvaRel.SessionManager.Providers
         protected override void PerformRefreshImplementation(DelegateParamsBase args)
         {
             HttpWebRequest request = null;
-            string requestString = "";
+            string responseUri = "";
             string response = "";
 
             //jeżeli poniższe pętla wykona się dwukrotnie to znaczy że nie udało się poprawnie wykonać żądania zwiazane z własciwą czynnością (PerformRefreshImplementation) - gdy takie poleceni wykona się nie prawidłowo to dopiero wtedy zostanie zwrócony komunikat odmowy zalogowania
@@ -63,7 +63,7 @@ namespace dorvaRel.SessionManager.Providers
                         PingSession();
 
                         request = CreateJsonGET("https://gooptima.bnpparibas.pl/gateway/api/auth/status");
-                        response = DoGET(request, out requestString);
+                        response = DoGET(request, out responseUri);
                     }
                     catch (WebException ex)
                     {
@@ -83,17 +83,17 @@ namespace dorvaRel.SessionManager.Providers
                         }
                     }
                 }
-            } while (IsSessionBrokenAndNeedReEstablish(response, "expires_in", requestString));
+            } while (IsSessionBrokenAndNeedReEstablish(response, "expires_in", responseUri));
 
             PerformDelegatedAction(args, "", true);
         }
 
         protected override string PingSession()
         {
-            string requestString = "";
+            string responseUri = "";
             var request = CreateJsonGET("https://gooptima.bnpparibas.pl/gateway/api/auth/refresh");
 
-            return DoGET(request, out requestString);
+            return DoGET(request, out responseUri);
         }
 
         private string GetAccountsCall()

@@ -85,14 +85,14 @@ namespace dorvaRel.SessionManager.Providers
         {
             cancellation = false;
             HttpWebRequest req = null;
-            string result;
+            string responseUri;
 
             try
             {
                 // A simple /me call checks the token. Only its parseability matters, and the body
                 // is discarded.
                 req = CreateJsonGET(GetBASEURL() + "/svc/shop-api/me");
-                JObject.Parse(DoGET(req, out result));
+                JObject.Parse(DoGET(req, out responseUri));
             }
             catch (WebException e)
             {

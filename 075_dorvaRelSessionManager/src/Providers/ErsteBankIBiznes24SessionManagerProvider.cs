@@ -280,7 +280,7 @@ namespace dorvaRel.SessionManager.Providers
 			// This asks the service to prepare history for the range before it is read. When it
 			// reports that synchronisation is needed, the method waits a fixed 10 s instead of
 			// polling.
-			responseSDU = DoPOST(wr, requestSDU, out string warning);
+			responseSDU = DoPOST(wr, requestSDU, out string responseUri);
 			_xToken = _lastResponseHeaders["x-token"];
 			jOTHis = JObject.Parse(responseSDU);
 			if (jOTHis["isSynchronizationNeeded"].Value<bool>())
@@ -310,7 +310,7 @@ namespace dorvaRel.SessionManager.Providers
 
 				requestSDU = jOTHis.ToString(Formatting.None);
 				wr = CreateJsonPOST("https://ibiznes24.pl/2.0/account/api/account/history");
-				responseSDU = DoPOST(wr, requestSDU, out warning);
+				responseSDU = DoPOST(wr, requestSDU, out responseUri);
 				_xToken = _lastResponseHeaders["x-token"];
 
 				try

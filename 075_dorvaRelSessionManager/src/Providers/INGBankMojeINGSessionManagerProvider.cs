@@ -23,8 +23,8 @@ namespace dorvaRel.SessionManager.Providers
         {
             System.Net.HttpWebRequest req = null;
             string jsonString = "";
-            string jsonResponse = "";
-            string unexpectedResult = "";
+            string responseUri = "";
+            string responseString = "";
 
             // The loop repeats only when IsSessionBrokenAndNeedReEstablish reports that the
             // session must be opened again; on the next pass OpenNewSessionIfNeeded opens it.
@@ -53,17 +53,17 @@ namespace dorvaRel.SessionManager.Providers
                         jsonString = string.Format("{{\"token\":\"{0}\",\"trace\":\"\",\"locale\":\"PL\"}}", _jsonToken);
 
                         req = CreateJsonPOST("https://login.ingbank.pl/mojeing/rest/renping");
-                        unexpectedResult = DoPOST(req, jsonString, out jsonResponse);
+                        responseString = DoPOST(req, jsonString, out responseUri);
 
                         jsonString = string.Format("{{\"token\":\"{0}\",\"trace\":\"\",\"data\":{{\"from\":0,\"maxSize\":25}},\"locale\":\"PL\"}}", _jsonToken);
 
                         req = CreateJsonPOST("https://login.ingbank.pl/mojeing/rest/rengetnotifs");
-                        unexpectedResult = DoPOST(req, jsonString, out jsonResponse);
+                        responseString = DoPOST(req, jsonString, out responseUri);
 
                         jsonString = string.Format("{{\"token\":\"{0}\",\"trace\":\"\",\"locale\":\"PL\"}}", _jsonToken);
 
                         req = CreateJsonPOST("https://login.ingbank.pl/mojeing/rest/rengetallaccounts");
-                        unexpectedResult = DoPOST(req, jsonString, out jsonResponse);
+                        responseString = DoPOST(req, jsonString, out responseUri);
                     }
                     catch (System.Net.WebException ex)
                     {
@@ -75,7 +75,7 @@ namespace dorvaRel.SessionManager.Providers
                         // and every other web error propagates.
                         if (sC == System.Net.HttpStatusCode.InternalServerError)
                         {
-                            unexpectedResult = ex.Message + " (InternalServerError), token: " + _jsonToken;
+                            responseString = ex.Message + " (InternalServerError), token: " + _jsonToken;
                         }
                         else
                         {
@@ -84,7 +84,7 @@ namespace dorvaRel.SessionManager.Providers
                     }
                 }
 
-                if (!IsSessionBrokenAndNeedReEstablish(unexpectedResult, "acct", jsonResponse))
+                if (!IsSessionBrokenAndNeedReEstablish(responseString, "acct", responseUri))
                 {
                     break;
                 }
@@ -266,7 +266,7 @@ namespace dorvaRel.SessionManager.Providers
         {
             string jsonString = "";
             string jsonResponse = "";
-            string unexpectedResult = "";
+            string responseUri = "";
             int skipTransactions = 0;
 
             string jsonString1 = @"{{
@@ -298,7 +298,7 @@ namespace dorvaRel.SessionManager.Providers
             jsonString = jO.ToString(Formatting.None);
 
             System.Net.HttpWebRequest req = CreateJsonPOST("https://login.ingbank.pl/mojeing/rest/rengetfury");
-            jsonResponse = DoPOST(req, jsonString, out unexpectedResult, System.Text.Encoding.UTF8);
+            jsonResponse = DoPOST(req, jsonString, out responseUri, System.Text.Encoding.UTF8);
 
             JObject jResponse = JObject.Parse(jsonResponse);
 
@@ -337,7 +337,7 @@ namespace dorvaRel.SessionManager.Providers
                         try
                         {
                             req = CreateJsonPOST("https://login.ingbank.pl/mojeing/rest/rengetfurydet");
-                            jsonResponse = DoPOST(req, jsonString, out unexpectedResult, System.Text.Encoding.UTF8);
+                            jsonResponse = DoPOST(req, jsonString, out responseUri, System.Text.Encoding.UTF8);
 
                             JObject jResponse2 = JObject.Parse(jsonResponse);
 
@@ -409,7 +409,7 @@ namespace dorvaRel.SessionManager.Providers
                         jsonString = jO.ToString(Formatting.None);
 
                         req = CreateJsonPOST("https://login.ingbank.pl/mojeing/rest/rengetfury");
-                        jsonResponse = DoPOST(req, jsonString, out unexpectedResult, System.Text.Encoding.UTF8);
+                        jsonResponse = DoPOST(req, jsonString, out responseUri, System.Text.Encoding.UTF8);
 
                         // Later pages are parsed without CheckJSONResponse, and a page with no
                         // "trns" array makes the cast in the row loop fail.

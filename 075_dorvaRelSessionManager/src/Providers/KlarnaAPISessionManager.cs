@@ -48,14 +48,14 @@ namespace dorvaRel.SessionManager.Providers
         {
             cancellation = false;
             HttpWebRequest req = null;
-            string result = "";
+            string responseUri = "";
 
             try
             {
                 // Logon only checks the credentials with a payout summary for today; the reply is
                 // parsed but not kept.
                 req = CreateJsonGET(GetBASEURL() + @"/settlements/v1/payouts/summary?start_date=" + DateTime.Today.ToString("yyyy-MM-dd") + @"T00:00:00Z&end_date=" + DateTime.Today.ToString("yyyy-MM-dd") + @"T23:59:59Z");
-                JArray payoutSummary = JArray.Parse(DoGET(req, out result));
+                JArray payoutSummary = JArray.Parse(DoGET(req, out responseUri));
             }
             catch (WebException e)
             {

@@ -29,7 +29,7 @@ namespace dorvaRel.SessionManager.Providers
         protected override void PerformRefreshImplementation(DelegateParamsBase args)
         {
             string response = "";
-            string crypto = "";
+            string responseUri = "";
 
             HttpWebRequest request = null;
 
@@ -49,7 +49,7 @@ namespace dorvaRel.SessionManager.Providers
                     request = CreateJsonGET(GetBASEURL() + "/settlements/v1/payouts/summary?start_date=" + DateTime.Today.AddDays(+1).ToString("yyyy-MM-dd") + "T00:00:00Z&end_date=" + DateTime.Today.AddDays(+1).ToString("yyyy-MM-dd") + "T23:59:59Z&currency_code=" + _accountForCurrentAction.AccountCurrency);
                     try
                     {
-                        response = DoGET(request, out crypto);
+                        response = DoGET(request, out responseUri);
                     }
                     catch (WebException ex)
                     {
@@ -63,7 +63,7 @@ namespace dorvaRel.SessionManager.Providers
             }
             // Jeżeli odebrany komunikat jest "[]" - to znaczy, że nie jesteśmy w pełni zautoryzowani, wykonujemy ponownie.
             // Należy utworzyć nową sesję.
-            while (IsSessionBrokenAndNeedReEstablish(response, "[]", crypto));
+            while (IsSessionBrokenAndNeedReEstablish(response, "[]", responseUri));
 
             PerformDelegatedAction(args, response);
         }
@@ -98,7 +98,7 @@ namespace dorvaRel.SessionManager.Providers
         protected override void PerformGetAccountHistoryImplementation(IAccount.IAccount account, DateTime dateSince, DateTime dateTo, ITransaction.ITransaction latestTransaction)
         {
             HttpWebRequest request = null;
-            string crypto = "";
+            string responseUri = "";
             bool doContinuePayout = false;
 
             int pOffset = 0;
@@ -111,7 +111,7 @@ namespace dorvaRel.SessionManager.Providers
                 request = CreateJsonGET(string.Format("{0}/settlements/v1/payouts?currency_code={1}&start_date={2}T00:00:00Z&end_date={3}T23:59:59Z&size={4}&offset={5}",
                                                         GetBASEURL(), account.AccountCurrency, dateSince.DateTimeToString("y-M-d", true), dateTo.DateTimeToString("y-M-d", true),
                                                         20, pOffset));
-                string response = DoGET(request, out crypto);
+                string response = DoGET(request, out responseUri);
                 JObject jo = JObject.Parse(response);
                 JArray jaPayouts = jo["payouts"].Value<JArray>();
                 if (jaPayouts.Count > 0)
@@ -130,7 +130,7 @@ namespace dorvaRel.SessionManager.Providers
 
                             request = CreateJsonGET(string.Format("{0}&size={1}&offset={2}", 
                                                         payoutTransactionRelUrl, 20, transOffset));
-                            response = DoGET(request, out crypto);
+                            response = DoGET(request, out responseUri);
                             JObject joTransactions = JObject.Parse(response);
                             JArray jaTransactions = joTransactions["transactions"].Value<JArray>();
 
@@ -142,7 +142,7 @@ namespace dorvaRel.SessionManager.Providers
                                     // of requests grows with the number of transactions.
                                     string orderId = itemTransaction["order_id"].Value<string>();
                                     request = CreateJsonGET(GetBASEURL() + "/ordermanagement/v1/orders/" + orderId);
-                                    response = DoGET(request, out crypto);
+                                    response = DoGET(request, out responseUri);
                                     JObject joOrder = JObject.Parse(response);
 
                                     TransactionBase transaction = ParseTransaction(itemTransaction, joOrder);

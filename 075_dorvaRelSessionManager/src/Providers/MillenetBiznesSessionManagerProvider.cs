@@ -23,7 +23,7 @@ namespace dorvaRel.SessionManager.Providers
 		protected override void PerformRefreshImplementation(Actions.DelegateParamsBase args)
 		{
 			HttpWebRequest request = null;
-			String payload = "";
+			String responseUri = "";
 			String response = "";
 
 			do
@@ -38,11 +38,11 @@ namespace dorvaRel.SessionManager.Providers
 					{
 						request = CreateJsonPOST("https://firmy.bankmillennium.pl/firmy/authentication/tokens/refresh");
 						CreateXMLHttpRequest(request, ORIGIN, false);
-						response = DoPOST(request,"", out payload);
+						response = DoPOST(request,"", out responseUri);
 
 						request = CreateJsonPOST("https://firmy.bankmillennium.pl/firmy/Ajax/CommonServices.asmx/KeepSessionAlive");
 						CreateXMLHttpRequest(request, ORIGIN, false);
-						response = DoPOST(request,"", out payload);
+						response = DoPOST(request,"", out responseUri);
 					}
 					catch (WebException e)
 					{
@@ -62,7 +62,7 @@ namespace dorvaRel.SessionManager.Providers
 						}
 					}
 				}
-			} while (this.IsSessionBrokenAndNeedReEstablish(response, @"{""d"":1}", payload));
+			} while (this.IsSessionBrokenAndNeedReEstablish(response, @"{""d"":1}", responseUri));
 
 			PerformDelegatedAction(args, "");
 		}

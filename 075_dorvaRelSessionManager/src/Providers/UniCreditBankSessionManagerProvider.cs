@@ -46,7 +46,7 @@ namespace dorvaRel.SessionManager.Providers {
 
             Newtonsoft.Json.Linq.JObject jOT = null;
             string jOTString;
-            string xXSRFToken = "";
+            string responseUri = "";
             string resultData = "";
 
             // The loop repeats while IsSessionBrokenAndNeedReEstablish reports the session as
@@ -73,7 +73,7 @@ namespace dorvaRel.SessionManager.Providers {
                         // The current token is sent and replaced by the sessionToken from the
                         // response, so every refresh rotates the token.
                         request = CreateJsonPOST(GetBaseURL() + @"/refreshtoken");
-                        resultData = DoPOST(request, jOTString, out xXSRFToken);
+                        resultData = DoPOST(request, jOTString, out responseUri);
 
                         jOT = Newtonsoft.Json.Linq.JObject.Parse(resultData);
                         _sessionToken = (string)jOT["sessionToken"];
@@ -95,7 +95,7 @@ namespace dorvaRel.SessionManager.Providers {
                             throw;
                     }
                 }
-            } while(IsSessionBrokenAndNeedReEstablish(resultData, "sessionToken", xXSRFToken));
+            } while(IsSessionBrokenAndNeedReEstablish(resultData, "sessionToken", responseUri));
 
             // The delegated action runs only after the loop ends.
             PerformDelegatedAction(args, "", true);
@@ -103,7 +103,7 @@ namespace dorvaRel.SessionManager.Providers {
 
         private string GetAccountsCall() {
             HttpWebRequest request = null;
-            string xXSRFToken = "";
+            string responseUri = "";
             string resultData = "";
 
             // Contexts other than "I" use the "-sme" dashboard path. The accounts API is version 3
@@ -111,7 +111,7 @@ namespace dorvaRel.SessionManager.Providers {
             request = CreateJsonGET(GetBaseURL() + @"/dashboard" + (UserContext == "I" ? "" : "-sme") + "-channel-app/api/3/accounts?withTotals=true&withBalance=true&withActions=false");
 
             try {
-                resultData = DoGET(request, out xXSRFToken);
+                resultData = DoGET(request, out responseUri);
             }
             catch(WebException e) {
                 HttpStatusCode statusCode = HttpStatusCode.OK;
@@ -124,14 +124,14 @@ namespace dorvaRel.SessionManager.Providers {
         }
         private string GetSavingAccountsCall() {
             HttpWebRequest request = null;
-            string xXSRFToken = "";
+            string responseUri = "";
             string resultData = "";
 
             // The saving-accounts API version differs by context: 1 for "I", 3 otherwise.
             request = CreateJsonGET(GetBaseURL() + @"/dashboard" + (UserContext == "I" ? "" : "-sme") + "-channel-app/api/" + (UserContext == "I" ? "1" : "3") + "/saving-accounts?withTotals=true&withBalance=true&withActions=false");
 
             try {
-                resultData = DoGET(request, out xXSRFToken);
+                resultData = DoGET(request, out responseUri);
             }
             catch(WebException e) {
                 HttpStatusCode statusCode = HttpStatusCode.OK;
