@@ -77,7 +77,6 @@ namespace dorvaRel.SessionManager.Providers
         private string GetAccountsCall()
         {
             System.Net.HttpWebRequest req = null;
-            string s;
             string data = "";
             string responseUri = "";
             req = CreateJsonPOST($"{GetBaseURL()}/frontend-web/api/account");
@@ -90,8 +89,7 @@ namespace dorvaRel.SessionManager.Providers
             {
                 data = DoPOST(req, $"{{\"accessProfileId\":\"{_accessProfileId}\",\"customerId\":\"{_customerId}\",\"pageSize\":10000}}", out responseUri);
             }
-            s = data;
-            return s;
+            return data;
         }
 
         /// <summary>
