@@ -231,13 +231,10 @@ namespace dorvaRel.SessionManager.Providers
 
         private string CalcPassMaskedBisHiddenValue(string login, string haslo, string loginMask)
         {
-            string ctrlValue = "";
-
             string maskedHaslo = getPassword(loginMask, haslo);
             byte[] maskBytes = hexString2ArrayOfBytes(loginMask);
 
-            ctrlValue = createPassMaskedBis(login, maskedHaslo, maskBytes);
-            return ctrlValue;
+            return createPassMaskedBis(login, maskedHaslo, maskBytes);
         }
 
         /// <summary>

@@ -77,10 +77,8 @@ namespace dorvaRel.SessionManager.Providers
         protected override string PingSession()
         {
             HttpWebRequest req = null;
-            string response = "";
             req = CreateJsonGET(GetBaseURL() + "/api/ping");
-            response = DoGET(req);
-            return response;
+            return DoGET(req);
         }
 
         private string GetAccountsCall()
