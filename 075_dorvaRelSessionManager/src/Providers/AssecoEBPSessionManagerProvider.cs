@@ -152,14 +152,14 @@ namespace dorvaRel.SessionManager.Providers
 
         protected override void PerformGetAccountHistoryImplementation(IAccount.IAccount account, DateTime dateSince, DateTime dateTo, ITransaction.ITransaction latestTransaction)
         {
-            string s = "";
+            string responseUri = "";
             // The map is loaded lazily from customer_settings only when nothing filled it before;
             // the Clear inside the lock guards against a fill racing in between.
             if (_accountsTags.Count == 0)
             {
                 lock (_accountsTags) { _accountsTags.Clear(); }
                 var req = CreateJsonPOST($"{GetBaseURL()}/frontend-web/api/customer_settings");
-                var acc = (JArray)JObject.Parse(DoPOST(req, $"{{\"accessProfileId\":\"{_accessProfileId}\",\"customerId\":\"{_customerId}\",\"productType\":\"ACCOUNT\"}}", out s))["content"];
+                var acc = (JArray)JObject.Parse(DoPOST(req, $"{{\"accessProfileId\":\"{_accessProfileId}\",\"customerId\":\"{_customerId}\",\"productType\":\"ACCOUNT\"}}", out responseUri))["content"];
                 for (int i = 0; i < acc.Count; i++)
                 {
                     JObject t = (JObject)acc[i];

@@ -92,7 +92,7 @@ namespace dorvaRel.SessionManager.Providers
         {
             var webRequest = (System.Net.HttpWebRequest)null;
             var requestParams = "";
-            var responseData = "";
+            var responseUri = "";
 
             var jOParams = JObject.Parse("{\"portfel\":{\"selft\":\"sec\",\"self\":\"\"},\"appfunc\":{\"selft\":\"long\",\"self\":-1},\"funcp\":{\"selft\":\"long\",\"self\":-1}}");
             // The template carries an empty portfolio id; the real one is put in before
@@ -101,7 +101,7 @@ namespace dorvaRel.SessionManager.Providers
             requestParams = jOParams.ToString(Formatting.None);
 
             webRequest = CreateJsonPOST(this.GetBaseURL() + "/" + account_list_url + "?broker_action=1&action=6");
-            return DoPOST(webRequest, requestParams, out responseData);
+            return DoPOST(webRequest, requestParams, out responseUri);
         }
 
         /// <summary>

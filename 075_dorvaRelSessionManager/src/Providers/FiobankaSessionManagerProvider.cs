@@ -21,7 +21,7 @@ namespace dorvaRel.SessionManager.Providers
 
         protected override void PerformRefreshImplementation(DelegateParamsBase args)
         {
-            string hr = "";
+            string responseUri = "";
             string rs = "";
             do
             {
@@ -40,7 +40,7 @@ namespace dorvaRel.SessionManager.Providers
                         // interface.
                         SlowDown();
 
-                        rs = DoGET(GetBASEURL() + "/rest/periods/" + Token + "/" + dorvaRel.Base.Helpers.FormatExt.DateTimeToString(DateTime.Today, "y-M-d", true) + "/" + dorvaRel.Base.Helpers.FormatExt.DateTimeToString(DateTime.Today, "y-M-d", true) + "/transactions.json", out hr);
+                        rs = DoGET(GetBASEURL() + "/rest/periods/" + Token + "/" + dorvaRel.Base.Helpers.FormatExt.DateTimeToString(DateTime.Today, "y-M-d", true) + "/" + dorvaRel.Base.Helpers.FormatExt.DateTimeToString(DateTime.Today, "y-M-d", true) + "/transactions.json", out responseUri);
                     }
                     catch (System.Net.WebException wex)
                     {
@@ -52,7 +52,7 @@ namespace dorvaRel.SessionManager.Providers
                     }
                 }
             }
-            while (IsSessionBrokenAndNeedReEstablish(rs, "accountId", hr));
+            while (IsSessionBrokenAndNeedReEstablish(rs, "accountId", responseUri));
             this.PerformDelegatedAction(args, rs);
         }
 

@@ -215,7 +215,7 @@ namespace dorvaRel.SessionManager.Providers
 			HttpWebRequest req = null;
 			string payload = "";
 			string response = "";
-			string reason = "";
+			string responseUri = "";
 			JObject jsonReplay = null;
 
 			// Credentials from any earlier session are cleared first, so the config and
@@ -227,7 +227,7 @@ namespace dorvaRel.SessionManager.Providers
 			//
 			// Pobranie danych startowych z plik config
 			//
-			response = DoGET(GetBaseURL() + "/", out reason);
+			response = DoGET(GetBaseURL() + "/", out responseUri);
 			// The millisecond value only changes the query string so that config.js is fetched
 			// again each time. It can repeat, so it is not a unique value.
 			response = DoGET(string.Format("{0}/assets/config.js?t={1}", GetBaseURL(), DateTime.Now.Millisecond));

@@ -104,9 +104,9 @@ namespace dorvaRel.SessionManager.Providers
 
         private string GetAccountsCall()
         {
-            string responseStatus = "";
+            string responseUri = "";
             HttpWebRequest request = CreateJsonGET($"{GetBaseURL()}/restapi/accounts?uniq={_uniq}");
-            string jsonString = DoGET(request, out responseStatus);
+            string jsonString = DoGET(request, out responseUri);
 
             return jsonString;
         }

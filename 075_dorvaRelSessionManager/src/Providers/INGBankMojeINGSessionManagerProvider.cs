@@ -112,12 +112,12 @@ namespace dorvaRel.SessionManager.Providers
 
         private string GetAccountsCall()
         {
-            string response = "";
+            string responseUri = "";
             string jsonString = string.Format("{{\"token\":\"{0}\",\"trace\":\"\",\"locale\":\"PL\"}}", _jsonToken);
 
             System.Net.HttpWebRequest req = CreateJsonPOST("https://login.ingbank.pl/mojeing/rest/rengetallaccounts");
 
-            return DoPOST(req, jsonString, out response);
+            return DoPOST(req, jsonString, out responseUri);
         }
 
         protected override void PerformGetAccountDetailsImplementation(IAccount.IAccount account, string refreshString, bool onlyTags)

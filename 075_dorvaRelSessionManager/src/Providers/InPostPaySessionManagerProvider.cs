@@ -88,7 +88,7 @@ namespace dorvaRel.SessionManager.Providers
         {
             HttpWebRequest req = null;
             string responseContent = "";
-            string content = "";
+            string responseUri = "";
 
             int page = 0;
             bool hasNextPage = false;
@@ -101,7 +101,7 @@ namespace dorvaRel.SessionManager.Providers
 
                 try
                 {
-                    responseContent = DoGET(req, out content);
+                    responseContent = DoGET(req, out responseUri);
                 }
                 catch (WebException e1)
                 {

@@ -113,7 +113,7 @@ namespace dorvaRel.SessionManager.Providers
             HttpWebRequest hwRequest = null;
             string strResponse = "";
             string postData = "";
-            string referer;
+            string responseUri;
             JObject jResponse;
 
 
@@ -121,7 +121,7 @@ namespace dorvaRel.SessionManager.Providers
             // 503 aborts with the service-unavailable error.
             try
             {
-                strResponse = DoGET(ORIGIN_REFERER, out referer);
+                strResponse = DoGET(ORIGIN_REFERER, out responseUri);
             }
             catch (WebException wex)
             {

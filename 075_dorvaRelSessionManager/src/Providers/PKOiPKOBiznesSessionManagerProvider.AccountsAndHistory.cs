@@ -30,7 +30,7 @@ namespace dorvaRel.SessionManager.Providers
             string
                 retVal = "",
                 jsonTx = "",
-                requestId = ""
+                responseUri = ""
                 ;
             do {
                 // OpenNewSessionIfNeeded returning false ends the refresh without running the
@@ -51,7 +51,7 @@ namespace dorvaRel.SessionManager.Providers
                         AddSidReqHeader(req, ref jsonTx);
                         try
                         {
-                            retVal = DoPOST(req, jsonTx, out requestId);
+                            retVal = DoPOST(req, jsonTx, out responseUri);
                             JObject jAccountInfo = JObject.Parse(retVal);
                             if (jAccountInfo["session"] != null && jAccountInfo["session"]["sid"] != null)
                             {
@@ -68,7 +68,7 @@ namespace dorvaRel.SessionManager.Providers
                         }
                     }
                 }
-            } while (IsSessionBrokenAndNeedReEstablish(string.IsNullOrEmpty(_sid) ? "Brak tokena sesji" : retVal, "sid", requestId));
+            } while (IsSessionBrokenAndNeedReEstablish(string.IsNullOrEmpty(_sid) ? "Brak tokena sesji" : retVal, "sid", responseUri));
             PerformDelegatedAction(args, "");
         }
 

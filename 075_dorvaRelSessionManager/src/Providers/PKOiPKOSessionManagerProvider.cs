@@ -861,10 +861,10 @@ namespace dorvaRel.SessionManager.Providers
                 string ticket_id = jSON["response"]["ticket_id"].ToString();
                 post = "ticketId=" + ticket_id + "&ias_sid=" + _sid.Replace(":", "%3A");
                 req = CreatePOST("https://www.ipko.pl/print/" + ticket_id);
-                string encoding;
+                string responseUri;
                 // The response is read as UTF-8. The importer then receives it with its own
                 // Encoding, so both must agree.
-                response = DoPOST(req, post, out encoding, Encoding.UTF8);
+                response = DoPOST(req, post, out responseUri, Encoding.UTF8);
                 // Format danych e-wyciągu XML (ale jest nieprawidłowy)
                 // dane wyciągu mogą zawierać niekodowane znaki & oraz < >
                 IFileImporter importer = ImporterTools.GetFileImporterInstance(typeof(ImportXMLPKOBP));
