@@ -122,7 +122,7 @@ namespace dorvaRel.SessionManager.Providers
 
 		private string GetAccountsCall()
 		{
-			string strResponse = "";
+			string responseUri = "";
 			HttpWebRequest req = null;
 
 			string currentFormState = "";
@@ -131,13 +131,13 @@ namespace dorvaRel.SessionManager.Providers
 			req = CreateJsonPOST(GetBaseURL() + "/Accounts/Accounts/List");
 			req.Referer = GetBaseURL() + "#/accounts";
 
-			return DoPOST(req, currentFormState, out strResponse);
+			return DoPOST(req, currentFormState, out responseUri);
 		}
 
 		private string GetCreditCardsCall()
 		{
 			HttpWebRequest req = null;
-			string currentFormState = "";
+			string responseUri = "";
 
 			// Credit cards come from a separate API host with an absolute URL, not from
 			// GetBaseURL().
@@ -145,14 +145,14 @@ namespace dorvaRel.SessionManager.Providers
 			CreateXMLHttpRequest(req, "", false);
 			req.Referer = "https://online.mbank.pl/cards2";
 
-			return DoGET(req, out currentFormState);
+			return DoGET(req, out responseUri);
 		}
 
 		private string GetCreditCardsDetailsCall(string cardNumber, string contractNumber, string participationType)
 		{
 			HttpWebRequest req = null;
 			string stringContent = "";
-			string response = "";
+			string responseUri = "";
 
 			// The template fixes the field order. The values are set through JObject, so Json.NET
 			// escapes them instead of them being spliced into raw text.
@@ -168,7 +168,7 @@ namespace dorvaRel.SessionManager.Providers
 			CreateXMLHttpRequest(req, "", false);
 			req.Referer = "https://online.mbank.pl/cards2";
 
-			return DoPOST(req, stringContent, out response);
+			return DoPOST(req, stringContent, out responseUri);
 		}
 
 		/// <summary>
