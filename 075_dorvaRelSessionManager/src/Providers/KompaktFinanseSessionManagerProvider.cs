@@ -128,14 +128,14 @@ namespace dorvaRel.SessionManager.Providers
         private string GetCreditCardsCall()
         {
             HttpWebRequest request = null;
-            var errorMessage = "";
+            var responseUri = "";
 
             // Get cards
             request = CreateJsonGET(
                 "https://online.kompaktfinanse.pl/api/cards/ib/v2/Cards/GetCardList");
             CreateXMLHttpRequest(request, "", false);
             request.Referer = "https://online.kompaktfinanse.pl/cards2";
-            return DoGET(request, out errorMessage);
+            return DoGET(request, out responseUri);
         }
 
         /// <summary>

@@ -43,7 +43,7 @@ namespace dorvaRel.SessionManager.Providers
         protected override void PerformRefreshImplementation(DelegateParamsBase args)
         {
             HttpWebRequest request = null;
-            string responseString = "";
+            string responseUri = "";
             string response = "";
 
             // Repeats until IsSessionBrokenAndNeedReEstablish accepts the message-count response.
@@ -69,7 +69,7 @@ namespace dorvaRel.SessionManager.Providers
 
                         request = CreateJsonGET(GetBASEURL() + "/rest/message/messageCount");
                         CreateXMLHttpRequest(request);
-                        response = DoGET(request, out responseString);
+                        response = DoGET(request, out responseUri);
                     }
                     catch (WebException wex)
                     {
@@ -85,17 +85,17 @@ namespace dorvaRel.SessionManager.Providers
                     }
                 }
             }
-            while (IsSessionBrokenAndNeedReEstablish(response, "count", responseString));
+            while (IsSessionBrokenAndNeedReEstablish(response, "count", responseUri));
 
             PerformDelegatedAction(args);
         }
 
         protected override string PingSession()
         {
-            string responseString = "";
+            string responseUri = "";
             HttpWebRequest request = CreateJsonGET(GetBASEURL() + "/rest/common/refreshSession");
             CreateXMLHttpRequest(request);
-            return DoGET(request, out responseString);
+            return DoGET(request, out responseUri);
         }
 
         protected override void PerformGetAccountDetailsImplementation(IAccount.IAccount a, string refreshString, bool onlyTags)
@@ -104,11 +104,11 @@ namespace dorvaRel.SessionManager.Providers
             string requestString = "";
             string responseString = "";
             string responseString2 = "";
-            string responseString3 = "";
+            string responseUri = "";
 
             // The finance page carries the one-off REST tokens for the account list.
             // TrackHiddenFields must run on it before later form posts.
-            responseString = DoGET(GetBASEURL() + "/main/navigate.do?to=accountFinance&org.apache.struts.taglib.html.TOKEN=" + _htmlToken, out responseString3);
+            responseString = DoGET(GetBASEURL() + "/main/navigate.do?to=accountFinance&org.apache.struts.taglib.html.TOKEN=" + _htmlToken, out responseUri);
             TrackHiddenFields(responseString);
 
             string restTokenAccountList = "";
@@ -134,7 +134,7 @@ namespace dorvaRel.SessionManager.Providers
             requestString = $"{{\"filter\": {{}},\"refresh\": false,\"forceDefaultFilter\": false,\"characterPagingData\": {{}}, \"sortField\": {{\"orderByColumn\": null, \"ascending\": null}}, \"numberOfRows\": {200}}}";
             request = CreateJsonPOST(string.Format("{0}/rest/account/list/config?account-list-config={1}&nc={2}", GetBASEURL(), restTokenAccountList, GetEpochDate()));
             request.ContentType = "application/json";
-            responseString = DoPOST(request, requestString, out responseString3);
+            responseString = DoPOST(request, requestString, out responseUri);
             // A page count of 0 skips the loop. The JSON pass then finds no accounts and reports
             // that the user has none.
             int pageCount = JObject.Parse(responseString)["listPageInfo"]["pageCount"].Value<int>();
@@ -150,7 +150,7 @@ namespace dorvaRel.SessionManager.Providers
                 request.ContentType = "application/json";
                 try
                 {
-                    responseString = DoPOST(request, requestString, out responseString3);
+                    responseString = DoPOST(request, requestString, out responseUri);
 
                     // The page token rotates. Each page request must carry the value from the
                     // previous response header, or later pages use a stale token.
@@ -183,7 +183,7 @@ namespace dorvaRel.SessionManager.Providers
 
                 try
                 {
-                    responseString2 = DoPOST(request, requestString, out responseString3);
+                    responseString2 = DoPOST(request, requestString, out responseUri);
                 }
                 catch (WebException wex)
                 {
@@ -759,7 +759,7 @@ namespace dorvaRel.SessionManager.Providers
 
             string requestString = "";
             string responseString = "";
-            string responseString2 = "";
+            string responseUri = "";
 
             if (!_accountsTags.ContainsKey(account.AccountNumber))
                 ThrowNoAccountTag(account);
@@ -824,7 +824,7 @@ namespace dorvaRel.SessionManager.Providers
                 importEncoding = Encoding.GetEncoding(configuration["ImportEncoding"].Value<string>());
 
             request = CreateGET(GetBASEURL() + "/account/exportAccountHistoryDownload.do?command=download&FileNumber=0");
-            responseString = DoGET(request, out responseString2, importEncoding);
+            responseString = DoGET(request, out responseUri, importEncoding);
 
             // An empty download reports no transactions and raises no error.
             if (responseString.Length > 0)
