@@ -99,11 +99,11 @@ namespace dorvaRel.SessionManager.Providers
         private string GetAccountsCall()
         {
             HttpWebRequest request = null;
-            string requestBody = "";
+            string responseUri = "";
 
             request = CreateJsonGET("https://gooptima.bnpparibas.pl/gateway/api/bnp-nib-products-service/v4/accounts");
 
-            return DoGET(request, out requestBody);
+            return DoGET(request, out responseUri);
 
         }
 

@@ -40,7 +40,7 @@ namespace dorvaRel.SessionManager.Providers
 		protected override void PerformRefreshImplementation(DelegateParamsBase args)
 		{
 			HttpWebRequest wr = null;
-			string requestSDU = "";
+			string responseUri = "";
 			string responseSDU = "";
 
 			// Repeats the keep-alive and account probe until the base class accepts the response.
@@ -62,7 +62,7 @@ namespace dorvaRel.SessionManager.Providers
 
 						// accounts
 						wr = CreateJsonPOST("https://ibiznes24.pl/2.0/account/api/accounts");
-						responseSDU = DoPOST(wr, "{\"liveGridFilter\":{\"accountFilter\":{\"showForWidget\":true,\"ignoreWidgetExcludedAccounts\":true}},\"loadConfig\":{\"limit\":20,\"offset\":0,\"sortInfo\":{\"sortField\":\"iban\",\"sortDir\":\"ASC\",\"priviligedIds\":null}}}", out requestSDU);
+						responseSDU = DoPOST(wr, "{\"liveGridFilter\":{\"accountFilter\":{\"showForWidget\":true,\"ignoreWidgetExcludedAccounts\":true}},\"loadConfig\":{\"limit\":20,\"offset\":0,\"sortInfo\":{\"sortField\":\"iban\",\"sortDir\":\"ASC\",\"priviligedIds\":null}}}", out responseUri);
 						// Every response carries a fresh x-token, and it is stored after each call
 						// so the next request sends the current one.
 						_xToken = _lastResponseHeaders["x-token"];
@@ -81,7 +81,7 @@ namespace dorvaRel.SessionManager.Providers
 							throw;
 					}
 				}
-			} while (IsSessionBrokenAndNeedReEstablish(responseSDU, "iban", requestSDU));
+			} while (IsSessionBrokenAndNeedReEstablish(responseSDU, "iban", responseUri));
 
 			PerformDelegatedAction(args, responseSDU, true);
 		}

@@ -33,7 +33,7 @@ namespace dorvaRel.SessionManager.Providers
             HttpWebRequest oHW = null;
             string strData = "";
             string strResponse = "";
-            string strRefreshResult = "";
+            string responseUri = "";
             do
             {
                 //Jeżeli sesja się nie wykonała , ponów
@@ -51,9 +51,9 @@ namespace dorvaRel.SessionManager.Providers
                     {
                         strData = "";
                         oHW = CreateJsonPOST(@"https://secure.velobank.pl/api/v004/Session/extend");
-                        strResponse = DoPOST(oHW, strData, out strRefreshResult);
+                        strResponse = DoPOST(oHW, strData, out responseUri);
                         // Any refresh that does not throw counts as success: the body is replaced
-                        // by "OK" so the loop condition matches it, and only strRefreshResult
+                        // by "OK" so the loop condition matches it, and only responseUri
                         // carries the server's outcome.
                         strResponse = "OK";
                     }
@@ -68,7 +68,7 @@ namespace dorvaRel.SessionManager.Providers
                         else throw;
                     }
                 }
-            } while (IsSessionBrokenAndNeedReEstablish(strResponse, "OK", strRefreshResult));
+            } while (IsSessionBrokenAndNeedReEstablish(strResponse, "OK", responseUri));
             PerformDelegatedAction(args, "");
         }
 
@@ -76,11 +76,11 @@ namespace dorvaRel.SessionManager.Providers
         {
             HttpWebRequest oHW = null;
             string strData = "";
-            string strResponse = "";
+            string responseUri = "";
             try
             {
                 oHW = CreateJsonGET(@"https://secure.velobank.pl/api/v004/Accounts/details?only_child=false");
-                strData = DoGET(oHW, out strResponse);
+                strData = DoGET(oHW, out responseUri);
             }
             catch (WebException ehttp)
             {
@@ -95,11 +95,11 @@ namespace dorvaRel.SessionManager.Providers
         {
             HttpWebRequest oHW = null;
             string strData = "";
-            string strResponse = "";
+            string responseUri = "";
             try
             {
                 oHW = CreateJsonGET(@"https://secure.velobank.pl/api/v004/CreditCards/details");
-                strData = DoGET(oHW, out strResponse);
+                strData = DoGET(oHW, out responseUri);
             }
             catch (WebException ehttp)
             {

@@ -32,7 +32,7 @@ namespace dorvaRel.SessionManager.Providers
 
         protected override void PerformRefreshImplementation(DelegateParamsBase args)
         {
-            string secData = "";
+            string responseUri = "";
             string checkResult = ""; 
 
             do
@@ -48,7 +48,7 @@ namespace dorvaRel.SessionManager.Providers
                         // Forbidden and Unauthorized are turned into text so the loop condition
                         // can treat them as a broken session and log in again; any other HTTP
                         // error is rethrown.
-                        checkResult = DoGET("https://przedsiebiorstwa.velobank.pl/ceb-web/start.dox?action=checkSession", out secData);
+                        checkResult = DoGET("https://przedsiebiorstwa.velobank.pl/ceb-web/start.dox?action=checkSession", out responseUri);
                     }
                     catch (WebException webEx)
                     { 
@@ -71,16 +71,16 @@ namespace dorvaRel.SessionManager.Providers
                     }
                 }
 
-            } while (IsSessionBrokenAndNeedReEstablish(checkResult, @"""OK""", secData));
+            } while (IsSessionBrokenAndNeedReEstablish(checkResult, @"""OK""", responseUri));
             
             PerformDelegatedAction(args, "", true);
         }
 
         private string GetAccountsCall()
         {
-            string tmp = "";
+            string responseUri = "";
 
-            return DoGET("https://przedsiebiorstwa.velobank.pl/ceb-web/rachunki.do", out tmp);
+            return DoGET("https://przedsiebiorstwa.velobank.pl/ceb-web/rachunki.do", out responseUri);
         }
 
         protected override void PerformGetAccountDetailsImplementation(IAccount.IAccount account, string refreshString, bool onlyTags)
