@@ -39,9 +39,9 @@ namespace ITransaction
             decimal Saldo,
             string Kategoria,
             string Opis,
-            string NrWlasny = "",
-            string NrZrodlowy = "",
-            string NrDocelowy = "") : this()
+            string transactionPartnerName = "",
+            string transactionPaymentDetails = "",
+            string transactionPartnerAccountNo = "") : this()
         {
 
             // Null becomes empty and everything is upper-cased so entries that differ only in case
@@ -53,9 +53,9 @@ namespace ITransaction
             TransactionBalance = Saldo;
             TransactionType = (Kategoria ?? "").ToUpper();
             TransactionDescription = (Opis ?? "").ToUpper();
-            TransactionPartnerName = (NrWlasny ?? "").ToUpper();
-            TransactionPaymentDetails = (NrZrodlowy ?? "").ToUpper();
-            TransactionPartnerAccountNo = (NrDocelowy ?? "").ToUpper();
+            TransactionPartnerName = (transactionPartnerName ?? "").ToUpper();
+            TransactionPaymentDetails = (transactionPaymentDetails ?? "").ToUpper();
+            TransactionPartnerAccountNo = (transactionPartnerAccountNo ?? "").ToUpper();
 
             // Group
             TransactionGroupName = "";

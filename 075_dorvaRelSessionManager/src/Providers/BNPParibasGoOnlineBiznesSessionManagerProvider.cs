@@ -368,9 +368,9 @@ namespace dorvaRel.SessionManager.Providers
                     Saldo: accountBalanceAfterTransaction,
                     Kategoria: operationCategory,
                     Opis: operationData,
-                    NrWlasny: payerRecipientName,
-                    NrZrodlowy: operationDescription,
-                    NrDocelowy: payerRecipientAccount);
+                    transactionPartnerName: payerRecipientName,
+                    transactionPaymentDetails: operationDescription,
+                    transactionPartnerAccountNo: payerRecipientAccount);
 
             } catch (Exception ex) {
                 // Any missing or malformed field ends up here. The whole operation is included,

@@ -225,9 +225,9 @@ namespace dorvaRel.Imports.Banks
                 Saldo: 0.0m,
                 Kategoria: Typ1,
                 Opis: AddOpis,
-                NrWlasny: Opis,
-                NrZrodlowy: OpisK,
-                NrDocelowy: Nr
+                transactionPartnerName: Opis,
+                transactionPaymentDetails: OpisK,
+                transactionPartnerAccountNo: Nr
 
             );
         }

@@ -146,9 +146,9 @@ namespace dorvaRel.Imports.Banks
                 Saldo: msaldo,
                 Kategoria: Opis,
                 Opis: Opisy,
-                NrWlasny: NrWlasny,
-                NrZrodlowy: Kategoria,
-                NrDocelowy: strDWaluta
+                transactionPartnerName: NrWlasny,
+                transactionPaymentDetails: Kategoria,
+                transactionPartnerAccountNo: strDWaluta
                 
             );
 

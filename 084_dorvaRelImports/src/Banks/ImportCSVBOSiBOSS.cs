@@ -132,9 +132,9 @@ namespace dorvaRel.Imports.Banks
                 Saldo: msaldo,
                 Kategoria: "",
                 Opis: Opisy,
-                NrWlasny: NrDoc,
-                NrZrodlowy: strNrWlasny,
-                NrDocelowy: Opis
+                transactionPartnerName: NrDoc,
+                transactionPaymentDetails: strNrWlasny,
+                transactionPartnerAccountNo: Opis
                 
             );
 

@@ -113,9 +113,9 @@ namespace dorvaRel.Imports.Banks
                 Saldo: 0.0m,
                 Kategoria: Opis,
                 Opis: Opisy,
-                NrWlasny: string.Empty,
-                NrZrodlowy: "",
-                NrDocelowy: ""
+                transactionPartnerName: string.Empty,
+                transactionPaymentDetails: "",
+                transactionPartnerAccountNo: ""
                 
             );
 

@@ -107,9 +107,9 @@ namespace dorvaRel.Imports.Banks
                 Saldo: Saldo,
                 Kategoria: Opis, 
                 Opis: LiniaOpisu, 
-                NrWlasny: NumerDocelowy,
-                NrZrodlowy: NumerZrodlowy,
-                NrDocelowy: Kategoria
+                transactionPartnerName: NumerDocelowy,
+                transactionPaymentDetails: NumerZrodlowy,
+                transactionPartnerAccountNo: Kategoria
                 
             );
 
@@ -200,9 +200,9 @@ namespace dorvaRel.Imports.Banks
                 Saldo: Saldo,
                 Kategoria: Opis, 
                 Opis: LiniaOpisu, 
-                NrWlasny: NumerDocelowy,
-                NrZrodlowy: NumerZrodlowy,
-                NrDocelowy: Kategoria
+                transactionPartnerName: NumerDocelowy,
+                transactionPaymentDetails: NumerZrodlowy,
+                transactionPartnerAccountNo: Kategoria
                 
             );
 

@@ -112,9 +112,9 @@ namespace dorvaRel.Imports.Banks
                 Saldo: Saldo,
                 Kategoria: "", 
                 Opis: Opisy,
-                NrWlasny: OpisKlienta,
-                NrZrodlowy: Opis,
-                NrDocelowy: OpisBanku
+                transactionPartnerName: OpisKlienta,
+                transactionPaymentDetails: Opis,
+                transactionPartnerAccountNo: OpisBanku
                 
             );
 

@@ -140,9 +140,9 @@ namespace dorvaRel.Imports.Banks
                 Saldo: saldo,
                 Kategoria: kategoria,
                 Opis: opisy,
-                NrWlasny: opis2,
-                NrZrodlowy: opis1,
-                NrDocelowy: nrDocelowy
+                transactionPartnerName: opis2,
+                transactionPaymentDetails: opis1,
+                transactionPartnerAccountNo: nrDocelowy
 
             );
 

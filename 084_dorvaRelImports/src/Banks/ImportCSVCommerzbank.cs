@@ -126,9 +126,9 @@ namespace dorvaRel.Imports.Banks
                 Saldo: 0.0m,
                 Kategoria: Opis,
                 Opis: Opisy,
-                NrWlasny: "",
-                NrZrodlowy: "",
-                NrDocelowy: Info
+                transactionPartnerName: "",
+                transactionPaymentDetails: "",
+                transactionPartnerAccountNo: Info
                 
             );
 

@@ -171,9 +171,9 @@ namespace dorvaRel.Imports.Banks
                 Saldo: Saldo,
                 Kategoria: DataOperacji,
                 Opis: Opisy,
-                NrWlasny: NrZrodlowy,
-                NrZrodlowy: NrDocelowy,
-                NrDocelowy: Kategoria
+                transactionPartnerName: NrZrodlowy,
+                transactionPaymentDetails: NrDocelowy,
+                transactionPartnerAccountNo: Kategoria
                 
             );
 
