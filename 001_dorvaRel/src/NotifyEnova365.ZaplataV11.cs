@@ -23,108 +23,108 @@ namespace dorvaRel
         /// </summary>
         private void InsertZaplataV11(DbConnection conn, DbTransaction trans, int ewidencjaSPId, int raportId, string numerWyciaguPelny, ITransaction.ITransaction transaction)
         {
-            int? value = null;
+            int? podmiotId = null;
             PodmiotTyp podmiotTyp = PodmiotTyp.Kontrahent;
-            string text = transaction.TransactionPartnerName ?? "";
-            string text2 = transaction.TransactionPartnerAccountNo ?? "";
-            if (string.IsNullOrEmpty(text2))
+            string nazwaKontrahenta = transaction.TransactionPartnerName ?? "";
+            string accountNumber = transaction.TransactionPartnerAccountNo ?? "";
+            if (string.IsNullOrEmpty(accountNumber))
             {
-                text2 = transaction.TransactionPartnerAccountNoVirtual ?? "";
+                accountNumber = transaction.TransactionPartnerAccountNoVirtual ?? "";
             }
             string numerRachunku = "";
-            string symbol = "";
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out numerRachunku, out symbol))
+            string typPodmiotu = "";
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out numerRachunku, out typPodmiotu))
             {
                 // The mapping lookup runs first so that an explicit account mapping wins over
                 // every other identification method below.
-                GetKontrahentIdByAccountNumber(conn, trans, numerRachunku, PodmiotTyp.Kontrahent, out value);
-                if (value.HasValue)
+                GetKontrahentIdByAccountNumber(conn, trans, numerRachunku, PodmiotTyp.Kontrahent, out podmiotId);
+                if (podmiotId.HasValue)
                 {
                     podmiotTyp = PodmiotTyp.Kontrahent;
                 }
             }
-            // Each identification step runs only while value is still null, so the first method
+            // Each identification step runs only while podmiotId is still null, so the first method
             // that finds a party decides it and later methods never override it.
-            if (!value.HasValue && NotifySettings.IdentifyByAccountNumber)
+            if (!podmiotId.HasValue && NotifySettings.IdentifyByAccountNumber)
             {
                 // An account number is tried as a contractor before an employee, so a number
                 // registered for both resolves to the contractor.
-                GetKontrahentIdByAccountNumber(conn, trans, text2, PodmiotTyp.Kontrahent, out value);
-                if (value.HasValue)
+                GetKontrahentIdByAccountNumber(conn, trans, accountNumber, PodmiotTyp.Kontrahent, out podmiotId);
+                if (podmiotId.HasValue)
                 {
                     podmiotTyp = PodmiotTyp.Kontrahent;
                 }
                 else
                 {
-                    // The fallback to Pracownik reuses the same number, so an empty text2 reaches
+                    // The fallback to Pracownik reuses the same number, so an empty accountNumber reaches
                     // both lookups unchanged.
-                    GetKontrahentIdByAccountNumber(conn, trans, text2, PodmiotTyp.Pracownik, out value);
-                    if (value.HasValue)
+                    GetKontrahentIdByAccountNumber(conn, trans, accountNumber, PodmiotTyp.Pracownik, out podmiotId);
+                    if (podmiotId.HasValue)
                     {
                         podmiotTyp = PodmiotTyp.Pracownik;
                     }
                 }
             }
             string paymentDetails = transaction.GetPaymentDetails();
-            if (!value.HasValue && NotifySettings.IdentifyByDokumentFinansowy)
+            if (!podmiotId.HasValue && NotifySettings.IdentifyByDokumentFinansowy)
             {
-                string numerRachunku2 = "";
-                string symbol2 = "";
+                string numerPelny = "";
+                string numerObcy = "";
                 // These lookups assign podmiotTyp even when they find nothing, so after a failed
                 // attempt podmiotTyp holds whatever the callee wrote, not the Kontrahent default.
-                GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, out value, out podmiotTyp, out numerRachunku2, out symbol2);
+                GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, out podmiotId, out podmiotTyp, out numerPelny, out numerObcy);
             }
-            if (!value.HasValue && NotifySettings.IdentifyByNumerZamowienia)
+            if (!podmiotId.HasValue && NotifySettings.IdentifyByNumerZamowienia)
             {
-                string numerRachunku3 = "";
-                string symbol3 = "";
-                GetKontrahentIdByNumerZamowienia(conn, trans, paymentDetails, transaction.GetPaymentDetails() ?? "", out value, out podmiotTyp, out numerRachunku3, out symbol3);
+                string numerPelny = "";
+                string numerObcy = "";
+                GetKontrahentIdByNumerZamowienia(conn, trans, paymentDetails, transaction.GetPaymentDetails() ?? "", out podmiotId, out podmiotTyp, out numerPelny, out numerObcy);
             }
-            if (!value.HasValue && NotifySettings.IdentifyByPersonalData)
+            if (!podmiotId.HasValue && NotifySettings.IdentifyByPersonalData)
             {
-                string val = "";
-                string val2 = "";
-                string val3 = "";
-                string val4 = "";
-                if (GetOsobaFizycznaData(transaction.TransactionDescription, out val, out val2, out val3, out val4))
+                string nazwiskoPo = "";
+                string nazwiskoPrzed = "";
+                string imie = "";
+                string kodPocztowy = "";
+                if (GetOsobaFizycznaData(transaction.TransactionDescription, out nazwiskoPo, out nazwiskoPrzed, out imie, out kodPocztowy))
                 {
-                    GetKontrahentIdByPersonalData(conn, trans, val3, val, val2, val4, out value, out podmiotTyp);
+                    GetKontrahentIdByPersonalData(conn, trans, imie, nazwiskoPo, nazwiskoPrzed, kodPocztowy, out podmiotId, out podmiotTyp);
                 }
             }
-            if (!value.HasValue && NotifySettings.IdentifyByCompanyName)
+            if (!podmiotId.HasValue && NotifySettings.IdentifyByCompanyName)
             {
                 string kodPocztowy = GetKodPocztowy(transaction.GetSingleLineDescription());
-                GetKontrahentIdByCompanyName(conn, trans, transaction.GetPartnerName() ?? "", kodPocztowy, out value, out podmiotTyp);
+                GetKontrahentIdByCompanyName(conn, trans, transaction.GetPartnerName() ?? "", kodPocztowy, out podmiotId, out podmiotTyp);
             }
-            if (!value.HasValue && NotifySettings.IdentifyBySymbol)
+            if (!podmiotId.HasValue && NotifySettings.IdentifyBySymbol)
             {
-                int key = 1;
-                GetKontrahentIdBySymbol(conn, trans, transaction.TransactionPaymentDetails ?? "", out value, out key);
-                if (value.HasValue)
+                int typ = 1;
+                GetKontrahentIdBySymbol(conn, trans, transaction.TransactionPaymentDetails ?? "", out podmiotId, out typ);
+                if (podmiotId.HasValue)
                 {
-                    // The key returned by the symbol lookup is cast straight to PodmiotTyp, so its
+                    // The typ returned by the symbol lookup is cast straight to PodmiotTyp, so its
                     // numbering must match the enum's values.
-                    podmiotTyp = (PodmiotTyp)key;
+                    podmiotTyp = (PodmiotTyp)typ;
                 }
             }
-            string text3 = paymentDetails ?? "";
+            string opis = paymentDetails ?? "";
             // With ImportOnlyPaymentDetails the description is the payment details, falling back
             // to the single-line description only when the details are empty; otherwise the
             // single-line description is always used.
             if (NotifySettings.ImportOnlyPaymentDetails)
             {
-                if (string.IsNullOrEmpty(text3))
+                if (string.IsNullOrEmpty(opis))
                 {
-                    text3 = (transaction.GetSingleLineDescription() ?? "");
+                    opis = (transaction.GetSingleLineDescription() ?? "");
                 }
             }
             else
             {
-                text3 = (transaction.GetSingleLineDescription() ?? "");
+                opis = (transaction.GetSingleLineDescription() ?? "");
             }
             // Opis is capped at 255 characters, e.g. a 300-character description keeps its first
             // 255.
-            text3 = ((text3.Length <= 255) ? text3 : text3.Substring(0, 255));
+            opis = ((opis.Length <= 255) ? opis : opis.Substring(0, 255));
             DbCommand dbCommand = null;
             int lp = 0;
             dbCommand = conn.CreateCommand();
@@ -134,10 +134,10 @@ namespace dorvaRel
             // concurrent imports into the same statement could read the same maximum.
             dbCommand.CommandText = "\r\nSELECT\r\nCOALESCE(MAX(Lp), 0)\r\nFROM OperacjeBankowe\r\nWHERE (WyciagBankowy=@WyciagBankowy);\r\n";
             dbCommand.AddParameterWithValue("@WyciagBankowy", raportId);
-            object value2 = dbCommand.ExecuteScalar();
-            if (value2 != null && value2 != DBNull.Value)
+            object maxLpOperacji = dbCommand.ExecuteScalar();
+            if (maxLpOperacji != null && maxLpOperacji != DBNull.Value)
             {
-                lp = Convert.ToInt32(value2);
+                lp = Convert.ToInt32(maxLpOperacji);
             }
             lp++;
             int czas = 0;
@@ -148,62 +148,62 @@ namespace dorvaRel
             // also ends the document number.
             dbCommand.CommandText = "\r\nSELECT\r\nCOALESCE(MAX(Lp), 0)\r\nFROM Zaplaty\r\nWHERE (Raport=@Raport);\r\n";
             dbCommand.AddParameterWithValue("@Raport", raportId);
-            object value3 = dbCommand.ExecuteScalar();
-            if (value3 != null && value3 != DBNull.Value)
+            object maxLpZaplaty = dbCommand.ExecuteScalar();
+            if (maxLpZaplaty != null && maxLpZaplaty != DBNull.Value)
             {
-                czas = Convert.ToInt32(value3);
+                czas = Convert.ToInt32(maxLpZaplaty);
             }
             // For example, statement "WB/5" with three payments already present gives "WB/5/4".
             string numerDokumentu = $"{numerWyciaguPelny}/{++czas}";
             // Amounts are stored as absolute values and the sign is carried by Kierunek (1
             // incoming, 2 outgoing) and, in settlements, by the type.
-            decimal num = Math.Abs(transaction.TransactionAmount);
-            string a = this._a.AccountCurrency.ToUpper();
-            string b = "PLN";
+            decimal kwota = Math.Abs(transaction.TransactionAmount);
+            string walutaDokumentu = this._a.AccountCurrency.ToUpper();
+            string walutaKsiegi = "PLN";
             // For a PLN account the rate stays 1, so both PLN values equal the original amount.
-            decimal? num2 = 1.0m;
-            int? num3 = null;
+            decimal? kurs = 1.0m;
+            int? tabelaKursowa = null;
             DateTime transactionBookingDate = transaction.TransactionBookingDate;
-            if (a != "PLN")
+            if (walutaDokumentu != "PLN")
             {
                 // A foreign account takes its rate from the rate table. If no table symbol is
                 // configured, the payment is not recorded and the import stops, as for a missing rate.
-                num2 = 0m;
-                string text4 = NotifySettings.TabelaKursuSymbol;
-                if (!string.IsNullOrEmpty(text4))
+                kurs = 0m;
+                string kodTabeliKursowej = NotifySettings.TabelaKursuSymbol;
+                if (!string.IsNullOrEmpty(kodTabeliKursowej))
                 {
                     // {NBP-1D} moves the date back one day to a working day before the other
                     // placeholders are filled, so {yyyy}, {MM}, {dd} and {NBP} all describe the
                     // shifted date.
-                    if (text4.Contains("{NBP-1D}"))
+                    if (kodTabeliKursowej.Contains("{NBP-1D}"))
                     {
                         transactionBookingDate = transactionBookingDate.AddDays(-1.0);
                         transactionBookingDate = GetWorkingDay(transactionBookingDate);
-                        text4 = text4.Replace("{NBP-1D}", "{NBP}");
+                        kodTabeliKursowej = kodTabeliKursowej.Replace("{NBP-1D}", "{NBP}");
                     }
-                    text4 = text4.Replace("{yyyy}", transactionBookingDate.ToString("yyyy", CultureInfo.InvariantCulture));
-                    text4 = text4.Replace("{MM}", transactionBookingDate.ToString("MM", CultureInfo.InvariantCulture));
-                    text4 = text4.Replace("{dd}", transactionBookingDate.ToString("dd", CultureInfo.InvariantCulture));
+                    kodTabeliKursowej = kodTabeliKursowej.Replace("{yyyy}", transactionBookingDate.ToString("yyyy", CultureInfo.InvariantCulture));
+                    kodTabeliKursowej = kodTabeliKursowej.Replace("{MM}", transactionBookingDate.ToString("MM", CultureInfo.InvariantCulture));
+                    kodTabeliKursowej = kodTabeliKursowej.Replace("{dd}", transactionBookingDate.ToString("dd", CultureInfo.InvariantCulture));
                     // {NBP} becomes the count of working days since 1 January, padded to three
                     // digits, for example 7 gives "007" and 123 stays "123".
                     int workingDays = GetWorkingDays(new DateTime(transactionBookingDate.Year, 1, 1), transactionBookingDate);
-                    text4 = text4.Replace("{NBP}", workingDays.ToString().PadLeft(3, '0'));
-                    num2 = PobierzKursWaluty(conn, trans, text4, a, transactionBookingDate, out num3);
+                    kodTabeliKursowej = kodTabeliKursowej.Replace("{NBP}", workingDays.ToString().PadLeft(3, '0'));
+                    kurs = PobierzKursWaluty(conn, trans, kodTabeliKursowej, walutaDokumentu, transactionBookingDate, out tabelaKursowa);
                     // A missing rate aborts the whole transaction, rather than letting a foreign
                     // payment be booked without a value.
-                    if (!num2.HasValue)
+                    if (!kurs.HasValue)
                     {
-                        throw new Exception(GateName + ": Brak definicji kursu waluty " + a + " na dzień " + transactionBookingDate.Date.ToString("dd-MM-yyyy"));
+                        throw new Exception(GateName + ": Brak definicji kursu waluty " + walutaDokumentu + " na dzień " + transactionBookingDate.Date.ToString("dd-MM-yyyy"));
                     }
                 }
                 else
-                    throw new Exception(GateName + ": Brak definicji kursu waluty " + a + " na dzień " + transactionBookingDate.Date.ToString("dd-MM-yyyy"));
+                    throw new Exception(GateName + ": Brak definicji kursu waluty " + walutaDokumentu + " na dzień " + transactionBookingDate.Date.ToString("dd-MM-yyyy"));
             }
-            // num4 and num5 are the same PLN value, e.g. 100 EUR at rate 4.3 gives 430; they feed
+            // wartoscWgKursu and kwotaKsiegi are the same PLN value, e.g. 100 EUR at rate 4.3 gives 430; they feed
             // different columns.
-            decimal num4 = num * num2.Value;
-            decimal num5 = num * num2.Value;
-            int? value4 = null;
+            decimal wartoscWgKursu = kwota * kurs.Value;
+            decimal kwotaKsiegi = kwota * kurs.Value;
+            int? operacjaBankowaId = null;
             if (NotifySettings.ImportujDoOperacjiBankowych)
             {
                 dbCommand = conn.CreateCommand();
@@ -222,34 +222,34 @@ namespace dorvaRel
                 dbCommand.AddParameterWithValue("@Kierunek", (!(transaction.TransactionAmount >= 0m)) ? 2 : 1);
                 dbCommand.AddParameterWithValue("@Zwrot", 0);
                 dbCommand.AddParameterWithValue("@Handlowa", (podmiotTyp == PodmiotTyp.Kontrahent) ? 1 : 0);
-                dbCommand.AddParameterWithValue("@KwotaValue", num);
-                dbCommand.AddParameterWithValue("@KwotaSymbol", a);
-                dbCommand.AddParameterWithValue("@KwotaRaportuValue", num);
-                dbCommand.AddParameterWithValue("@KwotaRaportuSymbol", a);
-                dbCommand.AddParameterWithValue("@NumerRachunku", text2);
+                dbCommand.AddParameterWithValue("@KwotaValue", kwota);
+                dbCommand.AddParameterWithValue("@KwotaSymbol", walutaDokumentu);
+                dbCommand.AddParameterWithValue("@KwotaRaportuValue", kwota);
+                dbCommand.AddParameterWithValue("@KwotaRaportuSymbol", walutaDokumentu);
+                dbCommand.AddParameterWithValue("@NumerRachunku", accountNumber);
                 dbCommand.AddParameterWithValue("@RachunekWirtualny", DBNull.Value);
-                dbCommand.AddParameterWithValue("@Podmiot", text);
-                dbCommand.AddParameterWithValue("@Opis", text3);
+                dbCommand.AddParameterWithValue("@Podmiot", nazwaKontrahenta);
+                dbCommand.AddParameterWithValue("@Opis", opis);
                 dbCommand.AddParameterWithValue("@Tekst", transaction.TransactionDescription);
-                value4 = Convert.ToInt32(dbCommand.PrepareForMySQL().ExecuteScalar());
+                operacjaBankowaId = Convert.ToInt32(dbCommand.PrepareForMySQL().ExecuteScalar());
             }
             // The settlement flag is set either for every payment, or, with SetRozliczanaFlag,
             // only when a contractor was identified. Employees and unidentified payers are
             // excluded in that second case.
-            int num6 = (!NotifySettings.SetRozliczanaFlagForAny && (!NotifySettings.SetRozliczanaFlag || !value.HasValue || podmiotTyp != PodmiotTyp.Kontrahent)) ? 0 : 1;
+            int rozliczana = (!NotifySettings.SetRozliczanaFlagForAny && (!NotifySettings.SetRozliczanaFlag || !podmiotId.HasValue || podmiotTyp != PodmiotTyp.Kontrahent)) ? 0 : 1;
             dbCommand = conn.CreateCommand();
             dbCommand.Transaction = trans;
             dbCommand.CommandType = CommandType.Text;
             // When the flag is 1, an open settlement index row is added with the whole amount
             // still to be settled. Placeholder dates 1900-01-01 and 2099-12-31 and the -NKSIE
             // account mark it as unsettled and not posted.
-            dbCommand.CommandText = "\r\nEXECUTE OpenSession;\r\n\r\nDECLARE @zapisId INT;\r\n\r\nINSERT INTO Zaplaty\r\n           (Guid\r\n           ,Podmiot\r\n           ,PodmiotType\r\n           ,Dokument\r\n           ,DokumentType\r\n           ,EwidencjaSP\r\n           ,Raport\r\n           ,RaportType\r\n           ,Lp\r\n           ,Stan\r\n           ,Kierunek\r\n           ,SposobZaplaty\r\n           ,NumerDokumentu\r\n           ,DataDokumentu\r\n           ,Czas\r\n           ,KwotaValue\r\n           ,KwotaSymbol\r\n           ,KwotaRaportuValue\r\n           ,KwotaRaportuSymbol\r\n           ,TabelaKursowa\r\n           ,Kurs\r\n           ,WartoscWgKursuValue\r\n           ,WartoscWgKursuSymbol\r\n           ,WartoscWgMagazynuWalutValue\r\n           ,WartoscWgMagazynuWalutSymbol\r\n           ,ZasobySkopiowaneZ\r\n           ,KwotaKsiegiValue\r\n           ,KwotaKsiegiSymbol\r\n           ,KsiegujZbiorczo\r\n           ,Rozliczana\r\n           ,MagazynWalut\r\n           ,Zwrot\r\n           ,NumeryDokumentow\r\n           ,Opis\r\n           ,WindykacjaStan\r\n           ,WindykacjaData\r\n           ,WindykacjaTermin\r\n           ,RachunekBank\r\n           ,RachunekSWIFT\r\n           ,RachunekNumerKraj\r\n           ,RachunekNumerCS\r\n           ,RachunekNumerKierunek\r\n           ,RachunekNumerNumer\r\n           ,KartaNazwa\r\n           ,KartaNumer\r\n           ,KartaWaznaDoYear\r\n           ,KartaWaznaDoMonth\r\n           ,DataRozliczenia\r\n           ,KwotaRozliczonaValue\r\n           ,KwotaRozliczonaSymbol\r\n           ,WynagrodzenieMetoda\r\n           ,Wynagrodzenie\r\n           ,Handlowa\r\n           ,PreliminarzPoz)\r\n     VALUES\r\n           (@Guid\r\n           ,@Podmiot\r\n           ,@PodmiotType\r\n           ,NULL\r\n           ,NULL\r\n           ,@EwidencjaSP\r\n           ,@Raport\r\n           ,@RaportType\r\n           ,@Lp\r\n           ,0\r\n           ,@Kierunek\r\n           ,@SposobZaplaty\r\n           ,@NumerDokumentu\r\n           ,@DataDokumentu\r\n           ,@Czas\r\n           ,@Kwota\r\n           ,@Waluta\r\n           ,@Kwota\r\n           ,@Waluta\r\n           ,@TabelaKursowa\r\n           ,@Kurs\r\n           ,@WartoscWgKursuValue\r\n           ,@WalutaKsiegi\r\n           ,0.0\r\n           ,@WalutaKsiegi\r\n           ,NULL\r\n           ,@KwotaKsiegiValue\r\n           ,@WalutaKsiegi\r\n           ,0\r\n           ,@Rozliczana\r\n           ,0\r\n           ,0\r\n           ,N''\r\n           ,@Opis\r\n           ,NULL\r\n           ,@WindykacjaDataTermin\r\n           ,@WindykacjaDataTermin\r\n           ,NULL\r\n           ,N''\r\n           ,@RachunekNumerKraj\r\n           ,@RachunekNumerCS\r\n           ,@RachunekNumerKierunek\r\n           ,@RachunekNumerNumer\r\n           ,N''\r\n           ,N''\r\n           ,0\r\n           ,0\r\n           ,@DataRozliczenia\r\n           ,0.0\r\n           ,@Waluta\r\n           ,0\r\n           ,@Wynagrodzenie\r\n           ,@Handlowa\r\n           ,NULL\r\n);\r\n\r\nSET @zapisId = SCOPE_IDENTITY();\r\n\r\n" + ((num6 == 1) ? "\r\nINSERT INTO RozrachunkiIdx WITH(ROWLOCK)\r\n\r\n    (Typ, EwidencjaSP, Dokument, DokumentType, Podmiot, PodmiotType, Numer, Data, KwotaValue, KwotaSymbol,\r\n    Termin, TerminPlanowany, Zwrot, DataPierwszego, DataRozliczenia, KwotaRozliczonaValue, KwotaRozliczonaSymbol,\r\n    DataKsiegowania, DataPierwszegoKsi, DataOstatniegoKsi, SymbolKontaKsi, Opis, DoRozliczeniaValue, DoRozliczeniaSymbol)\r\nVALUES\r\n    (@TypRozrachunku, @EwidencjaSP, @zapisId, 'Zaplaty', @Podmiot, @PodmiotType, @NumerDokumentu, @DataDokumentu, @Kwota, @Waluta,\r\n    '1900-01-01', '1900-01-01', 0, '2099-12-31', '2099-12-31', 0, @Waluta, '2099-12-31', '2099-12-31', '2099-12-31', '-NKSIE', @Opis, @Kwota, @Waluta);\r\n            " : "") + "\r\n\r\nINSERT INTO DaneKontrahentow WITH(ROWLOCK)\r\n    (Host,HostType,Typ,Nazwa,NIP,EuVAT,AdresKodPocztowy,AdresZagranicznyKodPocztowy,AdresPoczta,AdresMiejscowosc,AdresGmina,AdresPowiat,AdresWojewodztwo,AdresKraj,AdresKodKraju,AdresUlica,AdresNrDomu,AdresNrLokalu,AdresTelefon,AdresFaks,RodzajPodmiotu,StatusPodmiotu)\r\nVALUES \r\n    (@zapisId,'Zaplaty',0,@NazwaKontrahenta,'','',0,'','','','','',0,'','','','','','','',0,0);\r\n\r\n\r\nSELECT @zapisId;\r\n\r\nEXECUTE CloseSession;\r\n\r\n";
+            dbCommand.CommandText = "\r\nEXECUTE OpenSession;\r\n\r\nDECLARE @zapisId INT;\r\n\r\nINSERT INTO Zaplaty\r\n           (Guid\r\n           ,Podmiot\r\n           ,PodmiotType\r\n           ,Dokument\r\n           ,DokumentType\r\n           ,EwidencjaSP\r\n           ,Raport\r\n           ,RaportType\r\n           ,Lp\r\n           ,Stan\r\n           ,Kierunek\r\n           ,SposobZaplaty\r\n           ,NumerDokumentu\r\n           ,DataDokumentu\r\n           ,Czas\r\n           ,KwotaValue\r\n           ,KwotaSymbol\r\n           ,KwotaRaportuValue\r\n           ,KwotaRaportuSymbol\r\n           ,TabelaKursowa\r\n           ,Kurs\r\n           ,WartoscWgKursuValue\r\n           ,WartoscWgKursuSymbol\r\n           ,WartoscWgMagazynuWalutValue\r\n           ,WartoscWgMagazynuWalutSymbol\r\n           ,ZasobySkopiowaneZ\r\n           ,KwotaKsiegiValue\r\n           ,KwotaKsiegiSymbol\r\n           ,KsiegujZbiorczo\r\n           ,Rozliczana\r\n           ,MagazynWalut\r\n           ,Zwrot\r\n           ,NumeryDokumentow\r\n           ,Opis\r\n           ,WindykacjaStan\r\n           ,WindykacjaData\r\n           ,WindykacjaTermin\r\n           ,RachunekBank\r\n           ,RachunekSWIFT\r\n           ,RachunekNumerKraj\r\n           ,RachunekNumerCS\r\n           ,RachunekNumerKierunek\r\n           ,RachunekNumerNumer\r\n           ,KartaNazwa\r\n           ,KartaNumer\r\n           ,KartaWaznaDoYear\r\n           ,KartaWaznaDoMonth\r\n           ,DataRozliczenia\r\n           ,KwotaRozliczonaValue\r\n           ,KwotaRozliczonaSymbol\r\n           ,WynagrodzenieMetoda\r\n           ,Wynagrodzenie\r\n           ,Handlowa\r\n           ,PreliminarzPoz)\r\n     VALUES\r\n           (@Guid\r\n           ,@Podmiot\r\n           ,@PodmiotType\r\n           ,NULL\r\n           ,NULL\r\n           ,@EwidencjaSP\r\n           ,@Raport\r\n           ,@RaportType\r\n           ,@Lp\r\n           ,0\r\n           ,@Kierunek\r\n           ,@SposobZaplaty\r\n           ,@NumerDokumentu\r\n           ,@DataDokumentu\r\n           ,@Czas\r\n           ,@Kwota\r\n           ,@Waluta\r\n           ,@Kwota\r\n           ,@Waluta\r\n           ,@TabelaKursowa\r\n           ,@Kurs\r\n           ,@WartoscWgKursuValue\r\n           ,@WalutaKsiegi\r\n           ,0.0\r\n           ,@WalutaKsiegi\r\n           ,NULL\r\n           ,@KwotaKsiegiValue\r\n           ,@WalutaKsiegi\r\n           ,0\r\n           ,@Rozliczana\r\n           ,0\r\n           ,0\r\n           ,N''\r\n           ,@Opis\r\n           ,NULL\r\n           ,@WindykacjaDataTermin\r\n           ,@WindykacjaDataTermin\r\n           ,NULL\r\n           ,N''\r\n           ,@RachunekNumerKraj\r\n           ,@RachunekNumerCS\r\n           ,@RachunekNumerKierunek\r\n           ,@RachunekNumerNumer\r\n           ,N''\r\n           ,N''\r\n           ,0\r\n           ,0\r\n           ,@DataRozliczenia\r\n           ,0.0\r\n           ,@Waluta\r\n           ,0\r\n           ,@Wynagrodzenie\r\n           ,@Handlowa\r\n           ,NULL\r\n);\r\n\r\nSET @zapisId = SCOPE_IDENTITY();\r\n\r\n" + ((rozliczana == 1) ? "\r\nINSERT INTO RozrachunkiIdx WITH(ROWLOCK)\r\n\r\n    (Typ, EwidencjaSP, Dokument, DokumentType, Podmiot, PodmiotType, Numer, Data, KwotaValue, KwotaSymbol,\r\n    Termin, TerminPlanowany, Zwrot, DataPierwszego, DataRozliczenia, KwotaRozliczonaValue, KwotaRozliczonaSymbol,\r\n    DataKsiegowania, DataPierwszegoKsi, DataOstatniegoKsi, SymbolKontaKsi, Opis, DoRozliczeniaValue, DoRozliczeniaSymbol)\r\nVALUES\r\n    (@TypRozrachunku, @EwidencjaSP, @zapisId, 'Zaplaty', @Podmiot, @PodmiotType, @NumerDokumentu, @DataDokumentu, @Kwota, @Waluta,\r\n    '1900-01-01', '1900-01-01', 0, '2099-12-31', '2099-12-31', 0, @Waluta, '2099-12-31', '2099-12-31', '2099-12-31', '-NKSIE', @Opis, @Kwota, @Waluta);\r\n            " : "") + "\r\n\r\nINSERT INTO DaneKontrahentow WITH(ROWLOCK)\r\n    (Host,HostType,Typ,Nazwa,NIP,EuVAT,AdresKodPocztowy,AdresZagranicznyKodPocztowy,AdresPoczta,AdresMiejscowosc,AdresGmina,AdresPowiat,AdresWojewodztwo,AdresKraj,AdresKodKraju,AdresUlica,AdresNrDomu,AdresNrLokalu,AdresTelefon,AdresFaks,RodzajPodmiotu,StatusPodmiotu)\r\nVALUES \r\n    (@zapisId,'Zaplaty',0,@NazwaKontrahenta,'','',0,'','','','','',0,'','','','','','','',0,0);\r\n\r\n\r\nSELECT @zapisId;\r\n\r\nEXECUTE CloseSession;\r\n\r\n";
             dbCommand.AddParameterWithValue("@Guid", Guid.NewGuid());
             // An unidentified payer is stored with both Podmiot and PodmiotType NULL, never with
             // only one of them set.
-            if (value.HasValue)
+            if (podmiotId.HasValue)
             {
-                dbCommand.AddParameterWithValue("@Podmiot", value.Value);
+                dbCommand.AddParameterWithValue("@Podmiot", podmiotId.Value);
                 dbCommand.AddParameterWithValue("@PodmiotType", GetPodmiotTypString(podmiotTyp));
             }
             else
@@ -266,23 +266,23 @@ namespace dorvaRel
             dbCommand.AddParameterWithValue("@NumerDokumentu", numerDokumentu);
             dbCommand.AddParameterWithValue("@DataDokumentu", transaction.TransactionBookingDate.Date);
             dbCommand.AddParameterWithValue("@Czas", czas);
-            dbCommand.AddParameterWithValue("@Kwota", num);
-            dbCommand.AddParameterWithValue("@Waluta", a);
-            dbCommand.AddParameterWithValue("@WalutaKsiegi", b);
-            if (num3.HasValue)
+            dbCommand.AddParameterWithValue("@Kwota", kwota);
+            dbCommand.AddParameterWithValue("@Waluta", walutaDokumentu);
+            dbCommand.AddParameterWithValue("@WalutaKsiegi", walutaKsiegi);
+            if (tabelaKursowa.HasValue)
             {
-                dbCommand.AddParameterWithValue("@TabelaKursowa", num3.Value);
+                dbCommand.AddParameterWithValue("@TabelaKursowa", tabelaKursowa.Value);
             }
             else
             {
                 dbCommand.AddParameterWithValue("@TabelaKursowa", DBNull.Value);
             }
-            dbCommand.AddParameterWithValue("@Kurs", num2.Value);
-            dbCommand.AddParameterWithValue("@WartoscWgKursuValue", num4);
-            dbCommand.AddParameterWithValue("@KwotaKsiegiValue", num5);
-            dbCommand.AddParameterWithValue("@Opis", text3);
+            dbCommand.AddParameterWithValue("@Kurs", kurs.Value);
+            dbCommand.AddParameterWithValue("@WartoscWgKursuValue", wartoscWgKursu);
+            dbCommand.AddParameterWithValue("@KwotaKsiegiValue", kwotaKsiegi);
+            dbCommand.AddParameterWithValue("@Opis", opis);
             dbCommand.AddParameterWithValue("@WindykacjaDataTermin", _windykacjaDataTermin.Date);
-            dbCommand.AddParameterWithValue("@Rozliczana", num6);
+            dbCommand.AddParameterWithValue("@Rozliczana", rozliczana);
             // Incoming money becomes a sale payment and outgoing money a purchase payment; a zero
             // amount counts as incoming.
             dbCommand.AddParameterWithValue("@TypRozrachunku", (transaction.TransactionAmount >= 0m) ? TypRozrachunku.Naleznosc : TypRozrachunku.Zobowiazanie);
@@ -292,19 +292,19 @@ namespace dorvaRel
             // A 28-character IBAN is split as country(2), check digits(2), bank routing(8),
             // account(16). A bare 26-digit number is split the same way without the country, and
             // any other format leaves all parts empty.
-            if (Regex.Match(text2, "^[A-Z]{2}\\d{26}$").Success)
+            if (Regex.Match(accountNumber, "^[A-Z]{2}\\d{26}$").Success)
             {
-                dbCommand.AddParameterWithValue("@RachunekNumerKraj", text2.Substring(0, 2));
-                dbCommand.AddParameterWithValue("@RachunekNumerCS", text2.Substring(2, 2));
-                dbCommand.AddParameterWithValue("@RachunekNumerKierunek", text2.Substring(4, 8));
-                dbCommand.AddParameterWithValue("@RachunekNumerNumer", text2.Substring(12, 16));
+                dbCommand.AddParameterWithValue("@RachunekNumerKraj", accountNumber.Substring(0, 2));
+                dbCommand.AddParameterWithValue("@RachunekNumerCS", accountNumber.Substring(2, 2));
+                dbCommand.AddParameterWithValue("@RachunekNumerKierunek", accountNumber.Substring(4, 8));
+                dbCommand.AddParameterWithValue("@RachunekNumerNumer", accountNumber.Substring(12, 16));
             }
-            else if (Regex.Match(text2, "^\\d{26}$").Success)
+            else if (Regex.Match(accountNumber, "^\\d{26}$").Success)
             {
                 dbCommand.AddParameterWithValue("@RachunekNumerKraj", "");
-                dbCommand.AddParameterWithValue("@RachunekNumerCS", text2.Substring(0, 2));
-                dbCommand.AddParameterWithValue("@RachunekNumerKierunek", text2.Substring(2, 8));
-                dbCommand.AddParameterWithValue("@RachunekNumerNumer", text2.Substring(10, 16));
+                dbCommand.AddParameterWithValue("@RachunekNumerCS", accountNumber.Substring(0, 2));
+                dbCommand.AddParameterWithValue("@RachunekNumerKierunek", accountNumber.Substring(2, 8));
+                dbCommand.AddParameterWithValue("@RachunekNumerNumer", accountNumber.Substring(10, 16));
             }
             else
             {
@@ -314,22 +314,22 @@ namespace dorvaRel
                 dbCommand.AddParameterWithValue("@RachunekNumerNumer", "");
             }
             // The party name is capped at 255 characters, like the description.
-            dbCommand.AddParameterWithValue("@NazwaKontrahenta", (text.Length <= 255) ? text : text.Substring(0, 255));
-            int num7 = Convert.ToInt32(dbCommand.PrepareForMySQL().ExecuteScalar());
+            dbCommand.AddParameterWithValue("@NazwaKontrahenta", (nazwaKontrahenta.Length <= 255) ? nazwaKontrahenta : nazwaKontrahenta.Substring(0, 255));
+            int zaplataId = Convert.ToInt32(dbCommand.PrepareForMySQL().ExecuteScalar());
             // Runs only when an operation row was inserted above, and replaces its placeholder
             // values with the new payment id.
-            if (value4.HasValue)
+            if (operacjaBankowaId.HasValue)
             {
                 dbCommand = conn.CreateCommand();
                 dbCommand.Transaction = trans;
                 dbCommand.CommandType = CommandType.Text;
                 dbCommand.CommandText = "\r\nEXECUTE OpenSession;\r\n\r\nUPDATE \r\n    OperacjeBankowe\r\nSET\r\n    Zaplata = @Zaplata,\r\n    Stan = @Stan,\r\n    IdentyfikacjaPodmiotu = @IdentyfikacjaPodmiotu\r\nWHERE\r\n    Id = @Id;\r\n\r\nEXECUTE CloseSession;\r\n\r\n";
-                dbCommand.AddParameterWithValue("@Id", value4);
-                dbCommand.AddParameterWithValue("@Zaplata", num7);
+                dbCommand.AddParameterWithValue("@Id", operacjaBankowaId);
+                dbCommand.AddParameterWithValue("@Zaplata", zaplataId);
                 // Stan 2 with IdentyfikacjaPodmiotu 4 marks an identified payer; otherwise the row
                 // keeps 1 and 0, as inserted.
-                dbCommand.AddParameterWithValue("@Stan", value.HasValue ? 2 : 1);
-                dbCommand.AddParameterWithValue("@IdentyfikacjaPodmiotu", value.HasValue ? 4 : 0);
+                dbCommand.AddParameterWithValue("@Stan", podmiotId.HasValue ? 2 : 1);
+                dbCommand.AddParameterWithValue("@IdentyfikacjaPodmiotu", podmiotId.HasValue ? 4 : 0);
                 dbCommand.PrepareForMySQL().ExecuteNonQuery();
             }
         }

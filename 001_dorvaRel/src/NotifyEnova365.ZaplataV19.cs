@@ -33,14 +33,14 @@ namespace dorvaRel
 				accountNumber = transaction.TransactionPartnerAccountNoVirtual ?? "";
 			}
 			
-			string symbolKonta = "";
-			string kategoriaContractor = "";
+			string numerRachunku = "";
+			string typPodmiotu = "";
 			// Identification runs as a chain. Each later clue is tried only while podmiotId is
 			// still null, so the first clue that matches wins, and the order of these blocks sets
 			// the priority.
-			if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out symbolKonta, out kategoriaContractor))
+			if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out numerRachunku, out typPodmiotu))
 			{
-				GetKontrahentIdByAccountNumber(conn, trans, symbolKonta, PodmiotTyp.Kontrahent, out podmiotId);
+				GetKontrahentIdByAccountNumber(conn, trans, numerRachunku, PodmiotTyp.Kontrahent, out podmiotId);
 				if (podmiotId.HasValue)
 				{
 					podmiotTyp = PodmiotTyp.Kontrahent;
@@ -66,16 +66,16 @@ namespace dorvaRel
 				}
 			}
 			
-			var numerDokumentu = transaction.GetPaymentDetails();
+			var paymentDetails = transaction.GetPaymentDetails();
 			if (!podmiotId.HasValue && NotifySettings.IdentifyByDokumentFinansowy)
 			{
 				#region Dokument finansowy
 				
-				string nazwa = "";
-				string adres = "";
+				string numerPelny = "";
+				string numerObcy = "";
 				// podmiotTyp is an out argument here and in the blocks below, so these lookups
 				// overwrite the Kontrahent default even when they find nothing.
-				GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, numerDokumentu, transaction, out podmiotId, out podmiotTyp, out nazwa, out adres);
+				GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, out podmiotId, out podmiotTyp, out numerPelny, out numerObcy);
 				
 				#endregion
 			}
@@ -84,10 +84,10 @@ namespace dorvaRel
 			{
 				#region Zamówienie
 				
-				string nazwa = "";
-				string adres = "";
-				GetKontrahentIdByNumerZamowienia(conn, trans, numerDokumentu, ITransaction.Extensions.Helper.GetPaymentDetails(transaction) ?? "", 
-				                                 out podmiotId, out podmiotTyp, out nazwa, out adres);
+				string numerPelny = "";
+				string numerObcy = "";
+				GetKontrahentIdByNumerZamowienia(conn, trans, paymentDetails, ITransaction.Extensions.Helper.GetPaymentDetails(transaction) ?? "", 
+				                                 out podmiotId, out podmiotTyp, out numerPelny, out numerObcy);
 				
 				#endregion
 			}
@@ -96,13 +96,13 @@ namespace dorvaRel
 			{
 				#region Imię, nazwisko, data urodzenia, miasto
 				
+				string nazwiskoPo = "";
+				string nazwiskoPrzed = "";
 				string imie = "";
-				string nazwisko = "";
-				string dataUr = "";
-				string adres = "";
-				if (GetOsobaFizycznaData(transaction.TransactionDescription, out imie, out nazwisko, out dataUr, out adres))
+				string kodPocztowy = "";
+				if (GetOsobaFizycznaData(transaction.TransactionDescription, out nazwiskoPo, out nazwiskoPrzed, out imie, out kodPocztowy))
 				{
-					GetKontrahentIdByPersonalData(conn, trans, dataUr, imie, nazwisko, adres, out podmiotId, out podmiotTyp);
+					GetKontrahentIdByPersonalData(conn, trans, imie, nazwiskoPo, nazwiskoPrzed, kodPocztowy, out podmiotId, out podmiotTyp);
 				}
 				
 				#endregion
@@ -123,13 +123,13 @@ namespace dorvaRel
 			{
 				#region NIP
 				
-				int dataSource = 1;
-				GetKontrahentIdByNIP(conn, trans, transaction.TransactionPaymentDetails ?? "", out podmiotId, out dataSource);
+				int typ = 1;
+				GetKontrahentIdByNIP(conn, trans, transaction.TransactionPaymentDetails ?? "", out podmiotId, out typ);
 				if (podmiotId.HasValue)
 				{
 					// The data source code returned by the lookup is cast straight to PodmiotTyp,
 					// so its numbers have to match the enum's values.
-					podmiotTyp = (PodmiotTyp) dataSource;
+					podmiotTyp = (PodmiotTyp) typ;
 				}
 				
 				#endregion
@@ -140,12 +140,12 @@ namespace dorvaRel
 				#region Email
 				
 				var email = GetEmail(transaction.GetSingleLineDescription());
-				int dataSource = 1;
-				GetKontrahentIdByEmail(conn, trans, email, out podmiotId, out dataSource);
+				int typ = 1;
+				GetKontrahentIdByEmail(conn, trans, email, out podmiotId, out typ);
 				
 				if (podmiotId.HasValue)
 				{
-					podmiotTyp = (PodmiotTyp) dataSource;
+					podmiotTyp = (PodmiotTyp) typ;
 				}
 				
 				#endregion
@@ -155,11 +155,11 @@ namespace dorvaRel
 			{
 				#region Symbol
 				
-				int dataSource = 1;
-				GetKontrahentIdBySymbol(conn, trans, transaction.TransactionPaymentDetails ?? "", out podmiotId, out dataSource);
+				int typ = 1;
+				GetKontrahentIdBySymbol(conn, trans, transaction.TransactionPaymentDetails ?? "", out podmiotId, out typ);
 				if (podmiotId.HasValue)
 				{
-					podmiotTyp = (PodmiotTyp) dataSource;
+					podmiotTyp = (PodmiotTyp) typ;
 				}
 				
 				#endregion
@@ -170,7 +170,7 @@ namespace dorvaRel
 			// With ImportOnlyPaymentDetails set, the payment details are kept and the full
 			// single-line description is only a fallback when they are empty. Without it, the
 			// description is always used.
-			var opis = numerDokumentu ?? "";
+			var opis = paymentDetails ?? "";
 			if (NotifySettings.ImportOnlyPaymentDetails)
 			{
 				if (string.IsNullOrEmpty(opis))
@@ -209,7 +209,7 @@ WHERE (WyciagBankowy=@WyciagBankowy);
 			
 			// Zaplaty numbering is kept per Raport apart from OperacjeBankowe, so the two Lp
 			// values can differ.
-			int zasobyLp = 0;
+			int zaplataLp = 0;
 			cmd = conn.CreateCommand();
 			cmd.Transaction = trans;
 			cmd.CommandType = CommandType.Text;
@@ -220,16 +220,16 @@ FROM Zaplaty
 WHERE (Raport=@Raport);
 ";
 			cmd.AddParameterWithValue("@Raport", raportId);
-			object objZasobyLp = cmd.ExecuteScalar();
-			if (objZasobyLp != null && objZasobyLp != DBNull.Value)
+			object objZaplataLp = cmd.ExecuteScalar();
+			if (objZaplataLp != null && objZaplataLp != DBNull.Value)
 			{
-				zasobyLp = Convert.ToInt32(objZasobyLp);
+				zaplataLp = Convert.ToInt32(objZaplataLp);
 			}
-			zasobyLp += 1;
+			zaplataLp += 1;
 			
 			// The document number is the statement number followed by the payment Lp, for example
 			// "WB/12/3".
-			string numerDokumentuZaplaty = string.Format("{0}/{1}", numerWyciaguPelny, zasobyLp);
+			string numerDokumentuZaplaty = string.Format("{0}/{1}", numerWyciaguPelny, zaplataLp);
 			
 			// The amount is stored as an absolute value. Its sign survives only in Kierunek, 1 for
 			// inflow (including zero) and 2 for outflow.
@@ -239,12 +239,12 @@ WHERE (Raport=@Raport);
 			// PLN accounts keep rate 1.0 with no rate table. For other currencies the rate comes
 			// from the rate table, and an empty TabelaKursuSymbol stops the booking as a missing
 			// rate does.
-			decimal? tabelaKursowaKod = 1.0M;
-			int? nbpDefinicjaId = null;
+			decimal? kurs = 1.0M;
+			int? tabelaKursowa = null;
 			var dataKursu = transaction.TransactionBookingDate;
 			if (walutaDokumentu != "PLN")
 			{
-				tabelaKursowaKod = 0M;
+				kurs = 0M;
 				var kodTabeliKursowej = NotifySettings.TabelaKursuSymbol;
 				if (!string.IsNullOrEmpty(kodTabeliKursowej))
 				{
@@ -266,8 +266,8 @@ WHERE (Raport=@Raport);
 					kodTabeliKursowej = kodTabeliKursowej.Replace("{NBP}", nbpTabeliDnia.ToString().PadLeft(3, '0'));
 					// A null rate means no matching rate definition, and the whole booking is
 					// aborted with an exception.
-					tabelaKursowaKod = PobierzKursWaluty(conn, trans, kodTabeliKursowej, walutaDokumentu, dataKursu, out nbpDefinicjaId);
-					if (tabelaKursowaKod == null)
+					kurs = PobierzKursWaluty(conn, trans, kodTabeliKursowej, walutaDokumentu, dataKursu, out tabelaKursowa);
+					if (kurs == null)
 					{
 						throw new Exception(GateName + ": Brak definicji kursu waluty " + walutaDokumentu + " na dzień " + dataKursu.Date.ToString("dd-MM-yyyy"));
 					}
@@ -277,8 +277,8 @@ WHERE (Raport=@Raport);
 			}
 			// The ledger values are the absolute amount times the rate. For example, 100 EUR at
 			// 4.30 gives 430 PLN.
-			decimal wartoscWgKursu = kwota * tabelaKursowaKod.Value;
-			var kwotaKsiegi = kwota * tabelaKursowaKod.Value;
+			decimal wartoscWgKursu = kwota * kurs.Value;
+			var kwotaKsiegi = kwota * kurs.Value;
 			
 			int? operacjaBankowaId = null;
 			if (NotifySettings.ImportujDoOperacjiBankowych)
@@ -534,25 +534,25 @@ EXECUTE CloseSession;
 			cmd.AddParameterWithValue("@EwidencjaSP", ewidencjaSPId);
 			cmd.AddParameterWithValue("@Raport", raportId);
 			cmd.AddParameterWithValue("@RaportType", "RaportyESP");
-			cmd.AddParameterWithValue("@Lp", zasobyLp);
+			cmd.AddParameterWithValue("@Lp", zaplataLp);
 			cmd.AddParameterWithValue("@Kierunek", (transaction.TransactionAmount >= 0m) ? 1 : 2);
 			cmd.AddParameterWithValue("@SposobZaplaty", _sposobyZaplatyId);
 			cmd.AddParameterWithValue("@NumerDokumentu", numerDokumentuZaplaty);
 			cmd.AddParameterWithValue("@DataDokumentu", transaction.TransactionBookingDate.Date);
 			// Czas takes the Lp value, which orders payments within the report.
-			cmd.AddParameterWithValue("@Czas", zasobyLp);
+			cmd.AddParameterWithValue("@Czas", zaplataLp);
 			cmd.AddParameterWithValue("@Kwota", kwota);
 			cmd.AddParameterWithValue("@Waluta", walutaDokumentu);
 			cmd.AddParameterWithValue("@WalutaKsiegi", walutaKsiegi);
-			if (nbpDefinicjaId.HasValue)
+			if (tabelaKursowa.HasValue)
 			{
-				cmd.AddParameterWithValue("@TabelaKursowa", nbpDefinicjaId.Value);
+				cmd.AddParameterWithValue("@TabelaKursowa", tabelaKursowa.Value);
 			}
 			else
 			{
 				cmd.AddParameterWithValue("@TabelaKursowa", DBNull.Value);
 			}
-			cmd.AddParameterWithValue("@Kurs", tabelaKursowaKod.Value);
+			cmd.AddParameterWithValue("@Kurs", kurs.Value);
 			cmd.AddParameterWithValue("@WartoscWgKursuValue", wartoscWgKursu);
 			cmd.AddParameterWithValue("@KwotaKsiegiValue", kwotaKsiegi);
 			cmd.AddParameterWithValue("@Opis", opis);

@@ -19,9 +19,9 @@ namespace dorvaRel
         private void InsertZaplataV22(DbConnection conn, DbTransaction trans, int ewidencjaSPId, int raportId, string numerWyciaguPelny, ITransaction.ITransaction transaction, out bool rozliczono)
         {
             rozliczono = false;
-            int? tmpKontrId = null;
+            int? podmiotId = null;
 
-            PodmiotTyp tmpPodmiotTyp = PodmiotTyp.Kontrahent;
+            PodmiotTyp podmiotTyp = PodmiotTyp.Kontrahent;
 
             string podmiotOpis = transaction.TransactionPartnerName ?? "";
 
@@ -31,105 +31,105 @@ namespace dorvaRel
 
             string opisTransakcjiFinansowyDokumentyAllocStr = transaction.GetPaymentDetails();
 
-            string finDocRef = "", finDocPodmiotType = "", accNoToUse = "";
+            string mappingAction = "", typPodmiotu = "", accNoToUse = "";
             bool wykluczoneZImportu = false;
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out finDocRef, out accNoToUse, out finDocPodmiotType))
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out mappingAction, out accNoToUse, out typPodmiotu))
             {
                 // The mapping result "P" skips this transaction entirely, so nothing is written to
                 // either table.
-                if (finDocRef == "P")
+                if (mappingAction == "P")
                     return;
                 // "X" in either mapped field excludes the transaction from counterparty
                 // identification only. The payment is still recorded, with no counterparty.
-                wykluczoneZImportu = finDocRef == "X" || accNoToUse == "X";
-                GetKontrahentIdByAccountNumber(conn, trans, accNoToUse, PodmiotTyp.Kontrahent, out tmpKontrId);
-                if (tmpKontrId.HasValue)
-                    tmpPodmiotTyp = PodmiotTyp.Kontrahent;
+                wykluczoneZImportu = mappingAction == "X" || accNoToUse == "X";
+                GetKontrahentIdByAccountNumber(conn, trans, accNoToUse, PodmiotTyp.Kontrahent, out podmiotId);
+                if (podmiotId.HasValue)
+                    podmiotTyp = PodmiotTyp.Kontrahent;
             }
             // Identification strategies run in a fixed priority order, and each runs only while no
             // counterparty has been found. Reordering them changes which counterparty wins when
             // several would match.
             if (!wykluczoneZImportu)
             {
-                if (!tmpKontrId.HasValue && NotifySettings.IdentifyByAccountNumber)
+                if (!podmiotId.HasValue && NotifySettings.IdentifyByAccountNumber)
                 {
-                    GetKontrahentIdByAccountNumber(conn, trans, numerRachunkuBankowego, PodmiotTyp.Kontrahent, out tmpKontrId);
-                    if (tmpKontrId.HasValue)
-                        tmpPodmiotTyp = PodmiotTyp.Kontrahent;
+                    GetKontrahentIdByAccountNumber(conn, trans, numerRachunkuBankowego, PodmiotTyp.Kontrahent, out podmiotId);
+                    if (podmiotId.HasValue)
+                        podmiotTyp = PodmiotTyp.Kontrahent;
                     else
                     {
                         // Account numbers are checked against contractors first and then against
                         // employees. This sets whether the payment is commercial or payroll.
-                        GetKontrahentIdByAccountNumber(conn, trans, numerRachunkuBankowego, PodmiotTyp.Pracownik, out tmpKontrId);
-                        if (tmpKontrId.HasValue)
-                            tmpPodmiotTyp = PodmiotTyp.Pracownik;
+                        GetKontrahentIdByAccountNumber(conn, trans, numerRachunkuBankowego, PodmiotTyp.Pracownik, out podmiotId);
+                        if (podmiotId.HasValue)
+                            podmiotTyp = PodmiotTyp.Pracownik;
                     }
                 }
 
-                if (!tmpKontrId.HasValue && NotifySettings.IdentifyByDokumentFinansowy)
+                if (!podmiotId.HasValue && NotifySettings.IdentifyByDokumentFinansowy)
                 {
                     string _;
-                    GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, opisTransakcjiFinansowyDokumentyAllocStr, transaction, out tmpKontrId, out tmpPodmiotTyp, out _, out _);
+                    GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, opisTransakcjiFinansowyDokumentyAllocStr, transaction, out podmiotId, out podmiotTyp, out _, out _);
                 }
 
-                if (!tmpKontrId.HasValue && NotifySettings.IdentifyByNumerZamowienia)
+                if (!podmiotId.HasValue && NotifySettings.IdentifyByNumerZamowienia)
                 {
                     string _, __;
-                    GetKontrahentIdByNumerZamowienia(conn, trans, opisTransakcjiFinansowyDokumentyAllocStr, transaction.GetPaymentDetails() ?? "", out tmpKontrId, out tmpPodmiotTyp, out _, out __);
+                    GetKontrahentIdByNumerZamowienia(conn, trans, opisTransakcjiFinansowyDokumentyAllocStr, transaction.GetPaymentDetails() ?? "", out podmiotId, out podmiotTyp, out _, out __);
                 }
 
-                if (!tmpKontrId.HasValue && NotifySettings.IdentifyByCustomIdentifier)
+                if (!podmiotId.HasValue && NotifySettings.IdentifyByCustomIdentifier)
                 {
                     if (!string.IsNullOrEmpty(NotifySettings.CustomIdentifierFormat))
                     {
                         string customIdentifier = GetCustomIdentifier(transaction, NotifySettings.CustomIdentifierFormat);
                         if (!string.IsNullOrEmpty(customIdentifier))
                         {
-                            GetKontrahentIdByCustomIdentifier(conn, trans, customIdentifier, out tmpKontrId, out tmpPodmiotTyp);
+                            GetKontrahentIdByCustomIdentifier(conn, trans, customIdentifier, out podmiotId, out podmiotTyp);
                         }
                     }
                 }
 
-                if (!tmpKontrId.HasValue && NotifySettings.IdentifyByPersonalData)
+                if (!podmiotId.HasValue && NotifySettings.IdentifyByPersonalData)
                 {
-                    string imie = "", drugieImie = "", nazwisko = "", karta_pobytu = "";
-                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out imie, out drugieImie, out nazwisko, out karta_pobytu))
+                    string nazwiskoPo = "", nazwiskoPrzed = "", imie = "", kodPocztowy = "";
+                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out nazwiskoPo, out nazwiskoPrzed, out imie, out kodPocztowy))
                     {
-                        GetKontrahentIdByPersonalData(conn, trans, nazwisko, imie, drugieImie, karta_pobytu, out tmpKontrId, out tmpPodmiotTyp);
+                        GetKontrahentIdByPersonalData(conn, trans, imie, nazwiskoPo, nazwiskoPrzed, kodPocztowy, out podmiotId, out podmiotTyp);
                     }
                 }
 
-                if (!tmpKontrId.HasValue && NotifySettings.IdentifyByCompanyName)
+                if (!podmiotId.HasValue && NotifySettings.IdentifyByCompanyName)
                 {
-                    string kp = GetKodPocztowy(transaction.GetSingleLineDescription());
-                    GetKontrahentIdByCompanyName(conn, trans, transaction.GetPartnerName() ?? "", kp, out tmpKontrId, out tmpPodmiotTyp);
+                    string kodPocztowy = GetKodPocztowy(transaction.GetSingleLineDescription());
+                    GetKontrahentIdByCompanyName(conn, trans, transaction.GetPartnerName() ?? "", kodPocztowy, out podmiotId, out podmiotTyp);
                 }
 
-                if (!tmpKontrId.HasValue && NotifySettings.IdentifyByNIP)
+                if (!podmiotId.HasValue && NotifySettings.IdentifyByNIP)
                 {
                     // The lookup returns the entity type as an int, which is cast to PodmiotTyp
                     // only when an id was found. Otherwise the previous type is kept.
-                    int _tmp = 1;
-                    GetKontrahentIdByNIP(conn, trans, transaction.TransactionPaymentDetails ?? "", out tmpKontrId, out _tmp);
-                    if (tmpKontrId.HasValue)
-                        tmpPodmiotTyp = (PodmiotTyp)_tmp;
+                    int typ = 1;
+                    GetKontrahentIdByNIP(conn, trans, transaction.TransactionPaymentDetails ?? "", out podmiotId, out typ);
+                    if (podmiotId.HasValue)
+                        podmiotTyp = (PodmiotTyp)typ;
                 }
 
-                if (!tmpKontrId.HasValue && NotifySettings.IdentifyByEmail)
+                if (!podmiotId.HasValue && NotifySettings.IdentifyByEmail)
                 {
                     string emailAddress = Helper.GetEmail(transaction.GetSingleLineDescription());
-                    int _tmp = 1;
-                    GetKontrahentIdByEmail(conn, trans, emailAddress, out tmpKontrId, out _tmp);
-                    if (tmpKontrId.HasValue)
-                        tmpPodmiotTyp = (PodmiotTyp)_tmp;
+                    int typ = 1;
+                    GetKontrahentIdByEmail(conn, trans, emailAddress, out podmiotId, out typ);
+                    if (podmiotId.HasValue)
+                        podmiotTyp = (PodmiotTyp)typ;
                 }
 
-                if (!tmpKontrId.HasValue && NotifySettings.IdentifyBySymbol)
+                if (!podmiotId.HasValue && NotifySettings.IdentifyBySymbol)
                 {
-                    int _tmp = 1;
-                    GetKontrahentIdBySymbol(conn, trans, transaction.TransactionPaymentDetails ?? "", out tmpKontrId, out _tmp);
-                    if (tmpKontrId.HasValue)
-                        tmpPodmiotTyp = (PodmiotTyp)_tmp;
+                    int typ = 1;
+                    GetKontrahentIdBySymbol(conn, trans, transaction.TransactionPaymentDetails ?? "", out podmiotId, out typ);
+                    if (podmiotId.HasValue)
+                        podmiotTyp = (PodmiotTyp)typ;
                 }
             }
 
@@ -320,7 +320,7 @@ EXECUTE CloseSession;
                 cmd.AddParameterWithValue("@Zwrot", 0);
                 // Only a contractor counts as a commercial operation. When nothing was identified
                 // the type stays at its default, Kontrahent, so the flag is still 1.
-                cmd.AddParameterWithValue("@Handlowa", tmpPodmiotTyp == PodmiotTyp.Kontrahent ? 1 : 0);
+                cmd.AddParameterWithValue("@Handlowa", podmiotTyp == PodmiotTyp.Kontrahent ? 1 : 0);
                 cmd.AddParameterWithValue("@KwotaValue", kwotaWaluty);
                 cmd.AddParameterWithValue("@KwotaSymbol", walutaProwadzenia);
                 cmd.AddParameterWithValue("@KwotaRaportuValue", kwotaWaluty);
@@ -335,7 +335,7 @@ EXECUTE CloseSession;
 
             // The settlement flag is set for every payment when the "any" option is on. Otherwise
             // it is set only for an identified contractor.
-            int rozliczana = NotifySettings.SetRozliczanaFlagForAny || (NotifySettings.SetRozliczanaFlag && tmpKontrId.HasValue && tmpPodmiotTyp == PodmiotTyp.Kontrahent) ? 1 : 0;
+            int rozliczana = NotifySettings.SetRozliczanaFlagForAny || (NotifySettings.SetRozliczanaFlag && podmiotId.HasValue && podmiotTyp == PodmiotTyp.Kontrahent) ? 1 : 0;
 
             cmd = conn.CreateCommand();
             cmd.Transaction = trans;
@@ -493,10 +493,10 @@ EXECUTE CloseSession;
 
             cmd.AddParameterWithValue("@Guid", Guid.NewGuid());
 
-            if (tmpKontrId.HasValue)
+            if (podmiotId.HasValue)
             {
-                cmd.AddParameterWithValue("@Podmiot", tmpKontrId.Value);
-                cmd.AddParameterWithValue("@PodmiotType", GetPodmiotTypString(tmpPodmiotTyp));
+                cmd.AddParameterWithValue("@Podmiot", podmiotId.Value);
+                cmd.AddParameterWithValue("@PodmiotType", GetPodmiotTypString(podmiotTyp));
             }
             else
             {
@@ -535,8 +535,8 @@ EXECUTE CloseSession;
             cmd.AddParameterWithValue("@Rozliczana", rozliczana);
             cmd.AddParameterWithValue("@TypRozrachunku", transaction.TransactionAmount >= 0 ? TypRozrachunku.Naleznosc : TypRozrachunku.Zobowiazanie);
             cmd.AddParameterWithValue("@DataRozliczenia", _dataRozliczenia.Date);
-            cmd.AddParameterWithValue("@Wynagrodzenie", tmpPodmiotTyp == PodmiotTyp.Pracownik ? 1 : 0);
-            cmd.AddParameterWithValue("@Handlowa", tmpPodmiotTyp == PodmiotTyp.Kontrahent ? 1 : 0);
+            cmd.AddParameterWithValue("@Wynagrodzenie", podmiotTyp == PodmiotTyp.Pracownik ? 1 : 0);
+            cmd.AddParameterWithValue("@Handlowa", podmiotTyp == PodmiotTyp.Kontrahent ? 1 : 0);
             // Account number split, country form: "PL" + 2 check digits + 8-digit bank routing +
             // 16-digit account = 28 chars.
             if (Regex.Match(numerRachunkuBankowego, @"^[A-Z]{2}\d{26}$").Success)
@@ -584,32 +584,32 @@ EXECUTE CloseSession;
 
             // Automatic settlement is attempted only for PLN accounts with an identified
             // contractor whose payment was marked settleable.
-            if (_a.AccountCurrency.ToUpper() == "PLN" && tmpKontrId.HasValue)
+            if (_a.AccountCurrency.ToUpper() == "PLN" && podmiotId.HasValue)
             {
-                if (tmpPodmiotTyp == PodmiotTyp.Kontrahent && rozliczana == 1)
+                if (podmiotTyp == PodmiotTyp.Kontrahent && rozliczana == 1)
                 {
 
-                    if (NotifySettings.RozliczajByDokumentHandlowy && tmpKontrId.HasValue)
+                    if (NotifySettings.RozliczajByDokumentHandlowy && podmiotId.HasValue)
                     {
-                        int? tmpKontrId2 = null;
+                        int? podmiotIdDokumentu = null;
                         if (!rozliczono)
                         {
                             string numerDokumentuFinansowego = "", numerDokumentuHandlowego = "";
                             // The document lookup is repeated to obtain the document numbers. It
-                            // overwrites tmpPodmiotTyp, which the final status update does not
+                            // overwrites podmiotTyp, which the final status update does not
                             // use.
-                            GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, opisTransakcjiFinansowyDokumentyAllocStr, transaction, out tmpKontrId2, out tmpPodmiotTyp, out numerDokumentuFinansowego, out numerDokumentuHandlowego);
+                            GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, opisTransakcjiFinansowyDokumentyAllocStr, transaction, out podmiotIdDokumentu, out podmiotTyp, out numerDokumentuFinansowego, out numerDokumentuHandlowego);
                             // Settles only when the document points to the same contractor that
                             // was identified earlier, so a payment is never matched to another
                             // party's document.
-                            if (tmpKontrId2.HasValue && tmpKontrId2.Value == tmpKontrId.Value)
+                            if (podmiotIdDokumentu.HasValue && podmiotIdDokumentu.Value == podmiotId.Value)
                             {
                                 // Incoming money settles against the financial document number,
                                 // and outgoing money against the commercial document number.
                                 if (transaction.TransactionAmount > 0 && !string.IsNullOrEmpty(numerDokumentuFinansowego))
-                                    rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, zaplataId, transaction, tmpKontrId.Value, tmpPodmiotTyp, numerDokumentuFinansowego);
+                                    rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, zaplataId, transaction, podmiotId.Value, podmiotTyp, numerDokumentuFinansowego);
                                 else if (transaction.TransactionAmount < 0 && !string.IsNullOrEmpty(numerDokumentuHandlowego))
-                                    rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, zaplataId, transaction, tmpKontrId.Value, tmpPodmiotTyp, numerDokumentuHandlowego);
+                                    rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, zaplataId, transaction, podmiotId.Value, podmiotTyp, numerDokumentuHandlowego);
                             }
 
                         }
@@ -617,8 +617,8 @@ EXECUTE CloseSession;
 
                     // Matching by amount is a fallback, tried only when document-based settlement
                     // did not succeed.
-                    if (NotifySettings.RozliczajByKwota && tmpKontrId.HasValue && !rozliczono)
-                        rozliczono = RozliczDokumentByKwota(conn, trans, zaplataId, transaction, tmpKontrId.Value, tmpPodmiotTyp);
+                    if (NotifySettings.RozliczajByKwota && podmiotId.HasValue && !rozliczono)
+                        rozliczono = RozliczDokumentByKwota(conn, trans, zaplataId, transaction, podmiotId.Value, podmiotTyp);
                 }
             }
 
@@ -650,8 +650,8 @@ EXECUTE CloseSession;
                 cmd.AddParameterWithValue("@Zaplata", zaplataId);
                 // Identified and settled marks the operation linked. Identified but unsettled
                 // marks it partially settled. Unidentified leaves it unlinked.
-                cmd.AddParameterWithValue("@Stan", (int)(tmpKontrId.HasValue ? rozliczono ? TransactionStatus.PowiazanaZInnymDokumentem : TransactionStatus.CzesciowoRozliczonaZReadnoscia : TransactionStatus.NiePowiazanaZReadnosciaIZobowiazaniem));
-                cmd.AddParameterWithValue("@IdentyfikacjaPodmiotu", (int)(tmpKontrId.HasValue ? Identyfikacja.NadanaDokumentowi : Identyfikacja.BrakIdentyfikacji));
+                cmd.AddParameterWithValue("@Stan", (int)(podmiotId.HasValue ? rozliczono ? TransactionStatus.PowiazanaZInnymDokumentem : TransactionStatus.CzesciowoRozliczonaZReadnoscia : TransactionStatus.NiePowiazanaZReadnosciaIZobowiazaniem));
+                cmd.AddParameterWithValue("@IdentyfikacjaPodmiotu", (int)(podmiotId.HasValue ? Identyfikacja.NadanaDokumentowi : Identyfikacja.BrakIdentyfikacji));
                 cmd.PrepareForMySQL().ExecuteNonQuery();
             }
         }

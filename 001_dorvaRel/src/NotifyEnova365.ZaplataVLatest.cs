@@ -37,22 +37,22 @@ namespace dorvaRel
             {
                 accountNumerPartner = transaction.TransactionPartnerAccountNoVirtual ?? "";
             }
-            var numerDokumentuHandlowego = Helper.GetPaymentDetails(transaction);
+            var paymentDetails = Helper.GetPaymentDetails(transaction);
 
-            string podmiotType = "";
+            string mappingAction = "";
             bool zignorowany = false;
-            string packageOrg = "";
-            string externalID = "";
-            // A configured account mapping is checked before any other method. A type of "P" skips
-            // the transaction entirely. "X" as the type or the package still imports the payment
+            string numerRachunku = "";
+            string typPodmiotu = "";
+            // A configured account mapping is checked before any other method. An action of "P" skips
+            // the transaction entirely. "X" as the action or the account still imports the payment
             // but turns off every other identification method below.
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out podmiotType, out packageOrg, out externalID)) 
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out mappingAction, out numerRachunku, out typPodmiotu)) 
             {
-                if (podmiotType == "P") return; //ignoruj tę transakcję
-                zignorowany = podmiotType == "X" || packageOrg == "X"; //zaimportuj transakcję, ale nie pozwól utworzyć podmiotu
-                // The mapping's package value is used as the account number to look up, and only
+                if (mappingAction == "P") return; //ignoruj tę transakcję
+                zignorowany = mappingAction == "X" || numerRachunku == "X"; //zaimportuj transakcję, ale nie pozwól utworzyć podmiotu
+                // The mapping's account is used as the account number to look up, and only
                 // contractors are searched for it.
-                GetKontrahentIdByAccountNumber(conn, trans, packageOrg, PodmiotTyp.Kontrahent, out podmiotId);
+                GetKontrahentIdByAccountNumber(conn, trans, numerRachunku, PodmiotTyp.Kontrahent, out podmiotId);
                 if (podmiotId != null) podmiotTyp = PodmiotTyp.Kontrahent;
             }
             // The methods run in a fixed priority order. Each one runs only while podmiotId is
@@ -76,17 +76,17 @@ namespace dorvaRel
                 }
                 if (podmiotId == null && NotifySettings.IdentifyByDokumentFinansowy)
                 {
-                    string platnoscTyp = "";
-                    string numberBank = "";
+                    string numerPelny = "";
+                    string numerObcy = "";
                     // This call writes podmiotTyp even when it finds nothing, so podmiotTyp may no
                     // longer be Kontrahent after this point although podmiotId stays null.
-                    GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, numerDokumentuHandlowego, transaction, out podmiotId, out podmiotTyp, out platnoscTyp, out numberBank);
+                    GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, out podmiotId, out podmiotTyp, out numerPelny, out numerObcy);
                 }
                 if (podmiotId == null && NotifySettings.IdentifyByNumerZamowienia)
                 {
-                    string platnoscTyp = "";
-                    string numberZamowieni = "";
-                    GetKontrahentIdByNumerZamowienia(conn, trans, numerDokumentuHandlowego, Helper.GetPaymentDetails(transaction) ?? "", out podmiotId, out podmiotTyp, out platnoscTyp, out numberZamowieni);
+                    string numerPelny = "";
+                    string numerObcy = "";
+                    GetKontrahentIdByNumerZamowienia(conn, trans, paymentDetails, Helper.GetPaymentDetails(transaction) ?? "", out podmiotId, out podmiotTyp, out numerPelny, out numerObcy);
                 }
                 // This only runs when a format is configured, and the lookup is skipped when the
                 // format yields an empty identifier from this transaction.
@@ -100,13 +100,13 @@ namespace dorvaRel
                 }
                 if (podmiotId == null && NotifySettings.IdentifyByPersonalData)
                 {
-                    string osobaFizycznaImie = "";
-                    string osobaFizycznaNazwisko = "";
+                    string nazwiskoPo = "";
+                    string nazwiskoPrzed = "";
+                    string imie = "";
                     string kodPocztowy = "";
-                    string regon = "";
-                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out osobaFizycznaImie, out osobaFizycznaNazwisko, out kodPocztowy, out regon))
+                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out nazwiskoPo, out nazwiskoPrzed, out imie, out kodPocztowy))
                     {
-                        GetKontrahentIdByPersonalData(conn, trans, kodPocztowy, osobaFizycznaImie, osobaFizycznaNazwisko, regon, out podmiotId, out podmiotTyp);
+                        GetKontrahentIdByPersonalData(conn, trans, imie, nazwiskoPo, nazwiskoPrzed, kodPocztowy, out podmiotId, out podmiotTyp);
                     }
                 }
                 if (podmiotId == null && NotifySettings.IdentifyByCompanyName)
@@ -148,7 +148,7 @@ namespace dorvaRel
             // With ImportOnlyPaymentDetails set, the payment details are preferred and the full
             // description is only a fallback when they are empty. Otherwise the full single-line
             // description is always used.
-            string description = numerDokumentuHandlowego ?? "";
+            string description = paymentDetails ?? "";
 
             if (NotifySettings.ImportOnlyPaymentDetails)
             {
@@ -170,7 +170,7 @@ namespace dorvaRel
             // The next Lp is the current maximum for this statement plus one, or 1 when it has
             // none. Because MAX is read inside the caller's transaction, concurrent imports into
             // the same statement could compute the same number.
-            int ewidencjaLp = 0;
+            int operacjaLp = 0;
             {
                 cmd = conn.CreateCommand();
                 cmd.Transaction = trans;
@@ -187,9 +187,9 @@ WHERE
                 object maxLp = cmd.ExecuteScalar();
                 if (maxLp != null && maxLp != DBNull.Value)
                 {
-                    ewidencjaLp = Convert.ToInt32(maxLp);
+                    operacjaLp = Convert.ToInt32(maxLp);
                 }
-                ewidencjaLp++;
+                operacjaLp++;
             }
 
             //Pobierz 'lp' dla tabeli 'Zaplaty'
@@ -232,26 +232,26 @@ WHERE
             if (walutaAktualna != "PLN")
             {
                 kurs = 0;
-                string ts = NotifySettings.TabelaKursuSymbol;
-                if (!string.IsNullOrEmpty(ts))
+                string kodTabeliKursowej = NotifySettings.TabelaKursuSymbol;
+                if (!string.IsNullOrEmpty(kodTabeliKursowej))
                 {
                     // {NBP-1D} moves the rate date to the previous day, then to a working day, and
                     // continues as a plain {NBP} placeholder. This substitution has to run before
                     // the date placeholders are filled, because they must use the shifted date.
-                    if (ts.Contains("{NBP-1D}")) //Pobierz kurs waluty z dnia poprzedniego od daty transakcji
+                    if (kodTabeliKursowej.Contains("{NBP-1D}")) //Pobierz kurs waluty z dnia poprzedniego od daty transakcji
                     {
                         data = data.AddDays(-1);
                         data = GetWorkingDay(data);
-                        ts = ts.Replace("{NBP-1D}", "{NBP}");
+                        kodTabeliKursowej = kodTabeliKursowej.Replace("{NBP-1D}", "{NBP}");
                     }
-                    ts = ts.Replace("{yyyy}", data.ToString("yyyy", CultureInfo.InvariantCulture));
-                    ts = ts.Replace("{MM}", data.ToString("MM", CultureInfo.InvariantCulture));
-                    ts = ts.Replace("{dd}", data.ToString("dd", CultureInfo.InvariantCulture));
+                    kodTabeliKursowej = kodTabeliKursowej.Replace("{yyyy}", data.ToString("yyyy", CultureInfo.InvariantCulture));
+                    kodTabeliKursowej = kodTabeliKursowej.Replace("{MM}", data.ToString("MM", CultureInfo.InvariantCulture));
+                    kodTabeliKursowej = kodTabeliKursowej.Replace("{dd}", data.ToString("dd", CultureInfo.InvariantCulture));
                     // {NBP} becomes the working-day ordinal within the year, zero-padded to three
                     // digits. For example, the 42nd working day becomes "042".
                     var wd = GetWorkingDays(new DateTime(data.Year, 1, 1), data); //Numerujemy dni od początku roku
-                    ts = ts.Replace("{NBP}", wd.ToString().PadLeft(3, '0'));
-                    var kurs2 = PobierzKursWaluty(conn, trans, ts, walutaAktualna, data, out tabelaKursowaId);
+                    kodTabeliKursowej = kodTabeliKursowej.Replace("{NBP}", wd.ToString().PadLeft(3, '0'));
+                    var kurs2 = PobierzKursWaluty(conn, trans, kodTabeliKursowej, walutaAktualna, data, out tabelaKursowaId);
                     if (!kurs2.HasValue)
                     {
                         // A foreign-currency transaction with a configured table symbol but no
@@ -266,7 +266,7 @@ WHERE
             }
             // Both values are the absolute amount times the rate. For example, 100.00 at 4.3000
             // gives 430.00 in PLN.
-            decimal kwotaWaluta = kwotaAbsolut * kurs.Value;
+            decimal wartoscWgKursu = kwotaAbsolut * kurs.Value;
             decimal? kwotaKsiegiValue = kwotaAbsolut * kurs.Value;
 
             int? operacjaBankowaId = null;
@@ -331,7 +331,7 @@ EXECUTE CloseSession;
                 cmd.CommandType = CommandType.Text;
                 cmd.CommandText = query;
                 cmd.AddParameterWithValue("@WyciagBankowy", raportId);
-                cmd.AddParameterWithValue("@Lp", ewidencjaLp);
+                cmd.AddParameterWithValue("@Lp", operacjaLp);
                 cmd.AddParameterWithValue("@Zaplata", DBNull.Value);
                 cmd.AddParameterWithValue("@Stan", 1);
                 cmd.AddParameterWithValue("@IdentyfikacjaPodmiotu", 0);
@@ -553,7 +553,7 @@ EXECUTE CloseSession;
                 cmd.AddParameterWithValue("@TabelaKursowa", DBNull.Value);
             }
             cmd.AddParameterWithValue("@Kurs", kurs);
-            cmd.AddParameterWithValue("@WartoscWgKursuValue", kwotaWaluta);
+            cmd.AddParameterWithValue("@WartoscWgKursuValue", wartoscWgKursu);
             cmd.AddParameterWithValue("@KwotaKsiegiValue", kwotaKsiegiValue);
             cmd.AddParameterWithValue("@NumeryDokumentow", "");
             // For SqlCommand, @Opis gets an explicit string type with size -1 instead of the
@@ -633,23 +633,23 @@ EXECUTE CloseSession;
                     int? podmiotId2 = null;
                     if (!rozliczono)
                     {
-                        string platnoscTyp = "";
-                        string numberBank = "";
-                        // The document lookup runs again so that platnoscTyp and numberBank are
+                        string numerPelny = "";
+                        string numerObcy = "";
+                        // The document lookup runs again so that numerPelny and numerObcy are
                         // available. It overwrites podmiotTyp, and settlement only proceeds when
                         // it yields the same party as the one already identified.
-                        GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, numerDokumentuHandlowego, transaction, out podmiotId2, out podmiotTyp, out platnoscTyp, out numberBank);
+                        GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, out podmiotId2, out podmiotTyp, out numerPelny, out numerObcy);
                         if (podmiotId2 != null && podmiotId2.Value == podmiotId.Value)
                         {
-                            // Incoming payments settle by the payment type, outgoing ones by the
-                            // bank number. A zero amount never settles here.
-                            if (transaction.TransactionAmount > 0 && !string.IsNullOrEmpty(platnoscTyp))
+                            // Incoming payments settle by the full number, outgoing ones by the
+                            // foreign number. A zero amount never settles here.
+                            if (transaction.TransactionAmount > 0 && !string.IsNullOrEmpty(numerPelny))
                             {
-                                rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, zapisId, transaction, podmiotId.Value, podmiotTyp, platnoscTyp);
+                                rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, zapisId, transaction, podmiotId.Value, podmiotTyp, numerPelny);
                             }
-                            else if ((transaction.TransactionAmount < 0 && !string.IsNullOrEmpty(numberBank)))
+                            else if ((transaction.TransactionAmount < 0 && !string.IsNullOrEmpty(numerObcy)))
                             {
-                                rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, zapisId, transaction, podmiotId.Value, podmiotTyp, numberBank);
+                                rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, zapisId, transaction, podmiotId.Value, podmiotTyp, numerObcy);
                             }
                         }
                     }
