@@ -370,7 +370,6 @@ WHERE
                 DbTransaction transId = dbConn.BeginTransaction();
 
                 // Pobranie identyfikatora dziennika ewidencji do wprowadzenia nowych rekordów
-                //[SOP-483]
                 int ewidencjaSPId = GetEwidencjaSPId(dbConn, transId);
 
                 transId.Commit();
@@ -470,7 +469,6 @@ WHERE
                         // The counter only counts committed items, and the toast reports it.
                         queue.Dequeue();
                         counter++;
-                        //[SOP-522]
                         if (czyTransakcjaRozliczona && !string.IsNullOrEmpty(NotifySettings.AssignStatusNameDlaRozliczonych))
                         {
                             UpdateTransactionGroupAndStatusAndNote(t, NotifySettings.AssignStatusNameDlaRozliczonych,
