@@ -105,7 +105,7 @@ namespace dorvaRel
 				var csBuilder = new MySqlConnectionStringBuilder();
 
 				csBuilder.Server = tHost[0];
-				csBuilder.Port = (tHost.Length > 1) ? (uint)uint.Parse(tHost[1]) : 3306;
+				csBuilder.Port = (tHost.Length > 1) ? uint.Parse(tHost[1]) : 3306;
 				csBuilder.Database = NotifySettings.DatabaseConnectivity.Database;
 				// An empty login switches to integrated security; the login and password are still
 				// passed to the builder.
