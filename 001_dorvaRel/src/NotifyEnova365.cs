@@ -275,12 +275,12 @@ WHERE
 
 			// Spaces are stripped here, and the SQL strips spaces and dashes from the stored
 			// parts. A match is accepted with or without the country prefix.
-			var strParam = NotifySettings.ImportAccountNo.Replace(" ", "");
+			var numerBezSeparatorow = NotifySettings.ImportAccountNo.Replace(" ", "");
 
 
-			var strParam2 = _a.AccountCurrency.ToUpper();
-			cmd.AddParameterWithValue("@walutaSymbol", strParam2);
-			cmd.AddParameterWithValue("@NumerBezSeparatorow", strParam);
+			var walutaSymbol = _a.AccountCurrency.ToUpper();
+			cmd.AddParameterWithValue("@walutaSymbol", walutaSymbol);
+			cmd.AddParameterWithValue("@NumerBezSeparatorow", numerBezSeparatorow);
 			
 
 			// S e l e c t
@@ -306,7 +306,7 @@ WHERE
             // -1 is the "not found" marker for both IDs, and each missing one raises its own
             // message.
             if (_ewidencjaId == -1)
-                throw new Exception("Brak pasującej definicji aktywnego rachunku " + _a.AccountCurrency + " o numerze " + strParam + " w bazie programu Enova365.");
+                throw new Exception("Brak pasującej definicji aktywnego rachunku " + _a.AccountCurrency + " o numerze " + numerBezSeparatorow + " w bazie programu Enova365.");
 
             if (_sposobyZaplatyId == -1)
                 throw new Exception("Brak definicji sposoby płatności 'przelew'.");
