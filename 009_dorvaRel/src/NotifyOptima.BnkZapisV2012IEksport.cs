@@ -206,25 +206,25 @@ WHERE
                 }
                 if (!podmiotID.HasValue && NotifySettings.IdentifyByDokumentFinansowy)
                 {
-                    string numerDokumentu = "";
-                    string asocjacja = "";
-                    GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, true, out podmiotID, out podmiotTyp, out numerDokumentu, out asocjacja);
+                    string numerPelny = "";
+                    string numerObcy = "";
+                    GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, true, out podmiotID, out podmiotTyp, out numerPelny, out numerObcy);
                 }
                 if (!podmiotID.HasValue && NotifySettings.IdentifyByNumerZamowienia)
                 {
-                    string numerDokumentu = "";
-                    string asocjacja = "";
-                    GetKontrahentIdByNumerZamowienia(conn, trans, paymentDetails, transaction.GetPaymentDetails()??"", true, out podmiotID, out podmiotTyp, out numerDokumentu, out asocjacja);
+                    string numerPelny = "";
+                    string numerObcy = "";
+                    GetKontrahentIdByNumerZamowienia(conn, trans, paymentDetails, transaction.GetPaymentDetails()??"", true, out podmiotID, out podmiotTyp, out numerPelny, out numerObcy);
                 }
                 if (!podmiotID.HasValue && NotifySettings.IdentifyByPersonalData)
                 {
-                    string osfzImie = "";
-                    string osfzNazwisko = "";
-                    string osfzNIP = "";
-                    string osfzKodPocztowy = "";
-                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out osfzImie, out osfzNazwisko, out osfzNIP, out osfzKodPocztowy))
+                    string nazwiskoPo = "";
+                    string nazwiskoPrzed = "";
+                    string imie = "";
+                    string kodPocztowy = "";
+                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out nazwiskoPo, out nazwiskoPrzed, out imie, out kodPocztowy))
                     {
-                        GetKontrahentIdByPersonalData(conn, trans, osfzNIP, osfzImie, osfzNazwisko, osfzKodPocztowy, out podmiotID, out podmiotTyp);
+                        GetKontrahentIdByPersonalData(conn, trans, imie, nazwiskoPo, nazwiskoPrzed, kodPocztowy, out podmiotID, out podmiotTyp);
                     }
                 }
                 if (!podmiotID.HasValue && NotifySettings.IdentifyByCompanyName)
@@ -568,25 +568,25 @@ SELECT CAST(SCOPE_IDENTITY() AS INT);
                 bool zrozliczono = false;
                 if (NotifySettings.RozliczajByDokumentFinansowy && !zrozliczono)
                 {
-                    string vboba = "";
-                    string vbobc = "";
+                    string numerPelny = "";
+                    string numerObcy = "";
                     // When this call finds a counterparty, it replaces podmiotID and podmiotTyp,
-                    // overwriting the identification made above. It returns separate document numbers for incoming (vboba) and
-                    // outgoing (vbobc) payments.
+                    // overwriting the identification made above. It returns separate document numbers for incoming (numerPelny) and
+                    // outgoing (numerObcy) payments.
                     int? dokPodmiotID;
                     PodmiotTyp dokPodmiotTyp;
-                    GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, false, out dokPodmiotID, out dokPodmiotTyp, out vboba, out vbobc);
+                    GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, false, out dokPodmiotID, out dokPodmiotTyp, out numerPelny, out numerObcy);
                     if (dokPodmiotID.HasValue)
                     {
                         podmiotID = dokPodmiotID;
                         podmiotTyp = dokPodmiotTyp;
-                        if (transaction.TransactionAmount > 0 && !string.IsNullOrEmpty(vboba))
+                        if (transaction.TransactionAmount > 0 && !string.IsNullOrEmpty(numerPelny))
                         {
-                            zrozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, ret.Value, transaction, podmiotID.Value, podmiotTyp, vboba);
+                            zrozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, ret.Value, transaction, podmiotID.Value, podmiotTyp, numerPelny);
                         }
-                        else if (transaction.TransactionAmount < 0 && !string.IsNullOrEmpty(vbobc))
+                        else if (transaction.TransactionAmount < 0 && !string.IsNullOrEmpty(numerObcy))
                         {
-                            zrozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, ret.Value, transaction, podmiotID.Value, podmiotTyp, vbobc);
+                            zrozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, ret.Value, transaction, podmiotID.Value, podmiotTyp, numerObcy);
                         }
                     }
                 }

@@ -158,31 +158,31 @@ WHERE
                 {
                     if (NotifySettings.IdentifyByDokumentFinansowy)
                     {
-                        string en = string.Empty, ep = string.Empty;
+                        string numerPelny = string.Empty, numerObcy = string.Empty;
                         // This call overwrites defPodmiotTyp as well as the id, so the type
                         // reflects this lookup even if it finds nothing.
-                        GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, true, out defPodmiotId, out defPodmiotTyp, out en, out ep);
+                        GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, true, out defPodmiotId, out defPodmiotTyp, out numerPelny, out numerObcy);
                     }
                 }
                 if (!defPodmiotId.HasValue)
                 {
                     if (NotifySettings.IdentifyByNumerZamowienia)
                     {
-                        string en = string.Empty, ep = string.Empty;
-                        GetKontrahentIdByNumerZamowienia(conn, trans, paymentDetails, Helper.GetPaymentDetails(transaction) ?? string.Empty, true, out defPodmiotId, out defPodmiotTyp, out en, out ep);
+                        string numerPelny = string.Empty, numerObcy = string.Empty;
+                        GetKontrahentIdByNumerZamowienia(conn, trans, paymentDetails, Helper.GetPaymentDetails(transaction) ?? string.Empty, true, out defPodmiotId, out defPodmiotTyp, out numerPelny, out numerObcy);
                     }
                 }
                 if (!defPodmiotId.HasValue)
                 {
                     if (NotifySettings.IdentifyByPersonalData)
                     {
-                        string imie1 = string.Empty, nazwisko1 = string.Empty;
-                        string imie2 = string.Empty, nazwisko2 = string.Empty;
-                        if (GetOsobaFizycznaData(transaction.TransactionDescription, out imie1, out nazwisko1, out imie2, out nazwisko2))
+                        string nazwiskoPo = string.Empty, nazwiskoPrzed = string.Empty;
+                        string imie = string.Empty, kodPocztowy = string.Empty;
+                        if (GetOsobaFizycznaData(transaction.TransactionDescription, out nazwiskoPo, out nazwiskoPrzed, out imie, out kodPocztowy))
                         {
-                            // The names are passed in the order imie2, imie1, nazwisko1,
-                            // nazwisko2, which differs from the order in which they were parsed.
-                            GetKontrahentIdByPersonalData(conn, trans, imie2, imie1, nazwisko1, nazwisko2, out defPodmiotId, out defPodmiotTyp);
+                            // The parts are passed in the order GetKontrahentIdByPersonalData takes them,
+                            // which differs from the order in which they were parsed.
+                            GetKontrahentIdByPersonalData(conn, trans, imie, nazwiskoPo, nazwiskoPrzed, kodPocztowy, out defPodmiotId, out defPodmiotTyp);
                         }
                     }
                 }
@@ -503,24 +503,24 @@ SELECT CAST(SCOPE_IDENTITY() AS INT);
                 bool rozliczono = false;
                 if (this.NotifySettings.RozliczajByDokumentFinansowy && !rozliczono)
                 {
-                    string nrDokumentu = string.Empty;
-                    string nrZaliczki = string.Empty;
+                    string numerPelny = string.Empty;
+                    string numerObcy = string.Empty;
                     // This second lookup runs with false instead of true. When it finds a subject,
                     // it replaces the one verified earlier; otherwise the by-amount settlement
                     // below keeps that one.
                     int? dokPodmiotId;
                     PodmiotTyp dokPodmiotTyp;
-                    GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, false, out dokPodmiotId, out dokPodmiotTyp, out nrDokumentu, out nrZaliczki);
+                    GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, paymentDetails, transaction, false, out dokPodmiotId, out dokPodmiotTyp, out numerPelny, out numerObcy);
                     if (dokPodmiotId.HasValue)
                     {
                         defPodmiotId = dokPodmiotId;
                         defPodmiotTyp = dokPodmiotTyp;
                         // Receipts settle against the document number and payments against the
-                        // advance number. A zero amount settles nothing here.
-                        if ((transaction.TransactionAmount > 0) && !string.IsNullOrEmpty(nrDokumentu))
-                            rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, bnkZapId.Value, transaction, defPodmiotId.Value, defPodmiotTyp, nrDokumentu);
-                        else if (transaction.TransactionAmount < 0 && !string.IsNullOrEmpty(nrZaliczki))
-                            rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, bnkZapId.Value, transaction, defPodmiotId.Value, defPodmiotTyp, nrZaliczki);
+                        // foreign number. A zero amount settles nothing here.
+                        if ((transaction.TransactionAmount > 0) && !string.IsNullOrEmpty(numerPelny))
+                            rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, bnkZapId.Value, transaction, defPodmiotId.Value, defPodmiotTyp, numerPelny);
+                        else if (transaction.TransactionAmount < 0 && !string.IsNullOrEmpty(numerObcy))
+                            rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, bnkZapId.Value, transaction, defPodmiotId.Value, defPodmiotTyp, numerObcy);
                     }
                 }
 

@@ -115,7 +115,7 @@ namespace dorvaRel
             int typPodmiotu = 0;
 
             //określamy podmiot
-            bool uniturn = false;
+            bool pominIdentyfikacje = false;
             string rodzaj = "";
             string kod = "";
             string dictionaries = "";
@@ -140,7 +140,7 @@ namespace dorvaRel
 
                         // "X" in either kind or code stops the automatic rules below; only the
                         // mapping result, possibly none, is used.
-                        uniturn = (rodzaj == "X" || kod == "X");
+                        pominIdentyfikacje = (rodzaj == "X" || kod == "X");
 
                         // An empty dictionary code is treated as the contractor dictionary.
                         if (string.IsNullOrEmpty(dictionaries) || dictionaries == "K")
@@ -180,7 +180,7 @@ namespace dorvaRel
                     // Without an "X" mapping, rules apply in a fixed order: account number,
                     // financial document, order number, custom identifier, personal data, company
                     // name, NIP, e-mail, symbol. The first one that finds an id wins.
-                    if (!uniturn)
+                    if (!pominIdentyfikacje)
                     {
                         //jeżeli nie udało się ustalić Podmiotu, oraz ustawiono opcję wykrycia podmiotu po numerze rachunku-sprawdźmy czy może to jakiś Klient lub jego rachunek używany jako alias
                         if (!bzp_PodmiotId.HasValue && this.NotifySettings.IdentifyByAccountNumber)
@@ -215,27 +215,27 @@ namespace dorvaRel
                         if (!bzp_PodmiotId.HasValue && this.NotifySettings.IdentifyByDokumentFinansowy)
                         {
                             //oszukujemy
-                            string sql1 = "";
+                            string numerPelny = "";
                             // These lookups also overwrite bzp_PodmiotTyp even when they find
                             // nothing; that is harmless only because the type is ignored while the
                             // id is null.
-                            GetKontrahentIdByNumerDokumentuHandlowegoRejestrVAT(connLocal, transLocal, sDanePlatnosci, transaction, out bzp_PodmiotId, out bzp_PodmiotTyp, out sql1);
+                            GetKontrahentIdByNumerDokumentuHandlowegoRejestrVAT(connLocal, transLocal, sDanePlatnosci, transaction, out bzp_PodmiotId, out bzp_PodmiotTyp, out numerPelny);
 
                             if (!bzp_PodmiotId.HasValue)
                             {
-                                string sql2 = "";
+                                string numerObcy = "";
                                 //szukamy kontrahenta po numerze dokumentu handlowego
-                                GetKontrahentIdByNumerDokumentuHandlowego(connLocal, transLocal, sDanePlatnosci, transaction, true, out bzp_PodmiotId, out bzp_PodmiotTyp, out sql1, out sql2);
+                                GetKontrahentIdByNumerDokumentuHandlowego(connLocal, transLocal, sDanePlatnosci, transaction, true, out bzp_PodmiotId, out bzp_PodmiotTyp, out numerPelny, out numerObcy);
                             }
                         }
 
                         if (!bzp_PodmiotId.HasValue && this.NotifySettings.IdentifyByNumerZamowienia)
                         {
                             //oszukujemy
-                            string sql1 = "";
-                            string sql2 = "";
+                            string numerPelny = "";
+                            string numerObcy = "";
                             //szukamy kontrahenta po numerze zamówienia
-                            GetKontrahentIdByNumerZamowienia(connLocal, transLocal, sDanePlatnosci, transaction.GetPaymentDetails() ?? "", true, out bzp_PodmiotId, out bzp_PodmiotTyp, out sql1, out sql2);
+                            GetKontrahentIdByNumerZamowienia(connLocal, transLocal, sDanePlatnosci, transaction.GetPaymentDetails() ?? "", true, out bzp_PodmiotId, out bzp_PodmiotTyp, out numerPelny, out numerObcy);
                         }
 
 
@@ -247,24 +247,24 @@ namespace dorvaRel
 
                             if (!string.IsNullOrEmpty(customIdentifier))
                             {
-                                string sql1 = "";
-                                string sql2 = "";
+                                string numerPelny = "";
+                                string numerObcy = "";
                                 //szukamy kontrahenta po własnym identyfikatorze
-                                GetKontrahentIdByCustomIdentifier(connLocal, transLocal, customIdentifier, out bzp_PodmiotId, out bzp_PodmiotTyp, out sql1, out sql2);
+                                GetKontrahentIdByCustomIdentifier(connLocal, transLocal, customIdentifier, out bzp_PodmiotId, out bzp_PodmiotTyp, out numerPelny, out numerObcy);
                             }
                         }
 
                         //szukanie w danych osobowych
                         if (!bzp_PodmiotId.HasValue && this.NotifySettings.IdentifyByPersonalData)
                         {
-                            string firstName = "";
-                            string lastName = "";
-                            string city = "";
-                            string street = "";
+                            string nazwiskoPo = "";
+                            string nazwiskoPrzed = "";
+                            string imie = "";
+                            string kodPocztowy = "";
 
-                            if (GetOsobaFizycznaData(transaction.TransactionDescription, out firstName, out lastName, out city, out street))
+                            if (GetOsobaFizycznaData(transaction.TransactionDescription, out nazwiskoPo, out nazwiskoPrzed, out imie, out kodPocztowy))
                             {
-                                GetKontrahentIdByPersonalData(connLocal, transLocal, city, street, firstName, lastName, out bzp_PodmiotId, out bzp_PodmiotTyp);
+                                GetKontrahentIdByPersonalData(connLocal, transLocal, imie, kodPocztowy, nazwiskoPo, nazwiskoPrzed, out bzp_PodmiotId, out bzp_PodmiotTyp);
                             }
                         }
 
@@ -784,33 +784,33 @@ namespace dorvaRel
                         // uniform.
                         if (!rozliczono)
                         {
-                            string sql1 = "";
-                            string sql2 = "";
+                            string numerPelny = "";
+                            string numerObcy = "";
 
                             // This lookup runs on the caller's connection and transaction so it
                             // sees the record just inserted. Passing false here, true during
                             // identification, changes how the helper searches. Its subject type
                             // goes to a separate variable, so the identified type is kept.
-                            GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, sDanePlatnosci, transaction, false, out bzp_PodmiotId2, out bzp_PodmiotTyp2, out sql1, out sql2);
+                            GetKontrahentIdByNumerDokumentuHandlowego(conn, trans, sDanePlatnosci, transaction, false, out bzp_PodmiotId2, out bzp_PodmiotTyp2, out numerPelny, out numerObcy);
 
                             if (bzp_PodmiotId2.HasValue)
                             {
                                 if (bzp_PodmiotId2.Value == bzp_PodmiotId.Value)
                                 {
-                                    // Inflows settle with the first returned query and outflows
+                                    // Inflows settle with the first returned number and outflows
                                     // with the second; a zero amount settles neither.
                                     if (transaction.TransactionAmount > 0)
                                     {
-                                        if (!string.IsNullOrEmpty(sql1))
+                                        if (!string.IsNullOrEmpty(numerPelny))
                                         {
-                                            rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, ret.Value, transaction, bzp_PodmiotId.Value, bzp_PodmiotTyp, sql1);
+                                            rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, ret.Value, transaction, bzp_PodmiotId.Value, bzp_PodmiotTyp, numerPelny);
                                         }
                                     }
                                     else if (transaction.TransactionAmount < 0)
                                     {
-                                        if (!string.IsNullOrEmpty(sql2))
+                                        if (!string.IsNullOrEmpty(numerObcy))
                                         {
-                                            rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, ret.Value, transaction, bzp_PodmiotId.Value, bzp_PodmiotTyp, sql2);
+                                            rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, ret.Value, transaction, bzp_PodmiotId.Value, bzp_PodmiotTyp, numerObcy);
                                         }
                                     }
                                 }
@@ -820,17 +820,17 @@ namespace dorvaRel
                         //szukamy po nazwie rejestru VAT
                         if (!rozliczono)
                         {
-                            string sqlw = "";
+                            string numerDokumentu = "";
 
-                            GetKontrahentIdByNumerDokumentuHandlowegoRejestrVAT(conn, trans, sDanePlatnosci, transaction, out bzp_PodmiotId2, out bzp_PodmiotTyp2, out sqlw);
+                            GetKontrahentIdByNumerDokumentuHandlowegoRejestrVAT(conn, trans, sDanePlatnosci, transaction, out bzp_PodmiotId2, out bzp_PodmiotTyp2, out numerDokumentu);
 
                             if (bzp_PodmiotId2.HasValue)
                             {
                                 if (bzp_PodmiotId2.Value == bzp_PodmiotId.Value)
                                 {
-                                    if (!string.IsNullOrEmpty(sqlw))
+                                    if (!string.IsNullOrEmpty(numerDokumentu))
                                     {
-                                        rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, ret.Value, transaction, bzp_PodmiotId.Value, bzp_PodmiotTyp, sqlw);
+                                        rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, ret.Value, transaction, bzp_PodmiotId.Value, bzp_PodmiotTyp, numerDokumentu);
 
                                     }
                                 }
