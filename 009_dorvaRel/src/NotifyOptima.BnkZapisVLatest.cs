@@ -384,8 +384,8 @@ namespace dorvaRel
             string bzp_Waluta = _a.AccountCurrency.ToUpper();
 
             // Amounts are stored unsigned; the sign goes into BZp_Kierunek (1 inflow, -1 outflow).
-            decimal bzp_KwotaSys = System.Math.Abs((decimal)transaction.TransactionAmount);
-            decimal bzp_Kwota = System.Math.Abs((decimal)transaction.TransactionAmount);
+            decimal bzp_KwotaSys = System.Math.Abs(transaction.TransactionAmount);
+            decimal bzp_Kwota = System.Math.Abs(transaction.TransactionAmount);
 
             decimal bzp_KursL = 1.0M;
             Int32 bzp_KursM = 1;
