@@ -59,40 +59,40 @@ namespace dorvaRel
         {
             object ret = -1;
 
-            string separator = null;
+            string symbol = null;
             string formatNumeratora = "";            
             // The numbering string comes from the RBK document definition's numerator pattern,
             // filled in with the statement date and the register. MAX(BRp_NumerNr) is then taken
             // per string, so numbering restarts for each distinct string.
-            GetDokDefNumerator(conn, trans, this._dokDefRBKId, ref separator, out formatNumeratora);
-            string index = formatNumeratora;
-            index = DekodujNumerator(index, dtWyciagu, rejestr, separator);  
+            GetDokDefNumerator(conn, trans, this._dokDefRBKId, ref symbol, out formatNumeratora);
+            string numerString = formatNumeratora;
+            numerString = DekodujNumerator(numerString, dtWyciagu, rejestr, symbol);  
 
-            SqlCommand cmd9 = conn.CreateCommand();
-            cmd9.CommandTimeout = this.NotifySettings.DatabaseConnectivity.CommandTimeout;
-            cmd9.Transaction = trans;
-            cmd9.CommandType = System.Data.CommandType.Text;
-            cmd9.CommandText = @"
+            SqlCommand cmd = conn.CreateCommand();
+            cmd.CommandTimeout = this.NotifySettings.DatabaseConnectivity.CommandTimeout;
+            cmd.Transaction = trans;
+            cmd.CommandType = System.Data.CommandType.Text;
+            cmd.CommandText = @"
 SELECT
 ISNULL(MAX(BRp_NumerNr), 0)
 FROM [CDN].[BnkRaporty] 
 WHERE (BRp_NumerString=@BRp_NumerString)
 ";
-            cmd9.Parameters.AddWithValue("@BRp_NumerString", index);
+            cmd.Parameters.AddWithValue("@BRp_NumerString", numerString);
             int number = 0;
-            object scalar9 = cmd9.ExecuteScalar();
-            if ((scalar9 != null) && (scalar9 != DBNull.Value))
+            object maxNumerNr = cmd.ExecuteScalar();
+            if ((maxNumerNr != null) && (maxNumerNr != DBNull.Value))
             {
-                number = Convert.ToInt32(scalar9);
+                number = Convert.ToInt32(maxNumerNr);
             }
 
             string nrObcy = FormatujNumerWyciagu(dtWyciagu, this.NotifySettings.BankStatementNumber);
 
-            cmd9 = conn.CreateCommand();
-            cmd9.CommandTimeout = this.NotifySettings.DatabaseConnectivity.CommandTimeout;
-            cmd9.Transaction = trans;
-            cmd9.CommandType = System.Data.CommandType.Text;
-            cmd9.CommandText = @"
+            cmd = conn.CreateCommand();
+            cmd.CommandTimeout = this.NotifySettings.DatabaseConnectivity.CommandTimeout;
+            cmd.Transaction = trans;
+            cmd.CommandType = System.Data.CommandType.Text;
+            cmd.CommandText = @"
 SELECT 
     BRp_BRpID 
 FROM 
@@ -110,34 +110,34 @@ AND
 AND
     (BRp_Zamkniety=@BRp_Zamkniety)
 ";
-            cmd9.Parameters.AddWithValue("@BRp_BRaID", rachunekId);
-            cmd9.Parameters.AddWithValue("@BRp_DDfID", this._dokDefRBKId);
-            cmd9.Parameters.AddWithValue("@BRp_NumerObcy", nrObcy);
+            cmd.Parameters.AddWithValue("@BRp_BRaID", rachunekId);
+            cmd.Parameters.AddWithValue("@BRp_DDfID", this._dokDefRBKId);
+            cmd.Parameters.AddWithValue("@BRp_NumerObcy", nrObcy);
             // Type 0 is a daily statement, so both dates are the statement day. Type 1 is a
             // monthly statement that runs from the 1st of the month to the statement day, for
             // example 2024-03-01 to 2024-03-17. Any other type adds no date parameters, and the
             // query then fails.
             if (this.NotifySettings.BankStatementType == 0)
             {
-                cmd9.Parameters.AddWithValue("@BRp_DataDok", dtWyciagu.Date);
-                cmd9.Parameters.AddWithValue("@BRp_DataZam", dtWyciagu.Date);
+                cmd.Parameters.AddWithValue("@BRp_DataDok", dtWyciagu.Date);
+                cmd.Parameters.AddWithValue("@BRp_DataZam", dtWyciagu.Date);
             }
             else if (this.NotifySettings.BankStatementType == 1)
             {
-                cmd9.Parameters.AddWithValue("@BRp_DataDok", new DateTime(dtWyciagu.Year, dtWyciagu.Month, 1).Date);
-                cmd9.Parameters.AddWithValue("@BRp_DataZam", dtWyciagu.Date);
+                cmd.Parameters.AddWithValue("@BRp_DataDok", new DateTime(dtWyciagu.Year, dtWyciagu.Month, 1).Date);
+                cmd.Parameters.AddWithValue("@BRp_DataZam", dtWyciagu.Date);
             }
 
-            cmd9.Parameters.AddWithValue("@BRp_Zamkniety", 0);
-            ret = cmd9.ExecuteScalar();
+            cmd.Parameters.AddWithValue("@BRp_Zamkniety", 0);
+            ret = cmd.ExecuteScalar();
 
             if (ret == null)
             {
-                cmd9 = conn.CreateCommand();
-                cmd9.CommandTimeout = this.NotifySettings.DatabaseConnectivity.CommandTimeout;
-                cmd9.Transaction = trans;
-                cmd9.CommandType = System.Data.CommandType.Text;
-                cmd9.CommandText = @"
+                cmd = conn.CreateCommand();
+                cmd.CommandTimeout = this.NotifySettings.DatabaseConnectivity.CommandTimeout;
+                cmd.Transaction = trans;
+                cmd.CommandType = System.Data.CommandType.Text;
+                cmd.CommandText = @"
 INSERT INTO [CDN].[BnkRaporty] 
 (
             [BRp_BRaID]
@@ -208,11 +208,11 @@ SELECT SCOPE_IDENTITY();
                 DateTime dtDataDok = currentDateTime.Date;
                 DateTime dtDataZam = currentDateTime.Date;
 
-                cmd9.Parameters.AddWithValue("@BRp_BRaID", rachunekId);
-                cmd9.Parameters.AddWithValue("@BRp_DDfID", this._dokDefRBKId);
-                cmd9.Parameters.AddWithValue("@BRp_NumerNr", number);
-                cmd9.Parameters.AddWithValue("@BRp_NumerString", index);
-                cmd9.Parameters.AddWithValue("@BRp_NumerObcy", nrObcy);
+                cmd.Parameters.AddWithValue("@BRp_BRaID", rachunekId);
+                cmd.Parameters.AddWithValue("@BRp_DDfID", this._dokDefRBKId);
+                cmd.Parameters.AddWithValue("@BRp_NumerNr", number);
+                cmd.Parameters.AddWithValue("@BRp_NumerString", numerString);
+                cmd.Parameters.AddWithValue("@BRp_NumerObcy", nrObcy);
 
                 // These must be the same dates as in the lookup above; otherwise a report created
                 // here would not be found on the next run, and a duplicate would be attempted.
@@ -227,25 +227,25 @@ SELECT SCOPE_IDENTITY();
                     dtDataZam = dtWyciagu.Date;                    
                 }
 
-                cmd9.Parameters.AddWithValue("@BRp_DataDok", dtDataDok);
-                cmd9.Parameters.AddWithValue("@BRp_DataZam", dtDataZam);
+                cmd.Parameters.AddWithValue("@BRp_DataDok", dtDataDok);
+                cmd.Parameters.AddWithValue("@BRp_DataZam", dtDataZam);
 
-                cmd9.Parameters.AddWithValue("@BRp_Zamkniety", 0);
+                cmd.Parameters.AddWithValue("@BRp_Zamkniety", 0);
 
-                cmd9.Parameters.AddWithValue("@BRp_Przychody", 0.0m);
-                cmd9.Parameters.AddWithValue("@BRp_Rozchody", 0.0m);
-                cmd9.Parameters.AddWithValue("@BRp_PrzychodySys", 0.0m);
-                cmd9.Parameters.AddWithValue("@BRp_RozchodySys", 0.0m);
+                cmd.Parameters.AddWithValue("@BRp_Przychody", 0.0m);
+                cmd.Parameters.AddWithValue("@BRp_Rozchody", 0.0m);
+                cmd.Parameters.AddWithValue("@BRp_PrzychodySys", 0.0m);
+                cmd.Parameters.AddWithValue("@BRp_RozchodySys", 0.0m);
 
                 // Each created report gets a fresh upper-case GUID as its import row id.
-                cmd9.Parameters.AddWithValue("@BRp_ImportRowId", Guid.NewGuid().ToString().ToUpper());
+                cmd.Parameters.AddWithValue("@BRp_ImportRowId", Guid.NewGuid().ToString().ToUpper());
 
-                cmd9.Parameters.AddWithValue("@BRp_TS_Zal", currentDateTime);
-                cmd9.Parameters.AddWithValue("@BRp_TS_Mod", currentDateTime);
+                cmd.Parameters.AddWithValue("@BRp_TS_Zal", currentDateTime);
+                cmd.Parameters.AddWithValue("@BRp_TS_Mod", currentDateTime);
 
                 try
                 {
-                    ret = cmd9.ExecuteScalar();
+                    ret = cmd.ExecuteScalar();
                 }
                 catch (SqlException ex)
                 {
