@@ -951,34 +951,34 @@ AND
 
             string partnerName = transaction.TransactionPartnerName;
 
-            string paymentDetails = transaction.TransactionPartnerAccountNo ?? "";
-            if (string.IsNullOrEmpty(paymentDetails))
+            string numerRachunku = transaction.TransactionPartnerAccountNo ?? "";
+            if (string.IsNullOrEmpty(numerRachunku))
             {
-                paymentDetails = transaction.TransactionPartnerAccountNoVirtual ?? "";
+                numerRachunku = transaction.TransactionPartnerAccountNoVirtual ?? "";
             }
 
             string numerRachunkuMapping = "";
-            string numerRachunkuMappingInWashedDesc = "";
+            string typPodmiotu = "";
 
-            if (base.GetPodmiotByAccountMapping(transaction, this.NotifySettings.ContractorAccountMapping, out numerRachunkuMapping, out numerRachunkuMappingInWashedDesc))
+            if (base.GetPodmiotByAccountMapping(transaction, this.NotifySettings.ContractorAccountMapping, out numerRachunkuMapping, out typPodmiotu))
             {
                 this.GetKontrahentIdByAccountNumber(conn, trans, numerRachunkuMapping, PodmiotTyp.Kontrahent, out kontrahentId);
             }
 
             if ((!kontrahentId.HasValue) && (this.NotifySettings.IdentifyByAccountNumber))
             {
-                this.GetKontrahentIdByAccountNumber(conn, trans, paymentDetails, PodmiotTyp.Kontrahent, out kontrahentId);
+                this.GetKontrahentIdByAccountNumber(conn, trans, numerRachunku, PodmiotTyp.Kontrahent, out kontrahentId);
             }
 
             if ((!kontrahentId.HasValue) && (this.NotifySettings.IdentifyByPersonalData))
             {
-                string firstName = "";
-                string lastName = "";
-                string lastName2 = "";
-                string postCode = "";
-                if (StatementExportNotifyBase.GetOsobaFizycznaData(transaction.TransactionDescription, out firstName, out lastName, out lastName2, out postCode))
+                string nazwiskoPo = "";
+                string nazwiskoPrzed = "";
+                string imie = "";
+                string kodPocztowy = "";
+                if (StatementExportNotifyBase.GetOsobaFizycznaData(transaction.TransactionDescription, out nazwiskoPo, out nazwiskoPrzed, out imie, out kodPocztowy))
                 {
-                    this.GetKontrahentIdByPersonalData(conn, trans, lastName2, firstName, lastName, postCode, PodmiotTyp.Kontrahent, out kontrahentId);
+                    this.GetKontrahentIdByPersonalData(conn, trans, imie, nazwiskoPo, nazwiskoPrzed, kodPocztowy, PodmiotTyp.Kontrahent, out kontrahentId);
                 }
 
             }
@@ -1602,7 +1602,7 @@ UPDATE " + GetBinDatabaseName() + @"..REFS SET [X_LASTREF]=[X_LASTREF]+1 WHERE (
 
                 command.Parameters.AddWithValue("@X_UkladDek", numerWyciaguAktualny);
                 command.Parameters.AddWithValue("@DivideIntoUsers", 0);
-                command.Parameters.AddWithValue("@KontoBankowe", paymentDetails);
+                command.Parameters.AddWithValue("@KontoBankowe", numerRachunku);
                 command.Parameters.AddWithValue("@DekretSumaWn", paid);
                 command.Parameters.AddWithValue("@DekretSumaMa", paid);
                 command.Parameters.AddWithValue("@X_FIRMIDE", _firmaId);
