@@ -56,11 +56,11 @@ namespace dorvaRel
             string result = DoGET("?act=listCurrencies");
             try
             {    
-                JObject obj = JObject.Parse(result);
-                if (obj["error"]["code"].Value<int>() == 0)
+                JObject response = JObject.Parse(result);
+                if (response["error"]["code"].Value<int>() == 0)
                     return true;
                 else
-                    throw new Exception("Systim: błąd: " + obj["error"]["message"].ToString());
+                    throw new Exception("Systim: błąd: " + response["error"]["message"].ToString());
             }
             catch (Exception ex)
             {
@@ -195,27 +195,27 @@ namespace dorvaRel
 
         private JObject JGetInvoices()
         {
-            string s = "?act=listInvoices&data_wystawienia_od={0}&data_wystawienia_do={1}";
+            string queryFormat = "?act=listInvoices&data_wystawienia_od={0}&data_wystawienia_do={1}";
             // The range runs from today minus BookingPeriodInDays to today, with both ends
             // included as dates. For example, 30 days on 2 March gives 31 January to 2 March.
-            string str = string.Format(s, DateTime.Today.AddDays(-1 * BookingRules.BookingPeriodInDays).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
-            string result = DoGET(str);
+            string query = string.Format(queryFormat, DateTime.Today.AddDays(-1 * BookingRules.BookingPeriodInDays).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+            string result = DoGET(query);
             return JObject.Parse(result);
         }
 
         private JObject JGetSellInvoices()
         {
-            string s = "?act=listSellInvoices&data_wystawienia_od={0}&data_wystawienia_do={1}";
-            string str = string.Format(s, DateTime.Today.AddDays(-1 * BookingRules.BookingPeriodInDays).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
-            string result = DoGET(str);
+            string queryFormat = "?act=listSellInvoices&data_wystawienia_od={0}&data_wystawienia_do={1}";
+            string query = string.Format(queryFormat, DateTime.Today.AddDays(-1 * BookingRules.BookingPeriodInDays).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+            string result = DoGET(query);
             return JObject.Parse(result);
         }
 
         private JObject JGetPurchInvoices()
         {
-            string s = "?act=listPurchInvoices&data_wystawienia_od={0}&data_wystawienia_do={1}";
-            string str = string.Format(s, DateTime.Today.AddDays(-1 * BookingRules.BookingPeriodInDays).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
-            string result = DoGET(str);
+            string queryFormat = "?act=listPurchInvoices&data_wystawienia_od={0}&data_wystawienia_do={1}";
+            string query = string.Format(queryFormat, DateTime.Today.AddDays(-1 * BookingRules.BookingPeriodInDays).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+            string result = DoGET(query);
             return JObject.Parse(result);
         }
 
