@@ -247,7 +247,7 @@ namespace dorvaRel
                 // request is sent.
                 var xInvoices = XGetInvoices(offset++ * RESULT_LIMIT);
 
-                var tmpList = new List<Order>();
+                var pageOrders = new List<Order>();
 
                 var entities = xInvoices.Root.Elements("entities").Elements("entity").ToArray<XElement>();
 
@@ -259,7 +259,7 @@ namespace dorvaRel
                         // be present; a missing one throws and is turned into the listing error.
                         // The client and ksef-number fields may be absent and fall back to an
                         // empty string.
-                        Order tmpOrder = new Order()
+                        Order order = new Order()
                         {
                             Id = entity.Element("id").Value,
                             CreateDate = DateTime.ParseExact(entity.Element("invoice-date").Value, "yyyy-MM-dd", CultureInfo.InvariantCulture),
@@ -281,9 +281,9 @@ namespace dorvaRel
 
                         // Only invoices whose number passes the configured allowed-prefix check
                         // are offered for matching.
-                        if (AutoOrderBooking.CheckIfAllowedOrderNumberPrefix(tmpOrder.OrderNumber, BookingRules.AllowedOrderNumberPrefixes))
+                        if (AutoOrderBooking.CheckIfAllowedOrderNumberPrefix(order.OrderNumber, BookingRules.AllowedOrderNumberPrefixes))
                         {
-                            tmpList.Add(tmpOrder);
+                            pageOrders.Add(order);
                         }
                     }
                     catch (Exception e)
@@ -295,7 +295,7 @@ namespace dorvaRel
                     }
                 }
 
-                retList.AddRange(tmpList);
+                retList.AddRange(pageOrders);
 
                 // Paging stops only when a page returns no entity elements at all, so one final
                 // empty request is always made. Entities with a disallowed number prefix still
