@@ -243,11 +243,11 @@ namespace dorvaRel
         {
             // The hello call is expected to echo the given name. The test passes when the response
             // contains "redcart".
-            string s1 = string.Format("{{\"key\":\"{0}\",\"viewType\":\"json\",\"module\":\"hello\",\"method\":\"hello\", \"parameters\" : {{\"name\": \"redcart\"}}}}", this._APIKey);
+            string requestJson = string.Format("{{\"key\":\"{0}\",\"viewType\":\"json\",\"module\":\"hello\",\"method\":\"hello\", \"parameters\" : {{\"name\": \"redcart\"}}}}", this._APIKey);
             // HttpUtility.UrlEncode turns spaces into "+". Here they are replaced with %20, so the
             // spaces inside the hello JSON reach the server as spaces. The other requests keep the
             // "+" form.
-            string requestData = "json=" + HttpUtility.UrlEncode(s1).Replace("+", "%20");
+            string requestData = "json=" + HttpUtility.UrlEncode(requestJson).Replace("+", "%20");
             if (this.DoPOST(this._APIUrl, requestData).Contains("redcart"))
                 return true;
             else
@@ -256,30 +256,30 @@ namespace dorvaRel
 
         private string JGetOrderStatues()
         {
-            string s1 = string.Format("{{\"key\":\"{0}\",\"viewType\":\"json\",\"module\":\"ordersStatus\",\"method\":\"select\", \"parameters\" : []}}", this._APIKey);
-            string requestData = "json=" + HttpUtility.UrlEncode(s1);
+            string requestJson = string.Format("{{\"key\":\"{0}\",\"viewType\":\"json\",\"module\":\"ordersStatus\",\"method\":\"select\", \"parameters\" : []}}", this._APIKey);
+            string requestData = "json=" + HttpUtility.UrlEncode(requestJson);
             return DoPOST(_APIUrl, requestData);
         }
 
         public override List<Section> GetOrderStates()
         {
-            string generateReport1;
+            string response;
             // Statuses are fetched once and then reused from the cache. An empty answer leaves the
             // cache empty, so the next call asks the server again. Settings changes do not clear
             // the cache.
             if (_orderStatuses.Count == 0)
             {
-                generateReport1 = JGetOrderStatues();
+                response = JGetOrderStatues();
                 try
                 {
-                    JObject orderStatuses = JObject.Parse(generateReport1);
+                    JObject orderStatuses = JObject.Parse(response);
                     // Each status is created with IsPaid false. The caption is used later for the
                     // pay-on-delivery check.
                     _orderStatuses = orderStatuses.Property("orders_status").Cast<JArray>().Children().Cast<JObject>().Select(status => new Section() { Id = status.Property("orders_status_id").Value.ToString(), Caption = status.Property("orders_status_name").Value.ToString(), IsPaid = false }).ToList();
                 }
                 catch (Exception ex)
                 {
-                    throw new Exception("Błąd pobierania informacji o statusach:" + System.Environment.NewLine + ex.Message + System.Environment.NewLine + generateReport1);
+                    throw new Exception("Błąd pobierania informacji o statusach:" + System.Environment.NewLine + ex.Message + System.Environment.NewLine + response);
                 }
             }
             return _orderStatuses;
@@ -288,7 +288,7 @@ namespace dorvaRel
 
         private string JGetOrders(string statusId, int offset)
         {
-            string s1 = @"{{
+            string requestFormat = @"{{
 ""key"":""{0}"",""viewType"":""json"",""module"":""orders"",""method"":""select"",
 ""parameters"" : [{{""orders_status_id"":{1}}}],
 ""options"" : {{ ""offset"":{2},""limit"":{3},""fromDate"":""{4}"" }}
@@ -297,8 +297,8 @@ namespace dorvaRel
             // culture. With a period of 14 it is 00:00:00 fourteen days before today, so orders
             // from earlier in the current day are included. A period of 0 limits the query to
             // today's orders.
-            string generateReport1 = string.Format(s1, this._APIKey, statusId, offset, RESULT_LIMIT, DateTime.Today.AddDays(-1 * this.BookingRules.BookingPeriodInDays).ToString("yyyy-MM-dd HH:mm:ss",CultureInfo.InvariantCulture));
-            string requestData = "json=" + HttpUtility.UrlEncode(generateReport1);
+            string requestJson = string.Format(requestFormat, this._APIKey, statusId, offset, RESULT_LIMIT, DateTime.Today.AddDays(-1 * this.BookingRules.BookingPeriodInDays).ToString("yyyy-MM-dd HH:mm:ss",CultureInfo.InvariantCulture));
+            string requestData = "json=" + HttpUtility.UrlEncode(requestJson);
             return DoPOST(_APIUrl, requestData);
         }
 
@@ -407,8 +407,8 @@ namespace dorvaRel
         {
             // The order id must parse as an int, or int.Parse throws before the request is sent.
             // The target status id is inserted unquoted.
-            string s1 = string.Format("{{\"key\":\"{0}\",\"viewType\":\"json\",\"module\":\"orders\",\"method\":\"update\", \"parameters\" : [{{\"orders_id\":{1},\"orders_status_id\":{2}}}]}}", this._APIKey, int.Parse(o.Id), sectionAfterId);
-            string requestData = "json=" + HttpUtility.UrlEncode(s1);
+            string requestJson = string.Format("{{\"key\":\"{0}\",\"viewType\":\"json\",\"module\":\"orders\",\"method\":\"update\", \"parameters\" : [{{\"orders_id\":{1},\"orders_status_id\":{2}}}]}}", this._APIKey, int.Parse(o.Id), sectionAfterId);
+            string requestData = "json=" + HttpUtility.UrlEncode(requestJson);
             // Success requires the response to contain "count":1 written exactly like this, with
             // no spaces.
             if (this.DoPOST(this._APIUrl, requestData).Contains("\"count\":1"))
