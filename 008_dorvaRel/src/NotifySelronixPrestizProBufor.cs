@@ -431,10 +431,10 @@ ID_WALUTA = (SELECT ID_WALUTA FROM Waluta WHERE SKROT = @SKROT)
 			}
 			decimal wartoscPLN = kwota * kursWaluty ?? 0;
 			int? numerKontrahenta = null;
-			string idK = "";
-			string symF = "";
-			if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out idK, out symF))
-				GetKontrahentIdByAccountNumber(conn, trans, idK, out numerKontrahenta);
+			string numerRachunku = "";
+			string typPodmiotu = "";
+			if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out numerRachunku, out typPodmiotu))
+				GetKontrahentIdByAccountNumber(conn, trans, numerRachunku, out numerKontrahenta);
 			if (numerKontrahenta == null && this.NotifySettings.IdentifyByAccountNumber)
 				GetKontrahentIdByAccountNumber(conn, trans, partnerNumerKonta, out numerKontrahenta);
 			string paymentDetails = Helper.GetPaymentDetails(transaction);
@@ -459,13 +459,13 @@ ID_WALUTA = (SELECT ID_WALUTA FROM Waluta WHERE SKROT = @SKROT)
 			}
 			if (numerKontrahenta == null && this.NotifySettings.IdentifyByPersonalData)
 			{
-				string imie = "";
 				string nazwiskoPo = "";
 				string nazwiskoPrzed = "";
+				string imie = "";
 				string kodPocztowy = "";
-				if (StatementExportNotifyBase.GetOsobaFizycznaData(transaction.TransactionDescription, out imie, out nazwiskoPo, out nazwiskoPrzed, out kodPocztowy))
+				if (StatementExportNotifyBase.GetOsobaFizycznaData(transaction.TransactionDescription, out nazwiskoPo, out nazwiskoPrzed, out imie, out kodPocztowy))
 				{
-					GetKontrahentIdByPersonalData(conn, trans, nazwiskoPrzed, imie, nazwiskoPo, kodPocztowy, out numerKontrahenta);
+					GetKontrahentIdByPersonalData(conn, trans, imie, nazwiskoPo, nazwiskoPrzed, kodPocztowy, out numerKontrahenta);
 				}
 			}
 			if (numerKontrahenta == null && this.NotifySettings.IdentifyBySymbol)
