@@ -44,11 +44,11 @@ namespace dorvaRel
         {
             // A reply with a "data" field counts as a working connection. Parse errors are shown
             // to the user and reported as false.
-            string s = DoGET(string.Format(_APIUrl.TrimEnd('/') + "/svc/v1/contacts?start=0&limit=1&sort=firstName&dir=ASC&dataFormat=MEDIUM"));
+            string result = DoGET(string.Format(_APIUrl.TrimEnd('/') + "/svc/v1/contacts?start=0&limit=1&sort=firstName&dir=ASC&dataFormat=MEDIUM"));
             try
             {
-                JObject o = JObject.Parse(s);
-                if (o["data"] != null)
+                JObject response = JObject.Parse(result);
+                if (response["data"] != null)
                     return true;
             }
             catch (Exception ex) { Logger.MsgBox("Wystąpił błąd: " + ex.Message); }
