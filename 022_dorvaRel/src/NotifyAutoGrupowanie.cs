@@ -60,27 +60,27 @@ namespace dorvaRel
                 foreach (PhraseGroupMapping mapping in NotifySettings.PhraseGroupMappings)
                 {
                     // An empty or "*" type accepts any operation type and any amount sign.
-                    string tt = (mapping.TransactionType ?? "").Trim().ToLower();
-                    if (!string.IsNullOrEmpty(tt) && tt != "*")
+                    string ruleType = (mapping.TransactionType ?? "").Trim().ToLower();
+                    if (!string.IsNullOrEmpty(ruleType) && ruleType != "*")
                     {
                         // A leading "+" limits the rule to amounts of zero or more, e.g.
                         // "+przelew" skips -50.
-                        if (tt.StartsWith("+") && t.TransactionAmount < 0) continue;		// Warunek przeciwny - pomijam - operacja jest z gory zlej strony
-                        tt = tt.TrimStart('+');
+                        if (ruleType.StartsWith("+") && t.TransactionAmount < 0) continue;		// Warunek przeciwny - pomijam - operacja jest z gory zlej strony
+                        ruleType = ruleType.TrimStart('+');
                         // A leading "-" limits the rule to negative amounts; zero counts as
                         // income, so "-" never matches 0.
-                        if (tt.StartsWith("-") && t.TransactionAmount >= 0) continue;		// Warunek przeciwny - pomijam - operacja jest z gory zlej strony
-                        tt = tt.TrimStart('-');
+                        if (ruleType.StartsWith("-") && t.TransactionAmount >= 0) continue;		// Warunek przeciwny - pomijam - operacja jest z gory zlej strony
+                        ruleType = ruleType.TrimStart('-');
                         // After the sign prefix is stripped, the rest must be a substring of the
                         // operation type; "+" alone leaves empty text, which every type contains.
-                        if (!transactionType.Contains(tt)) { continue; }
+                        if (!transactionType.Contains(ruleType)) { continue; }
 					}
 
-                    string p = (mapping.Phrase ?? "").Trim().ToLower();
+                    string phrase = (mapping.Phrase ?? "").Trim().ToLower();
                     // Every space-separated keyword must occur somewhere in the description, in
                     // any order; an empty phrase has no keywords and so matches everything.
-                    if (p.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).All(keyword => transactionDescription.Contains(keyword))
-                        || p == "*")
+                    if (phrase.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).All(keyword => transactionDescription.Contains(keyword))
+                        || phrase == "*")
 					{
 						// Empty Group or Status leaves the existing value, so a rule can set only
 						// one of them.
