@@ -51,23 +51,23 @@ namespace IAutoOrderBooking
         /// </summary>
         static AutoOrderBooking()
         {
-            string s = "";
+            string pluginsConfigPath = "";
 
             // załaduj template dla potwierdzenia zaksięgowania wpłaty (użytkownika?, w przeciwnym razie inicjalny):
-            s = AppConfiguration.Instance.GetPluginsConfigPath;
+            pluginsConfigPath = AppConfiguration.Instance.GetPluginsConfigPath;
             // A user copy of the template in the app data folder takes precedence over the one
             // shipped with the plugins. If neither file exists, ReadAllText throws inside the
             // static constructor and the type cannot be used.
-            string f = Path.Combine(Path.Combine(AppConfiguration.Instance.GetUserAppDataPath(), "config", "plugins"), "payment_confirmation.html");
+            string templatePath = Path.Combine(Path.Combine(AppConfiguration.Instance.GetUserAppDataPath(), "config", "plugins"), "payment_confirmation.html");
             
-            if (File.Exists(f))
+            if (File.Exists(templatePath))
             {
-                _paymentConfirmationHTMLTemplate = File.ReadAllText(f);
+                _paymentConfirmationHTMLTemplate = File.ReadAllText(templatePath);
             }
             else
             {
-                f = Path.Combine(s, "payment_confirmation.html");
-                _paymentConfirmationHTMLTemplate = File.ReadAllText(f);
+                templatePath = Path.Combine(pluginsConfigPath, "payment_confirmation.html");
+                _paymentConfirmationHTMLTemplate = File.ReadAllText(templatePath);
             }
             // The names are lower-cased once here, because every lookup compares lower-cased
             // words. Duplicates in the list do not matter for Contains.
