@@ -712,16 +712,16 @@ namespace IAutoOrderBooking
                     Match m = Regex.Match(_orderOrderComment, bookingRules.CustomIdentifierFormat, RegexOptions.IgnoreCase | RegexOptions.Singleline);
                     if (m.Success)
                     {
-                        string s = !string.IsNullOrEmpty(m.Groups["identyfikator"].Value) ? m.Groups["identyfikator"].Value : m.Value;
-                        s = s.ToLower();
-                        LogMsg(String.Format("Transakcja nr: {0} - IDENTYFIKATOR WŁASNY: {1}", order.Id, s));
-                        if (!string.IsNullOrEmpty(s))
+                        string customIdentifier = !string.IsNullOrEmpty(m.Groups["identyfikator"].Value) ? m.Groups["identyfikator"].Value : m.Value;
+                        customIdentifier = customIdentifier.ToLower();
+                        LogMsg(String.Format("Transakcja nr: {0} - IDENTYFIKATOR WŁASNY: {1}", order.Id, customIdentifier));
+                        if (!string.IsNullOrEmpty(customIdentifier))
                         {
                             // The identifier is searched in the description first and then in the
                             // bank reference number, both as plain substrings.
-                            if (transactionDescriptionLower.Contains(s))
+                            if (transactionDescriptionLower.Contains(customIdentifier))
                                 passedCustomIdentifier = true;
-                            else if (transactionRefNumberLower.Contains(s))
+                            else if (transactionRefNumberLower.Contains(customIdentifier))
                                 passedCustomIdentifier = true;
                         }
                         if (passedCustomIdentifier)
@@ -969,7 +969,7 @@ namespace IAutoOrderBooking
 
 
             /* ---------- FINALIZATION - COUNTING RESULTS ---------- */
-            bool passedX = !(bookingRules.BookByCustomerNameOrNick && passedCustomerNameNickCompany) &&
+            bool passedIdentification = !(bookingRules.BookByCustomerNameOrNick && passedCustomerNameNickCompany) &&
                            !(bookingRules.BookByCustomerLastname && passedCustomerLastname) &&
                            !(bookingRules.BookByCustomerEmail && passedCustomerEmail) &&
                            !(bookingRules.BookByOrderNumber && passedOrderNumber) &&
@@ -984,7 +984,7 @@ namespace IAutoOrderBooking
             // All four gates must hold: an identifier match, pay-on-delivery allowed, the required
             // order number or lastname found when the rules demand it, and the amount inside its
             // range. passed is always true here, since a failed amount returned earlier.
-            if (passedX && allowedPayOnDelivery 
+            if (passedIdentification && allowedPayOnDelivery 
                         && (!bookingRules.BookOnlyIfOrderNumberIsProvided || passedOrderNumber) 
                         && (!bookingRules.BookOnlyIfCustomerLastnameIsProvided || passedCustomerLastname)
                         && passed)
@@ -1218,12 +1218,12 @@ namespace IAutoOrderBooking
 
 
             /* ---------- FINALIZATION - COUNTING RESULTS ---------- */
-            bool conditions1 = (bookingRules.BookByCustomerNameOrNick2 && passedCustomerNameNickCompany) ||
+            bool passedIdentification = (bookingRules.BookByCustomerNameOrNick2 && passedCustomerNameNickCompany) ||
                                 (bookingRules.BookByCustomerEmail && passedCustomerEmail) ||
                                 (bookingRules.BookByCustomerLastname2 && passedCustomerLastname) ||
                                 (bookingRules.BookByDeliveryNumber2 && passedDeliveryNumber) && (order.PayOnDelivery ?? false);
 
-            if (conditions1 && allowedPayOnDelivery && passed)
+            if (passedIdentification && allowedPayOnDelivery && passed)
             {
                 return true;
             }
