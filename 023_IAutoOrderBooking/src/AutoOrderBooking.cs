@@ -1435,13 +1435,13 @@ namespace IAutoOrderBooking
                 {
                     StringBuilder bsb = new StringBuilder(_paymentConfirmationHTMLTemplate);
 
-                    string s = "emSzmal 3: Zaksięgowano Twoją wpłatę"; // default
+                    string subject = "emSzmal 3: Zaksięgowano Twoją wpłatę"; // default
                     // The e-mail subject is taken from the template's <title>; without one the
                     // built-in subject is used.
                     Match m = Regex.Match(_paymentConfirmationHTMLTemplate, @"<title>(?<subject>[^<>]+)</title>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                     if (m.Success)
                     {
-                        s = m.Groups["subject"].Value;
+                        subject = m.Groups["subject"].Value;
                     }
 
                     bsb.Replace("%OrderItem%", WebUtility.HtmlEncode(order.OrderItem ?? ""));
@@ -1450,7 +1450,7 @@ namespace IAutoOrderBooking
                     bsb.Replace("%OrderNumber%", WebUtility.HtmlEncode((order.OrderNumber ?? "-") == string.Empty ? "-" : order.OrderNumber));
                     bsb.Replace("%TransactionDescription%", WebUtility.HtmlEncode(t.TransactionDescription));
 
-                    SendMailMethod?.Invoke(order.CustomerEmail, s, bsb.ToString());
+                    SendMailMethod?.Invoke(order.CustomerEmail, subject, bsb.ToString());
                 }
                 catch (System.Exception ex)
                 {
