@@ -102,7 +102,7 @@ namespace dorvaRel
                 using (FbConnection conn = new FbConnection(_connStr))
                 {
                     conn.Open();
-                    var cmd = (FbCommand)conn.CreateCommand();
+                    var cmd = conn.CreateCommand();
                     cmd.CommandTimeout = NotifySettings.TimeoutCmd;
                     cmd.CommandText = $"SELECT COUNT(*) FROM TRANSAKCJE";
                     cmd.ExecuteNonQuery();
@@ -166,7 +166,7 @@ TRANS_SEKCJE
         /// </summary>
         private string GetDBVersion(FbConnection conn)
         {
-            var cmd = (FbCommand)conn.CreateCommand();
+            var cmd = conn.CreateCommand();
             cmd.CommandType = CommandType.Text;
             cmd.CommandText = $@"
 SELECT FIRST 1
