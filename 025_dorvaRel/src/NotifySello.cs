@@ -165,11 +165,11 @@ SELECT CONVERT(sysname, value) as wer FROM ::fn_listextendedproperty( default, d
                     // "0.9" pass, and "1.45" and "2.0" are refused. An empty or non-numeric
                     // version makes int.Parse throw, which lands in the outer catch, so no orders
                     // are loaded.
-                    var a = wer.Split(new string[] { "." }, StringSplitOptions.None);
-                    if (int.Parse(a[0]) > 1)
+                    var czesciWersji = wer.Split(new string[] { "." }, StringSplitOptions.None);
+                    if (int.Parse(czesciWersji[0]) > 1)
                         ThrowUnknownDatabaseVersion(wer.ToString());
-                    if (int.Parse(a[0]) == 1)
-                        if (int.Parse(a[1]) > 44)
+                    if (int.Parse(czesciWersji[0]) == 1)
+                        if (int.Parse(czesciWersji[1]) > 44)
                             ThrowUnknownDatabaseVersion(wer.ToString());
                 }
 
