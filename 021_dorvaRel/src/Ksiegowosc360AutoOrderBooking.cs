@@ -299,17 +299,17 @@ namespace dorvaRel
 			//	"Amount": 0.00
 			//}
 
-			var obj = JObject.Parse("{\"IBAN\":\"\", \"CustomerName\":\"\", \"InvoiceNo\":\"\", \"RefNo\":\"\", \"Amount\":0.00}");
+			var payment = JObject.Parse("{\"IBAN\":\"\", \"CustomerName\":\"\", \"InvoiceNo\":\"\", \"RefNo\":\"\", \"Amount\":0.00}");
 
-			obj["IBAN"] = this.Account.AccountNumber;
-			obj["CustomerName"] = order.Customer;
-			obj["InvoiceNo"] = order.OrderNumber;
-			obj["RefNo"] = transaction.TransactionPaymentDetails;
+			payment["IBAN"] = this.Account.AccountNumber;
+			payment["CustomerName"] = order.Customer;
+			payment["InvoiceNo"] = order.OrderNumber;
+			payment["RefNo"] = transaction.TransactionPaymentDetails;
 			// The sign is dropped because incoming and outgoing transfers both settle an invoice
 			// by their absolute amount.
-			obj["Amount"] = Math.Abs(transaction.TransactionAmount);
+			payment["Amount"] = Math.Abs(transaction.TransactionAmount);
 
-			string json = obj.ToString(Newtonsoft.Json.Formatting.None);
+			string json = payment.ToString(Newtonsoft.Json.Formatting.None);
 			string resultStr = "";
 
 			resultStr = DoPOST(_APIUrl.TrimEnd('/') + "/sendpayment", json);
@@ -334,15 +334,15 @@ namespace dorvaRel
 			//	"Amount": 0.00
 			//}
 
-			var obj = JObject.Parse("{\"IBAN\":\"\", \"VendorName\":\"\", \"BillNo\":\"\", \"RefNo\":\"\", \"Amount\":0.00}");
+			var payment = JObject.Parse("{\"IBAN\":\"\", \"VendorName\":\"\", \"BillNo\":\"\", \"RefNo\":\"\", \"Amount\":0.00}");
 
-			obj["IBAN"] = this.Account.AccountNumber;
-			obj["VendorName"] = order.Customer;
-			obj["BillNo"] = order.OrderNumber;
-			obj["RefNo"] = transaction.TransactionPaymentDetails;
-			obj["Amount"] = Math.Abs(transaction.TransactionAmount);
+			payment["IBAN"] = this.Account.AccountNumber;
+			payment["VendorName"] = order.Customer;
+			payment["BillNo"] = order.OrderNumber;
+			payment["RefNo"] = transaction.TransactionPaymentDetails;
+			payment["Amount"] = Math.Abs(transaction.TransactionAmount);
 
-			string json = obj.ToString(Newtonsoft.Json.Formatting.None);
+			string json = payment.ToString(Newtonsoft.Json.Formatting.None);
 			string resultStr = "";
 
 			resultStr = DoPOST(_APIUrl.TrimEnd('/') + "/sendPaymentV", json);
