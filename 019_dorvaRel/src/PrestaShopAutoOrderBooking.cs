@@ -182,23 +182,23 @@ namespace dorvaRel
         #region Client invoke functions.
         private Order GetOrderDetails(string id)
         {
-            var x = XGetOrder(id).Root.Element("order");
-            var xCustomer = XGetCustomer(Int32.Parse(x.Element("id_customer").Value));
+            var xOrder = XGetOrder(id).Root.Element("order");
+            var xCustomer = XGetCustomer(Int32.Parse(xOrder.Element("id_customer").Value));
 
             return new Order
             {
-                Id = x.Element("id").Value,
-                CreateDate = DateTime.ParseExact(x.Element("date_add").Value.Trim(), "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture),
-                OrderNumber = x.Element("reference").Value,
-                OrderStatus = x.Element("current_state").Value,
-                PayOnDelivery = (XGetOrderState(x.Element("current_state").Value).Root.Element("order_state").Element("name").Elements("language").Where(e => !string.IsNullOrEmpty(BookingRules.PayOnDeliveryOrderStatus) && e.Value.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus.ToLower())).Count() > 0),
-                DeliveryNumber = x.Element("shipping_number").Value,
-                OrderItem = "Zamówienie #" + x.Element("id").Value,
-                OrderValue = Decimal.Parse(x.Element("total_paid_tax_incl").Value, CultureInfo.InvariantCulture.NumberFormat),
+                Id = xOrder.Element("id").Value,
+                CreateDate = DateTime.ParseExact(xOrder.Element("date_add").Value.Trim(), "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture),
+                OrderNumber = xOrder.Element("reference").Value,
+                OrderStatus = xOrder.Element("current_state").Value,
+                PayOnDelivery = (XGetOrderState(xOrder.Element("current_state").Value).Root.Element("order_state").Element("name").Elements("language").Where(e => !string.IsNullOrEmpty(BookingRules.PayOnDeliveryOrderStatus) && e.Value.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus.ToLower())).Count() > 0),
+                DeliveryNumber = xOrder.Element("shipping_number").Value,
+                OrderItem = "Zamówienie #" + xOrder.Element("id").Value,
+                OrderValue = Decimal.Parse(xOrder.Element("total_paid_tax_incl").Value, CultureInfo.InvariantCulture.NumberFormat),
                 Customer = xCustomer.Root.Element("customer").Element("firstname").Value + " " + xCustomer.Root.Element("customer").Element("lastname").Value,
                 CustomerEmail = xCustomer.Root.Element("customer").Element("email").Value,
                 CustomerLastname = xCustomer.Root.Element("customer").Element("lastname").Value,
-                OrderComment = "ID #" + x.Element("id").Value
+                OrderComment = "ID #" + xOrder.Element("id").Value
             };
         }
         #endregion
