@@ -1135,8 +1135,8 @@ WHERE
 
             // Po IBAN z interfejsu
             string iban_PA = "";
-            string iban_Name = "";
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out iban_PA, out iban_Name))
+            string typPodmiotu = "";
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out iban_PA, out typPodmiotu))
             {
                 GetKontrahentIdByAccountNumber(conn, trans, iban_PA, out kontrahentId);
             }
@@ -1201,9 +1201,9 @@ WHERE
             if (!kontrahentId.HasValue)
                 if (NotifySettings.IdentifyByCompanyName == true)
                 {
-                    string kodPocztowy_inidefikator_firmy = GetKodPocztowy(transaction.GetSingleLineDescription());
+                    string kodPocztowy = GetKodPocztowy(transaction.GetSingleLineDescription());
 
-                    GetKontrahentIdByCompanyName(conn, trans, transaction.GetPartnerName() ?? "", kodPocztowy_inidefikator_firmy, "KLINAZ", out kontrahentId);
+                    GetKontrahentIdByCompanyName(conn, trans, transaction.GetPartnerName() ?? "", kodPocztowy, "KLINAZ", out kontrahentId);
                 }
 
 
@@ -1211,9 +1211,9 @@ WHERE
             if (!kontrahentId.HasValue)
                 if (NotifySettings.IdentifyByCompanyNameShort == true)
                 {
-                    string kodPocztowy_inidefikator_firmy = GetKodPocztowy(transaction.GetSingleLineDescription());
+                    string kodPocztowy = GetKodPocztowy(transaction.GetSingleLineDescription());
 
-                    GetKontrahentIdByCompanyName(conn, trans, transaction.GetPartnerName() ?? "", kodPocztowy_inidefikator_firmy, "KLINAZSKROT", out kontrahentId);
+                    GetKontrahentIdByCompanyName(conn, trans, transaction.GetPartnerName() ?? "", kodPocztowy, "KLINAZSKROT", out kontrahentId);
 
                 }
 
@@ -1221,14 +1221,14 @@ WHERE
             if (!kontrahentId.HasValue)
                 if (NotifySettings.IdentifyByPersonalData == true)
                 {
-                    string kodPocztowy_inidefikator_person = "";
+                    string kodPocztowy = "";
+                    string nazwiskoPo = "";
+                    string nazwiskoPrzed = "";
                     string imie = "";
-                    string nazwaPo = "";
-                    string nazwaPrzed = "";
 
-                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out imie, out nazwaPo, out nazwaPrzed, out kodPocztowy_inidefikator_person))
+                    if (GetOsobaFizycznaData(transaction.TransactionDescription, out nazwiskoPo, out nazwiskoPrzed, out imie, out kodPocztowy))
                     {
-                        GetKontrahentIdByPersonalData(conn, trans, imie, nazwaPo, nazwaPrzed, kodPocztowy_inidefikator_person, out kontrahentId);
+                        GetKontrahentIdByPersonalData(conn, trans, nazwiskoPo, nazwiskoPrzed, imie, kodPocztowy, out kontrahentId);
                     }
                 }
 
