@@ -215,11 +215,11 @@ namespace dorvaRel
                 dbCommand.AddParameterWithValue("@WyciagBankowy", raportId);
                 dbCommand.AddParameterWithValue("@Lp", lp);
                 dbCommand.AddParameterWithValue("@Zaplata", DBNull.Value);
-                dbCommand.AddParameterWithValue("@Stan", 1);
-                dbCommand.AddParameterWithValue("@IdentyfikacjaPodmiotu", 0);
+                dbCommand.AddParameterWithValue("@Stan", (int)TransactionStatus.NiePowiazanaZReadnosciaIZobowiazaniem);
+                dbCommand.AddParameterWithValue("@IdentyfikacjaPodmiotu", (int)Identyfikacja.BrakIdentyfikacji);
                 dbCommand.AddParameterWithValue("@DataOperacji", transaction.TransactionOperationDate.Date);
                 dbCommand.AddParameterWithValue("@Data", transaction.TransactionBookingDate.Date);
-                dbCommand.AddParameterWithValue("@Kierunek", (!(transaction.TransactionAmount >= 0m)) ? 2 : 1);
+                dbCommand.AddParameterWithValue("@Kierunek", (!(transaction.TransactionAmount >= 0m)) ? (int)KierunekOperacjiBankowej.KierunekWychodzacy : (int)KierunekOperacjiBankowej.KierunekPrzychodzacy);
                 dbCommand.AddParameterWithValue("@Zwrot", 0);
                 dbCommand.AddParameterWithValue("@Handlowa", (podmiotTyp == PodmiotTyp.Kontrahent) ? 1 : 0);
                 dbCommand.AddParameterWithValue("@KwotaValue", kwota);
@@ -261,7 +261,7 @@ namespace dorvaRel
             dbCommand.AddParameterWithValue("@Raport", raportId);
             dbCommand.AddParameterWithValue("@RaportType", "RaportyESP");
             dbCommand.AddParameterWithValue("@Lp", czas);
-            dbCommand.AddParameterWithValue("@Kierunek", (!(transaction.TransactionAmount >= 0m)) ? 2 : 1);
+            dbCommand.AddParameterWithValue("@Kierunek", (!(transaction.TransactionAmount >= 0m)) ? (int)KierunekOperacjiBankowej.KierunekWychodzacy : (int)KierunekOperacjiBankowej.KierunekPrzychodzacy);
             dbCommand.AddParameterWithValue("@SposobZaplaty", _sposobyZaplatyId);
             dbCommand.AddParameterWithValue("@NumerDokumentu", numerDokumentu);
             dbCommand.AddParameterWithValue("@DataDokumentu", transaction.TransactionBookingDate.Date);
@@ -328,8 +328,8 @@ namespace dorvaRel
                 dbCommand.AddParameterWithValue("@Zaplata", zaplataId);
                 // Stan 2 with IdentyfikacjaPodmiotu 4 marks an identified payer; otherwise the row
                 // keeps 1 and 0, as inserted.
-                dbCommand.AddParameterWithValue("@Stan", podmiotId.HasValue ? 2 : 1);
-                dbCommand.AddParameterWithValue("@IdentyfikacjaPodmiotu", podmiotId.HasValue ? 4 : 0);
+                dbCommand.AddParameterWithValue("@Stan", podmiotId.HasValue ? (int)TransactionStatus.CzesciowoRozliczonaZReadnoscia : (int)TransactionStatus.NiePowiazanaZReadnosciaIZobowiazaniem);
+                dbCommand.AddParameterWithValue("@IdentyfikacjaPodmiotu", podmiotId.HasValue ? (int)Identyfikacja.NadanaDokumentowi : (int)Identyfikacja.BrakIdentyfikacji);
                 dbCommand.PrepareForMySQL().ExecuteNonQuery();
             }
         }
@@ -348,8 +348,8 @@ namespace dorvaRel
                 dbCommand.Transaction = trans;
                 dbCommand.CommandType = CommandType.Text;
                 dbCommand.CommandText = "\r\nSELECT \r\n    r.Dokument\r\nFROM \r\n    RozrachunkiIdx r\r\nWITH \r\n    (NOLOCK)\r\nINNER JOIN\r\n\tPlatnosci p\r\nWITH \r\n    (NOLOCK)\r\nON\r\n\tr.Dokument = p.Id\r\nWHERE \r\n  (r.Podmiot = @Podmiot) \r\nAND\r\n  (r.PodmiotType = @PodmiotType) \r\nAND \r\n  ((r.Typ = @Typ1) OR (r.Typ = @Typ2))\r\nAND\r\n  (r.DokumentType = @DokumentType)\r\nAND \r\n  (r.Numer = @Numer) \r\nAND\r\n  (r.KwotaRozliczonaValue = @KwotaRozliczonaValue)\r\nAND\r\n  (r.KwotaRozliczonaSymbol = @KwotaRozliczonaSymbol)\r\nAND\r\n  (r.DoRozliczeniaValue = @DoRozliczeniaValue) \r\nAND \r\n  (r.DoRozliczeniaSymbol = @DoRozliczeniaSymbol)\r\nAND\r\n  (r.Zwrot = @Zwrot) \r\nAND\r\n  (r.Data >= @Data) \r\nAND\r\n  (r.Termin >= @Termin)\r\nAND\r\n  (p.Bufor = @Bufor)\r\nAND\r\n  (p.Rozliczana = @Rozliczana)\r\n\r\n";
-                dbCommand.AddParameterWithValue("@Typ1", 10);
-                dbCommand.AddParameterWithValue("@Typ2", 11);
+                dbCommand.AddParameterWithValue("@Typ1", (int)TypRozrachunku.Naleznosc);
+                dbCommand.AddParameterWithValue("@Typ2", (int)TypRozrachunku.Zobowiazanie);
                 dbCommand.AddParameterWithValue("@DokumentType", "Platnosci");
                 dbCommand.AddParameterWithValue("@Podmiot", podmiotId);
                 dbCommand.AddParameterWithValue("@PodmiotType", GetPodmiotTypString(podmiotTyp));
@@ -388,8 +388,8 @@ namespace dorvaRel
             dbCommand.Transaction = trans;
             dbCommand.CommandType = CommandType.Text;
             dbCommand.CommandText = "\r\nSELECT \r\n    r.Dokument\r\nFROM \r\n    RozrachunkiIdx r\r\nWITH \r\n    (NOLOCK)\r\nINNER JOIN\r\n\tPlatnosci p\r\nWITH \r\n    (NOLOCK)\r\nON\r\n\tr.Dokument = p.Id\r\nWHERE \r\n  (r.Podmiot = @Podmiot) \r\nAND\r\n  (r.PodmiotType = @PodmiotType) \r\nAND \r\n  ((r.Typ = @Typ1) OR (r.Typ = @Typ2))\r\nAND\r\n  (r.DokumentType = @DokumentType)\r\nAND\r\n  (r.KwotaRozliczonaValue = @KwotaRozliczonaValue)\r\nAND\r\n  (r.KwotaRozliczonaSymbol = @KwotaRozliczonaSymbol)\r\nAND\r\n  (r.DoRozliczeniaValue = @DoRozliczeniaValue) \r\nAND \r\n  (r.DoRozliczeniaSymbol = @DoRozliczeniaSymbol)\r\nAND\r\n  (r.Zwrot = @Zwrot) \r\nAND\r\n  (r.Data >= @Data) \r\nAND\r\n  (r.Termin >= @Termin)\r\nAND\r\n  (p.Bufor = @Bufor)\r\nAND\r\n  (p.Rozliczana = @Rozliczana)\r\n\r\n";
-            dbCommand.AddParameterWithValue("@Typ1", 10);
-            dbCommand.AddParameterWithValue("@Typ2", 11);
+            dbCommand.AddParameterWithValue("@Typ1", (int)TypRozrachunku.Naleznosc);
+            dbCommand.AddParameterWithValue("@Typ2", (int)TypRozrachunku.Zobowiazanie);
             dbCommand.AddParameterWithValue("@DokumentType", "Platnosci");
             dbCommand.AddParameterWithValue("@Podmiot", podmiotId);
             dbCommand.AddParameterWithValue("@PodmiotType", GetPodmiotTypString(podmiotTyp));

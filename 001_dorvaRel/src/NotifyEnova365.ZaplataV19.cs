@@ -342,11 +342,11 @@ EXECUTE CloseSession;
 				cmd.AddParameterWithValue("@WyciagBankowy", raportId);
 				cmd.AddParameterWithValue("@Lp", operacjaLp);
 				cmd.AddParameterWithValue("@Zaplata", DBNull.Value);
-				cmd.AddParameterWithValue("@Stan", 1);
-				cmd.AddParameterWithValue("@IdentyfikacjaPodmiotu", 0);
+				cmd.AddParameterWithValue("@Stan", (int)TransactionStatus.NiePowiazanaZReadnosciaIZobowiazaniem);
+				cmd.AddParameterWithValue("@IdentyfikacjaPodmiotu", (int)Identyfikacja.BrakIdentyfikacji);
 				cmd.AddParameterWithValue("@DataOperacji", transaction.TransactionOperationDate.Date);
 				cmd.AddParameterWithValue("@Data", transaction.TransactionBookingDate.Date);
-				cmd.AddParameterWithValue("@Kierunek", (transaction.TransactionAmount >= 0m) ? 1 : 2);
+				cmd.AddParameterWithValue("@Kierunek", (transaction.TransactionAmount >= 0m) ? (int)KierunekOperacjiBankowej.KierunekPrzychodzacy : (int)KierunekOperacjiBankowej.KierunekWychodzacy);
 				cmd.AddParameterWithValue("@Zwrot", 0);
 				cmd.AddParameterWithValue("@Handlowa", (PodmiotTyp) podmiotTyp == PodmiotTyp.Kontrahent ? 1 : 0);
 				cmd.AddParameterWithValue("@KwotaValue", kwota);
@@ -535,7 +535,7 @@ EXECUTE CloseSession;
 			cmd.AddParameterWithValue("@Raport", raportId);
 			cmd.AddParameterWithValue("@RaportType", "RaportyESP");
 			cmd.AddParameterWithValue("@Lp", zaplataLp);
-			cmd.AddParameterWithValue("@Kierunek", (transaction.TransactionAmount >= 0m) ? 1 : 2);
+			cmd.AddParameterWithValue("@Kierunek", (transaction.TransactionAmount >= 0m) ? (int)KierunekOperacjiBankowej.KierunekPrzychodzacy : (int)KierunekOperacjiBankowej.KierunekWychodzacy);
 			cmd.AddParameterWithValue("@SposobZaplaty", _sposobyZaplatyId);
 			cmd.AddParameterWithValue("@NumerDokumentu", numerDokumentuZaplaty);
 			cmd.AddParameterWithValue("@DataDokumentu", transaction.TransactionBookingDate.Date);
@@ -560,7 +560,7 @@ EXECUTE CloseSession;
 			cmd.AddParameterWithValue("@Rozliczana", updateRozliczana);
 			// Settlement type 20 is used for inflows (including zero) and 21 for outflows,
 			// matching Kierunek.
-			cmd.AddParameterWithValue("@TypRozrachunku", (TypRozrachunku)((transaction.TransactionAmount >= 0m) ? 20 : 21));
+			cmd.AddParameterWithValue("@TypRozrachunku", (transaction.TransactionAmount >= 0m) ? TypRozrachunku.SplataNaleznosci : TypRozrachunku.SplataZobowiazania);
 			cmd.AddParameterWithValue("@DataRozliczenia", _dataRozliczenia.Date);
 			cmd.AddParameterWithValue("@Wynagrodzenie", podmiotTyp == PodmiotTyp.Pracownik ? 1 : 0);
 			cmd.AddParameterWithValue("@Handlowa", podmiotTyp == PodmiotTyp.Kontrahent ? 1 : 0);
@@ -621,8 +621,8 @@ EXECUTE CloseSession;
 				
 				cmd.AddParameterWithValue("@Id", operacjaBankowaId);
 				cmd.AddParameterWithValue("@Zaplata", zaplataId);
-				cmd.AddParameterWithValue("@Stan", podmiotId.HasValue ? 2 : 1);
-				cmd.AddParameterWithValue("@IdentyfikacjaPodmiotu", podmiotId.HasValue ? 4 : 0);
+				cmd.AddParameterWithValue("@Stan", podmiotId.HasValue ? (int)TransactionStatus.CzesciowoRozliczonaZReadnoscia : (int)TransactionStatus.NiePowiazanaZReadnosciaIZobowiazaniem);
+				cmd.AddParameterWithValue("@IdentyfikacjaPodmiotu", podmiotId.HasValue ? (int)Identyfikacja.NadanaDokumentowi : (int)Identyfikacja.BrakIdentyfikacji);
 				
 				cmd.PrepareForMySQL().ExecuteNonQuery();
 			}

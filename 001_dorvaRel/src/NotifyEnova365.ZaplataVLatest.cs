@@ -333,13 +333,13 @@ EXECUTE CloseSession;
                 cmd.AddParameterWithValue("@WyciagBankowy", raportId);
                 cmd.AddParameterWithValue("@Lp", operacjaLp);
                 cmd.AddParameterWithValue("@Zaplata", DBNull.Value);
-                cmd.AddParameterWithValue("@Stan", 1);
-                cmd.AddParameterWithValue("@IdentyfikacjaPodmiotu", 0);
+                cmd.AddParameterWithValue("@Stan", (int)TransactionStatus.NiePowiazanaZReadnosciaIZobowiazaniem);
+                cmd.AddParameterWithValue("@IdentyfikacjaPodmiotu", (int)Identyfikacja.BrakIdentyfikacji);
                 cmd.AddParameterWithValue("@DataOperacji", transaction.TransactionOperationDate.Date);
                 cmd.AddParameterWithValue("@Data", transaction.TransactionBookingDate.Date);
                 // Direction 1 means incoming, including zero amounts; 2 means outgoing. The stored
                 // amounts are always absolute values.
-                cmd.AddParameterWithValue("@Kierunek", transaction.TransactionAmount >= 0 ? 1 : 2);
+                cmd.AddParameterWithValue("@Kierunek", transaction.TransactionAmount >= 0 ? (int)KierunekOperacjiBankowej.KierunekPrzychodzacy : (int)KierunekOperacjiBankowej.KierunekWychodzacy);
                 cmd.AddParameterWithValue("@Zwrot", 0);
                 cmd.AddParameterWithValue("@Handlowa", podmiotTyp == PodmiotTyp.Kontrahent ? 1 : 0);
                 cmd.AddParameterWithValue("@KwotaValue", kwotaAbsolut);
@@ -535,8 +535,8 @@ EXECUTE CloseSession;
             cmd.AddParameterWithValue("@Raport", raportId);
             cmd.AddParameterWithValue("@RaportType", "RaportyESP");
             cmd.AddParameterWithValue("@Lp", zaplataLp);
-            cmd.AddParameterWithValue("@Stan", 0);
-            cmd.AddParameterWithValue("@Kierunek", transaction.TransactionAmount >= 0 ? 1 : 2);
+            cmd.AddParameterWithValue("@Stan", (int)Stan.Niezweryfikowany);
+            cmd.AddParameterWithValue("@Kierunek", transaction.TransactionAmount >= 0 ? (int)KierunekOperacjiBankowej.KierunekPrzychodzacy : (int)KierunekOperacjiBankowej.KierunekWychodzacy);
             cmd.AddParameterWithValue("@SposobZaplaty", _sposobyZaplatyId);
             cmd.AddParameterWithValue("@NumerDokumentu", numerDokumentu);
             cmd.AddParameterWithValue("@DataDokumentu", transaction.TransactionBookingDate.Date);
@@ -687,8 +687,8 @@ EXECUTE CloseSession;
                 // The final state is 3 when identified and settled, 2 when identified only, and 1
                 // when the party is unknown. The identification code is 4 whenever a party was
                 // found, whichever method found it.
-                cmd.AddParameterWithValue("@Stan", podmiotId != null ? (rozliczono ? 3 : 2) : 1);
-                cmd.AddParameterWithValue("@IdentyfikacjaPodmiotu", podmiotId != null ? 4 : 0);
+                cmd.AddParameterWithValue("@Stan", podmiotId != null ? (rozliczono ? (int)TransactionStatus.PowiazanaZInnymDokumentem : (int)TransactionStatus.CzesciowoRozliczonaZReadnoscia) : (int)TransactionStatus.NiePowiazanaZReadnosciaIZobowiazaniem);
+                cmd.AddParameterWithValue("@IdentyfikacjaPodmiotu", podmiotId != null ? (int)Identyfikacja.NadanaDokumentowi : (int)Identyfikacja.BrakIdentyfikacji);
 
                 cmd.PrepareForMySQL().ExecuteNonQuery();
             }
