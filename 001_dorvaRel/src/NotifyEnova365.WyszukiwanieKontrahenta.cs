@@ -410,7 +410,7 @@ AND
             }
 
             string paymentDetails = ITransaction.Extensions.Helper.GetPaymentDetails(transaction) ?? "";
-            int[] typDokumentu = { 2, 3, 4, 5 };
+            int[] typDokumentu = { (int)DefDokKategoria.DokSprzedaz, (int)DefDokKategoria.DokSprzedazKorekta, (int)DefDokKategoria.DokZakup, (int)DefDokKategoria.DokZakupKorekta };
             if (!bRes)
             {
                 GetKontrahentIdByNumerDokumentu(conn, trans, typDokumentu, tytulem, paymentDetails, out podmiotId, out podmiotTyp, out numerPelny, out numerObcy);
@@ -434,7 +434,7 @@ AND
                 }
             }
 
-            int[] typDokumentu = { 302, 303 };
+            int[] typDokumentu = { (int)DefDokKategoria.ZamOdOdbiorcy, (int)DefDokKategoria.ZamDoDostawcy };
             GetKontrahentIdByNumerDokumentu(conn, trans, typDokumentu, tytulem, paymentDetails, out podmiotId, out podmiotTyp, out numerPelny, out numerObcy);
         }
 

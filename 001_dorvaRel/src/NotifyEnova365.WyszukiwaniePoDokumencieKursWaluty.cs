@@ -180,7 +180,7 @@ AND
             podmiotTyp = PodmiotTyp.Kontrahent;
             // Only these document categories are searched for the custom identifier, whatever
             // categories the number search uses.
-            int[] typDokumentu = new int[] { 2, 3, 4, 5, 302, 303 };
+            int[] typDokumentu = new int[] { (int)DefDokKategoria.DokSprzedaz, (int)DefDokKategoria.DokSprzedazKorekta, (int)DefDokKategoria.DokZakup, (int)DefDokKategoria.DokZakupKorekta, (int)DefDokKategoria.ZamOdOdbiorcy, (int)DefDokKategoria.ZamDoDostawcy };
             string numerPelny = "";
 
             if (!String.IsNullOrEmpty(customIdentifier))
