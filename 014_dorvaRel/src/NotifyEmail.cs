@@ -367,12 +367,12 @@ namespace dorvaRel
             {
                 // UserState is used here as the sent MailMessage; any other state is not kept for
                 // the failure report.
-                var c = e.UserState as MailMessage;
-                if (c != null)
+                var failedMsg = e.UserState as MailMessage;
+                if (failedMsg != null)
                 {
                     lock (_lockExceptionHandler)
                     {
-                        _failedMsgs.Add(c);
+                        _failedMsgs.Add(failedMsg);
                     }
                 }
 
