@@ -152,25 +152,25 @@ namespace dorvaRel
 
         try
         {
-          JArray itemz = (JArray)(JObject.Parse(json))["items"];
-          Logger.LogMsg(string.Format("Pobieranie zamówień... {0}/{1}/...", statusId, itemz.Count), false);
+          JArray items = (JArray)(JObject.Parse(json))["items"];
+          Logger.LogMsg(string.Format("Pobieranie zamówień... {0}/{1}/...", statusId, items.Count), false);
 
-          foreach (JObject i in itemz)
+          foreach (JObject order in items)
           {
             try
             {
               // One failing order stops the whole fetch. The exception includes the raw JSON for
               // diagnosis.
-              int orderId = i["entity_id"].Value<int>();
-              string customerName = i["billing_address"]["firstname"].Value<string>() + " " + i["billing_address"]["lastname"].Value<string>();
+              int orderId = order["entity_id"].Value<int>();
+              string customerName = order["billing_address"]["firstname"].Value<string>() + " " + order["billing_address"]["lastname"].Value<string>();
               string customerCompany = "";
               // Company is optional in the billing address; a missing key gives an empty string,
               // not null.
-              if (i["billing_address"]["company"] != null)
+              if (order["billing_address"]["company"] != null)
               {
-                customerCompany = i["billing_address"]["company"].Value<string>();
+                customerCompany = order["billing_address"]["company"].Value<string>();
               }
-              string orderState = i["status"].Value<string>();
+              string orderState = order["status"].Value<string>();
               string deliveryNumber = "";
 
               // One extra request per order. Only the first track of the first shipment becomes
@@ -191,17 +191,17 @@ namespace dorvaRel
               var o = new Order
               {
                 Id = orderId.ToString(),
-                CreateDate = i["created_at"].Value<DateTime>(),
-                OrderNumber = i["increment_id"].Value<string>(),
+                CreateDate = order["created_at"].Value<DateTime>(),
+                OrderNumber = order["increment_id"].Value<string>(),
                 OrderStatus = orderState,
                 OrderComment = "",
                 PayOnDelivery = (!string.IsNullOrEmpty(BookingRules.PayOnDeliveryOrderStatus) && orderState.ToLower().Contains(BookingRules.PayOnDeliveryOrderStatus.ToLower())),
                 DeliveryNumber = deliveryNumber,
-                OrderItem = "Zamówienie nr " + i["increment_id"].Value<string>(),
-                OrderValue = i["base_grand_total"].Value<decimal>(),
+                OrderItem = "Zamówienie nr " + order["increment_id"].Value<string>(),
+                OrderValue = order["base_grand_total"].Value<decimal>(),
                 Customer = customerName,
-                CustomerEmail = i["billing_address"]["email"].Value<string>(),
-                CustomerLastname = i["billing_address"]["lastname"].Value<string>(),
+                CustomerEmail = order["billing_address"]["email"].Value<string>(),
+                CustomerLastname = order["billing_address"]["lastname"].Value<string>(),
                 CustomerCompany = customerCompany
               };
 
@@ -214,7 +214,7 @@ namespace dorvaRel
             }
           }
 
-          Logger.LogMsg(string.Format("Pobieranie zamówień... {0}/{1}/{2}", statusId, itemz.Count, result.Count), false);
+          Logger.LogMsg(string.Format("Pobieranie zamówień... {0}/{1}/{2}", statusId, items.Count, result.Count), false);
         }
         catch (Exception e)
         {
