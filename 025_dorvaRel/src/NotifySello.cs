@@ -276,7 +276,7 @@ ORDER BY
                             {
                                 var arr = new object[reader.FieldCount];
                                 reader.GetValues(arr);
-                                var tmp = arr.Cast<object>().Select(x => x.ToString()).ToArray();
+                                var tmp = arr.Select(x => x.ToString()).ToArray();
                                 MsgBox("Błąd ładowania wiersza danych: " + string.Join("|", tmp) + Environment.NewLine + ex.Message);
                             }
                             else
@@ -365,7 +365,7 @@ ORDER BY
                             // here is shown to the user and leaves the non-auction list empty.
                             var arr = new object[reader.FieldCount];
                             reader.GetValues(arr);
-                            var tmp = arr.Cast<object>().Select(x => x.ToString()).ToArray();
+                            var tmp = arr.Select(x => x.ToString()).ToArray();
                             MsgBox("Błąd ładowania wiersza danych: " + string.Join("|", tmp) + Environment.NewLine + ex.Message);
                         }
                     }
