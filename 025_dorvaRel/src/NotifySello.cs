@@ -276,8 +276,7 @@ ORDER BY
                             {
                                 var arr = new object[reader.FieldCount];
                                 reader.GetValues(arr);
-                                var tmp = arr.Select(x => x.ToString()).ToArray();
-                                MsgBox("Błąd ładowania wiersza danych: " + string.Join("|", tmp) + Environment.NewLine + ex.Message);
+                                MsgBox("Błąd ładowania wiersza danych: " + string.Join("|", arr.Select(x => x.ToString()).ToArray()) + Environment.NewLine + ex.Message);
                             }
                             else
                                 throw;
@@ -365,8 +364,7 @@ ORDER BY
                             // here is shown to the user and leaves the non-auction list empty.
                             var arr = new object[reader.FieldCount];
                             reader.GetValues(arr);
-                            var tmp = arr.Select(x => x.ToString()).ToArray();
-                            MsgBox("Błąd ładowania wiersza danych: " + string.Join("|", tmp) + Environment.NewLine + ex.Message);
+                            MsgBox("Błąd ładowania wiersza danych: " + string.Join("|", arr.Select(x => x.ToString()).ToArray()) + Environment.NewLine + ex.Message);
                         }
                     }
                     LogMsg($"Ilość transakcji nieaukcyjnych lub zgrupowanych: {_nonAuctionOrders.Count}", false);
