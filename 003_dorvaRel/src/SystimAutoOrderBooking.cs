@@ -255,8 +255,7 @@ namespace dorvaRel
             string result = DoPOST("?act=addPayment", par);
 
             var ret = JObject.Parse(result)["error"]["code"].Value<int>();
-            bool succeed = ret == 0;
-            return succeed;
+            return ret == 0;
         }
 
         
