@@ -646,8 +646,7 @@ WHERE
     ID_KONTRAH=@ID_KONTRAH
 ";
 			command.Parameters.AddWithValue("@ID_KONTRAH", kontrahentId);
-			var id = command.ExecuteScalar() as int?;
-			return id;
+			return command.ExecuteScalar() as int?;
 		}
 		private int? GetKontrahentIdByAccountNumber(FbConnection conn, FbTransaction trans, string numerRachunku, out int? kontrahentId)
 		{
