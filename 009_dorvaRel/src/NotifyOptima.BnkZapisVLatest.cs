@@ -32,15 +32,15 @@ namespace dorvaRel
 
             int bzp_ddfid = GetDokDefId(conn, trans, (transaction.TransactionAmount > 0 ? KP_DOK_KLASA : KW_DOK_KLASA), bzp_symbol);
 
-            // Seeded with the document symbol so the numerator mask still has a value if the
+            // Seeded with the document symbol so the definition symbol still has a value if the
             // definition lookup leaves it unchanged.
-            string maska_numeratora = bzp_symbol;
+            string symbolDefinicji = bzp_symbol;
             string format_numeratora = "";
-            GetDokDefNumerator(conn, trans, bzp_ddfid, ref maska_numeratora, out format_numeratora);
+            GetDokDefNumerator(conn, trans, bzp_ddfid, ref symbolDefinicji, out format_numeratora);
 
             // The decoded string is both the lookup key for the running number below and the value
             // stored in BZp_NumerString, so both must come from the same decoding.
-            format_numeratora = DekodujNumerator(format_numeratora, dtWyciagu, rejestr, maska_numeratora);
+            format_numeratora = DekodujNumerator(format_numeratora, dtWyciagu, rejestr, symbolDefinicji);
 
             int bzp_numerNr = 0;
             SqlCommand cmd = conn.CreateCommand();

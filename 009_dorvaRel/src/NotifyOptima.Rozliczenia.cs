@@ -212,12 +212,12 @@ AND
             //rozliczenie dokumentu
             int ddfId = GetDokDefId(conn, trans, RKUR_DOK_KLASA, RKUR_DOK_SYMBOL);
 
-            string numerator = null;
+            string symbol = null;
             string numerString = "";
 
             // The numerator pattern of the document definition is expanded with the booking date
             // and account currency into the number string shared by settlements of this series.
-            GetDokDefNumerator(conn, trans, ddfId, ref numerator, out numerString);
+            GetDokDefNumerator(conn, trans, ddfId, ref symbol, out numerString);
             numerString = DekodujNumerator(numerString, t.TransactionBookingDate, _a.AccountCurrency.ToUpper(), RKUR_DOK_SYMBOL);
 
 
