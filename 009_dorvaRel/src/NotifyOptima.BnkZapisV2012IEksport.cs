@@ -141,38 +141,38 @@ WHERE
 
             // Sprawdz mapowanie dedykowane za pomocą pluginu im-export
             bool accountMapping = false;
-            string accountNumberWithMappingNoStripped = "";
-            string accountNumberWithMappingStripped = "";
+            string mappingAction = "";
+            string mappedAccountNumber = "";
             string accountMappingEntity = "";
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out accountNumberWithMappingNoStripped, out accountNumberWithMappingStripped, out accountMappingEntity))
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out mappingAction, out mappedAccountNumber, out accountMappingEntity))
             {
-                // An "X" returned in either mapped account number means the mapping decides the
+                // An "X" returned as the mapping's action or account number means the mapping decides the
                 // counterparty. Every other identification method is skipped, even when no
                 // counterparty was found for the mapped account.
-                accountMapping = (accountNumberWithMappingNoStripped == "X" || accountNumberWithMappingStripped == "X");
+                accountMapping = (mappingAction == "X" || mappedAccountNumber == "X");
 
                 // An empty entity code is treated the same as "K", meaning a contractor.
                 if (string.IsNullOrEmpty(accountMappingEntity) || accountMappingEntity == "K")
                 {
-                    GetPodmiotIdByAccountNumber(conn, trans, accountNumberWithMappingStripped, PodmiotTyp.Kontrahent, out podmiotID);
+                    GetPodmiotIdByAccountNumber(conn, trans, mappedAccountNumber, PodmiotTyp.Kontrahent, out podmiotID);
                     if (podmiotID.HasValue)
                         podmiotTyp = PodmiotTyp.Kontrahent;
                 }
                 else if (accountMappingEntity == "P" || accountMappingEntity == "W")
                 {
-                    GetPodmiotIdByAccountNumber(conn, trans, accountNumberWithMappingStripped, PodmiotTyp.PracownikWspolnik, out podmiotID);
+                    GetPodmiotIdByAccountNumber(conn, trans, mappedAccountNumber, PodmiotTyp.PracownikWspolnik, out podmiotID);
                     if (podmiotID.HasValue)
                         podmiotTyp = PodmiotTyp.PracownikWspolnik;
                 }
                 else if (accountMappingEntity == "B")
                 {
-                    GetPodmiotIdByAccountNumber(conn, trans, accountNumberWithMappingStripped, PodmiotTyp.KasaBank, out podmiotID);
+                    GetPodmiotIdByAccountNumber(conn, trans, mappedAccountNumber, PodmiotTyp.KasaBank, out podmiotID);
                     if (podmiotID.HasValue)
                         podmiotTyp = PodmiotTyp.KasaBank;
                 }
                 else if (accountMappingEntity == "U")
                 {
-                    GetPodmiotIdByAccountNumber(conn, trans, accountNumberWithMappingStripped, PodmiotTyp.USiZUS, out podmiotID);
+                    GetPodmiotIdByAccountNumber(conn, trans, mappedAccountNumber, PodmiotTyp.USiZUS, out podmiotID);
                     if (podmiotID.HasValue)
                         podmiotTyp = PodmiotTyp.USiZUS;
                 }

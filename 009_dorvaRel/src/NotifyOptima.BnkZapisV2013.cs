@@ -88,35 +88,35 @@ WHERE
             string paymentDetails = Helper.GetPaymentDetails(transaction);
 
             var ignore = false;
-            var accountTypeChar = string.Empty;
+            var mappingAction = string.Empty;
             var accountNo = string.Empty;
-            var accountIdentifier = string.Empty;
-            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out accountTypeChar, out accountNo, out accountIdentifier))
+            var podmiotType = string.Empty;
+            if (GetPodmiotByAccountMapping(transaction, NotifySettings.ContractorAccountMapping, out mappingAction, out accountNo, out podmiotType))
             {
-                // An "X" in the mapped type or account number marks the transaction to skip all
+                // An "X" in the mapping's action or account number marks the transaction to skip all
                 // later counterparty lookups. A subject found by the mapping is still kept.
-                ignore = (accountTypeChar == "X" || accountNo == "X");
+                ignore = (mappingAction == "X" || accountNo == "X");
 
-                // An empty identifier defaults to a contractor lookup, the same as "K".
-                if (string.IsNullOrEmpty(accountIdentifier) || accountIdentifier == "K")
+                // An empty podmiotType defaults to a contractor lookup, the same as "K".
+                if (string.IsNullOrEmpty(podmiotType) || podmiotType == "K")
                 {
                     GetPodmiotIdByAccountNumber(conn, trans, accountNo, PodmiotTyp.Kontrahent, out defPodmiotId);
                     if (defPodmiotId.HasValue)
                         defPodmiotTyp = PodmiotTyp.Kontrahent;
                 }
-                else if (accountIdentifier == "P" || accountIdentifier == "W")
+                else if (podmiotType == "P" || podmiotType == "W")
                 {
                     GetPodmiotIdByAccountNumber(conn, trans, accountNo, PodmiotTyp.PracownikWspolnik, out defPodmiotId);
                     if (defPodmiotId.HasValue)
                         defPodmiotTyp = PodmiotTyp.PracownikWspolnik;
                 }
-                else if (accountIdentifier == "B")
+                else if (podmiotType == "B")
                 {
                     GetPodmiotIdByAccountNumber(conn, trans, accountNo, PodmiotTyp.KasaBank, out defPodmiotId);
                     if (defPodmiotId.HasValue)
                         defPodmiotTyp = PodmiotTyp.KasaBank;
                 }
-                else if (accountIdentifier == "U")
+                else if (podmiotType == "U")
                 {
                     GetPodmiotIdByAccountNumber(conn, trans, accountNo, PodmiotTyp.USiZUS, out defPodmiotId);
                     if (defPodmiotId.HasValue)
