@@ -1129,45 +1129,45 @@ AND
 
 
             bool isMapped = false;
+            string mappingAction = "";
+            string mappedAccountNumber = "";
             string mappedObjectType = "";
-            string mappedObjectId = "";
-            string mappedObjectDefinition = "";
 
             if (GetPodmiotByAccountMapping(
                 transaction,
                 this.NotifySettings.ContractorAccountMapping,
-                out mappedObjectType,
-                out mappedObjectId,
-                out mappedObjectDefinition))
+                out mappingAction,
+                out mappedAccountNumber,
+                out mappedObjectType))
             {
-                if (mappedObjectType == Defines.TRANSACTION_MAPPED_ACTION_WB_IGNORE)
+                if (mappingAction == Defines.TRANSACTION_MAPPED_ACTION_WB_IGNORE)
                 {
                     //Akcja pominięcia operacji
                     return;
                 }
                 else
                 {
-                    isMapped = mappedObjectType == Defines.TRANSACTION_MAPPED_OBJECT_BANK || mappedObjectDefinition == Defines.TRANSACTION_MAPPED_OBJECT_BANK;
+                    isMapped = mappingAction == Defines.TRANSACTION_MAPPED_OBJECT_BANK || mappedObjectType == Defines.TRANSACTION_MAPPED_OBJECT_BANK;
 
-                    if (string.IsNullOrEmpty(mappedObjectDefinition) || (mappedObjectDefinition == ((char)((int)Defines.TransactionMappedObjectType.Kontrahent)).ToString()))
+                    if (string.IsNullOrEmpty(mappedObjectType) || (mappedObjectType == ((char)((int)Defines.TransactionMappedObjectType.Kontrahent)).ToString()))
                     {
-                        GetPodmiotIdByAccountNumber(conn, trans, mappedObjectId, PodmiotTyp.Kontrahent, out kontrahentId);
+                        GetPodmiotIdByAccountNumber(conn, trans, mappedAccountNumber, PodmiotTyp.Kontrahent, out kontrahentId);
                     }
-                    else if (mappedObjectDefinition == ((char)((int)Defines.TransactionMappedObjectType.InnyPodmiot)).ToString())
+                    else if (mappedObjectType == ((char)((int)Defines.TransactionMappedObjectType.InnyPodmiot)).ToString())
                     {
-                        GetPodmiotIdByAccountNumber(conn, trans, mappedObjectId, PodmiotTyp.InnyPodmiot, out kontrahentId);
+                        GetPodmiotIdByAccountNumber(conn, trans, mappedAccountNumber, PodmiotTyp.InnyPodmiot, out kontrahentId);
                     }
-                    else if (mappedObjectDefinition == ((char)((int)Defines.TransactionMappedObjectType.Pracownik)).ToString())
+                    else if (mappedObjectType == ((char)((int)Defines.TransactionMappedObjectType.Pracownik)).ToString())
                     {
-                        GetPodmiotIdByAccountNumber(conn, trans, mappedObjectId, PodmiotTyp.Pracownik, out kontrahentId);
+                        GetPodmiotIdByAccountNumber(conn, trans, mappedAccountNumber, PodmiotTyp.Pracownik, out kontrahentId);
                     }
-                    else if (mappedObjectDefinition == ((char)((int)Defines.TransactionMappedObjectType.Urzad)).ToString())
+                    else if (mappedObjectType == ((char)((int)Defines.TransactionMappedObjectType.Urzad)).ToString())
                     {
-                        GetPodmiotIdByAccountNumber(conn, trans, mappedObjectId, PodmiotTyp.Urzad, out kontrahentId);
+                        GetPodmiotIdByAccountNumber(conn, trans, mappedAccountNumber, PodmiotTyp.Urzad, out kontrahentId);
                     }
-                    else if (mappedObjectDefinition == ((char)((int)Defines.TransactionMappedObjectType.Wlasciciel)).ToString())
+                    else if (mappedObjectType == ((char)((int)Defines.TransactionMappedObjectType.Wlasciciel)).ToString())
                     {
-                        GetPodmiotIdByAccountNumber(conn, trans, mappedObjectId, PodmiotTyp.Wlasciciel, out kontrahentId);
+                        GetPodmiotIdByAccountNumber(conn, trans, mappedAccountNumber, PodmiotTyp.Wlasciciel, out kontrahentId);
                     }
                 }
             }
