@@ -116,9 +116,9 @@ namespace dorvaRel
 
             //określamy podmiot
             bool pominIdentyfikacje = false;
-            string rodzaj = "";
-            string kod = "";
-            string dictionaries = "";
+            string mappingAction = "";
+            string mappedAccountNumber = "";
+            string podmiotType = "";
 
             // Counterparty lookup runs on a separate connection with a read-uncommitted
             // transaction, so these reads do not take part in the caller's transaction and its
@@ -130,47 +130,47 @@ namespace dorvaRel
                 using (SqlTransaction transLocal = connLocal.BeginTransaction(IsolationLevel.ReadUncommitted))
                 {
                     //wykryj Podmiot będący Klientem specyficznym dla systemu księgowego
-                    if (GetPodmiotByAccountMapping(transaction, this.NotifySettings.ContractorAccountMapping, out rodzaj, out kod, out dictionaries))
+                    if (GetPodmiotByAccountMapping(transaction, this.NotifySettings.ContractorAccountMapping, out mappingAction, out mappedAccountNumber, out podmiotType))
                     {
-                        // Mapping kind "P" skips the operation entirely; the local transaction is
+                        // Mapping action "P" skips the operation entirely; the local transaction is
                         // disposed without commit, which only discards reads.
-                        if (rodzaj == "P")
+                        if (mappingAction == "P")
                             //operacja pomijana - nie wykonujemy dalej
                             return null;
 
-                        // "X" in either kind or code stops the automatic rules below; only the
+                        // "X" in either the action or the account number stops the automatic rules below; only the
                         // mapping result, possibly none, is used.
-                        pominIdentyfikacje = (rodzaj == "X" || kod == "X");
+                        pominIdentyfikacje = (mappingAction == "X" || mappedAccountNumber == "X");
 
-                        // An empty dictionary code is treated as the contractor dictionary.
-                        if (string.IsNullOrEmpty(dictionaries) || dictionaries == "K")
+                        // An empty podmiotType is treated as the contractor dictionary.
+                        if (string.IsNullOrEmpty(podmiotType) || podmiotType == "K")
                         {
                             //wystąpił błąd, nie podjęto akcji, lub mamy Kontrahenta - sprawdźmy Kontrahenta
-                            GetPodmiotIdByAccountNumber(connLocal, transLocal, kod, PodmiotTyp.Kontrahent, out bzp_PodmiotId);
+                            GetPodmiotIdByAccountNumber(connLocal, transLocal, mappedAccountNumber, PodmiotTyp.Kontrahent, out bzp_PodmiotId);
 
                             if (bzp_PodmiotId.HasValue)
                                 bzp_PodmiotTyp = PodmiotTyp.Kontrahent;
                         }
-                        else if (dictionaries == "P" || dictionaries == "W")
+                        else if (podmiotType == "P" || podmiotType == "W")
                         {
                             //mamy Pracownika - lub wspólnika
-                            GetPodmiotIdByAccountNumber(connLocal, transLocal, kod, PodmiotTyp.PracownikWspolnik, out bzp_PodmiotId);
+                            GetPodmiotIdByAccountNumber(connLocal, transLocal, mappedAccountNumber, PodmiotTyp.PracownikWspolnik, out bzp_PodmiotId);
 
                             if (bzp_PodmiotId.HasValue)
                                 bzp_PodmiotTyp = PodmiotTyp.PracownikWspolnik;
                         }
-                        else if (dictionaries == "B")
+                        else if (podmiotType == "B")
                         {
                             //mamy Kasę lub bank
-                            GetPodmiotIdByAccountNumber(connLocal, transLocal, kod, PodmiotTyp.KasaBank, out bzp_PodmiotId);
+                            GetPodmiotIdByAccountNumber(connLocal, transLocal, mappedAccountNumber, PodmiotTyp.KasaBank, out bzp_PodmiotId);
 
                             if (bzp_PodmiotId.HasValue)
                                 bzp_PodmiotTyp = PodmiotTyp.KasaBank;
                         }
-                        else if (dictionaries == "U")
+                        else if (podmiotType == "U")
                         {
                             //mamy Urząd Skarbowy lub ZUS
-                            GetPodmiotIdByAccountNumber(connLocal, transLocal, kod, PodmiotTyp.USiZUS, out bzp_PodmiotId);
+                            GetPodmiotIdByAccountNumber(connLocal, transLocal, mappedAccountNumber, PodmiotTyp.USiZUS, out bzp_PodmiotId);
 
                             if (bzp_PodmiotId.HasValue)
                                 bzp_PodmiotTyp = PodmiotTyp.USiZUS;
