@@ -52,7 +52,7 @@ namespace dorvaRel.Tests.ErpServices
 
         /// <summary>
         /// The file exported for a period holds the firm's subject (from the subject panel) and that period's documents only.
-        /// The built-in "XML" format (JPK_FA (4) through its stylesheet: tests/ExportTemplatesA).
+        /// The built-in "XML" format (JPK_FA (4) through its stylesheet: tests/ExportTemplatesDocuments).
         /// </summary>
         [Fact]
         public void EksportJPK_PlikZawieraFirmeIDokumentyOkresu()

@@ -6,15 +6,15 @@ using Newtonsoft.Json.Linq;
 using Xunit;
 using static dorvaRel.Tests.PluginTestKit;
 
-namespace dorvaRel.Tests.PluginsWeb018
+namespace dorvaRel.Tests.PluginsFirmao
 {
     /// <summary>
     /// 018 NotifyFirmao run as the program runs it (Init, AddTransaction, SendNotify) against a local listener
     /// standing in for Firmao.pl.
     /// </summary>
-    public class PluginsWeb018Tests
+    public class PluginsFirmaoTests
     {
-        public PluginsWeb018Tests()
+        public PluginsFirmaoTests()
         {
             // As the program's start does: the booking engine reads its templates from config\plugins beside the program.
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;

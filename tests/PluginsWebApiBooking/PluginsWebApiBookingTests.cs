@@ -8,15 +8,15 @@ using Newtonsoft.Json.Linq;
 using Xunit;
 using static dorvaRel.Tests.PluginTestKit;
 
-namespace dorvaRel.Tests.PluginsWebC
+namespace dorvaRel.Tests.PluginsWebApiBooking
 {
     /// <summary>
     /// The web-service booking plug-ins 051, 053, 059, 061, 071, 074, 079 and the booking libraries 066, 086,
     /// run through their own code against a local stand-in of their service's API.
     /// </summary>
-    public class PluginsWebCTests
+    public class PluginsWebApiBookingTests
     {
-        public PluginsWebCTests()
+        public PluginsWebApiBookingTests()
         {
             // As the program's start does: the booking engine reads its templates from config\plugins beside the program.
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;

@@ -4,16 +4,16 @@ using IAutoOrderBooking;
 using Xunit;
 using static dorvaRel.Tests.PluginTestKit;
 
-namespace dorvaRel.Tests.PluginsSqlD
+namespace dorvaRel.Tests.PluginsSqlServerSales
 {
     /// <summary>
     /// The plug-ins that work on a host program's SQL Server database (025, 046, 076, 036, 052), run through their own code
     /// against the SQL Server stand-in (DORVAREL_TEST_CONNECTION), each in a database of its own that holds just the host
     /// tables and rows the plug-in's SQL touches.
     /// </summary>
-    public class PluginsSqlDTests
+    public class PluginsSqlServerSalesTests
     {
-        public PluginsSqlDTests()
+        public PluginsSqlServerSalesTests()
         {
             // As the program's start does: the booking engine reads its templates from config\plugins beside the program.
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
@@ -22,7 +22,7 @@ namespace dorvaRel.Tests.PluginsSqlD
         [Fact]
         public void Sello_BooksPaymentOnAuctionTransactionOfItsDatabase()
         {
-            const string db = "dorvaRelPluginsSqlD025";
+            const string db = "dorvaRelPluginsSqlServerSales025";
             CreateDatabase(db, @"
 EXEC sp_addextendedproperty @name = N'wer', @value = '1.44';
 CREATE TABLE cs__Customer (cs_Id INT NOT NULL PRIMARY KEY, cs_Nick NVARCHAR(50), cs_Name NVARCHAR(100), cs_Company NVARCHAR(100));
@@ -67,7 +67,7 @@ END");
         [Fact]
         public void SubiektGTOrders_FlagsTheCustomerOrderItsPaymentPays()
         {
-            const string db = "dorvaRelPluginsSqlD036";
+            const string db = "dorvaRelPluginsSqlServerSales036";
             CreateDatabase(db, @"
 CREATE TABLE pd_Uzytkownik (uz_Id INT NOT NULL PRIMARY KEY, uz_Imie NVARCHAR(50), uz_Nazwisko NVARCHAR(50));
 CREATE TABLE fl_Grupy (flp_Id INT NOT NULL PRIMARY KEY, flp_Nazwa NVARCHAR(50));
@@ -131,7 +131,7 @@ CREATE TABLE [ModelDanychContainer].[Dokumenty] ([Id] INT NOT NULL PRIMARY KEY, 
         [Fact]
         public void SubiektNexoOrders_FlagsTheCustomerOrderItsPaymentPays()
         {
-            const string db = "dorvaRelPluginsSqlD052";
+            const string db = "dorvaRelPluginsSqlServerSales052";
             CreateDatabase(db, SubiektNexoOrdersSchema + @"
 INSERT INTO [ModelDanychContainer].[Uzytkownicy] VALUES ('0f1d5a64-2f55-4d1c-9e8b-000000000003', 'SZEF', 'szef', '', 'Szef firmy', NULL);
 INSERT INTO [ModelDanychContainer].[FlagiWlasne] VALUES (40, 'Opłacone', 62), (41, 'Opłacone', 61);
@@ -163,7 +163,7 @@ INSERT INTO [ModelDanychContainer].[Dokumenty] VALUES (1, 'DokumentZK', 1, 'ZK',
         [Fact]
         public void SubiektNexoOrders_WritesPaidNoteIntoOrderWithoutRemarks()
         {
-            const string db = "dorvaRelPluginsSqlD052b";
+            const string db = "dorvaRelPluginsSqlServerSales052b";
             CreateDatabase(db, SubiektNexoOrdersSchema + @"
 INSERT INTO [ModelDanychContainer].[Uzytkownicy] VALUES ('0f1d5a64-2f55-4d1c-9e8b-000000000003', 'SZEF', 'szef', '', 'Szef firmy', NULL);
 INSERT INTO [ModelDanychContainer].[Podmioty] VALUES (20, 'Jan Kowalski', 'KOWALSKI');
@@ -187,7 +187,7 @@ INSERT INTO [ModelDanychContainer].[Dokumenty] VALUES (1, 'DokumentZK', 1, 'ZK',
         [Fact]
         public void SubiektGT_WritesBankOperationOntoDailyStatementInItsTables()
         {
-            const string db = "dorvaRelPluginsSqlD076";
+            const string db = "dorvaRelPluginsSqlServerSales076";
             CreateDatabase(db, @"
 EXEC sp_addextendedproperty @name = N'wer', @value = '1.74';
 CREATE TABLE ins_ident (ido_nazwa VARCHAR(50) NOT NULL PRIMARY KEY, ido_wartosc INT);
@@ -244,7 +244,7 @@ END");
         [Fact]
         public void SelloNX_BooksPaymentOnShippingOrderOfItsDatabase()
         {
-            const string db = "dorvaRelPluginsSqlD046";
+            const string db = "dorvaRelPluginsSqlServerSales046";
             CreateDatabase(db, @"
 CREATE TABLE [DatabaseManagement].[InstallationStatus] ([ArtifactIdentity] NVARCHAR(200), [UpdateTag] NVARCHAR(50));
 CREATE TABLE [ModelDanychContainer].[Uzytkownicy] ([Id] UNIQUEIDENTIFIER NOT NULL, [Nazwa] NVARCHAR(100));

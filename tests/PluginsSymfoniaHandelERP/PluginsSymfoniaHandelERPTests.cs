@@ -3,15 +3,15 @@ using dorvaRel.Configuration;
 using Xunit;
 using static dorvaRel.Tests.PluginTestKit;
 
-namespace dorvaRel.Tests.PluginsSql055
+namespace dorvaRel.Tests.PluginsSymfoniaHandelERP
 {
     /// <summary>
     /// 055 Symfonia ERP Handel, run through its own code against the SQL Server stand-in (DORVAREL_TEST_CONNECTION), in a
     /// database of its own holding just the host's tables, rows, scalar function and procedure that its statements touch.
     /// </summary>
-    public class PluginsSql055Tests
+    public class PluginsSymfoniaHandelERPTests
     {
-        public PluginsSql055Tests()
+        public PluginsSymfoniaHandelERPTests()
         {
             // As the program's start does.
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
@@ -65,7 +65,7 @@ END
         [Fact]
         public void SymfoniaHandel_WritesBankPaymentDocumentsInItsRegister()
         {
-            const string database = "dorvaRelPluginsSql055";
+            const string database = "dorvaRelPluginsSymfoniaHandelERP";
             var server = CreateDatabase(database, SymfoniaHandelSchema);
 
             var account = new TestAccount();
@@ -93,7 +93,7 @@ END
         [Fact]
         public void SymfoniaHandel_StatusNotSaved_ReportsThatError_AndTheSavedDocumentLeavesTheQueue()
         {
-            const string database = "dorvaRelPluginsSql055Status";
+            const string database = "dorvaRelPluginsSymfoniaHandelERPStatus";
             var server = CreateDatabase(database, SymfoniaHandelSchema);
 
             var plugin = new NotifySymfoniaHandelERP();

@@ -4,7 +4,7 @@ using ITransaction;
 using Xunit;
 using static dorvaRel.Tests.PluginTestKit;
 
-namespace dorvaRel.Tests.Plugins3
+namespace dorvaRel.Tests.StatementExport
 {
     /// <summary>
     /// The statement-export plug-in 063 (NotifySubiektNexo) writes a bank statement into its tables through the
@@ -13,7 +13,7 @@ namespace dorvaRel.Tests.Plugins3
     /// </summary>
     public class StatementExportTests
     {
-        const string Database = "dorvaRelPlugins3Nexo";
+        const string Database = "dorvaRelStatementExportNexo";
 
         static readonly Guid Instancja = new Guid("0f1d5a64-2f55-4d1c-9e8b-000000000001");
         static readonly Guid Pln = new Guid("0f1d5a64-2f55-4d1c-9e8b-000000000002");

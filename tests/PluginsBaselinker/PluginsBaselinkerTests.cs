@@ -6,14 +6,14 @@ using Newtonsoft.Json.Linq;
 using Xunit;
 using static dorvaRel.Tests.PluginTestKit;
 
-namespace dorvaRel.Tests.Plugins065
+namespace dorvaRel.Tests.PluginsBaselinker
 {
     /// <summary>
     /// The BaseLinker plug-in (065) books a payment through its own code against a local listener standing in for the API.
     /// </summary>
-    public class Plugins065Tests
+    public class PluginsBaselinkerTests
     {
-        public Plugins065Tests()
+        public PluginsBaselinkerTests()
         {
             // As the program's start does: the booking engine reads its templates from config\plugins beside the program.
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;

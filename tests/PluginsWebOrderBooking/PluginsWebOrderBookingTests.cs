@@ -9,15 +9,15 @@ using Newtonsoft.Json.Linq;
 using Xunit;
 using static dorvaRel.Tests.PluginTestKit;
 
-namespace dorvaRel.Tests.PluginsWebB
+namespace dorvaRel.Tests.PluginsWebOrderBooking
 {
     /// <summary>
     /// The order/invoice booking plug-ins 033, 039, 042, 045 and the booking libraries 029, 048, each run through its own
     /// code against a local web service that answers from the test's data.
     /// </summary>
-    public class PluginsWebBTests
+    public class PluginsWebOrderBookingTests
     {
-        public PluginsWebBTests()
+        public PluginsWebOrderBookingTests()
         {
             // As the program's start does: the booking engine reads its templates from config\plugins beside the program.
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;

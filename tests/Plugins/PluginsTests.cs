@@ -12,9 +12,9 @@ namespace dorvaRel.Tests.Plugins
     /// <summary>
     /// The booking engine (023), 056's bases and the plug-ins 005, 014, 020 and 022, run through their own code.
     /// </summary>
-    public class Plugins1Tests
+    public class PluginsTests
     {
-        public Plugins1Tests()
+        public PluginsTests()
         {
             // As the program's start does: the booking engine and the e-mail plug-in read their
             // templates from config\plugins beside the program.

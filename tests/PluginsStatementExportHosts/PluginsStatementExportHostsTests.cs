@@ -5,7 +5,7 @@ using Npgsql;
 using Xunit;
 using static dorvaRel.Tests.PluginTestKit;
 
-namespace dorvaRel.Tests.PluginsExportF
+namespace dorvaRel.Tests.PluginsStatementExportHosts
 {
     /// <summary>
     /// Statement-export plug-ins that write the bank transactions into the database their accounting program reads,
@@ -13,9 +13,9 @@ namespace dorvaRel.Tests.PluginsExportF
     /// PostgreSQL (DORVAREL_TEST_PGSQL), 008, 027, 043 and 072 against a Firebird server (DORVAREL_TEST_FIREBIRD); each
     /// in a database of its own holding just the host's tables and columns the plug-in's export path uses.
     /// </summary>
-    public class PluginsExportFTests
+    public class PluginsStatementExportHostsTests
     {
-        public PluginsExportFTests()
+        public PluginsStatementExportHostsTests()
         {
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
         }

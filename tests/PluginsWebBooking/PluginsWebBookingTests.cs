@@ -7,16 +7,16 @@ using Newtonsoft.Json.Linq;
 using Xunit;
 using static dorvaRel.Tests.PluginTestKit;
 
-namespace dorvaRel.Tests.PluginsWebA
+namespace dorvaRel.Tests.PluginsWebBooking
 {
     /// <summary>
     /// The web-service booking plug-ins 003, 006, 007, 011, 021 and the booking library 019, run through
     /// their own code against a local listener that answers from each test's data. (012 books into a Firebird
     /// database, not a web service: it has no test here.)
     /// </summary>
-    public class PluginsWebATests
+    public class PluginsWebBookingTests
     {
-        public PluginsWebATests()
+        public PluginsWebBookingTests()
         {
             // As the program's start does: the booking engine reads its templates from config\plugins beside the program.
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;

@@ -4,16 +4,16 @@ using dorvaRel.Configuration;
 using Xunit;
 using static dorvaRel.Tests.PluginTestKit;
 
-namespace dorvaRel.Tests.PluginsSqlE
+namespace dorvaRel.Tests.PluginsSqlServerErp
 {
     /// <summary>
     /// The plug-ins that write into their host program's database, run through their own code against the SQL Server
     /// stand-in (DORVAREL_TEST_CONNECTION), each in a database of its own holding just the host's tables, rows and
     /// procedures that the plug-in's statements touch.
     /// </summary>
-    public class PluginsSqlETests
+    public class PluginsSqlServerErpTests
     {
-        public PluginsSqlETests()
+        public PluginsSqlServerErpTests()
         {
             // As the program's start does.
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
@@ -68,7 +68,7 @@ AS
         [Fact]
         public void WFMag_WritesBankDocumentsForKnownAndTechnicalPartner()
         {
-            const string database = "dorvaRelPluginsSqlE_WFMag";
+            const string database = "dorvaRelPluginsSqlServerErp_WFMag";
             var server = CreateDatabase(database, WFMagSchema);
 
             var account = new TestAccount();
@@ -130,7 +130,7 @@ INSERT INTO [PACZKA] VALUES (4, 2023, 'WB', 1), (5, 2024, 'WB', 1);
         [Fact]
         public void WFFaKir_PostsBankStatementLinesToItsLedger()
         {
-            const string database = "dorvaRelPluginsSqlE_WFFaKir";
+            const string database = "dorvaRelPluginsSqlServerErp_WFFaKir";
             var server = CreateDatabase(database, WFFaKirSchema);
 
             var account = new TestAccount();
@@ -160,7 +160,7 @@ INSERT INTO [PACZKA] VALUES (4, 2023, 'WB', 1), (5, 2024, 'WB', 1);
         [Fact]
         public void WFFaKir_InvoiceNumberOfTwoContractors_PostsToTheTechnicalAccount()
         {
-            const string database = "dorvaRelPluginsSqlE_WFFaKir2";
+            const string database = "dorvaRelPluginsSqlServerErp_WFFaKir2";
             // Two contractors hold a settlement with the same invoice number that the transfer names.
             var server = CreateDatabase(database, WFFaKirSchema + @"
 INSERT INTO [KONTRAHENT] VALUES (11, 1, 43);
@@ -188,7 +188,7 @@ INSERT INTO [rozrachunek_mag_v] VALUES (1, 1, 10, 'k', 'FV', 'F/12/2024', 150.25
         [Fact]
         public void WFFaKir_ForeignCurrencyLine_ConvertsToPlnByTheRateForItsMultiplier()
         {
-            const string database = "dorvaRelPluginsSqlE_WFFaKir4";
+            const string database = "dorvaRelPluginsSqlServerErp_WFFaKir4";
             // The forint account and NBP's average rate of the statement day (2024-05-06 = 81579), quoted for 100 HUF.
             var server = CreateDatabase(database, WFFaKirSchema + @"
 INSERT INTO [RACHUNEK_FIRMY] VALUES (4, 1, 'HUF', '61', '1090 1014 0000 0712 1981 2874', 1, '131-2');
@@ -208,7 +208,7 @@ INSERT INTO [KURSY_WALUT_VIEW] VALUES ('HUF', 'NBP', 81579, 1.12, 1.10, 1.11, 10
         [Fact]
         public void WFFaKir_StatusNotSaved_ReportsThatError_AndTheExportedLineLeavesTheQueue()
         {
-            const string database = "dorvaRelPluginsSqlE_WFFaKir3";
+            const string database = "dorvaRelPluginsSqlServerErp_WFFaKir3";
             var server = CreateDatabase(database, WFFaKirSchema);
 
             var plugin = new NotifyWFFaKir();
@@ -253,7 +253,7 @@ END
         [Fact]
         public void WFMagOrders_BooksPaymentOnTheOrderItNames()
         {
-            const string database = "dorvaRelPluginsSqlE_WFMagOrders";
+            const string database = "dorvaRelPluginsSqlServerErp_WFMagOrders";
             // Order dates as WAPRO Mag keeps them: days from 1800-12-28.
             var server = CreateDatabase(database, WFMagOrdersSchema.Replace("@DZIS", ((DateTime.Today - new DateTime(1800, 12, 28)).Days - 2).ToString(CultureInfo.InvariantCulture)));
 
@@ -330,7 +330,7 @@ CREATE PROCEDURE [CloseSession] AS RETURN 0;
         [Fact]
         public void Enova365_WritesPaymentsIntoBankReportOfItsRegister()
         {
-            const string database = "dorvaRelPluginsSqlE_Enova";
+            const string database = "dorvaRelPluginsSqlServerErp_Enova";
             var server = CreateDatabase(database, EnovaSchema);
 
             var account = new TestAccount();
@@ -368,7 +368,7 @@ CREATE PROCEDURE [CloseSession] AS RETURN 0;
         [Fact]
         public void Enova365_StopsEuroPaymentWhenNoRateTableIsSet()
         {
-            const string database = "dorvaRelPluginsSqlE_EnovaEUR";
+            const string database = "dorvaRelPluginsSqlServerErp_EnovaEUR";
             var server = CreateDatabase(database, EnovaSchema + @"GO
 INSERT INTO [Waluty] VALUES (2, 'EUR');
 INSERT INTO [EwidencjeSP] VALUES (5, 2, 1);
@@ -449,7 +449,7 @@ INSERT INTO [CDN].[DokDefinicje] VALUES (20, 210, 'RB', 'Raport bankowy', '@symb
         [Fact]
         public void Optima_WritesBankReportEntriesForContractorAndTechnicalOne()
         {
-            const string database = "dorvaRelPluginsSqlE_Optima";
+            const string database = "dorvaRelPluginsSqlServerErp_Optima";
             CreateDatabase(database + "_Konfiguracja", OptimaConfigSchema);
             var server = CreateDatabase(database, OptimaSchema);
 
@@ -482,7 +482,7 @@ INSERT INTO [CDN].[DokDefinicje] VALUES (20, 210, 'RB', 'Raport bankowy', '@symb
         [Fact]
         public void Optima2013_ConvertsForintEntryByTheRateOverItsMultiplier()
         {
-            const string database = "dorvaRelPluginsSqlE_OptimaHUF";
+            const string database = "dorvaRelPluginsSqlServerErp_OptimaHUF";
             CreateDatabase(database + "_Konfiguracja", OptimaConfigSchema + @"
 CREATE TABLE [CDN].[WalNazwy] ([WNa_WNaID] INT, [WNa_Symbol] NVARCHAR(3));
 CREATE TABLE [CDN].[WalNotowania] ([WNo_TStamp] DATETIME, [WNo_WKuID] INT, [WNo_WNaID] INT, [WNo_KursL] DECIMAL(18,4), [WNo_KursM] INT);

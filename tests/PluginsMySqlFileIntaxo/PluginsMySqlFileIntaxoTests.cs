@@ -10,15 +10,15 @@ using Newtonsoft.Json.Linq;
 using Xunit;
 using static dorvaRel.Tests.PluginTestKit;
 
-namespace dorvaRel.Tests.Plugins2
+namespace dorvaRel.Tests.PluginsMySqlFileIntaxo
 {
     /// <summary>
-    /// The plug-ins of part 2 run through their own code: 057 into MariaDB, 049 into an XML file, 040 against a local
+    /// These plug-ins run through their own code: 057 into MariaDB, 049 into an XML file, 040 against a local
     /// stand-in of its invoicing API.
     /// </summary>
-    public class Plugins2Tests
+    public class PluginsMySqlFileIntaxoTests
     {
-        public Plugins2Tests()
+        public PluginsMySqlFileIntaxoTests()
         {
             // As the program's start does: the booking engine reads its templates from config\plugins beside the program.
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;

@@ -17,7 +17,7 @@ using Xunit;
 using static dorvaRel.Tests.ScreenKit;
 using DokumentPozycja = dorvaRel.ORM.Models.Dokumenty.DokumentPozycja;
 
-namespace dorvaRel.Tests.ExportTemplatesA
+namespace dorvaRel.Tests.ExportTemplatesDocuments
 {
     /// <summary>
     /// The export templates shipped under the program's Xslt folder, run by the screens that read them: the
@@ -25,9 +25,9 @@ namespace dorvaRel.Tests.ExportTemplatesA
     /// and a document's e-invoice image and view (Xslt/KSeF). The program started as ExportFileProgram starts it
     /// (an unregistered copy): the ERP exports begin behind the list's licence check, at the dialog it opens.
     /// </summary>
-    public class ExportTemplatesATests : ExportFile.ProgramFixtureTests<ExportFile.ExportFileProgram>
+    public class ExportTemplatesDocumentsTests : ExportFile.ProgramFixtureTests<ExportFile.ExportFileProgram>
     {
-        public ExportTemplatesATests(ExportFile.ExportFileProgram program) : base(program) { }
+        public ExportTemplatesDocumentsTests(ExportFile.ExportFileProgram program) : base(program) { }
 
         private static string Xslt(params string[] path)
         {

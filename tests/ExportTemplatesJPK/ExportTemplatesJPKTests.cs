@@ -21,7 +21,7 @@ using dorvaRel.UI.ERP.WykazSrodkowTrwalych;
 using Xunit;
 using static dorvaRel.Tests.ScreenKit;
 
-namespace dorvaRel.Tests.ExportTemplatesB
+namespace dorvaRel.Tests.ExportTemplatesJPK
 {
     /// <summary>
     /// The JPK exports of the KPiR, the revenue register, the VAT register and the fixed assets through their export
@@ -29,9 +29,9 @@ namespace dorvaRel.Tests.ExportTemplatesB
     /// window loaded with the list's period and the firm's subject, a format chosen, the file named, "Eksportuj".
     /// The templates are read from the program's Xslt folder; each file is checked against the format's XSD.
     /// </summary>
-    public class ExportTemplatesBTests : ExportFile.ProgramFixtureTests<ExportFile.ExportFileProgram>
+    public class ExportTemplatesJPKTests : ExportFile.ProgramFixtureTests<ExportFile.ExportFileProgram>
     {
-        public ExportTemplatesBTests(ExportFile.ExportFileProgram program) : base(program) { }
+        public ExportTemplatesJPKTests(ExportFile.ExportFileProgram program) : base(program) { }
 
         #region helpers
 

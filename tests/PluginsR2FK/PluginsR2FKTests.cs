@@ -4,7 +4,7 @@ using dorvaRel.Configuration;
 using Xunit;
 using static dorvaRel.Tests.PluginTestKit;
 
-namespace dorvaRel.Tests.PluginsSql004
+namespace dorvaRel.Tests.PluginsR2FK
 {
     /// <summary>
     /// The R2FK plug-in (004), run through its own code against the SQL Server stand-in (DORVAREL_TEST_CONNECTION):
@@ -12,9 +12,9 @@ namespace dorvaRel.Tests.PluginsSql004
     /// in &lt;name&gt;_&lt;firm's folder&gt;; the plug-in writes into the firm's database and, on the same connection and
     /// transaction, draws numbers from the common database ([..._bin]..[GetNextI], [..._bin]..REFS, [..._bin]..[FORMA]).
     /// </summary>
-    public class PluginsSql004Tests
+    public class PluginsR2FKTests
     {
-        public PluginsSql004Tests()
+        public PluginsR2FKTests()
         {
             // As the program's start does.
             AppConfiguration.Instance.ApplicationStartupPath = AppDomain.CurrentDomain.BaseDirectory;
