@@ -94,7 +94,7 @@ namespace dorvaRel
 			
 			if (!podmiotId.HasValue && NotifySettings.IdentifyByPersonalData)
 			{
-				#region Imię, nazwisko, data urodzenia, miasto
+				#region Imię, nazwisko, kod pocztowy
 				
 				string nazwiskoPo = "";
 				string nazwiskoPrzed = "";
@@ -127,7 +127,7 @@ namespace dorvaRel
 				GetKontrahentIdByNIP(conn, trans, transaction.TransactionPaymentDetails ?? "", out podmiotId, out typ);
 				if (podmiotId.HasValue)
 				{
-					// The data source code returned by the lookup is cast straight to PodmiotTyp,
+					// The typ returned by the lookup is cast straight to PodmiotTyp,
 					// so its numbers have to match the enum's values.
 					podmiotTyp = (PodmiotTyp) typ;
 				}

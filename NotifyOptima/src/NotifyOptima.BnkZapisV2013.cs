@@ -515,7 +515,7 @@ SELECT CAST(SCOPE_IDENTITY() AS INT);
                     {
                         defPodmiotId = dokPodmiotId;
                         defPodmiotTyp = dokPodmiotTyp;
-                        // Receipts settle against the document number and payments against the
+                        // Receipts settle against the full number (numerPelny) and payments against the
                         // foreign number. A zero amount settles nothing here.
                         if ((transaction.TransactionAmount > 0) && !string.IsNullOrEmpty(numerPelny))
                             rozliczono = RozliczDokumentByDokumentFinansowy(conn, trans, bnkZapId.Value, transaction, defPodmiotId.Value, defPodmiotTyp, numerPelny);

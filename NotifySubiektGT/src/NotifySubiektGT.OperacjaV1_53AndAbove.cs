@@ -177,7 +177,7 @@ namespace dorvaRel {
                     string FVKwotaDokumentuWaluta = "";
                     string FVKwotaRozliczonaWaluta = "";
                     // This also sets dokIdZidentyfikowany, which later lets the cession search look
-                    // for a specific document type.
+                    // for a specific document.
                     GetKontrahentIdByNumerDokumentuHandlowego(conn, transImport, PaymentDetails, transaction, out kh_Id2, out FVKwotaDokumentuWaluta, out FVKwotaRozliczonaWaluta, out dokIdZidentyfikowany);
                     if (kh_Id2.HasValue) {
                         _typobiektInformacjaDoDokumentu = TypObiektu.Kontrahent;
@@ -195,8 +195,8 @@ namespace dorvaRel {
                         _typobiektInformacjaDoDokumentu = TypObiektu.Kontrahent;
                         _typAdresuInformacjaDoDokumentu = TypAdresu.KontrahentGlowny;
                     }
-                    // An order match must not drive the cession search by document type, so the
-                    // type returned by the order lookup is discarded.
+                    // An order match must not drive the cession search by document, so the
+                    // document id returned by the order lookup is discarded.
                     dokIdZidentyfikowany = null;
                     LogMsg(string.Format("Identyfikacja po numerze zamówienia = '{0}'", kh_Id2.HasValue));
                 }
@@ -334,8 +334,8 @@ WHERE
                 //wyszukiwanie rozliczenia cesji
                 if ((NotifySettings.RozliczajByDokumentFinansowyCesja) && (nzf_IdRozliczenia == null) && dokIdZidentyfikowany.HasValue) {
                     // Both cession searches take the object type and id by ref and may replace
-                    // them with another payer. The search by document type runs first, and only
-                    // when a document type was found during identification.
+                    // them with another payer. The search by document id runs first, and only
+                    // when a document was found during identification.
                     nzf_IdRozliczenia = GetFinanseRozNierozliczoneCesja(conn, transImport, ref cn_obiekt_typ, ref cn_obiekt_id, transaction.TransactionAmount, dokIdZidentyfikowany.Value, out rozliczenieSposob, out rozliczenieKwota);
                 }
 

@@ -254,7 +254,7 @@ namespace dorvaRel
                 // The tick has to land inside the listed minute, for example "08:00" at 08:00:xx.
                 // The five-minute guard stops repeated ticks in that same minute from checking
                 // twice.
-                if ((monitorSchedule.Contains(dt.ToString(dorvaRel.Configuration.Settings.MonitorSettings.MONITOR_SCHEDULE_FORMAT))))
+                if ((monitorSchedule.Contains(dt.ToString("HH:mm"))))
                 {
                     if ((this._lastChecked.HasValue))
                     {

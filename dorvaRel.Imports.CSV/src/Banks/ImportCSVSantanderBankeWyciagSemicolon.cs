@@ -84,7 +84,7 @@ namespace dorvaRel.Imports.Banks
             //KSIEGOWANIE,
             //WALUTOWANIE,
             var dataKsiegowania = lineData[1];
-            // Column 2 becomes the operation date and column 1 the value date of the transaction.
+            // Column 2 (WALUTOWANIE) becomes the operation date and column 1 (KSIEGOWANIE) the booking date.
             var dataWalutowania = lineData[2];
 
             //OPIS OPERACCJI - TYTUł,

@@ -204,14 +204,14 @@ namespace dorvaRel.Imports.CSV {
 			} while (AccountCurrency != waluta || kwota == decimal.Zero);
 
 			var txref = cols[0];
-			var category = cols[1];
+			var type = cols[1];
 			var nadawca2 = cols[2];
 			var date1 = DateParse(cols[7].Substring(0, 10));
 			var date2 = DateParse(cols[8].Substring(0, 10));
 			var wiadomosc = "";
 			wiadomosc = wiadomosc + Environment.NewLine + brutto + "|" + prow + "|" + netto;
 			wiadomosc = wiadomosc.Trim();
-			return new TransactionBase(txref, date1, date2, kwota, 0.0m, category, wiadomosc, "", "", "");
+			return new TransactionBase(txref, date1, date2, kwota, 0.0m, type, wiadomosc, "", "", "");
 		}
 
 		private ITransaction.ITransaction GetNextTransactionImplementation_HEADER_16_COL_OLD() {
@@ -238,7 +238,7 @@ namespace dorvaRel.Imports.CSV {
 			} while (AccountCurrency != waluta || kwota == decimal.Zero);
 
 			var txref = cols[0];
-			var category = cols[1];
+			var type = cols[1];
 			var nadawca2 = cols[2];
 			//"id,Type,Source,Amount,Fee,Destination Platform Fee,Net,Currency,Created (UTC),Available On (UTC),Description
 			var date1 = DateParse(cols[8].Substring(0, 10));
@@ -246,7 +246,7 @@ namespace dorvaRel.Imports.CSV {
 			var wiadomosc = cols[10].Trim();
 			wiadomosc = wiadomosc + Environment.NewLine + brutto + "|" + prow + "|" + netto;
 			wiadomosc = wiadomosc.Trim();
-			return new TransactionBase(txref, date1, date2, kwota, 0.0m, category, wiadomosc, "", "", "");
+			return new TransactionBase(txref, date1, date2, kwota, 0.0m, type, wiadomosc, "", "", "");
 		}
 	}
 }

@@ -76,7 +76,7 @@ namespace dorvaRel.Imports.XLSX
             String Op = (row.GetCellAsString(2, false) ?? "").Trim();
             // The amount in column 3 becomes the transaction amount directly, with no fee
             // handling.
-            decimal quantity = row.GetCellAsDecimal(3);
+            decimal amount = row.GetCellAsDecimal(3);
             String paymentID = (row.GetCellAsString(6, false) ?? "").Trim();
             String orderIDs = (row.GetCellAsString(7, false) ?? "").Trim();
             String returnIDs = (row.GetCellAsString(8, false) ?? "").Trim();
@@ -97,7 +97,7 @@ namespace dorvaRel.Imports.XLSX
                 "",
                 orderedAt,
                 orderedAt,
-                quantity,
+                amount,
                 0.0M,
                 Op,
                 note2,
@@ -139,20 +139,20 @@ namespace dorvaRel.Imports.XLSX
             // Net is amount plus commission, e.g. 100.00 + (-3.50) = 96.50.
             decimal g = e + f;
 
-            decimal quantity = 0.0M;
+            decimal amount = 0.0M;
             // "-brutto" is checked first, so it wins when both flags are present; with no flag the
             // net value is used.
             if (ImportParams.ToLower().Contains("-brutto"))
             {
-                quantity = e;
+                amount = e;
             }
             else if (ImportParams.ToLower().Contains("-netto"))
             {
-                quantity = g;
+                amount = g;
             }
             else
             {
-                quantity = g;
+                amount = g;
             }
 
 
@@ -179,7 +179,7 @@ namespace dorvaRel.Imports.XLSX
                 "",
                 orderedAt,
                 orderedAt,
-                quantity,
+                amount,
                 0.0M,
                 op,
                 note2,

@@ -71,8 +71,8 @@ namespace dorvaRel.Imports.XLSX
             string orderIDs2 = row.GetCellAsString(8, false) ?? "";
             // Columns 10 (Kwota) and 11 (Saldo) are read as numbers and go into the first and
             // second amount arguments.
-            decimal paymentID = this.DecimalParse(row.GetCell(10).NumericCellValue.ToString());
-            decimal quantity = this.DecimalParse(row.GetCell(11).NumericCellValue.ToString());
+            decimal kwota = this.DecimalParse(row.GetCell(10).NumericCellValue.ToString());
+            decimal saldo = this.DecimalParse(row.GetCell(11).NumericCellValue.ToString());
             string invoiceID = row.GetCellAsString(12, false) ?? "";
 
             string note2 = "";
@@ -90,8 +90,8 @@ namespace dorvaRel.Imports.XLSX
                 "",
                 orderedAt,
                 orderedAt,
-                paymentID,
-                quantity,
+                kwota,
+                saldo,
                 op,
                 note2,
                 "",

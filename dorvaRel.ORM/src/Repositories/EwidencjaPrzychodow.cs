@@ -262,21 +262,21 @@ namespace dorvaRel.ORM.Repositories
                 // Rows are loaded first and summed in memory, so the Sum runs over a list rather
                 // than in the database.
                 var zapisy = (from zk in ctx.ZapisKsiegowy
-                           join zkewp in ctx.ZapisKsiegowyEwPrzychodow on zk.Id equals zkewp.ZapisKsiegowyId
-                           where zk.DataZapisu >= dtSince && zk.DataZapisu <= dtTo
-                           select new
-                           {
-                               PrzychodStawka20_00 = zkewp.PrzychodStawka20_00,
-                               PrzychodStawka17_00 = zkewp.PrzychodStawka17_00,
-                               PrzychodStawka15_00 = zkewp.PrzychodStawka15_00,
-                               PrzychodStawka14_00 = zkewp.PrzychodStawka14_00,
-                               PrzychodStawka12_50 = zkewp.PrzychodStawka12_50,
-                               PrzychodStawka12_00 = zkewp.PrzychodStawka12_00,
-                               PrzychodStawka10_00 = zkewp.PrzychodStawka10_00,
-                               PrzychodStawka8_50 = zkewp.PrzychodStawka8_50,
-                               PrzychodStawka5_50 = zkewp.PrzychodStawka5_50,
-                               PrzychodStawka3_00 = zkewp.PrzychodStawka3_00,
-                           }).ToList();
+                              join zkewp in ctx.ZapisKsiegowyEwPrzychodow on zk.Id equals zkewp.ZapisKsiegowyId
+                              where zk.DataZapisu >= dtSince && zk.DataZapisu <= dtTo
+                              select new
+                              {
+                                  PrzychodStawka20_00 = zkewp.PrzychodStawka20_00,
+                                  PrzychodStawka17_00 = zkewp.PrzychodStawka17_00,
+                                  PrzychodStawka15_00 = zkewp.PrzychodStawka15_00,
+                                  PrzychodStawka14_00 = zkewp.PrzychodStawka14_00,
+                                  PrzychodStawka12_50 = zkewp.PrzychodStawka12_50,
+                                  PrzychodStawka12_00 = zkewp.PrzychodStawka12_00,
+                                  PrzychodStawka10_00 = zkewp.PrzychodStawka10_00,
+                                  PrzychodStawka8_50 = zkewp.PrzychodStawka8_50,
+                                  PrzychodStawka5_50 = zkewp.PrzychodStawka5_50,
+                                  PrzychodStawka3_00 = zkewp.PrzychodStawka3_00,
+                              }).ToList();
 
                 przychodRazem = zapisy.Sum(s => s.PrzychodStawka20_00 +
                     s.PrzychodStawka17_00 + s.PrzychodStawka15_00 +

@@ -181,8 +181,7 @@ namespace dorvaRel.SessionManager.Providers
 
         private string submitMaskForm(string login, string haslo, string loginMask)
         {
-            string maskedHaslo = string.Empty;
-            maskedHaslo = getPassword(loginMask, haslo);
+            string maskedHaslo = getPassword(loginMask, haslo);
             byte[] maskBytes = hexString2ArrayOfBytes(loginMask);
             return createPassMaskedBis(login, maskedHaslo, maskBytes);
         }

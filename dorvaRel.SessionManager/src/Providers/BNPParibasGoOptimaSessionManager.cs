@@ -180,7 +180,7 @@ namespace dorvaRel.SessionManager.Providers
 				}
 				throw;
 			}
-			// A maintenance page is detected by this marker in the response text.
+			// A maintenance break is detected by this marker in the redirect target (responseUri).
 			if (responseUri.Contains("przerwa-techniczna"))
 			{
 				ThrowServiceMaintenanceBreak();

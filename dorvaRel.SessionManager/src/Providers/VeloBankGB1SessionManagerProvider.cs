@@ -53,8 +53,8 @@ namespace dorvaRel.SessionManager.Providers
                         oHW = CreateJsonPOST(@"https://secure.velobank.pl/api/v004/Session/extend");
                         strResponse = DoPOST(oHW, strData, out responseUri);
                         // Any refresh that does not throw counts as success: the body is replaced
-                        // by "OK" so the loop condition matches it, and only responseUri
-                        // carries the server's outcome.
+                        // by "OK" so the loop condition matches it, and only responseUri (the redirect target, if any)
+                        // is passed on to the check.
                         strResponse = "OK";
                     }
                     catch (WebException ehttp)
