@@ -209,9 +209,10 @@ namespace dorvaRel
                 
                 DbCommand command = conn.CreateCommand();
                 // Both statements go in one command text and are sent together. The role is
-                // created before the GRANT because the GRANT names it.
+                // created before the GRANT because the GRANT names it. The role takes the password of
+                // the settings, quoted as a literal because CREATE USER accepts no parameters.
                 command.CommandText = @"
-CREATE USER dorvarel WITH SUPERUSER ENCRYPTED PASSWORD 'YOUR_PASSWORD';   
+CREATE USER dorvarel WITH SUPERUSER ENCRYPTED PASSWORD '" + textBoxUserPassword.Text.Replace("'", "''") + @"';   
 GRANT ALL PRIVILEGES ON DATABASE " + QuoteDatabaseName(textBoxDatabase.Text) + @" TO dorvarel;
 ";
                 command.ExecuteNonQuery();

@@ -176,6 +176,31 @@ INSERT INTO kont (_sect, lkontrahent, snumer, ssyntnumer, snazwa) VALUES ('003z'
             }, PgRows(server, "SELECT p._sect, p.sdata, p.rkwota, p.snazwa, p.sopis, p.siban, p.skonto FROM wycp p JOIN wycg g ON g._id = p.lidwyciagu ORDER BY p._id"));
         }
 
+        [Fact]
+        public void ValdazaValbeBex_InstallScriptGivesItsRoleThePasswordOfTheSettings()
+        {
+            var server = CreatePgDatabase("dorvarel_exportf_valbe_role", "DROP ROLE IF EXISTS dorvarel;");
+            var plugin = new NotifyValdazaValbeBex();
+            ConnectTo(plugin.NotifySettings, server.Host + ":" + server.Port, server.Database, server.Username, server.Password ?? "");
+            // Its settings window, as Configure opens it (every plug-in names its window FormNotifySettings).
+            using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(plugin.GetType().Assembly.GetType("dorvaRel.FormNotifySettings"), plugin))
+            {
+                ScreenKit.Call(form, "FormNotifySettings_Load", form, EventArgs.Empty);
+                ScreenKit.Call(form, "InstallSQLScript");
+                try
+                {
+                    // The role the script made logs in with the password the settings hold.
+                    var role = new NpgsqlConnectionStringBuilder(server.ConnectionString) { Username = "dorvarel" };
+                    using (var con = new NpgsqlConnection(role.ConnectionString))
+                        con.Open();
+                }
+                finally
+                {
+                    ScreenKit.Call(form, "UninstallSQLScript");
+                }
+            }
+        }
+
         /// <summary>Selronix Prestiż Pro's tables the plug-in reads and its import buffer.</summary>
         const string SelronixSchema = @"
 CREATE TABLE WERSJA (NRWERSJI INTEGER);
