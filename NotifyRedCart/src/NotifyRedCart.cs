@@ -34,7 +34,7 @@ namespace dorvaRel
             ApiSettings = new ApiSettings();
             // The employee id starts empty. The API address has a default value.
             ApiSettings.APIEmployeeID = "";
-            ApiSettings.APIUrl = "http://api2.redcart.pl/";
+            ApiSettings.APIUrl = "https://api2.redcart.pl/";
         }
 		
 		// UI bindings
