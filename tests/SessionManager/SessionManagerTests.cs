@@ -249,6 +249,58 @@ namespace dorvaRel.Tests.SessionManager
             Assert.Equal(1034.56m, _accounts[0].AccountAvailableFunds);
         }
 
+        /// <summary>
+        /// Sends the requests that a provider makes to its service's own address (the provider names it itself) to the
+        /// local web service instead, path and query as they are.
+        /// </summary>
+        sealed class ToLocalApi : IWebRequestCreate
+        {
+            static readonly Dictionary<string, string> Routes = new Dictionary<string, string>();
+
+            public static void Route(string site, PluginTestKit.LocalApi api)
+            {
+                lock (Routes)
+                {
+                    if (!Routes.ContainsKey(site)) WebRequest.RegisterPrefix(site, new ToLocalApi());
+                    Routes[site] = api.Url;
+                }
+            }
+
+            public WebRequest Create(Uri uri)
+            {
+                lock (Routes)
+                {
+                    foreach (var route in Routes)
+                        if (uri.AbsoluteUri.StartsWith(route.Key)) return WebRequest.CreateDefault(new Uri(route.Value + uri.AbsoluteUri.Substring(route.Key.Length)));
+                }
+                throw new NotSupportedException(uri.AbsoluteUri);
+            }
+        }
+
+        /// <summary>A provider started as the program starts it, its session already open.</summary>
+        ISessionManagerAccounts Connected(int id)
+        {
+            var sm = Provider(id);
+            sm.ConnectionStatus = ConnectionStatusEnum.csConnected;
+            return sm;
+        }
+
+        [Fact]
+        public void BOSiBOSS_RefreshRenewsTheSessionAndReadsTheAccounts()
+        {
+            using (var api = new PluginTestKit.LocalApi(c =>
+                c.Path == "/corpo_web/start.do" && c.Query["action"] == "renewSession" ? "SUCCESS" :
+                c.Path == "/corpo_web/menu.do" ? "Nazwa produktu<table><tr><td><input type=\"radio\" value=\"7\" />11 1020 1026 0000 0402 0000 0001</td>" +
+                    "<td class=\"currency\">&#160;PLN</td><td><a href=\"rachunek_akcja.do\">1234,56</a></td></tr></table>footer" : null, "text/html"))
+            {
+                ToLocalApi.Route("https://iboss24.pl/", api);
+                Connected(40).GetAccountDetails(new AccountBase(BankInstitutions.biBOSiBOSS, "11102010260000040200000001", "BOŚ", 0m, 0m, "PLN"));
+            }
+
+            Assert.Empty(_errors);
+            Assert.Equal(1234.56m, Assert.Single(_accounts).AccountBalance);
+        }
+
         [Fact]
         public void Factory_RefusesUnknownProviderId()
         {

@@ -53,7 +53,7 @@ namespace dorvaRel.SessionManager.Providers
 
 					try
 					{
-						responseString = DoPOST(@"https://iboss24.pl/corpo_web/start.doa?action=renewSession", "", out responseStringPath);
+						responseString = DoPOST(@"https://iboss24.pl/corpo_web/start.do?action=renewSession", "", out responseStringPath);
 					}
 					catch (System.Net.WebException ex)
 					{

@@ -48,7 +48,7 @@ namespace dorvaRel.SessionManager.Providers
                         // Forbidden and Unauthorized are turned into text so the loop condition
                         // can treat them as a broken session and log in again; any other HTTP
                         // error is rethrown.
-                        checkResult = DoGET("https://przedsiebiorstwa.velobank.pl/ceb-web/start.dox?action=checkSession", out responseUri);
+                        checkResult = DoGET("https://przedsiebiorstwa.velobank.pl/ceb-web/start.do?action=checkSession", out responseUri);
                     }
                     catch (WebException webEx)
                     { 
