@@ -301,6 +301,32 @@ namespace dorvaRel.Tests.SessionManager
             Assert.Equal(1234.56m, Assert.Single(_accounts).AccountBalance);
         }
 
+        static string RevolutTransaction(int id, DateTime created) =>
+            "{\"id\":\"t" + id + "\",\"type\":\"transfer\",\"state\":\"completed\",\"created_at\":\"" + created.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'") +
+            "\",\"completed_at\":\"" + created.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'") + "\",\"legs\":[{\"amount\":-1.5,\"currency\":\"PLN\",\"balance\":100}]}";
+
+        [Fact]
+        public void RevolutBusiness_HistoryOfMoreThanOnePageIsReadWhole()
+        {
+            // Newest first, at most 1000 a call: the next call ends at the oldest one read (which it gives again).
+            var newest = new DateTime(2024, 3, 20, 12, 0, 0);
+            var firstPage = new List<string>();
+            for (int i = 0; i < 1000; i++) firstPage.Add(RevolutTransaction(i, newest.AddMinutes(-i)));
+            using (var api = new PluginTestKit.LocalApi(c =>
+                c.Path == "/api/1.0/accounts" ? "[{\"id\":\"acc1\",\"name\":\"Revolut PLN\",\"balance\":100,\"currency\":\"PLN\"}]" :
+                c.Path != "/api/1.0/transactions" ? "[]" :
+                c.Query["to"].Length == 10 ? "[" + string.Join(",", firstPage) + "]" :
+                "[" + firstPage[999] + "," + RevolutTransaction(1000, newest.AddDays(-2)) + "]"))
+            {
+                ToLocalApi.Route("https://merchant.revolut.com/", api);
+                Connected(93).GetAccountHistory(new AccountBase(BankInstitutions.biRevolutBusinessAPI, "Revolut PLN", "Revolut PLN", 0m, 0m, "PLN"), new DateTime(2024, 3, 1), new DateTime(2024, 3, 21));
+            }
+
+            Assert.Empty(_errors);
+            Assert.Equal(1001, _transactions.Count);
+            Assert.Equal("T1000", _transactions[1000].TransactionRefNumber);
+        }
+
         [Fact]
         public void Factory_RefusesUnknownProviderId()
         {
