@@ -33,6 +33,28 @@ namespace dorvaRel.Tests.Importers
         }
 
         [Fact]
+        public void CSV_PKO_DataOperacjiIsTheOperationDate()
+        {
+            var list = ImportersTests.Import(new ImportCSVPKOiPKOBiznesNowyStarySerwis(),
+                "\"Data operacji\",\"Data waluty\",\"Typ transakcji\",\"Opis transakcji\",\"Kwota\",\"Waluta\",\"Saldo po transakcji\"\r\n" +
+                "\"2023-01-05\",\"2023-01-07\",\"Przelew\",\"Tytuł: FV 1\",\"-10.00\",\"PLN\",\"+90.00\"\r\n");
+            Assert.Equal(new DateTime(2023, 1, 5), Assert.Single(list).TransactionOperationDate);
+            Assert.Equal(new DateTime(2023, 1, 7), list[0].TransactionBookingDate);
+
+            list = ImportersTests.Import(new ImportCSVPKOiPKOBiznesNowySerwis(),
+                "Data operacji,Data waluty,Dane operacji,Typ operacji,Kwota,Waluta,Saldo po operacji,Waluta\r\n" +
+                "2023-01-05,2023-01-07,Tytuł: FV 1,Przelew,-10.00,PLN,90.00,PLN\r\n");
+            Assert.Equal(new DateTime(2023, 1, 5), Assert.Single(list).TransactionOperationDate);
+            Assert.Equal(new DateTime(2023, 1, 7), list[0].TransactionBookingDate);
+
+            list = ImportersTests.Import(new ImportCSVPKOBiznesNorbeVia(),
+                "Data operacji,Data waluty,Typ transakcji,Opis transakcji,Kwota,Waluta,Saldo po transakcji\r\n" +
+                "05/01/2023,07/01/2023,Przelew,Tytuł: FV 1,-10.00,PLN,90.00\r\n");
+            Assert.Equal(new DateTime(2023, 1, 5), Assert.Single(list).TransactionOperationDate);
+            Assert.Equal(new DateTime(2023, 1, 7), list[0].TransactionBookingDate);
+        }
+
+        [Fact]
         public void CSV_SantanderEWyciag_SkippedRowLast_EndsImport()
         {
             const string rows = "1|05-01-2023|06-01-2023|T|O2|O3|||Z||10,00||90,00|T\r\n2|05-01-2023|06-01-2023|T|O2|O3|||Z||10,00||90,00|N\r\n";

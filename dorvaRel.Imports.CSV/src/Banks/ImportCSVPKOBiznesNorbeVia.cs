@@ -170,8 +170,8 @@ namespace dorvaRel.Imports.Banks
             // utworzenie wpisu 
             return new TransactionBase(
                 transactionNumer,
-                DateParse(pubDate),
                 DateParse(operationDate),
+                DateParse(pubDate),
                 DecimalParse(transactionValue),
                 DecimalParse(transactionBalanceBefore),
                 transactionCode,

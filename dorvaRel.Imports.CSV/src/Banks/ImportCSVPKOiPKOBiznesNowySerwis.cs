@@ -208,12 +208,10 @@ namespace dorvaRel.Imports.Banks
             daneDodatkowe = Regex.Replace(daneDodatkowe, @"[ ]{2,}", " ");
             daneDodatkowe = daneDodatkowe.Trim();
 
-            // Booking date goes in before the operation date, the opposite of the
-            // multi-description layouts in the history importer.
             return new ITransaction.TransactionBase(
                 idTransakcji,
-                DateParse(dataKsiegowania),
                 DateParse(dataTransakcji),
+                DateParse(dataKsiegowania),
                 DecimalParse(kwota),
                 DecimalParse(saldo),
                 typTransakcji,

@@ -392,8 +392,8 @@ namespace dorvaRel.Imports.Banks
 
             return new ITransaction.TransactionBase(
                 idTransakcji,
-                DateParse(dataKsiegowania),
                 DateParse(dataTransakcji),
+                DateParse(dataKsiegowania),
                 DecimalParse(kwota),
                 DecimalParse(saldo),
                 typTransakcji,
