@@ -55,6 +55,14 @@ namespace dorvaRel.Tests.Importers
         }
 
         [Fact]
+        public void CSV_SantanderTab_EmptyBalanceColumn_IsZero()
+        {
+            var list = ImportersTests.Import(new ImportCSVSantanderBankTab(), "h\r\n05-01-2023\t06-01-2023\tJAN\tPL61109010140000071219812874\tFV 1\t-10,00\t\t\t\r\n");
+            Assert.Equal(-10.00m, Assert.Single(list).TransactionAmount);
+            Assert.Equal(0m, list[0].TransactionBalance);
+        }
+
+        [Fact]
         public void CSV_SantanderEWyciag_SkippedRowLast_EndsImport()
         {
             const string rows = "1|05-01-2023|06-01-2023|T|O2|O3|||Z||10,00||90,00|T\r\n2|05-01-2023|06-01-2023|T|O2|O3|||Z||10,00||90,00|N\r\n";

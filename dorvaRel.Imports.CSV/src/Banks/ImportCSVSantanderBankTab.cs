@@ -72,8 +72,8 @@ namespace dorvaRel.Imports.Banks
             // Same column arithmetic as the comma variant: count is the surplus over 9 fields, and
             // amounts sit at fixed offsets back from the end.
             int count = lineData.Length - 9;
-            // The balance stays -1 when its column is empty.
-            decimal inflow = -1;
+            // The balance stays zero when its column is empty.
+            decimal inflow = 0;
             string amount1 = lineData[lineData.Length - (3 + count)];
             if (amount1.Length > 0)
                 inflow = DecimalParse(amount1);
