@@ -80,6 +80,17 @@ namespace dorvaRel.Tests.Importers
         }
 
         [Fact]
+        public void RevolutBusiness_NettoDeductsTheFee_ProwizjeImportsTheFee()
+        {
+            const string content = "Date started (UTC),Date completed (UTC),ID,Type,State,Description,Reference,Payer,Card number,Card label,Orig currency,Orig amount,Payment currency,Amount,Exchange rate,Fee,Fee currency,Balance,Account,Beneficiary account number,Beneficiary sort code or routing number,Beneficiary IBAN,Beneficiary BIC,MCC,Related transaction id\r\n" +
+                "2023-01-05,2023-01-05,id5,TRANSFER,COMPLETED,Payment from Jan,,Jan,,,PLN,100.00,PLN,100.00,,2.00,PLN,1098.00,Main,,,,,,\r\n";
+            var netto = Assert.Single(ImportersTests.Import(new ImportCSVRevolutBusiness(), content, "-netto"));
+            Assert.Equal(98.00m, netto.TransactionAmount);
+            Assert.Equal(1098.00m, netto.TransactionBalance);
+            Assert.Equal(-2.00m, Assert.Single(ImportersTests.Import(new ImportCSVRevolutBusiness(), content, "-prowizje")).TransactionAmount);
+        }
+
+        [Fact]
         public void TPay_RowOfThirteenCellsIsImported()
         {
             var list = ImportersTests.Import(new ImportCSVTPay(),

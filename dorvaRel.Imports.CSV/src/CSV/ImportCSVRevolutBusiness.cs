@@ -325,18 +325,19 @@ namespace dorvaRel.Imports.CSV
             bool useNETTO = ImportParams.ToLower().Contains("-netto");
             Decimal usendKwota = 0.0M;
 
+            // The Fee column is read into amount (fee holds the Balance column); the fee counts as
+            // positive, as in the negative-amount branch below and in the API import.
             if (usePLN)
-                usendKwota = fee;
+                usendKwota = -1 * amount;
             else if (useBRUTTO)
                 usendKwota = amount_local;
             else if (useNETTO)
             {
-                // Netto moves the amount further from zero by the fee magnitude: 100 with a fee of
-                // 2 gives 102, and -100 gives -102.
+                // Netto deducts the fee: 100 with a fee of 2 gives 98, and -100 gives -102.
                 if (amount_local >= Decimal.Zero)
-                    usendKwota = amount_local + fee;
+                    usendKwota = amount_local - amount;
                 else
-                    usendKwota = amount_local + (-1 * fee);
+                    usendKwota = amount_local + (-1 * amount);
             }
             else
                 usendKwota = amount_local;
