@@ -89,6 +89,27 @@ namespace dorvaRel.Tests.GridScroll
         }
 
         /// <summary>
+        /// "Lista dokumentów handlowych": "Kopiuj zaznaczoną komórkę" on a document's empty buyer name copies nothing
+        /// instead of failing.
+        /// </summary>
+        [Fact]
+        public void ListaDokumentow_KopiowaniePustejKomorkiNieZawodzi()
+        {
+            using (var form = new XtraFormDokumentList())
+            {
+                form.Show();
+                Pump(1000);
+                var lista = Field<XtraUserControlDokumentList>(form, "xtraUserControlDokumentList1");
+                lista.LoadData(new[] { new DokumentList { Id = 1, NumerWewnetrzny = "FVS/1", KontrahentNazwa = "", KontrahentAdres = new ORM.Models.Adresy.Adres { Miejscowosc = "Warszawa" }, TerminPlatnosci = DateTime.Today } }.ToList());
+                Pump();
+                var view = Field<GridView>(lista, "gridViewDokumentList");
+                view.FocusedColumn = view.Columns.ColumnByFieldName("KontrahentNazwa");
+                Assert.Equal("", view.FocusedValue);
+                Assert.Null(Record.Exception(() => Field<dorvaRel.UI.MyXtraGridControl>(lista, "myXtraGridControlDokumentList").toolStripMenuItemKopiujKomorke.PerformClick()));
+            }
+        }
+
+        /// <summary>
         /// "Lista dokumentów handlowych" with two documents: its scroll bar dragged to the right end brings its last column,
         /// "Termin płatności", whole into sight.
         /// </summary>

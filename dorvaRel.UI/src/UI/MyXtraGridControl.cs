@@ -280,8 +280,8 @@ namespace dorvaRel.UI
         {
             var bv = DefaultView;
             var gridView = bv as GridView;
-            // A null focused value leaves the clipboard unchanged.
-            if (gridView.FocusedValue != null)
+            // A null or empty focused value leaves the clipboard unchanged (SetText refuses "").
+            if (!string.IsNullOrEmpty(gridView.FocusedValue?.ToString()))
                 Clipboard.SetText(gridView.FocusedValue.ToString());
         }
 
