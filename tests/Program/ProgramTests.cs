@@ -285,6 +285,15 @@ namespace dorvaRel.Tests.Program
         }
 
         [Fact]
+        public void TransactionFilter_DropsTheDecimalSuffixOfNumbersOnly()
+        {
+            // a filter as the filter editor writes it: an amount and a fragment of the description
+            string filter = "[transactionAmount] > 100.5m And Contains([transactionDescription], 'rura 15mm')";
+            Assert.Equal("[transactionAmount] > 100.5 And ([transactionDescription] LIKE '%rura 15mm%')",
+                dorvaRel.Utils.Funct.EscapeFilterSqlString(dorvaRel.Utils.Funct.ExpandFilterCriteria(filter)));
+        }
+
+        [Fact]
         public void InitExternalServicePoints_LetsAnImporterRun()
         {
             ImporterTools.MyServicePoint = null;

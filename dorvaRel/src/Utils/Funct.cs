@@ -145,18 +145,9 @@ namespace dorvaRel.Utils
             // unconverted are left; style 101 reads them as month/day/year.
             sql = Regex.Replace(sql, @"#[0-9]{2}/[0-9]{2}/[0-9]{4}#", SQLDates, RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
-            // Removes the decimal suffix from filter literals such as 10m so SQL Server gets a
-            // plain number; any other text with a digit followed by m changes too.
-            sql = sql.Replace("0m", "0");
-            sql = sql.Replace("1m", "1");
-            sql = sql.Replace("2m", "2");
-            sql = sql.Replace("3m", "3");
-            sql = sql.Replace("4m", "4");
-            sql = sql.Replace("5m", "5");
-            sql = sql.Replace("6m", "6");
-            sql = sql.Replace("7m", "7");
-            sql = sql.Replace("8m", "8");
-            sql = sql.Replace("9m", "9");
+            // Removes the decimal suffix from filter literals such as 10m or 10.5m so SQL Server
+            // gets a plain number; quoted values and [column] names are matched whole and kept.
+            sql = Regex.Replace(sql, @"('[^']*'|\[[^\]]*\])|(?<![\w.])([0-9]+(?:\.[0-9]+)?)m\b", "$1$2");
 
             return sql;
         }
