@@ -141,7 +141,10 @@ namespace dorvaRel
             _notifyComarchERPXL.NotifySettings.IdentifyByPersonalData = checkBoxIdentifyByPersonalData.Checked;
             this._notifyComarchERPXL.NotifySettings.IdentifyByNIP = this.checkBoxIdentifyByNIP.Checked;
             _notifyComarchERPXL.NotifySettings.IdentifyBySymbol = checkBoxIdentifyBySymbol.Checked;
-            this._notifyComarchERPXL.NotifySettings.IdentifyMaxPeriodInDays = int.Parse(this.comboBoxIdentifyMaxPeriodInDays.Text);
+            // A stored period outside the DropDownList's items leaves its text empty; the stored value is then kept.
+            int identifyMaxPeriodInDays;
+            if (int.TryParse(this.comboBoxIdentifyMaxPeriodInDays.Text, out identifyMaxPeriodInDays))
+                this._notifyComarchERPXL.NotifySettings.IdentifyMaxPeriodInDays = identifyMaxPeriodInDays;
             _notifyComarchERPXL.NotifySettings.AssignStatusNameAfterImport = textBoxAssignStatusName.Text;
             _notifyComarchERPXL.NotifySettings.AssignGroupNameAfterImport = textBoxAssignGroupName.Text;
         }
