@@ -214,13 +214,13 @@ namespace dorvaRel
                 sb.Append(string.Format("<div>Wystąpił problem z wysłaniem {0} notyfikacji dla konta {1}.</div>", _failedMsgs.Count, _a.AccountFullName));
                 sb.Append("</body></html>");
 
-                var mailMsg = new MailMessage(mailFrom, NotifySettings.TechnicalSendTo);
-                mailMsg.IsBodyHtml = true;
-                mailMsg.Subject = "emSzmal 3: Problem z wysyłką notyfikacji";
-                mailMsg.Body = sb.ToString();
-                
                 try
                 {
+                    var mailMsg = new MailMessage(mailFrom, NotifySettings.TechnicalSendTo);
+                    mailMsg.IsBodyHtml = true;
+                    mailMsg.Subject = "emSzmal 3: Problem z wysyłką notyfikacji";
+                    mailMsg.Body = sb.ToString();
+
                     // Sent without a completion handler, so a failure here never adds to
                     // _failedMsgs; the list is cleared only when the call returns without
                     // throwing, otherwise the report is tried again next pass.

@@ -92,6 +92,35 @@ namespace dorvaRel.Tests.Plugins
         }
 
         [Fact]
+        public void Email_AfterAFailedSend_GoesOnWithTheQueueWhenNoTechnicalAddressIsSet()
+        {
+            // A port nobody listens on: every send fails, as when the mail server is down.
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            var smtp = Smtp();
+            smtp.Port = port;
+
+            var plugin = new NotifyEmail();
+            plugin.NotifySettings.SendTo = "jan@example.com";
+            var failed = new System.Threading.AutoResetEvent(false);
+            var passes = new System.Threading.SemaphoreSlim(0);
+            var errs = new List<string>(); plugin.ExceptionOccurred += (s, e) => { lock (errs) errs.Add(e.Exception.ToString()); failed.Set(); };
+            plugin.PostToastNotification += (s, e) => { if (e.Message.StartsWith("Zakończono")) passes.Release(); };
+            plugin.Init(new TestAccount(), smtp);
+
+            plugin.AddTransaction(Tr(1, 100m, 1100m, "Zapłata za fakturę FV/3/2024", "JAN KOWALSKI", AccountNumber));
+            plugin.SendNotify();
+            Assert.True(passes.Wait(TimeSpan.FromSeconds(30)), "first notification not processed" + string.Join("\n", errs));
+            Assert.True(failed.WaitOne(TimeSpan.FromSeconds(30)), "first send did not fail");
+
+            plugin.AddTransaction(Tr(2, 200m, 1300m, "Zapłata za fakturę FV/4/2024", "JAN KOWALSKI", AccountNumber));
+            plugin.SendNotify();
+            Assert.True(passes.Wait(TimeSpan.FromSeconds(30)), "the queue stopped after the failed send" + string.Join("\n", errs));
+        }
+
+        [Fact]
         public void Sellasist_BooksPaymentOnOrderOfItsApi_AndSendsTheStatusChange()
         {
             var puts = new List<Tuple<string, string>>();
