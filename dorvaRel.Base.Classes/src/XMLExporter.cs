@@ -70,7 +70,7 @@ namespace dorvaRel.Base.Classes
         /// <returns></returns>
         public static string CleanInvalidXmlChars(string xmlString)
         {
-            xmlString = Regex.Replace(xmlString, @"[^\x00-\x7F]", "?", RegexOptions.Compiled);
+            xmlString = Regex.Replace(xmlString, @"[\uFFFE\uFFFF]|[\uD800-\uDBFF](?![\uDC00-\uDFFF])|(?<![\uD800-\uDBFF])[\uDC00-\uDFFF]", "?", RegexOptions.Compiled);
 
             // dodatkowe niedozwolone encje
             xmlString = xmlString.Replace("&#xB;", "?");

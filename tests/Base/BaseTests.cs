@@ -87,6 +87,20 @@ namespace dorvaRel.Tests.Base
         }
 
         [Fact]
+        public void SaveToFile_KeepsPolishLettersInTheDeclaredEncoding()
+        {
+            var file = Path.GetTempFileName();
+            var cp1250 = System.Text.Encoding.GetEncoding("windows-1250");
+            var exporter = new XMLExporter { OmitXmlDeclaration = false, OutputEncoding = cp1250 };
+            exporter.ExportToXml(typeof(List<Row>), new List<Row> { new Row { Name = "Zakład Łódź, ul. Źródlana 5" } });
+            Assert.True(exporter.SaveToFile(file, withXSLTTransformation: false));
+            var xml = File.ReadAllText(file, cp1250);
+            File.Delete(file);
+            Assert.Contains("encoding=\"windows-1250\"", xml);
+            Assert.Contains("<Name>Zakład Łódź, ul. Źródlana 5</Name>", xml);
+        }
+
+        [Fact]
         public void MissingXslt_Refused()
         {
             var exporter = new XMLExporter { TransformingXslt = "/nonexistent.xslt" };
