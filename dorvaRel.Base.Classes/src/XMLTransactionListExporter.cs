@@ -65,7 +65,7 @@ namespace dorvaRel.Base.Classes
 <AccountName></AccountName>
 <AccountNumber></AccountNumber>
 </Account>
-", accountAvailableFunds, accountBalance, accountCurrency, accountId);
+", accountAvailableFunds.ToString(System.Globalization.CultureInfo.InvariantCulture), accountBalance.ToString(System.Globalization.CultureInfo.InvariantCulture), accountCurrency, accountId);
 
             xmlFrag["Account"]["AccountName"].InnerText = accountName;
             if (!string.IsNullOrEmpty(customAccountNumber))

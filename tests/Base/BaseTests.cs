@@ -109,6 +109,27 @@ namespace dorvaRel.Tests.Base
         }
 
         [Fact]
+        public void TransactionListExport_AccountAmountsInvariantLikeStatementBalances()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pl-PL");
+            try
+            {
+                var doc = new XmlDocument();
+                XMLTransactionListExporter.PrepareTransactionsData(doc, typeof(List<Row>), new List<Row> { new Row { Name = "x" } });
+                XMLTransactionListExporter.PrepareAccountData(doc, 7, "Konto", "123", "PLN", 1234.56m, 99.5m, "");
+                XMLTransactionListExporter.PrepareStatementData(doc, "WB", new DateTime(2024, 5, 1), new DateTime(2024, 5, 31), 1000.25m, 1234.56m);
+                Assert.Equal("1234.56", doc.SelectSingleNode("//Account/AccountBalance").InnerText);
+                Assert.Equal("99.5", doc.SelectSingleNode("//Account/AccountAvailableFunds").InnerText);
+                Assert.Equal(doc.SelectSingleNode("//BankStatement/EndBalance").InnerText, doc.SelectSingleNode("//Account/AccountBalance").InnerText);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void TransactionListExport_AccountAndDecimalFormat()
         {
             var doc = new XmlDocument();
