@@ -136,7 +136,7 @@ namespace dorvaRel.Base.Classes
         /// </summary>
         /// <param name="xmlFragment"></param>
         /// <param name="xPath"></param>
-        public void InsertXmlAfter(string xmlFragment, string xPath = "/")
+        public void InsertXmlAfter(string xmlFragment, string xPath = "/*/*[last()]")
         {
             XmlDocumentFragment xmlFrag = _xmlDoc.CreateDocumentFragment();
             xmlFrag.InnerXml = xmlFragment;
@@ -146,7 +146,7 @@ namespace dorvaRel.Base.Classes
             _xmlDoc.DocumentElement.InsertAfter(xmlFrag, insertAfterNode);
         }
 
-        public void InsertXmlBefore(string xmlFragment, string xPath = "/")
+        public void InsertXmlBefore(string xmlFragment, string xPath = "/*/*[1]")
         {
             XmlDocumentFragment xmlFrag = _xmlDoc.CreateDocumentFragment();
             xmlFrag.InnerXml = xmlFragment;

@@ -101,6 +101,19 @@ namespace dorvaRel.Tests.Base
         }
 
         [Fact]
+        public void InsertXml_WithDefaultPath_PutsFragmentAtTheEndsOfTheRoot()
+        {
+            var exporter = new XMLExporter();
+            exporter.ExportToXml(typeof(List<Row>), new List<Row> { new Row { Name = "a" } });
+            exporter.InsertXmlAfter("<Koniec/>");
+            exporter.InsertXmlBefore("<Poczatek/>");
+            var doc = new XmlDocument();
+            doc.LoadXml(exporter.GetOuterXML());
+            Assert.Equal("Poczatek", doc.DocumentElement.FirstChild.Name);
+            Assert.Equal("Koniec", doc.DocumentElement.LastChild.Name);
+        }
+
+        [Fact]
         public void MissingXslt_Refused()
         {
             var exporter = new XMLExporter { TransformingXslt = "/nonexistent.xslt" };
