@@ -118,7 +118,7 @@ namespace INotify
         {
             lock (_ownAwaiters)
             {
-                if (_ownAwaiters.Count > 0)
+                while (_ownAwaiters.Count > 0)
                 {
                     var awaiter = _ownAwaiters.Dequeue();
                     if (awaiter != null)

@@ -42,6 +42,23 @@ namespace dorvaRel.Tests.PluginsWebBooking
             return engine.ProcessTransactionsWithOrderNumber(t, engine.GetOrders(), new IAutoOrderBooking.MatchDataCollector(), engine.Logger.LogMsg);
         }
 
+        /// <summary>A plug-in base whose worker pass is run by the test.</summary>
+        class PassProbe : INotify.NotifyBase4 { public void EndPass() { SetOwnAwaitersReady(); } }
+
+        [Fact]
+        public void WorkerPass_ReleasesEveryCallerThatAskedBeforeIt()
+        {
+            var plugin = new PassProbe();
+            var first = plugin.SendNotify((System.Threading.ManualResetEvent)null);
+            var second = plugin.SendNotify((System.Threading.ManualResetEvent)null);
+
+            plugin.EndPass();
+
+            Assert.True(first.WaitOne(0));
+            Assert.True(second.WaitOne(0));
+            Assert.True(plugin.IsWorkDone());
+        }
+
         [Fact]
         public void Systim_BooksPaymentOnTheInvoiceItsApiLists()
         {
