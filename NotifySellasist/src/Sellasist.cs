@@ -435,7 +435,7 @@ namespace dorvaRel
                 // The status id is sent as a number, so int.Parse throws if the shop ever returns
                 // a non-numeric id. With MarkTransactionAsPaid off, nothing is sent and false is
                 // returned.
-                result = AddPaymentInfo(order, transaction, int.Parse(newStatus.Id));
+                result = AddPaymentInfo(order, transaction, amount, int.Parse(newStatus.Id));
             }
 
             return result;
@@ -446,11 +446,10 @@ namespace dorvaRel
             return JObject.Parse(DoGET(_APIUrl.TrimEnd('/') + "/api/v1/orders/" + id));
         }
 
-        private bool AddPaymentInfo(IOrder order, ITransaction.ITransaction transaction, int statusId)
+        private bool AddPaymentInfo(IOrder order, ITransaction.ITransaction transaction, decimal amount, int statusId)
         {
             // Starts from a template with id and status. The payment fields are added below, so
-            // the body sets the new status, marks the order paid, and records the whole
-            // transaction amount rather than the amount argument.
+            // the body sets the new status, marks the order paid, and records the amount paid.
             var pullRequest = JObject.Parse(@"
 {
       ""id"":"""",
@@ -460,7 +459,7 @@ namespace dorvaRel
             pullRequest["id"] = order.Id.ToString();
             pullRequest["status"] = statusId;
             pullRequest["payment_status"] = "paid";
-            pullRequest["paid"] = transaction.TransactionAmount;
+            pullRequest["paid"] = amount;
 
             var result = DoPUT(_APIUrl.TrimEnd('/') + "/api/v1/orders/" + order.Id, pullRequest.ToString(Newtonsoft.Json.Formatting.None));
 

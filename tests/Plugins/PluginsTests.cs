@@ -121,6 +121,36 @@ namespace dorvaRel.Tests.Plugins
         }
 
         [Fact]
+        public void Sellasist_RecordsAsPaidTheAmountTheBookingGivesIt()
+        {
+            var puts = new List<string>();
+            using (var api = new LocalApi(c =>
+            {
+                if (c.Path == "/api/v1/statuses")
+                    return "[{\"id\":\"1\",\"name\":\"Nowe\"},{\"id\":\"2\",\"name\":\"Opłacone\"}]";
+                if (c.Method == "PUT")
+                {
+                    lock (puts) puts.Add(c.Body);
+                    return "{\"result\":\"success\"}";
+                }
+                return "[]";
+            }))
+            {
+                var engine = new SellasistAutoOrderBooking();
+                engine.SetConnecivity(api.Url, "", "klucz", "", "", 0);
+                var rules = new INotify.NotifySettingsBase { MarkTransactionAsPaid = true };
+                rules.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "1", SectionAfterBooking = "2" });
+                engine.BookingRules = rules;
+                engine.GetOrderStates();
+
+                // One transfer of 250 of which 100 pays this order.
+                Assert.True(engine.UpdateReceivedPaymentData(new Order { Id = "123", OrderStatus = "1" }, Tr(250m, "Jan Kowalski\r\nZapłata za zamówienia 123 i 124"), 100m));
+            }
+
+            Assert.Equal(100m, JObject.Parse(Assert.Single(puts))["paid"].Value<decimal>());
+        }
+
+        [Fact]
         public void Sellasist_BooksPaymentOnOrderOfItsApi_AndSendsTheStatusChange()
         {
             var puts = new List<Tuple<string, string>>();
