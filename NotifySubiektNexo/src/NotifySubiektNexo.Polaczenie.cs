@@ -164,12 +164,13 @@ WHERE
             int? rachId = null;
             walutaId = Guid.Empty;
 
-            // An empty account number in the plugin settings is filled from the exported
-            // statement's account, and the value stays in the settings object afterwards.
-            if (String.IsNullOrEmpty(NotifySettings.ImportAccountNo))
-                NotifySettings.ImportAccountNo = _a.AccountNumber;
+            // An empty account number in the plugin settings is taken from the exported
+            // statement's account; the settings stay as they are.
+            string accNum = NotifySettings.ImportAccountNo;
+            if (String.IsNullOrEmpty(accNum))
+                accNum = _a.AccountNumber;
 
-            if (String.IsNullOrEmpty(NotifySettings.ImportAccountNo))
+            if (String.IsNullOrEmpty(accNum))
                 throw new Exception("Skonfiguruj numer rachunku docelowego w ustawieniach pluginu.");
 
             using (SqlCommand cmd = conn.CreateCommand())
@@ -204,7 +205,6 @@ AND
                 // Currency symbols are compared upper-cased, so "pln" from the statement matches
                 // "PLN".
                 string currency = _a.AccountCurrency.ToUpper();
-                string accNum = NotifySettings.ImportAccountNo;
                 cmd.Parameters.AddWithValue("@Symbol", currency);
                 // The stored number has spaces and hyphens stripped in SQL, and the second LIKE
                 // also accepts a stored number carrying a "PL" prefix.
@@ -223,7 +223,7 @@ AND
                         walutaId = (Guid)reader["walutaId"];
                     }
                     if (!rachId.HasValue)
-                        throw new Exception("Brak pasującej definicji aktywnego rachunku " + _a.AccountCurrency + " o numerze " + NotifySettings.ImportAccountNo + " w bazie programu Insert nexo.");
+                        throw new Exception("Brak pasującej definicji aktywnego rachunku " + _a.AccountCurrency + " o numerze " + accNum + " w bazie programu Insert nexo.");
                 }
             }
             return rachId;

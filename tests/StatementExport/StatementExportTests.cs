@@ -82,6 +82,23 @@ INSERT INTO [ModelDanychContainer].[TypyDokumentowDoKsiegowania] ([Id], [RodzajD
         }
 
         [Fact]
+        public void SubiektNexo_WithNoAccountSet_WritesEachStatementToItsOwnAccount()
+        {
+            const string database = Database + "NoAccountSet";
+            var server = CreateDatabase(database, Schema + @"
+INSERT INTO [ModelDanychContainer].[CentraGromadzeniaFinansow_RachunekBankowy] ([Id], [NumerBezSeparatorow], [Wlasciciel_Id], [Waluta_Id], [Aktywny]) VALUES (8, '27114020040000300201355387', 1, @Pln, 1);
+", new SqlParameter("@Instancja", Instancja), new SqlParameter("@Pln", Pln), new SqlParameter("@Szef", Szef));
+
+            var plugin = new NotifySubiektNexo();
+            ConnectTo(plugin.NotifySettings, server);
+            Export(plugin, new TestAccount(), Tr(51, 150.25m, 1150.25m, "Zapłata za fakturę FV/1/2024", "12 1020 3040 0000 1111 2222 3333"));
+            Export(plugin, new IAccount.AccountBase(IAccount.BankInstitutions.biUnknown, "27114020040000300201355387", "Drugie"), Tr(61, 40m, 540m, "Zapłata za fakturę FV/2/2024", "12 1020 3040 0000 1111 2222 3333"));
+
+            Assert.Equal(new[] { "7|150.25", "8|40.00" }, Rows(database, "SELECT [Rachunek_Id], [SumaUznan] FROM [ModelDanychContainer].[Wyciagi] ORDER BY [Id]"));
+            Assert.Equal("", plugin.NotifySettings.ImportAccountNo);
+        }
+
+        [Fact]
         public void SubiektNexo_WritesBankStatementIntoItsTables()
         {
             var server = CreateDatabase(Database, Schema, new SqlParameter("@Instancja", Instancja), new SqlParameter("@Pln", Pln), new SqlParameter("@Szef", Szef));
