@@ -289,7 +289,7 @@ namespace dorvaRel
 			return JArray.Parse(resultStr);
 		}
 
-		private bool JAddSalesInvoicePayment(IOrder order, ITransaction.ITransaction transaction)
+		private bool JAddSalesInvoicePayment(IOrder order, ITransaction.ITransaction transaction, decimal amount)
 		{
 			//{
 			//	"IBAN": "",
@@ -307,7 +307,7 @@ namespace dorvaRel
 			payment["RefNo"] = transaction.TransactionPaymentDetails;
 			// The sign is dropped because incoming and outgoing transfers both settle an invoice
 			// by their absolute amount.
-			payment["Amount"] = Math.Abs(transaction.TransactionAmount);
+			payment["Amount"] = Math.Abs(amount);
 
 			string json = payment.ToString(Newtonsoft.Json.Formatting.None);
 			string resultStr = "";
@@ -324,7 +324,7 @@ namespace dorvaRel
 			return true;
 		}
 
-		private bool JAddPurschaseInvoicePayment(IOrder order, ITransaction.ITransaction transaction)
+		private bool JAddPurschaseInvoicePayment(IOrder order, ITransaction.ITransaction transaction, decimal amount)
 		{
 			//{
 			//	"IBAN": "",
@@ -340,7 +340,7 @@ namespace dorvaRel
 			payment["VendorName"] = order.Customer;
 			payment["BillNo"] = order.OrderNumber;
 			payment["RefNo"] = transaction.TransactionPaymentDetails;
-			payment["Amount"] = Math.Abs(transaction.TransactionAmount);
+			payment["Amount"] = Math.Abs(amount);
 
 			string json = payment.ToString(Newtonsoft.Json.Formatting.None);
 			string resultStr = "";
@@ -363,11 +363,11 @@ namespace dorvaRel
 			// An OrderItem with neither prefix is not posted anywhere and returns false.
 			if (order.OrderItem.StartsWith("SIHId"))
 			{
-				result = JAddSalesInvoicePayment(order, transaction);
+				result = JAddSalesInvoicePayment(order, transaction, amount);
 			}
 			else if (order.OrderItem.StartsWith("PIHId"))
 			{
-				result = JAddPurschaseInvoicePayment(order, transaction);
+				result = JAddPurschaseInvoicePayment(order, transaction, amount);
 			}
 
 			return result;

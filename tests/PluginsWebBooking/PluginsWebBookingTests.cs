@@ -219,6 +219,24 @@ namespace dorvaRel.Tests.PluginsWebBooking
         }
     
         [Fact]
+        public void Ksiegowosc360_SendsAsPaymentTheAmountTheBookingGivesIt()
+        {
+            Func<string, string> quoted = Newtonsoft.Json.JsonConvert.ToString;
+            using (var api = new LocalApi(c => c.Path.EndsWith("/sendpayment") ? quoted("{\"InvoiceId\":314}") : quoted("[]")))
+            {
+                var engine = new Ksiegowosc360AutoOrderBooking();
+                engine.SetConnecivity(api.Url + "api/v1/", "firma1", "sekret", "", "", 1000);
+                engine.Account = new TestAccount();
+                var invoice = new IAutoOrderBooking.Order { Id = "314", OrderItem = "SIHId:314", OrderNumber = "FS/3/2024", Customer = "Jan Kowalski" };
+
+                // One transfer of 150 of which 99.90 pays this invoice.
+                Assert.True(engine.UpdateReceivedPaymentData(invoice, Tr(150m, "Jan Kowalski\r\nZapłata za faktury FS/3/2024 i FS/4/2024"), 99.90m));
+
+                Assert.Equal(99.90m, (decimal)JObject.Parse(Assert.Single(api.Sent("POST")).Body)["Amount"]);
+            }
+        }
+
+        [Fact]
         public void PrestaShop_AddsPaidStatusToTheOrderItsApiLists()
         {
             var answers = new Dictionary<string, string>
