@@ -259,13 +259,13 @@ namespace dorvaRel
 
             if (BookingRules.MarkTransactionAsPaid)
             {
-                isBooked = AddPaymentInfo(order, transaction, int.Parse(targetStatus.Id));
+                isBooked = AddPaymentInfo(order, transaction, amount, int.Parse(targetStatus.Id));
             }
 
             return isBooked;
         }
 
-        private bool AddPaymentInfo(IOrder order, ITransaction.ITransaction transaction, int statusId)
+        private bool AddPaymentInfo(IOrder order, ITransaction.ITransaction transaction, decimal amount, int statusId)
         {
             var requestBody = JObject.Parse(@"
 {
@@ -280,7 +280,7 @@ namespace dorvaRel
 ");
             requestBody["orders"][0]["order_id"] = int.Parse(order.Id);
             requestBody["orders"][0]["status_id"] = statusId;
-            requestBody["orders"][0]["paid_price"] = transaction.TransactionAmount;
+            requestBody["orders"][0]["paid_price"] = amount;
 
             var responseBody = DoPUT(_APIUrl.TrimEnd('/') + "/api/orders/helper/change_paid_status", requestBody.ToString(Formatting.None));
 

@@ -159,6 +159,29 @@ namespace dorvaRel.Tests.PluginsWebApiBooking
         }
 
         [Fact]
+        public void Selly_SendsAsPaidPriceTheAmountTheBookingGivesIt()
+        {
+            using (var api = new LocalApi(c =>
+                c.Path == "/api/auth/access_token" ? "{\"access_token\":\"token-1\"}"
+                : c.Path == "/api/order_statuses" ? "{\"data\":[{\"status_id\":1,\"name\":\"Nowe\"},{\"status_id\":2,\"name\":\"Opłacone\"}]}"
+                : c.Method == "PUT" ? "{\"success\":true}" : "{}", null))
+            {
+                var engine = new SellyAutoOrderBooking();
+                engine.SetConnecivity(api.Url, "", "", "", "", 0);
+                engine.SetAuth("klient", "sekret");
+                var rules = new INotify.NotifySettingsBase { MarkTransactionAsPaid = true };
+                rules.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "1", SectionAfterBooking = "2" });
+                engine.BookingRules = rules;
+                engine.GetOrderStates();
+
+                // One transfer of 200 of which 130 pays this order.
+                Assert.True(engine.UpdateReceivedPaymentData(new Order { Id = "321", OrderStatus = "1" }, Tr(200m, "Jan Kowalski\r\nZapłata za zamówienia S-321 i S-322"), 130m));
+
+                Assert.Equal(130m, JObject.Parse(Assert.Single(api.Sent("PUT")).Body)["orders"][0]["paid_price"].Value<decimal>());
+            }
+        }
+
+        [Fact]
         public void FakturaXL_AddsThePaymentToTheInvoiceItsApiLists()
         {
             string today = DateTime.Today.ToString("yyyy-MM-dd");
