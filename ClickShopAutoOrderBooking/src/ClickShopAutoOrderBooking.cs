@@ -338,7 +338,7 @@ namespace dorvaRel
                 JObject param = new JObject();
                 // The amount is written with the invariant culture so the decimal separator is
                 // always a dot, e.g. 123.45 rather than 123,45.
-                param.Add("paid", transaction.TransactionAmount.ToString(CultureInfo.InvariantCulture.NumberFormat));
+                param.Add("paid", amount.ToString(CultureInfo.InvariantCulture.NumberFormat));
                 ret = JUpdateOrder(order, param);
                 // The status is changed only after the paid amount was saved with a "1" reply, and
                 // only when the target status differs from the current one; the status call's

@@ -176,7 +176,7 @@ namespace dorvaRel
         /// <param name="order"></param>
         /// <param name="transaction"></param>
         /// <returns></returns>
-        private bool JAddInvoicePayment(IOrder order, ITransaction.ITransaction transaction)
+        private bool JAddInvoicePayment(IOrder order, ITransaction.ITransaction transaction, decimal amount)
         { 
             string json = string.Format(
 @"{{
@@ -185,7 +185,7 @@ namespace dorvaRel
     ""actualPaymentType"": {2},
     ""doConversion"": {3}
 }}", 
-                ((decimal)((order.OrderValue ?? 0) >= 0 ? 1 : -1) * Math.Abs(transaction.TransactionAmount)).ToString("0.00", CultureInfo.InvariantCulture),
+                ((decimal)((order.OrderValue ?? 0) >= 0 ? 1 : -1) * Math.Abs(amount)).ToString("0.00", CultureInfo.InvariantCulture),
                 transaction.TransactionBookingDate.ToString("yyyy-MM-dd"),
                 BookingRules.PaymentMethodName == "Przelew" ? "\"TRANSFER\"" : "null",
                 BookingRules.CreateInvoice ? "true" : "false"
@@ -251,7 +251,7 @@ namespace dorvaRel
                 if (type == "ADVANCE_INVOICE" || type == "ADVANCE_PROFORMA")
                     ret = JMarkInvoicePaid(order);
                 else
-                    ret = JAddInvoicePayment(order, transaction);
+                    ret = JAddInvoicePayment(order, transaction, amount);
             }
             return ret;
         }

@@ -559,7 +559,7 @@ namespace dorvaRel
         /// payment is added. Otherwise a new payment is added first and then, if auto-accept is on,
         /// confirmed.
         /// </summary>
-        private bool AddPaymentInfo(IOrder order, ITransaction.ITransaction transaction)
+        private bool AddPaymentInfo(IOrder order, ITransaction.ITransaction transaction, decimal amount)
         {
             bool success = false;
             string paymentId = "";
@@ -628,7 +628,7 @@ namespace dorvaRel
 }");
                     obj["params"]["sourceId"] = int.Parse(order.Id);
                     obj["params"]["sourceType"] = "order";
-                    obj["params"]["value"] = transaction.TransactionAmount;
+                    obj["params"]["value"] = amount;
                     obj["params"]["account"] = Account.AccountNumber; //different accounts can be used to distinguish eCommerce from other payments
                     obj["params"]["type"] = "payment";
                     obj["params"]["paymentFormId"] = formId;
@@ -659,7 +659,7 @@ namespace dorvaRel
                     request.@params.valueSpecified = true;
                     // The SOAP value field is a float, so the amount passes through single
                     // precision.
-                    request.@params.value = Convert.ToSingle(transaction.TransactionAmount);
+                    request.@params.value = Convert.ToSingle(amount);
 
                     dorvaRel.IAIShopApi.PaymentsService.addPaymentResponseType response = client.addPayment(request);
                     success = (response.errors == null || response.errors.faultCode == 0);
@@ -774,7 +774,7 @@ namespace dorvaRel
                 throw new Exception($"Brak informacji o zmapowanych sekcjach w {BookingSystem}.");
             }
 
-            bool success = AddPaymentInfo(order, transaction);
+            bool success = AddPaymentInfo(order, transaction, amount);
             if (success && sectionAfterBooking.Id != sectionBeforeBooking.Id)
             {
                 SetOrderStatus(order, sectionAfterBooking.Id);

@@ -171,17 +171,16 @@ NULL, NULL
                         // Amount still due is the order value minus this payment: 1000.00 less
                         // 250.00 leaves 750.00. A null order value is written as null. The amount
                         // is not clamped, so a payment larger than the order stores a negative
-                        // figure. Note that this uses transaction.TransactionAmount, not the
-                        // amount argument.
-                        docsCommand.Parameters.AddWithValue("@PozostaloDoZaplaty", order.OrderValue == null ? null : (Decimal?)(order.OrderValue.GetValueOrDefault() - transaction.TransactionAmount));
+                        // figure.
+                        docsCommand.Parameters.AddWithValue("@PozostaloDoZaplaty", order.OrderValue == null ? null : (Decimal?)(order.OrderValue.GetValueOrDefault() - amount));
                         DateTimeOffset tmpZmieniono = (DateTimeOffset)DateTime.SpecifyKind(DateTime.Now, DateTimeKind.Utc);
                         docsCommand.Parameters.AddWithValue("@Zmieniono", tmpZmieniono);
                         docsCommand.Parameters.AddWithValue("@ZmienionoOperatorId", _operatorGuid);
                         docsCommand.Parameters.AddWithValue("@ZmienionoOperatorNazwa", _operatorName);
                         docsCommand.Parameters.AddWithValue("@FormaPlatnosciNazwa", BookingRules.PaymentMethodName);
                         docsCommand.Parameters.AddWithValue("@ZamowienieWysylkoweId", int.Parse(order.Id));
-                        docsCommand.Parameters.AddWithValue("@KwotaDokumentu", transaction.TransactionAmount);
-                        docsCommand.Parameters.AddWithValue("@KwotaPlatnosci", transaction.TransactionAmount);
+                        docsCommand.Parameters.AddWithValue("@KwotaDokumentu", amount);
+                        docsCommand.Parameters.AddWithValue("@KwotaPlatnosci", amount);
                         docsCommand.Parameters.AddWithValue("@RodzajPlatnosci", 2);
                         // The booking timestamp is split into the date and time-of-day columns of
                         // the payment row.
@@ -195,7 +194,7 @@ NULL, NULL
                         // places: 250.00 paid on 1000.00 gives 25.00. OrderValue.Value throws when
                         // the order value is null, so the whole payment rolls back, and an order
                         // value of zero throws DivideByZeroException.
-                        docsCommand.Parameters.AddWithValue("@Procent", Math.Round((transaction.TransactionAmount) / order.OrderValue.Value * 100.0m, 2));
+                        docsCommand.Parameters.AddWithValue("@Procent", Math.Round((amount) / order.OrderValue.Value * 100.0m, 2));
                         docsCommand.Parameters.AddWithValue("@IdentyfikatorPlatnosci", "");
                         docsCommand.Parameters.AddWithValue("@IdentyfikatorStatusuPlatnosci", "");
                         docsCommand.Parameters.AddWithValue("@Przepisana", 0);

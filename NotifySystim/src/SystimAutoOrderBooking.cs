@@ -241,16 +241,16 @@ namespace dorvaRel
 
         }
 
-        private bool JAddInvoicePayment(IOrder order, ITransaction.ITransaction transaction)
+        private bool JAddInvoicePayment(IOrder order, ITransaction.ITransaction transaction, decimal amount)
         {
             string authorName = transaction.GetPartnerName();
             string msg = transaction.TransactionPaymentDetails;
             if (string.IsNullOrEmpty(msg))
                 msg = transaction.GetSingleLineDescription();//dla Komfortu
-            // This is the same payload as the unassigned payment, plus id_faktury from the order
-            // Id, which is the JSON property name of the invoice. A failure here is returned as
-            // false without logging the response.
-            string par = $"id_faktury={order.Id}&kwota={ Math.Abs(transaction.TransactionAmount).ToString(CultureInfo.InvariantCulture).Replace(".", ",")}&data_wplaty={transaction.TransactionBookingDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)}&rodzaj=1&dotyczy={(transaction.TransactionAmount > 0 ? "0" : "1")}&rachunek_nadawcy={transaction.TransactionPartnerAccountNoVirtual}&&nadawca={UrlEncode(authorName)}&tytul={UrlEncode(msg)}";
+            // This is the same payload as the unassigned payment, with the amount paid, plus
+            // id_faktury from the order Id, which is the JSON property name of the invoice. A
+            // failure here is returned as false without logging the response.
+            string par = $"id_faktury={order.Id}&kwota={ Math.Abs(amount).ToString(CultureInfo.InvariantCulture).Replace(".", ",")}&data_wplaty={transaction.TransactionBookingDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)}&rodzaj=1&dotyczy={(transaction.TransactionAmount > 0 ? "0" : "1")}&rachunek_nadawcy={transaction.TransactionPartnerAccountNoVirtual}&&nadawca={UrlEncode(authorName)}&tytul={UrlEncode(msg)}";
 
             string result = DoPOST("?act=addPayment", par);
 
@@ -260,12 +260,11 @@ namespace dorvaRel
 
         
         /// <summary>
-        /// The amount parameter is ignored. The full absolute transaction amount is always posted
-        /// against the invoice.
+        /// The absolute amount paid is posted against the invoice.
         /// </summary>
         public override bool UpdateReceivedPaymentData(IOrder order, ITransaction.ITransaction transaction, decimal amount)
         {
-            return JAddInvoicePayment(order, transaction);
+            return JAddInvoicePayment(order, transaction, amount);
         }
 
         public override bool AddUnrecognizedPayment(ITransaction.ITransaction transaction)

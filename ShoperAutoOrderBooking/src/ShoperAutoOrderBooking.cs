@@ -786,9 +786,8 @@ namespace dorvaRel
                 if (BookingRules.MarkTransactionAsPaid)
                 {
                     JObject param = new JObject();
-                    // The amount paid is the transaction amount, not the amount argument,
-                    // formatted with a dot for the API.
-                    param.Add("paid", transaction.TransactionAmount.ToString(CultureInfo.InvariantCulture.NumberFormat));
+                    // The amount paid, formatted with a dot for the API.
+                    param.Add("paid", amount.ToString(CultureInfo.InvariantCulture.NumberFormat));
                     isUpdated = JUpdateOrder(order, param);
 
                     // The status moves only after the payment is saved. The result of the status

@@ -21,6 +21,24 @@ namespace dorvaRel.Tests.PluginsFirmao
         }
 
         [Fact]
+        public void Firmao_BooksOnTheInvoiceTheAmountTheBookingGivesIt()
+        {
+            const string invoice = "{\"id\":41,\"type\":\"INVOICE\",\"creationDate\":\"2024-05-05T10:00:00\",\"documentNumber\":\"FV 5/2024\",\"customerName\":\"Jan Kowalski\",\"transactionBruttoPrice\":320.00,\"paidValue\":0,\"paid\":false}";
+            using (var api = new LocalApi(c => c.Method == "PUT" ? "{\"changelog\":[]}" : "{\"totalSize\":1,\"data\":[" + invoice + "]}"))
+            {
+                var engine = new FirmaoAutoOrderBooking();
+                engine.SetAuth("biuro", "haslo");
+                engine.SetConnecivity(api.Url + "firma/", "", "", "", "", 1000);
+                engine.BookingRules = new INotify.NotifySettingsBase { PaymentMethodName = "Przelew" };
+
+                // One transfer of 500 of which 320 pays this invoice.
+                Assert.True(engine.UpdateReceivedPaymentData(new IAutoOrderBooking.Order { Id = "41", OrderValue = 320m }, Tr(500m, "Jan Kowalski\r\nZapłata za faktury FV 5/2024 i FV 6/2024"), 320m));
+
+                Assert.Equal(320m, (decimal)JObject.Parse(Assert.Single(api.Sent("PUT")).Body)["paidValue"]);
+            }
+        }
+
+        [Fact]
         public void NotifyFirmao_BooksPaymentOnTheInvoiceItsApiLists()
         {
             const string invoice = "{\"id\":41,\"type\":\"INVOICE\",\"creationDate\":\"2024-05-05T10:00:00\",\"documentNumber\":\"FV 5/2024\",\"customerName\":\"Jan Kowalski\",\"transactionBruttoPrice\":320.00,\"paidValue\":0,\"paid\":false}";

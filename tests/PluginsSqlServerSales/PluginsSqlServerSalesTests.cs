@@ -242,6 +242,34 @@ END");
         }
 
         [Fact]
+        public void SelloNX_BooksOnTheShippingOrderTheAmountTheBookingGivesIt()
+        {
+            const string db = "dorvaRelPluginsSqlServerSales046Amount";
+            CreateDatabase(db, @"
+CREATE TABLE [ModelDanychContainer].[NaglowkiEncji] ([Id] INT IDENTITY(1,1) PRIMARY KEY, [Zmieniono] DATETIMEOFFSET NULL, [ZmienionoOperatorId] UNIQUEIDENTIFIER NULL, [ZmienionoOperatorNazwa] NVARCHAR(100) NULL);
+CREATE TABLE [ModelDanychContainer].[ZamowieniaWysylkowe] ([Id] INT NOT NULL PRIMARY KEY, [Status_Id] INT, [PozostaloDoZaplaty] DECIMAL(18,2), [Naglowek_Id] INT);
+CREATE TABLE [ModelDanychContainer].[FormyPlatnosci] ([Id] INT NOT NULL PRIMARY KEY, [Nazwa] NVARCHAR(50), [Aktywna] BIT);
+CREATE TABLE [ModelDanychContainer].[PlatnosciDokumentow] ([Id] INT IDENTITY(1,1) PRIMARY KEY, [NotaKsiegowaId] INT NULL, [ZamowienieWysylkoweId] INT, [KwotaDokumentu] DECIMAL(18,2),
+    [KwotaPlatnosci] DECIMAL(18,2), [RodzajPlatnosci] INT, [Termin] DATETIME NULL, [TerminDni] INT NULL, [RodzajZaplaty] INT NULL, [Data] DATETIME, [Czas] TIME, [DokumentId] INT NULL,
+    [NadplataDokumentu] DECIMAL(18,2), [NadplataPlatnosci] DECIMAL(18,2), [LP] INT NULL, [OdbiorSprzedazyId] INT NULL, [Procent] DECIMAL(18,2), [IdentyfikatorPlatnosci] NVARCHAR(100),
+    [IdentyfikatorStatusuPlatnosci] NVARCHAR(100), [Przepisana] BIT, [DanePlatnosciZSerwisu_Id] INT NULL, [PozycjaHarmonogramuRozrachunku_Id] INT NULL, [FormaPlatnosci_Id] INT,
+    [CentrumGromadzeniaFinansow_Id] INT NULL, [PodmiotCesjiPracownika_Id] INT NULL);
+INSERT INTO [ModelDanychContainer].[NaglowkiEncji] ([Zmieniono]) VALUES (NULL);
+INSERT INTO [ModelDanychContainer].[ZamowieniaWysylkowe] VALUES (1, 1, 150.00, 1);
+INSERT INTO [ModelDanychContainer].[FormyPlatnosci] VALUES (2, 'Przelew bankowy', 1);");
+            var plugin = new NotifySelloNX();
+            var engine = new SelloNXAutoOrderBooking(plugin);
+            engine.BookingRules = plugin.NotifySettings;
+            engine.SetConnectivityData(SqlServer(db).ConnectionString, 30, "Szef firmy", null, new Guid("0f1d5a64-2f55-4d1c-9e8b-000000000003"));
+
+            // One transfer of 200 of which 150 pays this order.
+            Assert.True(engine.UpdateReceivedPaymentData(new Order { Id = "1", OrderStatus = "1", OrderValue = 150m }, Tr(1, 200m, "Jan Kowalski\r\nZapłata za zamówienia ZW 15/2024 i ZW 16/2024", day: DateTime.Today), 150m));
+
+            Assert.Equal(new[] { "1|0.00" }, Rows(db, "SELECT [Id], [PozostaloDoZaplaty] FROM [ModelDanychContainer].[ZamowieniaWysylkowe]"));
+            Assert.Equal(new[] { "150.00|150.00|100.00" }, Rows(db, "SELECT [KwotaDokumentu], [KwotaPlatnosci], [Procent] FROM [ModelDanychContainer].[PlatnosciDokumentow]"));
+        }
+
+        [Fact]
         public void SelloNX_BooksPaymentOnShippingOrderOfItsDatabase()
         {
             const string db = "dorvaRelPluginsSqlServerSales046";

@@ -326,6 +326,26 @@ namespace dorvaRel.Tests.PluginsWebApiBooking
         }
 
         [Fact]
+        public void IdoSell_AddsAsPaymentTheAmountTheBookingGivesIt()
+        {
+            using (var api = new LocalApi(c => IdoSellAnswer(c, 555, "{\"result\":{\"paymentId\":\"555-1\"}}"), null))
+            {
+                var engine = new IAIShopAutoOrderBooking();
+                engine.SetConnecivity(api.Url, "klucz-api", "klucz-api", "", "", 1000);
+                engine.Account = new TestAccount();
+                var rules = new INotify.NotifySettingsBase();
+                rules.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "new", SectionAfterBooking = "on_order" });
+                engine.BookingRules = rules;
+                engine.GetOrderStates();
+
+                // One transfer of 150 of which 92.50 pays this order.
+                Assert.True(engine.UpdateReceivedPaymentData(new Order { Id = "555", OrderStatus = "new", PayOnDelivery = false }, Tr(150m, "Jan Kowalski\r\nZapłata za zamówienia 555 i 556"), 92.50m));
+
+                Assert.Equal(92.50m, JObject.Parse(Assert.Single(api.Calls, c => c.Path == "/api/admin/v8/payments/payments").Body)["params"]["value"].Value<decimal>());
+            }
+        }
+
+        [Fact]
         public void Shoper_BooksPaymentOnOrderOfItsRestApi_AndSetsTheMappedStatus()
         {
             using (var api = new LocalApi(c =>
@@ -344,6 +364,28 @@ namespace dorvaRel.Tests.PluginsWebApiBooking
                 Assert.All(puts, p => Assert.Equal("/webapi/rest/orders/88", p.Path));
                 Assert.Equal("250", JObject.Parse(puts[0].Body)["paid"].Value<string>());
                 Assert.Equal("2", JObject.Parse(puts[1].Body)["status_id"].Value<string>());
+            }
+        }
+
+        [Fact]
+        public void Shoper_SendsAsPaidTheAmountTheBookingGivesIt()
+        {
+            using (var api = new LocalApi(c =>
+                c.Path == "/webapi/rest/statuses" ? "{\"list\":[{\"status_id\":\"1\",\"translations\":{\"pl_PL\":{\"name\":\"Złożone\"}}},{\"status_id\":\"2\",\"translations\":{\"pl_PL\":{\"name\":\"Opłacone\"}}}]}"
+                : c.Method == "PUT" ? "1" : "{}", null))
+            {
+                var engine = new ShoperAutoOrderBooking();
+                engine.Logger = new Log();
+                engine.SetConnecivity(api.Url + "webapi/rest", "", "klucz", "");
+                var rules = new INotify.NotifySettingsBase { MarkTransactionAsPaid = true };
+                rules.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "1", SectionAfterBooking = "2" });
+                engine.BookingRules = rules;
+                engine.GetOrderStates();
+
+                // One transfer of 400 of which 250 pays this order.
+                Assert.True(engine.UpdateReceivedPaymentData(new Order { Id = "88", OrderStatus = "1" }, Tr(400m, "Jan Kowalski\r\nZapłata za zamówienia 88 i 89"), 250m));
+
+                Assert.Equal("250", JObject.Parse(api.Sent("PUT")[0].Body)["paid"].Value<string>());
             }
         }
 

@@ -94,6 +94,23 @@ namespace dorvaRel.Tests.PluginsWebBooking
         }
     
         [Fact]
+        public void Systim_BooksOnTheInvoiceTheAmountTheBookingGivesIt()
+        {
+            using (var api = new LocalApi(c => "{\"error\":{\"code\":0}}"))
+            {
+                var engine = new SystimAutoOrderBooking();
+                engine.SetConnecivity(api.Url, "", "", "", "", 1000);
+
+                // One transfer of 200 of which 150.50 pays this invoice.
+                Assert.True(engine.UpdateReceivedPaymentData(new IAutoOrderBooking.Order { Id = "55" }, Tr(200m, "Jan Kowalski\r\nZapłata za faktury FV/7/2024 i FV/8/2024"), 150.50m));
+
+                var sent = Form(Assert.Single(api.Sent("POST")).Body);
+                Assert.Equal("55", sent["id_faktury"]);
+                Assert.Equal("150,50", sent["kwota"]);
+            }
+        }
+
+        [Fact]
         public void InFakt_MarksPaidTheInvoiceItsApiLists()
         {
             const string invoice = "<entity><id>901</id><invoice-date>2024-05-02</invoice-date><number>FV/8/2024</number><notes></notes><status>sent</status>"

@@ -202,6 +202,43 @@ namespace dorvaRel.Tests.PluginsWebOrderBooking
         }
 
         [Fact]
+        public void ClickShop_SavesAsPaidTheAmountTheBookingGivesIt()
+        {
+            var saves = new List<JArray>();
+            using (var api = new LocalApi(c =>
+            {
+                var request = JObject.Parse(c.Body);
+                var args = (JArray)request["params"];
+                if ((string)request["method"] == "login") return "\"sesja-1\"";
+                if ((string)request["method"] == "logout") return "true";
+                switch (args[1].ToString())
+                {
+                    case "status.list":
+                        return "[{\"status_id\":\"1\",\"translations\":{\"pl_PL\":{\"name\":\"Nowe\"}}},{\"status_id\":\"4\",\"translations\":{\"pl_PL\":{\"name\":\"Opłacone\"}}}]";
+                    case "order.save":
+                        lock (saves) saves.Add((JArray)args[2]);
+                        return "1";
+                }
+                return "null";
+            }))
+            {
+                var engine = new ClickShopAutoOrderBooking();
+                engine.Logger = new TestLogger();
+                engine.SetAuth("sklep", "haslo");
+                engine.SetConnecivity(api.Url, "", "", "", "", 0);
+                var rules = new INotify.NotifySettingsBase { MarkTransactionAsPaid = true };
+                rules.BookingSectionMappings.Add(new SectionMapping { BookTransactionInSection = true, SectionBeforeBooking = "1", SectionAfterBooking = "4" });
+                engine.BookingRules = rules;
+                engine.GetOrderStates();
+
+                // One transfer of 300 of which 149.99 pays this order.
+                Assert.True(engine.UpdateReceivedPaymentData(new Order { Id = "102", OrderStatus = "1" }, Tr(300m, "Anna Nowak\r\nZapłata za zamówienia 102 i 103"), 149.99m));
+            }
+
+            Assert.Equal(149.99m, decimal.Parse(saves[0][1]["paid"].ToString(), System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
         public void WooCommerce_SetsTheListedOrderPaid_MovesItToTheMappedStatus_AndAddsANote()
         {
             using (var api = new LocalApi(c =>
