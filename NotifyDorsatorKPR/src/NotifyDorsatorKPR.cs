@@ -240,10 +240,11 @@ AND
         private int? _kasaBankId = null;
         private int GetKasaBankId()
         {
-            if (string.IsNullOrEmpty(this.NotifySettings.ImportAccountNo))
-                this.NotifySettings.ImportAccountNo = _a.AccountNumber;
+            string numerRachunkuImportu = this.NotifySettings.ImportAccountNo;
+            if (string.IsNullOrEmpty(numerRachunkuImportu))
+                numerRachunkuImportu = _a.AccountNumber;
 
-            if (string.IsNullOrEmpty(this.NotifySettings.ImportAccountNo))
+            if (string.IsNullOrEmpty(numerRachunkuImportu))
                 throw new Exception("Skonfiguruj numer rachunku docelowego w ustawieniach pluginu.");
 
             using (var conn = new FbConnection(this.GetConnectionString()))
@@ -274,7 +275,7 @@ AND
     (a.BDELETED = 'N')
 ";
 
-                string numerRachunku = NotifySettings.ImportAccountNo.Replace(" ", "");
+                string numerRachunku = numerRachunkuImportu.Replace(" ", "");
                 _a.AccountCurrency.ToUpper();
 
                 cmd.Parameters.AddWithValue("@numerRachunku", numerRachunku);

@@ -141,14 +141,15 @@ WHERE
 
         int GetStatementAccount()
         {
-            // When no account number is configured, the current account's number is used. It is
-            // also saved into the settings.
-            if (String.IsNullOrEmpty(this.NotifySettings.ImportAccountNo))
+            // When no account number is configured, the current account's number is used; the
+            // settings stay as they are.
+            string numerRachunkuImportu = this.NotifySettings.ImportAccountNo;
+            if (String.IsNullOrEmpty(numerRachunkuImportu))
             {
-                this.NotifySettings.ImportAccountNo = _a.AccountNumber;
+                numerRachunkuImportu = _a.AccountNumber;
             }
 
-            if (String.IsNullOrEmpty(this.NotifySettings.ImportAccountNo))
+            if (String.IsNullOrEmpty(numerRachunkuImportu))
             {
                 throw new Exception("Skonfiguruj numer rachunku docelowego w ustawieniach pluginu.");
             }
@@ -173,7 +174,7 @@ FROM
 (ACCOUNT_NUMBER = @numerRachunku) AND
 (c.SYMBOL = @walutaSymbol)
 ";
-                string numerRachunku = this.NotifySettings.ImportAccountNo; // IBAN
+                string numerRachunku = numerRachunkuImportu; // IBAN
                 // The account must match on both number and currency symbol. The same number in
                 // another currency is a separate account.
                 string walutaSymbol = _a.AccountCurrency.ToUpper();

@@ -221,13 +221,14 @@ ORDER BY
 ";
 
 
-                if (string.IsNullOrEmpty(NotifySettings.ImportAccountNo))
-                    NotifySettings.ImportAccountNo = _a.AccountNumber;
+                string numerRachunkuImportu = NotifySettings.ImportAccountNo;
+                if (string.IsNullOrEmpty(numerRachunkuImportu))
+                    numerRachunkuImportu = _a.AccountNumber;
 
-                if (string.IsNullOrEmpty(NotifySettings.ImportAccountNo))
+                if (string.IsNullOrEmpty(numerRachunkuImportu))
                     throw new Exception("Skonfiguruj numer rachunku docelowego w ustawieniach pluginu.");
 
-                string numerRachunku = NotifySettings.ImportAccountNo.Replace(" ", "");
+                string numerRachunku = numerRachunkuImportu.Replace(" ", "");
                 string walutaSymbol = _a.AccountCurrency.ToUpper();
 
                 comm.Parameters.AddWithValue("@walutaSymbol", walutaSymbol);

@@ -160,12 +160,13 @@ namespace dorvaRel
 
         private int GetBankAcc()
         {
-            if (string.IsNullOrEmpty(this.NotifySettings.ImportAccountNo))
+            string numerRachunkuImportu = this.NotifySettings.ImportAccountNo;
+            if (string.IsNullOrEmpty(numerRachunkuImportu))
             {
-                this.NotifySettings.ImportAccountNo = this._a.AccountNumber;
+                numerRachunkuImportu = this._a.AccountNumber;
             }
 
-            if (string.IsNullOrEmpty(this.NotifySettings.ImportAccountNo))
+            if (string.IsNullOrEmpty(numerRachunkuImportu))
             {
                 throw new Exception("Skonfiguruj numer rachunku docelowego w ustawieniach pluginu.");
             }
@@ -206,7 +207,7 @@ SELECT ba.[X_I]
   ([X_IWaluta] = @IdWaluty)
 
 ";
-                string numerRachunku = this.NotifySettings.ImportAccountNo.Replace(" ", "");
+                string numerRachunku = numerRachunkuImportu.Replace(" ", "");
                 string walutaSymbol = _a.AccountCurrency.ToUpper();
                 ba_command.Parameters.AddWithValue("@walutaSymbol", walutaSymbol);
                 ba_command.Parameters.AddWithValue("@numerRachunku", numerRachunku);

@@ -214,16 +214,17 @@ ORDER BY
         }
 
         /// <summary>
-        /// Falls back to the source account's number and stores it in the settings. It needs an
+        /// Falls back to the source account's number, leaving the settings as they are. It needs an
         /// active own account (CONTACT_ID 0) with this number, ignoring spaces, in the account's
         /// uppercase currency. It throws when none is found.
         /// </summary>
         int GetStatementBankAccountId()
         {
-            if (String.IsNullOrEmpty(NotifySettings.ImportAccountNo))
-                NotifySettings.ImportAccountNo = _a.AccountNumber;
+            string numerRachunkuImportu = NotifySettings.ImportAccountNo;
+            if (String.IsNullOrEmpty(numerRachunkuImportu))
+                numerRachunkuImportu = _a.AccountNumber;
 
-            if (String.IsNullOrEmpty(NotifySettings.ImportAccountNo))
+            if (String.IsNullOrEmpty(numerRachunkuImportu))
                 throw new Exception("Skonfiguruj numer rachunku docelowego w ustawieniach pluginu.");
 
             using (FbConnection conn = new FbConnection(this.GetConnectionString(false)))
@@ -248,7 +249,7 @@ AND
     (a.ARCHIWALNY = 0)
 ";
 
-                string numerRachunku = NotifySettings.ImportAccountNo.Replace(" ", "");
+                string numerRachunku = numerRachunkuImportu.Replace(" ", "");
                 string walutaSymbol = this._a.AccountCurrency.ToUpper();
 
                 cmd.Parameters.AddWithValue("@walutaSymbol", walutaSymbol);

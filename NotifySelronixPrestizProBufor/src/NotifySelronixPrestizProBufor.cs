@@ -121,10 +121,11 @@ FROM
 		private int GetDefKBI(FbConnection conn)
 		{
 			//Sprawdz czy jest podany numer rachunku bankowego do importu, jezeli nie pobierz numer rachunku z konta
-			if (string.IsNullOrEmpty(NotifySettings.ImportAccountNo))
-				NotifySettings.ImportAccountNo = _a.AccountNumber;
+			string numerRachunkuImportu = NotifySettings.ImportAccountNo;
+			if (string.IsNullOrEmpty(numerRachunkuImportu))
+				numerRachunkuImportu = _a.AccountNumber;
 
-			if (string.IsNullOrEmpty(NotifySettings.ImportAccountNo))
+			if (string.IsNullOrEmpty(numerRachunkuImportu))
 				throw new Exception("Skonfiguruj numer rachunku docelowego w ustawieniach pluginu.");
 			var command = conn.CreateCommand();
 			command.CommandType = System.Data.CommandType.Text;
@@ -172,7 +173,7 @@ AND
 
 			}
 
-			string numerBezSeparatorow = NotifySettings.ImportAccountNo;
+			string numerBezSeparatorow = numerRachunkuImportu;
 			string symbolWaluty = _a.AccountCurrency.ToUpper();
 			command.Parameters.AddWithValue("@walutaSymbol", symbolWaluty);
 			command.Parameters.AddWithValue("@NumerBezSeparatorow", "%" + StatementExportNotifyBase.NumberRachunkuBezSeparatorowIPL(numerBezSeparatorow));

@@ -254,6 +254,21 @@ INSERT INTO BANKKONTRAH (ID_BANKKONTRAH, ID_KONTRAH, KONTOBANKOWE, AKTYWNY) VALU
         }
 
         [Fact]
+        public void SelronixPrestizPro_WithNoAccountSet_TakesTheStatementsAccountWithoutKeepingItInItsSettings()
+        {
+            var server = CreateFbDatabase("dorvarel_exportf_selronix_konto", SelronixSchema);
+            var plugin = new NotifySelronixPrestizProBufor();
+            ConnectTo(plugin.NotifySettings, server);
+
+            var wplata = Tr(53, 99m, 1099m, "Zapłata za fakturę FV/3/2024", "Jan Kowalski", "");
+            Assert.Equal(new[] { "Eksport zakończony.\r\nIlość zapisanych operacji: 1.\r\nW kolejce: 0." }, Export(plugin, new TestAccount(), wplata));
+
+            Assert.Equal(new[] { "4" }, FbRows(server, "SELECT ID_DEFKBI FROM BUF_RAPORTKBI"));
+            // A later statement of another account must again take its own account.
+            Assert.Equal("", plugin.NotifySettings.ImportAccountNo);
+        }
+
+        [Fact]
         public void SelronixPrestizPro_FindsThePayerByHisFirstNameAndEitherSurname()
         {
             var server = CreateFbDatabase("dorvarel_exportf_selronix_osoba", SelronixSchema + @"
