@@ -241,6 +241,14 @@ END");
             Assert.Equal("Wyeksportowana", wplata.TransactionStatusName);
         }
 
+        /// <summary>The payment table of the shipping-order host, as both of its tests create it.</summary>
+        const string PlatnosciDokumentowTable = @"
+CREATE TABLE [ModelDanychContainer].[PlatnosciDokumentow] ([Id] INT IDENTITY(1,1) PRIMARY KEY, [NotaKsiegowaId] INT NULL, [ZamowienieWysylkoweId] INT, [KwotaDokumentu] DECIMAL(18,2),
+    [KwotaPlatnosci] DECIMAL(18,2), [RodzajPlatnosci] INT, [Termin] DATETIME NULL, [TerminDni] INT NULL, [RodzajZaplaty] INT NULL, [Data] DATETIME, [Czas] TIME, [DokumentId] INT NULL,
+    [NadplataDokumentu] DECIMAL(18,2), [NadplataPlatnosci] DECIMAL(18,2), [LP] INT NULL, [OdbiorSprzedazyId] INT NULL, [Procent] DECIMAL(18,2), [IdentyfikatorPlatnosci] NVARCHAR(100),
+    [IdentyfikatorStatusuPlatnosci] NVARCHAR(100), [Przepisana] BIT, [DanePlatnosciZSerwisu_Id] INT NULL, [PozycjaHarmonogramuRozrachunku_Id] INT NULL, [FormaPlatnosci_Id] INT,
+    [CentrumGromadzeniaFinansow_Id] INT NULL, [PodmiotCesjiPracownika_Id] INT NULL);";
+
         [Fact]
         public void SelloNX_BooksOnTheShippingOrderTheAmountTheBookingGivesIt()
         {
@@ -249,11 +257,7 @@ END");
 CREATE TABLE [ModelDanychContainer].[NaglowkiEncji] ([Id] INT IDENTITY(1,1) PRIMARY KEY, [Zmieniono] DATETIMEOFFSET NULL, [ZmienionoOperatorId] UNIQUEIDENTIFIER NULL, [ZmienionoOperatorNazwa] NVARCHAR(100) NULL);
 CREATE TABLE [ModelDanychContainer].[ZamowieniaWysylkowe] ([Id] INT NOT NULL PRIMARY KEY, [Status_Id] INT, [PozostaloDoZaplaty] DECIMAL(18,2), [Naglowek_Id] INT);
 CREATE TABLE [ModelDanychContainer].[FormyPlatnosci] ([Id] INT NOT NULL PRIMARY KEY, [Nazwa] NVARCHAR(50), [Aktywna] BIT);
-CREATE TABLE [ModelDanychContainer].[PlatnosciDokumentow] ([Id] INT IDENTITY(1,1) PRIMARY KEY, [NotaKsiegowaId] INT NULL, [ZamowienieWysylkoweId] INT, [KwotaDokumentu] DECIMAL(18,2),
-    [KwotaPlatnosci] DECIMAL(18,2), [RodzajPlatnosci] INT, [Termin] DATETIME NULL, [TerminDni] INT NULL, [RodzajZaplaty] INT NULL, [Data] DATETIME, [Czas] TIME, [DokumentId] INT NULL,
-    [NadplataDokumentu] DECIMAL(18,2), [NadplataPlatnosci] DECIMAL(18,2), [LP] INT NULL, [OdbiorSprzedazyId] INT NULL, [Procent] DECIMAL(18,2), [IdentyfikatorPlatnosci] NVARCHAR(100),
-    [IdentyfikatorStatusuPlatnosci] NVARCHAR(100), [Przepisana] BIT, [DanePlatnosciZSerwisu_Id] INT NULL, [PozycjaHarmonogramuRozrachunku_Id] INT NULL, [FormaPlatnosci_Id] INT,
-    [CentrumGromadzeniaFinansow_Id] INT NULL, [PodmiotCesjiPracownika_Id] INT NULL);
+" + PlatnosciDokumentowTable + @"
 INSERT INTO [ModelDanychContainer].[NaglowkiEncji] ([Zmieniono]) VALUES (NULL);
 INSERT INTO [ModelDanychContainer].[ZamowieniaWysylkowe] VALUES (1, 1, 150.00, 1);
 INSERT INTO [ModelDanychContainer].[FormyPlatnosci] VALUES (2, 'Przelew bankowy', 1);");
@@ -284,11 +288,7 @@ CREATE TABLE [ModelDanychContainer].[ZamowieniaWysylkowe] ([Id] INT NOT NULL PRI
     [NazwiskoOdbiorcy] NVARCHAR(50), [FirmaOdbiorcy] NVARCHAR(100), [NazwaUzytkownikaWSerwisie] NVARCHAR(50), [Sygnatura_PelnaSygnatura] NVARCHAR(50), [Wartosc] DECIMAL(18,2),
     [WartoscTransportu] DECIMAL(18,2), [SposobDostawy_Id] INT NULL, [Pobranie] BIT, [Status_Id] INT, [PozostaloDoZaplaty] DECIMAL(18,2), [Waluta_Id] UNIQUEIDENTIFIER, [Naglowek_Id] INT);
 CREATE TABLE [ModelDanychContainer].[FormyPlatnosci] ([Id] INT NOT NULL PRIMARY KEY, [Nazwa] NVARCHAR(50), [Aktywna] BIT);
-CREATE TABLE [ModelDanychContainer].[PlatnosciDokumentow] ([Id] INT IDENTITY(1,1) PRIMARY KEY, [NotaKsiegowaId] INT NULL, [ZamowienieWysylkoweId] INT, [KwotaDokumentu] DECIMAL(18,2),
-    [KwotaPlatnosci] DECIMAL(18,2), [RodzajPlatnosci] INT, [Termin] DATETIME NULL, [TerminDni] INT NULL, [RodzajZaplaty] INT NULL, [Data] DATETIME, [Czas] TIME, [DokumentId] INT NULL,
-    [NadplataDokumentu] DECIMAL(18,2), [NadplataPlatnosci] DECIMAL(18,2), [LP] INT NULL, [OdbiorSprzedazyId] INT NULL, [Procent] DECIMAL(18,2), [IdentyfikatorPlatnosci] NVARCHAR(100),
-    [IdentyfikatorStatusuPlatnosci] NVARCHAR(100), [Przepisana] BIT, [DanePlatnosciZSerwisu_Id] INT NULL, [PozycjaHarmonogramuRozrachunku_Id] INT NULL, [FormaPlatnosci_Id] INT,
-    [CentrumGromadzeniaFinansow_Id] INT NULL, [PodmiotCesjiPracownika_Id] INT NULL);
+" + PlatnosciDokumentowTable + @"
 INSERT INTO [DatabaseManagement].[InstallationStatus] VALUES ('InsERT.Moria.DaneDomyslne', '62.0.1');
 INSERT INTO [ModelDanychContainer].[Uzytkownicy] VALUES ('0f1d5a64-2f55-4d1c-9e8b-000000000003', 'Szef firmy');
 INSERT INTO [ModelDanychContainer].[Waluty] VALUES ('0f1d5a64-2f55-4d1c-9e8b-000000000002', 'PLN');
