@@ -185,7 +185,8 @@ namespace dorvaRel
 
                         string text = sb.ToString();
 
-                        File.WriteAllText(filename, text, Encoding.UTF8);
+                        using (StreamWriter sw = new StreamWriter(filename, NotifySettings.DopisujOperacjeDoPliku, Encoding.UTF8))
+                            sw.Write(text);
                     }
 
                     OnPostToastNotification(new PostToastNotificationEventArgs("", "", null)

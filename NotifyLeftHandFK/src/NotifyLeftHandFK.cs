@@ -181,6 +181,7 @@ FROM
 
                 cmd1.Parameters.AddWithValue("@walutaSymbol", walutaSymbol); // Waluta
                 cmd1.Parameters.AddWithValue("@numerRachunku", numerRachunku);
+                _statementAccountId = null;
                 using (FbDataReader dr = cmd1.ExecuteReader())
                 {
                     if (dr.Read())

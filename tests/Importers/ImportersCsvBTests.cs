@@ -34,6 +34,12 @@ namespace dorvaRel.Tests.Importers
             Assert.Single(marketplace);
             Assert.Equal("PAY1", marketplace[0].TransactionRefNumber);
             Assert.Equal(100.00m, marketplace[0].TransactionAmount);
+
+            // The fifteen-column layout identifies each payment by its Order ID.
+            var marketplace15 = ImportersTests.Import(new ImportCSVPayUBizMarketplace(),
+                "Description,Type,Operation Request Date,Operation Request Time,Operation Ending Date,Operation Ending Time,Status,Amount,Fee Amount,Currency Code,Order ID,Ext Order ID,Buyer name,Buyer Ext Customer ID,Buyer Email\r\n" +
+                "Zamówienie,PAYMENT,2023-01-05,10:00:00,2023-01-06,11:00:00,COMPLETED,\"100,00\",\"-1,50\",PLN,ORDER15,EXT15,Jan Kowalski,C1,jan@example.pl\r\n");
+            Assert.Equal("ORDER15", Assert.Single(marketplace15).TransactionRefNumber);
         }
 
         [Fact]

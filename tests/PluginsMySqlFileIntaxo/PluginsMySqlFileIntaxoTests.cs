@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using dorvaRel.Configuration;
 using ITransaction;
@@ -165,6 +166,11 @@ namespace dorvaRel.Tests.PluginsMySqlFileIntaxo
                 var kwota = Assert.Single(kwoty.Root.Elements("kwota"));
                 Assert.Equal("31", (string)kwota.Attribute("nr"));
                 Assert.Equal("12.34", kwota.Value);
+
+                // With appending on (the default), a later export through the XSLT goes after the first.
+                withXslt.AddTransaction(Tr(32, 5m, "Wpłata"));
+                SendAndWait(withXslt, null);
+                Assert.Equal(2, Regex.Matches(File.ReadAllText(Path.Combine(dir, "kwoty-" + DateTime.Now.Year + ".xml")), "<kwota ").Count);
             }
             finally
             {

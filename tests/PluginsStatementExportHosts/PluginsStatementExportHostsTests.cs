@@ -392,6 +392,19 @@ INSERT INTO LH_ACCOUNT_PLAN (ID, FULL_SYMBOL, CIRCULATING_YEAR_LABEL) VALUES (40
             // The payer found by his bank account is connected on his customer account of the fiscal year.
             Assert.Equal(new[] { "1|40|200-15|150.25|Wpłata" },
                 FbRows(server, "SELECT ID_LH_STATEMENT_OPERATIONS, ID_LH_ACCOUNT_PLAN, ACC_SYMBOL, PAYED, CON_TYPE FROM LH_STATEMENT_CONNECTIONS"));
+
+            // Set to an account the host does not hold, a later export stops instead of writing into the former account.
+            plugin.NotifySettings.ImportAccountNo = "12102030400000111122223333";
+            Exception error = null;
+            var done = new System.Threading.ManualResetEvent(false);
+            plugin.ExceptionOccurred += (s, e) => { error = e.Exception; done.Set(); };
+            plugin.PostToastNotification += (s, e) => { if (e.Message.StartsWith("Eksport zakończony")) done.Set(); };
+            plugin.AddTransaction(Tr(53, 10m, 1080.25m, "Wpłata", "Jan Kowalski", ""));
+            plugin.SendNotify();
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "no export within 60 s");
+            Assert.NotNull(error);
+            Assert.StartsWith("Brak pasującej definicji aktywnego rachunku", error.Message);
+            Assert.Equal(new[] { "2" }, FbRows(server, "SELECT COUNT(*) FROM LH_STATEMENT_OPERATIONS"));
         }
 
         [Fact]

@@ -246,9 +246,7 @@ namespace dorvaRel.Imports.CSV
                 amount = DecimalParse(amountStr);
 
 
-            // An empty string is passed as the identifier. The Order ID read from column 10 is not
-            // used.
-            return new ITransaction.TransactionBase("",
+            return new ITransaction.TransactionBase(externalTransactionID,
                                                     internetDate,
                                                     integrationDate,
                                                     amount,
