@@ -397,7 +397,7 @@ INSERT INTO LH_ACCOUNT_PLAN (ID, FULL_SYMBOL, CIRCULATING_YEAR_LABEL) VALUES (40
             plugin.NotifySettings.ImportAccountNo = "12102030400000111122223333";
             Exception error = null;
             var done = new System.Threading.ManualResetEvent(false);
-            plugin.ExceptionOccurred += (s, e) => { error = e.Exception; done.Set(); };
+            plugin.ExceptionOccurred += (s, e) => { if (error == null) error = e.Exception; done.Set(); };
             plugin.PostToastNotification += (s, e) => { if (e.Message.StartsWith("Eksport zakończony")) done.Set(); };
             plugin.AddTransaction(Tr(53, 10m, 1080.25m, "Wpłata", "Jan Kowalski", ""));
             plugin.SendNotify();
