@@ -57,6 +57,8 @@ namespace dorvaRel.Tests.KSeF
         private static T Wait<T>(Task<T> task)
         {
             PumpUntil(() => task.IsCompleted);
+            // Its continuations run on this thread: waiting here for a task not done would never end.
+            Assert.True(task.IsCompleted, "no answer within 60 s");
             return task.GetAwaiter().GetResult();
         }
 
